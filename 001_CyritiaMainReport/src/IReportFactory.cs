@@ -1,0 +1,9 @@
+namespace Cyritia.Main.Report;
+
+/// <summary>
+/// Contract for obtaining Report instances through a factory.
+/// </summary>
+public interface IReportFactory
+{
+    Report Create();
+}

@@ -1,0 +1,9 @@
+namespace Cyritia.Main.Report.Items
+{
+    /// <summary>
+    /// Marker subclass of ReportItemText.
+    /// </summary>
+    public class TextItemText : ReportItemText
+    {
+    }
+}

@@ -1,0 +1,13 @@
+using System.Xml;
+
+namespace Cyritia.Main.Report.Parsers;
+
+public interface IDataItemBlockSummaryFactory
+{
+    DataItemBlockSummary Create(Report report);
+
+    /// <summary>
+    /// This overload also receives the parent parser and the XML node to build from.
+    /// </summary>
+    DataItemBlockSummary Create(Report report, Base parseParent, XmlNode n);
+}

@@ -1,0 +1,581 @@
+using NodaTime;
+using Cyritia.Main.AdjustedTime;
+using Cyritia.Main.Common;
+using Cyritia.Main.Common.Caching;
+using Cyritia.Main.Common.CacheItems.DataItems;
+using Cyritia.Main.Common.CacheItems.SelectableItems;
+using Cyritia.Main.Model;
+using Cyritia.Main.Model.Cache;
+using Cyritia.Main.Model.DataAccessLayer.Interfaces;
+using Cyritia.Main.Model.DataAccessLayer.V3;
+using Cyritia.Main.Model.Global;
+using Cyritia.Main.Model.Order;
+using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Model.User;
+using Cyritia.Main.Model.User.ListKeys;
+using Cyritia.Main.Model.User.ViewKeys;
+using Cyritia.Main.Order.AddressZone;
+using Cyritia.Main.Order.Lists;
+using Cyritia.Main.Order.WebService;
+using Cyritia.Main.Order.WorkerWrapper;
+using Cyritia.Main.Utility;
+using System;
+using System.Collections.Generic;
+using Order = Cyritia.Main.Model.Order;
+
+namespace Cyritia.Main.Order.Data
+{
+    public partial class Delivery : OrderDataItem<Order::Delivery>, IDisposable
+    {
+        private bool ShouldCopyAddressDateToOrderDate =>
+            Settings.ApplyActions
+            && (Settings.CopySenderDateToOrderDate || Settings.CopyReceiverDateToOrderDate)
+            && !Settings.CopyOrderDateToAddresses;
+
+        public void AdjustTimes(bool force, bool ignoreCutOffTime = false)
+        {
+            if (!Settings.ApplyActions && !force) return;
+
+            // Without a service type no service time can be matched, so existing times stay
+            // unchanged.
+            if (DEL_PST_Id == 0) return;
+
+            // Saved orders (DEL_Id not 0) are recalculated only when forced or when the user
+            // agrees. Declining or having questions turned off still fills empty shipment dates.
+            if (DEL_Id != 0 && !force)
+            {
+                if (!this.Settings.QuestionWhenChangingTimes)
+                {
+                    UpdateFallbackDates();
+                    TimeSuggestionDataChanged = false;
+                    return;
+                }
+
+                // The answer is cached in _timeChangeQuestionAnsweredAs, so the user is asked at
+                // most once per instance even though this method runs many times.
+                if (!_timeChangeQuestionAnsweredAs.HasValue)
+                {
+                    var question = new UserQuestion { QuestionType = Model.UserQuestion.QuestionTypes.TimeChanged };
+                    OnUserQuestion(question);
+                    _timeChangeQuestionAnsweredAs = question.FirstRadioButtonSelected;
+                }
+
+                if (_timeChangeQuestionAnsweredAs == false)
+                {
+                    UpdateFallbackDates();
+                    TimeSuggestionDataChanged = false;
+                    return;
+                }
+            }
+
+            bool toBeDetermined = false;
+            TimeSuggestionDataChanged = false;
+
+            AdjustTimesInProgress = true;
+
+            UpdatePriceServiceTime();
+
+            var st = PriceServiceTime;
+
+            // Remember previous dates and times BEFORE adjusting, so we can tell whether anything changed
+            var prevStartEarliestDate = StartAddress.EarliestDate;
+            var prevStartEarliestTime = StartAddress.EarliestTime;
+            var prevStartLatestDate = StartAddress.LatestDate;
+            var prevStartLatestTime = StartAddress.LatestTime;
+            var prevEndEarliestDate = EndAddress.EarliestDate;
+            var prevEndEarliestTime = EndAddress.EarliestTime;
+            var prevEndLatestDate = EndAddress.LatestDate;
+            var prevEndLatestTime = EndAddress.LatestTime;
+
+            bool revertStartEarliestDateTime = false;
+            bool revertStartLatestDateTime = false;
+            bool revertEndEarliestDateTime = false;
+            bool revertEndLatestDateTime = false;
+
+            LocalDate? orderDateBase = null;
+
+            // With no service time and no manual order date, the order date falls back to today
+            // with no cut-off or working-day check.
+            if (st == null && !_manualOrderDate.HasValue)
+            {
+                DontSetManualOrderDate = true;
+                DEL_OrderDate = Time.TodayLocalDate;
+                DontSetManualOrderDate = false;
+            }
+            else if (st != null)
+            {
+                DEL_ServiceTimeRemark = st.PSM_Remark;
+
+                if (!_manualOrderDate.HasValue)
+                {
+                    // Past today's cut-off time the order date moves to the next working day
+                    // (offset 1); with ignoreCutOffTime the cut-off is skipped and today is the
+                    // base even after it has passed.
+                    if (!ignoreCutOffTime && st.PSM_CutOffTime != null && st.PSM_CutOffTime.Value.ToTimeSpan() < Time.Now.TimeOfDay)
+                        orderDateBase = _cache.GetWorkingDay(OFF_Id, Time.TodayLocalDate, 1, st.PSM_IsSaturdayWorkingDay, st.PSM_IsSundayWorkingDay);
+                    else
+                        orderDateBase = Time.TodayLocalDate;
+
+                    // When an address date is to be copied to the order date, the base date is not
+                    // written here; CopyAddressDateToOrderDateIfEnabled applies it after the
+                    // address dates are set.
+                    if (!ShouldCopyAddressDateToOrderDate)
+                    {
+                        // DontSetManualOrderDate stays set only around the assignment, so a date
+                        // computed here is not recorded as a manual order date; a manual date
+                        // would stop all later recalculation.
+                        DontSetManualOrderDate = true;
+                        DEL_OrderDate = orderDateBase.Value;
+                        DontSetManualOrderDate = false;
+                    }
+                }
+
+                // Working-day lookup with offset 0 keeps the date if it is already a working day,
+                // otherwise moves it forward; a manual order date bypasses this entirely and is
+                // used as given.
+                LocalDate orderDate = _manualOrderDate ?? _cache.GetWorkingDay(OFF_Id, orderDateBase ?? DEL_OrderDate, 0, st.PSM_IsSaturdayWorkingDay, st.PSM_IsSundayWorkingDay);
+
+                var times = GetTimes(st, orderDate, StartAddress, EndAddress);
+
+                if (Settings.PropagateTimeChanges)
+                {
+                    DateTime? shi;
+
+                    shi = null;
+                    // shi carries one pickup value down the chain. Earliest AfterTime loads the
+                    // earliest pickup, Latest AfterTime replaces it with the latest pickup;
+                    // otherwise latest pickup becomes the loaded value plus offset1 minutes.
+                    if (StartAddress.TTY_Id_EarliestTime == TTY_TimeType.AfterTime)
+                        shi = (StartAddress?.ShipmentFrom?.SHI_EarliestPickupDateTime);
+                    if (StartAddress.TTY_Id_LatestTime == TTY_TimeType.AfterTime)
+                        shi = (StartAddress?.ShipmentFrom?.SHI_LatestPickupDateTime);
+                    else if (shi != null && times.offset1 != null)
+                    {
+                        shi = shi.Value.AddMinutes(times.offset1.Value);
+                        times.LatestPickup.SetTime(shi);
+                    }
+
+                    // If the earliest delivery is AfterTime, shi is replaced by the shipment's
+                    // earliest delivery and offset2 is skipped; otherwise earliest delivery is the
+                    // pickup value plus offset2, e.g. 08:00 plus 90 gives 09:30.
+                    if (EndAddress.TTY_Id_EarliestTime == TTY_TimeType.AfterTime)
+                        shi = (EndAddress?.ShipmentTo?.SHI_EarliestDeliveryDateTime);
+                    else if (shi != null && times.offset2 != null)
+                    {
+                        shi = shi.Value.AddMinutes(times.offset2.Value);
+                        times.EarliestDelivery.SetTime(shi);
+                    }
+
+                    // Latest delivery builds on whatever shi holds after the previous steps, e.g.
+                    // earliest delivery 09:30 plus offset3 of 120 gives 11:30; a null shi or
+                    // offset leaves the computed time alone.
+                    if (EndAddress.TTY_Id_LatestTime != TTY_TimeType.AfterTime && shi != null && times.offset3 != null)
+                    {
+                        shi = shi.Value.AddMinutes(times.offset3.Value);
+                        times.LatestDelivery.SetTime(shi);
+                    }
+                }
+                else
+                    DEL_ServiceTimeRemark = "";
+
+                // Clamping runs after propagation, because the added offsets can leave a latest
+                // time before its earliest time.
+                times.LatestPickup.MakeSureThanTimeIsNotEarlierThan(times.EarliestPickup.DateAndTime);
+                times.LatestDelivery.MakeSureThanTimeIsNotEarlierThan(times.EarliestDelivery.DateAndTime);
+
+                // Each date or time is overwritten only where CanReplaceDateOrTime allows the
+                // current time type to be replaced by service-type times. A missing suggested time
+                // marks the whole earliest or latest pair for clearing.
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.EarliestPickup.Time != null)
+                    {
+                        // The mode is switched to ServiceTypeTimes just for this assignment and
+                        // then set to SetManualChange, so later edits from elsewhere count as
+                        // manual changes.
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        StartAddress.EarliestTime = times.EarliestPickup.Time;
+                        StartAddress.TTY_Id_EarliestTime = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertStartEarliestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    // The date is taken only when the suggestion also has a time, so a date is
+                    // never set without its time.
+                    if (times.EarliestPickup.Time != null)
+                    {
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        StartAddress.EarliestDate = times.EarliestPickup.Date;
+                        StartAddress.TTY_Id_EarliestDate = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertStartEarliestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.LatestPickup.Time != null)
+                    {
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        StartAddress.LatestTime = times.LatestPickup.Time;
+                        StartAddress.TTY_Id_LatestTime = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertStartLatestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.LatestPickup.Time != null)
+                    {
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        StartAddress.LatestDate = times.LatestPickup.Date;
+                        StartAddress.TTY_Id_LatestDate = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertStartLatestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.EarliestDelivery.Time != null)
+                    {
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        EndAddress.EarliestTime = times.EarliestDelivery.Time;
+                        EndAddress.TTY_Id_EarliestTime = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertEndEarliestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.EarliestDelivery.Time != null)
+                    {
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        EndAddress.EarliestDate = times.EarliestDelivery.Date;
+                        EndAddress.TTY_Id_EarliestDate = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else revertEndEarliestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.LatestDelivery.Time != null)
+                    {
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        EndAddress.LatestTime = times.LatestDelivery.Time;
+                        EndAddress.TTY_Id_LatestTime = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertEndLatestDateTime = true;
+                }
+
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, false))
+                {
+                    if (times.LatestDelivery.Time != null)
+                    {
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
+                        EndAddress.LatestDate = times.LatestDelivery.Date;
+                        EndAddress.TTY_Id_LatestDate = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
+                    }
+                    else
+                        revertEndLatestDateTime = true;
+                }
+
+
+                // Only reached with a service time; without one every field is marked for clearing
+                // below.
+                toBeDetermined = true;
+            }
+
+            // If ServiceTypeTimes is not present, revert the fields
+            if (!toBeDetermined)
+            {
+                revertStartEarliestDateTime = true;
+                revertStartLatestDateTime = true;
+                revertEndEarliestDateTime = true;
+                revertEndLatestDateTime = true;
+            }
+
+            // Apply revert if needed
+            if (revertStartEarliestDateTime)
+            {
+                // Clearing passes true to CanReplaceDateOrTime, unlike the assignments above, so
+                // it can use its own rule for which time types may be reset to Unspecified.
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    StartAddress.EarliestDate = null;
+                    StartAddress.TTY_Id_EarliestDate = TTY_TimeType.Unspecified;
+                }
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    StartAddress.EarliestTime = null;
+                    StartAddress.TTY_Id_EarliestTime = TTY_TimeType.Unspecified;
+                }
+            }
+            if (revertStartLatestDateTime)
+            {
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    StartAddress.LatestDate = null;
+                    StartAddress.TTY_Id_LatestDate = TTY_TimeType.Unspecified;
+                }
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    StartAddress.LatestTime = null;
+                    StartAddress.TTY_Id_LatestTime = TTY_TimeType.Unspecified;
+                }
+            }
+            if (revertEndEarliestDateTime)
+            {
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    EndAddress.EarliestDate = null;
+                    EndAddress.TTY_Id_EarliestDate = TTY_TimeType.Unspecified;
+                }
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    EndAddress.EarliestTime = null;
+                    EndAddress.TTY_Id_EarliestTime = TTY_TimeType.Unspecified;
+                }
+            }
+            if (revertEndLatestDateTime)
+            {
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    EndAddress.LatestDate = null;
+                    EndAddress.TTY_Id_LatestDate = TTY_TimeType.Unspecified;
+                }
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, true))
+                {
+                    EndAddress.LatestTime = null;
+                    EndAddress.TTY_Id_LatestTime = TTY_TimeType.Unspecified;
+                }
+            }
+
+            SetWebDeliveryDateTimes();
+
+            // Runs after the reverts, so the promised delivery time reflects cleared fields as
+            // well.
+            DEL_PromisedDeliveryTime = EndAddress.LatestDateAndTime;
+
+            // The flag is cleared before the order date is copied, so order date change handling
+            // does not see a recalculation still in progress.
+            AdjustTimesInProgress = false;
+
+            CopyAddressDateToOrderDateIfEnabled(orderDateBase);
+
+            // The time-suggestion task is queued only when one of the eight address dates or times
+            // actually changed, which keeps repeated calls with the same result from triggering
+            // work.
+            if (prevStartEarliestDate == StartAddress.EarliestDate
+             && prevStartEarliestTime == StartAddress.EarliestTime
+             && prevStartLatestDate == StartAddress.LatestDate
+             && prevStartLatestTime == StartAddress.LatestTime
+             && prevEndEarliestDate == EndAddress.EarliestDate
+             && prevEndEarliestTime == EndAddress.EarliestTime
+             && prevEndLatestDate == EndAddress.LatestDate
+             && prevEndLatestTime == EndAddress.LatestTime)
+                return;
+            
+            AddPendingWorkerTimerTaskTypesChange(PendingWorkerTimerTaskTypes.TimeSuggestions);
+        }
+
+        /// <summary>
+        /// Receiver date takes precedence over sender date when both settings are on; if neither
+        /// address has an earliest date, the computed base date is used. Nothing is written if the
+        /// result equals the current order date.
+        /// </summary>
+        private void CopyAddressDateToOrderDateIfEnabled(LocalDate? orderDateBase)
+        {
+            if (!ShouldCopyAddressDateToOrderDate || _manualOrderDate.HasValue) return;
+
+            LocalDate? newOrderDate = null;
+
+            if (Settings.CopySenderDateToOrderDate)
+                newOrderDate = StartAddress?.EarliestDate;
+
+            if (Settings.CopyReceiverDateToOrderDate)
+                newOrderDate = EndAddress?.EarliestDate ?? newOrderDate;
+
+            newOrderDate ??= orderDateBase;
+
+            if (!newOrderDate.HasValue || newOrderDate == DEL_OrderDate) return;
+
+            // Both flags are reset in finally, so an exception from the order date setter cannot
+            // leave them set.
+            DontSetManualOrderDate = true;
+            IsCopyingAddressDateToOrderDate = true;
+            try
+            {
+                DEL_OrderDate = newOrderDate.Value;
+            }
+            finally
+            {
+                IsCopyingAddressDateToOrderDate = false;
+                DontSetManualOrderDate = false;
+            }
+        }
+
+        /// <summary>
+        /// Fills only dates whose time type is Unspecified, using the shipment date or else the
+        /// order date. KeepPrevious stops these writes from changing time types, and the previous
+        /// mode is restored for each shipment.
+        /// </summary>
+        public void UpdateFallbackDates()
+        {
+            foreach (var shi in Shipments.ActiveItems)
+            {
+                LocalDate fallbackDate = shi.SHI_ShipmentDate ?? DEL_OrderDate;
+                Shipment.ApplyTimeTypeModes apl = shi.ApplyTimeTypeMode;
+
+                shi.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.KeepPrevious;
+
+                if (shi.SHI_TTY_Id_EarliestPickupDate == TTY_TimeType.Unspecified)
+                    shi.EarliestPickupDate = fallbackDate;
+
+                if (shi.SHI_TTY_Id_LatestPickupDate == TTY_TimeType.Unspecified)
+                    shi.LatestPickupDate = fallbackDate;
+
+                if (shi.SHI_TTY_Id_EarliestDeliveryDate == TTY_TimeType.Unspecified)
+                    shi.EarliestDeliveryDate = fallbackDate;
+
+                if (shi.SHI_TTY_Id_LatestDeliveryDate == TTY_TimeType.Unspecified)
+                    shi.LatestDeliveryDate = fallbackDate;
+
+
+                shi.ApplyTimeTypeMode = apl;
+            }
+        }
+
+        /// <summary>
+        /// Returns null outside web mode; it matches the service time first if none is cached yet.
+        /// </summary>
+        public LocalTime? GetWebCutOffTime()
+        {
+            if (!WebMode) return null;
+
+            if (PriceServiceTime == null) UpdatePriceServiceTime();
+
+            return PriceServiceTime?.PSM_CutOffTime;
+        }
+        public void SetWebDeliveryDateTimes()
+        {
+            if(!WebMode) return;
+
+            EarliestPickupDateWeb = StartAddress.EarliestDate;
+            LatestPickupDateWeb = StartAddress.LatestDate;
+            EarliestDeliveryDateWeb = EndAddress.EarliestDate;
+            LatestDeliveryDateWeb = EndAddress.LatestDate;
+
+            EarliestPickupTimeWeb = GetEarliestTimeString(StartAddress);
+            LatestPickupTimeWeb = GetLatestTimeString(StartAddress);
+            EarliestDeliveryTimeWeb = GetEarliestTimeString(EndAddress);
+            LatestDeliveryTimeWeb = GetLatestTimeString(EndAddress);
+        }
+
+        /// <summary>
+        /// A missing date or time leaves an empty part around the space, so an address with neither
+        /// gives a single space, not an empty string.
+        /// </summary>
+        private static string GetEarliestTimeString(Address adr)
+        {
+            return $"{adr.EarliestDate?.ToShortDateString()} {adr.EarliestTime?.ToShortTimeString()}";
+        }
+
+        private static string GetLatestTimeString(Address adr)
+        {
+            return $"{adr.LatestDate?.ToShortDateString()} {adr.LatestTime?.ToShortTimeString()}";
+        }
+
+        /// <summary>
+        /// Leaves PriceServiceTime null without an office, without a service type and customer time
+        /// group, or when the service type is not in the cache.
+        /// </summary>
+        private void UpdatePriceServiceTime()
+        {
+            if (OFF_Id == 0)
+            {
+                PriceServiceTime = null;
+                return;
+            }
+
+            Common.CacheItems.DataItems.Customer cus = _cache.Customers.GetSingle(OFF_Id, DEL_CUS_Id, true);
+
+            if (DEL_PST_Id == 0 && (cus == null || cus.CUS_STG_Id == 0))
+            {
+                PriceServiceTime = null;
+                return;
+            }
+
+            int sen_cou_id = StartAddress.ADR_COU_Id;
+            string sen_zip = StartAddress.ADR_ZipCode;
+            string sen_cit = StartAddress.ADR_City;
+            int sen_pzo_id = StartAddress.ADR_PZO_Id ?? 0;
+
+            var sen_adz = _cache.AddressZones.GetAddressZones(OFF_Id, sen_cou_id, sen_zip, sen_cit);
+
+            int rec_cou_id = EndAddress.ADR_COU_Id;
+            string rec_zip = EndAddress.ADR_ZipCode;
+            string rec_cit = EndAddress.ADR_City;
+            int rec_pzo_id = EndAddress.ADR_PZO_Id ?? 0;
+
+            var rec_adz = _cache.AddressZones.GetAddressZones(OFF_Id, rec_cou_id, rec_zip, rec_cit);
+
+            var pst = _cache.ServiceTypes.GetSingle(OFF_Id, DEL_PST_Id, true);
+
+            if (pst == null)
+            {
+                PriceServiceTime = null;
+                return;
+            }
+
+            // With a customer time group, only service times present both in the group and in the
+            // service type's time-group map are matched. If none fits, the service type's general
+            // service times are tried.
+            if (cus != null && cus.CUS_STG_Id != 0)
+            {
+                // Look for PriceServiceTimes for service type and time group
+                var cusPst = pst.PriceServiceTimesForTimeGroups;
+
+                var stg = _cache.ServiceTimeGroups.GetSingle(cus.OFF_Id, cus.CUS_STG_Id, true);
+                var pstStgs = stg.PriceServiceTimes;
+
+                var combinedPstStgs = new List<Common.CacheItems.DataItems.PriceServiceTime>();
+
+                foreach (var item in pstStgs)
+                {
+                    if (cusPst.ContainsKey(item.PSM_Id))
+                    {
+                        combinedPstStgs.Add(item);
+                    }
+                }
+
+                var bm = _priceServiceTimeHelper.GetBestMatch(combinedPstStgs, sen_cou_id, sen_pzo_id, sen_zip, sen_adz, rec_cou_id, rec_pzo_id, rec_zip, rec_adz);
+
+                if (bm != null)
+                {
+                    PriceServiceTime = bm;
+                    return;
+                }
+
+            }
+
+            var psm = _priceServiceTimeHelper.GetBestMatch(new List<Common.CacheItems.DataItems.PriceServiceTime>(pst.PriceServiceTimes), sen_cou_id, sen_pzo_id, sen_zip, sen_adz, rec_cou_id, rec_pzo_id, rec_zip, rec_adz);
+
+            PriceServiceTime = psm;
+        }
+    }
+}

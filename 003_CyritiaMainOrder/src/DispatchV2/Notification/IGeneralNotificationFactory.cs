@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.DispatchV2.Notification
+{
+    /// <summary>
+    /// Creates an empty general notification.
+    /// </summary>
+    public interface IGeneralNotificationFactory
+    {
+        GeneralNotification Create();
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.DispatchV2.Notification
+{
+    /// <summary>
+    /// Creates an empty POD notification.
+    /// </summary>
+    public interface IPODNotificationFactory
+    {
+        PODNotification Create();
+    }
+}

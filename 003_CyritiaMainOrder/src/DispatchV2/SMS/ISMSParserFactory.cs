@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.DispatchV2.SMS
+{
+    /// <summary>
+    /// Creates SMS parser instances.
+    /// </summary>
+    public interface ISMSParserFactory
+    {
+        SMSParser Create();
+    }
+}

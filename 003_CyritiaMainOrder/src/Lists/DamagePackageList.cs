@@ -1,0 +1,21 @@
+using System.Net.NetworkInformation;
+using Cyritia.Main.Common;
+using Cyritia.Main.Common.Exceptions;
+using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Order.Data;
+using Cyritia.Main.Server.Interfaces.Addresses;
+using Cyritia.Main.Server.Interfaces.Packages;
+using Cyritia.Main.Utility;
+
+namespace Cyritia.Main.Order.Lists;
+
+/// <summary>
+/// Damaged packages of one delivery. All behaviour comes from ListBase.
+/// </summary>
+public class DamagePackageList : ListBase<DamagePackage>
+{
+    public DamagePackageList(ICyritiaLogger cyritiaLogger, IObservableCollectionExFactory observableCollectionExFactory, IGlobalData globalData, 
+                             Delivery delivery) : base(globalData, observableCollectionExFactory, cyritiaLogger, delivery)
+    {
+    }
+}

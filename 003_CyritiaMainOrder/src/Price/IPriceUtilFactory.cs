@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.Price
+{
+    /// <summary>
+    /// Creates price utility instances.
+    /// </summary>
+    public interface IPriceUtilFactory
+    {
+        PriceUtil Create();
+    }
+}

@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Cyritia.Main.Model.Order;
+using Cyritia.Main.Utility;
+using Cyritia.Main.ServerProxy.Interfaces.Orders;
+using System;
+
+namespace Cyritia.Main.Order.Price.PriceContainers
+{
+    /// <summary>
+    /// Holds general order prices only in memory: nothing is archived, loaded or prepared for
+    /// saving.
+    /// </summary>
+    public class GeneralPriceContainer : AbstractPriceContainer
+    {
+        protected override bool ArchivePrices(IOrderDataStructure ods)
+        {
+            return false;
+        }
+
+        protected override List<Cyritia.Main.Model.Order.Price> GetPricesFromDatabase()
+        {
+            // Loading is not expected here; it is logged as an error and an empty list is
+            // returned, so callers go on without prices.
+            Util.LogError(new InvalidOperationException("Attempt to load prices in GeneralPriceContainer"));
+            return new List<Cyritia.Main.Model.Order.Price>();
+        }
+
+        protected override void PrepareForSave(IOrderDataStructure ods)
+        {
+
+        }
+
+        public decimal Price_Standard
+        {
+            // Sums only the standard currency prices; the false flag is passed to SumPrice
+            // unchanged.
+            get { return SumPrice(PriceCurrency.Standard, false); }
+        }
+
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.ReportData
+{
+	/// <summary>
+	/// Parameterless factory for salary report data.
+	/// </summary>
+	public interface ISalaryFactory
+	{
+		Salary Create();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.ReportData.SalaryAgreements
+{
+	/// <summary>
+	/// Parameterless factory for SalaryDetail entries.
+	/// </summary>
+	public interface ISalaryDetailFactory
+	{
+		SalaryDetail Create();
+	}
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.ReportData.SalaryAgreements
+{
+	/// <summary>
+	/// Parameterless factory for SalaryDetailTimeHelper.
+	/// </summary>
+	public interface ISalaryDetailTimeHelperFactory
+	{
+		SalaryDetailTimeHelper Create();
+	}
+}

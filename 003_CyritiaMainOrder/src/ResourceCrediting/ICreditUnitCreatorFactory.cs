@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.ResourceCrediting
+{
+	/// <summary>
+	/// Parameterless factory for CreditUnitCreator.
+	/// </summary>
+	public interface ICreditUnitCreatorFactory
+	{
+		CreditUnitCreator Create();
+	}
+}

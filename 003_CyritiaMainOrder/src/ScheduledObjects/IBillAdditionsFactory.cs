@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Order.ScheduledObjects
+{
+	/// <summary>
+	/// Parameterless factory for BillAdditions.
+	/// </summary>
+	public interface IBillAdditionsFactory
+	{
+		BillAdditions Create();
+	}
+}

@@ -1,0 +1,2826 @@
+namespace Cyritia.Main.ServerProxy
+{
+    using Cyritia.Main.Server;
+
+    /// <summary>
+    /// Hands out one service proxy per interface. Each proxy has a static Mock property and a
+    /// Create method. The Create method returns the mock when one is set, and otherwise a new
+    /// instance of the class of the same name in Cyritia.Main.Server. The mocks are static, so one
+    /// assigned value applies to every caller in the process (or AppDomain) until it is set back to
+    /// null. Tests that set a mock should clear it afterwards, or later tests get it too.
+    /// </summary>
+    public class ServerProxyFactory
+    {
+        #region CreateObject
+
+        /// <summary>
+        /// A test replacement for CreateAccessCheckObject. Setting it to null makes the factory
+        /// build real AccessCheck objects again. Every Mock property in this class works the same
+        /// way.
+        /// </summary>
+        public static Interfaces.IAccessCheck MockAccessCheck { get; set; }
+
+        /// <summary>
+        /// When a mock is set, every call returns that same shared instance. Otherwise every call
+        /// returns a new object, so callers must not rely on getting the same instance twice unless
+        /// a mock is set.
+        /// </summary>
+        public static Interfaces.IAccessCheck CreateAccessCheckObject()
+        {
+            // The null-coalescing operator builds the real object only when no mock is set, so a
+            // mock avoids running the real constructor at all.
+            return MockAccessCheck ?? new AccessCheck();
+        }
+
+        /// <summary>
+        /// Separate from MockGisCache. Setting this one has no effect on CreateGisCacheObject,
+        /// because the two interfaces live in different namespaces.
+        /// </summary>
+        public static Interfaces.ICache MockCache { get; set; }
+
+        /// <summary>
+        /// Returns the top-level Cache, not Gis.Cache.
+        /// </summary>
+        public static Interfaces.ICache CreateCacheObject()
+        {
+            return MockCache ?? new Cache();
+        }
+
+        public static Interfaces.ICheckTerminology MockCheckTerminology { get; set; }
+
+        public static Interfaces.ICheckTerminology CreateCheckTerminologyObject()
+        {
+            return MockCheckTerminology ?? new CheckTerminology();
+        }
+
+        /// <summary>
+        /// The name follows the interface name, IConnectionStringOfficeAndTerminologyDataDB, the
+        /// same as every Mock property here. Renaming the interface without renaming the property
+        /// breaks that naming pattern, and test code that looks the property up by name.
+        /// </summary>
+        public static Interfaces.IConnectionStringOfficeAndTerminologyDataDB MockConnectionStringOfficeAndTerminologyDataDB { get; set; }
+
+        public static Interfaces.IConnectionStringOfficeAndTerminologyDataDB CreateConnectionStringOfficeAndTerminologyDataDBObject()
+        {
+            return MockConnectionStringOfficeAndTerminologyDataDB ?? new ConnectionStringOfficeAndTerminologyDataDB();
+        }
+
+        public static Interfaces.IDatabaseTools MockDatabaseTools { get; set; }
+
+        public static Interfaces.IDatabaseTools CreateDatabaseToolsObject()
+        {
+            return MockDatabaseTools ?? new DatabaseTools();
+        }
+
+        public static Interfaces.IDynamicTerminology MockDynamicTerminology { get; set; }
+
+        public static Interfaces.IDynamicTerminology CreateDynamicTerminologyObject()
+        {
+            return MockDynamicTerminology ?? new DynamicTerminology();
+        }
+
+        public static Interfaces.IExcelExportSetting MockExcelExportSetting { get; set; }
+
+        public static Interfaces.IExcelExportSetting CreateExcelExportSettingObject()
+        {
+            return MockExcelExportSetting ?? new ExcelExportSetting();
+        }
+
+        public static Interfaces.IFormFlow MockFormFlow { get; set; }
+
+        public static Interfaces.IFormFlow CreateFormFlowObject()
+        {
+            return MockFormFlow ?? new FormFlow();
+        }
+
+        public static Interfaces.ILogon MockLogon { get; set; }
+
+        public static Interfaces.ILogon CreateLogonObject()
+        {
+            return MockLogon ?? new Logon();
+        }
+
+        public static Interfaces.IMessageProxyLog MockMessageProxyLog { get; set; }
+
+        public static Interfaces.IMessageProxyLog CreateMessageProxyLogObject()
+        {
+            return MockMessageProxyLog ?? new MessageProxyLog();
+        }
+
+        public static Interfaces.IRoutingAttributes MockRoutingAttributes { get; set; }
+
+        public static Interfaces.IRoutingAttributes CreateRoutingAttributesObject()
+        {
+            return MockRoutingAttributes ?? new RoutingAttributes();
+        }
+
+        public static Interfaces.IRoutingLog MockRoutingLog { get; set; }
+
+        public static Interfaces.IRoutingLog CreateRoutingLogObject()
+        {
+            return MockRoutingLog ?? new RoutingLog();
+        }
+
+        public static Interfaces.IXmlImport MockXmlImport { get; set; }
+
+        public static Interfaces.IXmlImport CreateXmlImportObject()
+        {
+            return MockXmlImport ?? new XmlImport();
+        }
+        #endregion
+
+        #region Accounting
+        /// <summary>
+        /// From here on, each Mock name is "Mock" followed by the namespace path below Interfaces
+        /// and then the type name without its leading I. For example,
+        /// Interfaces.Accounting.IAccounting becomes MockAccountingAccounting. This keeps
+        /// same-named types in different namespaces from colliding.
+        /// </summary>
+        public static Interfaces.Accounting.IAccounting MockAccountingAccounting { get; set; }
+
+        public static Interfaces.Accounting.IAccounting CreateAccountingAccountingObject()
+        {
+            // Accounting.Accounting is resolved relative to Cyritia.Main.ServerProxy or the
+            // imported Cyritia.Main.Server namespace. Every namespace-qualified new in this class
+            // depends on the same lookup.
+            return MockAccountingAccounting ?? new Accounting.Accounting();
+        }
+        #endregion
+
+        #region Addresses
+        public static Interfaces.Addresses.IAddress MockAddressesAddress { get; set; }
+
+        public static Interfaces.Addresses.IAddress CreateAddressesAddressObject()
+        {
+            return MockAddressesAddress ?? new Addresses.Address();
+        }
+        #endregion
+
+        #region CTI
+        public static Interfaces.CTI.ILookup MockCTILookup { get; set; }
+
+        public static Interfaces.CTI.ILookup CreateCTILookupObject()
+        {
+            return MockCTILookup ?? new CTI.Lookup();
+        }
+        #endregion
+
+        #region CustomerExports
+        public static Interfaces.CustomerExports.ICustomerExport MockCustomerExportsCustomerExport { get; set; }
+
+        public static Interfaces.CustomerExports.ICustomerExport CreateCustomerExportsCustomerExportObject()
+        {
+            return MockCustomerExportsCustomerExport ?? new CustomerExports.CustomerExport();
+        }
+        #endregion
+
+        #region Dispatching
+        /// <summary>
+        /// Dispatching.IDelivery and Web.Customer.IDelivery are different interfaces, each with its
+        /// own mock.
+        /// </summary>
+        public static Interfaces.Dispatching.IDelivery MockDispatchingDelivery { get; set; }
+
+        public static Interfaces.Dispatching.IDelivery CreateDispatchingDeliveryObject()
+        {
+            return MockDispatchingDelivery ?? new Dispatching.Delivery();
+        }
+
+        /// <summary>
+        /// Only the V2 dispatch proxy is created here. No other dispatch version has a factory
+        /// method in this class.
+        /// </summary>
+        public static Interfaces.Dispatching.IDispatchV2 MockDispatchingDispatchV2 { get; set; }
+
+        public static Interfaces.Dispatching.IDispatchV2 CreateDispatchingDispatchV2Object()
+        {
+            return MockDispatchingDispatchV2 ?? new Dispatching.DispatchV2();
+        }
+
+        public static Interfaces.Dispatching.IDriverMessage MockDispatchingDriverMessage { get; set; }
+
+        public static Interfaces.Dispatching.IDriverMessage CreateDispatchingDriverMessageObject()
+        {
+            return MockDispatchingDriverMessage ?? new Dispatching.DriverMessage();
+        }
+
+        public static Interfaces.Dispatching.IDriverWorkingSession MockDispatchingDriverWorkingSession { get; set; }
+
+        public static Interfaces.Dispatching.IDriverWorkingSession CreateDispatchingDriverWorkingSessionObject()
+        {
+            return MockDispatchingDriverWorkingSession ?? new Dispatching.DriverWorkingSession();
+        }
+
+        public static Interfaces.Dispatching.IEmployees MockDispatchingEmployees { get; set; }
+
+        public static Interfaces.Dispatching.IEmployees CreateDispatchingEmployeesObject()
+        {
+            return MockDispatchingEmployees ?? new Dispatching.Employees();
+        }
+
+        public static Interfaces.Dispatching.IFerry MockDispatchingFerry { get; set; }
+
+        public static Interfaces.Dispatching.IFerry CreateDispatchingFerryObject()
+        {
+            return MockDispatchingFerry ?? new Dispatching.Ferry();
+        }
+
+        public static Interfaces.Dispatching.IFilter MockDispatchingFilter { get; set; }
+
+        public static Interfaces.Dispatching.IFilter CreateDispatchingFilterObject()
+        {
+            return MockDispatchingFilter ?? new Dispatching.Filter();
+        }
+
+        public static Interfaces.Dispatching.IFreeTextMessage MockDispatchingFreeTextMessage { get; set; }
+
+        public static Interfaces.Dispatching.IFreeTextMessage CreateDispatchingFreeTextMessageObject()
+        {
+            return MockDispatchingFreeTextMessage ?? new Dispatching.FreeTextMessage();
+        }
+
+        public static Interfaces.Dispatching.IFreeTextMessageGroup MockDispatchingFreeTextMessageGroup { get; set; }
+
+        public static Interfaces.Dispatching.IFreeTextMessageGroup CreateDispatchingFreeTextMessageGroupObject()
+        {
+            return MockDispatchingFreeTextMessageGroup ?? new Dispatching.FreeTextMessageGroup();
+        }
+
+        public static Interfaces.Dispatching.IFreeVehicles MockDispatchingFreeVehicles { get; set; }
+
+        public static Interfaces.Dispatching.IFreeVehicles CreateDispatchingFreeVehiclesObject()
+        {
+            return MockDispatchingFreeVehicles ?? new Dispatching.FreeVehicles();
+        }
+
+        /// <summary>
+        /// Dispatching.IMap is separate from Web.Customer.IMap and has its own mock.
+        /// </summary>
+        public static Interfaces.Dispatching.IMap MockDispatchingMap { get; set; }
+
+        public static Interfaces.Dispatching.IMap CreateDispatchingMapObject()
+        {
+            return MockDispatchingMap ?? new Dispatching.Map();
+        }
+
+        public static Interfaces.Dispatching.INotifications MockDispatchingNotifications { get; set; }
+
+        public static Interfaces.Dispatching.INotifications CreateDispatchingNotificationsObject()
+        {
+            return MockDispatchingNotifications ?? new Dispatching.Notifications();
+        }
+
+        public static Interfaces.Dispatching.IPackage MockDispatchingPackage { get; set; }
+
+        public static Interfaces.Dispatching.IPackage CreateDispatchingPackageObject()
+        {
+            return MockDispatchingPackage ?? new Dispatching.Package();
+        }
+
+        public static Interfaces.Dispatching.IPositionLog MockDispatchingPositionLog { get; set; }
+
+        public static Interfaces.Dispatching.IPositionLog CreateDispatchingPositionLogObject()
+        {
+            return MockDispatchingPositionLog ?? new Dispatching.PositionLog();
+        }
+
+        /// <summary>
+        /// Dispatching.ISettings is separate from Web.Customer.ISettings and from the whole
+        /// Settings namespace.
+        /// </summary>
+        public static Interfaces.Dispatching.ISettings MockDispatchingSettings { get; set; }
+
+        public static Interfaces.Dispatching.ISettings CreateDispatchingSettingsObject()
+        {
+            return MockDispatchingSettings ?? new Dispatching.Settings();
+        }
+
+        public static Interfaces.Dispatching.IShipment MockDispatchingShipment { get; set; }
+
+        public static Interfaces.Dispatching.IShipment CreateDispatchingShipmentObject()
+        {
+            return MockDispatchingShipment ?? new Dispatching.Shipment();
+        }
+
+        public static Interfaces.Dispatching.IShipmentChange MockDispatchingShipmentChange { get; set; }
+
+        public static Interfaces.Dispatching.IShipmentChange CreateDispatchingShipmentChangeObject()
+        {
+            return MockDispatchingShipmentChange ?? new Dispatching.ShipmentChange();
+        }
+
+        public static Interfaces.Dispatching.IShipments MockDispatchingShipments { get; set; }
+
+        public static Interfaces.Dispatching.IShipments CreateDispatchingShipmentsObject()
+        {
+            return MockDispatchingShipments ?? new Dispatching.Shipments();
+        }
+
+        /// <summary>
+        /// There are four terminal-related proxies with separate mocks: Dispatching.Terminal,
+        /// Registers.Customers.Terminal, Terminal.Terminal and the Web.Terminal proxies. Mocking
+        /// one does not mock the others.
+        /// </summary>
+        public static Interfaces.Dispatching.ITerminal MockDispatchingTerminal { get; set; }
+
+        public static Interfaces.Dispatching.ITerminal CreateDispatchingTerminalObject()
+        {
+            return MockDispatchingTerminal ?? new Dispatching.Terminal();
+        }
+
+        /// <summary>
+        /// This returns a real Dispatching.UpdateDataTest unless a mock is set, the same as every
+        /// other entry.
+        /// </summary>
+        public static Interfaces.Dispatching.IUpdateDataTest MockDispatchingUpdateDataTest { get; set; }
+
+        public static Interfaces.Dispatching.IUpdateDataTest CreateDispatchingUpdateDataTestObject()
+        {
+            return MockDispatchingUpdateDataTest ?? new Dispatching.UpdateDataTest();
+        }
+
+        /// <summary>
+        /// Dispatching.IUser and Settings.Access.IUser are different interfaces, each with its own
+        /// mock.
+        /// </summary>
+        public static Interfaces.Dispatching.IUser MockDispatchingUser { get; set; }
+
+        public static Interfaces.Dispatching.IUser CreateDispatchingUserObject()
+        {
+            return MockDispatchingUser ?? new Dispatching.User();
+        }
+
+        public static Interfaces.Dispatching.IVehicles MockDispatchingVehicles { get; set; }
+
+        public static Interfaces.Dispatching.IVehicles CreateDispatchingVehiclesObject()
+        {
+            return MockDispatchingVehicles ?? new Dispatching.Vehicles();
+        }
+
+        public static Interfaces.Dispatching.IWorkingSession MockDispatchingWorkingSession { get; set; }
+
+        public static Interfaces.Dispatching.IWorkingSession CreateDispatchingWorkingSessionObject()
+        {
+            return MockDispatchingWorkingSession ?? new Dispatching.WorkingSession();
+        }
+
+        public static Interfaces.Dispatching.IWorkingSessions MockDispatchingWorkingSessions { get; set; }
+
+        public static Interfaces.Dispatching.IWorkingSessions CreateDispatchingWorkingSessionsObject()
+        {
+            return MockDispatchingWorkingSessions ?? new Dispatching.WorkingSessions();
+        }
+
+        /// <summary>
+        /// This is a nested namespace, so the name includes both segments, LogData.LogData.
+        /// </summary>
+        public static Interfaces.Dispatching.LogData.ILogData MockDispatchingLogDataLogData { get; set; }
+
+        public static Interfaces.Dispatching.LogData.ILogData CreateDispatchingLogDataLogDataObject()
+        {
+            return MockDispatchingLogDataLogData ?? new Dispatching.LogData.LogData();
+        }
+
+        /// <summary>
+        /// The interface is named IAccess inside ShipmentLists, which is why the property reads
+        /// ShipmentListsAccess.
+        /// </summary>
+        public static Interfaces.Dispatching.ShipmentLists.IAccess MockDispatchingShipmentListsAccess { get; set; }
+
+        public static Interfaces.Dispatching.ShipmentLists.IAccess CreateDispatchingShipmentListsAccessObject()
+        {
+            return MockDispatchingShipmentListsAccess ?? new Dispatching.ShipmentLists.Access();
+        }
+        #endregion
+
+        #region Economy
+        /// <summary>
+        /// The Economy region also covers the Invoices, PriceLists, Salaries, SupplierBills and
+        /// EconomicUnit sub-namespaces. Each sub-namespace segment appears in its property name.
+        /// </summary>
+        public static Interfaces.Economy.IAccount MockEconomyAccount { get; set; }
+
+        public static Interfaces.Economy.IAccount CreateEconomyAccountObject()
+        {
+            return MockEconomyAccount ?? new Economy.Account();
+        }
+
+        public static Interfaces.Economy.IAccountingGroup MockEconomyAccountingGroup { get; set; }
+
+        public static Interfaces.Economy.IAccountingGroup CreateEconomyAccountingGroupObject()
+        {
+            return MockEconomyAccountingGroup ?? new Economy.AccountingGroup();
+        }
+
+        public static Interfaces.Economy.IAccountingProject MockEconomyAccountingProject { get; set; }
+
+        public static Interfaces.Economy.IAccountingProject CreateEconomyAccountingProjectObject()
+        {
+            return MockEconomyAccountingProject ?? new Economy.AccountingProject();
+        }
+
+        public static Interfaces.Economy.IAccountingRule MockEconomyAccountingRule { get; set; }
+
+        public static Interfaces.Economy.IAccountingRule CreateEconomyAccountingRuleObject()
+        {
+            return MockEconomyAccountingRule ?? new Economy.AccountingRule();
+        }
+
+        public static Interfaces.Economy.IAccountingScheme MockEconomyAccountingScheme { get; set; }
+
+        public static Interfaces.Economy.IAccountingScheme CreateEconomyAccountingSchemeObject()
+        {
+            return MockEconomyAccountingScheme ?? new Economy.AccountingScheme();
+        }
+
+        public static Interfaces.Economy.IAccountsReceivableGroup MockEconomyAccountsReceivableGroup { get; set; }
+
+        public static Interfaces.Economy.IAccountsReceivableGroup CreateEconomyAccountsReceivableGroupObject()
+        {
+            return MockEconomyAccountsReceivableGroup ?? new Economy.AccountsReceivableGroup();
+        }
+
+        public static Interfaces.Economy.IBankAccount MockEconomyBankAccount { get; set; }
+
+        public static Interfaces.Economy.IBankAccount CreateEconomyBankAccountObject()
+        {
+            return MockEconomyBankAccount ?? new Economy.BankAccount();
+        }
+
+        public static Interfaces.Economy.IBillAdditionType MockEconomyBillAdditionType { get; set; }
+
+        public static Interfaces.Economy.IBillAdditionType CreateEconomyBillAdditionTypeObject()
+        {
+            return MockEconomyBillAdditionType ?? new Economy.BillAdditionType();
+        }
+
+        public static Interfaces.Economy.ICorrectionCommentType MockEconomyCorrectionCommentType { get; set; }
+
+        public static Interfaces.Economy.ICorrectionCommentType CreateEconomyCorrectionCommentTypeObject()
+        {
+            return MockEconomyCorrectionCommentType ?? new Economy.CorrectionCommentType();
+        }
+
+        public static Interfaces.Economy.ICurrency MockEconomyCurrency { get; set; }
+
+        public static Interfaces.Economy.ICurrency CreateEconomyCurrencyObject()
+        {
+            return MockEconomyCurrency ?? new Economy.Currency();
+        }
+
+        /// <summary>
+        /// Economy.GeoZone and Economy.PriceLists.GeoZone are distinct. Setting MockEconomyGeoZone
+        /// does not affect CreateEconomyPriceListsGeoZoneObject.
+        /// </summary>
+        public static Interfaces.Economy.IGeoZone MockEconomyGeoZone { get; set; }
+
+        public static Interfaces.Economy.IGeoZone CreateEconomyGeoZoneObject()
+        {
+            return MockEconomyGeoZone ?? new Economy.GeoZone();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsGeoZoneCollection.
+        /// </summary>
+        public static Interfaces.Economy.IGeoZoneCollection MockEconomyGeoZoneCollection { get; set; }
+
+        public static Interfaces.Economy.IGeoZoneCollection CreateEconomyGeoZoneCollectionObject()
+        {
+            return MockEconomyGeoZoneCollection ?? new Economy.GeoZoneCollection();
+        }
+
+        public static Interfaces.Economy.IPayment MockEconomyPayment { get; set; }
+
+        public static Interfaces.Economy.IPayment CreateEconomyPaymentObject()
+        {
+            return MockEconomyPayment ?? new Economy.Payment();
+        }
+
+        public static Interfaces.Economy.IPaymentImport MockEconomyPaymentImport { get; set; }
+
+        public static Interfaces.Economy.IPaymentImport CreateEconomyPaymentImportObject()
+        {
+            return MockEconomyPaymentImport ?? new Economy.PaymentImport();
+        }
+
+        public static Interfaces.Economy.IPriceAccountingType MockEconomyPriceAccountingType { get; set; }
+
+        public static Interfaces.Economy.IPriceAccountingType CreateEconomyPriceAccountingTypeObject()
+        {
+            return MockEconomyPriceAccountingType ?? new Economy.PriceAccountingType();
+        }
+
+        /// <summary>
+        /// Economy.PriceAddServiceType has a twin under Economy.PriceLists, with its own mock.
+        /// </summary>
+        public static Interfaces.Economy.IPriceAddServiceType MockEconomyPriceAddServiceType { get; set; }
+
+        public static Interfaces.Economy.IPriceAddServiceType CreateEconomyPriceAddServiceTypeObject()
+        {
+            return MockEconomyPriceAddServiceType ?? new Economy.PriceAddServiceType();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsPriceCollectionCalculation.
+        /// </summary>
+        public static Interfaces.Economy.IPriceCollectionCalculation MockEconomyPriceCollectionCalculation { get; set; }
+
+        public static Interfaces.Economy.IPriceCollectionCalculation CreateEconomyPriceCollectionCalculationObject()
+        {
+            return MockEconomyPriceCollectionCalculation ?? new Economy.PriceCollectionCalculation();
+        }
+
+        /// <summary>
+        /// Economy.PriceExpenseType has a twin under Economy.PriceLists, with its own mock.
+        /// </summary>
+        public static Interfaces.Economy.IPriceExpenseType MockEconomyPriceExpenseType { get; set; }
+
+        public static Interfaces.Economy.IPriceExpenseType CreateEconomyPriceExpenseTypeObject()
+        {
+            return MockEconomyPriceExpenseType ?? new Economy.PriceExpenseType();
+        }
+
+        /// <summary>
+        /// Economy.IPriceList and Economy.PriceLists.IPriceList are separate interfaces, so tests
+        /// must set whichever one the code under test asks for.
+        /// </summary>
+        public static Interfaces.Economy.IPriceList MockEconomyPriceList { get; set; }
+
+        public static Interfaces.Economy.IPriceList CreateEconomyPriceListObject()
+        {
+            return MockEconomyPriceList ?? new Economy.PriceList();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsPriceServiceType.
+        /// </summary>
+        public static Interfaces.Economy.IPriceServiceType MockEconomyPriceServiceType { get; set; }
+
+        public static Interfaces.Economy.IPriceServiceType CreateEconomyPriceServiceTypeObject()
+        {
+            return MockEconomyPriceServiceType ?? new Economy.PriceServiceType();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsPriceVehicleType.
+        /// </summary>
+        public static Interfaces.Economy.IPriceVehicleType MockEconomyPriceVehicleType { get; set; }
+
+        public static Interfaces.Economy.IPriceVehicleType CreateEconomyPriceVehicleTypeObject()
+        {
+            return MockEconomyPriceVehicleType ?? new Economy.PriceVehicleType();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsPriceZone.
+        /// </summary>
+        public static Interfaces.Economy.IPriceZone MockEconomyPriceZone { get; set; }
+
+        public static Interfaces.Economy.IPriceZone CreateEconomyPriceZoneObject()
+        {
+            return MockEconomyPriceZone ?? new Economy.PriceZone();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsPriceZoneCollection.
+        /// </summary>
+        public static Interfaces.Economy.IPriceZoneCollection MockEconomyPriceZoneCollection { get; set; }
+
+        public static Interfaces.Economy.IPriceZoneCollection CreateEconomyPriceZoneCollectionObject()
+        {
+            return MockEconomyPriceZoneCollection ?? new Economy.PriceZoneCollection();
+        }
+
+        public static Interfaces.Economy.IProductGroup MockEconomyProductGroup { get; set; }
+
+        public static Interfaces.Economy.IProductGroup CreateEconomyProductGroupObject()
+        {
+            return MockEconomyProductGroup ?? new Economy.ProductGroup();
+        }
+
+        public static Interfaces.Economy.IRegion MockEconomyRegion { get; set; }
+
+        public static Interfaces.Economy.IRegion CreateEconomyRegionObject()
+        {
+            return MockEconomyRegion ?? new Economy.Region();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsRuralDistrict.
+        /// </summary>
+        public static Interfaces.Economy.IRuralDistrict MockEconomyRuralDistrict { get; set; }
+
+        public static Interfaces.Economy.IRuralDistrict CreateEconomyRuralDistrictObject()
+        {
+            return MockEconomyRuralDistrict ?? new Economy.RuralDistrict();
+        }
+
+        public static Interfaces.Economy.ISalesLedger MockEconomySalesLedger { get; set; }
+
+        public static Interfaces.Economy.ISalesLedger CreateEconomySalesLedgerObject()
+        {
+            return MockEconomySalesLedger ?? new Economy.SalesLedger();
+        }
+
+        public static Interfaces.Economy.ISalesLedgerExport MockEconomySalesLedgerExport { get; set; }
+
+        public static Interfaces.Economy.ISalesLedgerExport CreateEconomySalesLedgerExportObject()
+        {
+            return MockEconomySalesLedgerExport ?? new Economy.SalesLedgerExport();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsTariff.
+        /// </summary>
+        public static Interfaces.Economy.ITariff MockEconomyTariff { get; set; }
+
+        public static Interfaces.Economy.ITariff CreateEconomyTariffObject()
+        {
+            return MockEconomyTariff ?? new Economy.Tariff();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyPriceListsTariffCollection.
+        /// </summary>
+        public static Interfaces.Economy.ITariffCollection MockEconomyTariffCollection { get; set; }
+
+        public static Interfaces.Economy.ITariffCollection CreateEconomyTariffCollectionObject()
+        {
+            return MockEconomyTariffCollection ?? new Economy.TariffCollection();
+        }
+
+        public static Interfaces.Economy.ITaxRate MockEconomyTaxRate { get; set; }
+
+        public static Interfaces.Economy.ITaxRate CreateEconomyTaxRateObject()
+        {
+            return MockEconomyTaxRate ?? new Economy.TaxRate();
+        }
+
+        /// <summary>
+        /// EconomicUnit1 through EconomicUnit5 are five distinct interfaces with five distinct
+        /// mocks. Mocking one leaves the other four creating real objects.
+        /// </summary>
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit1 MockEconomyEconomicUnitEconomicUnit1 { get; set; }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit1 CreateEconomyEconomicUnitEconomicUnit1Object()
+        {
+            return MockEconomyEconomicUnitEconomicUnit1 ?? new Economy.EconomicUnit.EconomicUnit1();
+        }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit2 MockEconomyEconomicUnitEconomicUnit2 { get; set; }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit2 CreateEconomyEconomicUnitEconomicUnit2Object()
+        {
+            return MockEconomyEconomicUnitEconomicUnit2 ?? new Economy.EconomicUnit.EconomicUnit2();
+        }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit3 MockEconomyEconomicUnitEconomicUnit3 { get; set; }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit3 CreateEconomyEconomicUnitEconomicUnit3Object()
+        {
+            return MockEconomyEconomicUnitEconomicUnit3 ?? new Economy.EconomicUnit.EconomicUnit3();
+        }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit4 MockEconomyEconomicUnitEconomicUnit4 { get; set; }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit4 CreateEconomyEconomicUnitEconomicUnit4Object()
+        {
+            return MockEconomyEconomicUnitEconomicUnit4 ?? new Economy.EconomicUnit.EconomicUnit4();
+        }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit5 MockEconomyEconomicUnitEconomicUnit5 { get; set; }
+
+        public static Interfaces.Economy.EconomicUnit.IEconomicUnit5 CreateEconomyEconomicUnitEconomicUnit5Object()
+        {
+            return MockEconomyEconomicUnitEconomicUnit5 ?? new Economy.EconomicUnit.EconomicUnit5();
+        }
+
+        /// <summary>
+        /// Each Invoices proxy below has its own mock. Setting MockEconomyInvoicesInvoice, for
+        /// example, does not affect InvoiceItem or InvoiceCreator.
+        /// </summary>
+        public static Interfaces.Economy.Invoices.IAutomaticPayment MockEconomyInvoicesAutomaticPayment { get; set; }
+
+        public static Interfaces.Economy.Invoices.IAutomaticPayment CreateEconomyInvoicesAutomaticPaymentObject()
+        {
+            return MockEconomyInvoicesAutomaticPayment ?? new Economy.Invoices.AutomaticPayment();
+        }
+
+        public static Interfaces.Economy.Invoices.ICorrectionInvoice MockEconomyInvoicesCorrectionInvoice { get; set; }
+
+        public static Interfaces.Economy.Invoices.ICorrectionInvoice CreateEconomyInvoicesCorrectionInvoiceObject()
+        {
+            return MockEconomyInvoicesCorrectionInvoice ?? new Economy.Invoices.CorrectionInvoice();
+        }
+
+        public static Interfaces.Economy.Invoices.ICurrencyExtraGroup MockEconomyInvoicesCurrencyExtraGroup { get; set; }
+
+        public static Interfaces.Economy.Invoices.ICurrencyExtraGroup CreateEconomyInvoicesCurrencyExtraGroupObject()
+        {
+            return MockEconomyInvoicesCurrencyExtraGroup ?? new Economy.Invoices.CurrencyExtraGroup();
+        }
+
+        public static Interfaces.Economy.Invoices.ICustomerInvoiceInterval MockEconomyInvoicesCustomerInvoiceInterval { get; set; }
+
+        public static Interfaces.Economy.Invoices.ICustomerInvoiceInterval CreateEconomyInvoicesCustomerInvoiceIntervalObject()
+        {
+            return MockEconomyInvoicesCustomerInvoiceInterval ?? new Economy.Invoices.CustomerInvoiceInterval();
+        }
+
+        /// <summary>
+        /// A mocked cache is shared by every caller, while the real path gives each caller a new
+        /// FrequentOptionsCache instance.
+        /// </summary>
+        public static Interfaces.Economy.Invoices.IFrequentOptionsCache MockEconomyInvoicesFrequentOptionsCache { get; set; }
+
+        public static Interfaces.Economy.Invoices.IFrequentOptionsCache CreateEconomyInvoicesFrequentOptionsCacheObject()
+        {
+            return MockEconomyInvoicesFrequentOptionsCache ?? new Economy.Invoices.FrequentOptionsCache();
+        }
+
+        public static Interfaces.Economy.Invoices.IFuelExtraGroup MockEconomyInvoicesFuelExtraGroup { get; set; }
+
+        public static Interfaces.Economy.Invoices.IFuelExtraGroup CreateEconomyInvoicesFuelExtraGroupObject()
+        {
+            return MockEconomyInvoicesFuelExtraGroup ?? new Economy.Invoices.FuelExtraGroup();
+        }
+
+        public static Interfaces.Economy.Invoices.IInterestInvoice MockEconomyInvoicesInterestInvoice { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInterestInvoice CreateEconomyInvoicesInterestInvoiceObject()
+        {
+            return MockEconomyInvoicesInterestInvoice ?? new Economy.Invoices.InterestInvoice();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoice MockEconomyInvoicesInvoice { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoice CreateEconomyInvoicesInvoiceObject()
+        {
+            return MockEconomyInvoicesInvoice ?? new Economy.Invoices.Invoice();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceArchive MockEconomyInvoicesInvoiceArchive { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceArchive CreateEconomyInvoicesInvoiceArchiveObject()
+        {
+            return MockEconomyInvoicesInvoiceArchive ?? new Economy.Invoices.InvoiceArchive();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceCorrectionLimit MockEconomyInvoicesInvoiceCorrectionLimit { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceCorrectionLimit CreateEconomyInvoicesInvoiceCorrectionLimitObject()
+        {
+            return MockEconomyInvoicesInvoiceCorrectionLimit ?? new Economy.Invoices.InvoiceCorrectionLimit();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceCreator MockEconomyInvoicesInvoiceCreator { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceCreator CreateEconomyInvoicesInvoiceCreatorObject()
+        {
+            return MockEconomyInvoicesInvoiceCreator ?? new Economy.Invoices.InvoiceCreator();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceInformation MockEconomyInvoicesInvoiceInformation { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceInformation CreateEconomyInvoicesInvoiceInformationObject()
+        {
+            return MockEconomyInvoicesInvoiceInformation ?? new Economy.Invoices.InvoiceInformation();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceInterestRate MockEconomyInvoicesInvoiceInterestRate { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceInterestRate CreateEconomyInvoicesInvoiceInterestRateObject()
+        {
+            return MockEconomyInvoicesInvoiceInterestRate ?? new Economy.Invoices.InvoiceInterestRate();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceItem MockEconomyInvoicesInvoiceItem { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceItem CreateEconomyInvoicesInvoiceItemObject()
+        {
+            return MockEconomyInvoicesInvoiceItem ?? new Economy.Invoices.InvoiceItem();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceNumberSeries MockEconomyInvoicesInvoiceNumberSeries { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceNumberSeries CreateEconomyInvoicesInvoiceNumberSeriesObject()
+        {
+            return MockEconomyInvoicesInvoiceNumberSeries ?? new Economy.Invoices.InvoiceNumberSeries();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoicePaymentCondition MockEconomyInvoicesInvoicePaymentCondition { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoicePaymentCondition CreateEconomyInvoicesInvoicePaymentConditionObject()
+        {
+            return MockEconomyInvoicesInvoicePaymentCondition ?? new Economy.Invoices.InvoicePaymentCondition();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoicePeriodType MockEconomyInvoicesInvoicePeriodType { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoicePeriodType CreateEconomyInvoicesInvoicePeriodTypeObject()
+        {
+            return MockEconomyInvoicesInvoicePeriodType ?? new Economy.Invoices.InvoicePeriodType();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceReminder MockEconomyInvoicesInvoiceReminder { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceReminder CreateEconomyInvoicesInvoiceReminderObject()
+        {
+            return MockEconomyInvoicesInvoiceReminder ?? new Economy.Invoices.InvoiceReminder();
+        }
+
+        public static Interfaces.Economy.Invoices.IInvoiceSummary MockEconomyInvoicesInvoiceSummary { get; set; }
+
+        public static Interfaces.Economy.Invoices.IInvoiceSummary CreateEconomyInvoicesInvoiceSummaryObject()
+        {
+            return MockEconomyInvoicesInvoiceSummary ?? new Economy.Invoices.InvoiceSummary();
+        }
+
+        public static Interfaces.Economy.Invoices.IManualInvoice MockEconomyInvoicesManualInvoice { get; set; }
+
+        public static Interfaces.Economy.Invoices.IManualInvoice CreateEconomyInvoicesManualInvoiceObject()
+        {
+            return MockEconomyInvoicesManualInvoice ?? new Economy.Invoices.ManualInvoice();
+        }
+
+        public static Interfaces.Economy.Invoices.IRecalculateInvoicePrices MockEconomyInvoicesRecalculateInvoicePrices { get; set; }
+
+        public static Interfaces.Economy.Invoices.IRecalculateInvoicePrices CreateEconomyInvoicesRecalculateInvoicePricesObject()
+        {
+            return MockEconomyInvoicesRecalculateInvoicePrices ?? new Economy.Invoices.RecalculateInvoicePrices();
+        }
+
+        /// <summary>
+        /// The Exports sub-namespace adds "Exports" to the property name.
+        /// </summary>
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExport MockEconomyInvoicesExportsInvoiceExport { get; set; }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExport CreateEconomyInvoicesExportsInvoiceExportObject()
+        {
+            return MockEconomyInvoicesExportsInvoiceExport ?? new Economy.Invoices.Exports.InvoiceExport();
+        }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting MockEconomyInvoicesExportsInvoiceExportCollectionSetting { get; set; }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting CreateEconomyInvoicesExportsInvoiceExportCollectionSettingObject()
+        {
+            return MockEconomyInvoicesExportsInvoiceExportCollectionSetting ?? new Economy.Invoices.Exports.InvoiceExportCollectionSetting();
+        }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportLog MockEconomyInvoicesExportsInvoiceExportLog { get; set; }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportLog CreateEconomyInvoicesExportsInvoiceExportLogObject()
+        {
+            return MockEconomyInvoicesExportsInvoiceExportLog ?? new Economy.Invoices.Exports.InvoiceExportLog();
+        }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportSetting MockEconomyInvoicesExportsInvoiceExportSetting { get; set; }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportSetting CreateEconomyInvoicesExportsInvoiceExportSettingObject()
+        {
+            return MockEconomyInvoicesExportsInvoiceExportSetting ?? new Economy.Invoices.Exports.InvoiceExportSetting();
+        }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport MockEconomyInvoicesExportsInvoicePeriodExport { get; set; }
+
+        public static Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport CreateEconomyInvoicesExportsInvoicePeriodExportObject()
+        {
+            return MockEconomyInvoicesExportsInvoicePeriodExport ?? new Economy.Invoices.Exports.InvoicePeriodExport();
+        }
+
+        /// <summary>
+        /// The namespace and the type share the stem InvoiceAdminFee, so the name repeats it.
+        /// </summary>
+        public static Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFee MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFee { get; set; }
+
+        public static Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFee CreateEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeObject()
+        {
+            return MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFee ?? new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFee();
+        }
+
+        public static Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup { get; set; }
+
+        public static Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup CreateEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroupObject()
+        {
+            return MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup ?? new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFeeGroup();
+        }
+
+        /// <summary>
+        /// The namespace and the type share the stem InvoiceTemplate, so the name repeats it.
+        /// </summary>
+        public static Interfaces.Economy.Invoices.InvoiceTemplates.IInvoiceTemplate MockEconomyInvoicesInvoiceTemplatesInvoiceTemplate { get; set; }
+
+        public static Interfaces.Economy.Invoices.InvoiceTemplates.IInvoiceTemplate CreateEconomyInvoicesInvoiceTemplatesInvoiceTemplateObject()
+        {
+            return MockEconomyInvoicesInvoiceTemplatesInvoiceTemplate ?? new Economy.Invoices.InvoiceTemplates.InvoiceTemplate();
+        }
+
+        public static Interfaces.Economy.Invoices.InvoiceTemplates.IInvoiceTemplateScheme MockEconomyInvoicesInvoiceTemplatesInvoiceTemplateScheme { get; set; }
+
+        public static Interfaces.Economy.Invoices.InvoiceTemplates.IInvoiceTemplateScheme CreateEconomyInvoicesInvoiceTemplatesInvoiceTemplateSchemeObject()
+        {
+            return MockEconomyInvoicesInvoiceTemplatesInvoiceTemplateScheme ?? new Economy.Invoices.InvoiceTemplates.InvoiceTemplateScheme();
+        }
+
+        /// <summary>
+        /// Economy.PriceLists types mirror several Economy types by name. These mocks are
+        /// independent of those.
+        /// </summary>
+        public static Interfaces.Economy.PriceLists.IAdjustPrices MockEconomyPriceListsAdjustPrices { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IAdjustPrices CreateEconomyPriceListsAdjustPricesObject()
+        {
+            return MockEconomyPriceListsAdjustPrices ?? new Economy.PriceLists.AdjustPrices();
+        }
+
+        public static Interfaces.Economy.PriceLists.IGeoZone MockEconomyPriceListsGeoZone { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IGeoZone CreateEconomyPriceListsGeoZoneObject()
+        {
+            return MockEconomyPriceListsGeoZone ?? new Economy.PriceLists.GeoZone();
+        }
+
+        public static Interfaces.Economy.PriceLists.IGeoZoneCollection MockEconomyPriceListsGeoZoneCollection { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IGeoZoneCollection CreateEconomyPriceListsGeoZoneCollectionObject()
+        {
+            return MockEconomyPriceListsGeoZoneCollection ?? new Economy.PriceLists.GeoZoneCollection();
+        }
+
+        public static Interfaces.Economy.PriceLists.IKilometerPrice MockEconomyPriceListsKilometerPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IKilometerPrice CreateEconomyPriceListsKilometerPriceObject()
+        {
+            return MockEconomyPriceListsKilometerPrice ?? new Economy.PriceLists.KilometerPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IMatrixPrice MockEconomyPriceListsMatrixPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IMatrixPrice CreateEconomyPriceListsMatrixPriceObject()
+        {
+            return MockEconomyPriceListsMatrixPrice ?? new Economy.PriceLists.MatrixPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IOffTime MockEconomyPriceListsOffTime { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IOffTime CreateEconomyPriceListsOffTimeObject()
+        {
+            return MockEconomyPriceListsOffTime ?? new Economy.PriceLists.OffTime();
+        }
+
+        public static Interfaces.Economy.PriceLists.IOffTimeGroup MockEconomyPriceListsOffTimeGroup { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IOffTimeGroup CreateEconomyPriceListsOffTimeGroupObject()
+        {
+            return MockEconomyPriceListsOffTimeGroup ?? new Economy.PriceLists.OffTimeGroup();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceAddServiceType MockEconomyPriceListsPriceAddServiceType { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceAddServiceType CreateEconomyPriceListsPriceAddServiceTypeObject()
+        {
+            return MockEconomyPriceListsPriceAddServiceType ?? new Economy.PriceLists.PriceAddServiceType();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceCollection MockEconomyPriceListsPriceCollection { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceCollection CreateEconomyPriceListsPriceCollectionObject()
+        {
+            return MockEconomyPriceListsPriceCollection ?? new Economy.PriceLists.PriceCollection();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceCollectionCalculation MockEconomyPriceListsPriceCollectionCalculation { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceCollectionCalculation CreateEconomyPriceListsPriceCollectionCalculationObject()
+        {
+            return MockEconomyPriceListsPriceCollectionCalculation ?? new Economy.PriceLists.PriceCollectionCalculation();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceCountableUnit MockEconomyPriceListsPriceCountableUnit { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceCountableUnit CreateEconomyPriceListsPriceCountableUnitObject()
+        {
+            return MockEconomyPriceListsPriceCountableUnit ?? new Economy.PriceLists.PriceCountableUnit();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountForAll MockEconomyPriceListsPriceDiscountForAll { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountForAll CreateEconomyPriceListsPriceDiscountForAllObject()
+        {
+            return MockEconomyPriceListsPriceDiscountForAll ?? new Economy.PriceLists.PriceDiscountForAll();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountForCustomer MockEconomyPriceListsPriceDiscountForCustomer { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountForCustomer CreateEconomyPriceListsPriceDiscountForCustomerObject()
+        {
+            return MockEconomyPriceListsPriceDiscountForCustomer ?? new Economy.PriceLists.PriceDiscountForCustomer();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountForGroup MockEconomyPriceListsPriceDiscountForGroup { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountForGroup CreateEconomyPriceListsPriceDiscountForGroupObject()
+        {
+            return MockEconomyPriceListsPriceDiscountForGroup ?? new Economy.PriceLists.PriceDiscountForGroup();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountSearchCustomers MockEconomyPriceListsPriceDiscountSearchCustomers { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountSearchCustomers CreateEconomyPriceListsPriceDiscountSearchCustomersObject()
+        {
+            return MockEconomyPriceListsPriceDiscountSearchCustomers ?? new Economy.PriceLists.PriceDiscountSearchCustomers();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountSearchGroups MockEconomyPriceListsPriceDiscountSearchGroups { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceDiscountSearchGroups CreateEconomyPriceListsPriceDiscountSearchGroupsObject()
+        {
+            return MockEconomyPriceListsPriceDiscountSearchGroups ?? new Economy.PriceLists.PriceDiscountSearchGroups();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceExpenseType MockEconomyPriceListsPriceExpenseType { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceExpenseType CreateEconomyPriceListsPriceExpenseTypeObject()
+        {
+            return MockEconomyPriceListsPriceExpenseType ?? new Economy.PriceLists.PriceExpenseType();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceItem MockEconomyPriceListsPriceItem { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceItem CreateEconomyPriceListsPriceItemObject()
+        {
+            return MockEconomyPriceListsPriceItem ?? new Economy.PriceLists.PriceItem();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceList MockEconomyPriceListsPriceList { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceList CreateEconomyPriceListsPriceListObject()
+        {
+            return MockEconomyPriceListsPriceList ?? new Economy.PriceLists.PriceList();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceServiceType MockEconomyPriceListsPriceServiceType { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceServiceType CreateEconomyPriceListsPriceServiceTypeObject()
+        {
+            return MockEconomyPriceListsPriceServiceType ?? new Economy.PriceLists.PriceServiceType();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceVehicleType MockEconomyPriceListsPriceVehicleType { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceVehicleType CreateEconomyPriceListsPriceVehicleTypeObject()
+        {
+            return MockEconomyPriceListsPriceVehicleType ?? new Economy.PriceLists.PriceVehicleType();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceZone MockEconomyPriceListsPriceZone { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceZone CreateEconomyPriceListsPriceZoneObject()
+        {
+            return MockEconomyPriceListsPriceZone ?? new Economy.PriceLists.PriceZone();
+        }
+
+        public static Interfaces.Economy.PriceLists.IPriceZoneCollection MockEconomyPriceListsPriceZoneCollection { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IPriceZoneCollection CreateEconomyPriceListsPriceZoneCollectionObject()
+        {
+            return MockEconomyPriceListsPriceZoneCollection ?? new Economy.PriceLists.PriceZoneCollection();
+        }
+
+        public static Interfaces.Economy.PriceLists.IProductPrice MockEconomyPriceListsProductPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IProductPrice CreateEconomyPriceListsProductPriceObject()
+        {
+            return MockEconomyPriceListsProductPrice ?? new Economy.PriceLists.ProductPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IRuralDistrict MockEconomyPriceListsRuralDistrict { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IRuralDistrict CreateEconomyPriceListsRuralDistrictObject()
+        {
+            return MockEconomyPriceListsRuralDistrict ?? new Economy.PriceLists.RuralDistrict();
+        }
+
+        public static Interfaces.Economy.PriceLists.IRuralDistrictPrice MockEconomyPriceListsRuralDistrictPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IRuralDistrictPrice CreateEconomyPriceListsRuralDistrictPriceObject()
+        {
+            return MockEconomyPriceListsRuralDistrictPrice ?? new Economy.PriceLists.RuralDistrictPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IRuralDistrictWeightPrice MockEconomyPriceListsRuralDistrictWeightPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IRuralDistrictWeightPrice CreateEconomyPriceListsRuralDistrictWeightPriceObject()
+        {
+            return MockEconomyPriceListsRuralDistrictWeightPrice ?? new Economy.PriceLists.RuralDistrictWeightPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IServiceList MockEconomyPriceListsServiceList { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IServiceList CreateEconomyPriceListsServiceListObject()
+        {
+            return MockEconomyPriceListsServiceList ?? new Economy.PriceLists.ServiceList();
+        }
+
+        public static Interfaces.Economy.PriceLists.ISpecificPrice MockEconomyPriceListsSpecificPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.ISpecificPrice CreateEconomyPriceListsSpecificPriceObject()
+        {
+            return MockEconomyPriceListsSpecificPrice ?? new Economy.PriceLists.SpecificPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IStaticPrice MockEconomyPriceListsStaticPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IStaticPrice CreateEconomyPriceListsStaticPriceObject()
+        {
+            return MockEconomyPriceListsStaticPrice ?? new Economy.PriceLists.StaticPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.ITariff MockEconomyPriceListsTariff { get; set; }
+
+        public static Interfaces.Economy.PriceLists.ITariff CreateEconomyPriceListsTariffObject()
+        {
+            return MockEconomyPriceListsTariff ?? new Economy.PriceLists.Tariff();
+        }
+
+        public static Interfaces.Economy.PriceLists.ITariffCollection MockEconomyPriceListsTariffCollection { get; set; }
+
+        public static Interfaces.Economy.PriceLists.ITariffCollection CreateEconomyPriceListsTariffCollectionObject()
+        {
+            return MockEconomyPriceListsTariffCollection ?? new Economy.PriceLists.TariffCollection();
+        }
+
+        public static Interfaces.Economy.PriceLists.ITariffWeightPrice MockEconomyPriceListsTariffWeightPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.ITariffWeightPrice CreateEconomyPriceListsTariffWeightPriceObject()
+        {
+            return MockEconomyPriceListsTariffWeightPrice ?? new Economy.PriceLists.TariffWeightPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.ITimePrice MockEconomyPriceListsTimePrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.ITimePrice CreateEconomyPriceListsTimePriceObject()
+        {
+            return MockEconomyPriceListsTimePrice ?? new Economy.PriceLists.TimePrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IWeightKilometerPrice MockEconomyPriceListsWeightKilometerPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IWeightKilometerPrice CreateEconomyPriceListsWeightKilometerPriceObject()
+        {
+            return MockEconomyPriceListsWeightKilometerPrice ?? new Economy.PriceLists.WeightKilometerPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IZonePrice MockEconomyPriceListsZonePrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IZonePrice CreateEconomyPriceListsZonePriceObject()
+        {
+            return MockEconomyPriceListsZonePrice ?? new Economy.PriceLists.ZonePrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IZoneProductPrice MockEconomyPriceListsZoneProductPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IZoneProductPrice CreateEconomyPriceListsZoneProductPriceObject()
+        {
+            return MockEconomyPriceListsZoneProductPrice ?? new Economy.PriceLists.ZoneProductPrice();
+        }
+
+        public static Interfaces.Economy.PriceLists.IZoneWeightPrice MockEconomyPriceListsZoneWeightPrice { get; set; }
+
+        public static Interfaces.Economy.PriceLists.IZoneWeightPrice CreateEconomyPriceListsZoneWeightPriceObject()
+        {
+            return MockEconomyPriceListsZoneWeightPrice ?? new Economy.PriceLists.ZoneWeightPrice();
+        }
+
+        /// <summary>
+        /// Economy.Salaries.ISalary is separate from Reports.Queries.ISalary.
+        /// </summary>
+        public static Interfaces.Economy.Salaries.IAgreement MockEconomySalariesAgreement { get; set; }
+
+        public static Interfaces.Economy.Salaries.IAgreement CreateEconomySalariesAgreementObject()
+        {
+            return MockEconomySalariesAgreement ?? new Economy.Salaries.Agreement();
+        }
+
+        public static Interfaces.Economy.Salaries.ISalary MockEconomySalariesSalary { get; set; }
+
+        public static Interfaces.Economy.Salaries.ISalary CreateEconomySalariesSalaryObject()
+        {
+            return MockEconomySalariesSalary ?? new Economy.Salaries.Salary();
+        }
+
+        /// <summary>
+        /// Each SupplierBills proxy has its own mock. The Exports sub-namespace below adds
+        /// "Exports" to the names.
+        /// </summary>
+        public static Interfaces.Economy.SupplierBills.IBillAddition MockEconomySupplierBillsBillAddition { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IBillAddition CreateEconomySupplierBillsBillAdditionObject()
+        {
+            return MockEconomySupplierBillsBillAddition ?? new Economy.SupplierBills.BillAddition();
+        }
+
+        public static Interfaces.Economy.SupplierBills.IBillAdditionImport MockEconomySupplierBillsBillAdditionImport { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IBillAdditionImport CreateEconomySupplierBillsBillAdditionImportObject()
+        {
+            return MockEconomySupplierBillsBillAdditionImport ?? new Economy.SupplierBills.BillAdditionImport();
+        }
+
+        public static Interfaces.Economy.SupplierBills.IExternalCredit MockEconomySupplierBillsExternalCredit { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IExternalCredit CreateEconomySupplierBillsExternalCreditObject()
+        {
+            return MockEconomySupplierBillsExternalCredit ?? new Economy.SupplierBills.ExternalCredit();
+        }
+
+        public static Interfaces.Economy.SupplierBills.IPeriodSummary MockEconomySupplierBillsPeriodSummary { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IPeriodSummary CreateEconomySupplierBillsPeriodSummaryObject()
+        {
+            return MockEconomySupplierBillsPeriodSummary ?? new Economy.SupplierBills.PeriodSummary();
+        }
+
+        public static Interfaces.Economy.SupplierBills.IPredefinedBillAddition MockEconomySupplierBillsPredefinedBillAddition { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IPredefinedBillAddition CreateEconomySupplierBillsPredefinedBillAdditionObject()
+        {
+            return MockEconomySupplierBillsPredefinedBillAddition ?? new Economy.SupplierBills.PredefinedBillAddition();
+        }
+
+        public static Interfaces.Economy.SupplierBills.IResourceCrediting MockEconomySupplierBillsResourceCrediting { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IResourceCrediting CreateEconomySupplierBillsResourceCreditingObject()
+        {
+            return MockEconomySupplierBillsResourceCrediting ?? new Economy.SupplierBills.ResourceCrediting();
+        }
+
+        public static Interfaces.Economy.SupplierBills.IResourceLoan MockEconomySupplierBillsResourceLoan { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.IResourceLoan CreateEconomySupplierBillsResourceLoanObject()
+        {
+            return MockEconomySupplierBillsResourceLoan ?? new Economy.SupplierBills.ResourceLoan();
+        }
+
+        public static Interfaces.Economy.SupplierBills.ISupplierBill MockEconomySupplierBillsSupplierBill { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.ISupplierBill CreateEconomySupplierBillsSupplierBillObject()
+        {
+            return MockEconomySupplierBillsSupplierBill ?? new Economy.SupplierBills.SupplierBill();
+        }
+
+        public static Interfaces.Economy.SupplierBills.ISupplierBillInterval MockEconomySupplierBillsSupplierBillInterval { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.ISupplierBillInterval CreateEconomySupplierBillsSupplierBillIntervalObject()
+        {
+            return MockEconomySupplierBillsSupplierBillInterval ?? new Economy.SupplierBills.SupplierBillInterval();
+        }
+
+        public static Interfaces.Economy.SupplierBills.ISupplierBillPeriodType MockEconomySupplierBillsSupplierBillPeriodType { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.ISupplierBillPeriodType CreateEconomySupplierBillsSupplierBillPeriodTypeObject()
+        {
+            return MockEconomySupplierBillsSupplierBillPeriodType ?? new Economy.SupplierBills.SupplierBillPeriodType();
+        }
+
+        /// <summary>
+        /// Separate from the Web.Supplier.SupplierBills and Web.Subcontractor.SubcontractorBills
+        /// proxies.
+        /// </summary>
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport MockEconomySupplierBillsExportsSupplierBillExport { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport CreateEconomySupplierBillsExportsSupplierBillExportObject()
+        {
+            return MockEconomySupplierBillsExportsSupplierBillExport ?? new Economy.SupplierBills.Exports.SupplierBillExport();
+        }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting CreateEconomySupplierBillsExportsSupplierBillExportCollectionSettingObject()
+        {
+            return MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting ?? new Economy.SupplierBills.Exports.SupplierBillExportCollectionSetting();
+        }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport MockEconomySupplierBillsExportsSupplierBillPeriodExport { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport CreateEconomySupplierBillsExportsSupplierBillPeriodExportObject()
+        {
+            return MockEconomySupplierBillsExportsSupplierBillPeriodExport ?? new Economy.SupplierBills.Exports.SupplierBillPeriodExport();
+        }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport MockEconomySupplierBillsExportsSupplierBillSummaryExport { get; set; }
+
+        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport CreateEconomySupplierBillsExportsSupplierBillSummaryExportObject()
+        {
+            return MockEconomySupplierBillsExportsSupplierBillSummaryExport ?? new Economy.SupplierBills.Exports.SupplierBillSummaryExport();
+        }
+        #endregion
+
+        #region FileStorage
+        public static Interfaces.FileStorage.IMoveFilesToAnotherFileStorage MockFileStorageMoveFilesToAnotherFileStorage { get; set; }
+
+        public static Interfaces.FileStorage.IMoveFilesToAnotherFileStorage CreateFileStorageMoveFilesToAnotherFileStorageObject()
+        {
+            return MockFileStorageMoveFilesToAnotherFileStorage ?? new FileStorage.MoveFilesToAnotherFileStorage();
+        }
+
+        public static Interfaces.FileStorage.IPollerService MockFileStoragePollerService { get; set; }
+
+        public static Interfaces.FileStorage.IPollerService CreateFileStoragePollerServiceObject()
+        {
+            return MockFileStoragePollerService ?? new FileStorage.PollerService();
+        }
+        #endregion
+
+        #region Gis
+        /// <summary>
+        /// The Gis counterpart to the top-level ICache, with its own mock.
+        /// </summary>
+        public static Interfaces.Gis.ICache MockGisCache { get; set; }
+
+        public static Interfaces.Gis.ICache CreateGisCacheObject()
+        {
+            return MockGisCache ?? new Gis.Cache();
+        }
+
+        public static Interfaces.Gis.IItella MockGisItella { get; set; }
+
+        public static Interfaces.Gis.IItella CreateGisItellaObject()
+        {
+            return MockGisItella ?? new Gis.Itella();
+        }
+
+        public static Interfaces.Gis.IStreetData MockGisStreetData { get; set; }
+
+        public static Interfaces.Gis.IStreetData CreateGisStreetDataObject()
+        {
+            return MockGisStreetData ?? new Gis.StreetData();
+        }
+
+        /// <summary>
+        /// Mock and class names here follow the interface name IVv as it stands.
+        /// </summary>
+        public static Interfaces.Gis.IVv MockGisVv { get; set; }
+
+        public static Interfaces.Gis.IVv CreateGisVvObject()
+        {
+            return MockGisVv ?? new Gis.Vv();
+        }
+        #endregion
+
+        #region Mobile
+        public static Interfaces.Mobile.IAddressTranslation MockMobileAddressTranslation { get; set; }
+
+        public static Interfaces.Mobile.IAddressTranslation CreateMobileAddressTranslationObject()
+        {
+            return MockMobileAddressTranslation ?? new Mobile.AddressTranslation();
+        }
+
+        public static Interfaces.Mobile.IMobile MockMobileMobile { get; set; }
+
+        public static Interfaces.Mobile.IMobile CreateMobileMobileObject()
+        {
+            return MockMobileMobile ?? new Mobile.Mobile();
+        }
+        #endregion
+
+        #region OrderExports
+        public static Interfaces.OrderExports.IOrderExport MockOrderExportsOrderExport { get; set; }
+
+        public static Interfaces.OrderExports.IOrderExport CreateOrderExportsOrderExportObject()
+        {
+            return MockOrderExportsOrderExport ?? new OrderExports.OrderExport();
+        }
+        #endregion
+
+        #region Orders
+        /// <summary>
+        /// The Orders region includes the DriverSummaries, OrderCheck and Routes sub-namespaces.
+        /// Each of these is prefixed in its mock name.
+        /// </summary>
+        public static Interfaces.Orders.IAttachments MockOrdersAttachments { get; set; }
+
+        public static Interfaces.Orders.IAttachments CreateOrdersAttachmentsObject()
+        {
+            return MockOrdersAttachments ?? new Orders.Attachments();
+        }
+
+        public static Interfaces.Orders.IAutoDispatch MockOrdersAutoDispatch { get; set; }
+
+        public static Interfaces.Orders.IAutoDispatch CreateOrdersAutoDispatchObject()
+        {
+            return MockOrdersAutoDispatch ?? new Orders.AutoDispatch();
+        }
+
+        public static Interfaces.Orders.ICollectionFreightCheck MockOrdersCollectionFreightCheck { get; set; }
+
+        public static Interfaces.Orders.ICollectionFreightCheck CreateOrdersCollectionFreightCheckObject()
+        {
+            return MockOrdersCollectionFreightCheck ?? new Orders.CollectionFreightCheck();
+        }
+
+        public static Interfaces.Orders.IConsignmentPicker MockOrdersConsignmentPicker { get; set; }
+
+        public static Interfaces.Orders.IConsignmentPicker CreateOrdersConsignmentPickerObject()
+        {
+            return MockOrdersConsignmentPicker ?? new Orders.ConsignmentPicker();
+        }
+
+        public static Interfaces.Orders.ICorrection MockOrdersCorrection { get; set; }
+
+        public static Interfaces.Orders.ICorrection CreateOrdersCorrectionObject()
+        {
+            return MockOrdersCorrection ?? new Orders.Correction();
+        }
+
+        public static Interfaces.Orders.ICreditingCorrection MockOrdersCreditingCorrection { get; set; }
+
+        public static Interfaces.Orders.ICreditingCorrection CreateOrdersCreditingCorrectionObject()
+        {
+            return MockOrdersCreditingCorrection ?? new Orders.CreditingCorrection();
+        }
+
+        public static Interfaces.Orders.IDailyConfirmation MockOrdersDailyConfirmation { get; set; }
+
+        public static Interfaces.Orders.IDailyConfirmation CreateOrdersDailyConfirmationObject()
+        {
+            return MockOrdersDailyConfirmation ?? new Orders.DailyConfirmation();
+        }
+
+        public static Interfaces.Orders.IFileStorageFiles MockOrdersFileStorageFiles { get; set; }
+
+        public static Interfaces.Orders.IFileStorageFiles CreateOrdersFileStorageFilesObject()
+        {
+            return MockOrdersFileStorageFiles ?? new Orders.FileStorageFiles();
+        }
+
+        public static Interfaces.Orders.IInternetOrders MockOrdersInternetOrders { get; set; }
+
+        public static Interfaces.Orders.IInternetOrders CreateOrdersInternetOrdersObject()
+        {
+            return MockOrdersInternetOrders ?? new Orders.InternetOrders();
+        }
+
+        public static Interfaces.Orders.IObjectSchedule MockOrdersObjectSchedule { get; set; }
+
+        public static Interfaces.Orders.IObjectSchedule CreateOrdersObjectScheduleObject()
+        {
+            return MockOrdersObjectSchedule ?? new Orders.ObjectSchedule();
+        }
+
+        /// <summary>
+        /// Orders.IOrder is separate from Web.Customer.IOrder.
+        /// </summary>
+        public static Interfaces.Orders.IOrder MockOrdersOrder { get; set; }
+
+        public static Interfaces.Orders.IOrder CreateOrdersOrderObject()
+        {
+            return MockOrdersOrder ?? new Orders.Order();
+        }
+
+        public static Interfaces.Orders.IOrderAgreement MockOrdersOrderAgreement { get; set; }
+
+        public static Interfaces.Orders.IOrderAgreement CreateOrdersOrderAgreementObject()
+        {
+            return MockOrdersOrderAgreement ?? new Orders.OrderAgreement();
+        }
+
+        public static Interfaces.Orders.IOrderDataStructure MockOrdersOrderDataStructure { get; set; }
+
+        public static Interfaces.Orders.IOrderDataStructure CreateOrdersOrderDataStructureObject()
+        {
+            return MockOrdersOrderDataStructure ?? new Orders.OrderDataStructure();
+        }
+
+        public static Interfaces.Orders.IPod MockOrdersPod { get; set; }
+
+        public static Interfaces.Orders.IPod CreateOrdersPodObject()
+        {
+            return MockOrdersPod ?? new Orders.Pod();
+        }
+
+        public static Interfaces.Orders.IResourcePositionSchedule MockOrdersResourcePositionSchedule { get; set; }
+
+        public static Interfaces.Orders.IResourcePositionSchedule CreateOrdersResourcePositionScheduleObject()
+        {
+            return MockOrdersResourcePositionSchedule ?? new Orders.ResourcePositionSchedule();
+        }
+
+        /// <summary>
+        /// Orders.Route and Orders.Routes.Route are different types. MockOrdersRoute does not cover
+        /// CreateOrdersRoutesRouteObject.
+        /// </summary>
+        public static Interfaces.Orders.IRoute MockOrdersRoute { get; set; }
+
+        public static Interfaces.Orders.IRoute CreateOrdersRouteObject()
+        {
+            return MockOrdersRoute ?? new Orders.Route();
+        }
+
+        /// <summary>
+        /// Separate from MockOrdersRoutesRouteGroup.
+        /// </summary>
+        public static Interfaces.Orders.IRouteGroup MockOrdersRouteGroup { get; set; }
+
+        public static Interfaces.Orders.IRouteGroup CreateOrdersRouteGroupObject()
+        {
+            return MockOrdersRouteGroup ?? new Orders.RouteGroup();
+        }
+
+        public static Interfaces.Orders.ISearch MockOrdersSearch { get; set; }
+
+        public static Interfaces.Orders.ISearch CreateOrdersSearchObject()
+        {
+            return MockOrdersSearch ?? new Orders.Search();
+        }
+
+        public static Interfaces.Orders.ITerminalPrinting MockOrdersTerminalPrinting { get; set; }
+
+        public static Interfaces.Orders.ITerminalPrinting CreateOrdersTerminalPrintingObject()
+        {
+            return MockOrdersTerminalPrinting ?? new Orders.TerminalPrinting();
+        }
+
+        public static Interfaces.Orders.ITransferPackages MockOrdersTransferPackages { get; set; }
+
+        public static Interfaces.Orders.ITransferPackages CreateOrdersTransferPackagesObject()
+        {
+            return MockOrdersTransferPackages ?? new Orders.TransferPackages();
+        }
+
+        public static Interfaces.Orders.ITrash MockOrdersTrash { get; set; }
+
+        public static Interfaces.Orders.ITrash CreateOrdersTrashObject()
+        {
+            return MockOrdersTrash ?? new Orders.Trash();
+        }
+
+        public static Interfaces.Orders.IUnknownPackages MockOrdersUnknownPackages { get; set; }
+
+        public static Interfaces.Orders.IUnknownPackages CreateOrdersUnknownPackagesObject()
+        {
+            return MockOrdersUnknownPackages ?? new Orders.UnknownPackages();
+        }
+
+        public static Interfaces.Orders.IWrongLocationLog MockOrdersWrongLocationLog { get; set; }
+
+        public static Interfaces.Orders.IWrongLocationLog CreateOrdersWrongLocationLogObject()
+        {
+            return MockOrdersWrongLocationLog ?? new Orders.WrongLocationLog();
+        }
+
+        /// <summary>
+        /// Separate from Reports.Queries.DriverSummary.
+        /// </summary>
+        public static Interfaces.Orders.DriverSummaries.IDriverSummary MockOrdersDriverSummariesDriverSummary { get; set; }
+
+        public static Interfaces.Orders.DriverSummaries.IDriverSummary CreateOrdersDriverSummariesDriverSummaryObject()
+        {
+            return MockOrdersDriverSummariesDriverSummary ?? new Orders.DriverSummaries.DriverSummary();
+        }
+
+        public static Interfaces.Orders.OrderCheck.IOrderCheck MockOrdersOrderCheckOrderCheck { get; set; }
+
+        public static Interfaces.Orders.OrderCheck.IOrderCheck CreateOrdersOrderCheckOrderCheckObject()
+        {
+            return MockOrdersOrderCheckOrderCheck ?? new Orders.OrderCheck.OrderCheck();
+        }
+
+        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches MockOrdersOrderCheckOrderCheckSettingSearches { get; set; }
+
+        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches CreateOrdersOrderCheckOrderCheckSettingSearchesObject()
+        {
+            return MockOrdersOrderCheckOrderCheckSettingSearches ?? new Orders.OrderCheck.OrderCheckSettingSearches();
+        }
+
+        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections MockOrdersOrderCheckOrderCheckSettingSearchesSelections { get; set; }
+
+        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections CreateOrdersOrderCheckOrderCheckSettingSearchesSelectionsObject()
+        {
+            return MockOrdersOrderCheckOrderCheckSettingSearchesSelections ?? new Orders.OrderCheck.OrderCheckSettingSearchesSelections();
+        }
+
+        /// <summary>
+        /// This is the Routes sub-namespace version. The name includes "Routes" to keep it apart
+        /// from MockOrdersRoute.
+        /// </summary>
+        public static Interfaces.Orders.Routes.IRoute MockOrdersRoutesRoute { get; set; }
+
+        public static Interfaces.Orders.Routes.IRoute CreateOrdersRoutesRouteObject()
+        {
+            return MockOrdersRoutesRoute ?? new Orders.Routes.Route();
+        }
+
+        /// <summary>
+        /// This is the Routes sub-namespace version, kept apart from MockOrdersRouteGroup.
+        /// </summary>
+        public static Interfaces.Orders.Routes.IRouteGroup MockOrdersRoutesRouteGroup { get; set; }
+
+        public static Interfaces.Orders.Routes.IRouteGroup CreateOrdersRoutesRouteGroupObject()
+        {
+            return MockOrdersRoutesRouteGroup ?? new Orders.Routes.RouteGroup();
+        }
+        #endregion
+
+        #region OrderService
+        /// <summary>
+        /// The OrderService region has its own namespace, distinct from Orders.
+        /// </summary>
+        public static Interfaces.OrderService.ICRMOrderService MockOrderServiceCRMOrderService { get; set; }
+
+        public static Interfaces.OrderService.ICRMOrderService CreateOrderServiceCRMOrderServiceObject()
+        {
+            return MockOrderServiceCRMOrderService ?? new OrderService.CRMOrderService();
+        }
+
+        public static Interfaces.OrderService.IOrderService MockOrderServiceOrderService { get; set; }
+
+        public static Interfaces.OrderService.IOrderService CreateOrderServiceOrderServiceObject()
+        {
+            return MockOrderServiceOrderService ?? new OrderService.OrderService();
+        }
+        #endregion
+
+        #region Prices
+        public static Interfaces.Prices.IPrice MockPricesPrice { get; set; }
+
+        public static Interfaces.Prices.IPrice CreatePricesPriceObject()
+        {
+            return MockPricesPrice ?? new Prices.Price();
+        }
+        #endregion
+
+        #region Registers
+        /// <summary>
+        /// Registers.Customer (interface ICustomer) and Registers.Customers.Customer are separate
+        /// types with separate mocks.
+        /// </summary>
+        public static Interfaces.Registers.IBank MockRegistersBank { get; set; }
+
+        public static Interfaces.Registers.IBank CreateRegistersBankObject()
+        {
+            return MockRegistersBank ?? new Registers.Bank();
+        }
+
+        public static Interfaces.Registers.IChatGroup MockRegistersChatGroup { get; set; }
+
+        public static Interfaces.Registers.IChatGroup CreateRegistersChatGroupObject()
+        {
+            return MockRegistersChatGroup ?? new Registers.ChatGroup();
+        }
+
+        public static Interfaces.Registers.IChatGroupMember MockRegistersChatGroupMember { get; set; }
+
+        public static Interfaces.Registers.IChatGroupMember CreateRegistersChatGroupMemberObject()
+        {
+            return MockRegistersChatGroupMember ?? new Registers.ChatGroupMember();
+        }
+
+        public static Interfaces.Registers.IContainer MockRegistersContainer { get; set; }
+
+        public static Interfaces.Registers.IContainer CreateRegistersContainerObject()
+        {
+            return MockRegistersContainer ?? new Registers.Container();
+        }
+
+        public static Interfaces.Registers.IContainerType MockRegistersContainerType { get; set; }
+
+        public static Interfaces.Registers.IContainerType CreateRegistersContainerTypeObject()
+        {
+            return MockRegistersContainerType ?? new Registers.ContainerType();
+        }
+
+        public static Interfaces.Registers.ICountry MockRegistersCountry { get; set; }
+
+        public static Interfaces.Registers.ICountry CreateRegistersCountryObject()
+        {
+            return MockRegistersCountry ?? new Registers.Country();
+        }
+
+        /// <summary>
+        /// Separate from MockRegistersCustomersCustomer and MockWebResourceCustomer.
+        /// </summary>
+        public static Interfaces.Registers.ICustomer MockRegistersCustomer { get; set; }
+
+        public static Interfaces.Registers.ICustomer CreateRegistersCustomerObject()
+        {
+            return MockRegistersCustomer ?? new Registers.Customer();
+        }
+
+        public static Interfaces.Registers.ICustomerProject MockRegistersCustomerProject { get; set; }
+
+        public static Interfaces.Registers.ICustomerProject CreateRegistersCustomerProjectObject()
+        {
+            return MockRegistersCustomerProject ?? new Registers.CustomerProject();
+        }
+
+        public static Interfaces.Registers.ICustomerProjectNumber MockRegistersCustomerProjectNumber { get; set; }
+
+        public static Interfaces.Registers.ICustomerProjectNumber CreateRegistersCustomerProjectNumberObject()
+        {
+            return MockRegistersCustomerProjectNumber ?? new Registers.CustomerProjectNumber();
+        }
+
+        /// <summary>
+        /// Registers.ICustomerReference is separate from Web.Customer.ICustomerReference.
+        /// </summary>
+        public static Interfaces.Registers.ICustomerReference MockRegistersCustomerReference { get; set; }
+
+        public static Interfaces.Registers.ICustomerReference CreateRegistersCustomerReferenceObject()
+        {
+            return MockRegistersCustomerReference ?? new Registers.CustomerReference();
+        }
+
+        public static Interfaces.Registers.IDeliveryCreateType MockRegistersDeliveryCreateType { get; set; }
+
+        public static Interfaces.Registers.IDeliveryCreateType CreateRegistersDeliveryCreateTypeObject()
+        {
+            return MockRegistersDeliveryCreateType ?? new Registers.DeliveryCreateType();
+        }
+
+        /// <summary>
+        /// Registers.IEmployee is separate from Dispatching.IEmployees.
+        /// </summary>
+        public static Interfaces.Registers.IEmployee MockRegistersEmployee { get; set; }
+
+        public static Interfaces.Registers.IEmployee CreateRegistersEmployeeObject()
+        {
+            return MockRegistersEmployee ?? new Registers.Employee();
+        }
+
+        public static Interfaces.Registers.IFerryDeparture MockRegistersFerryDeparture { get; set; }
+
+        public static Interfaces.Registers.IFerryDeparture CreateRegistersFerryDepartureObject()
+        {
+            return MockRegistersFerryDeparture ?? new Registers.FerryDeparture();
+        }
+
+        public static Interfaces.Registers.IGeoLocation MockRegistersGeoLocation { get; set; }
+
+        public static Interfaces.Registers.IGeoLocation CreateRegistersGeoLocationObject()
+        {
+            return MockRegistersGeoLocation ?? new Registers.GeoLocation();
+        }
+
+        public static Interfaces.Registers.IHoliday MockRegistersHoliday { get; set; }
+
+        public static Interfaces.Registers.IHoliday CreateRegistersHolidayObject()
+        {
+            return MockRegistersHoliday ?? new Registers.Holiday();
+        }
+
+        public static Interfaces.Registers.IHub MockRegistersHub { get; set; }
+
+        public static Interfaces.Registers.IHub CreateRegistersHubObject()
+        {
+            return MockRegistersHub ?? new Registers.Hub();
+        }
+
+        public static Interfaces.Registers.IImage MockRegistersImage { get; set; }
+
+        public static Interfaces.Registers.IImage CreateRegistersImageObject()
+        {
+            return MockRegistersImage ?? new Registers.Image();
+        }
+
+        public static Interfaces.Registers.IInterCompanyCode MockRegistersInterCompanyCode { get; set; }
+
+        public static Interfaces.Registers.IInterCompanyCode CreateRegistersInterCompanyCodeObject()
+        {
+            return MockRegistersInterCompanyCode ?? new Registers.InterCompanyCode();
+        }
+
+        public static Interfaces.Registers.ILink MockRegistersLink { get; set; }
+
+        public static Interfaces.Registers.ILink CreateRegistersLinkObject()
+        {
+            return MockRegistersLink ?? new Registers.Link();
+        }
+
+        public static Interfaces.Registers.ILooseItemType MockRegistersLooseItemType { get; set; }
+
+        public static Interfaces.Registers.ILooseItemType CreateRegistersLooseItemTypeObject()
+        {
+            return MockRegistersLooseItemType ?? new Registers.LooseItemType();
+        }
+
+        public static Interfaces.Registers.IMaterialSite MockRegistersMaterialSite { get; set; }
+
+        public static Interfaces.Registers.IMaterialSite CreateRegistersMaterialSiteObject()
+        {
+            return MockRegistersMaterialSite ?? new Registers.MaterialSite();
+        }
+
+        public static Interfaces.Registers.INotificationPreference MockRegistersNotificationPreference { get; set; }
+
+        public static Interfaces.Registers.INotificationPreference CreateRegistersNotificationPreferenceObject()
+        {
+            return MockRegistersNotificationPreference ?? new Registers.NotificationPreference();
+        }
+
+        public static Interfaces.Registers.IProduct MockRegistersProduct { get; set; }
+
+        public static Interfaces.Registers.IProduct CreateRegistersProductObject()
+        {
+            return MockRegistersProduct ?? new Registers.Product();
+        }
+
+        public static Interfaces.Registers.IRegisterAttachment MockRegistersRegisterAttachment { get; set; }
+
+        public static Interfaces.Registers.IRegisterAttachment CreateRegistersRegisterAttachmentObject()
+        {
+            return MockRegistersRegisterAttachment ?? new Registers.RegisterAttachment();
+        }
+
+        public static Interfaces.Registers.IResourcePricingSetting MockRegistersResourcePricingSetting { get; set; }
+
+        public static Interfaces.Registers.IResourcePricingSetting CreateRegistersResourcePricingSettingObject()
+        {
+            return MockRegistersResourcePricingSetting ?? new Registers.ResourcePricingSetting();
+        }
+
+        public static Interfaces.Registers.ISubcontractor MockRegistersSubcontractor { get; set; }
+
+        public static Interfaces.Registers.ISubcontractor CreateRegistersSubcontractorObject()
+        {
+            return MockRegistersSubcontractor ?? new Registers.Subcontractor();
+        }
+
+        public static Interfaces.Registers.ISupplier MockRegistersSupplier { get; set; }
+
+        public static Interfaces.Registers.ISupplier CreateRegistersSupplierObject()
+        {
+            return MockRegistersSupplier ?? new Registers.Supplier();
+        }
+
+        public static Interfaces.Registers.ISupplierReference MockRegistersSupplierReference { get; set; }
+
+        public static Interfaces.Registers.ISupplierReference CreateRegistersSupplierReferenceObject()
+        {
+            return MockRegistersSupplierReference ?? new Registers.SupplierReference();
+        }
+
+        public static Interfaces.Registers.ITerminalMessage MockRegistersTerminalMessage { get; set; }
+
+        public static Interfaces.Registers.ITerminalMessage CreateRegistersTerminalMessageObject()
+        {
+            return MockRegistersTerminalMessage ?? new Registers.TerminalMessage();
+        }
+
+        public static Interfaces.Registers.ITerminalPrintingPlace MockRegistersTerminalPrintingPlace { get; set; }
+
+        public static Interfaces.Registers.ITerminalPrintingPlace CreateRegistersTerminalPrintingPlaceObject()
+        {
+            return MockRegistersTerminalPrintingPlace ?? new Registers.TerminalPrintingPlace();
+        }
+
+        public static Interfaces.Registers.ITrail MockRegistersTrail { get; set; }
+
+        public static Interfaces.Registers.ITrail CreateRegistersTrailObject()
+        {
+            return MockRegistersTrail ?? new Registers.Trail();
+        }
+
+        public static Interfaces.Registers.IVehicle MockRegistersVehicle { get; set; }
+
+        public static Interfaces.Registers.IVehicle CreateRegistersVehicleObject()
+        {
+            return MockRegistersVehicle ?? new Registers.Vehicle();
+        }
+
+        public static Interfaces.Registers.IVehicleType MockRegistersVehicleType { get; set; }
+
+        public static Interfaces.Registers.IVehicleType CreateRegistersVehicleTypeObject()
+        {
+            return MockRegistersVehicleType ?? new Registers.VehicleType();
+        }
+
+        /// <summary>
+        /// The Customers sub-namespace is prefixed in these names.
+        /// </summary>
+        public static Interfaces.Registers.Customers.ICostPool MockRegistersCustomersCostPool { get; set; }
+
+        public static Interfaces.Registers.Customers.ICostPool CreateRegistersCustomersCostPoolObject()
+        {
+            return MockRegistersCustomersCostPool ?? new Registers.Customers.CostPool();
+        }
+
+        /// <summary>
+        /// This is the Customers sub-namespace version, not Registers.Customer.
+        /// </summary>
+        public static Interfaces.Registers.Customers.ICustomer MockRegistersCustomersCustomer { get; set; }
+
+        public static Interfaces.Registers.Customers.ICustomer CreateRegistersCustomersCustomerObject()
+        {
+            return MockRegistersCustomersCustomer ?? new Registers.Customers.Customer();
+        }
+
+        public static Interfaces.Registers.Customers.ICustomerCategory MockRegistersCustomersCustomerCategory { get; set; }
+
+        public static Interfaces.Registers.Customers.ICustomerCategory CreateRegistersCustomersCustomerCategoryObject()
+        {
+            return MockRegistersCustomersCustomerCategory ?? new Registers.Customers.CustomerCategory();
+        }
+
+        public static Interfaces.Registers.Customers.IStatisticalCustomer MockRegistersCustomersStatisticalCustomer { get; set; }
+
+        public static Interfaces.Registers.Customers.IStatisticalCustomer CreateRegistersCustomersStatisticalCustomerObject()
+        {
+            return MockRegistersCustomersStatisticalCustomer ?? new Registers.Customers.StatisticalCustomer();
+        }
+
+        /// <summary>
+        /// Separate from the Dispatching, Terminal and Web.Terminal proxies.
+        /// </summary>
+        public static Interfaces.Registers.Customers.ITerminal MockRegistersCustomersTerminal { get; set; }
+
+        public static Interfaces.Registers.Customers.ITerminal CreateRegistersCustomersTerminalObject()
+        {
+            return MockRegistersCustomersTerminal ?? new Registers.Customers.Terminal();
+        }
+
+        /// <summary>
+        /// The Employees sub-namespace is prefixed in these names.
+        /// </summary>
+        public static Interfaces.Registers.Employees.IEmployeeProgressiveTax MockRegistersEmployeesEmployeeProgressiveTax { get; set; }
+
+        public static Interfaces.Registers.Employees.IEmployeeProgressiveTax CreateRegistersEmployeesEmployeeProgressiveTaxObject()
+        {
+            return MockRegistersEmployeesEmployeeProgressiveTax ?? new Registers.Employees.EmployeeProgressiveTax();
+        }
+
+        public static Interfaces.Registers.Employees.IEmployeeSchedule MockRegistersEmployeesEmployeeSchedule { get; set; }
+
+        public static Interfaces.Registers.Employees.IEmployeeSchedule CreateRegistersEmployeesEmployeeScheduleObject()
+        {
+            return MockRegistersEmployeesEmployeeSchedule ?? new Registers.Employees.EmployeeSchedule();
+        }
+        #endregion
+
+        #region Reports
+        public static Interfaces.Reports.IReport MockReportsReport { get; set; }
+
+        public static Interfaces.Reports.IReport CreateReportsReportObject()
+        {
+            return MockReportsReport ?? new Reports.Report();
+        }
+
+        public static Interfaces.Reports.ITextReport MockReportsTextReport { get; set; }
+
+        public static Interfaces.Reports.ITextReport CreateReportsTextReportObject()
+        {
+            return MockReportsTextReport ?? new Reports.TextReport();
+        }
+
+        /// <summary>
+        /// The Queries sub-namespace mirrors names from Economy and Orders, but each has its own
+        /// mock.
+        /// </summary>
+        public static Interfaces.Reports.Queries.ICreditNote MockReportsQueriesCreditNote { get; set; }
+
+        public static Interfaces.Reports.Queries.ICreditNote CreateReportsQueriesCreditNoteObject()
+        {
+            return MockReportsQueriesCreditNote ?? new Reports.Queries.CreditNote();
+        }
+
+        public static Interfaces.Reports.Queries.IDriverSummary MockReportsQueriesDriverSummary { get; set; }
+
+        public static Interfaces.Reports.Queries.IDriverSummary CreateReportsQueriesDriverSummaryObject()
+        {
+            return MockReportsQueriesDriverSummary ?? new Reports.Queries.DriverSummary();
+        }
+
+        /// <summary>
+        /// Separate from Economy.Invoices.IInvoice and Web.Customer.IInvoice.
+        /// </summary>
+        public static Interfaces.Reports.Queries.IInvoice MockReportsQueriesInvoice { get; set; }
+
+        public static Interfaces.Reports.Queries.IInvoice CreateReportsQueriesInvoiceObject()
+        {
+            return MockReportsQueriesInvoice ?? new Reports.Queries.Invoice();
+        }
+
+        /// <summary>
+        /// Separate from MockEconomyInvoicesInvoiceSummary.
+        /// </summary>
+        public static Interfaces.Reports.Queries.IInvoiceSummary MockReportsQueriesInvoiceSummary { get; set; }
+
+        public static Interfaces.Reports.Queries.IInvoiceSummary CreateReportsQueriesInvoiceSummaryObject()
+        {
+            return MockReportsQueriesInvoiceSummary ?? new Reports.Queries.InvoiceSummary();
+        }
+
+        public static Interfaces.Reports.Queries.ISalary MockReportsQueriesSalary { get; set; }
+
+        public static Interfaces.Reports.Queries.ISalary CreateReportsQueriesSalaryObject()
+        {
+            return MockReportsQueriesSalary ?? new Reports.Queries.Salary();
+        }
+        #endregion
+
+        #region Settings
+        /// <summary>
+        /// The Settings region also holds sub-namespaces such as Access, EdiSettings, LifeCycles
+        /// and WeightCalculation. Their names are prefixed in the mock property names.
+        /// </summary>
+        public static Interfaces.Settings.IAddressSetting MockSettingsAddressSetting { get; set; }
+
+        public static Interfaces.Settings.IAddressSetting CreateSettingsAddressSettingObject()
+        {
+            return MockSettingsAddressSetting ?? new Settings.AddressSetting();
+        }
+
+        public static Interfaces.Settings.IBinaryProgramInstallation MockSettingsBinaryProgramInstallation { get; set; }
+
+        public static Interfaces.Settings.IBinaryProgramInstallation CreateSettingsBinaryProgramInstallationObject()
+        {
+            return MockSettingsBinaryProgramInstallation ?? new Settings.BinaryProgramInstallation();
+        }
+
+        public static Interfaces.Settings.ICapacityType MockSettingsCapacityType { get; set; }
+
+        public static Interfaces.Settings.ICapacityType CreateSettingsCapacityTypeObject()
+        {
+            return MockSettingsCapacityType ?? new Settings.CapacityType();
+        }
+
+        public static Interfaces.Settings.ICityDistance MockSettingsCityDistance { get; set; }
+
+        public static Interfaces.Settings.ICityDistance CreateSettingsCityDistanceObject()
+        {
+            return MockSettingsCityDistance ?? new Settings.CityDistance();
+        }
+
+        public static Interfaces.Settings.IConsignmentGroup MockSettingsConsignmentGroup { get; set; }
+
+        public static Interfaces.Settings.IConsignmentGroup CreateSettingsConsignmentGroupObject()
+        {
+            return MockSettingsConsignmentGroup ?? new Settings.ConsignmentGroup();
+        }
+
+        public static Interfaces.Settings.IConsignmentType MockSettingsConsignmentType { get; set; }
+
+        public static Interfaces.Settings.IConsignmentType CreateSettingsConsignmentTypeObject()
+        {
+            return MockSettingsConsignmentType ?? new Settings.ConsignmentType();
+        }
+
+        public static Interfaces.Settings.ICustomerImportSetting MockSettingsCustomerImportSetting { get; set; }
+
+        public static Interfaces.Settings.ICustomerImportSetting CreateSettingsCustomerImportSettingObject()
+        {
+            return MockSettingsCustomerImportSetting ?? new Settings.CustomerImportSetting();
+        }
+
+        public static Interfaces.Settings.IDamageEvent MockSettingsDamageEvent { get; set; }
+
+        public static Interfaces.Settings.IDamageEvent CreateSettingsDamageEventObject()
+        {
+            return MockSettingsDamageEvent ?? new Settings.DamageEvent();
+        }
+
+        public static Interfaces.Settings.IDamageEventReason MockSettingsDamageEventReason { get; set; }
+
+        public static Interfaces.Settings.IDamageEventReason CreateSettingsDamageEventReasonObject()
+        {
+            return MockSettingsDamageEventReason ?? new Settings.DamageEventReason();
+        }
+
+        public static Interfaces.Settings.IDamageReason MockSettingsDamageReason { get; set; }
+
+        public static Interfaces.Settings.IDamageReason CreateSettingsDamageReasonObject()
+        {
+            return MockSettingsDamageReason ?? new Settings.DamageReason();
+        }
+
+        public static Interfaces.Settings.IDamageType MockSettingsDamageType { get; set; }
+
+        public static Interfaces.Settings.IDamageType CreateSettingsDamageTypeObject()
+        {
+            return MockSettingsDamageType ?? new Settings.DamageType();
+        }
+
+        public static Interfaces.Settings.IDamageTypeEvent MockSettingsDamageTypeEvent { get; set; }
+
+        public static Interfaces.Settings.IDamageTypeEvent CreateSettingsDamageTypeEventObject()
+        {
+            return MockSettingsDamageTypeEvent ?? new Settings.DamageTypeEvent();
+        }
+
+        public static Interfaces.Settings.IDangerousGoodsSetting MockSettingsDangerousGoodsSetting { get; set; }
+
+        public static Interfaces.Settings.IDangerousGoodsSetting CreateSettingsDangerousGoodsSettingObject()
+        {
+            return MockSettingsDangerousGoodsSetting ?? new Settings.DangerousGoodsSetting();
+        }
+
+        public static Interfaces.Settings.IDataMaskActions MockSettingsDataMaskActions { get; set; }
+
+        public static Interfaces.Settings.IDataMaskActions CreateSettingsDataMaskActionsObject()
+        {
+            return MockSettingsDataMaskActions ?? new Settings.DataMaskActions();
+        }
+
+        public static Interfaces.Settings.IDeliveryOption MockSettingsDeliveryOption { get; set; }
+
+        public static Interfaces.Settings.IDeliveryOption CreateSettingsDeliveryOptionObject()
+        {
+            return MockSettingsDeliveryOption ?? new Settings.DeliveryOption();
+        }
+
+        /// <summary>
+        /// Settings.IFileStorage is separate from the FileStorage namespace proxies.
+        /// </summary>
+        public static Interfaces.Settings.IFileStorage MockSettingsFileStorage { get; set; }
+
+        public static Interfaces.Settings.IFileStorage CreateSettingsFileStorageObject()
+        {
+            return MockSettingsFileStorage ?? new Settings.FileStorage();
+        }
+
+        public static Interfaces.Settings.IFileStorageFileType MockSettingsFileStorageFileType { get; set; }
+
+        public static Interfaces.Settings.IFileStorageFileType CreateSettingsFileStorageFileTypeObject()
+        {
+            return MockSettingsFileStorageFileType ?? new Settings.FileStorageFileType();
+        }
+
+        public static Interfaces.Settings.IFormControl MockSettingsFormControl { get; set; }
+
+        public static Interfaces.Settings.IFormControl CreateSettingsFormControlObject()
+        {
+            return MockSettingsFormControl ?? new Settings.FormControl();
+        }
+
+        public static Interfaces.Settings.IHomeDeliverySetting MockSettingsHomeDeliverySetting { get; set; }
+
+        public static Interfaces.Settings.IHomeDeliverySetting CreateSettingsHomeDeliverySettingObject()
+        {
+            return MockSettingsHomeDeliverySetting ?? new Settings.HomeDeliverySetting();
+        }
+
+        public static Interfaces.Settings.IInternetOrderSetting MockSettingsInternetOrderSetting { get; set; }
+
+        public static Interfaces.Settings.IInternetOrderSetting CreateSettingsInternetOrderSettingObject()
+        {
+            return MockSettingsInternetOrderSetting ?? new Settings.InternetOrderSetting();
+        }
+
+        public static Interfaces.Settings.IMailSearch MockSettingsMailSearch { get; set; }
+
+        public static Interfaces.Settings.IMailSearch CreateSettingsMailSearchObject()
+        {
+            return MockSettingsMailSearch ?? new Settings.MailSearch();
+        }
+
+        public static Interfaces.Settings.IMobileDataSetting MockSettingsMobileDataSetting { get; set; }
+
+        public static Interfaces.Settings.IMobileDataSetting CreateSettingsMobileDataSettingObject()
+        {
+            return MockSettingsMobileDataSetting ?? new Settings.MobileDataSetting();
+        }
+
+        public static Interfaces.Settings.IMobileDeviceType MockSettingsMobileDeviceType { get; set; }
+
+        public static Interfaces.Settings.IMobileDeviceType CreateSettingsMobileDeviceTypeObject()
+        {
+            return MockSettingsMobileDeviceType ?? new Settings.MobileDeviceType();
+        }
+
+        public static Interfaces.Settings.INotificationType MockSettingsNotificationType { get; set; }
+
+        public static Interfaces.Settings.INotificationType CreateSettingsNotificationTypeObject()
+        {
+            return MockSettingsNotificationType ?? new Settings.NotificationType();
+        }
+
+        public static Interfaces.Settings.IOCRNumberType MockSettingsOCRNumberType { get; set; }
+
+        public static Interfaces.Settings.IOCRNumberType CreateSettingsOCRNumberTypeObject()
+        {
+            return MockSettingsOCRNumberType ?? new Settings.OCRNumberType();
+        }
+
+        public static Interfaces.Settings.IOfficeWPF MockSettingsOfficeWPF { get; set; }
+
+        public static Interfaces.Settings.IOfficeWPF CreateSettingsOfficeWPFObject()
+        {
+            return MockSettingsOfficeWPF ?? new Settings.OfficeWPF();
+        }
+
+        public static Interfaces.Settings.IOrderCheckSetting MockSettingsOrderCheckSetting { get; set; }
+
+        public static Interfaces.Settings.IOrderCheckSetting CreateSettingsOrderCheckSettingObject()
+        {
+            return MockSettingsOrderCheckSetting ?? new Settings.OrderCheckSetting();
+        }
+
+        public static Interfaces.Settings.IOrderCombinationType MockSettingsOrderCombinationType { get; set; }
+
+        public static Interfaces.Settings.IOrderCombinationType CreateSettingsOrderCombinationTypeObject()
+        {
+            return MockSettingsOrderCombinationType ?? new Settings.OrderCombinationType();
+        }
+
+        public static Interfaces.Settings.IPackageIdCalculation MockSettingsPackageIdCalculation { get; set; }
+
+        public static Interfaces.Settings.IPackageIdCalculation CreateSettingsPackageIdCalculationObject()
+        {
+            return MockSettingsPackageIdCalculation ?? new Settings.PackageIdCalculation();
+        }
+
+        public static Interfaces.Settings.IPackageIdExtension MockSettingsPackageIdExtension { get; set; }
+
+        public static Interfaces.Settings.IPackageIdExtension CreateSettingsPackageIdExtensionObject()
+        {
+            return MockSettingsPackageIdExtension ?? new Settings.PackageIdExtension();
+        }
+
+        public static Interfaces.Settings.IPackageSetting MockSettingsPackageSetting { get; set; }
+
+        public static Interfaces.Settings.IPackageSetting CreateSettingsPackageSettingObject()
+        {
+            return MockSettingsPackageSetting ?? new Settings.PackageSetting();
+        }
+
+        public static Interfaces.Settings.IPODEditorSetting MockSettingsPODEditorSetting { get; set; }
+
+        public static Interfaces.Settings.IPODEditorSetting CreateSettingsPODEditorSettingObject()
+        {
+            return MockSettingsPODEditorSetting ?? new Settings.PODEditorSetting();
+        }
+
+        public static Interfaces.Settings.IPODSetting MockSettingsPODSetting { get; set; }
+
+        public static Interfaces.Settings.IPODSetting CreateSettingsPODSettingObject()
+        {
+            return MockSettingsPODSetting ?? new Settings.PODSetting();
+        }
+
+        public static Interfaces.Settings.IPriceItemSetting MockSettingsPriceItemSetting { get; set; }
+
+        public static Interfaces.Settings.IPriceItemSetting CreateSettingsPriceItemSettingObject()
+        {
+            return MockSettingsPriceItemSetting ?? new Settings.PriceItemSetting();
+        }
+
+        public static Interfaces.Settings.IProofOfDeliveryTimeLimit MockSettingsProofOfDeliveryTimeLimit { get; set; }
+
+        public static Interfaces.Settings.IProofOfDeliveryTimeLimit CreateSettingsProofOfDeliveryTimeLimitObject()
+        {
+            return MockSettingsProofOfDeliveryTimeLimit ?? new Settings.ProofOfDeliveryTimeLimit();
+        }
+
+        public static Interfaces.Settings.IProofOfDeliveryType MockSettingsProofOfDeliveryType { get; set; }
+
+        public static Interfaces.Settings.IProofOfDeliveryType CreateSettingsProofOfDeliveryTypeObject()
+        {
+            return MockSettingsProofOfDeliveryType ?? new Settings.ProofOfDeliveryType();
+        }
+
+        public static Interfaces.Settings.IQuerySetSettings MockSettingsQuerySetSettings { get; set; }
+
+        public static Interfaces.Settings.IQuerySetSettings CreateSettingsQuerySetSettingsObject()
+        {
+            return MockSettingsQuerySetSettings ?? new Settings.QuerySetSettings();
+        }
+
+        public static Interfaces.Settings.IResourcePriceAccess MockSettingsResourcePriceAccess { get; set; }
+
+        public static Interfaces.Settings.IResourcePriceAccess CreateSettingsResourcePriceAccessObject()
+        {
+            return MockSettingsResourcePriceAccess ?? new Settings.ResourcePriceAccess();
+        }
+
+        public static Interfaces.Settings.IRouteOptimizerSetting MockSettingsRouteOptimizerSetting { get; set; }
+
+        public static Interfaces.Settings.IRouteOptimizerSetting CreateSettingsRouteOptimizerSettingObject()
+        {
+            return MockSettingsRouteOptimizerSetting ?? new Settings.RouteOptimizerSetting();
+        }
+
+        public static Interfaces.Settings.IScheduleSetting MockSettingsScheduleSetting { get; set; }
+
+        public static Interfaces.Settings.IScheduleSetting CreateSettingsScheduleSettingObject()
+        {
+            return MockSettingsScheduleSetting ?? new Settings.ScheduleSetting();
+        }
+
+        public static Interfaces.Settings.IServiceTimeGroup MockSettingsServiceTimeGroup { get; set; }
+
+        public static Interfaces.Settings.IServiceTimeGroup CreateSettingsServiceTimeGroupObject()
+        {
+            return MockSettingsServiceTimeGroup ?? new Settings.ServiceTimeGroup();
+        }
+
+        public static Interfaces.Settings.IShipmentChangeElement MockSettingsShipmentChangeElement { get; set; }
+
+        public static Interfaces.Settings.IShipmentChangeElement CreateSettingsShipmentChangeElementObject()
+        {
+            return MockSettingsShipmentChangeElement ?? new Settings.ShipmentChangeElement();
+        }
+
+        public static Interfaces.Settings.IShipmentType MockSettingsShipmentType { get; set; }
+
+        public static Interfaces.Settings.IShipmentType CreateSettingsShipmentTypeObject()
+        {
+            return MockSettingsShipmentType ?? new Settings.ShipmentType();
+        }
+
+        public static Interfaces.Settings.ISystemSettings MockSettingsSystemSettings { get; set; }
+
+        public static Interfaces.Settings.ISystemSettings CreateSettingsSystemSettingsObject()
+        {
+            return MockSettingsSystemSettings ?? new Settings.SystemSettings();
+        }
+
+        /// <summary>
+        /// Settings.ITerminology is separate from ICheckTerminology and IDynamicTerminology at the
+        /// top level.
+        /// </summary>
+        public static Interfaces.Settings.ITerminology MockSettingsTerminology { get; set; }
+
+        public static Interfaces.Settings.ITerminology CreateSettingsTerminologyObject()
+        {
+            return MockSettingsTerminology ?? new Settings.Terminology();
+        }
+
+        public static Interfaces.Settings.ITimeFailureReason MockSettingsTimeFailureReason { get; set; }
+
+        public static Interfaces.Settings.ITimeFailureReason CreateSettingsTimeFailureReasonObject()
+        {
+            return MockSettingsTimeFailureReason ?? new Settings.TimeFailureReason();
+        }
+
+        /// <summary>
+        /// This entry sits in the Settings region, but its interface and class are in the Registers
+        /// namespace, so its name starts with MockRegisters.
+        /// </summary>
+        public static Interfaces.Registers.ITripCostGroup MockRegistersTripCostGroup { get; set; }
+
+        public static Interfaces.Registers.ITripCostGroup CreateRegistersTripCostGroupObject()
+        {
+            return MockRegistersTripCostGroup ?? new Registers.TripCostGroup();
+        }
+
+        public static Interfaces.Settings.ITripStatus MockSettingsTripStatus { get; set; }
+
+        public static Interfaces.Settings.ITripStatus CreateSettingsTripStatusObject()
+        {
+            return MockSettingsTripStatus ?? new Settings.TripStatus();
+        }
+
+        public static Interfaces.Settings.IUserOfficeSetting MockSettingsUserOfficeSetting { get; set; }
+
+        public static Interfaces.Settings.IUserOfficeSetting CreateSettingsUserOfficeSettingObject()
+        {
+            return MockSettingsUserOfficeSetting ?? new Settings.UserOfficeSetting();
+        }
+
+        public static Interfaces.Settings.IWebLogonTimeGroup MockSettingsWebLogonTimeGroup { get; set; }
+
+        public static Interfaces.Settings.IWebLogonTimeGroup CreateSettingsWebLogonTimeGroupObject()
+        {
+            return MockSettingsWebLogonTimeGroup ?? new Settings.WebLogonTimeGroup();
+        }
+
+        public static Interfaces.Settings.IWebStyleSheet MockSettingsWebStyleSheet { get; set; }
+
+        public static Interfaces.Settings.IWebStyleSheet CreateSettingsWebStyleSheetObject()
+        {
+            return MockSettingsWebStyleSheet ?? new Settings.WebStyleSheet();
+        }
+
+        public static Interfaces.Settings.IWorkType MockSettingsWorkType { get; set; }
+
+        public static Interfaces.Settings.IWorkType CreateSettingsWorkTypeObject()
+        {
+            return MockSettingsWorkType ?? new Settings.WorkType();
+        }
+
+        public static Interfaces.Settings.IZoneDirectionCode MockSettingsZoneDirectionCode { get; set; }
+
+        public static Interfaces.Settings.IZoneDirectionCode CreateSettingsZoneDirectionCodeObject()
+        {
+            return MockSettingsZoneDirectionCode ?? new Settings.ZoneDirectionCode();
+        }
+
+        /// <summary>
+        /// The Access sub-namespace is prefixed in these names.
+        /// </summary>
+        public static Interfaces.Settings.Access.IAccessManager MockSettingsAccessAccessManager { get; set; }
+
+        public static Interfaces.Settings.Access.IAccessManager CreateSettingsAccessAccessManagerObject()
+        {
+            return MockSettingsAccessAccessManager ?? new Settings.Access.AccessManager();
+        }
+
+        public static Interfaces.Settings.Access.IUser MockSettingsAccessUser { get; set; }
+
+        public static Interfaces.Settings.Access.IUser CreateSettingsAccessUserObject()
+        {
+            return MockSettingsAccessUser ?? new Settings.Access.User();
+        }
+
+        public static Interfaces.Settings.Access.IUserGroup MockSettingsAccessUserGroup { get; set; }
+
+        public static Interfaces.Settings.Access.IUserGroup CreateSettingsAccessUserGroupObject()
+        {
+            return MockSettingsAccessUserGroup ?? new Settings.Access.UserGroup();
+        }
+
+        public static Interfaces.Settings.AddressImport.IImporter MockSettingsAddressImportImporter { get; set; }
+
+        public static Interfaces.Settings.AddressImport.IImporter CreateSettingsAddressImportImporterObject()
+        {
+            return MockSettingsAddressImportImporter ?? new Settings.AddressImport.Importer();
+        }
+
+        public static Interfaces.Settings.DispatchSettings.IStateWindowGroup MockSettingsDispatchSettingsStateWindowGroup { get; set; }
+
+        public static Interfaces.Settings.DispatchSettings.IStateWindowGroup CreateSettingsDispatchSettingsStateWindowGroupObject()
+        {
+            return MockSettingsDispatchSettingsStateWindowGroup ?? new Settings.DispatchSettings.StateWindowGroup();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataCustomer MockSettingsEdiSettingsExternalDataCustomer { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataCustomer CreateSettingsEdiSettingsExternalDataCustomerObject()
+        {
+            return MockSettingsEdiSettingsExternalDataCustomer ?? new Settings.EdiSettings.ExternalDataCustomer();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataFormat MockSettingsEdiSettingsExternalDataFormat { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataFormat CreateSettingsEdiSettingsExternalDataFormatObject()
+        {
+            return MockSettingsEdiSettingsExternalDataFormat ?? new Settings.EdiSettings.ExternalDataFormat();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataFormatTextField MockSettingsEdiSettingsExternalDataFormatTextField { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataFormatTextField CreateSettingsEdiSettingsExternalDataFormatTextFieldObject()
+        {
+            return MockSettingsEdiSettingsExternalDataFormatTextField ?? new Settings.EdiSettings.ExternalDataFormatTextField();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataLog MockSettingsEdiSettingsExternalDataLog { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataLog CreateSettingsEdiSettingsExternalDataLogObject()
+        {
+            return MockSettingsEdiSettingsExternalDataLog ?? new Settings.EdiSettings.ExternalDataLog();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataStatusCheck MockSettingsEdiSettingsExternalDataStatusCheck { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataStatusCheck CreateSettingsEdiSettingsExternalDataStatusCheckObject()
+        {
+            return MockSettingsEdiSettingsExternalDataStatusCheck ?? new Settings.EdiSettings.ExternalDataStatusCheck();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataTransfer MockSettingsEdiSettingsExternalDataTransfer { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataTransfer CreateSettingsEdiSettingsExternalDataTransferObject()
+        {
+            return MockSettingsEdiSettingsExternalDataTransfer ?? new Settings.EdiSettings.ExternalDataTransfer();
+        }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataTransport MockSettingsEdiSettingsExternalDataTransport { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IExternalDataTransport CreateSettingsEdiSettingsExternalDataTransportObject()
+        {
+            return MockSettingsEdiSettingsExternalDataTransport ?? new Settings.EdiSettings.ExternalDataTransport();
+        }
+
+        /// <summary>
+        /// Settings.EdiSettings.IOrderAgreement is separate from Orders.IOrderAgreement.
+        /// </summary>
+        public static Interfaces.Settings.EdiSettings.IOrderAgreement MockSettingsEdiSettingsOrderAgreement { get; set; }
+
+        public static Interfaces.Settings.EdiSettings.IOrderAgreement CreateSettingsEdiSettingsOrderAgreementObject()
+        {
+            return MockSettingsEdiSettingsOrderAgreement ?? new Settings.EdiSettings.OrderAgreement();
+        }
+
+        public static Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup MockSettingsLifeCyclesDeliveryLifeCycleGroup { get; set; }
+
+        public static Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup CreateSettingsLifeCyclesDeliveryLifeCycleGroupObject()
+        {
+            return MockSettingsLifeCyclesDeliveryLifeCycleGroup ?? new Settings.LifeCycles.DeliveryLifeCycleGroup();
+        }
+
+        public static Interfaces.Settings.LifeCycles.IStatus MockSettingsLifeCyclesStatus { get; set; }
+
+        public static Interfaces.Settings.LifeCycles.IStatus CreateSettingsLifeCyclesStatusObject()
+        {
+            return MockSettingsLifeCyclesStatus ?? new Settings.LifeCycles.Status();
+        }
+
+        public static Interfaces.Settings.Messages.IMessageGroup MockSettingsMessagesMessageGroup { get; set; }
+
+        public static Interfaces.Settings.Messages.IMessageGroup CreateSettingsMessagesMessageGroupObject()
+        {
+            return MockSettingsMessagesMessageGroup ?? new Settings.Messages.MessageGroup();
+        }
+
+        public static Interfaces.Settings.OrderSettings.IOrderEntrySetting MockSettingsOrderSettingsOrderEntrySetting { get; set; }
+
+        public static Interfaces.Settings.OrderSettings.IOrderEntrySetting CreateSettingsOrderSettingsOrderEntrySettingObject()
+        {
+            return MockSettingsOrderSettingsOrderEntrySetting ?? new Settings.OrderSettings.OrderEntrySetting();
+        }
+
+        public static Interfaces.Settings.OrderSettings.IOrderRule MockSettingsOrderSettingsOrderRule { get; set; }
+
+        public static Interfaces.Settings.OrderSettings.IOrderRule CreateSettingsOrderSettingsOrderRuleObject()
+        {
+            return MockSettingsOrderSettingsOrderRule ?? new Settings.OrderSettings.OrderRule();
+        }
+
+        public static Interfaces.Settings.OrderSettings.IOrderSetting MockSettingsOrderSettingsOrderSetting { get; set; }
+
+        public static Interfaces.Settings.OrderSettings.IOrderSetting CreateSettingsOrderSettingsOrderSettingObject()
+        {
+            return MockSettingsOrderSettingsOrderSetting ?? new Settings.OrderSettings.OrderSetting();
+        }
+
+        public static Interfaces.Settings.WeightCalculation.ILengthRuleSet MockSettingsWeightCalculationLengthRuleSet { get; set; }
+
+        public static Interfaces.Settings.WeightCalculation.ILengthRuleSet CreateSettingsWeightCalculationLengthRuleSetObject()
+        {
+            return MockSettingsWeightCalculationLengthRuleSet ?? new Settings.WeightCalculation.LengthRuleSet();
+        }
+
+        public static Interfaces.Settings.WeightCalculation.IRoundingRuleSet MockSettingsWeightCalculationRoundingRuleSet { get; set; }
+
+        public static Interfaces.Settings.WeightCalculation.IRoundingRuleSet CreateSettingsWeightCalculationRoundingRuleSetObject()
+        {
+            return MockSettingsWeightCalculationRoundingRuleSet ?? new Settings.WeightCalculation.RoundingRuleSet();
+        }
+
+        public static Interfaces.Settings.WeightCalculation.IWeightCalculation MockSettingsWeightCalculationWeightCalculation { get; set; }
+
+        public static Interfaces.Settings.WeightCalculation.IWeightCalculation CreateSettingsWeightCalculationWeightCalculationObject()
+        {
+            return MockSettingsWeightCalculationWeightCalculation ?? new Settings.WeightCalculation.WeightCalculation();
+        }
+        #endregion
+
+        #region Statistics
+        public static Interfaces.Statistics.IStatistic MockStatisticsStatistic { get; set; }
+
+        public static Interfaces.Statistics.IStatistic CreateStatisticsStatisticObject()
+        {
+            return MockStatisticsStatistic ?? new Statistics.Statistic();
+        }
+
+        public static Interfaces.Statistics.IStatisticsInputControl MockStatisticsStatisticsInputControl { get; set; }
+
+        public static Interfaces.Statistics.IStatisticsInputControl CreateStatisticsStatisticsInputControlObject()
+        {
+            return MockStatisticsStatisticsInputControl ?? new Statistics.StatisticsInputControl();
+        }
+
+        public static Interfaces.Statistics.IStatisticsQuery MockStatisticsStatisticsQuery { get; set; }
+
+        public static Interfaces.Statistics.IStatisticsQuery CreateStatisticsStatisticsQueryObject()
+        {
+            return MockStatisticsStatisticsQuery ?? new Statistics.StatisticsQuery();
+        }
+        #endregion
+
+        #region Terminal
+        /// <summary>
+        /// Terminal.ITerminal has its own mock, apart from the other terminal proxies.
+        /// </summary>
+        public static Interfaces.Terminal.ITerminal MockTerminalTerminal { get; set; }
+
+        public static Interfaces.Terminal.ITerminal CreateTerminalTerminalObject()
+        {
+            return MockTerminalTerminal ?? new Terminal.Terminal();
+        }
+        #endregion
+
+        #region Update
+        public static Interfaces.Update.IInstallationTool MockUpdateInstallationTool { get; set; }
+
+        public static Interfaces.Update.IInstallationTool CreateUpdateInstallationToolObject()
+        {
+            return MockUpdateInstallationTool ?? new Update.InstallationTool();
+        }
+
+        public static Interfaces.Update.IMainService MockUpdateMainService { get; set; }
+
+        public static Interfaces.Update.IMainService CreateUpdateMainServiceObject()
+        {
+            return MockUpdateMainService ?? new Update.MainService();
+        }
+
+        public static Interfaces.Update.ISatellite MockUpdateSatellite { get; set; }
+
+        public static Interfaces.Update.ISatellite CreateUpdateSatelliteObject()
+        {
+            return MockUpdateSatellite ?? new Update.Satellite();
+        }
+
+        #endregion
+
+        #region Web
+        /// <summary>
+        /// Web.Common.IStyleSheet is separate from Settings.IWebStyleSheet.
+        /// </summary>
+        public static Interfaces.Web.Common.IStyleSheet MockWebCommonStyleSheet { get; set; }
+
+        public static Interfaces.Web.Common.IStyleSheet CreateWebCommonStyleSheetObject()
+        {
+            return MockWebCommonStyleSheet ?? new Web.Common.StyleSheet();
+        }
+
+        /// <summary>
+        /// Each Web sub-namespace (Customer, Driver, Filter, Login, New, Resource, Subcontractor,
+        /// Supplier, Terminal, Vehicle) is prefixed in its mock names. Same-named interfaces in
+        /// different portals do not share a mock.
+        /// </summary>
+        public static Interfaces.Web.Customer.ICustomerReference MockWebCustomerCustomerReference { get; set; }
+
+        public static Interfaces.Web.Customer.ICustomerReference CreateWebCustomerCustomerReferenceObject()
+        {
+            return MockWebCustomerCustomerReference ?? new Web.Customer.CustomerReference();
+        }
+
+        public static Interfaces.Web.Customer.IDelivery MockWebCustomerDelivery { get; set; }
+
+        public static Interfaces.Web.Customer.IDelivery CreateWebCustomerDeliveryObject()
+        {
+            return MockWebCustomerDelivery ?? new Web.Customer.Delivery();
+        }
+
+        public static Interfaces.Web.Customer.IDocuments MockWebCustomerDocuments { get; set; }
+
+        public static Interfaces.Web.Customer.IDocuments CreateWebCustomerDocumentsObject()
+        {
+            return MockWebCustomerDocuments ?? new Web.Customer.Documents();
+        }
+
+        public static Interfaces.Web.Customer.IInternetFrequentAddress MockWebCustomerInternetFrequentAddress { get; set; }
+
+        public static Interfaces.Web.Customer.IInternetFrequentAddress CreateWebCustomerInternetFrequentAddressObject()
+        {
+            return MockWebCustomerInternetFrequentAddress ?? new Web.Customer.InternetFrequentAddress();
+        }
+
+        public static Interfaces.Web.Customer.IInvoice MockWebCustomerInvoice { get; set; }
+
+        public static Interfaces.Web.Customer.IInvoice CreateWebCustomerInvoiceObject()
+        {
+            return MockWebCustomerInvoice ?? new Web.Customer.Invoice();
+        }
+
+        /// <summary>
+        /// Web.Customer.ILogin is separate from Web.Login.ILogin.
+        /// </summary>
+        public static Interfaces.Web.Customer.ILogin MockWebCustomerLogin { get; set; }
+
+        public static Interfaces.Web.Customer.ILogin CreateWebCustomerLoginObject()
+        {
+            return MockWebCustomerLogin ?? new Web.Customer.Login();
+        }
+
+        public static Interfaces.Web.Customer.IMap MockWebCustomerMap { get; set; }
+
+        public static Interfaces.Web.Customer.IMap CreateWebCustomerMapObject()
+        {
+            return MockWebCustomerMap ?? new Web.Customer.Map();
+        }
+
+        public static Interfaces.Web.Customer.IOrder MockWebCustomerOrder { get; set; }
+
+        public static Interfaces.Web.Customer.IOrder CreateWebCustomerOrderObject()
+        {
+            return MockWebCustomerOrder ?? new Web.Customer.Order();
+        }
+
+        public static Interfaces.Web.Customer.IProofOfDelivery MockWebCustomerProofOfDelivery { get; set; }
+
+        public static Interfaces.Web.Customer.IProofOfDelivery CreateWebCustomerProofOfDeliveryObject()
+        {
+            return MockWebCustomerProofOfDelivery ?? new Web.Customer.ProofOfDelivery();
+        }
+
+        public static Interfaces.Web.Customer.ISettings MockWebCustomerSettings { get; set; }
+
+        public static Interfaces.Web.Customer.ISettings CreateWebCustomerSettingsObject()
+        {
+            return MockWebCustomerSettings ?? new Web.Customer.Settings();
+        }
+
+        /// <summary>
+        /// The Driver, Subcontractor, Supplier, Terminal and Vehicle portals each have their own
+        /// IShipment, and all are separate from Dispatching.IShipment.
+        /// </summary>
+        public static Interfaces.Web.Driver.IShipment MockWebDriverShipment { get; set; }
+
+        public static Interfaces.Web.Driver.IShipment CreateWebDriverShipmentObject()
+        {
+            return MockWebDriverShipment ?? new Web.Driver.Shipment();
+        }
+
+        public static Interfaces.Web.Filter.IWebFilter MockWebFilterWebFilter { get; set; }
+
+        public static Interfaces.Web.Filter.IWebFilter CreateWebFilterWebFilterObject()
+        {
+            return MockWebFilterWebFilter ?? new Web.Filter.WebFilter();
+        }
+
+        /// <summary>
+        /// Separate from MockWebCustomerLogin.
+        /// </summary>
+        public static Interfaces.Web.Login.ILogin MockWebLoginLogin { get; set; }
+
+        public static Interfaces.Web.Login.ILogin CreateWebLoginLoginObject()
+        {
+            return MockWebLoginLogin ?? new Web.Login.Login();
+        }
+
+        /// <summary>
+        /// Mock and class names here follow TT as it stands.
+        /// </summary>
+        public static Interfaces.Web.New.ITT MockWebNewTT { get; set; }
+
+        public static Interfaces.Web.New.ITT CreateWebNewTTObject()
+        {
+            return MockWebNewTT ?? new Web.New.TT();
+        }
+
+        public static Interfaces.Web.Resource.ICustomer MockWebResourceCustomer { get; set; }
+
+        public static Interfaces.Web.Resource.ICustomer CreateWebResourceCustomerObject()
+        {
+            return MockWebResourceCustomer ?? new Web.Resource.Customer();
+        }
+
+        public static Interfaces.Web.Resource.IProofOfDelivery MockWebResourceProofOfDelivery { get; set; }
+
+        public static Interfaces.Web.Resource.IProofOfDelivery CreateWebResourceProofOfDeliveryObject()
+        {
+            return MockWebResourceProofOfDelivery ?? new Web.Resource.ProofOfDelivery();
+        }
+
+        public static Interfaces.Web.Resource.IShipmentSearch MockWebResourceShipmentSearch { get; set; }
+
+        public static Interfaces.Web.Resource.IShipmentSearch CreateWebResourceShipmentSearchObject()
+        {
+            return MockWebResourceShipmentSearch ?? new Web.Resource.ShipmentSearch();
+        }
+
+        public static Interfaces.Web.Subcontractor.IShipment MockWebSubcontractorShipment { get; set; }
+
+        public static Interfaces.Web.Subcontractor.IShipment CreateWebSubcontractorShipmentObject()
+        {
+            return MockWebSubcontractorShipment ?? new Web.Subcontractor.Shipment();
+        }
+
+        public static Interfaces.Web.Subcontractor.ISubcontractorBills MockWebSubcontractorSubcontractorBills { get; set; }
+
+        public static Interfaces.Web.Subcontractor.ISubcontractorBills CreateWebSubcontractorSubcontractorBillsObject()
+        {
+            return MockWebSubcontractorSubcontractorBills ?? new Web.Subcontractor.SubcontractorBills();
+        }
+
+        public static Interfaces.Web.Supplier.IShipment MockWebSupplierShipment { get; set; }
+
+        public static Interfaces.Web.Supplier.IShipment CreateWebSupplierShipmentObject()
+        {
+            return MockWebSupplierShipment ?? new Web.Supplier.Shipment();
+        }
+
+        public static Interfaces.Web.Supplier.ISupplierBills MockWebSupplierSupplierBills { get; set; }
+
+        public static Interfaces.Web.Supplier.ISupplierBills CreateWebSupplierSupplierBillsObject()
+        {
+            return MockWebSupplierSupplierBills ?? new Web.Supplier.SupplierBills();
+        }
+
+        public static Interfaces.Web.Terminal.IShipment MockWebTerminalShipment { get; set; }
+
+        public static Interfaces.Web.Terminal.IShipment CreateWebTerminalShipmentObject()
+        {
+            return MockWebTerminalShipment ?? new Web.Terminal.Shipment();
+        }
+
+        public static Interfaces.Web.Terminal.IStatistics MockWebTerminalStatistics { get; set; }
+
+        public static Interfaces.Web.Terminal.IStatistics CreateWebTerminalStatisticsObject()
+        {
+            return MockWebTerminalStatistics ?? new Web.Terminal.Statistics();
+        }
+
+        public static Interfaces.Web.Vehicle.IShipment MockWebVehicleShipment { get; set; }
+
+        public static Interfaces.Web.Vehicle.IShipment CreateWebVehicleShipmentObject()
+        {
+            return MockWebVehicleShipment ?? new Web.Vehicle.Shipment();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+namespace Cyritia.Main.Common.CacheItems.Implementation;
+
+/// <summary>
+/// Builds the cache part held for a single office.
+/// </summary>
+public interface ICacheItemListOfficeFactory
+{
+    /// <summary>
+    /// The office id and load type are fixed when the list is made.
+    /// </summary>
+    CacheItemListOffice<T> Create<T>(int OFF_Id, RefreshDataMessage.DataTypes refreshDataType,
+        CacheLoadTypes cacheLoadTypes) where T : DataItem;
+}

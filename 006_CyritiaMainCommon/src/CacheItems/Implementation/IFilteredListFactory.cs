@@ -1,0 +1,9 @@
+namespace Cyritia.Main.Common.CacheItems.Implementation;
+
+/// <summary>
+/// Builds a filtered list. A null office id gives a list that is not bound to any office.
+/// </summary>
+public interface IFilteredListFactory
+{
+    FilteredList<T> Create<T>(int? OFF_Id, RefreshDataMessage.DataTypes cacheType);
+}

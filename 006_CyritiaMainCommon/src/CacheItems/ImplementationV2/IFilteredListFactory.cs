@@ -1,0 +1,12 @@
+using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.MessageDecoder;
+
+namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
+
+/// <summary>
+/// Builds filtered lists over model-backed items.
+/// </summary>
+public interface IFilteredListFactory
+{
+    FilteredList<T, M> Create<T, M>() where M : CacheItemModelBase;
+}

@@ -1,0 +1,13 @@
+using Cyritia.Main.Common.CacheItems.Implementation;
+using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.MessageDecoder;
+
+namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
+
+/// <summary>
+/// Builds an empty typed item list.
+/// </summary>
+public interface IItemListFactory
+{
+    ItemList<I, T, M> Create<I, T, M>() where T : CacheItem<M>, I where M : CacheItemModelBase;
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Text;
+using System.ComponentModel.DataAnnotations;
+using System.Runtime.Serialization;
+
+using Newtonsoft.Json;
+
+namespace Cyritia.Main.GisProvider.Provider.MapNGuide.API
+{
+    /// <summary>
+    /// Defines the render base or icon.
+    /// </summary>
+    [System.Runtime.Serialization.DataContract]
+    public class RenderOffset
+    {
+        /// <summary>
+        /// Returns the string presentation of the object
+        /// </summary>
+        /// <returns>String presentation of the object</returns>
+        public override string ToString()
+        {
+            // The class declares no members, so the text output is only the header and closing
+            // brace.
+            var sb = new StringBuilder();
+            sb.Append("class RenderOffset {\n");
+            sb.Append("}\n");
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Returns the JSON string presentation of the object
+        /// </summary>
+        /// <returns>JSON string presentation of the object</returns>
+        public string ToJson()
+        {
+            // With no members, this serializes to "{}".
+            return JsonConvert.SerializeObject(this, Newtonsoft.Json.Formatting.Indented);
+        }
+    }
+}

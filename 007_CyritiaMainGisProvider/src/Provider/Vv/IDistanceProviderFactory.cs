@@ -1,0 +1,10 @@
+namespace Cyritia.Main.GisProvider.Provider.Vv
+{
+    /// <summary>
+    /// Creates a DistanceProvider for the given OFF_Id.
+    /// </summary>
+    public interface IDistanceProviderFactory
+    {
+        DistanceProvider Create(int OFF_Id);
+    }
+}

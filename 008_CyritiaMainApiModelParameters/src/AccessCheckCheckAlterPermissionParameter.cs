@@ -1,0 +1,7 @@
+namespace Cyritia.Main.Api.Model.Parameters
+{
+    public class AccessCheckCheckAlterPermissionParameter
+    {
+        public int OFF_Id { get; set; }
+    }
+}

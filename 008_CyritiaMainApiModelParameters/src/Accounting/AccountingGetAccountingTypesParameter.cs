@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Accounting;
+
+/// <summary>
+/// Empty on purpose; the request takes no criteria.
+/// </summary>
+public class AccountingGetAccountingTypesParameter
+{
+}

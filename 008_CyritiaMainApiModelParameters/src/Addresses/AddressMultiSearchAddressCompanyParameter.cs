@@ -1,0 +1,14 @@
+namespace Cyritia.Main.Api.Model.Parameters.Addresses;
+
+/// <summary>
+/// Company name search; the flags choose which sources are searched.
+/// </summary>
+public class AddressMultiSearchAddressCompanyParameter
+{
+    public        int    OFF_Id              { get; set; }
+    public        string keyWord             { get; set; }
+    public        int    ADR_CUS_Id_PairLookup { get; set; }
+    public        bool   SearchHistory   { get; set; }
+    public        bool   SearchCustomers { get; set; }
+    public        bool   SearchHubs      { get; set; }
+}

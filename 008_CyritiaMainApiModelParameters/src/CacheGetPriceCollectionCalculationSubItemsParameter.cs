@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters
+{
+    public class CacheGetPriceCollectionCalculationSubItemsParameter
+    {
+        public int OFF_Id { get; set; }
+        public int PCC_Id { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Api.Model.Parameters.Dispatching;
+
+/// <summary>
+/// Identifies one free-text message by its id within the office given by OFF_Id.
+/// </summary>
+public class FreeTextMessageSetNoticedParameter
+{
+    public int OFF_Id { get; set; }
+    public int FTM_Id { get; set; }
+}

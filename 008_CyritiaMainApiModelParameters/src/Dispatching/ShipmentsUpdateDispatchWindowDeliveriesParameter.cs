@@ -1,0 +1,12 @@
+namespace Cyritia.Main.Api.Model.Parameters.Dispatching;
+
+using Cyritia.Main.Model;
+using System.Collections.Generic;
+
+/// <summary>
+/// Batch wrapper; the list is null when the client omits it.
+/// </summary>
+public class ShipmentsUpdateDispatchWindowDeliveriesParameter
+{
+    public List<UpdateDispatchWindowDeliveriesParameters> parameters { get; set; }
+}

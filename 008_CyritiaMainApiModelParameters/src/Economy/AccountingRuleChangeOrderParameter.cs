@@ -1,0 +1,12 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy
+{
+  /// <summary>
+  /// Up selects the direction of a one-step move.
+  /// </summary>
+  public class AccountingRuleChangeOrderParameter
+  {
+    public int OFF_Id { get; set; }
+    public int ACR_Id { get; set; }
+    public bool Up { get; set; }
+  }
+}

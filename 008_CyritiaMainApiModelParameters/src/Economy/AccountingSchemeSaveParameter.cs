@@ -1,0 +1,12 @@
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy
+{
+  /// <summary>
+  /// Wraps a whole scheme model.
+  /// </summary>
+  public class AccountingSchemeSaveParameter
+  {
+    public AccountingScheme model { get; set; }
+  }
+}

@@ -1,0 +1,16 @@
+using System.Text.Json.Serialization;
+using static Cyritia.Main.Model.CarServiceDispatch;
+using static Cyritia.Main.Model.Schedule;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Re-sorts all currency surcharge groups of an office by name; falling selects descending
+	/// order.
+	/// </summary>
+	public class CurrencyExtraGroupChangeOrderAlphaParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool falling { get; set; }
+	}
+}

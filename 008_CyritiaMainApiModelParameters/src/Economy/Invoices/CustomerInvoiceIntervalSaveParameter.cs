@@ -1,0 +1,13 @@
+using Cyritia.Main.Model;
+using System.Text.Json.Serialization;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Carries the whole interval model to save; no separate office id is sent.
+	/// </summary>
+	public class CustomerInvoiceIntervalSaveParameter
+	{
+		public CustomerInvoiceInterval mod { get; set; }
+	}
+}

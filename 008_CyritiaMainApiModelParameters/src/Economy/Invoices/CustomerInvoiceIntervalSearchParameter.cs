@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Lists invoice intervals of an office, optionally only the active ones.
+	/// </summary>
+	public class CustomerInvoiceIntervalSearchParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool activeOnly { get; set; }
+	}
+}

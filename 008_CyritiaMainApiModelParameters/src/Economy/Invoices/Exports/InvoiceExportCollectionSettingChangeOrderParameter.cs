@@ -1,0 +1,22 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices.Exports;
+
+
+/// <summary>
+/// Request moving one collection setting one step; Up picks the direction.
+/// </summary>
+public class InvoiceExportCollectionSettingChangeOrderParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int ICS_Id { get; set; }
+
+    public bool Up { get; set; }
+
+    #endregion
+}

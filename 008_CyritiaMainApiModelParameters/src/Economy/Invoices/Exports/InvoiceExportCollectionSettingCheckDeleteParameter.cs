@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices.Exports;
+
+
+/// <summary>
+/// Request asking whether one collection setting can be deleted.
+/// </summary>
+public class InvoiceExportCollectionSettingCheckDeleteParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int ICS_Id { get; set; }
+
+    #endregion
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices.Exports;
+
+
+/// <summary>
+/// Request listing all exports, optionally active ones only.
+/// </summary>
+public class InvoiceExportGetAllParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    public bool ActiveOnly { get; set; }
+
+
+    #endregion
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices.Exports;
+
+
+/// <summary>
+/// Request for one invoice export in an office, in the Ds form.
+/// </summary>
+public class InvoiceExportGetSingleDsParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int IES_Id { get; set; }
+
+    #endregion
+}

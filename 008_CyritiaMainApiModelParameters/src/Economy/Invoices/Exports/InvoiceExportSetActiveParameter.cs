@@ -1,0 +1,22 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices.Exports;
+
+
+/// <summary>
+/// Request setting the active flag of one export; false deactivates it.
+/// </summary>
+public class InvoiceExportSetActiveParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int IES_Id { get; set; }
+
+    public bool IES_Active { get; set; }
+
+    #endregion
+}

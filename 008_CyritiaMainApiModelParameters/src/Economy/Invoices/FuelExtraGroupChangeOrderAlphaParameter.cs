@@ -1,0 +1,15 @@
+using System.Text.Json.Serialization;
+using static Cyritia.Main.Model.CarServiceDispatch;
+using static Cyritia.Main.Model.Schedule;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Re-sorts all fuel surcharge groups of an office by name; falling selects descending order.
+	/// </summary>
+	public class FuelExtraGroupChangeOrderAlphaParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool falling { get; set; }
+	}
+}

@@ -1,0 +1,15 @@
+using Cyritia.Main.Model;
+using System.Text.Json.Serialization;
+using static Cyritia.Main.Model.CarServiceDispatch;
+using static Cyritia.Main.Model.Schedule;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Carries the whole group model to save; no separate office id is sent.
+	/// </summary>
+	public class FuelExtraGroupSaveParameter
+	{
+		public FuelExtraGroup mod { get; set; }
+	}
+}

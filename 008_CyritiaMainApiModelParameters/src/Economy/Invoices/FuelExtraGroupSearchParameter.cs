@@ -1,0 +1,15 @@
+using System.Text.Json.Serialization;
+using static Cyritia.Main.Model.CarServiceDispatch;
+using static Cyritia.Main.Model.Schedule;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Lists fuel surcharge groups of an office, optionally only the active ones.
+	/// </summary>
+	public class FuelExtraGroupSearchParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool activeOnly { get; set; }
+	}
+}

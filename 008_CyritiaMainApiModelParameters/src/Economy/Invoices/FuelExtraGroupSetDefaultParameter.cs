@@ -1,0 +1,15 @@
+using System.Text.Json.Serialization;
+using static Cyritia.Main.Model.CarServiceDispatch;
+using static Cyritia.Main.Model.Schedule;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Identifies which fuel surcharge group in the given office becomes the default.
+	/// </summary>
+	public class FuelExtraGroupSetDefaultParameter
+	{
+		public int OFF_Id { get; set; }
+		public int FEG_Id { get; set; }
+	}
+}

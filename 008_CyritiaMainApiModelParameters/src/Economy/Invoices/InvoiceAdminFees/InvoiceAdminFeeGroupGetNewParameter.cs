@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceAdminFees;
+
+/// <summary>
+/// Request for a new, unsaved admin fee group for the office.
+/// </summary>
+public class InvoiceAdminFeeGroupGetNewParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    #endregion Attributes
+}

@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Lists archived invoices belonging to one invoice period.
+	/// </summary>
+	public class InvoiceArchiveGetInvoicesByPeriodParameter
+	{
+		public int OFF_Id { get; set; }
+		public int INP_Id { get; set; }
+	}
+}

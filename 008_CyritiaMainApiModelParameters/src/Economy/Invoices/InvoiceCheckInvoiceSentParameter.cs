@@ -1,0 +1,22 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+
+
+/// <summary>
+/// Request asking whether one invoice in an office has been sent.
+/// </summary>
+public class InvoiceCheckInvoiceSentParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int INH_Id { get; set; }
+
+    #endregion
+}

@@ -1,0 +1,22 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+
+
+/// <summary>
+/// Request for the periods related to one invoice period in an office.
+/// </summary>
+public class InvoiceGetPeriodRelatedPeriodsParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int INP_Id { get; set; }
+
+    #endregion
+}

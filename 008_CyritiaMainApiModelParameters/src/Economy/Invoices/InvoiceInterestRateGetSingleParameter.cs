@@ -1,0 +1,15 @@
+using System.Text.Json.Serialization;
+using static Cyritia.Main.Model.CarServiceDispatch;
+using static Cyritia.Main.Model.Schedule;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Fetches one interest rate by office and rate id.
+	/// </summary>
+	public class InvoiceInterestRateGetSingleParameter
+	{
+		public int OFF_Id { get; set; }
+		public int IIR_Id { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Lists invoice items of an office, optionally only the active ones.
+	/// </summary>
+	public class InvoiceItemSearchParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool activeOnly { get; set; }
+	}
+}

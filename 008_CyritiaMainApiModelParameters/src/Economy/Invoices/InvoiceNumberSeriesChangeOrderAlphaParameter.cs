@@ -1,0 +1,13 @@
+using System.Text.Json.Serialization;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
+{
+	/// <summary>
+	/// Re-sorts the office's number series by name; falling selects descending order.
+	/// </summary>
+	public class InvoiceNumberSeriesChangeOrderAlphaParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool falling { get; set; }
+	}
+}

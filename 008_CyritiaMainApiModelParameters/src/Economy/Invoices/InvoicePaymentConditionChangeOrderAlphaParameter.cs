@@ -1,0 +1,21 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+
+
+/// <summary>
+/// Request sorting the office's payment conditions alphabetically; falling picks the direction.
+/// </summary>
+public class InvoicePaymentConditionChangeOrderAlphaParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    public bool falling { get; set; }
+
+
+    #endregion Attributes
+}

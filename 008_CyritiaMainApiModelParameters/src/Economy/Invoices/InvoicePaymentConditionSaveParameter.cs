@@ -1,0 +1,16 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+/// <summary>
+/// Save request carrying the whole payment condition model; no separate office id.
+/// </summary>
+public class InvoicePaymentConditionSaveParameter
+{
+    [Required]
+    public InvoicePaymentCondition mod { get; set; }
+
+
+}

@@ -1,0 +1,17 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+/// <summary>
+/// Save request carrying the whole period type model; no separate office id.
+/// </summary>
+public class InvoicePeriodTypeSaveParameter
+{
+    [Required]
+    public InvoicePeriodType mod { get; set; }
+
+
+
+}

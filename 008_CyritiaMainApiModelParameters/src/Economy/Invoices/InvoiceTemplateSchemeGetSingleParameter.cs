@@ -1,0 +1,19 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+/// <summary>
+/// Request for one template scheme in an office.
+/// </summary>
+public class InvoiceTemplateSchemeGetSingleParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int ITS_Id { get; set; }
+
+    #endregion Attributes
+}

@@ -1,0 +1,21 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+/// <summary>
+/// Request setting the active flag of one template scheme; false deactivates it.
+/// </summary>
+public class InvoiceTemplateSchemeSetActiveParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    [Required]
+    public int ITS_Id { get; set; }
+
+    public bool ITS_Active { get; set; }
+
+    #endregion Attributes
+}

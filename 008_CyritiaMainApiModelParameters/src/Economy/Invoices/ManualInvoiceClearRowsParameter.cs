@@ -1,0 +1,18 @@
+using System.ComponentModel.DataAnnotations;
+using Cyritia.Main.Api.Model.DataAnnotations;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
+
+/// <summary>
+/// Request clearing the rows of one manual invoice.
+/// </summary>
+public class ManualInvoiceClearRowsParameter
+{
+    #region Attributes
+
+    public int OFF_Id { get; set; } // this property is required. Notice the lack of the nullable '?'
+
+    public int INH_Id { get; set; }
+
+    #endregion  
+}

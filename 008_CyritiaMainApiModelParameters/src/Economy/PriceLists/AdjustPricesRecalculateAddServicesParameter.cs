@@ -1,0 +1,15 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+    /// <summary>
+    /// Same adjustment inputs, scoped to the add services of price list PLI_Id.
+    /// </summary>
+    public class AdjustPricesRecalculateAddServicesParameter
+    {
+        public int OFF_Id { get; set; }
+        public int PLI_Id { get; set; }
+        public decimal adjustmentFactor { get; set; }
+        public decimal lowestUnit { get; set; }
+        public decimal? adjustmentFactorResource { get; set; }
+        public decimal? lowestUnitResource { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using Cyritia.Main.Api.Model.Models.Economy.PriceLists;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+    /// <summary>
+    /// Reads collection GZC_Id together with ParentId_Transport.
+    /// </summary>
+    public class GeoZoneCollectionGetAllSingleParameter
+    {
+        public int OFF_Id { get; set; }
+        public int GZC_Id { get; set; }
+
+        public int ParentId_Transport { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+    /// <summary>
+    /// Request to move one off-time period a step; Up picks the direction.
+    /// </summary>
+    public class OffTimeChangeOrderParameter
+    {
+        public int OFF_Id { get; set; }
+        public int OTI_Id { get; set; }
+        public bool Up { get; set; }
+        public int ParentId_Transport { get; set; }
+    }
+}

@@ -1,0 +1,12 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+    /// <summary>
+    /// Request to delete one off-time period, picked by OTI_Id.
+    /// </summary>
+    public class OffTimeDeleteParameter
+    {
+        public int OFF_Id { get; set; }
+        public int OTI_Id { get; set; }
+        public int ParentId_Transport { get; set; }
+    }
+}

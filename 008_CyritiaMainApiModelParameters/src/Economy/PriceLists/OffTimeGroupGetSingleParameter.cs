@@ -1,0 +1,12 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+    /// <summary>
+    /// Request to load a single off-time group, picked by OTG_Id.
+    /// </summary>
+    public class OffTimeGroupGetSingleParameter
+    {
+        public int OFF_Id { get; set; }
+        public int OTG_Id { get; set; }
+        public int ParentId_Transport { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+    /// <summary>
+    /// Request to rename one extra service type, picked by PAT_Id.
+    /// </summary>
+    public class PriceAddServiceTypeSetNameParameter
+    {
+        public int OFF_Id { get; set; }
+        public int PAT_Id { get; set; }
+        public string PAT_Name { get; set; }
+        public int ParentId_Transport { get; set; }
+    }
+}

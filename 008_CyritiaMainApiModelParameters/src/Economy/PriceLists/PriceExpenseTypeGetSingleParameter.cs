@@ -1,0 +1,14 @@
+using NodaTime;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Fetches one expense type by PET_Id.
+	/// </summary>
+	public class PriceExpenseTypeGetSingleParameter
+	{
+		public int OFF_Id { get; set; }
+		public int PET_Id { get; set; }
+		public int ParentId_Transport { get; set; }
+}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request for the service types attached to one price list.
+	/// </summary>
+	public class PriceListGetPriceListServiceTypesParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 PLI_Id { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request that checks whether a price service type can be deleted before the delete request is
+	/// sent.
+	/// </summary>
+	public class PriceServiceTypeCheckDeleteParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 PST_Id { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+	}
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request to sort items alphabetically, keyed by ItemId.
+	/// </summary>
+	public class PriceVehicleTypeChangeOrderAlphaParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 ItemId { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request for all price vehicle types of one service list.
+	/// </summary>
+	public class PriceVehicleTypeGetAllParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 SEL_Id { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request for a single price vehicle type, keyed by PVT_Id.
+	/// </summary>
+	public class PriceVehicleTypeGetAllSingleParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 PVT_Id { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request for one price zone collection, keyed by PZC_Id.
+	/// </summary>
+	public class PriceZoneCollectionGetSingleParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 PZC_Id { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+	}
+}

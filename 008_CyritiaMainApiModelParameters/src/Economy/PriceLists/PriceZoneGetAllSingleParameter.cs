@@ -1,0 +1,14 @@
+using System;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Request for a single price zone, keyed by PZO_Id.
+	/// </summary>
+	public class PriceZoneGetAllSingleParameter
+	{
+		public Int32 OFF_Id { get; set; }
+		public Int32 PZO_Id { get; set; }
+		public Int32 ParentId_Transport { get; set; }
+	}
+}

@@ -1,0 +1,25 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Represents a priceZoneSetActive parameter.
+	/// </summary>
+	public class PriceZoneSetActiveParameter
+	{
+		/// <summary>
+		/// Represents the OFF_Id.
+		/// </summary>
+		public int OFF_Id { get; set; }
+		/// <summary>
+		/// Represents the PZO_Id.
+		/// </summary>
+		public int PZO_Id { get; set; }
+		/// <summary>
+		/// Represents the PZO_Active.
+		/// </summary>
+		public bool PZO_Active { get; set; }
+		/// <summary>
+		/// Represents the ParentId_Transport.
+		/// </summary>
+		public int ParentId_Transport { get; set; }
+	}
+}

@@ -1,0 +1,21 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Represents a productPriceGetAllPriceRows parameter.
+	/// </summary>
+	public class ProductPriceGetAllPriceRowsParameter
+	{
+		/// <summary>
+		/// Represents the OFF_Id.
+		/// </summary>
+		public int OFF_Id { get; set; }
+		/// <summary>
+		/// Represents the PCC_Id.
+		/// </summary>
+		public int PCC_Id { get; set; }
+		/// <summary>
+		/// Represents the Scale.
+		/// </summary>
+		public bool Scale { get; set; }
+	}
+}

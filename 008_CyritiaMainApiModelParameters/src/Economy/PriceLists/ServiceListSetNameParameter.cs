@@ -1,0 +1,25 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Represents a serviceListSetName parameter.
+	/// </summary>
+	public class ServiceListSetNameParameter
+	{
+		/// <summary>
+		/// Represents the OFF_Id.
+		/// </summary>
+		public int OFF_Id { get; set; }
+		/// <summary>
+		/// Represents the SEL_Id.
+		/// </summary>
+		public int SEL_Id { get; set; }
+		/// <summary>
+		/// Represents the SEL_Name.
+		/// </summary>
+		public string SEL_Name { get; set; }
+		/// <summary>
+		/// Represents the ParentId_Transport.
+		/// </summary>
+		public int ParentId_Transport { get; set; }
+	}
+}

@@ -1,0 +1,25 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Represents a weightKilometerPriceGetAllIntervals parameter.
+	/// </summary>
+	public class WeightKilometerPriceGetAllIntervalsParameter
+	{
+		/// <summary>
+		/// Represents the OFF_Id.
+		/// </summary>
+		public int OFF_Id { get; set; }
+		/// <summary>
+		/// Represents the PCC_Id.
+		/// </summary>
+		public int PCC_Id { get; set; }
+		/// <summary>
+		/// Represents the PVT_Id.
+		/// </summary>
+		public int PVT_Id { get; set; }
+		/// <summary>
+		/// Represents the Scale.
+		/// </summary>
+		public bool Scale { get; set; }
+	}
+}

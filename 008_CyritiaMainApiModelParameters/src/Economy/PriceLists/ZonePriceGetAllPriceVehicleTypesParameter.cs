@@ -1,0 +1,17 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
+{
+	/// <summary>
+	/// Represents a zonePriceGetAllPriceVehicleTypes parameter.
+	/// </summary>
+	public class ZonePriceGetAllPriceVehicleTypesParameter
+	{
+		/// <summary>
+		/// Represents the OFF_Id.
+		/// </summary>
+		public int OFF_Id { get; set; }
+		/// <summary>
+		/// Represents the PCC_Id.
+		/// </summary>
+		public int PCC_Id { get; set; }
+	}
+}

@@ -1,0 +1,13 @@
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Api.Model.Parameters.Economy
+{
+    /// <summary>
+    /// Payment summary for a register, with no dates.
+    /// </summary>
+    public class SalesLedgerGetPaymentSummaryParameter
+    {
+        public int OFF_Id { get; set; }
+        public int REG_Id { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills
+{
+    /// <summary>
+    /// Has only OFF_Id, so it carries no filter beyond that value.
+    /// </summary>
+    public class BillAdditionGetAllAdditionTypesParameter
+    {
+        public int OFF_Id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Cyritia.Main.Api.Model.Parameters
+{
+    public class LogonGetApiSigningKeyParameter
+    {
+    }
+}

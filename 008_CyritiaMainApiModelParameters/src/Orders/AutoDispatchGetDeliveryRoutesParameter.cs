@@ -1,0 +1,15 @@
+namespace Cyritia.Main.Api.Model.Parameters.Orders
+{
+    public class AutoDispatchGetDeliveryRoutesParameter
+    {
+        public int OFF_Id { get; set; }
+        public int COU_Id { get; set; }
+        public NodaTime.LocalDate ROU_Date { get; set; }
+        public int instanceDays { get; set; }
+        public string ZipCode { get; set; }
+
+        public string City { get; set; }
+
+        public string Street { get; set; }
+    }
+}

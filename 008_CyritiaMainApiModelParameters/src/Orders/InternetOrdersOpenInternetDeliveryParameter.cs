@@ -1,0 +1,12 @@
+namespace Cyritia.Main.Api.Model.Parameters.Orders
+{
+    /// <summary>
+    /// Office, delivery and user for opening an internet delivery.
+    /// </summary>
+    public class InternetOrdersOpenInternetDeliveryParameter
+    {
+        public int OFF_Id { get; set; }
+        public int DEL_Id { get; set; }
+        public int USR_Id { get; set; }
+    }
+}

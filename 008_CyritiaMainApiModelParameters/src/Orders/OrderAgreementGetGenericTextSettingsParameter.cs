@@ -1,0 +1,11 @@
+namespace Cyritia.Main.Api.Model.Parameters.Orders
+{
+    /// <summary>
+    /// Both ids default to 0 when not supplied.
+    /// </summary>
+    public class OrderAgreementGetGenericTextSettingsParameter
+    {
+        public int OFF_Id { get; set; }
+        public int EDF_Id { get; set; }
+    }
+}

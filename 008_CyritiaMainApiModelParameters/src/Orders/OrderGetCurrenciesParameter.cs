@@ -1,0 +1,12 @@
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Api.Model.Parameters.Orders
+{
+    /// <summary>
+    /// Carries only the office id.
+    /// </summary>
+    public class OrderGetCurrenciesParameter
+    {
+        public int OFF_Id { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using Cyritia.Main.Model.Orders.Search;
+
+namespace Cyritia.Main.Api.Model.Parameters.Orders;
+
+/// <summary>
+/// Unlike the delivery search, both dates here are nullable, so the range may be open.
+/// </summary>
+public class SearchSearchOrderDataStructureParameter
+{
+	public int OFF_Id { get; set; }
+
+	public DeliverySearchModes SearchMode { get; set; }
+	public string KeyWord { get; set; }
+	public DateTime? DateFrom { get; set; }
+	public DateTime? DateTo { get; set; }
+	public bool DisplayTrashed { get; set; }
+	public int REG_Id { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Cyritia.Main.Api.Model.Parameters.Orders;
+
+public class WrongLocationLogGetEmployeesParameter
+{
+	public int OFF_Id { get; set; }
+}

@@ -1,0 +1,9 @@
+namespace Cyritia.Main.Api.Model.Parameters.Prices
+{
+    public class PriceGetTimePriceParameter
+    {
+        public int OFF_Id { get; set; }
+        public int PCC_Id { get; set; }
+        public int PVT_Id { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings.Access
+{
+    public class AccessManagerCheckDeleteUserParameter
+    {
+        public int OFF_Id { get; set; }
+        public int USR_Id { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    public class ConsignmentGroupChangeOrderAlphaParameter
+    {
+        public int OFF_Id { get; set; }
+        public bool falling { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    public class ConsignmentGroupDeleteParameter
+    {
+        public int OFF_Id { get; set; }
+        public int CGR_Id { get; set; }
+    }
+}

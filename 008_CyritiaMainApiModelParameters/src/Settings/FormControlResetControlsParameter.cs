@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    public class FormControlResetControlsParameter
+    {
+        public int OFF_Id { get; set; }
+        public int FOR_Id { get; set; }
+    }
+}

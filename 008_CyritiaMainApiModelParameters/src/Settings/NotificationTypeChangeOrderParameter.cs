@@ -1,0 +1,9 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    public class NotificationTypeChangeOrderParameter
+    {
+        public int OFF_Id { get; set; }
+        public int NOT_Id { get; set; }
+        public bool Up { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    public class NotificationTypeDeleteParameter
+    {
+        public int OFF_Id { get; set; }
+        public int NOT_Id { get; set; }
+    }
+}

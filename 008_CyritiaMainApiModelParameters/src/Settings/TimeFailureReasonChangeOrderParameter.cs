@@ -1,0 +1,12 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    /// <summary>
+    /// Moves one record a single step in the sort order; Up chooses the direction.
+    /// </summary>
+    public class TimeFailureReasonChangeOrderParameter
+    {
+        public int OFF_Id { get; set; }
+        public int TFR_Id { get; set; }
+        public bool Up { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    /// <summary>
+    /// Asks whether one record may be deleted, without deleting it.
+    /// </summary>
+    public class TimeFailureReasonCheckDeleteParameter
+    {
+        public int OFF_Id { get; set; }
+        public int TFR_Id { get; set; }
+    }
+}

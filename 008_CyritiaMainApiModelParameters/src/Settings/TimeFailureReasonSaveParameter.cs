@@ -1,0 +1,12 @@
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+    /// <summary>
+    /// Wraps the whole record to save; mod stays null if the caller omits it.
+    /// </summary>
+    public class TimeFailureReasonSaveParameter
+    {
+        public TimeFailureReason mod { get; set; } = default!;
+    }
+}

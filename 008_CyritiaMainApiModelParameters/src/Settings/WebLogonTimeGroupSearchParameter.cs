@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Settings
+{
+	public class WebLogonTimeGroupSearchParameter
+	{
+		public int OFF_Id { get; set; }
+		public bool activeOnly { get; set; }
+	}
+}

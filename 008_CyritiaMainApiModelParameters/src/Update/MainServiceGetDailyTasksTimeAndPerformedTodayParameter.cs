@@ -1,0 +1,6 @@
+namespace Cyritia.Main.Api.Model.Parameters.Update
+{
+    public class MainServiceGetDailyTasksTimeAndPerformedTodayParameter
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Web.Customer
+{
+    public class OrderGetDefaultVehicleTypeIdParameter
+    {
+        public int OFF_Id { get; set; }
+        public int CUS_Id { get; set; }
+    }
+}

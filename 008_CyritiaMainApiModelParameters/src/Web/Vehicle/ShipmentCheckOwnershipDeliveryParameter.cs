@@ -1,0 +1,14 @@
+namespace Cyritia.Main.Api.Model.Parameters.Web.Vehicle;
+
+/// <summary>
+/// Parameter for checking ownership of Delivery.
+/// </summary>
+public class ShipmentCheckOwnershipDeliveryParameter
+{
+  /// <summary>
+  /// Checks whether delivery DEL_Id belongs to vehicle VHC_Id in this office.
+  /// </summary>
+  public int OFF_Id { get; set; }
+  public int VHC_Id { get; set; }
+  public int DEL_Id { get; set; }
+}

@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Utility.ComputerStatus
+{
+    /// <summary>
+    /// Creates ComputerStatusHandler instances.
+    /// </summary>
+    public interface IComputerStatusHandlerFactory
+    {
+        ComputerStatusHandler Create();
+    }
+}

@@ -1,0 +1,29 @@
+using System.Data;
+
+namespace Cyritia.Main.Model.Cache;
+
+/// <summary>
+/// Cache record for a notification receiver; only Id and Name are filled from the row.
+/// </summary>
+public class NotificationReceiver : CacheItemModelBase
+{
+    public NotificationReceiver()
+    {
+    }
+    public NotificationReceiver(DataRow dr)
+    {
+        Load(dr);
+    }
+    public void LoadAsSearchResult(DataRow dr)
+    {
+        this.Id = (int)dr["NOE_Id"];
+        this.Name = (string)dr["NOE_Name"];
+    }
+    /// <summary>
+    /// Full load and search-result load read the same two columns, so both give the same record.
+    /// </summary>
+    public void Load(DataRow dr)
+    {
+        LoadAsSearchResult(dr);
+    }
+}

@@ -1,0 +1,33 @@
+using System.Data;
+
+namespace Cyritia.Main.Model;
+
+/// <summary>
+/// A key/value import setting. Both strings start empty rather than null.
+/// </summary>
+public class CustomerImportSetting : ModelBase
+{
+	public int CIS_Id { get; set; }
+
+	public string CIS_Key { get; set; } = string.Empty;
+
+	public string CIS_Value { get; set; } = string.Empty;
+
+	public CustomerImportSetting()
+	{
+	}
+
+	public void LoadAsSearchResult(DataRow dr)
+	{
+		// Only the office is read here, so a search result carries no key, value or id.
+		OFF_Id = (int)dr["OFF_Id"];
+	}
+
+	public void Load(DataRow dr)
+	{
+		LoadAsSearchResult(dr);
+		CIS_Id = (int)dr["CIS_Id"];
+		CIS_Key = (string)dr["CIS_Key"];
+		CIS_Value = (string)dr["CIS_Value"];
+	}
+}

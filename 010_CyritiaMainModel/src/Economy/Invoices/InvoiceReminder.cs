@@ -1,0 +1,22 @@
+using Cyritia.Main.Utility;
+
+namespace Cyritia.Main.Model.Economy.Invoices
+{
+	public class InvoiceReminder
+	{
+		public InvoiceReminder() { }
+
+		#region SearchModes enum
+
+		public enum SearchModes : int
+		{
+			CustomerCode = 1
+			, CustomerName = 2
+			, IRO_Id = 3
+			, InvoiceNo = 4
+			, DEL_Id = 5
+			, FreightBillNo = 6
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,21 @@
+using System.Linq.Expressions;
+using System.Transactions;
+
+namespace Cyritia.Main.Model
+{
+    /// <summary>
+    /// Lets a ModelBase value be cloned without naming its type. The static type of the variable is
+    /// used as T.
+    /// </summary>
+    public static class ModelBaseExtensions
+    {
+        /// <summary>
+        /// The static type decides which properties are copied. A variable of a base type clones
+        /// only the base type's properties.
+        /// </summary>
+        public static T Clone<T>(this T source) where T : ModelBase, new()
+        {
+            return source.Clone<T>();
+        }
+    }
+}

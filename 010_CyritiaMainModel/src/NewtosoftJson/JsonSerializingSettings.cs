@@ -1,0 +1,63 @@
+namespace Cyritia.Main.Model.NewtosoftJson {
+    using Cyritia.Main.Model.NewtosoftJson.Converters;
+    using Cyritia.Main.Model.NewtosoftJson.Resolvers;
+    using System.Collections.Generic;
+    using Newtonsoft.Json;
+
+    public class JsonSerializingSettings {
+        #region Members
+
+        private static readonly DefaultValuesContractResolver _resolver = new DefaultValuesContractResolver();
+        private static readonly JsonSerializerSettings _setting = SetSetting(new JsonSerializerSettings());
+
+        #endregion Members
+
+        #region Public functions
+
+        public static JsonSerializerSettings GetSetting() {
+            return _setting;
+        }
+
+        public static JsonSerializerSettings SetSetting(JsonSerializerSettings settings, bool trimFields = true) {
+            settings.Converters = new List<JsonConverter>() {
+                new DataSetConverter(),
+                new DataTableConverter(),
+                new LocalDateConverter(),
+                new LocalTimeConverter()
+            };
+            settings.DateParseHandling = DateParseHandling.None;
+            settings.DateTimeZoneHandling = DateTimeZoneHandling.Unspecified;
+            settings.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
+            settings.PreserveReferencesHandling = PreserveReferencesHandling.Objects;
+            settings.TypeNameHandling = TypeNameHandling.Auto;
+
+            if (trimFields) {
+                settings.ContractResolver = _resolver;
+                settings.NullValueHandling = NullValueHandling.Ignore;
+                settings.DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate;
+            }
+
+            return settings;
+        }
+
+        public static JsonSerializer SetSetting(JsonSerializer serializer, bool trimFields = true) {
+            serializer.Converters.Clear();
+            serializer.Converters.Add(new DataSetConverter());
+            serializer.Converters.Add(new DataTableConverter());
+            serializer.Converters.Add(new LocalDateConverter());
+            serializer.Converters.Add(new LocalTimeConverter());
+            serializer.DateParseHandling = DateParseHandling.None;
+            serializer.DateTimeZoneHandling = DateTimeZoneHandling.Unspecified;
+            serializer.ReferenceLoopHandling = ReferenceLoopHandling.Ignore;
+            serializer.PreserveReferencesHandling = PreserveReferencesHandling.Objects;
+            serializer.TypeNameHandling = TypeNameHandling.Auto;
+            if (trimFields) {
+                serializer.ContractResolver = _resolver;
+                serializer.NullValueHandling = NullValueHandling.Ignore;
+                serializer.DefaultValueHandling = DefaultValueHandling.IgnoreAndPopulate;
+            }
+            return serializer;
+        }
+        #endregion Public functions
+    }
+}

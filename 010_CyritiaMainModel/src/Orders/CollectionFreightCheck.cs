@@ -1,0 +1,9 @@
+namespace Cyritia.Main.Model.Orders {
+    public class CollectionFreightCheck {
+        public enum SearchMode {
+            All,
+            CustomerCode,
+            CustomerName,
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyritia.Main.FileStorage.Retriever.Core.DataStorageProviders;
+
+/// <summary>
+/// Common contract for storage back-ends. Failures come back as null or false rather than as
+/// exceptions in the implementations shown here.
+/// </summary>
+public interface IDataStorage
+{
+    byte[] GetFile(string path);
+    bool SaveFile(string path, byte[] data);
+    bool DeleteFile(string path);
+    bool CleanEDIFiles(DateTime untilDate);
+}

@@ -1,0 +1,9 @@
+namespace Cyritia.Main.FileStorage.PollerService.Pollers.CyraroOptoPollerDatabase;
+
+public interface ICyraroOptoPollerDatabaseProviderFactory
+{
+		/// <summary>
+		/// Returns the concrete provider type rather than the interface.
+		/// </summary>
+		CyraroOptoPollerDatabaseProvider Create();
+}

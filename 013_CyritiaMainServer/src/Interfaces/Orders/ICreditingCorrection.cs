@@ -1,0 +1,15 @@
+using System;
+
+namespace Cyritia.Main.Server.Interfaces.Orders
+{
+    /// <summary>
+    /// A crediting correction takes an amount from one RCU and gives an amount to another.
+    /// </summary>
+    public interface ICreditingCorrection
+    {
+        int Save(int OFF_Id, int CCO_Id, int CCO_CCT_Id, int CCO_DCS_Id, int CCO_USR_Id, int CCO_SHI_Id, int CCO_RCU_Id_Take,
+            int CCO_RCU_Id_Give, DateTime CCO_Date, decimal CCO_Amount_Take, decimal CCO_Amount_Give, string CCO_Descr);
+
+        bool Delete(int OFF_Id, int CCO_Id);
+    }
+}

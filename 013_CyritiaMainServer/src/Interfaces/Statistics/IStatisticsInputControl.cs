@@ -1,0 +1,15 @@
+using Cyritia.Main.Model;
+using System.Data;
+using Cyritia.Main.Server.Interfaces.Common_Interfaces;
+
+namespace Cyritia.Main.Server.Interfaces.Statistics
+{
+    public interface IStatisticsInputControl : ISoaService
+    {
+        /// <summary>
+        /// The procedure is named by string, and its parameters travel as SimpleSqlParameters. The
+        /// names must match what that procedure expects.
+        /// </summary>
+        DataSet GetData(string Procedure, int OFF_Id, List<SimpleSqlParameters> simpleParameters);
+    }
+}

@@ -1,0 +1,15 @@
+using Cyritia.Main.Model;
+using System.Data;
+using Cyritia.Main.Server.Interfaces.Common_Interfaces;
+
+namespace Cyritia.Main.Server.Interfaces.Statistics
+{
+    public interface IStatisticsQuery : ISoaService
+    {
+        /// <summary>
+        /// Same shape as IStatisticsInputControl.GetData, but OFF_Id comes before the procedure
+        /// name.
+        /// </summary>
+        DataSet ExecuteQuery(int OFF_Id, string Procedure, List<SimpleSqlParameters> simpleParameters);
+    }
+}

@@ -1,0 +1,13 @@
+using System.Data;
+using Cyritia.Main.Server.Interfaces.Common_Interfaces;
+
+namespace Cyritia.Main.Server.Interfaces.Web.Customer
+{
+    public interface IInvoice : ISoaService
+    {
+        /// <summary>
+        /// Takes only the office and customer ids, with no date or user filter.
+        /// </summary>
+        DataSet GetAll(int OFF_Id, int CUS_Id);
+    }
+}

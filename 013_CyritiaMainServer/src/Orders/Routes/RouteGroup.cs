@@ -1,0 +1,13 @@
+namespace Cyritia.Main.Server.Orders.Routes
+{
+	using Cyritia.Main.Server;
+	using Cyritia.Main.Utility;
+	using Cyritia.Main.Model;
+	
+	/// <summary>
+	/// Declares no members of its own, only what DatabaseAccess provides.
+	/// </summary>
+	public class RouteGroup : DatabaseAccess
+	{
+	}
+}

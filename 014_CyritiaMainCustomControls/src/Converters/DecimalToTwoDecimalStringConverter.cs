@@ -1,0 +1,62 @@
+using Cyritia.Main.Utility;
+using System;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Data;
+
+namespace Cyritia.Main.CustomControls.Converters
+{
+    /// <summary>
+    /// Shows a decimal through CheckForNullDecimalTwoDecimalsStr and parses text back with the
+    /// current culture.
+    /// </summary>
+    public class DecimalToTwoDecimalStringConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                if (value is decimal)
+                {
+                    return Utility.Util.CheckForNullDecimalTwoDecimalsStr(value);
+                }
+                return "";
+            }
+            catch (Exception ex)
+            {
+                Utility.Util.LogError(ex);
+                return "";
+            }
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            try
+            {
+                // handle empty strings
+                if (value == null)
+                    return null;
+
+                // correct culture
+                culture = CultureInfo.CurrentCulture;
+
+                // convert
+                decimal result;
+                // Doubled separators are collapsed first, so 3,,25 parses as 3,25.
+                if (decimal.TryParse(value.ToString().Replace(",,", ",").Replace("..", "."), NumberStyles.Number, culture.NumberFormat, out result))
+                {
+                    return result;
+                }
+                // Unparsable text gives null; an unexpected error gives UnsetValue and leaves the
+                // source unchanged.
+                return null;
+            }
+            catch (Exception ex)
+            {
+                Util.LogError(ex);
+                return DependencyProperty.UnsetValue;
+            }
+        }
+    }
+
+}
