@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.Robots;
 using System;
 using System.Collections.Generic;
 using System.Data;

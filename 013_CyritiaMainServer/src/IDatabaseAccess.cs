@@ -3,7 +3,6 @@ using System.Data;
 using Cyritia.Main.Model;
 using System.Collections.Generic;
 using Microsoft.Data.SqlClient;
-using Cyritia.Main.Server.CustomExceptions;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Cache;
 using NodaTime;
@@ -28,7 +27,7 @@ namespace Cyritia.Main.Server
 		/// Overloads without ExecuteSettings run with default settings, while the settings
 		/// overloads let a caller change how the call runs.
 		/// </summary>
-		DataSet ExecuteDataSet(string storedProcedureName, params object[] keyValueList);
+		DataSet ExecuteDataSet(string spName, params object[] args);
 		DataSet ExecuteDataSet(ExecuteSettings settings, string storedProcedureName, params object[] keyValueList);
 
 		M ExecuteModel<M>(string storedProcedureName, params object[] keyValueList) where M : ModelBase, new();

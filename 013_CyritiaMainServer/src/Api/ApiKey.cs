@@ -4,7 +4,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Api;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Api;
-using Cyritia.Main.Server.Interfaces.General;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Api

@@ -1,11 +1,12 @@
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.CTI
 {
     /// <summary>
     /// Get data for a CTI
     /// </summary>
-    public class Lookup : DatabaseAccess
+    public class Lookup(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
     {
         /// <summary>
         /// Get customer by phonenumber.

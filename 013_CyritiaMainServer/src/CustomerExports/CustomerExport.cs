@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Interfaces.General;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server.Interfaces.CustomerExports;
 

@@ -695,7 +695,7 @@ namespace Cyritia.Main.Server.Dispatching
             {
                 idTable.Rows.Add(del.OFF_Id, del.Id);
             }
-            var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(new ExecuteSettings() { ReadOnly = true }, "k2_sw2_del_get_multiple", "ids=tableType:OfficeIdAndId", idTable));
+            var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(new ExecuteSettings() { ReadOnly = true }, "k2_sw2_del_get_multiple", "ids=tabletype:OfficeIdAndId", idTable));
             if (data.Deliveries.Count == 0)
             {
                 return null;
@@ -713,7 +713,7 @@ namespace Cyritia.Main.Server.Dispatching
             {
                 idTable.Rows.Add(pol.OFF_Id, pol.Id);
             }
-            var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(new ExecuteSettings() { ReadOnly = true }, "k2_sw2_pol_get_multiple", "ids=tableType:OfficeIdAndId", idTable));
+            var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(new ExecuteSettings() { ReadOnly = true }, "k2_sw2_pol_get_multiple", "ids=tabletype:OfficeIdAndId", idTable));
             if (data.PositionLogs.Count == 0)
             {
                 return null;

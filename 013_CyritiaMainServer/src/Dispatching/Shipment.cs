@@ -1,12 +1,13 @@
 using Cyritia.Main.Model;
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Dispatching
 {
     /// <summary>
 	/// Provides access to all data concerning Shipments.
 	/// </summary>
-    public class Shipment : DatabaseAccess
+    public class Shipment(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
     {
         /// <summary>
         /// Lists the add services for one shipment, SHI_Id, within the office.

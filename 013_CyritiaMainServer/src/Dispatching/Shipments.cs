@@ -1,6 +1,5 @@
 using System.Data;
 using NodaTime;
-using Cyritia.Main.Database;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
@@ -995,8 +994,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
             "k2_sw2_save_lookup_values",
             "OFF_Id", OFF_Id,
             "DEL_Id", DEL_Id,
-            "ResourceCreditingUnits=tableType:ResourceCreditingUnitLookupValues", rcusTable,
-            "Shipments=tableType:ShipmentLookupValues", shipmentsTable));
+            "ResourceCreditingUnits=tabletype:ResourceCreditingUnitLookupValues", rcusTable,
+            "Shipments=tabletype:ShipmentLookupValues", shipmentsTable));
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Model.SecElmEntities;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using System;

@@ -2,7 +2,6 @@ using Microsoft.Data.SqlClient;
 using Newtonsoft.Json;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Model.Dispatch.TO;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 

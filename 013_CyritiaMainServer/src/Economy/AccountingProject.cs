@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Global;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Economy;
 using Cyritia.Main.Utility;

@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Metier.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Economy;
 using Cyritia.Main.Utility;

@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Agreements;
 using Cyritia.Main.Server.Interfaces.Economy;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;

@@ -4,7 +4,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Data;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Server.Planning;
 
 namespace Cyritia.Main.Server.Economy
 {

@@ -3,7 +3,6 @@ using System.Data;
 using System.Linq;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Commerce;
 using Cyritia.Main.Server.Interfaces.Economy;
 using Cyritia.Main.Utility;
 using ModRegion = Cyritia.Main.Model.Region;

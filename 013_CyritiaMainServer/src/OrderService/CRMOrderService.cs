@@ -1,3 +1,4 @@
+using Cyritia.Main.Utility;
 namespace Cyritia.Main.Server.OrderService
 {
 	using Cyritia.Main.Model;
@@ -7,7 +8,7 @@ namespace Cyritia.Main.Server.OrderService
 	using System.Collections.Generic;
 	using System.Data;
 	
-	public class CRMOrderService : DatabaseAccess
+	public class CRMOrderService(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
 		public List<Cyritia.Main.Model.Customer> GetCustomers(int OFF_Id)
 		{

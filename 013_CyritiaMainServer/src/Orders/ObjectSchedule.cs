@@ -4,7 +4,7 @@ using System.Linq;
 using NodaTime;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Orders.ObjectSchedule;
+using static Cyritia.Main.Model.Orders.ObjectSchedule;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;

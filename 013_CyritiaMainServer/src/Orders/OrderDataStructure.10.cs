@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Attachments;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Settings;
 using Cyritia.Main.Model.Tables;

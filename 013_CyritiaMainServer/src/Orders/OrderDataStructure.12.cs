@@ -313,7 +313,7 @@ namespace Cyritia.Main.Server.Orders
                     "k2_ods_update_shipment_emissions",
                     [
                       "OFF_Id", OFF_Id,
-                      "Shipments=tableType:ShipmentEmission", shipmentsTable
+                      "Shipments=tabletype:ShipmentEmission", shipmentsTable
                     ]);
         }
 

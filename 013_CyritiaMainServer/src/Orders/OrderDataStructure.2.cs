@@ -5,9 +5,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using System.Collections.Generic;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Interfaces.Tables.Master;
-using Cyritia.Main.Server.Interfaces.Tables.Order;
-using Cyritia.Main.Server.Tables.Master;
 using Array = System.Array;
 using DateTime = System.DateTime;
 using Decimal = System.Decimal;
@@ -15,7 +12,6 @@ using Double = System.Double;
 using SaveActions = Cyritia.Main.Model.ModelBase.SaveActions;
 using Cyritia.Main.Utility;
 
-using Cyritia.Main.Model.Master;
 using System;
 using System.Linq;
 using Cyritia.Main.Server.Interfaces;

@@ -1,9 +1,7 @@
-using Cyritia.Main.Model.F03;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Model.AddServiceType;
 using Microsoft.Data.SqlClient;
 using Cyritia.Main.Utility;
 using NodaTime;

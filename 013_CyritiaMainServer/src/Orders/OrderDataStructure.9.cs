@@ -6,7 +6,6 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.StoredProcsParameters;
 using Cyritia.Main.Server.Interfaces.Orders;
 using NodaTime;
 using Microsoft.Data.SqlClient;

@@ -1,6 +1,5 @@
 using NodaTime;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Interfaces;
 using Cyritia.Main.Model.Registers;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Economy;

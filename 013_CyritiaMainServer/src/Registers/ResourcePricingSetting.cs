@@ -2,7 +2,6 @@ using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Attributes;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Registers

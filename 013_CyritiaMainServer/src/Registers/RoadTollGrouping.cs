@@ -1,6 +1,5 @@
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Attributes;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Utility;
 

@@ -2,7 +2,7 @@ using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Utility;
-using static Cyritia.Main.Model.Tables;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Server.Registers;
 

@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Registers
 	using System.Collections.Generic;
 	using System.Data;
 	
-	public class TerminalMessage : DatabaseAccess, IEditorDataAccess
+	public class TerminalMessage(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IEditorDataAccess
 	{
 		public Cyritia.Main.Model.TerminalMessage GetNew(int OFF_Id)
 		{

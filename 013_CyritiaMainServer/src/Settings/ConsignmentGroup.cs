@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Settings
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 	
-	public class ConsignmentGroup : DatabaseAccess, IEditorDataAccess
+	public class ConsignmentGroup(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IEditorDataAccess
 	{
 		public Cyritia.Main.Model.ConsignmentGroup GetNew(int OFF_Id)
 		{

@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Settings
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 
-	public class FormControl : DatabaseAccess
+	public class FormControl(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
 		public DataSet GetAll(int OFF_Id)
 		{

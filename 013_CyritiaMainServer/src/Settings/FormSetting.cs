@@ -2,7 +2,6 @@ using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings;
-using Cyritia.Main.Server.Services;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Settings;

@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Settings
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 	
-	public class NotificationType : DatabaseAccess, IEditorDataAccess
+	public class NotificationType(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IEditorDataAccess
 	{
 		public Cyritia.Main.Model.NotificationType GetNew(int OFF_Id)
 		{

@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Settings
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 	
-	public class WebLogonTimeGroup : DatabaseAccess, IEditorDataAccess
+	public class WebLogonTimeGroup(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IEditorDataAccess
 	{
 		public Cyritia.Main.Model.WebLogonTimeGroup GetNew(int OFF_Id)
 		{

@@ -3,9 +3,7 @@ using System.Data;
 
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Files;
 using Cyritia.Main.AdjustedTime;
-using Cyritia.Main.Server.Database;
 using Cyritia.Main.Server.Interfaces.Statistics;
 
 namespace Cyritia.Main.Server.Statistics

@@ -6,9 +6,7 @@ using System.Data;
 
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Database;
 using Cyritia.Main.Server.Interfaces.Statistics;
-using Cyritia.Main.Server.Intitialization;
 using Microsoft.Data.SqlClient;
 using System.Data.Common;
 

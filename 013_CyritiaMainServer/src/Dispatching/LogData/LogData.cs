@@ -5,7 +5,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.DispatchLogData;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Interfaces.General;
 using Cyritia.Main.Server.Interfaces.Dispatching.LogData;
 using Cyritia.Main.Utility;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using NodaTime;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Interfaces.General;
 using Cyritia.Main.Server.Interfaces.Dispatching.ShipmentLists;
 using Cyritia.Main.Server.Orders;
 using Cyritia.Main.Utility;
@@ -411,7 +410,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 						.ExecuteNonQuery("k2_sw_list_add_assignment_list_shipments",
 							"OFF_Id", OFF_Id,
 							"ALI_Id", ALI_Id,
-							"OfficeIdAndIds=tableType:OfficeIdAndId", oiai);
+							"OfficeIdAndIds=tabletype:OfficeIdAndId", oiai);
 		}
 
 		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]

@@ -1,11 +1,12 @@
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.Invoices
 {
     /// <summary>
     /// Cached options to prevent creation of the same options over and over again.
     /// </summary>
-    public class FrequentOptionsCache : DatabaseAccess
+    public class FrequentOptionsCache(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
     {
         /// <summary>
         /// Returns tax rate names and Ids.

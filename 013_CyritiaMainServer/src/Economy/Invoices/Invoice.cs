@@ -136,7 +136,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
 
             // Create DataTable with unique DEL_Ids using LINQ
             var deliveryIdTable = new DataTable();
-            // The column is one int named XXX_Id to fit the "tableType:Id" table-valued parameter
+            // The column is one int named XXX_Id to fit the "tabletype:Id" table-valued parameter
             // passed below. Duplicates are removed before filling the table, so each delivery is
             // sent only once.
             deliveryIdTable.Columns.Add("XXX_Id", typeof(int));
@@ -150,7 +150,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_report_for_freight_bill", 
                 "OFF_Id", OFF_Id,
                 "INH_Id", INH_Id,
-                "DEL_Ids=tableType:Id", deliveryIdTable);
+                "DEL_Ids=tabletype:Id", deliveryIdTable);
 
             // Map results to List<(DEL_Id, REP_Id)>
             if (Util.DataSetEmpty(ds))

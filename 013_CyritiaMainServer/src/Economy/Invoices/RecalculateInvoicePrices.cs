@@ -3,7 +3,6 @@ using Microsoft.Data.SqlClient;
 using Cyritia.Main.Model;
 using System.Data;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Economy.Invoices.Dto;
 using Cyritia.Main.Server.Interfaces.Economy.Invoices;
 
 namespace Cyritia.Main.Server.Economy.Invoices

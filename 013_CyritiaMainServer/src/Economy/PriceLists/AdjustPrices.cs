@@ -169,7 +169,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
             var dataSet = _databaseAccess.ExecuteDataSet(
                 new ExecuteSettings { ReadOnly = true },
                 "k2_apr_check_existing_price_generation",
-                "ids=tableType:OfficeIdAndId", table,
+                "ids=tabletype:OfficeIdAndId", table,
                 "StartDate", startDate);
 
             // Create an ID list of existing generated calculations.

@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 
-	public class GeoZone : DatabaseAccess, IChildK2ServerComponent
+	public class GeoZone(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent
 	{
 		#region IChildK2ServerComponent Members
 

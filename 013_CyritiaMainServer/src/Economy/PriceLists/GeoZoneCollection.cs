@@ -8,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// Data access for geo zone collections; every call runs a stored procedure scoped by OFF_Id,
 	/// which is passed first each time.
 	/// </summary>
-	public class GeoZoneCollection : DatabaseAccess, Model.IChildK2ServerComponent
+	public class GeoZoneCollection(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region IChildK2ServerComponent Members
 

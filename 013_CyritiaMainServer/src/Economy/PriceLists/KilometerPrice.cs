@@ -8,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// Kilometre prices per calculation (PCC_Id); this class does not implement
     /// IChildK2ServerComponent.
     /// </summary>
-    public class KilometerPrice : DatabaseAccess
+    public class KilometerPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
     {
         public DataSet GetPrices(int OFF_Id, int PCC_Id)
         {

@@ -9,7 +9,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// Off-hours periods inside an off-time group (OTG_Id). Only reads, save and delete reach the
 	/// database.
 	/// </summary>
-	public class OffTime : DatabaseAccess, Model.IChildK2ServerComponent
+	public class OffTime(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region IChildK2ServerComponent Members
 

@@ -7,7 +7,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// <summary>
 	/// Groups of off-hours periods, owned by a price list (PLI_Id).
 	/// </summary>
-	public class OffTimeGroup : DatabaseAccess, Model.IChildK2ServerComponent
+	public class OffTimeGroup(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region IChildK2ServerComponent Members
 

@@ -8,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// Additional service types, scoped by SEL_Id, with a per-type list of allowed service types
     /// (PST_Id).
     /// </summary>
-    public class PriceAddServiceType : DatabaseAccess, Model.IChildK2ServerComponent
+    public class PriceAddServiceType(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
     {
         #region IChildK2ServerComponent Members
 

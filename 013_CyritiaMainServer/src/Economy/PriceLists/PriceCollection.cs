@@ -7,7 +7,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// <summary>
 	/// Price collections inside a price list, together with their calculations (PCC) and products.
 	/// </summary>
-	public class PriceCollection : DatabaseAccess, Model.IChildK2ServerComponent
+	public class PriceCollection(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region IChildK2ServerComponent Members
 

@@ -9,7 +9,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// Calculations inside a price collection. Ordering and default are not allowed and always
 	/// return false.
 	/// </summary>
-	public class PriceCollectionCalculation : DatabaseAccess, Model.IChildK2ServerComponent
+	public class PriceCollectionCalculation(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region IChildK2ServerComponent Members
 

@@ -1,12 +1,13 @@
 using System.Data;
 using System.Data.SqlClient;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
 	/// <summary>
 	/// Data access for price units; every call runs a stored procedure scoped by OFF_Id.
 	/// </summary>
-	public class PriceCountableUnit : DatabaseAccess
+	public class PriceCountableUnit(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
 		#region Member-methods
 

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
@@ -7,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// Discount rules that apply to everyone on a price list. It has no parent, so ParentId always
 	/// reads 0 and ignores writes.
 	/// </summary>
-	public class PriceDiscountForAll : DatabaseAccess, Model.IChildK2ServerComponent, IPriceDiscount
+	public class PriceDiscountForAll(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent, IPriceDiscount
 	{
 		#region Member-variables
 

@@ -1,5 +1,6 @@
 using System.Data;
 using System.Data.SqlClient;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
@@ -7,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// Customer lookup for discount rules. Only GetAll reaches the database. All other members are
 	/// fixed stubs to satisfy the interface.
 	/// </summary>
-	public class PriceDiscountSearchCustomers : DatabaseAccess, Model.IChildK2ServerComponent
+	public class PriceDiscountSearchCustomers(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region Member-variables
 

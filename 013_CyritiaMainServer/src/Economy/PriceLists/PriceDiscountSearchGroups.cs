@@ -1,12 +1,13 @@
 using System.Data;
 using System.Data.SqlClient;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
 	/// <summary>
 	/// Group lookup for discount rules. Only GetAll reaches the database.
 	/// </summary>
-	public class PriceDiscountSearchGroups : DatabaseAccess, Model.IChildK2ServerComponent
+	public class PriceDiscountSearchGroups(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region Member-variables
 

@@ -1,12 +1,13 @@
 using System.Data;
 using System.Data.SqlClient;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
 	/// <summary>
 	/// Expense types, grouped by SEL_Id.
 	/// </summary>
-	public class PriceExpenseType : DatabaseAccess, Model.IChildK2ServerComponent
+	public class PriceExpenseType(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region Member-variables
 

@@ -2,6 +2,7 @@ using System;
 
 using System.Data;
 using System.Data.SqlClient;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
@@ -9,7 +10,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
 	/// Price items (PCC) on a price list. An item can hold other items as sub-items, linked through
 	/// PCI rows.
 	/// </summary>
-	public class PriceItem : DatabaseAccess, Model.IChildK2ServerComponent
+	public class PriceItem(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
 		#region Member-variables
 

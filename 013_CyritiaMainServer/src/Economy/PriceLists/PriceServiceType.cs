@@ -9,7 +9,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// Data access for service types in a price list. Each method calls one stored procedure and
     /// passes parameters as a flat array of alternating name and value.
     /// </summary>
-    public class PriceServiceType : DatabaseAccess, IChildK2ServerComponent
+    public class PriceServiceType(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent
     {
         /// <summary>
         /// Always reads 0, and assignments are discarded, so service types carry no parent id

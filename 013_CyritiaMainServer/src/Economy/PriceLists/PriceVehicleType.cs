@@ -8,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// Data access for vehicle types in a price list. Each method calls one stored procedure with
     /// alternating parameter names and values.
     /// </summary>
-    public class PriceVehicleType : DatabaseAccess, IChildK2ServerComponent
+    public class PriceVehicleType(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent
     {
         /// <summary>
         /// Always reads 0, and assignments are discarded.

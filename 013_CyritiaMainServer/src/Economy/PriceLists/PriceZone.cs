@@ -8,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// Data access for price zones. A zone belongs to a zone collection (PZC_Id) rather than
     /// directly to a price list.
     /// </summary>
-    public class PriceZone : DatabaseAccess, IChildK2ServerComponent
+    public class PriceZone(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent
     {
         /// <summary>
         /// Always reads 0, and assignments are discarded.

@@ -8,7 +8,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// Data access for price zone collections. A collection belongs to a price list (SEL_Id) and is
     /// tied to a geo zone collection (GZC_Id) and a tariff collection (TCO_Id).
     /// </summary>
-    public class PriceZoneCollection : DatabaseAccess, IChildK2ServerComponent
+    public class PriceZoneCollection(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent
     {
         /// <summary>
         /// Always reads 0, and assignments are discarded.

@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
     /// <summary>
     /// Data access for product prices held in a price collection (PCC_Id).
     /// </summary>
-    public class ProductPrice : DatabaseAccess
+    public class ProductPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
     {
         /// <summary>
         /// The procedure's scalar result is read as a bool by Util.CheckForNullBool and returned as

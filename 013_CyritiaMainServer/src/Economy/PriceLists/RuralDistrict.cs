@@ -7,7 +7,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// Data access for rural districts and their geo zones and postcodes. Every call is scoped by
 	/// OFF_Id and passes its parameters to a stored procedure as a flat array of name, value pairs.
 	/// </summary>
-	public class RuralDistrict : DatabaseAccess, IChildK2ServerComponent {
+	public class RuralDistrict(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent {
 		#region IChildK2ServerComponent Members
 
 		/// <summary>

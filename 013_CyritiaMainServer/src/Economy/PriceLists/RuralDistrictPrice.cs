@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// <summary>
 	/// Price factors per rural district within a price collection (PCC_Id).
 	/// </summary>
-	public class RuralDistrictPrice : DatabaseAccess {
+	public class RuralDistrictPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger) {
 
 		/// <summary>
 		/// The result is the procedure's scalar read through Util.CheckForNullBool.

@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// Weight-based prices per rural district. Scale rows and non-scale rows are kept apart by the
 	/// PRW_Scale flag.
 	/// </summary>
-	public class RuralDistrictWeightPrice : DatabaseAccess {
+	public class RuralDistrictWeightPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger) {
 
 		public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id) {
 			return Util.CheckForNullBool(ExecuteScalar("k2_pcc_check_if_price_collection_is_unconnected", new object[] { "OFF_Id", OFF_Id, "PCC_Id", PCC_Id }));

@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// <summary>
 	/// Specific prices, one per hub within a price collection.
 	/// </summary>
-	public class SpecificPrice : DatabaseAccess {
+	public class SpecificPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger) {
 
 		public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id) {
 			return Util.CheckForNullBool(ExecuteScalar("k2_pcc_check_if_price_collection_is_unconnected", new object[] { "OFF_Id", OFF_Id, "PCC_Id", PCC_Id }));

@@ -7,7 +7,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// <summary>
 	/// Data access for tariffs within a tariff collection (TCO_Id).
 	/// </summary>
-	public class Tariff : DatabaseAccess, IChildK2ServerComponent {
+	public class Tariff(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent {
 		#region IChildK2ServerComponent Members
 
 		/// <summary>

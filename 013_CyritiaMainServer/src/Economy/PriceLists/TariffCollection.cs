@@ -7,7 +7,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// <summary>
 	/// Data access for tariff collections and the tariff chosen for each pair of price zones.
 	/// </summary>
-	public class TariffCollection : DatabaseAccess, IChildK2ServerComponent {
+	public class TariffCollection(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), IChildK2ServerComponent {
 		#region IChildK2ServerComponent Members
 
 		/// <summary>

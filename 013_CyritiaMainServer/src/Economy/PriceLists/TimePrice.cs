@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// <summary>
 	/// Time-based prices per vehicle type, charged per unit of PTP_UnitMinutes.
 	/// </summary>
-	public class TimePrice : DatabaseAccess {
+	public class TimePrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger) {
 
 		public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id) {
 			return Util.CheckForNullBool(ExecuteScalar("k2_pcc_check_if_price_collection_is_unconnected", new object[] { "OFF_Id", OFF_Id, "PCC_Id", PCC_Id }));

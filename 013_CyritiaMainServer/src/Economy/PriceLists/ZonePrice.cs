@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// <summary>
 	/// Zone-to-zone prices per vehicle type, read back either as two-way or one-way sets.
 	/// </summary>
-	public class ZonePrice : DatabaseAccess {
+	public class ZonePrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger) {
 
 		public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id) {
 			return Util.CheckForNullBool(ExecuteScalar("k2_pcc_check_if_price_collection_is_unconnected", new object[] { "OFF_Id", OFF_Id, "PCC_Id", PCC_Id }));

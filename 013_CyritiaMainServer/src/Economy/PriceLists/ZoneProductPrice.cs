@@ -6,7 +6,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists {
 	/// Product prices by origin and destination zone. Rows are collected with SaveQuick and applied
 	/// with CommitQuickSave.
 	/// </summary>
-	public class ZoneProductPrice : DatabaseAccess {
+	public class ZoneProductPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger) {
 
 		public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id) {
 			return Util.CheckForNullBool(ExecuteScalar("k2_pcc_check_if_price_collection_is_unconnected", new object[] { "OFF_Id", OFF_Id, "PCC_Id", PCC_Id }));

@@ -1,11 +1,12 @@
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
     /// <summary>
     /// Zoneprices with weight for price zonerelations
     /// </summary>
-	public class ZoneWeightPrice : DatabaseAccess
+	public class ZoneWeightPrice(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
         /// <summary>
         /// Checks if a price collection is connected to a freightbill, a handling agreement or a price list.

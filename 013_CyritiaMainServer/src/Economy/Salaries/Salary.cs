@@ -4,7 +4,6 @@ using System.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Economy.Salaries;
-using Cyritia.Main.Model.Exceptions;
 using Cyritia.Main.Server.Interfaces.Economy.Salaries;
 
 namespace Cyritia.Main.Server.Economy.Salaries

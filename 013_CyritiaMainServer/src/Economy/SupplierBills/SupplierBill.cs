@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using Cyritia.Main.Interfaces.Data;
-using Cyritia.Main.Log;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Economy.SupplierBills;
@@ -12,7 +10,6 @@ using Cyritia.Main.Utility;
 
 using Microsoft.Extensions.DependencyInjection;
 using NodaTime;
-using Cyritia.Main.Model.Tables.AOB;
 using Cyritia.Main.Server.Accounting;
 
 using SearchModes = Cyritia.Main.Model.Economy.SupplierBills.SupplierBill.SearchModes;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using System.Data;
 
-using Cyritia.Main.Interfaces.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Tables.AOB;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 using Cyritia.Main.Utility;
 

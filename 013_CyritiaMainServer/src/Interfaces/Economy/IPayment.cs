@@ -1,5 +1,4 @@
 using System.Data;
-using Cyritia.Main.Dal;
 using NodaTime;
 using System.Collections.Generic;
 using Cyritia.Main.Model;

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cyritia.Main.Dal;
 using Cyritia.Main.Model;
 
 namespace Cyritia.Main.Server.Interfaces.Economy

@@ -1,4 +1,3 @@
-using Cyritia.Main.Dal;
 using Cyritia.Main.Model;
 using NodaTime;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Dal;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.Orders.Search;
+using static Cyritia.Main.Model.Orders.Search;
 using Cyritia.Main.Model.Order;
 
 namespace Cyritia.Main.Server.Interfaces.Orders

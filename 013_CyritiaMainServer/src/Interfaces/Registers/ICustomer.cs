@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using NodaTime;
-using Cyritia.Main.Model.Registers.Customer;
+using static Cyritia.Main.Model.Registers.Customer;
 using System.Data;
 
 namespace Cyritia.Main.Server.Interfaces.Registers

@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Registers.Products;
 
 namespace Cyritia.Main.Server.Interfaces.Registers
 {

@@ -1,8 +1,7 @@
 using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Registers.Employees;
-using Cyritia.Main.Model.Registers.SupplierCompanies;
-using Cyritia.Main.Model.Registers.Vehicle;
+using static Cyritia.Main.Model.Registers.Vehicle;
 
 namespace Cyritia.Main.Server.Interfaces.Registers
 {

@@ -1,7 +1,6 @@
 using System.Data;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Registers.SupplierCompanies;
-using Cyritia.Main.Model.Registers.Vehicle;
+using static Cyritia.Main.Model.Registers.Vehicle;
 using NodaTime;
 
 namespace Cyritia.Main.Server.Interfaces.Registers

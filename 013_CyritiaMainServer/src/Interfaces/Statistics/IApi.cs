@@ -1,5 +1,4 @@
 using Cyritia.Main.Model.StatisticsApi;
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
 using System.Data;
 
 namespace Cyritia.Main.Server.Interfaces.Statistics

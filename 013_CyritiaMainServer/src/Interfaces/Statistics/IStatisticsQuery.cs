@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using System.Data;
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
 
 namespace Cyritia.Main.Server.Interfaces.Statistics
 {

@@ -1,4 +1,3 @@
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
 
 namespace Cyritia.Main.Server.Interfaces.Update
 {

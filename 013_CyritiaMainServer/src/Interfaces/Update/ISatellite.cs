@@ -1,6 +1,5 @@
 using System.Data;
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
 
 namespace Cyritia.Main.Server.Interfaces.Update
 {

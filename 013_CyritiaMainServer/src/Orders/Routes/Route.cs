@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Orders.Routes
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 
-	public class Route : DatabaseAccess
+	public class Route(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
 		/// <summary>
 		/// Each export reads one route kind through its own procedure. All three take only the

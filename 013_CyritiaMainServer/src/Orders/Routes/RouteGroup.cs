@@ -7,7 +7,7 @@ namespace Cyritia.Main.Server.Orders.Routes
 	/// <summary>
 	/// Declares no members of its own, only what DatabaseAccess provides.
 	/// </summary>
-	public class RouteGroup : DatabaseAccess
+	public class RouteGroup(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
 	}
 }

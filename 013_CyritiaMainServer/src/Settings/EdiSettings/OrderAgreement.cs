@@ -4,7 +4,6 @@ using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings.EdiSettings;
-using Cyritia.Main.Server.Interfaces.Utility;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Settings.EdiSettings;

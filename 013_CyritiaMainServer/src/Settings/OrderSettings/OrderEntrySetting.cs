@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Interfaces.Server;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Fields;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings.OrderSettings;
 using Cyritia.Main.Utility;

@@ -5,7 +5,7 @@ namespace Cyritia.Main.Server.Web.Common
 	using Cyritia.Main.Utility;
 	using Cyritia.Main.Model;
 	
-	public class StyleSheet : DatabaseAccess
+	public class StyleSheet(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
 	{
 		/// <summary>
 		/// The scalar goes through CheckForNullInteger instead of a direct cast, so a null result

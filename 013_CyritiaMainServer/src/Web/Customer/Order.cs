@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Extensions;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Server.Orders;

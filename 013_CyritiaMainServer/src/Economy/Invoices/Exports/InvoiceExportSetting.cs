@@ -1,11 +1,12 @@
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.Invoices.Exports
 {
     /// <summary>
     /// Get export settings for the invoice book.
     /// </summary>
-    public class InvoiceExportSetting : DatabaseAccess
+    public class InvoiceExportSetting(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger)
     {
         /// <summary>
         /// Gets all export settings

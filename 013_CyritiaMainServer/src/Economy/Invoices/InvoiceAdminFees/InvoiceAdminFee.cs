@@ -1,4 +1,5 @@
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
 {
@@ -6,7 +7,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
 	/// Data access for invoice admin fees. Only CheckDelete, Delete, GetAll and GetAllSingle reach
 	/// the database. Every other action returns false.
 	/// </summary>
-	public class InvoiceAdminFee: DatabaseAccess, Model.IChildK2ServerComponent
+	public class InvoiceAdminFee(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
 	{
         /// <summary>
         /// Always 0, and the setter ignores the value. The member is here to satisfy

@@ -1,11 +1,12 @@
 using System.Data;
+using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Economy.Invoices.InvoiceTemplates
 {
     /// <summary>
     /// Gives access to all data concerning InvoiceTemplateSchemes
     /// </summary>
-    public class InvoiceTemplateScheme : DatabaseAccess, Model.IChildK2ServerComponent
+    public class InvoiceTemplateScheme(IConnectionSettings connectionSettings, ICyritiaLogger cyritiaLogger) : DatabaseAccess(connectionSettings, cyritiaLogger), Model.IChildK2ServerComponent
     {
         /// <summary>
         /// Always 0, and the setter ignores the value. The member is here to satisfy

@@ -2,7 +2,6 @@ using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Server.Extensions;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills.Exports;
 
 namespace Cyritia.Main.Server.Economy.SupplierBills.Exports;

@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Extensions;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills.Exports;
 using Cyritia.Main.Utility;
 

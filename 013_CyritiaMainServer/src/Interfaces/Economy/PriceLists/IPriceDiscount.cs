@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces;
-using Cyritia.Main.Server.Utility;
 using System.Collections.Generic;
 
 namespace Cyritia.Main.Server.Interfaces.Economy.PriceLists

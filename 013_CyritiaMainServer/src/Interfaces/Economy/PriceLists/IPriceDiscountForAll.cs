@@ -1,5 +1,4 @@
 using Cyritia.Main.Server.Interfaces;
-using Cyritia.Main.Server.Utility;
 using System.Data;
 
 namespace Cyritia.Main.Server.Interfaces.Economy.PriceLists

@@ -1,4 +1,3 @@
-using Cyritia.Main.Server.Utility;
 using System.Data;
 
 namespace Cyritia.Main.Server.Interfaces.Economy.PriceLists

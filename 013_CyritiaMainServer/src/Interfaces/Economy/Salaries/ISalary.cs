@@ -1,5 +1,4 @@
 using Cyritia.Main.Model.Economy.Salaries;
-using Cyritia.Main.Server.Utility;
 using System;
 using System.Data;
 

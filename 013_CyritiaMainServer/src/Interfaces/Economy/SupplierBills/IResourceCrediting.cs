@@ -1,5 +1,4 @@
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Server.Utility;
 using System.Data;
 using System.Collections.Generic;
 using Cyritia.Main.Model;

@@ -1,6 +1,5 @@
 using NodaTime;
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.Salaries.EmployeeSchedules;
 using System.Data;
 using NodaTime;
 

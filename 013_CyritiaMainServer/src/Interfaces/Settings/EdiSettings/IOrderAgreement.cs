@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Settings.EdiSettings;
 
 namespace Cyritia.Main.Server.Interfaces.Settings.EdiSettings
 {

@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
 
 namespace Cyritia.Main.Server.Interfaces.Web.Resource
 {

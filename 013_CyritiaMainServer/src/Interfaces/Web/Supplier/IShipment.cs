@@ -1,5 +1,4 @@
 using System.Data;
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
 
 namespace Cyritia.Main.Server.Interfaces.Web.Supplier
 {

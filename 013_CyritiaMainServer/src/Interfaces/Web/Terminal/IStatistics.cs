@@ -1,6 +1,5 @@
 using System.Data;
-using Cyritia.Main.Model.Web.Terminal.Statistics;
-using Cyritia.Main.Server.Interfaces.Common_Interfaces;
+using static Cyritia.Main.Model.Web.Terminal.Statistics;
 
 namespace Cyritia.Main.Server.Interfaces.Web.Terminal
 {

@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
