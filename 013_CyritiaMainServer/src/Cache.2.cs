@@ -14,7 +14,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// value, or the pairs shift. OFF_Id is always passed as given, while the two narrowing ids go
 	/// through NullIfZeroOrEmpty first.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetOfficeResourcePricings(int OFF_Id, int RPS_Id, int ORP_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_office_resource_pricings", new object[]
 		{
@@ -27,7 +27,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// OFF_Id is passed unchanged. RPS_Id and RPF_Id go through NullIfZeroOrEmpty before they are
 	/// sent.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetResourcePriceServiceTypeFactors(int OFF_Id, int RPS_Id, int RPF_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_resource_price_service_type_factors", new object[]
 		{
@@ -40,7 +40,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// SCO_Id narrows by subcontractor and SDO_Id by delivery option. Both are optional in the same
 	/// way as in the other lookups.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetSubcontractorDeliveryOptions(int OFF_Id, int SCO_Id, int SDO_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_subcontractor_delivery_options", new object[]
 		{
@@ -52,7 +52,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// <summary>
 	/// This has a single optional id filter after the mandatory office id.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetShipmentChangeElements(int OFF_Id, int SCE_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_shipment_change_elements", new object[]
 		{
@@ -60,7 +60,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"SCE_Id", _databaseAccess.NullIfZeroOrEmpty(SCE_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetConsignmentTypes(int OFF_Id, int CNT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_consignment_types", new object[]
 		{
@@ -71,7 +71,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// <summary>
 	/// CNT_Id and CTC_Id are optional filters. OFF_Id is always sent.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetConsignmentTypeAutoConsignmentColumnControlSettings(int OFF_Id, int CNT_Id, int CTC_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_consignment_type_auto_consignment_column_control_settings", new object[]
 		{
@@ -80,7 +80,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"CTC_Id", _databaseAccess.NullIfZeroOrEmpty(CTC_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetCorrectionTypes(int OFF_Id, int CTY_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_correction_types", new object[]
 		{
@@ -88,7 +88,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"CTY_Id", _databaseAccess.NullIfZeroOrEmpty(CTY_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetPackageScanTypes(int OFF_Id, int PSY_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_package_scan_types", new object[]
 		{
@@ -96,7 +96,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"PSY_Id", _databaseAccess.NullIfZeroOrEmpty(PSY_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetAddressTypes(int OFF_Id, int ADT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_address_types", new object[]
 		{
@@ -104,7 +104,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ADT_Id", _databaseAccess.NullIfZeroOrEmpty(ADT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetPriceItemTypes(int OFF_Id, int PIY_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_price_item_types", new object[]
 		{
@@ -112,7 +112,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"PIY_Id", _databaseAccess.NullIfZeroOrEmpty(PIY_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetResourcePriceCopyModes(int OFF_Id, int RPC_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_resource_price_copy_modes", new object[]
 		{
@@ -120,7 +120,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"RPC_Id", _databaseAccess.NullIfZeroOrEmpty(RPC_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetPriceAccountingGroups(int OFF_Id, int PAG_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_price_accounting_groups", new object[]
 		{
@@ -132,7 +132,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// PAG_Id narrows to one accounting group and PAA_Id to one account. Each is passed through
 	/// NullIfZeroOrEmpty.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetPriceAccountingAccounts(int OFF_Id, int PAG_Id, int PAA_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_price_accounting_accounts", new object[]
 		{
@@ -141,7 +141,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"PAA_Id", _databaseAccess.NullIfZeroOrEmpty(PAA_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetProductGroups(int OFF_Id, int PRG_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_product_groups", new object[]
 		{
@@ -149,7 +149,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"PRG_Id", _databaseAccess.NullIfZeroOrEmpty(PRG_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetMessageTypes(int OFF_Id, int MET_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_message_types", new object[]
 		{
@@ -163,7 +163,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// ResultContainer shape. ACC_Ids is sent as a table-valued parameter built by GetIdDataTable,
 	/// so several accounts are fetched in one call.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public List<ResultContainer> GetAccounts(int OFF_Id, List<int> ACC_Ids) =>
 		ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet("k2_cache_get_accounts", new object[]
 		{
@@ -171,7 +171,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ACC_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ACC_Ids),
 		}));
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetWorkTypes(int OFF_Id, int WOT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_work_types", new object[]
 		{
@@ -179,7 +179,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"WOT_Id", _databaseAccess.NullIfZeroOrEmpty(WOT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataMessageTypes(int OFF_Id, int EMT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_message_types", new object[]
 		{
@@ -187,7 +187,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"EMT_Id", _databaseAccess.NullIfZeroOrEmpty(EMT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataResponseTypes(int OFF_Id, int ERT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_response_types", new object[]
 		{
@@ -195,7 +195,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ERT_Id", _databaseAccess.NullIfZeroOrEmpty(ERT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetInvoicePeriodTypes(int OFF_Id, int IPT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_invoice_period_types", new object[]
 		{
@@ -203,7 +203,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"IPT_Id", _databaseAccess.NullIfZeroOrEmpty(IPT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetPriceAccountingTypes(int OFF_Id, int PAE_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_price_accounting_types", new object[]
 		{
@@ -216,7 +216,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// office id, and the ids travel as one table parameter. Keep the "=tabletype:Id" suffix on the
 	/// name, because it tells ExecuteDataSet which table type to bind.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public List<ResultContainer> GetAccountingProjects(int OFF_Id, List<int> APR_Ids) =>
 		ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet("k2_cache_get_accounting_projects", new object[]
 		{
@@ -228,7 +228,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// This one also takes a list of ids as a table parameter, but it returns the DataSet unparsed,
 	/// unlike GetAccounts and GetAccountingProjects.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetAccountingSchemes(int OFF_Id, List<int> ASC_Ids) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_accounting_schemes", new object[]
 		{
@@ -236,7 +236,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ASC_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ASC_Ids),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetMobileDataSettingKeys(int OFF_Id, int MSK_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_mobile_data_setting_keys", new object[]
 		{
@@ -249,7 +249,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// would call a different stored procedure. VHT_Id narrows to one vehicle type and VTC_Id to
 	/// one capacity row. Each of them goes through NullIfZeroOrEmpty.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetVehicleTypeCapacities(int OFF_Id, int VHT_Id, int VTC_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_vehicle_type_capacitys", new object[]
 		{
@@ -261,7 +261,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// <summary>
 	/// VHT_Id and VTD_Id are both optional filters within the office.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetVehicleTypeDeliveryOptions(int OFF_Id, int VHT_Id, int VTD_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_vehicle_type_delivery_options", new object[]
 		{
@@ -273,7 +273,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// <summary>
 	/// VHC_Id and VDO_Id are both optional filters within the office.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetVehicleDeliveryOptions(int OFF_Id, int VHC_Id, int VDO_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_vehicle_delivery_options", new object[]
 		{
@@ -286,7 +286,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// The procedure string must match the stored name character for character, whatever the method
 	/// is called. VHC_Id and VCA_Id are independent optional filters.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetVehicleCapacities(int OFF_Id, int VHC_Id, int VCA_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_vehicle_capacitys", new object[]
 		{
@@ -295,7 +295,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"VCA_Id", _databaseAccess.NullIfZeroOrEmpty(VCA_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataFormats(int OFF_Id, int EDF_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_formats", new object[]
 		{
@@ -303,7 +303,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"EDF_Id", _databaseAccess.NullIfZeroOrEmpty(EDF_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataFixedFormats(int OFF_Id, int EFI_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_fixed_formats", new object[]
 		{
@@ -311,7 +311,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"EFI_Id", _databaseAccess.NullIfZeroOrEmpty(EFI_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataFixedFormatTypes(int OFF_Id, int EIT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_fixed_format_types", new object[]
 		{
@@ -323,7 +323,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// The method name is singular, but it calls the plural-named procedure. The string is what
 	/// reaches the database.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataServicePoint(int OFF_Id, int EDS_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_service_points", new object[]
 		{
@@ -331,7 +331,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"EDS_Id", _databaseAccess.NullIfZeroOrEmpty(EDS_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalFileExtensionTypes(int OFF_Id, int EFT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_file_extension_types", new object[]
 		{
@@ -339,7 +339,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"EFT_Id", _databaseAccess.NullIfZeroOrEmpty(EFT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataTransports(int OFF_Id, int ETP_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_transports", new object[]
 		{
@@ -347,7 +347,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ETP_Id", _databaseAccess.NullIfZeroOrEmpty(ETP_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetVehicleInsulations(int OFF_Id, int VIN_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_vehicle_insulations", new object[]
 		{
@@ -355,7 +355,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"VIN_Id", _databaseAccess.NullIfZeroOrEmpty(VIN_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetVehicleTempMonitorings(int OFF_Id, int VTM_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_vehicle_temp_monitorings", new object[]
 		{
@@ -363,7 +363,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"VTM_Id", _databaseAccess.NullIfZeroOrEmpty(VTM_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetCostTypes(int OFF_Id, int COT_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_cost_types", new object[]
 		{
@@ -371,7 +371,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"COT_Id", _databaseAccess.NullIfZeroOrEmpty(COT_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetExternalDataTextFields(int OFF_Id, int ETF_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_external_data_text_fields", new object[]
 		{
@@ -379,7 +379,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ETF_Id", _databaseAccess.NullIfZeroOrEmpty(ETF_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetInternetOrderElementActives(int OFF_Id, int IOA_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_internet_order_element_actives", new object[]
 		{
@@ -387,7 +387,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"IOA_Id", _databaseAccess.NullIfZeroOrEmpty(IOA_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetInternetOrderSearchColumnControlSettings(int OFF_Id, int ISS_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_internet_order_search_column_control_settings", new object[]
 		{
@@ -395,7 +395,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ISS_Id", _databaseAccess.NullIfZeroOrEmpty(ISS_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetInternetOrderElements(int OFF_Id, int IOE_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_internet_order_elements", new object[]
 		{
@@ -403,7 +403,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"IOE_Id", _databaseAccess.NullIfZeroOrEmpty(IOE_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetInternetOrderSearchColumnControls(int OFF_Id, int ISC_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_internet_order_search_column_controls", new object[]
 		{
@@ -411,7 +411,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ISC_Id", _databaseAccess.NullIfZeroOrEmpty(ISC_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetReportTypes(int OFF_Id, int RET_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_report_types", new object[]
 		{
@@ -419,7 +419,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"RET_Id", _databaseAccess.NullIfZeroOrEmpty(RET_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetReportVersions(int OFF_Id, int REV_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_report_versions", new object[]
 		{
@@ -431,7 +431,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// Both id lists are sent as separate table parameters of the same Id table type. They are
 	/// independent filters, and each list goes through GetIdDataTable on its own.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetAccountsReceivables(int OFF_Id, List<int> ARG_Ids, List<int> ARE_Ids) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_accounts_receivables", new object[]
 		{
@@ -440,7 +440,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ARE_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ARE_Ids),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetCheckDigitCalculations(int OFF_Id, int CDC_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_check_digit_calculations", new object[]
 		{
@@ -448,7 +448,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"CDC_Id", _databaseAccess.NullIfZeroOrEmpty(CDC_Id),
 		});
 		
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetSalaryAgreements(int OFF_Id, int SAA_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_salary_agreements", new object[]
 		{
@@ -460,7 +460,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// The ids go as one table parameter, so one round trip covers any number of rules. The raw
 	/// DataSet is returned to the caller.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetAccountingRules(int OFF_Id, List<int> ACR_Ids) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_accounting_rules", new object[]
 		{
@@ -471,7 +471,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// <summary>
 	/// This takes a list filter like GetAccountingRules and returns the raw DataSet.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetAccountingRuleTargets(int OFF_Id, List<int> ART_Ids) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_accounting_rule_targets", new object[]
 		{
@@ -479,7 +479,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"ART_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ART_Ids),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetFreeTextMessageGroups(int OFF_Id, int FMG_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_free_text_message_groups", new object[]
 		{
@@ -487,7 +487,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 			"FMG_Id", _databaseAccess.NullIfZeroOrEmpty(FMG_Id),
 		});
 
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetFreeTextMessageGroupResources(int OFF_Id, int FMR_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_free_text_message_group_resources", new object[]
 		{
@@ -500,9 +500,9 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// priceItemColumnControlSettings rights are listed next to bill. Removing either one changes
 	/// who may read these settings.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.priceItemColumnControlSettings, ACL_AccessLevel.view)]
-	[MethodAccess(AOB_AccessObject.customer, ACL_AccessLevel.view)]
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.priceItemColumnControlSettings, ACL_AccessLevel.View)]
+	[MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.View)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetPriceItemColumnControlSettings(int OFF_Id, int PIS_Id, int PIO_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_price_item_column_control_settings", new object[]
 		{
@@ -514,7 +514,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// <summary>
 	/// OCY_Id and OCC_Id are optional filters, sent after the office id.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetOrderCheckColumnControls(int OFF_Id, int OCY_Id, int OCC_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_order_check_column_controls", new object[]
 		{
@@ -529,7 +529,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// CEG_Id narrows to one rate group and CER_Id to one extra rate. Both go through
 	/// NullIfZeroOrEmpty.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetCurrencyExtraRates(int OFF_Id, int CEG_Id, int CER_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_currency_extra_rates", new object[]
 		{
@@ -542,7 +542,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
 	/// CER_Id here narrows rules to one extra rate, and CRR_Id picks a single rule. Both are
 	/// optional.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.view)]
+	[MethodAccess(AOB_AccessObject.bill, ACL_AccessLevel.View)]
 	public DataSet GetCurrencyExtraRateRules(int OFF_Id, int CER_Id, int CRR_Id) =>
 		_databaseAccess.ExecuteDataSet("k2_cache_get_currency_extra_rate_rules", new object[]
 		{

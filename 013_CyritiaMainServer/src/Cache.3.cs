@@ -13,7 +13,7 @@ namespace Cyritia.Main.Server
     /// Every lookup requires read access on the cache bridge object. The attribute is checked by
     /// the access layer, not by the method body.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetTripCostGroups(int OFF_Id, int TCG_Id)
     {
       // The argument array is read in pairs: a parameter name followed by its value. An odd count,
@@ -28,7 +28,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetTripStatuses(int OFF_Id, int TST_Id)
     {
       // The procedure name is spelled "statuss" here. Calls are matched by this string, so it must
@@ -43,7 +43,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetTimeFailureReasons(int OFF_Id, int TFR_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -56,7 +56,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetTariffCollections(int OFF_Id, int TCO_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -73,7 +73,7 @@ namespace Cyritia.Main.Server
     /// This lookup takes two optional filters, HUB_Id and TPP_Id. Each is converted separately, so
     /// either one, both or neither can be given.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetTerminalPrintingPlaces(int OFF_Id, int HUB_Id, int TPP_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -92,7 +92,7 @@ namespace Cyritia.Main.Server
     /// instead of returning the raw DataSet. Callers of these methods get a list of
     /// ResultContainer, not tables.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetRuralDistricts(int OFF_Id, List<int> RDI_Ids)
     {
       // The DataSet is built first and then handed to ParseResults, which also receives the same
@@ -110,7 +110,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetRuralDistrictZipCodes(int OFF_Id, int RDZ_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -123,7 +123,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceZoneZipCodes(int OFF_Id, int PZZ_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -136,7 +136,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetGeoZoneZipCodes(int OFF_Id, int GZZ_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -153,7 +153,7 @@ namespace Cyritia.Main.Server
     /// Both id lists are sent as separate table-valued parameters. The procedure receives both
     /// tables even when one of the lists has no entries.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetTariffs(int OFF_Id, List<int> TCO_Ids, List<int> TAR_Ids)
     {
       // As with the other list lookups, the result is shaped by ParseResults using OFF_Id.
@@ -171,7 +171,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetTariffZoneCombinations(int OFF_Id, int TZC_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -184,7 +184,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetOrderCheckSettings(int OFF_Id, int OCS_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -201,7 +201,7 @@ namespace Cyritia.Main.Server
     /// OCS_Id and OCO_Id are independent filters here. Each is converted on its own before the
     /// call.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetOrderCheckColumnControlSettings(int OFF_Id, int OCS_Id, int OCO_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -215,7 +215,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceDistanceSummarisings(int OFF_Id, int PDS_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -228,7 +228,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceTimeSummarisings(int OFF_Id, int PTS_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -244,7 +244,7 @@ namespace Cyritia.Main.Server
     /// <summary>
     /// OCT_Id and OCA_Id are converted separately, so one can be set while the other is zero.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetOrderCheckAutoConsolidationColumnControlSettings(int OFF_Id, int OCT_Id, int OCA_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -262,7 +262,7 @@ namespace Cyritia.Main.Server
     /// Breaks can be filtered by their session WSE_Id, by their own WSB_Id, or both. Both values
     /// pass through NullIfZeroOrEmpty.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetWorkingSessionBreaks(int OFF_Id, int WSE_Id, int WSB_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -276,7 +276,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetWorkingSessions(int OFF_Id, int WSE_Id)
     {
       // The procedure name is singular ("working_session") although the method returns sessions.
@@ -295,7 +295,7 @@ namespace Cyritia.Main.Server
     /// Invoice exports use the list form with ParseResults, while the other invoice lookups in this
     /// file return a DataSet for a single id.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetInvoiceExports(int OFF_Id, List<int> IES_Ids)
     {
       return ParseResults(
@@ -311,7 +311,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetInvoiceAttachmentMethods(int OFF_Id, int IAM_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -324,7 +324,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetScheduleSettings(int OFF_Id, int SHS_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -337,7 +337,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetScheduleColumnControls(int OFF_Id, int SHC_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -354,7 +354,7 @@ namespace Cyritia.Main.Server
     /// This lookup shares SHS_Id with GetScheduleSettings and adds SHO_Id. Both are optional
     /// filters converted the same way.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetScheduleColumnControlSettings(int OFF_Id, int SHS_Id, int SHO_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -373,8 +373,8 @@ namespace Cyritia.Main.Server
     /// bridge. Keep both when editing, because dropping either one changes which callers pass the
     /// read check.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCustomer, ACL_AccessLevel.ACL_Read)]
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCustomer, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetZonesForAddress(int OFF_Id, int COU_Id, string ZipCode, string City)
     {
       // Unlike the id lookups, every argument here goes to the procedure as given. COU_Id is not
@@ -395,7 +395,7 @@ namespace Cyritia.Main.Server
     /// <summary>
     /// PST_Id and STP_Id are each converted on their own before the call.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetServiceTimeServiceTypes(int OFF_Id, int PST_Id, int STP_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -409,7 +409,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetInvoiceReminderTypes(int OFF_Id, int IRT_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -426,7 +426,7 @@ namespace Cyritia.Main.Server
     /// Customer-scoped options take both a customer id list and an option id list, and each is sent
     /// as its own Id table.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomerDeliveryOptions(int OFF_Id, List<int> CUS_Ids, List<int> CDO_Ids)
     {
       return ParseResults(
@@ -447,7 +447,7 @@ namespace Cyritia.Main.Server
     /// This method takes id lists like the ParseResults lookups, but it returns the DataSet from
     /// ExecuteDataSet directly. Callers get tables, not ResultContainer items.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceCollectionMemberCalculations(int OFF_Id, List<int> PCO_Ids, List<int> PCM_Ids)
     {
       // Both lists are converted with GetIdDataTable and sent under "tabletype:Id" names. The call
@@ -463,7 +463,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetDeliveryOptionPrices(int OFF_Id, int DOP_Id)
     {
       // This is the only pair in the file written without a trailing comma. Either form builds the
@@ -478,7 +478,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceAddServicePrices(int OFF_Id, int PAP_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -491,7 +491,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceListServiceTypeProducts(int OFF_Id, int PLP_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -504,7 +504,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceWeightDimensions(int OFF_Id, int PWD_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -517,7 +517,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetPriceCalculationPossibilities(int OFF_Id, int PCP_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -530,7 +530,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetChatGroups(int OFF_Id, int CHG_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -547,7 +547,7 @@ namespace Cyritia.Main.Server
     /// Like GetPriceCollectionMemberCalculations, this method takes id lists but returns the raw
     /// DataSet.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetChatGroupMembers(int OFF_Id, List<int> CHG_Ids, List<int> CGM_Ids)
     {
       // CHG_Ids and CGM_Ids are sent as two separate Id tables.
@@ -562,7 +562,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetMobileDeviceTypes(int OFF_Id, int MOT_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -575,7 +575,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetMobileDataSettings(int OFF_Id, int MSE_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -588,7 +588,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetResourceLoans(int OFF_Id, int RLO_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -601,7 +601,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetInvoicePeriods(int OFF_Id, int INP_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -618,7 +618,7 @@ namespace Cyritia.Main.Server
     /// Supplier bill periods are fetched by id list and shaped by ParseResults, unlike
     /// GetInvoicePeriods, which returns a DataSet for a single id.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetSupplierBillPeriods(int OFF_Id, List<int> SBP_Ids)
     {
       return ParseResults(
@@ -634,7 +634,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetExternalDataConverterFileTypes(int OFF_Id, int ECF_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -647,7 +647,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetDamageEventReasons(int OFF_Id, int DER_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -660,7 +660,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetSupplierBillSummaryExports(int OFF_Id, int SSU_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -673,7 +673,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetAutoDispatchCostCalculationMethods(int OFF_Id, int ACM_Id)
     {
       return _databaseAccess.ExecuteDataSet(
@@ -690,7 +690,7 @@ namespace Cyritia.Main.Server
     /// This is the only lookup here without an OFF_Id. The procedure is called with DIA_Id alone,
     /// so its result is not narrowed by office in this call.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public DataSet GetDispatchInputActions(int DIA_Id)
     {
       // Only the DIA_Id pair is passed. Adding an office argument would also need a matching
@@ -708,7 +708,7 @@ namespace Cyritia.Main.Server
     /// Customers are fetched by id list and returned through ParseResults, keyed by the same
     /// OFF_Id.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomers(int OFF_Id, List<int> CUS_Ids)
     {
       return ParseResults(
@@ -729,7 +729,7 @@ namespace Cyritia.Main.Server
     /// bind to the method name and the database binds to the procedure string, so each must stay as
     /// it is.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomerOpeningHourss(int OFF_Id, List<int> CUS_Ids, List<int> COH_Ids)
     {
       return ParseResults(
@@ -750,7 +750,7 @@ namespace Cyritia.Main.Server
     /// The method name is singular but the procedure name is plural ("accesses"). Only the string
     /// decides which procedure runs.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomerPriceListAccess(int OFF_Id, List<int> CUS_Ids, List<int> CPA_Ids)
     {
       return ParseResults(
@@ -767,7 +767,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomerProjects(int OFF_Id, List<int> CUS_Ids, List<int> CPR_Ids)
     {
       return ParseResults(
@@ -784,7 +784,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomerReferences(int OFF_Id, List<int> CUS_Ids, List<int> CRE_Ids)
     {
       return ParseResults(
@@ -801,7 +801,7 @@ namespace Cyritia.Main.Server
       );
     }
 
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetCustomerProjectNumbers(int OFF_Id, List<int> CUS_Ids, List<int> CPN_Ids)
     {
       return ParseResults(
@@ -822,7 +822,7 @@ namespace Cyritia.Main.Server
     /// Preferences are filtered by customer ids and by their own NOP_Ids, and both lists are sent
     /// as Id tables.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AccessBridgeCache, ACL_AccessLevel.Read)]
     public List<Cyritia.Main.Model.Cache.ResultContainer> GetNotificationPreferences(int OFF_Id, List<int> CUS_Ids, List<int> NOP_Ids)
     {
       return ParseResults(

@@ -16,7 +16,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
     /// office, and ParseResults turns the data set into result containers. A new lookup should copy
     /// this shape so it gets the same access check.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetMessageGroups(int OFF_Id, List<int> MEG_Ids)
     {
         // The parameter name before "=tabletype:Id" must match the stored procedure's parameter
@@ -28,7 +28,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "MEG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(MEG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetCustomerCostPools(int OFF_Id, List<int> CCP_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -37,7 +37,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "CCP_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(CCP_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetCustomerStatisticalGroups(int OFF_Id, List<int> CSG_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -46,7 +46,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "CSG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(CSG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetWeightCalculations(int OFF_Id, List<int> WCA_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -55,7 +55,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "WCA_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(WCA_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetServiceTimeGroups(int OFF_Id, List<int> STG_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -64,7 +64,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "STG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(STG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPackageIdCalculations(int OFF_Id, List<int> PCA_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -73,7 +73,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "PCA_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(PCA_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPackageIdExtensions(int OFF_Id, List<int> PIE_Ids)
     {
         // PIE and PCA lookups both deal with package ids but call different procedures. Each
@@ -84,7 +84,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "PIE_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(PIE_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetFuelExtraGroups(int OFF_Id, List<int> FEG_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -93,7 +93,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "FEG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(FEG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetCurrencyExtraGroups(int OFF_Id, List<int> CEG_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -102,7 +102,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "CEG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(CEG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetRouteTypes(int OFF_Id, List<int> ROT_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -111,7 +111,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "ROT_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ROT_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceAdminFeeGroups(int OFF_Id, List<int> IAG_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -120,7 +120,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "IAG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(IAG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoicePaymentConditions(int OFF_Id, List<int> IPC_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -129,7 +129,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "IPC_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(IPC_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceInterestRates(int OFF_Id, List<int> IIR_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -138,7 +138,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "IIR_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(IIR_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetCustomerInvoiceIntervals(int OFF_Id, List<int> CII_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -147,7 +147,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "CII_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(CII_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceTemplateSchemes(int OFF_Id, List<int> ITS_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -156,7 +156,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "ITS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ITS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceTypes(int OFF_Id, List<int> INT_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -165,7 +165,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "INT_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(INT_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceExportCollectionSettings(int OFF_Id, List<int> ICS_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -174,7 +174,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "ICS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ICS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSuppliers(int OFF_Id, List<int> SUP_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -183,7 +183,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "SUP_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(SUP_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetCompactCustomers(int OFF_Id, List<int> CUS_Ids)
     {
         // The procedure name puts "compact" after "customers", while the method name puts it
@@ -194,7 +194,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "CUS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(CUS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetAccountsReceivableGroups(int OFF_Id, List<int> ARG_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -203,7 +203,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "ARG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ARG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInternetOrderSettings(int OFF_Id, List<int> IOS_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -212,7 +212,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "IOS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(IOS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetWebStyleSheets(int OFF_Id, List<int> WSS_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -221,7 +221,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "WSS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(WSS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetImages(int OFF_Id, List<int> IMG_Ids)
     {
         // Images are fetched by id through the same data set path as small reference records. The
@@ -232,7 +232,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "IMG_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(IMG_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPriceRoundingTypes(int OFF_Id, List<int> PRR_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -241,7 +241,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "PRR_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(PRR_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetAddressSettings(int OFF_Id, List<int> ADS_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -250,7 +250,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "ADS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ADS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetResourcePriceAccesses(int OFF_Id, List<int> RPA_Ids)
     {
         // Resource price access records are read under the carrier access object, like the other
@@ -261,7 +261,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "RPA_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(RPA_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSupplierBillExportCollectionSettings(int OFF_Id, List<int> SCS_Ids)
     {
         // SCS here and ICS in the invoice export lookup are separate parameters for separate
@@ -272,7 +272,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "SCS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(SCS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSupplierBillIntervals(int OFF_Id, List<int> SII_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -281,7 +281,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "SII_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(SII_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSupplierBillPeriodTypes(int OFF_Id, List<int> SPT_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -290,7 +290,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "SPT_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(SPT_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSupplierBillExports(int OFF_Id, List<int> SES_Ids)
     {
         // SES_Ids belongs to supplier bill exports, and SET_Ids belongs to supplier bill export
@@ -306,7 +306,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
     /// This method takes two id lists but checks only carrier read access. The procedure receives
     /// the employee ids and the tax ids side by side in one call.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetEmployeeProgressiveTaxes(int OFF_Id, List<int> EMP_Ids, List<int> EPT_Ids)
     {
         // EMP_Ids and EPT_Ids are passed under their own parameter names. Swapping the two lists
@@ -318,7 +318,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "EPT_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(EPT_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetBillAdditionTypes(int OFF_Id, List<int> BAT_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -327,7 +327,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "BAT_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(BAT_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetConsignmentCostSplits(int OFF_Id, List<int> CCS_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -336,7 +336,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "CCS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(CCS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPaymentImporters(int OFF_Id, List<int> PIM_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -345,7 +345,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "PIM_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(PIM_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceNumberSeriess(int OFF_Id, List<int> INS_Ids)
     {
         // The procedure name and the method name both end in "seriess". Renaming only the C# side
@@ -357,7 +357,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "INS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(INS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetMaterialSitePriceCollectionCalculations(int OFF_Id, List<int> MAP_Ids)
     {
         // The parameter prefix MAP is shared with no other lookup here. It must stay "MAP_Ids" to
@@ -368,7 +368,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "MAP_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(MAP_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSalesLedgerExportTransforms(int OFF_Id, List<int> STR_Ids)
     {
         // STR_Ids is the parameter name this procedure declares. Keep it unchanged when editing
@@ -379,7 +379,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "STR_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(STR_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetOrderReceptionRules(int OFF_Id, List<int> ORU_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -388,7 +388,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "ORU_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(ORU_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPackageColumnControls(int OFF_Id, List<int> PGC_Ids)
     {
         // The carrier-only check here differs from the settings lookup below, which also requires
@@ -405,9 +405,9 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
     /// Removing or reordering these attributes changes which callers pass the check, so keep them
     /// in step with the two id lists the procedure receives.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.pgs_package_column_control_setting, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.pgo_package_column_control_setting_organisation, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.pgs_package_column_control_setting, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.pgo_package_column_control_setting_organisation, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPackageColumnControlSettings(int OFF_Id, List<int> PGS_Ids, List<int> PGO_Ids)
     {
         // Both id lists go to the procedure as separate table-valued parameters in one call. Each
@@ -419,7 +419,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "PGO_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(PGO_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceExportMethods(int OFF_Id, List<int> IEM_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -428,7 +428,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "IEM_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(IEM_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetSupplierBillExportTypes(int OFF_Id, List<int> SET_Ids)
     {
         // SET_Ids is a parameter name string, not the SQL keyword. It reaches the procedure as a
@@ -439,7 +439,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "SET_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(SET_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetInvoiceItems(int OFF_Id, List<int> INI_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -448,7 +448,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "INI_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(INI_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetPaymentOccasions(int OFF_Id, List<int> POC_Ids)
     {
         return ParseResults(OFF_Id, _databaseAccess.ExecuteDataSet(
@@ -457,7 +457,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "POC_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(POC_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetNotificationStatuss(int OFF_Id, List<int> NOS_Ids)
     {
         // As with the invoice number series lookup, the doubled "s" appears in both the method
@@ -468,7 +468,7 @@ public partial class Cache : ICache, IDatabaseAccesssProperty
             "NOS_Ids=tabletype:Id", _databaseAccess.GetIdDataTable(NOS_Ids)));
     }
 
-    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.car_carrier, ACL_AccessLevel.Read)]
     public List<ResultContainer> GetTerminologies(int OFF_Id, List<int> DTT_Ids)
     {
         // The parameter prefix DTT differs from the method name. The stored procedure expects

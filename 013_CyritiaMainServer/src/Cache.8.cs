@@ -4,7 +4,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using global::Cyritia.Main.Model;
 using global::Cyritia.Main.Model.Cache;
-using global::Cyritia.Main.Model.Interfaces;
 using global::Cyritia.Main.Server.Interfaces;
 using global::Cyritia.Main.Utility;
 using NodaTime;
@@ -100,37 +99,37 @@ namespace Cyritia.Main.Server
                             // Image, HomeDeliverySetting) take the office id in their constructor.
                             // They get result.OFF_Id, which is the header's office, not the
                             // original parameter.
-                            case RefreshDataMessage.DataTypes.Account:
+                            case RefreshDataMessage.DataTypes.Accounts:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.Account(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.Customer:
+                            case RefreshDataMessage.DataTypes.Customers:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.Customer(row));
                                 break;
                             case RefreshDataMessage.DataTypes.CustomerOpeningHours:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.CustomerOpeningHours(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerPriceListAccess:
+                            case RefreshDataMessage.DataTypes.CustomerPriceListAccesses:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.CustomerPriceListAccess(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerProject:
+                            case RefreshDataMessage.DataTypes.CustomerProjects:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.CustomerProject(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerReference:
+                            case RefreshDataMessage.DataTypes.CustomerReferences:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.CustomerReference(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ProjectNumber:
+                            case RefreshDataMessage.DataTypes.ProjectNumbers:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.ProjectNumber(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.NotificationPreference:
+                            case RefreshDataMessage.DataTypes.NotificationPreferences:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.NotificationPreference(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ObjectSchedule:
+                            case RefreshDataMessage.DataTypes.ObjectSchedules:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.ObjectSchedule(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ObjectScheduleBreak:
+                            case RefreshDataMessage.DataTypes.ObjectScheduleBreaks:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.ObjectScheduleBreak(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Route:
+                            case RefreshDataMessage.DataTypes.Routes:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.Route(row));
                                 break;
                             case RefreshDataMessage.DataTypes.Vehicle:
@@ -142,388 +141,388 @@ namespace Cyritia.Main.Server
                             case RefreshDataMessage.DataTypes.Subcontractor:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.Subcontractor(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Hub:
+                            case RefreshDataMessage.DataTypes.Hubs:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.Hub(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Container:
+                            case RefreshDataMessage.DataTypes.Containers:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.Container(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceNumberOrder:
+                            case RefreshDataMessage.DataTypes.InvoiceNumberOrders:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.InvoiceNumberOrder(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoicingMode:
+                            case RefreshDataMessage.DataTypes.InvoicingModes:
                                 result.Items.Add(new Cyritia.Main.Model.Cache.InvoicingMode(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PodTimeLimit:
+                            case RefreshDataMessage.DataTypes.PodTimeLimits:
                                 // The Model.Cache.* and Cyritia.Main.Model.Cache.* names point to
                                 // the same namespace. The shorter prefix works because this code
                                 // is inside the Cyritia.Main namespace.
                                 result.Items.Add(new Model.Cache.PodTimeLimit(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.MasterResourceType:
+                            case RefreshDataMessage.DataTypes.MasterResourceTypes:
                                 result.Items.Add(new Model.Cache.MasterResourceType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OCRNumberType:
+                            case RefreshDataMessage.DataTypes.OCRNumberTypes:
                                 result.Items.Add(new Model.Cache.OCRNumberType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.AddressChainTimeSetting:
+                            case RefreshDataMessage.DataTypes.AddressChainTimeSettings:
                                 result.Items.Add(new Model.Cache.AddressChainTimeSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CommissionAccountingType:
+                            case RefreshDataMessage.DataTypes.CommissionAccountingTypes:
                                 result.Items.Add(new Model.Cache.CommissionAccountingType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ActiveDevice:
+                            case RefreshDataMessage.DataTypes.ActiveDevices:
                                 result.Items.Add(new Model.Cache.ActiveDevice(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OrderSetting:
+                            case RefreshDataMessage.DataTypes.OrderSettings:
                                 result.Items.Add(new Model.Cache.OrderSetting(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.FormControl:
+                            case RefreshDataMessage.DataTypes.FormControls:
                                 result.Items.Add(new Model.Cache.FormControl(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.PodSetting:
+                            case RefreshDataMessage.DataTypes.PodSettings:
                                 result.Items.Add(new Model.Cache.PodSetting(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.BillAdditionImport:
+                            case RefreshDataMessage.DataTypes.BillAdditionImports:
                                 result.Items.Add(new Model.Cache.BillAdditionImport(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.BillAdditionImportFormat:
+                            case RefreshDataMessage.DataTypes.BillAdditionImportFormats:
                                 result.Items.Add(new Model.Cache.BillAdditionImportFormat(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.PodColumnControl:
+                            case RefreshDataMessage.DataTypes.PodColumnControls:
                                 result.Items.Add(new Model.Cache.PodColumnControl(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.Report:
+                            case RefreshDataMessage.DataTypes.Reports:
                                 result.Items.Add(new Model.Cache.Report(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.PriceItemSetting:
+                            case RefreshDataMessage.DataTypes.PriceItemSettings:
                                 result.Items.Add(new Model.Cache.PriceItemSetting(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.PriceItemColumnControl:
+                            case RefreshDataMessage.DataTypes.PriceItemColumnControls:
                                 result.Items.Add(new Model.Cache.PriceItemColumnControl(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.PackageSetting:
+                            case RefreshDataMessage.DataTypes.PackageSettings:
                                 result.Items.Add(new Model.Cache.PackageSetting(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.DangerousGoodsSetting:
+                            case RefreshDataMessage.DataTypes.DangerousGoodsSettings:
                                 result.Items.Add(new Model.Cache.DangerousGoodsSetting(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.DangerousGoodsColumnControl:
+                            case RefreshDataMessage.DataTypes.DangerousGoodsColumnControls:
                                 result.Items.Add(new Model.Cache.DangerousGoodsColumnControl(row));
                                 break;
 
-                            case RefreshDataMessage.DataTypes.Region:
+                            case RefreshDataMessage.DataTypes.Regions:
                                 result.Items.Add(new Model.Cache.Region(row, result.OFF_Id));
                                 break;
                             case RefreshDataMessage.DataTypes.PriceServiceType:
                                 result.Items.Add(new Model.Cache.PriceServiceType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OrderServiceType:
+                            case RefreshDataMessage.DataTypes.OrderServiceTypes:
                                 result.Items.Add(new Model.Cache.OrderServiceType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ApplicationUser:
+                            case RefreshDataMessage.DataTypes.ApplicationUsers:
                                 result.Items.Add(new Model.Cache.ApplicationUser(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.Trail:
+                            case RefreshDataMessage.DataTypes.Trails:
                                 result.Items.Add(new Model.Cache.Trail(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Payer:
+                            case RefreshDataMessage.DataTypes.Payers:
                                 result.Items.Add(new Model.Cache.Payer(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DeliveryOption:
+                            case RefreshDataMessage.DataTypes.DeliveryOptions:
                                 result.Items.Add(new Model.Cache.DeliveryOption(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.QuerySet:
+                            case RefreshDataMessage.DataTypes.QuerySets:
                                 result.Items.Add(new Model.Cache.QuerySet(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.AccountingProject:
+                            case RefreshDataMessage.DataTypes.AccountingProjects:
                                 result.Items.Add(new Model.Cache.AccountingProject(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DamageReason:
+                            case RefreshDataMessage.DataTypes.DamageReasons:
                                 result.Items.Add(new Model.Cache.DamageReason(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DamageTypeEvent:
+                            case RefreshDataMessage.DataTypes.DamageTypeEvents:
                                 result.Items.Add(new Model.Cache.DamageTypeEvent(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DamageEvent:
+                            case RefreshDataMessage.DataTypes.DamageEvents:
                                 result.Items.Add(new Model.Cache.DamageEvent(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DamageType:
+                            case RefreshDataMessage.DataTypes.DamageTypes:
                                 result.Items.Add(new Model.Cache.DamageType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Holiday:
+                            case RefreshDataMessage.DataTypes.Holidays:
                                 result.Items.Add(new Model.Cache.Holiday(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.GISProvider:
+                            case RefreshDataMessage.DataTypes.GisProviders:
                                 result.Items.Add(new Model.Cache.GISProvider(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RouteGroup:
+                            case RefreshDataMessage.DataTypes.RouteGroups:
                                 result.Items.Add(new Model.Cache.RouteGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceVehicleType:
+                            case RefreshDataMessage.DataTypes.PriceVehicleTypes:
                                 result.Items.Add(new Model.Cache.PriceVehicleType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Country:
+                            case RefreshDataMessage.DataTypes.Countries:
                                 result.Items.Add(new Model.Cache.Country(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ServiceList:
+                            case RefreshDataMessage.DataTypes.ServiceLists:
                                 result.Items.Add(new Model.Cache.ServiceList(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceList:
+                            case RefreshDataMessage.DataTypes.PriceLists:
                                 result.Items.Add(new Model.Cache.PriceList(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PodType:
+                            case RefreshDataMessage.DataTypes.PodTypes:
                                 result.Items.Add(new Model.Cache.PodType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceCollectionCalculation:
+                            case RefreshDataMessage.DataTypes.PriceCollectionCalculations:
                                 result.Items.Add(new Model.Cache.PriceCollectionCalculation(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Currency:
+                            case RefreshDataMessage.DataTypes.Currencies:
                                 result.Items.Add(new Model.Cache.Currency(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceZone:
+                            case RefreshDataMessage.DataTypes.PriceZones:
                                 result.Items.Add(new Model.Cache.PriceZone(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DeliveryInvoiceStatus:
+                            case RefreshDataMessage.DataTypes.DeliveryInvoiceStatuses:
                                 result.Items.Add(new Model.Cache.DeliveryInvoiceStatus(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DeliveryCreateType:
+                            case RefreshDataMessage.DataTypes.DeliveryCreateTypes:
                                 result.Items.Add(new Model.Cache.DeliveryCreateType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CapacityType:
+                            case RefreshDataMessage.DataTypes.CapacityTypes:
                                 result.Items.Add(new Model.Cache.CapacityType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.LooseItemType:
+                            case RefreshDataMessage.DataTypes.LooseItemTypes:
                                 result.Items.Add(new Model.Cache.LooseItemType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.BankAccount:
+                            case RefreshDataMessage.DataTypes.BankAccounts:
                                 result.Items.Add(new Model.Cache.BankAccount(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.TaxRate:
+                            case RefreshDataMessage.DataTypes.TaxRates:
                                 result.Items.Add(new Model.Cache.TaxRate(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.CorrectionCommentType:
+                            case RefreshDataMessage.DataTypes.CorrectionCommentTypes:
                                 result.Items.Add(new Model.Cache.CorrectionCommentType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Product:
+                            case RefreshDataMessage.DataTypes.Products:
                                 result.Items.Add(new Model.Cache.Product(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.GeoZone:
+                            case RefreshDataMessage.DataTypes.GeoZones:
                                 result.Items.Add(new Model.Cache.GeoZone(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceCollection:
+                            case RefreshDataMessage.DataTypes.PriceCollections:
                                 result.Items.Add(new Model.Cache.PriceCollection(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OrderConsolidationType:
+                            case RefreshDataMessage.DataTypes.OrderConsolidationTypes:
                                 result.Items.Add(new Model.Cache.OrderConsolidationType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceZoneGeoZone:
+                            case RefreshDataMessage.DataTypes.PriceZoneGeoZones:
                                 result.Items.Add(new Model.Cache.PriceZoneGeoZone(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceListServiceType:
+                            case RefreshDataMessage.DataTypes.PriceListServiceTypes:
                                 result.Items.Add(new Model.Cache.PriceListServiceType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FileStorageFileType:
+                            case RefreshDataMessage.DataTypes.FileStorageFileTypes:
                                 result.Items.Add(new Model.Cache.FileStorageFileType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerDeliveryOption:
+                            case RefreshDataMessage.DataTypes.CustomerDeliveryOptions:
                                 result.Items.Add(new Model.Cache.CustomerDeliveryOption(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DriverMessageStatus:
+                            case RefreshDataMessage.DataTypes.DriverMessageStatuses:
                                 result.Items.Add(new Model.Cache.DriverMessageStatus(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceAddServiceType:
+                            case RefreshDataMessage.DataTypes.PriceAddServiceTypes:
                                 result.Items.Add(new Model.Cache.PriceAddServiceType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ShipmentSyncStatus:
+                            case RefreshDataMessage.DataTypes.ShipmentSyncStatuses:
                                 result.Items.Add(new Model.Cache.ShipmentSyncStatus(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ShipmentType:
+                            case RefreshDataMessage.DataTypes.ShipmentTypes:
                                 result.Items.Add(new Model.Cache.ShipmentType(row));
                                 break;
                             case RefreshDataMessage.DataTypes.Status:
                                 result.Items.Add(new Model.Cache.Status(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.VehicleType:
+                            case RefreshDataMessage.DataTypes.VehicleTypes:
                                 result.Items.Add(new Model.Cache.VehicleType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ZoneDirectionCode:
+                            case RefreshDataMessage.DataTypes.ZoneDirectionCodes:
                                 result.Items.Add(new Model.Cache.ZoneDirectionCode(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.GeoZoneCollection:
+                            case RefreshDataMessage.DataTypes.GeoZoneCollections:
                                 result.Items.Add(new Model.Cache.GeoZoneCollection(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceZoneCollection:
+                            case RefreshDataMessage.DataTypes.PriceZoneCollections:
                                 result.Items.Add(new Model.Cache.PriceZoneCollection(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ReportObject:
+                            case RefreshDataMessage.DataTypes.ReportObjects:
                                 result.Items.Add(new Model.Cache.ReportObject(row));
                                 break;
                             case RefreshDataMessage.DataTypes.StateWindowSettings:
                                 result.Items.Add(new Model.Cache.StateWindowSettings(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.StateWindowFilter:
+                            case RefreshDataMessage.DataTypes.StateWindowFilters:
                                 result.Items.Add(new Model.Cache.StateWindowFilter(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.StateWindowColumn:
+                            case RefreshDataMessage.DataTypes.StateWindowColumns:
                                 result.Items.Add(new Model.Cache.StateWindowColumn(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.AddressPositionAccuracy:
+                            case RefreshDataMessage.DataTypes.AddressPositionAccuracies:
                                 result.Items.Add(new Model.Cache.AddressPositionAccuracy(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DeliveryLifeCycle:
+                            case RefreshDataMessage.DataTypes.DeliveryLifeCycles:
                                 result.Items.Add(new Model.Cache.DeliveryLifeCycle(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.DeliveryStatusInformation:
+                            case RefreshDataMessage.DataTypes.DeliveryStatusInformations:
                                 result.Items.Add(new Model.Cache.DeliveryStatusInformation(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ExternalDataTransfer:
+                            case RefreshDataMessage.DataTypes.ExternalDataTransfers:
                                 result.Items.Add(new Model.Cache.ExternalDataTransfer(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.UserOfficeSetting:
+                            case RefreshDataMessage.DataTypes.UserOfficeSettings:
                                 result.Items.Add(new Model.Cache.UserOfficeSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.EconomicUnit1:
+                            case RefreshDataMessage.DataTypes.EconomicUnit1s:
                                 result.Items.Add(new Model.Cache.EconomicUnit1(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.EconomicUnit2:
+                            case RefreshDataMessage.DataTypes.EconomicUnit2s:
                                 result.Items.Add(new Model.Cache.EconomicUnit2(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.EconomicUnit3:
+                            case RefreshDataMessage.DataTypes.EconomicUnit3s:
                                 result.Items.Add(new Model.Cache.EconomicUnit3(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.EconomicUnit4:
+                            case RefreshDataMessage.DataTypes.EconomicUnit4s:
                                 result.Items.Add(new Model.Cache.EconomicUnit4(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.EconomicUnit5:
+                            case RefreshDataMessage.DataTypes.EconomicUnit5s:
                                 result.Items.Add(new Model.Cache.EconomicUnit5(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.Form:
+                            case RefreshDataMessage.DataTypes.Forms:
                                 result.Items.Add(new Model.Cache.Form(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Bank:
+                            case RefreshDataMessage.DataTypes.Banks:
                                 result.Items.Add(new Model.Cache.Bank(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerCategory:
+                            case RefreshDataMessage.DataTypes.CustomerCategories:
                                 result.Items.Add(new Model.Cache.CustomerCategory(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InterCompanyCode:
+                            case RefreshDataMessage.DataTypes.InterCompanyCodes:
                                 result.Items.Add(new Model.Cache.InterCompanyCode(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.MessageGroup:
+                            case RefreshDataMessage.DataTypes.MessageGroups:
                                 result.Items.Add(new Model.Cache.MessageGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerCostPool:
+                            case RefreshDataMessage.DataTypes.CustomerCostPools:
                                 result.Items.Add(new Model.Cache.CustomerCostPool(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerStatisticalGroup:
+                            case RefreshDataMessage.DataTypes.CustomerStatisticalGroups:
                                 result.Items.Add(new Model.Cache.CustomerStatisticalGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.WeightCalculation:
+                            case RefreshDataMessage.DataTypes.WeightCalculations:
                                 result.Items.Add(new Model.Cache.WeightCalculation(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ServiceTimeGroup:
+                            case RefreshDataMessage.DataTypes.ServiceTimeGroups:
                                 result.Items.Add(new Model.Cache.ServiceTimeGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PackageIdCalculation:
+                            case RefreshDataMessage.DataTypes.PackageIdCalculations:
                                 result.Items.Add(new Model.Cache.PackageIdCalculation(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PackageIdExtension:
+                            case RefreshDataMessage.DataTypes.PackageIdExtensions:
                                 result.Items.Add(new Model.Cache.PackageIdExtension(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FuelExtraGroup:
+                            case RefreshDataMessage.DataTypes.FuelExtraGroups:
                                 result.Items.Add(new Model.Cache.FuelExtraGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CurrencyExtraGroup:
+                            case RefreshDataMessage.DataTypes.CurrencyExtraGroups:
                                 result.Items.Add(new Model.Cache.CurrencyExtraGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RouteType:
+                            case RefreshDataMessage.DataTypes.RouteTypes:
                                 result.Items.Add(new Model.Cache.RouteType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceAdminFeeGroup:
+                            case RefreshDataMessage.DataTypes.InvoiceAdminFeeGroups:
                                 result.Items.Add(new Model.Cache.InvoiceAdminFeeGroup(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoicePaymentCondition:
+                            case RefreshDataMessage.DataTypes.InvoicePaymentConditions:
                                 result.Items.Add(new Model.Cache.InvoicePaymentCondition(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceInterestRate:
+                            case RefreshDataMessage.DataTypes.InvoiceInterestRates:
                                 result.Items.Add(new Model.Cache.InvoiceInterestRate(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerInvoiceInterval:
+                            case RefreshDataMessage.DataTypes.CustomerInvoiceIntervals:
                                 result.Items.Add(new Model.Cache.CustomerInvoiceInterval(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceTemplateScheme:
+                            case RefreshDataMessage.DataTypes.InvoiceTemplateSchemes:
                                 result.Items.Add(new Model.Cache.InvoiceTemplateScheme(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceType:
+                            case RefreshDataMessage.DataTypes.InvoiceTypes:
                                 result.Items.Add(new Model.Cache.InvoiceType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceExportCollectionSetting:
+                            case RefreshDataMessage.DataTypes.InvoiceExportCollectionSettings:
                                 result.Items.Add(new Model.Cache.InvoiceExportCollectionSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Supplier:
+                            case RefreshDataMessage.DataTypes.Suppliers:
                                 result.Items.Add(new Model.Cache.Supplier(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CompactCustomer:
+                            case RefreshDataMessage.DataTypes.CompactCustomers:
                                 result.Items.Add(new Model.Cache.CompactCustomer(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.AccountsReceivableGroup:
+                            case RefreshDataMessage.DataTypes.AccountsReceivableGroups:
                                 result.Items.Add(new Model.Cache.AccountsReceivableGroup(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.InternetOrderSetting:
+                            case RefreshDataMessage.DataTypes.InternetOrderSettings:
                                 result.Items.Add(new Model.Cache.InternetOrderSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.WebStyleSheet:
+                            case RefreshDataMessage.DataTypes.WebStyleSheets:
                                 result.Items.Add(new Model.Cache.WebStyleSheet(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Image:
+                            case RefreshDataMessage.DataTypes.Images:
                                 result.Items.Add(new Model.Cache.Image(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceRoundingType:
+                            case RefreshDataMessage.DataTypes.PriceRoundingTypes:
                                 result.Items.Add(new Model.Cache.PriceRoundingType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.AddressSetting:
+                            case RefreshDataMessage.DataTypes.AddressSettings:
                                 result.Items.Add(new Model.Cache.AddressSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ResourcePriceAccess:
+                            case RefreshDataMessage.DataTypes.ResourcePriceAccesses:
                                 result.Items.Add(new Model.Cache.ResourcePriceAccess(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SupplierBillExportCollectionSetting:
+                            case RefreshDataMessage.DataTypes.SupplierBillExportCollectionSettings:
                                 result.Items.Add(new Model.Cache.SupplierBillExportCollectionSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.BillAdditionType:
+                            case RefreshDataMessage.DataTypes.BillAdditionTypes:
                                 result.Items.Add(new Model.Cache.BillAdditionType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ConsignmentCostSplit:
+                            case RefreshDataMessage.DataTypes.ConsignmentCostSplits:
                                 result.Items.Add(new Model.Cache.ConsignmentCostSplit(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PaymentImporter:
+                            case RefreshDataMessage.DataTypes.PaymentImporters:
                                 result.Items.Add(new Model.Cache.PaymentImporter(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OrderReceptionRule:
+                            case RefreshDataMessage.DataTypes.OrderReceptionRules:
                                 result.Items.Add(new Model.Cache.OrderReceptionRule(row));
                                 break;
                             case RefreshDataMessage.DataTypes.InvoiceNumberSeries:
                                 result.Items.Add(new Model.Cache.InvoiceNumberSeries(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.MaterialSitePriceCollectionCalculation:
+                            case RefreshDataMessage.DataTypes.MaterialSitePriceCollectionCalculations:
                                 result.Items.Add(new Model.Cache.MaterialSitePriceCollectionCalculation(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SalesLedgerExportTransform:
+                            case RefreshDataMessage.DataTypes.SalesLedgerExportTransforms:
                                 result.Items.Add(new Model.Cache.SalesLedgerExportTransform(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PackageColumnControl:
+                            case RefreshDataMessage.DataTypes.PackageColumnControls:
                                 // PackageColumnControl is given its office by setting a property
                                 // after it is built, not through its constructor. The result is
                                 // the same as the office-taking constructors used for the other
@@ -532,175 +531,175 @@ namespace Cyritia.Main.Server
                                 pcc.OFF_Id = result.OFF_Id;
                                 result.Items.Add(pcc);
                                 break;
-                            case RefreshDataMessage.DataTypes.PackageColumnControlSetting:
+                            case RefreshDataMessage.DataTypes.PackageColumnControlSettings:
                                 result.Items.Add(new Model.Cache.PackageColumnControlSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PaymentImport:
+                            case RefreshDataMessage.DataTypes.PaymentImports:
                                 result.Items.Add(new Model.Cache.PaymentImport(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SupplierBillExport:
+                            case RefreshDataMessage.DataTypes.SupplierBillExports:
                                 result.Items.Add(new Model.Cache.SupplierBillExport(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SupplierBillInterval:
+                            case RefreshDataMessage.DataTypes.SupplierBillIntervals:
                                 result.Items.Add(new Model.Cache.SupplierBillInterval(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SupplierBillPeriodType:
+                            case RefreshDataMessage.DataTypes.SupplierBillPeriodTypes:
                                 result.Items.Add(new Model.Cache.SupplierBillPeriodType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceExportMethod:
+                            case RefreshDataMessage.DataTypes.InvoiceExportMethods:
                                 result.Items.Add(new Model.Cache.InvoiceExportMethod(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SupplierBillExportType:
+                            case RefreshDataMessage.DataTypes.SupplierBillExportTypes:
                                 result.Items.Add(new Model.Cache.SupplierBillExportType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RoundingRuleSet:
+                            case RefreshDataMessage.DataTypes.RoundingRuleSets:
                                 result.Items.Add(new Model.Cache.RoundingRuleSet(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.LengthRuleSet:
+                            case RefreshDataMessage.DataTypes.LengthRuleSets:
                                 result.Items.Add(new Model.Cache.LengthRuleSet(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceItem:
+                            case RefreshDataMessage.DataTypes.InvoiceItems:
                                 result.Items.Add(new Model.Cache.InvoiceItem(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PaymentOccasion:
+                            case RefreshDataMessage.DataTypes.PaymentOccasions:
                                 result.Items.Add(new Model.Cache.PaymentOccasion(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SupplierBillPeriod:
+                            case RefreshDataMessage.DataTypes.SupplierBillPeriods:
                                 result.Items.Add(new Model.Cache.SupplierBillPeriod(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.InvoiceExport:
+                            case RefreshDataMessage.DataTypes.InvoiceExports:
                                 result.Items.Add(new Model.Cache.InvoiceExport(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.NotificationStatus:
+                            case RefreshDataMessage.DataTypes.NotificationStatuss:
                                 result.Items.Add(new Model.Cache.NotificationStatus(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Terminology:
+                            case RefreshDataMessage.DataTypes.Terminologies:
                                 result.Items.Add(new Model.Cache.Terminology(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.BinaryDataProgram:
+                            case RefreshDataMessage.DataTypes.BinaryDataPrograms:
                                 result.Items.Add(new Model.Cache.BinaryDataProgram(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PodTypeSpawn:
+                            case RefreshDataMessage.DataTypes.PodTypeSpawns:
                                 result.Items.Add(new Model.Cache.PodTypeSpawn(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PodTypeSpawnPackageCopyMode:
+                            case RefreshDataMessage.DataTypes.PodTypeSpawnPackageCopyModes:
                                 result.Items.Add(new Model.Cache.PodTypeSpawnPackageCopyMode(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PodTypeSpawnType:
+                            case RefreshDataMessage.DataTypes.PodTypeSpawnTypes:
                                 result.Items.Add(new Model.Cache.PodTypeSpawnType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RoutingAttribute:
+                            case RefreshDataMessage.DataTypes.RoutingAttributes:
                                 result.Items.Add(new Model.Cache.RoutingAttribute(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerImportSetting:
+                            case RefreshDataMessage.DataTypes.CustomerImportSettings:
                                 result.Items.Add(new Model.Cache.CustomerImportSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RouteOptimizerColumnControl:
+                            case RefreshDataMessage.DataTypes.RouteOptimizerColumnControls:
                                 result.Items.Add(new Model.Cache.RouteOptimizerColumnControl(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RouteOptimizerSetting:
+                            case RefreshDataMessage.DataTypes.RouteOptimizerSettings:
                                 result.Items.Add(new Model.Cache.RouteOptimizerSetting(row));
                                 break;
                             case RefreshDataMessage.DataTypes.PriceDiscount:
                                 result.Items.Add(new Model.Cache.PriceDiscount(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ColorType:
+                            case RefreshDataMessage.DataTypes.ColorTypes:
                                 result.Items.Add(new Model.Cache.ColorType(row));
                                 break;
                             case RefreshDataMessage.DataTypes.HomeDeliverySetting:
                                 result.Items.Add(new Model.Cache.HomeDeliverySetting(row, result.OFF_Id));
                                 break;
-                            case RefreshDataMessage.DataTypes.FerryBooking:
+                            case RefreshDataMessage.DataTypes.FerryBookings:
                                 result.Items.Add(new Model.Cache.FerryBooking(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FerryDeparture:
+                            case RefreshDataMessage.DataTypes.FerryDepartures:
                                 result.Items.Add(new Model.Cache.FerryDeparture(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FerryBookingResource:
+                            case RefreshDataMessage.DataTypes.FerryBookingResources:
                                 result.Items.Add(new Model.Cache.FerryBookingResource(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.StateWindowWindow:
+                            case RefreshDataMessage.DataTypes.StateWindowWindows:
                                 result.Items.Add(new Model.Cache.StateWindowWindow(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.StateWindowPane:
+                            case RefreshDataMessage.DataTypes.StateWindowPanes:
                                 result.Items.Add(new Model.Cache.StateWindowPane(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FerryBookingStatus:
+                            case RefreshDataMessage.DataTypes.FerryBookingStatuses:
                                 result.Items.Add(new Model.Cache.FerryBookingStatus(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OrderCheckSettingSearch:
+                            case RefreshDataMessage.DataTypes.OrderCheckSettingSearches:
                                 result.Items.Add(new Model.Cache.OrderCheckSettingSearch(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.OrderTabItem:
+                            case RefreshDataMessage.DataTypes.OrderTabItems:
                                 result.Items.Add(new Model.Cache.OrderTabItem(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.TimeType:
+                            case RefreshDataMessage.DataTypes.TimeTypes:
                                 result.Items.Add(new Model.Cache.TimeType(row));
                                 break;
                             case RefreshDataMessage.DataTypes.ResourcePositionSchedule:
                                 result.Items.Add(new Model.Cache.ResourcePositionSchedule(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.CustomerExportSetting:
+                            case RefreshDataMessage.DataTypes.CustomerExportSettings:
                                 result.Items.Add(new Model.Cache.CustomerExportSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.HomeDeliveryStatus:
+                            case RefreshDataMessage.DataTypes.HomeDeliveryStatuss:
                                 result.Items.Add(new Model.Cache.HomeDeliveryStatus(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.NotificationPreferenceSelection:
+                            case RefreshDataMessage.DataTypes.NotificationPreferenceSelections:
                                 result.Items.Add(new Model.Cache.NotificationPreferenceSelection(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RouteOptimizerColumnControlSetting:
+                            case RefreshDataMessage.DataTypes.RouteOptimizerColumnControlSettings:
                                 result.Items.Add(new Model.Cache.RouteOptimizerColumnControlSetting(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.MaterialSite:
+                            case RefreshDataMessage.DataTypes.MaterialSites:
                                 result.Items.Add(new Model.Cache.MaterialSite(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FileStorageType:
+                            case RefreshDataMessage.DataTypes.FileStorageTypes:
                                 result.Items.Add(new Model.Cache.FileStorageType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.FileStorage:
+                            case RefreshDataMessage.DataTypes.FileStorages:
                                 result.Items.Add(new Model.Cache.FileStorage(row));
                                 break;
                             case RefreshDataMessage.DataTypes.SystemData:
                                 result.Items.Add(new Model.Cache.SystemData(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.NotificationReceiver:
+                            case RefreshDataMessage.DataTypes.NotificationReceivers:
                                 result.Items.Add(new Model.Cache.NotificationReceiver(row));
                                 break;  
-                            case RefreshDataMessage.DataTypes.NotificationTrigger:
+                            case RefreshDataMessage.DataTypes.NotificationTriggers:
                                 result.Items.Add(new Model.Cache.NotificationTrigger(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ApiObject:
+                            case RefreshDataMessage.DataTypes.ApiObjects:
                                 result.Items.Add(new Model.Cache.ApiObject(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Query:
+                            case RefreshDataMessage.DataTypes.Queries:
                                 result.Items.Add(new Model.Cache.Query(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Fuel:
+                            case RefreshDataMessage.DataTypes.Fuels:
                                 result.Items.Add(new Model.Cache.Fuel(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RouteDeliveryOption:
+                            case RefreshDataMessage.DataTypes.RouteDeliveryOptions:
                                 result.Items.Add(new Model.Cache.RouteDeliveryOption(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceServiceTypeDeliveryOption:
+                            case RefreshDataMessage.DataTypes.PriceServiceTypeDeliveryOptions:
                                 result.Items.Add(new Model.Cache.PriceServiceTypeDeliveryOption(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ExternalDataApiQueryType:
+                            case RefreshDataMessage.DataTypes.ExternalDataApiQueryTypes:
                                 result.Items.Add(new Model.Cache.ExternalDataApiQueryType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RuralDistrict:
+                            case RefreshDataMessage.DataTypes.RuralDistrics:
                                 result.Items.Add(new Model.Cache.RuralDistrict(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.PriceDimension:
+                            case RefreshDataMessage.DataTypes.PriceDimensions:
                                 result.Items.Add(new Model.Cache.PriceDimension(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.EmissionFactor:
+                            case RefreshDataMessage.DataTypes.EmissionFactors:
                                 result.Items.Add(new Model.Cache.EmissionFactor(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.RoadTollGrouping:
+                            case RefreshDataMessage.DataTypes.RoadTollGroupings:
                                 result.Items.Add(new Model.Cache.RoadTollGrouping(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.Tariff:
+                            case RefreshDataMessage.DataTypes.Tariffs:
                                 result.Items.Add(new Model.Cache.Tariff(row));
                                 break;
                             // A data type that has no case here still produces a container with

@@ -32,7 +32,7 @@ namespace Cyritia.Main.Server
         [MethodAccess(AOB_AccessObject.KartorV2Optimering, ACL_AccessLevel.Write)]
         [MethodAccess(AOB_AccessObject.Konfiguration, ACL_AccessLevel.Write)]
         [MethodAccess(AOB_AccessObject.Planering, ACL_AccessLevel.Write)]
-        [MethodAccess(AOB_AccessObject.Dispatcher, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.Dispatch, ACL_AccessLevel.Write)]
         [MethodAccess(AOB_AccessObject.Nightrun, ACL_AccessLevel.Write)]
         [MethodAccess(AOB_AccessObject.HandheldPlus, ACL_AccessLevel.Write)]
         [ReferenceIdValue]

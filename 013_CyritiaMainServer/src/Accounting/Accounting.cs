@@ -18,7 +18,7 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AOB_AccessObject.AOB_Customer, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
     public InvoiceHeader? GetInvoice(int OFF_Id, int INH_Id, int ASC_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -46,7 +46,7 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
         return invoiceHeader;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Supplier, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.Suppliers, ACL_AccessLevel.Write)]
     public SupplierBill? GetSupplierBill(int OFF_Id, int SBI_Id, int ASC_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -258,7 +258,7 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
         return (orders, prices);
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Customer, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
     public (Dictionary<int, Delivery> orders, List<Price> prices) GetOrdersAndPricesForInvoice(int OFF_Id, int INH_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -286,7 +286,7 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
         return LoadOrdersAndPrices(ds);
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Supplier, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.Suppliers, ACL_AccessLevel.Write)]
     public (Dictionary<int, Delivery> orders, List<Price> prices) GetOrdersAndPricesForSupplierBill(int OFF_Id, int SBI_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -321,7 +321,7 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
             delivery.CCS_Id = (CCS_ConsignmentCostSplit)CNT_CCS_Id;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Supplier, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.Suppliers, ACL_AccessLevel.Write)]
     public bool DeleteAndSaveBillTransactions(int OFF_Id,
                                               int SBI_Id,
                                               int SLT_SLB_Id,
@@ -374,7 +374,7 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
         }
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Customer, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
     public bool SaveTransaction(int OFF_Id, int SLT_SLB_Id, int SLT_REG_Id, LocalDate SLT_Date, List<TransactionItem> transactionItems)
     {
         // With a null transaction the save runs outside any enclosing transaction. Only the
@@ -520,9 +520,9 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
             return false;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Customer, ACL_AccessLevel.Read)]
-    [MethodAccess(AOB_AccessObject.AOB_Supplier, ACL_AccessLevel.Write)]
-    [MethodAccess(AOB_AccessObject.AOB_API, ACL_AccessLevel.Full)]
+    [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Suppliers, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.Api, ACL_AccessLevel.Full)]
     public List<AccountingRule> GetRulesForOrders(List<OfficeIdAndId> PCC_Ids,
                                                   List<OfficeIdAndId> CUS_Ids,
                                                   List<OfficeIdAndId> PLI_Ids,
@@ -582,17 +582,17 @@ public class Accounting(IDatabaseAccess databaseAccess) : IAccounting
         return accountingRules;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Customer, ACL_AccessLevel.Read)]
-    [MethodAccess(AOB_AccessObject.AOB_Supplier, ACL_AccessLevel.Write)]
-    [MethodAccess(AOB_AccessObject.AOB_API, ACL_AccessLevel.Full)]
+    [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Suppliers, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.Api, ACL_AccessLevel.Full)]
     public List<Taxrate> GetTaxrates()
     {
         return _databaseAccess.ExecuteModels<Taxrate>("k2_slt_get_taxrates");
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Customer, ACL_AccessLevel.Read)]
-    [MethodAccess(AOB_AccessObject.AOB_Supplier, ACL_AccessLevel.Write)]
-    [MethodAccess(AOB_AccessObject.AOB_API, ACL_AccessLevel.Full)]
+    [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Suppliers, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.Api, ACL_AccessLevel.Full)]
     public List<PriceAccountingType> GetAccountingTypes()
     {
         return _databaseAccess.ExecuteModels<PriceAccountingType>("k2_slt_get_accounting_types");

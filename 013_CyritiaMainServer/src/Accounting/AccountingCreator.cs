@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Accounting
         }
 
         [MethodAccess(AOB_AccessObject.MAIN_SalesLedgerTransactions, ACL_AccessLevel.Read)]
-        [MethodAccess(AOB_AccessObject.MAIN_Delivery, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
         public List<TransactionItem> GetAccountingPreview(Delivery order, List<Price> prices, int ASC_Id, int OFF_CUR_Id, int OFF_MRT_Id, int OFF_CAC_Id, bool OFF_AccountingUseOrderRegion, bool invoice, bool useInternalAccounting)
         {
             var pricesList = prices;
@@ -172,8 +172,8 @@ namespace Cyritia.Main.Server.Accounting
             return success;
         }
 
-        [MethodAccess(AOB_AccessObject.MAIN_Invoice, ACL_AccessLevel.Create)]
-        [MethodAccess(AOB_AccessObject.MAIN_Invoice, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Create)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Write)]
         public bool CreateInvoiceAccounting(int OFF_Id, int INH_Id, int ASC_Id, int USR_Id, string IPT_Name)
         {
             var invoice = _serverAccounting.GetInvoice(OFF_Id, INH_Id, ASC_Id);
@@ -781,7 +781,7 @@ namespace Cyritia.Main.Server.Accounting
             }
         }
 
-        [MethodAccess(AOB_AccessObject.MAIN_SupplierBills, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.SupplierBill, ACL_AccessLevel.Write)]
         public bool CreateSupplierBillAccounting(int OFF_Id, int SBI_Id, int ASC_Id, int USR_Id)
         {
             var ordersAndPrices = _serverAccounting.GetOrdersAndPricesForSupplierBill(OFF_Id, SBI_Id);
@@ -1210,7 +1210,7 @@ namespace Cyritia.Main.Server.Accounting
                 }
             }
 
-            if (accounting.PRI_PPT_Id == (int)PPT_PricePriceType.AddedServices || accounting.DEX_Id != 0)
+            if (accounting.PRI_PPT_Id == (int)PPT_PricePriceType.AddService || accounting.DEX_Id != 0)
             {
                 if (rule.ACR_ART_Id == ART_AccountingRuleTarget.DirectExpense)
                 {
@@ -1326,7 +1326,7 @@ namespace Cyritia.Main.Server.Accounting
                 PAE_PriceAccountingType.Employee                       => rule.ACR_EMP_Id == accounting.EMP_Id && rule.ACR_OFF_Id_Resource == accounting.OFF_Id_Resource && rule.ACR_EMP_Id != 0,
                 PAE_PriceAccountingType.ContactedBroker                => rule.ACR_SCO_Id == accounting.SCO_Id && rule.ACR_OFF_Id_Resource == accounting.OFF_Id_Resource && rule.ACR_SCO_Id != 0,
                 PAE_PriceAccountingType.LoadReferenceConsignee         => rule.ACR_CON_Id == accounting.CON_Id && rule.ACR_CON_Id != 0,
-                PAE_PriceAccountingType.PriceList                      => rule.ACR_PLI_Id == accounting.PLI_Id && rule.ACR_PLI_Id != 0,
+                PAE_PriceAccountingType.Pricelist                      => rule.ACR_PLI_Id == accounting.PLI_Id && rule.ACR_PLI_Id != 0,
                 PAE_PriceAccountingType.PriceAddition                  => rule.ACR_PAT_Id == accounting.PAT_Id && rule.ACR_PAT_Id != 0,
                 PAE_PriceAccountingType.PriceExpense                   => rule.ACR_PET_Id == accounting.PET_Id && rule.ACR_PET_Id != 0,
                 PAE_PriceAccountingType.Office                         => rule.ACR_ASC_Id == ASC_Id && rule.ACR_ASC_Id != 0,
@@ -1403,7 +1403,7 @@ namespace Cyritia.Main.Server.Accounting
                 {
                     if (address.ADR_SharingFactor != 0)
                     {
-                        ADR_RCU_Id = order.ResourceCreditingUnits.FirstOrDefault(x => x.RCU_ADR_Id == price.PRI_ADR_Id && x.RCU_RCT_Id == (int)RCT_ResourceCreditingType.DistributedGeneral)?.RCU_Id ?? 0;
+                        ADR_RCU_Id = order.ResourceCreditingUnits.FirstOrDefault(x => x.RCU_ADR_Id == price.PRI_ADR_Id && x.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.DistributedGeneral)?.RCU_Id ?? 0;
                     }
                 }
             }
@@ -1433,7 +1433,7 @@ namespace Cyritia.Main.Server.Accounting
                             (rcuOther.RCU_EMP_Id != 0 && rcuOther.RCU_EMP_Id == rcu.RCU_EMP_Id && p == MRT_MasterResourceType.Employee) ||
                             (rcuOther.RCU_VHC_Id != 0 && rcuOther.RCU_VHC_Id == rcu.RCU_VHC_Id && p == MRT_MasterResourceType.Vehicle))
                         {
-                            if (rcuOther.RCU_RCT_Id != (int)RCT_ResourceCreditingType.Distributed)
+                            if (rcuOther.RCU_RCT_Id != (int)RCT_ResourceCreditingUnitType.Distributed)
                             {
                                 var shipment = order.Shipments.FirstOrDefault(x => x.SHI_Id == rcuOther.RCU_SHI_Id);
                                 if (shipment != null)
@@ -1455,7 +1455,7 @@ namespace Cyritia.Main.Server.Accounting
                     var withoutDistributedGeneral = new List<(Shipment shipment, ResourceCreditingUnit rcu, decimal shipmentSharingFactor, decimal rcuCreditPart)>();
                     foreach (var rcu in order.ResourceCreditingUnits)
                     {
-                        if (rcu.RCU_RCT_Id != (int)RCT_ResourceCreditingType.Distributed)
+                        if (rcu.RCU_RCT_Id != (int)RCT_ResourceCreditingUnitType.Distributed)
                         {
                             var shipment = order.Shipments.FirstOrDefault(x => x.SHI_Id == rcu.RCU_SHI_Id);
                             if (shipment != null)
@@ -1472,7 +1472,7 @@ namespace Cyritia.Main.Server.Accounting
                     {
                         if (address.ADR_SharingFactor != 0)
                         {
-                            foreach (var rcu in order.ResourceCreditingUnits.Where(x => (x.RCU_ADR_Id == address.ADR_Id && x.RCU_RCT_Id != (int)RCT_ResourceCreditingType.Distributed)).ToList())
+                            foreach (var rcu in order.ResourceCreditingUnits.Where(x => (x.RCU_ADR_Id == address.ADR_Id && x.RCU_RCT_Id != (int)RCT_ResourceCreditingUnitType.Distributed)).ToList())
                             {
                                 accountingValues.Add((null, rcu, address.ADR_SharingFactor, rcu.RCU_CreditPart));
                             }
@@ -1533,7 +1533,7 @@ namespace Cyritia.Main.Server.Accounting
 
                     foreach (var rcu in order.ResourceCreditingUnits.Where(x => x.RCU_SHI_Id == shi.SHI_Id).ToList())
                     {
-                        if (rcu.RCU_RCT_Id != (int)RCT_ResourceCreditingType.Distributed)
+                        if (rcu.RCU_RCT_Id != (int)RCT_ResourceCreditingUnitType.Distributed)
                         {
                             parts.Add((shi, rcu, 1, rcu.RCU_CreditPart));
                         }
@@ -1555,7 +1555,7 @@ namespace Cyritia.Main.Server.Accounting
             {
                 var pas = order.PriceAddServices.FirstOrDefault(x => x.PAS_Id == price.PRI_PAS_Id);
                 var shi = order.Shipments.FirstOrDefault(x => x.SHI_Id == pas.PAS_SHI_Id);
-                var rcu = order.ResourceCreditingUnits.FirstOrDefault(x => x.RCU_PAS_Id == pas.PAS_Id && x.RCU_RCT_Id == (int)RCT_ResourceCreditingType.DistributedGeneral);
+                var rcu = order.ResourceCreditingUnits.FirstOrDefault(x => x.RCU_PAS_Id == pas.PAS_Id && x.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.DistributedGeneral);
                 accountingValues.Add((shi, rcu, 1, 1));
             }
 
@@ -1901,7 +1901,7 @@ namespace Cyritia.Main.Server.Accounting
 
                 // Purchase-component prices turn commission accounting off, so the tax-rate
                 // defaults do not add commission or tax accounts.
-                if (price.PRI_RPC_Id == (int)RPC_ResourcePriceComponent.Purchase)
+                if (price.PRI_RPC_Id == (int)RPC_ResourcePriceCopyMode.Purchase)
                 {
                     accountingUnit.NoCommissionAccounting = true;
                 }

@@ -86,7 +86,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion GetZone
         #region Customer Control
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public bool CheckCustomerCode(int OFF_Id, int CUS_Id, string CUS_CustomerCode)
         {
@@ -216,7 +216,7 @@ namespace Cyritia.Main.Server.Addresses
         /// Both delete rights are listed, for address maintenance and for customers.
         /// </summary>
         [MethodAccess(AOB_AccessObject.ADR_ADRS_MaintainAddresses, ACL_AccessLevel.Delete)]
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Delete)]
         public bool DeleteAddress(
             int OFF_Id,
             int CUS_Id,
@@ -269,7 +269,7 @@ namespace Cyritia.Main.Server.Addresses
         /// REG_Id defaults to 0 and is passed through as 0, not as null. The procedure must treat 0
         /// as "no region". The same default applies to the other customer multi-searches.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerCode(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {
@@ -284,7 +284,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion MultiSearchCustomerCode
         #region MultiSearchCustomerName
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerName(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {
@@ -297,7 +297,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion MultiSearchCustomerName
         #region MultiSearchCustomerPhone
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerPhone(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {
@@ -310,7 +310,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion MultiSearchCustomerPhone
         #region MultiSearchCustomerAddress
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerAddress(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {
@@ -323,7 +323,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion MultiSearchCustomerAddress
         #region MultiSearchCustomerZipCode
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerZipCode(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {
@@ -336,7 +336,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion MultiSearchCustomerZipCode
         #region MultiSearchCustomerCity
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerCity(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {
@@ -349,7 +349,7 @@ namespace Cyritia.Main.Server.Addresses
         }
         #endregion MultiSearchCustomerCity
         #region MultiSearchCustomerReference
-        [MethodAccess(AOB_AccessObject.CUS_Customer, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
         [MethodAccess(AOB_AccessObject.ADR_Address, ACL_AccessLevel.Read)]
         public DataSet MultiSearchCustomerReference(int OFF_Id, string keyWord, bool payersOnly, int REG_Id = 0)
         {

@@ -1,5 +1,6 @@
 using Microsoft.Data.SqlClient;
 using Cyritia.Main.Model.Economy.Invoices.InvoiceAdminFee;
+using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Api;
 

@@ -25,8 +25,8 @@ public class Delivery
     /// The two attributes give two separate access rules, one for dispatch delivery and one for the
     /// privileged system object, both only at read level though the method changes the trip status.
     /// </summary>
-    [MethodAccess(Dys_Dispatch_Delivery, ACL_Read)]
-    [MethodAccess(System_Privileged, ACL_Read)]
+    [MethodAccess(Dys_Dispatch_Delivery, Read)]
+    [MethodAccess(System_Privileged, Read)]
     public DataContainer SetTripStatus(int OFF_Id, int DEL_Id, int DEL_TST_Id)
     {
         var ds =

@@ -118,7 +118,7 @@ namespace Cyritia.Main.Server.Dispatching
       // ExecuteNonQuery, so a failure partway leaves earlier breaks already written.
       foreach (var WSB in workingSessionBreaks)
       {
-        if (WSB.SaveAction == ModelBase.SaveActions.SAVE)
+        if (WSB.SaveAction == ModelBase.SaveActions.Save)
         {
           _databaseAccess.ExecuteNonQuery("k2_wse_save_session_break",
                                                                   "OFF_Id", WSB.OFF_Id,
@@ -127,7 +127,7 @@ namespace Cyritia.Main.Server.Dispatching
                                                                   "WSB_StartBreak", WSB.WSB_StartBreak,
                                                                   "WSB_EndBreak", WSB.WSB_EndBreak);
         }
-        else if (WSB.SaveAction == ModelBase.SaveActions.DELETE)
+        else if (WSB.SaveAction == ModelBase.SaveActions.Delete)
         {
           _databaseAccess.ExecuteNonQuery("k2_wse_delete_session_break",
                                                                   "OFF_Id", WSB.OFF_Id,

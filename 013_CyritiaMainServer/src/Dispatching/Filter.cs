@@ -137,7 +137,7 @@ namespace Cyritia.Main.Server.Dispatching
         // Every setting is re-pointed at the header, even those being deleted or left unchanged.
         sfs.SFS_SFI_Id = sfi.SFI_Id;
 
-        if (sfs.SaveAction == ModelBase.SaveActions.SAVE)
+        if (sfs.SaveAction == ModelBase.SaveActions.Save)
         {
           // The bool result is ignored, so a setting that fails to save does not change the return
           // value; each call is separate, so a failure partway leaves earlier settings written.
@@ -155,7 +155,7 @@ namespace Cyritia.Main.Server.Dispatching
                                   sfs.SFS_HUB_Id_To,
                                   sfs.SFS_Checked);
         }
-        else if(sfs.SaveAction == ModelBase.SaveActions.DELETE)
+        else if(sfs.SaveAction == ModelBase.SaveActions.Delete)
         {
           this.DeleteSelection(sfs.OFF_Id, sfs.SFS_Id);
         }

@@ -26,8 +26,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Gets single delivery/shipment
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer GetSingleDelivery(int OFF_Id, int DEL_Id, bool increaseUpdateCounter)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -38,8 +38,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Gets single delivery/shipment by shipment id
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer GetSingleDeliveryByShipmentId(int OFF_Id, int SHI_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -138,8 +138,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets resource suggestion to shipment
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetResourceSuggestion(List<ResourceSuggestionParameters> parameters)
     {
         // Only READ access is required, even though this call writes suggestions to the shipment.
@@ -152,10 +152,10 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates information in the database about given shipment. Sets new status, resource, address index, estimated times and writes updates in log.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer Update(
         int OFF_Id,
         int SHI_Id,
@@ -208,8 +208,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates a consignment parent
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateConsignmentParent(
         int OFF_Id,
         int DEL_Id_Consignment,
@@ -238,9 +238,9 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <param name="VHC_Id_Trailer_Current">The current trailer vehicle id</param>
     /// <param name="clearIfSame">If VHC_Id_Trailer_Current and OFF_Id_Resource_Current is the same as the parameters to this procedure, 
     /// then it shouldn't update, unless this parameter is true</param>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
     public DataContainer UpdateTrailer(int OFF_Id, int SHI_Id, int OFF_Id_Resource, int VHC_Id_Trailer,
         int OFF_Id_Resource_Current, int VHC_Id_Trailer_Current, bool clearIfSame)
     {
@@ -261,8 +261,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates shipment status to the first status.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateToFirstStatus(int OFF_Id, int SHI_Id, int USR_Id,
         bool keepResource, bool? sendPushMessage)
     {
@@ -281,8 +281,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates shipment to next status
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateToNextStatus(int OFF_Id, int SHI_Id,
         int OFF_Id_Resource, int EMP_Id, int VHC_Id, int WSE_Id, int SCO_Id,
         int ROU_OFF_Id, int ROU_Id, int USR_Id, bool? sendPushMessage, int STS_Id_Local)
@@ -308,8 +308,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates shipment to previous status
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateToPreviousStatus(int OFF_Id, int SHI_Id,
         int OFF_Id_Resource, int EMP_Id, int VHC_Id, int WSE_Id, int SCO_Id,
         int ROU_OFF_Id, int ROU_Id, int USR_Id, bool? sendPushMessage, int STS_Id_Local)
@@ -333,8 +333,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates shipment and its delivery to final status.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer UpdateToFinalStatus(int OFF_Id, int SHI_Id, int OFF_Id_Resource, int EMP_Id,
         int VHC_Id, int WSE_Id, int SCO_Id, int ROU_OFF_Id, int ROU_Id, int USR_Id,
         bool? sendPushMessage, DateTime? SHI_LogDeliveryTime)
@@ -361,8 +361,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates shipment and its delivery to status Pickup.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer UpdateToPickupStatus(int OFF_Id, int SHI_Id, int OFF_Id_Resource, int EMP_Id,
         int VHC_Id, int WSE_Id, int SCO_Id, int ROU_OFF_Id, int ROU_Id, int USR_Id,
         bool? sendPushMessage, DateTime? SHI_LogPickupTime)
@@ -386,8 +386,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates shipment and its delivery to status Delivery
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer UpdateToDeliveryStatus(int OFF_Id, int SHI_Id, int OFF_Id_Resource, int EMP_Id,
         int VHC_Id, int WSE_Id, int SCO_Id, int ROU_OFF_Id, int ROU_Id, int USR_Id,
         bool? sendPushMessage, DateTime? SHI_LogDeliveryTime)
@@ -411,8 +411,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets sync status
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetSyncStatus(int OFF_Id, int SHI_Id, int SSS_Id, int USR_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -426,8 +426,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets the given status
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetStatus(int OFF_Id, int SHI_Id, int STS_Id, int USR_Id,
         int OFF_Id_Resource, int EMP_Id, int VHC_Id, int WSE_Id, int SCO_Id,
         int ROU_OFF_Id, int ROU_Id, bool SyncResponse, bool ValidateDriver, bool resourceAssignment,
@@ -444,8 +444,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets the status of the given shipment to Final
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetStatusToFinal(int OFF_Id, int SHI_Id, int USR_Id, bool? sendPushMessage,
         DateTime? SHI_LogDeliveryTime)
     {
@@ -459,8 +459,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets the status of the given shipment to Pickup
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetStatusToPickup(int OFF_Id, int SHI_Id, int USR_Id, bool? sendPushMessage,
         DateTime? SHI_LogPickupTime)
     {
@@ -473,8 +473,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets the status of the given shipment to Pickup and assigns the resource
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetStatusToPickupWithResource(int OFF_Id, int SHI_Id, int OFF_Id_Resource,
         int EMP_Id, int VHC_Id, int SCO_Id, int USR_Id, bool? sendPushMessage,
         DateTime? SHI_LogPickupTime)
@@ -488,8 +488,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets the status of the given shipment to Delivery
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetStatusToDelivery(int OFF_Id, int SHI_Id, int USR_Id,
         bool? sendPushMessage, DateTime? SHI_LogDeliveryTime)
     {
@@ -502,8 +502,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets the status of the given shipment to Delivery and assigns the resource
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetStatusToDeliveryWithResource(int OFF_Id, int SHI_Id, int OFF_Id_Resource,
         int EMP_Id, int VHC_Id, int SCO_Id, int USR_Id, bool? sendPushMessage,
         DateTime? SHI_LogDeliveryTime)
@@ -516,9 +516,9 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates the given dispatch window delivery
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
     public DataContainer UpdateDispatchWindowDelivery(int OFF_Id, int DEL_Id, bool reactivate)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -531,8 +531,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates the given dispatch window deliveries
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateDispatchWindowDeliveries(List<UpdateDispatchWindowDeliveriesParameters> parameters)
     {
         // Runs one procedure call per item, each on its own. The results are then merged into a
@@ -550,8 +550,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets driver message status.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetDriverMessageStatus(int OFF_Id, int SHI_Id,
         DMS_DriverMessageStatus DMS_Id, int USR_Id)
     {
@@ -568,8 +568,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets revoke confirmed on the shipment.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetRevokeConfirmed(int OFF_Id, int SHI_Id, int EMP_Id,
         int VHC_Id)
     {
@@ -586,11 +586,11 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Gets timed out shipments
     /// </summary>
-    [MethodAccess(AOB_AccessObject.NONE, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.None, ACL_AccessLevel.Read)]
     public DataSet GetTimedOut(int OFF_Id, int TimeoutMin, bool affectOnlyLoggedOnResources)
     {
         // Returns the raw DataSet and does not parse it into a DataContainer. It runs with
-        // ReadOnly settings and checks access against AOB_AccessObject.NONE.
+        // ReadOnly settings and checks access against AOB_AccessObject.None.
         return _databaseAccess.ExecuteDataSet(
             new ExecuteSettings(){ReadOnly = true},
             "k2_sw_shi_get_timed_out",
@@ -602,8 +602,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Checks if shipment is assigned to given resource.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public bool CheckAssignedToResource(int OFF_Id, int SHI_Id, int OFF_Id_Resource,
         int EMP_Id, int VHC_Id, int WSE_Id, int SCO_Id)
     {
@@ -623,8 +623,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates sorting and estimated times on address indicies.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateAddressIndicies(List<AddressIndiciesParameters> parameters)
     {
         // The shipments are reordered and their estimated times set in one procedure call, using
@@ -639,8 +639,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Sets a container to a shipment
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetContainer(int OFF_Id, int SHI_Id, int CON_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet("k2_sw_shi_set_container",
@@ -652,8 +652,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Clears a container from a shipment 
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer ClearContainer(int OFF_Id, int SHI_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -665,8 +665,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Save message
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer SaveMessage(int OFF_Id, int DEL_Id, string DEL_Text, int type)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -680,8 +680,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Get pickup status
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public int GetPickupStatusForShipment(int OFF_Id, int SHI_Id)
     {
         // A null scalar result is handled by Util.CheckForNullInteger and not returned as null.
@@ -695,8 +695,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Get assign status
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public int GetAssignStatusForShipment(int OFF_Id, int SHI_Id)
     {
         return
@@ -708,8 +708,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Update problem
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateProblem(int OFF_Id, int SHI_Id, bool SHI_Problem)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -722,8 +722,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Set late pickup delivery flags.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetLatePickupDeliveryFlags(int OFF_Id, int SHI_Id,
         bool SHI_LatePickupCleared, bool SHI_LateDeliveryCleared)
     {
@@ -738,8 +738,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Set late pickup flag.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetLatePickupFlag(int OFF_Id, int SHI_Id,
         bool SHI_LatePickupCleared)
     {
@@ -753,8 +753,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Set late delivery flag.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetLateDeliveryFlag(int OFF_Id, int SHI_Id,
         bool SHI_LateDeliveryCleared)
     {
@@ -768,8 +768,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Registers scan on freight bill
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer RegisterFreightBillScan(int OFF_Id, int DEL_Id, int HUB_Id, int USR_Id,
         int OFF_Id_Resource, int EMP_Id, int VHC_Id, int SCO_Id, bool FBS_Pod, bool undo,
         PSY_PackageScanType PSY_Id, DateTime? scanTime, decimal? FBS_Latitude, decimal? FBS_Longitude,
@@ -803,8 +803,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Registers floor check on freight bill
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer RegisterFloorCheckFreightBillScan(int OFF_Id, int DEL_Id, int HUB_Id, int USR_Id,
         int OFF_Id_Resource, int EMP_Id, int VHC_Id, int SCO_Id,
         PSY_PackageScanType PSY_Id, DateTime? scanTime)
@@ -828,8 +828,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Removes shipment from its consignment. Repairs parent shipments and DB structure if needed.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataSet RemoveFromConsignment(int OFF_Id, int SHI_Id, int USR_Id, bool overrideReset)
     {
         // Returns the raw DataSet without parsing it, unlike RemoveAllFromConsignment.
@@ -844,8 +844,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Removes all shipments from given consignment.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer RemoveAllFromConsignment(int OFF_Id, int DEL_Id_Consignment, int USR_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -858,8 +858,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Setting home delivery message sent date/time.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetHomeDeliveryMessageSentDateTime(int OFF_Id, int DEL_Id, int USR_Id,
         bool dateSelectionMessageSent, bool infoMessageSent, bool timeWindowMessageSent, bool etaMessageSent)
     {
@@ -880,8 +880,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Setting of allow delivery not home.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.READ)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.READ)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Read)]
     public DataContainer SetAllowDeliveryNotHome(int OFF_Id, int DEL_Id, int USR_Id, bool DEL_AllowDeliveryNotHome)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -896,8 +896,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates the consigned shipment based on the consignment (should be done if a consignment is updated somehow)
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateConsignedShipmentBasedOnConsignment(int OFF_Id, int SHI_Id, int USR_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -911,8 +911,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Updates the department/invoicing status of the given delivery.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer UpdateDeliveryInvoiceStatus(int OFF_Id, int DEL_Id, int DIS_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(
@@ -926,7 +926,7 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Save lookup values for shipments and resource crediting units
     /// </summary>
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer SaveLookupValues(int OFF_Id, int DEL_Id, List<ResourceCreditingUnitLookupValues> rcus, List<ShipmentLookupValues> shipments)
     {
         // The column order must match the ResourceCreditingUnitLookupValues table type, because
@@ -1001,8 +1001,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
     /// <summary>
     /// Calculates cost by working session for a given shipment
     /// </summary>
-    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.MODIFY)]
-    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.MODIFY)]
+    [MethodAccess(AOB_AccessObject.SCHEDULING, ACL_AccessLevel.Modify)]
+    [MethodAccess(AOB_AccessObject.KORTTUR, ACL_AccessLevel.Modify)]
     public DataContainer CalculateCostByWorkingSession(int OFF_Id, int SHI_Id)
     {
         return DispatchV2.ParseDataContainer(_databaseAccess.ExecuteDataSet(

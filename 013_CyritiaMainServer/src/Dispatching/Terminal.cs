@@ -2,7 +2,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using System.Data;
-using static Cyritia.Main.Model.DispatchV2;
 
 namespace Cyritia.Main.Server.Dispatching;
 

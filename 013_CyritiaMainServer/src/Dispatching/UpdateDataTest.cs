@@ -6,7 +6,6 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
-using static Cyritia.Main.Model.DispatchV2;
 
 namespace Cyritia.Main.Server.Dispatching;
 

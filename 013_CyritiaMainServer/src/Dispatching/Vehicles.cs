@@ -4,7 +4,6 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using System;
 using System.Data;
-using static Cyritia.Main.Model.DispatchV2;
 
 namespace Cyritia.Main.Server.Dispatching;
 

@@ -12,20 +12,20 @@ public class Account(IDatabaseAccess databaseAccess) : Model.IEditorDataAccess, 
     private readonly IDatabaseAccess _databaseAccess = databaseAccess;
     public IDatabaseAccess DatabaseAccess { get { return _databaseAccess; } }
 
-    [MethodAccess(AOB_AccessObject.Account)]
+    [MethodAccess(AOB_AccessObject.Accounts)]
     public Cyritia.Main.Model.Account GetNew(int OFF_Id)
     {
         return new Model.Account { OFF_Id = OFF_Id };
     }
 
-    [MethodAccess(AOB_AccessObject.Account)]
+    [MethodAccess(AOB_AccessObject.Accounts)]
     public List<Cyritia.Main.Model.Account> SetDefault(int OFF_Id, int ACC_Id)
     {
         // Always returns an empty list and touches no data, whatever ids are passed.
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.Account)]
+    [MethodAccess(AOB_AccessObject.Accounts)]
     public bool SetActive(int OFF_Id, int ACC_Id, bool ACC_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_acc_set_active",
@@ -37,7 +37,7 @@ public class Account(IDatabaseAccess databaseAccess) : Model.IEditorDataAccess, 
     /// Both CheckDelete and Delete require Delete access level; Delete itself does not call
     /// CheckDelete.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.Account, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Accounts, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int ACC_Id)
     {
         // Deletion is allowed only when the check procedure's count is exactly zero.
@@ -45,28 +45,28 @@ public class Account(IDatabaseAccess databaseAccess) : Model.IEditorDataAccess, 
             new object[] { "OFF_Id", OFF_Id, "ACC_Id", ACC_Id })) == 0;
     }
 
-    [MethodAccess(AOB_AccessObject.Account, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Accounts, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int ACC_Id)
     {
         return _databaseAccess.ExecuteNonQuery("k2_acc_delete",
                 new object[] { "OFF_Id", OFF_Id, "ACC_Id", ACC_Id });
     }
 
-    [MethodAccess(AOB_AccessObject.Account, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Accounts, ACL_AccessLevel.Edit)]
     public bool ChangeOrder(int OFF_Id, int ACC_Id, bool Up)
     {
         return _databaseAccess.ExecuteNonQuery("k2_acc_change_order",
             new object[] { "OFF_Id", OFF_Id, "ACC_Id", ACC_Id, "Up", Up });
     }
 
-    [MethodAccess(AOB_AccessObject.Account, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Accounts, ACL_AccessLevel.Edit)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling)
     {
         return _databaseAccess.ExecuteNonQuery("k2_acc_change_order_alpha",
             new object[] { "OFF_Id", OFF_Id, "Falling", falling });
     }
 
-    [MethodAccess(AOB_AccessObject.Account)]
+    [MethodAccess(AOB_AccessObject.Accounts)]
     public List<Cyritia.Main.Model.Account> Search(int OFF_Id, bool activeOnly)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_acc_get_all",
@@ -88,7 +88,7 @@ public class Account(IDatabaseAccess databaseAccess) : Model.IEditorDataAccess, 
         return list;
     }
 
-    [MethodAccess(AOB_AccessObject.Account)]
+    [MethodAccess(AOB_AccessObject.Accounts)]
     public Cyritia.Main.Model.Account GetSingle(int OFF_Id, int ACC_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_acc_get_single",
@@ -109,7 +109,7 @@ public class Account(IDatabaseAccess databaseAccess) : Model.IEditorDataAccess, 
         return mod;
     }
 
-    [MethodAccess(AOB_AccessObject.Account, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Accounts, ACL_AccessLevel.Edit)]
     [ReferenceIdValue]
     public void Save(Cyritia.Main.Model.Account mod)
     {
@@ -119,7 +119,7 @@ public class Account(IDatabaseAccess databaseAccess) : Model.IEditorDataAccess, 
             new object[] { "OFF_Id", mod.OFF_Id, "ACC_Id", mod.ACC_Id, "ACC_Name", mod.ACC_Name, "ACC_Descr", mod.ACC_Descr });
     }
 
-    [MethodAccess(AOB_AccessObject.Account)]
+    [MethodAccess(AOB_AccessObject.Accounts)]
     public bool NameBusy(int OFF_Id, int ACC_Id, string ACC_Name)
     {
         // The current ACC_Id is sent along with the name, so the procedure can leave the account's

@@ -104,5 +104,17 @@ namespace Cyritia.Main.Server.Economy
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_pai_delete", "OFF_Id", OFF_Id, "PAI_Id", itemId);
 		}
+
+		[MethodAccess(AOB_AccessObject.PaymentImport, ACL_AccessLevel.Read)]
+		public bool ChangeOrder(int OFF_Id, int PAI_Id, bool Up)
+		{
+			return _databaseAccess.ExecuteNonQuery("k2_pai_change_order", "OFF_Id", OFF_Id, "PAI_Id", PAI_Id, "Up", Up);
+		}
+
+		[MethodAccess(AOB_AccessObject.PaymentImport, ACL_AccessLevel.Read)]
+		public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+		{
+			return _databaseAccess.ExecuteNonQuery("k2_pai_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
+		}
 	}
 }

@@ -69,5 +69,39 @@ namespace Cyritia.Main.Server.Economy
                                             "PAE_ConsignmentsPreferOriginalValues", mod.PAE_ConsignmentsPreferOriginalValues,
                                             "PAE_ConsignedPreferConsignmentValues", mod.PAE_ConsignedPreferConsignmentValues);
         }
+
+        /// <summary>
+        /// The accounting types are a fixed code table: there is no default, no active flag and no
+        /// delete, so these return an empty list or false.
+        /// </summary>
+        [MethodAccess(AOB_AccessObject.PriceAccountingType, ACL_AccessLevel.Create)]
+        public List<PriceAccountingTypeModel> SetDefault(int OFF_Id, int PAE_Id)
+        {
+            return new List<PriceAccountingTypeModel>();
+        }
+
+        [MethodAccess(AOB_AccessObject.PriceAccountingType, ACL_AccessLevel.Create)]
+        public bool SetActive(int OFF_Id, int PAE_Id, bool PAE_Active)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.PriceAccountingType, ACL_AccessLevel.Create)]
+        public bool CheckDelete(int OFF_Id, int PAE_Id)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.PriceAccountingType, ACL_AccessLevel.Create)]
+        public bool Delete(int OFF_Id, int PAE_Id)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.PriceAccountingType, ACL_AccessLevel.Create)]
+        public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+        {
+            return _databaseAccess.ExecuteNonQuery("k2_pae_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
+        }
     }
 }

@@ -121,5 +121,20 @@ namespace Cyritia.Main.Server.Economy
                             "PCU_LowestUnit", mod.PCU_LowestUnit, 
                             "PCU_DefaultQuantity", mod.PCU_DefaultQuantity);
         }
+
+        /// <summary>
+        /// The rows carry no order of their own, so nothing is moved and both always return false.
+        /// </summary>
+        [MethodAccess(Tables.AOB_AccessObject.PriceCollectionCalculation, Tables.ACL_AccessLevel.Display)]
+        public bool ChangeOrder(int OFF_Id, int PCU_Id, bool Up)
+        {
+            return false;
+        }
+
+        [MethodAccess(Tables.AOB_AccessObject.PriceCollectionCalculation, Tables.ACL_AccessLevel.Display)]
+        public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+        {
+            return false;
+        }
     }
 }

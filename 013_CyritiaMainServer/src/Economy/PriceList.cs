@@ -2,6 +2,7 @@ namespace Cyritia.Main.Server.Economy;
 
 using Microsoft.Data.SqlClient;
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Economy;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
@@ -23,21 +24,21 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
         _databaseAccess = databaseAccess;
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Read)]
     public Model.PriceList GetNew(int OFF_Id)
     {
         Model.PriceList model = new() { OFF_Id = OFF_Id };
         return model;
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public bool SetActive(int OFF_Id, int PLI_Id, bool PLI_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_pli_set_active", "OFF_Id", OFF_Id, "PLI_Id", PLI_Id, "PLI_Active", PLI_Active
             );
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int PLI_Id)
     {
         // Deletion is allowed only when the procedure reports a use count of 0. A null result is
@@ -46,7 +47,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             "OFF_Id", OFF_Id, "PLI_Id", PLI_Id)) == 0;
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int PLI_Id)
     {
         // Uses a 300-second timeout because deleting a list can touch many dependent rows.
@@ -54,21 +55,21 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             );
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public bool ChangeOrder(int OFF_Id, int PLI_Id, bool Up)
     {
         return _databaseAccess.ExecuteNonQuery("k2_pli_change_order", "OFF_Id", OFF_Id, "PLI_Id", PLI_Id, "Up", Up
             );
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling)
     {
         return _databaseAccess.ExecuteNonQuery("k2_pli_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling
             );
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Read)]
     public List<Model.PriceList> Search(int OFF_Id, bool activeOnly)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_pli_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly
@@ -90,8 +91,8 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
         return list;
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Read)]
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public Model.PriceList GetSingle(int OFF_Id, int PLI_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_pli_get_single", "OFF_Id", OFF_Id, "PLI_Id", PLI_Id
@@ -235,7 +236,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
         return list;
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     [ReferenceIdValue]
     public Dictionary<int, int> Save(Model.PriceList mod)
     {
@@ -557,13 +558,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             rule.ACR_PLI_Id = mod.PLI_Id;
         }
 
-        _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, Tables.PAE_PriceAccountingType.PAE_PriceList, mod.AccountingRules);
+        _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, Tables.PAE_PriceAccountingType.Pricelist, mod.AccountingRules);
 
         return newIds;
     }
 
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public bool CopySinglePriceCollectionCalculation(int OFF_Id, int PCC_Id, int PLI_Id_New)
     {
         // Succeeds when the procedure returns a positive new calculation id.
@@ -571,13 +572,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             , "OFF_Id", OFF_Id, "PCC_Id", PCC_Id, "PLI_Id_New", PLI_Id_New)) > 0;
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public void SetDefault(int OFF_Id, int PLI_Id)
     {
         _databaseAccess.ExecuteDataSet("k2_pli_set_default", "OFF_Id", OFF_Id, "PLI_Id", PLI_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.priceLists, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.PriceLists, ACL_AccessLevel.Write)]
     public bool ChangeOrderDragDrop(int OFF_Id, int PLI_Id_Move, int PLI_Id_Target)
     {
         return _databaseAccess.ExecuteNonQuery("k2_pli_change_order_drag_drop", "OFF_Id", OFF_Id, "PLI_Id_Move", PLI_Id_Move, "PLI_Id_Target", PLI_Id_Target

@@ -18,7 +18,7 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
     #region Methods
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Read)]
     public ModProductGroup GetNew(int OFF_Id)
     {
         return new ModProductGroup() { OFF_Id = OFF_Id };
@@ -27,13 +27,13 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
     /// <summary>
     /// Requires only Read access and never touches the database, always returning an empty list.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Read)]
     public List<ModProductGroup> SetDefault(int OFF_Id, int PRG_Id)
     {
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Edit)]
     public bool SetActive(int OFF_Id, int PRG_Id, bool PRG_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_prg_set_active", new object[] {
@@ -42,7 +42,7 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
                 "PRG_Active", PRG_Active, });
     }
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int PRG_Id)
     {
         // A null scalar counts as zero, so deletion is allowed only when the check procedure
@@ -53,7 +53,7 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
         return i == 0;
     }
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int PRG_Id)
     {
         return _databaseAccess.ExecuteNonQuery("k2_prg_delete", new object[] {
@@ -61,17 +61,17 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
                 "PRG_Id", PRG_Id,} );
     }
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Edit)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling)
     {
         return false;
     }
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Edit)]
     public bool ChangeOrder(int OFF_Id, int PRG_Id, bool Up)
     {
         return false;
     }
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Read)]
     public List<ModProductGroup> Search(int OFF_Id, bool activeOnly)
     {
         var ds = _databaseAccess.ExecuteDataSet("k2_prg_get_all",
@@ -93,7 +93,7 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
         return mod_list;
     }
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Read)]
 
     public ModProductGroup GetSingle(int OFF_Id, int PRG_Id)
     {
@@ -114,7 +114,7 @@ public class ProductGroup(IDatabaseAccess databaseAccess) : IEditorDataAccess, I
         return mod;
     }
 
-    [MethodAccess(AOB_AccessObject.ProductGroups, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.ProductGroup, ACL_AccessLevel.Edit)]
     [ReferenceIdValue()]
     public void Save(ModProductGroup mod)
     {

@@ -180,6 +180,6 @@ public class Region(ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess
             m.ACR_REG_Id = mod.REG_Id;
         }
         // Rules are saved as one group under the Regions price accounting type.
-        _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, PAE_PriceAccountingType.Regions, mod.AccountingRules);
+        _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, PAE_PriceAccountingType.Region, mod.AccountingRules);
     }
 }

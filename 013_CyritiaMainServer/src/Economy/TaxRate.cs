@@ -37,7 +37,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Ändert die Reihenfolge der TaxRate
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Full)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     public bool ChangeOrder(int OFF_Id, int TAX_Id, bool Up)
     {
         return _databaseAccess.ExecuteNonQuery("k2_tax_change_order", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id, "Up", Up);
@@ -46,13 +46,13 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Passt in allen Orders die Steuersätze an
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public bool ChangeTaxRate(int OFF_Id, int OldTAX_Id, int NewTAX_ID, DateTime DateFrom)
     {
         return _databaseAccess.ExecuteNonQuery(new ExecuteSettings { TimeoutSeconds = 120 }, "k2_tax_change_tax_rate", "OFF_Id", OFF_Id, "OldTAX_Id", OldTAX_Id, "NewTAX_ID", NewTAX_ID, "DateFrom", DateFrom);
     }
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public List<Delivery> ChangeTaxRatePricesOld(int OFF_Id, int OldTAX_Id, int NewTAX_ID, DateTime DateFrom)
     {
         DataSet dataSet = _databaseAccess.ExecuteDataSet(new ExecuteSettings {TimeoutSeconds = 120}, "k2_tax_change_tax_rate_prices", "OFF_Id", OFF_Id, "OldTAX_Id", OldTAX_Id, "NewTAX_ID", NewTAX_ID, "DateFrom", DateFrom);
@@ -62,7 +62,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Erstellt ein neues TaxRate-Objekt
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public Model.TaxRate GetNew(int OFF_Id)
     {
         return new Model.TaxRate { OFF_Id = OFF_Id };
@@ -71,7 +71,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Setzt den Steuersatz als Default
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public List<Model.TaxRate> SetDefault(int OFF_Id, int TAX_Id)
     {
         DataSet dataSet = _databaseAccess.ExecuteDataSet("k2_tax_set_default", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id);
@@ -81,7 +81,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Setzt den Status auf aktiv/inaktiv
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public bool SetActive(int OFF_Id, int TAX_Id, bool TAX_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_tax_set_active", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id, "TAX_Active", TAX_Active);
@@ -90,7 +90,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Überprüft, ob der Steuersatz gelöscht werden werden kann
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int TAX_Id)
     {
         int cnt = _databaseAccess.ExecuteScalar("k2_tax_check_delete", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id).CheckForNullInteger();
@@ -100,7 +100,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Löscht den Steuersatz
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int TAX_Id)
     {
         return _databaseAccess.ExecuteNonQuery("k2_tax_delete", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id);
@@ -109,7 +109,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Ändert die Reihenfolge der Steuersätze alphabetisch
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Full)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling)
     {
         return _databaseAccess.ExecuteNonQuery("k2_tax_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
@@ -118,7 +118,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Liest alle Steuersätze
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public List<Model.TaxRate> Search(int OFF_Id, bool activeOnly)
     {
         DataSet dataSet = _databaseAccess.ExecuteDataSet("k2_tax_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
@@ -139,7 +139,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Holt einen einzelnen Steuersatz
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
     public Model.TaxRate GetSingle(int OFF_Id, int TAX_Id)
     {
         DataSet dataSet = _databaseAccess.ExecuteDataSet("k2_tax_get_single", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id);
@@ -158,7 +158,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Speichert die Steuersatz
 
-    [MethodAccess(AOB_AccessObject.TaxRate, ACL_AccessLevel.Full)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     [ReferenceIdValue()]
     public void Save(Model.TaxRate mod)
     {

@@ -12,9 +12,9 @@ public class PollerService(IDatabaseAccess databaseAccess) : IPollerService, IDa
 	public IDatabaseAccess DatabaseAccess { get { return _databaseAccess; } }
 
 	[MethodAccess(AOB_AccessObject.Poller)]
-	public List<FileStorage>? GetFileStoragesForPolling()
+	public List<Model.FileStorage>? GetFileStoragesForPolling()
 	{
-		return _databaseAccess.ExecuteModels<FileStorage>("k2_fst_get_file_storages_for_polling");
+		return _databaseAccess.ExecuteModels<Model.FileStorage>("k2_fst_get_file_storages_for_polling");
 	}
 
 	[MethodAccess(AOB_AccessObject.Poller)]

@@ -24,7 +24,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// <summary>
     /// Looks up the unit address stored for one ADR_Id under the given MOT_Id.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetUnitAddressByAddressId(int OFF_Id, int MOT_Id, int ADR_Id) =>
         _databaseAccess.ExecuteDataSet("k2_adr_translate_to_unit_address",
             "OFF_Id", OFF_Id, "MAT_MOT_Id", MOT_Id, "MAT_ADR_Id", ADR_Id);
@@ -33,7 +33,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// Adds a mapping and returns the scalar the procedure yields, with null mapped by
     /// CheckForNullInteger. Both ADR_Id and ADR_ExternalId are stored.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public int ConnectUnitAddressToAddressId(int OFF_Id, int MOT_Id, int ADR_Id,
         string ADR_ExternalId, string MAT_UnitAddressId) =>
         Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_adr_translate_add",
@@ -43,7 +43,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// <summary>
     /// Matches on the external address id, not on ADR_Id.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetAssignedToAddress(int OFF_Id, int MOT_Id, string ADR_ExternalId) =>
         _databaseAccess.ExecuteDataSet("k2_adr_translate_is_unit_address_assigned",
             "OFF_Id", OFF_Id, "MAT_MOT_Id", MOT_Id, "MAT_ADR_ExternalId", ADR_ExternalId);
@@ -52,7 +52,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// Uses ExecuteDataSet rather than a non-query, so the procedure's result rows are returned to
     /// the caller.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet DisconnectUnitAddressFromAddressId(int OFF_Id, int MOT_Id, int ADR_Id) =>
         _databaseAccess.ExecuteDataSet("k2_adr_translate_remove",
             "OFF_Id", OFF_Id, "MAT_MOT_Id", MOT_Id, "MAT_ADR_Id", ADR_Id);
@@ -61,7 +61,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// The reverse of GetUnitAddressByAddressId: it starts from the unit's own id string and finds
     /// the address.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetAddressByUnitAddressId(int OFF_Id, int MOT_Id,
         string MAT_UnitAddressId) =>
         _databaseAccess.ExecuteDataSet("k2_adr_translate_to_address",

@@ -24,7 +24,7 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
         _databaseAccess = databaseAccess;
     }
 
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public List<Delivery> GetAll(int OFF_Id)
     {
         // The result is handed to OrderDataStructure.LoadDeliveries, so the procedure's result
@@ -34,11 +34,11 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
         return OrderDataStructure.LoadDeliveries(ds);
     }
 
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetExportSettings(int OFF_Id) =>
         _databaseAccess.ExecuteDataSet("k2_oes_get_order_export_settings", "OFF_Id", OFF_Id);
 
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetCorrectionsForExport(int OFF_Id) =>
         _databaseAccess.ExecuteDataSet("k2_oex_get_corrections_for_export", "OFF_Id", OFF_Id);
 
@@ -47,7 +47,7 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
     /// null. Unlike the order-check save, no id is turned into NULL here: 0 is sent as 0. Only the
     /// two nullable DateTime values and any null strings can reach the procedure as missing.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public int Save(int OFF_Id, int OEX_Id, int OEX_DEL_Id, int OEX_SHI_Id,
         int OEX_STY_Id, int OEX_DCO_Id, LocalDate OEX_OrderDate, string OEX_CustomerCode,
         string OEX_CustomerProject, string OEX_ProjectNumber, string OEX_AddrLine1From, string OEX_CityFrom,
@@ -81,7 +81,7 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
     /// Marks a delivery as exported at ExportedDate. SetInvoiced is passed through for the
     /// procedure to act on.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public bool SaveDelivery(int OFF_Id, int DEL_Id, DateTime ExportedDate, bool SetInvoiced) =>
         _databaseAccess.ExecuteNonQuery("k2_oex_save_delivery",
             "OFF_Id", OFF_Id, "DEL_Id", DEL_Id, "SetInvoiced", SetInvoiced, "ExportedDate", ExportedDate);
@@ -90,7 +90,7 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
     /// DEL_Id is a string here, unlike the int DEL_Id used elsewhere in this class. ExportId is
     /// sent under the parameter name OrderExportId.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public bool SaveDeliveryExportID(int OFF_Id, string DEL_Id, string ExportId) =>
         _databaseAccess.ExecuteNonQuery("k2_oex_save_exportid",
             "OFF_Id", OFF_Id, "DEL_Id", DEL_Id, "OrderExportId", ExportId);
@@ -98,16 +98,16 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
     /// <summary>
     /// Stamps a correction with the time it was exported.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public bool SaveCorrection(int OFF_Id, int DCO_Id, DateTime ExportedDate) =>
         _databaseAccess.ExecuteNonQuery("k2_oex_save_correction",
             "OFF_Id", OFF_Id, "DCO_Id", DCO_Id, "ExportedDate", ExportedDate);
 
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetRegionCodes(int OFF_Id) =>
         _databaseAccess.ExecuteDataSet("k2_oex_get_region_codes", "OFF_Id", OFF_Id);
 
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public DataSet GetCustomerCurrency(int OFF_Id, int CUS_Id) =>
         _databaseAccess.ExecuteDataSet("k2_oex_get_customer_currency", "OFF_Id", OFF_Id, "CUS_Id", CUS_Id);
 
@@ -115,7 +115,7 @@ public class OrderExport : IOrderExport, IDatabaseAccesssProperty
     /// The method's parameter names are mapped onto the procedure's OEW_-prefixed names. Expected
     /// and exported values are kept side by side so the difference can be compared later.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.AccessLevel_ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
     public bool SaveWarning(int OFF_Id, int DEL_Id, int DCO_Id, string message, decimal expectedValue, decimal exportedValue) =>
         _databaseAccess.ExecuteNonQuery("k2_oex_save_warning",
             "OFF_Id", OFF_Id, "OEW_DEL_Id", DEL_Id, "OEW_DCO_Id", DCO_Id, "OEW_Message", message, 

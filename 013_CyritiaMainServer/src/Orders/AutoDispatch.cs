@@ -9,7 +9,6 @@ using Cyritia.Main.Model.AutoDispatch;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
-using static Cyritia.Main.Utility.Logging; //NOSIP
 
 namespace Cyritia.Main.Server.Orders {
 	/// <summary>

@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Orders {
 		/// <param name="CCO_Amount_Give">Give quantity</param>
 		/// <param name="CCO_Descr">Description</param>
 		/// <returns>CCO_Id</returns>
-		[MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Writing)]
+		[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Writing)]
 		public int Save(
 			int OFF_Id,
 			int CCO_Id,
@@ -75,7 +75,7 @@ namespace Cyritia.Main.Server.Orders {
 		#endregion
 
 		#region Delete
-		[MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Deleting)]
+		[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Deleting)]
 		public bool Delete(int OFF_Id, int CCO_Id) {
 			// The procedure's scalar is read as the success flag. A null result goes through
 			// CheckForNullBool rather than throwing.

@@ -29,7 +29,7 @@ namespace Cyritia.Main.Server.Orders {
         /// <param name="USR_Id">User Id</param>
         /// <returns>internet-Orders (DataSet)</returns>
         [MethodAccess(AOB_AccessObject.prm_assignment, ACL_AccessLevel.Reading)]
-        [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Reading)]
+        [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Reading)]
         public DataSet GetInternetOrdersList(int OFF_Id, int USR_Id) {
             // Only this list query runs with ReadOnly execute settings. The other calls use the
             // defaults.
@@ -47,7 +47,7 @@ namespace Cyritia.Main.Server.Orders {
         /// <param name="OFF_Id">Branch that received the order</param>
         /// <param name="USR_Id">User Id</param>
         /// <returns>A list of deliveries</returns>
-        [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Reading)]
+        [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Reading)]
         public List<Delivery> GetInternetOrdersDeliveries(int OFF_Id, int USR_Id) {
             // Same selection as GetInternetOrdersList, but mapped into Delivery objects instead of
             // a raw data set.

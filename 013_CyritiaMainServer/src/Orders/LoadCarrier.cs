@@ -22,7 +22,7 @@ namespace Cyritia.Main.Server.Orders {
         /// <param name="LCA_ReferenceId">Reference Id</param>
         /// <param name="FromDate">From date</param>
         /// <returns>The Load Carrier</returns>
-        [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Reading)]
+        [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Reading)]
         [MethodAccess(AOB_AccessObject.prm_asgclient, ACL_AccessLevel.Reading)]
         public Cyritia.Main.Model.Orders.LoadCarrier GetActiveLoadCarrier(int OFF_Id, string LCA_ReferenceId, DateTime FromDate) {
             // Only the first row is mapped. If several carriers are active for the reference id,

@@ -15,7 +15,7 @@ namespace Cyritia.Main.Server.Orders
 	public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssProperty
 	{
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public bool UpdateInvoiceValidity(
 			int OFF_Id,
 			int DEL_Id,
@@ -93,9 +93,9 @@ namespace Cyritia.Main.Server.Orders
 		/// <summary>
 		/// Requires read access to deliveries, addresses and resource crediting all at once.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_Address, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_ResourceCrediting, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.AOB_Address, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.AOB_ResourceCrediting, ACL_AccessLevel.Read)]
 		public DataSet GetResourceCreditingCandidates(
 			int OFF_Id,
 			int PST_Id)
@@ -107,9 +107,9 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Resource, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_Invoice, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.AOB_Resource, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
 		public bool ArchiveOldAndSaveNewPrices(
 			int OFF_Id,
 			int DEL_Id,
@@ -242,7 +242,7 @@ namespace Cyritia.Main.Server.Orders
 			price.SaveAction = Price.SaveActions.SaveNothing;
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public int UpdatePrice(
 			int OFF_Id,
 			int PRI_Id,
@@ -289,10 +289,10 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_Resource, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_Invoice, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_PackageScan, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.AOB_Resource, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.PackageScan, ACL_AccessLevel.Edit)]
 		public bool SaveCreditingUnitPrices(
 			int OFF_Id,
 			int RCU_Id,
@@ -344,9 +344,9 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Resource, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
-		[MethodAccess(AOB_AccessObject.AOB_Invoice, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.AOB_Resource, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
+		[MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
 		public DataSet GetOrCreateReferencePricingUnit(
 			int OFF_Id,
 			int RPU_RPT_Id,
@@ -367,7 +367,7 @@ namespace Cyritia.Main.Server.Orders
 				"RPU_DCO_Id", RPU_DCO_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public DataSet SaveCustomerReference(int OFF_Id, int CRE_CUS_Id, string CRE_Name)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -378,7 +378,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public DataSet SaveCustomerProject(int OFF_Id, int CPR_CUS_Id, string CPR_Name, int CPR_COU_Id, string CPR_Company, string CPR_AddrLine1, string CPR_AddrLine2, string CPR_AddrLine3, string CPR_Street, string CPR_StreetNo, string CPR_ZipCode, string CPR_City, string CPR_State, string CPR_EntreCode, string CPR_Phone1, string CPR_FaxNo)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -403,7 +403,7 @@ namespace Cyritia.Main.Server.Orders
 			);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public DataSet SaveCustomerProjectNumber(int OFF_Id, int CPN_CUS_Id, int CPN_CPR_Id, string CPN_Name)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -415,7 +415,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public string GetFreightBillNumber(int OFF_Id, int CUS_Id, int PST_Id, int PCA_Id)
 		{
 			// A NULL freight bill number comes back through CheckForNullString instead of as a
@@ -429,9 +429,9 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullString();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_PackageScan, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.PackageScan, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.Read)]
 		public bool CheckShipmentAtDeliveryStatus(int OFF_Id, int SHI_Id)
 		{
 			// The result goes through CheckForNullBool, so a NULL from the procedure does not
@@ -443,7 +443,7 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullBool();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public bool CheckShipmentAtPickupStatus(int OFF_Id, int SHI_Id)
 		{
 			return _databaseAccess.ExecuteScalar(
@@ -453,8 +453,8 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullBool();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_PackageScan, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.PackageScan, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.Read)]
 		public bool CheckPackageScanExists(
 			int OFF_Id,
 			int PSC_PAC_Id,
@@ -476,8 +476,8 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullBool();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_PackageScan, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.PackageScan, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.Read)]
 		public bool CheckFreightBillScanExists(
 			int OFF_Id,
 			int FBS_DEL_Id,
@@ -497,7 +497,7 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullBool();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public bool CheckExternalIdExists(int OFF_Id, int EDT_Id, string DEL_ExternalId, string DEL_ExternalSubId, string CUS_Guid, int EDT_DuplicateUpdateDays)
 		{
 			return _databaseAccess.ExecuteScalar(
@@ -511,7 +511,7 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullBool();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public bool CheckFreightBillExists(
 				int OFF_Id,
 				int CUS_Id,
@@ -536,7 +536,7 @@ namespace Cyritia.Main.Server.Orders
 		/// <summary>
 		/// This runs a non-query that changes data yet only needs read access on deliveries.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public bool ConnectUnknownAttachments(int OFF_Id, int DEL_Id)
 		{
 			return _databaseAccess.ExecuteNonQuery(
@@ -546,7 +546,7 @@ namespace Cyritia.Main.Server.Orders
 			);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public DataSet GetUnknownPackageScans(int OFF_Id, int PAC_Id)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -556,7 +556,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public DataSet GetUnknownPackageWeightCorrections(int OFF_Id, int PAC_Id)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -566,7 +566,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public int UpdateUnknownPackageScan(
 			int OFF_Id,
 			int UPS_Id,
@@ -580,7 +580,7 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullInteger();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Edit)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]
 		public int UpdateUnknownPackageWeightCorrection(
 			int OFF_Id,
 			int UPC_Id,
@@ -594,8 +594,8 @@ namespace Cyritia.Main.Server.Orders
 				).CheckForNullInteger();
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.ACL_Read)]
-		[MethodAccess(AOB_AccessObject.AOB_PackageScan, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.AOB_FreightBill, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.PackageScan, ACL_AccessLevel.Read)]
 		public DataSet GetPosition(
 			int OFF_Id,
 			int POL_Id)
@@ -607,7 +607,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.AOB_Delivery, ACL_AccessLevel.ACL_Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public DataSet GetOrderPriceItems(
 			int OFF_Id,
 			int DEL_Id)

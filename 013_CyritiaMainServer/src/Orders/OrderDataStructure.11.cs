@@ -475,7 +475,7 @@ namespace Cyritia.Main.Server.Orders
         /// <param name="DEL_Id"></param>
         /// <returns>Delivery model on sucess and otherwice null</returns>
         [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Read)]
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]        
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]        
         [MethodAccess(AOB_AccessObject.Ordering, ACL_AccessLevel.Read)]
         public Delivery Load(int OFF_Id, int DEL_Id)
         {

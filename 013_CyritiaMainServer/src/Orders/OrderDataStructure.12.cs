@@ -2,7 +2,6 @@ namespace Cyritia.Main.Server.Orders
 {
     using Microsoft.Data.SqlClient;
     using Model;
-    using Model.Invoicing;
     using Model.Order;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Converters;
@@ -22,7 +21,7 @@ namespace Cyritia.Main.Server.Orders
         /// <summary>
         /// Hämta payload siblings för shipment
         /// </summary>
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]
         public List<ConsignmentSibling> GetConsignmentSiblingsData
         (
             int OFF_Id,
@@ -81,7 +80,7 @@ namespace Cyritia.Main.Server.Orders
             return consignmentSiblings;
         }
 
-        [MethodAccess(AOB_AccessObject.otShippingOrderEdit, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otShippingOrderEdit, ACL_AccessLevel.Write)]
         public DataSet GetEditedOldTask(int OFF_Id, int EDT_Id, List<int> DEL_Ids)
         {
             return _databaseAccess.ExecuteDataSet(
@@ -93,8 +92,8 @@ namespace Cyritia.Main.Server.Orders
                     ]);
         }
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alRead)]
-        [MethodAccess(AOB_AccessObject.otShippingOrderEdit, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.otShippingOrderEdit, ACL_AccessLevel.Write)]
         public bool SetTISState
         (
             int OFF_Id,
@@ -111,8 +110,8 @@ namespace Cyritia.Main.Server.Orders
                     ]);
         }
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alWrite)]
-        [MethodAccess(AOB_AccessObject.otShippingOrderEdit, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.otShippingOrderEdit, ACL_AccessLevel.Write)]
         public bool UpdateExternalField
         (
             int OFF_Id,
@@ -130,7 +129,7 @@ namespace Cyritia.Main.Server.Orders
         }
 
         /* K2  Trailer */
-        [MethodAccess(AOB_AccessObject.otShippingOrderReview, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otShippingOrderReview, ACL_AccessLevel.Read)]
         public List<TrailerLastShipmentsShipment> GetTrailerLastShipments
         (
             int OFF_Id,
@@ -192,8 +191,8 @@ namespace Cyritia.Main.Server.Orders
             customsInfo.SaveAction = ModelBase.SaveActions.Update;
         }
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alRead)]
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Write)]
         public bool RefreshShipmentLocked
         (
             int OFF_Id,
@@ -212,7 +211,7 @@ namespace Cyritia.Main.Server.Orders
                     ]);
         }
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]
         public int GetVehicleCommunicationType
         (
             int OFF_Id,
@@ -236,7 +235,7 @@ namespace Cyritia.Main.Server.Orders
             return 0;
         }
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]
         public Delivery GetDeliveryInvoiceClosed(int OFF_Id, int DEL_Id)
         {
             var ds = _databaseAccess.ExecuteDataSet(
@@ -267,7 +266,7 @@ namespace Cyritia.Main.Server.Orders
             return item;
         }
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]
         public List<DeliveryLog> GetDeliveryLogs(int OFF_Id, int DEL_Id)
         {
             var result = new List<DeliveryLog>();
@@ -293,7 +292,7 @@ namespace Cyritia.Main.Server.Orders
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.otSettingsGeneral, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otSettingsGeneral, ACL_AccessLevel.Write)]
         public Boolean UpdateShipmentEmissions(int OFF_Id, List<UpdateShipmentEmissionEstimateParameters> parameters)
         {
             // Column names and order must match the ShipmentEmission table type the procedure
@@ -319,8 +318,8 @@ namespace Cyritia.Main.Server.Orders
 
         /* K2 Order lookup-prices */
 
-        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.alWrite)]
-        [MethodAccess(AOB_AccessObject.otSettingsGeneral, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.otSettingsGeneral, ACL_AccessLevel.Write)]
         public void SetDeliveryLookupPriceRefreshNeeded
         (
                 int OFF_Id,

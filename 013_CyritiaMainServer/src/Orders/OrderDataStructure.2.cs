@@ -22,7 +22,7 @@ namespace Cyritia.Main.Server.Orders
     {
 
 
-        [MethodAccess(AOB_AccessObject.DELIVERY, ACL_AccessLevel.CREATE)]
+        [MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Create)]
         public Model.Order.Delivery SaveOrder(Model.Order.Delivery del, int USR_Id, bool? validateNewOrder, int externalChangeSource,
             bool clearValidation, string messageType, int EDT_Id, bool reply, Guid? partnerGuid_EdiImport, bool savePrices, bool failIfNewerChangeExists, string callingSource)
         {

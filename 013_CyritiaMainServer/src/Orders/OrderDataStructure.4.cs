@@ -38,7 +38,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// Every public operation here requires read-write access to the order object, checked per call
 	/// through this attribute.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int SaveExpense(int OFF_Id, int PEX_Id, int PEX_PET_Id, int PEX_DEL_Id, int PEX_USR_Id, int PEX_CUR_Id, int PEX_DIS_Id,
 		string PEX_Descr, decimal PEX_Expense, decimal PEX_ExpenseTax, bool PEX_ChargeCustomer) {
 		return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ods_save_expense",
@@ -76,7 +76,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 		directExpense.SaveAction = ModelBase.SaveActions.None;
 	}
 
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int SaveDirectExpense(int OFF_Id, int DEX_Id, int DEX_DEL_Id, int DEX_USR_Id, int DEX_CUR_Id, int DEX_DIS_Id,
 		string DEX_Descr, decimal DEX_Amount) {
 		return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ods_save_direct_expense",
@@ -196,7 +196,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// no transaction. Parameter order must match callers exactly, since many neighbouring
 	/// arguments share a type and a swap would compile silently.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int SavePriceItem(int OFF_Id, int PIT_Id, int PIT_PIT_Id, int PIT_PIT_Id_Combination, int PIT_DEL_Id,
 		int PIT_SHI_Id, int PIT_PCC_Id, int PIT_PCC_Id_MainItem, int PIT_PIY_Id, int PIT_PRG_Id, int PIT_TAX_Id,
 		int PIT_RPC_Id, int PIT_ACR_Id, int PIT_USR_Id, int PIT_RPS_Id, int PIT_MAS_Id, int PIT_PCU_Id_Unit1,
@@ -303,7 +303,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// Only the two crediting references change on an existing item, and zero clears either of them
 	/// to null. Returns the procedure's scalar.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int UpdatePriceItem(int OFF_Id, int PIT_Id, int PIT_RPC_Id, int PIT_RPS_Id) {
 		return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ods_update_price_item",
 			"OFF_Id", OFF_Id,
@@ -316,7 +316,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// Returns whatever ExecuteNonQuery reports as a bool. The sub-order and shipment ids go
 	/// through as given, while only the user id is mapped from zero to null.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public bool UpdateAddService(int OFF_Id, int PAS_Id, int PAS_DEL_Id, int PAS_SHI_Id, int PAS_USR_Id,
 		string PAS_Descr) {
 		return _databaseAccess.ExecuteNonQuery("k2_ods_update_add_service",
@@ -362,7 +362,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// conversion. The combination id is sent as given here, while the object-based save maps zero
 	/// to null.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int SaveAddService(int OFF_Id, int PAS_Id, int PAS_PAS_Id_Combination, int PAS_DEL_Id, int PAS_SHI_Id,
 		int PAS_PAT_Id, int PAS_USR_Id, int PAS_DIS_Id, string PAS_Descr, decimal PAS_Quantity,
 		decimal PAS_PFactorOffTime, decimal? PAS_ManualPrice, decimal? PAS_ManualPriceResource, bool? PAS_NoFuelExtra,
@@ -414,7 +414,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// nullable ValidOrder and ReadyForInvoicing flags go through NullIfZeroOrEmpty, the same way
 	/// the optional references do.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int AddSubOrderConsolidation(int OFF_Id, int DEL_Id, int DEL_DEL_Id_Combination, int DEL_TRA_Id,
 		int DEL_OCT_Id, int DEL_DIS_Id, bool? DEL_ValidOrder, bool? DEL_ReadyForInvoicing, bool DEL_NotToBeInvoiced,
 		bool DEL_NotToBeCredited) {
@@ -435,7 +435,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 	/// <summary>
 	/// Separates a sub-order again, identified only by the order and sub-order ids.
 	/// </summary>
-	[MethodAccess(AOB_AccessObject.ORDER, ACL_AccessLevel.READWRITE)]
+	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
 	public int RemoveSubOrderConsolidation(int OFF_Id, int DEL_Id) {
 		return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ods_remove_suborder_combination",
 			"OFF_Id", OFF_Id,

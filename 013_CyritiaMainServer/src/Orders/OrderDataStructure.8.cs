@@ -30,7 +30,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         proofOfDeliveryAttachment.SaveAction = ModelBase.SaveActions.None;
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public DataSet SaveDamageAttachment(int OFF_Id, int DAA_Id, int DAA_DAM_Id, int DAA_DEA_Id)
     {
         // This runs outside any transaction and returns whatever result sets the procedure
@@ -61,7 +61,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         damagePackage.SaveAction = ModelBase.SaveActions.None;
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public DataSet SaveDamagePackage(int OFF_Id, int DAP_Id, int DAP_DAM_Id, int DAP_PAC_Id)
     {
         // This uses the same procedure as InnerSaveDamagePackage, but runs on its own and hands
@@ -92,7 +92,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         packageProofOfDelivery.SaveAction = ModelBase.SaveActions.None;
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public DataSet SavePackagePOD(int OFF_Id, int PPD_Id, int PPD_PAC_Id, int PPD_POD_Id, int PPD_PSC_Id)
     {
         // This uses the same procedure as InnerSavePackagePod with the same argument handling.
@@ -106,7 +106,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     [MethodAccess(AOB_AccessObject.Windriver, ACL_AccessLevel.Edit)]
     public DataSet SaveUnknownPackagePOD(int OFF_Id, int UPP_Id, int POO_Id, int POT_Id, int POT_Id_Sub, DateTime POD_DateTime, string POD_Name, string POD_Descr, string POD_Comment, string POD_Signature, decimal Latitude, decimal Longitude)
     {
@@ -128,7 +128,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public DataSet SaveProofOfDeliveryAttachment(int OFF_Id, int PDA_Id, int PDA_POD_Id, int PDA_DEA_Id)
     {
         // This is the standalone counterpart of InnerSaveProofOfDeliveryAttachment. PDA_Id goes
@@ -156,7 +156,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         dangerousGoodsPackage.SaveAction = ModelBase.SaveActions.None;
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public DataSet SaveDangerousGoodsPackage(int OFF_Id, int DGP_Id, int DGP_DGO_Id, int DGP_PAC_Id)
     {
         // This is the standalone counterpart of InnerSaveDangerousGoodsPackage. DGP_Id is passed
@@ -172,7 +172,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
     #endregion
     #region Update functions
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public bool UpdateDelivery(int OFF_Id, int DEL_Id, 
         int USR_Id, 
         int DEL_TRA_Id, 
@@ -234,7 +234,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public bool UpdateShipment(int OFF_Id, int SHI_Id, 
         int USR_Id, 
         int SHI_DEL_Id_Consignment, 
@@ -287,7 +287,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public bool UpdateAddress(int OFF_Id, int ADR_Id, string ADR_Info, decimal? ADR_SharingFactor, decimal? ADR_ManualResourcePrice, bool ADR_ManualEdit)
     {
         return _databaseAccess.ExecuteNonQuery(
@@ -317,7 +317,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public bool UpdateResourceCreditingUnit(int OFF_Id, int RCU_Id, 
         int RCU_RCS_Id,
         int RCU_OFF_Id_Resource,
@@ -374,7 +374,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.View)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.View)]
     public bool UpdateExternalId(int OFF_Id, int SHI_Id, string SHI_ExternalId)
     {
         return _databaseAccess.ExecuteNonQuery("k2_ods_update_external_id", 
@@ -384,7 +384,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     [MethodAccess(AOB_AccessObject.Windriver, ACL_AccessLevel.Edit)]
     public bool UpdateInternalExtraMessage(int OFF_Id, int DEL_Id, string DEL_ExtraText)
     {
@@ -398,7 +398,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
     }
 
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     [MethodAccess(AOB_AccessObject.Windriver, ACL_AccessLevel.Edit)]
     public bool UpdateSubcontractorResource(int OFF_Id, int SHI_Id, string SHI_SubcontractorResource)
     {
@@ -410,7 +410,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     [MethodAccess(AOB_AccessObject.Reconfigurate, ACL_AccessLevel.Edit)]
     public bool UpdateShipmentResourceSync(int OFF_Id, int SHI_Id, int SCO_Id_Previous, int SCO_Id_Current, int USR_Id)
     {
@@ -424,7 +424,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Edit)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public bool UpdateShipmentsResourceSync(List<UpdateShipmentsResourceSyncParameters> parameters)
     {
         bool result = true;
@@ -459,7 +459,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeleteShipmentExtraResource(int OFF_Id, int SER_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -476,7 +476,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     [MethodAccess(AOB_AccessObject.Recons, ACL_AccessLevel.Edit)]
     public bool DeleteDeliveryCorrection(int OFF_Id, int DCO_Id)
     {
@@ -488,7 +488,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeleteDamage(int OFF_Id, int DAM_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -503,7 +503,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeleteAttachment(int OFF_Id, int DEA_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -542,7 +542,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeletePackage(int OFF_Id, int PAC_Id, int EDT_Id)
     {
         // EDT_Id is forwarded to the procedure alongside the package id.
@@ -559,7 +559,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     [MethodAccess(AOB_AccessObject.Windriver, ACL_AccessLevel.Delete)]
     public bool DeleteDeliveryPackages(int OFF_Id, int DEL_Id)
     {
@@ -571,7 +571,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeletePod(int OFF_Id, int POD_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -586,7 +586,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeletePackagePOD(int OFF_Id, int PPD_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -601,7 +601,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeleteProofOfDeliveryAttachment(int OFF_Id, int PDA_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -616,7 +616,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeleteDamageAttachment(int OFF_Id, int DAA_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -631,7 +631,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
     
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeleteDamagePackage(int OFF_Id, int DAP_Id)
     {
         // Passing a null transaction makes the delete run on its own.
@@ -664,7 +664,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Delete)]
     public bool DeletePackageWeightCorrection(int OFF_Id, int PWC_Id)
     {
         // This runs directly without a transaction parameter.

@@ -21,7 +21,7 @@ namespace Cyritia.Main.Server.Orders
         /// zero or empty value means "no filter" is decided by k2_pod_get_all alone. ShipmentIds is
         /// passed as one string, not as a table parameter.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.otDeliveryConfirmation, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otDeliveryConfirmation, ACL_AccessLevel.Read)]
         public DataSet Search
         (
             int OFF_Id,

@@ -19,7 +19,7 @@ namespace Cyritia.Main.Server.Orders
     {
         private readonly IDatabaseAccess _databaseAccess = databaseAccess;
         public IDatabaseAccess DatabaseAccess { get { return _databaseAccess; } }
-        [MethodAccess(AOB_AccessObject.otEnterpriseMap, ACL_AccessLevel.alWrite)]
+        [MethodAccess(AOB_AccessObject.otEnterpriseMap, ACL_AccessLevel.Write)]
         public int Save
         (
             int OFF_Id,
@@ -52,7 +52,7 @@ namespace Cyritia.Main.Server.Orders
                         ]));
         }
 
-        [MethodAccess(AOB_AccessObject.otEnterpriseMap, ACL_AccessLevel.alRead)]
+        [MethodAccess(AOB_AccessObject.otEnterpriseMap, ACL_AccessLevel.Read)]
         public List<Model.ResourcePositionSchedule> GetAll(int OFF_Id, LocalDate dateFrom, LocalDate dateTo)
         {
             // This read is given a 60-second timeout, because a wide date range can return many

@@ -206,19 +206,19 @@ namespace Cyritia.Main.Server.Orders
                 // hub 0 goes to FromZip and a non-zero hub goes to FromTerminal. kToAddress splits
                 // the same way into ToZip and ToTerminal. A rule of any other type matches no
                 // branch and does not appear in the model.
-                if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchType.kFromAddress && rule.AUD_HUB_Id == 0)
+                if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchRuleType.From && rule.AUD_HUB_Id == 0)
                 {
                     mod.FromZipAutoDispatchRules.Add(rule);
                 }
-                else if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchType.kToAddress && rule.AUD_HUB_Id == 0)
+                else if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchRuleType.To && rule.AUD_HUB_Id == 0)
                 {
                     mod.ToZipAutoDispatchRules.Add(rule);
                 }
-                else if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchType.kFromAddress && rule.AUD_HUB_Id != 0)
+                else if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchRuleType.From && rule.AUD_HUB_Id != 0)
                 {
                     mod.FromTerminalAutoDispatchRules.Add(rule);
                 }
-                else if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchType.kToAddress && rule.AUD_HUB_Id != 0)
+                else if (rule.AUD_AUT_Id == (int)Tables.AUT_AutoDispatchRuleType.To && rule.AUD_HUB_Id != 0)
                 {
                     mod.ToTerminalAutoDispatchRules.Add(rule);
                 }
@@ -251,7 +251,7 @@ namespace Cyritia.Main.Server.Orders
             // Accounting rules are read from the same DataSet by price action item kRoute. The
             // tables they use follow the five route tables.
             mod.AccountingRules = AccountingScheme
-                .LoadFirstAccountingRules(OFF_Id, ds, (int)Tables.PAI_PriceActionItem.kRoute);
+                .LoadFirstAccountingRules(OFF_Id, ds, (int)Tables.PAE_PriceAccountingType.Route);
 
             return mod;
         }
@@ -490,7 +490,7 @@ namespace Cyritia.Main.Server.Orders
             // This runs last so every rule already carries the final ROU_Id. For a new route that
             // id exists only after k2_rou_save above.
             _accountingScheme.SaveAccountingRuleGroup(
-                mod.OFF_Id, Tables.PAE_PriceAccountingType.kRoute, mod.AccountingRules);
+                mod.OFF_Id, Tables.PAE_PriceAccountingType.Route, mod.AccountingRules);
         }
 
         /// <summary>

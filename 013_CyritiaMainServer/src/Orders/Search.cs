@@ -27,7 +27,7 @@ namespace Cyritia.Main.Server.Orders
 		/// Every search in this class is marked as a read on the SEARCH access object and runs with
 		/// ReadOnly set.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.SEARCH, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.Read)]
 		public DataSet SearchCustomers(int OFF_Id, CustomerSearchModes SearchMode, string KeyWord, bool DisplayTrashed, bool PayingCustomersOnly, int REG_Id)
 		{
 			// The search mode is sent as the enum member name in upper case, so renaming a
@@ -44,7 +44,7 @@ namespace Cyritia.Main.Server.Orders
 					"REG_Id", REG_Id
 				});
 		}
-		[MethodAccess(AOB_AccessObject.SEARCH, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.Read)]
 		public DataSet SearchEmployees(int OFF_Id, EmployeeSearchModes SearchMode, string KeyWord, bool DisplayTrashed, int REG_Id)
 		{
 			// Only the three listed modes get a string; any other EmployeeSearchModes value leaves
@@ -72,7 +72,7 @@ namespace Cyritia.Main.Server.Orders
 					"REG_Id", REG_Id
 					});
 		}
-		[MethodAccess(AOB_AccessObject.SEARCH, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.Read)]
 		public DataSet SearchSubcontractors(int OFF_Id, ServiceCompanySearchModes SearchMode, string KeyWord, bool DisplayTrashed)
 		{
 			// NAME is the only mode mapped here; any other value sends a null SearchMode.
@@ -95,7 +95,7 @@ namespace Cyritia.Main.Server.Orders
 		/// Returns deliveries built by OrderDataStructure.LoadDeliveries instead of a raw DataSet.
 		/// The date bounds are nullable and are passed through unchanged.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.SEARCH, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.Read)]
 		public List<Model.Order.Delivery> SearchOrderDataStructure(int OFF_Id, DeliverySearchModes SearchMode, string KeyWord, DateTime? DateFrom, DateTime? DateTo, bool DisplayTrashed, int REG_Id)
 		{
 			// The zip bounds stay empty unless a zip-code mode finds a range in KeyWord; every
@@ -384,7 +384,7 @@ namespace Cyritia.Main.Server.Orders
 		/// Same as SearchOrderDataStructure but returns the raw DataSet. The dates are non-nullable
 		/// here, and the mode switch covers more members.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.SEARCH, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.Read)]
 		public DataSet SearchDeliveries(int OFF_Id, DeliverySearchModes SearchMode, string KeyWord, DateTime DateFrom, DateTime DateTo, bool DisplayTrashed, int REG_Id)
 		{
 			// The zip bounds default to empty and are set only by the FROMZIPCODE or TOZIPCODE
@@ -704,7 +704,7 @@ namespace Cyritia.Main.Server.Orders
 		/// <summary>
 		/// KeyWord is passed unchanged here, with no null-string check applied.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.SEARCH, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.Read)]
 		public DataSet SearchCustomerStatisticalGroup(int OFF_Id, string KeyWord, bool DisplayTrashed)
 		{
 			return _databaseAccess.ExecuteDataSet(

@@ -27,7 +27,7 @@ namespace Cyritia.Main.Server.Orders
 		/// Which requests come back depends on the stored procedure. The delay value is passed
 		/// through unchanged.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.Read)]
 		public List<PrintRequest> GetPrintRequests(int OFF_Id, int PRQ_HUB_Id, int PRQ_TPP_Id, int delay)
 		{
 			DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -45,7 +45,7 @@ namespace Cyritia.Main.Server.Orders
 		/// Returns the result of ExecuteNonQuery, which covers the report ids and printer names for
 		/// label, freight bill, sort label and assignment list.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.Write)]
 		public bool SaveTerminalPrinterSettings(int OFF_Id, int USR_Id, int HUB_Id, int TPP_Id, int TPP_REP_Id_Label, int TPP_REP_Id_FreightBill, int TPP_REP_Id_SortLabel, string TPP_LabelPrinter, string TPP_FreightBillPrinter, string TPP_SortLabelPrinter, string TPP_AssignmentListPrinter)
 		{
 			return _databaseAccess.ExecuteNonQuery(
@@ -68,7 +68,7 @@ namespace Cyritia.Main.Server.Orders
 		/// This is marked READ although it changes the request state. The cast assumes the
 		/// procedure returns a DateTime, so a null or DBNull result throws.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.Read)]
 		public DateTime SetHandled(PrintRequest prq)
 		{
 			return (DateTime) _databaseAccess.ExecuteScalar(
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Orders
 		/// <summary>
 		/// The same casting rule applies as in SetHandled: the procedure has to return a timestamp.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.Read)]
 		public DateTime SetStarted(PrintRequest prq)
 		{
 			return (DateTime)_databaseAccess.ExecuteScalar(
@@ -94,13 +94,13 @@ namespace Cyritia.Main.Server.Orders
 		/// <summary>
 		/// Deletion needs TOTAL access and uses only the request's OFF_Id and PRQ_Id.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.TOTAL)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.TOTAL)]
 		public void Delete(PrintRequest prq)
 		{
 			DeletePrintRequest(prq.OFF_Id, prq.PRQ_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.TOTAL)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.TOTAL)]
 		public void DeletePrintRequest(int OFF_Id, int PRQ_Id)
 		{
 			_databaseAccess.ExecuteNonQuery(
@@ -135,7 +135,7 @@ namespace Cyritia.Main.Server.Orders
 		/// <summary>
 		/// Loads every delivery in a print batch, using the same model loader as the order search.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TERMINAL_PRINTING, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TerminalPrinting, ACL_AccessLevel.Read)]
 		public List<Model.Order.Delivery> GetDeliveriesFromBatchId(int OFF_Id, int PRQ_BatchId)
 		{
 			DataSet ds = _databaseAccess.ExecuteDataSet(

@@ -25,7 +25,7 @@ namespace Cyritia.Main.Server.Orders
 		/// DEL_Id is a string and is passed unchanged. The dates are sent as they are, with no
 		/// null-if-empty conversion.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.TRANSFER_PACKAGES, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TransferPackages, ACL_AccessLevel.Read)]
 		public DataSet GetAll(int OFF_Id, int HUB_Id, string DEL_Id, DateTime DateFrom, DateTime DateTo)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -38,7 +38,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 		}
 
-		[MethodAccess(AOB_AccessObject.TRANSFER_PACKAGES, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TransferPackages, ACL_AccessLevel.Read)]
 		public DataSet GetHubs(int OFF_Id)
 		{
 			return _databaseAccess.ExecuteDataSet(
@@ -46,7 +46,7 @@ namespace Cyritia.Main.Server.Orders
 				"OFF_Id", OFF_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.TRANSFER_PACKAGES, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.TransferPackages, ACL_AccessLevel.Read)]
 		public DataSet GetDefaultDeliveryValues(int OFF_Id)
 		{
 			return _databaseAccess.ExecuteDataSet(

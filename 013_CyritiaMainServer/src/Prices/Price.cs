@@ -8,7 +8,6 @@ using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
-using static Cyritia.Main.Utility.Logging; //NOSIP
 using OrderPrice = Cyritia.Main.Model.Order.Price;
 
 namespace Cyritia.Main.Server.Prices {

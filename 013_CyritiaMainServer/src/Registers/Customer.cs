@@ -166,7 +166,7 @@ namespace Cyritia.Main.Server.Registers
         /// search columns, not a full customer.
         /// </summary>
         [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.View)]
-        [MethodAccess(AOB_AccessObject.Orders, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.View)]
         [MethodAccess(AOB_AccessObject.EnumDownload, ACL_AccessLevel.View)]
         [MethodAccess(AOB_AccessObject.Search, ACL_AccessLevel.View)]
         public List<global::Cyritia.Main.Model.Customer> Search(int OFF_Id, string searchMode, string searchKey, bool activeOnly, int id, int REG_Id)

@@ -28,8 +28,8 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public CustomerProjectModel GetNew(int OFF_Id, int CPR_CUS_Id)
         {
             // Builds an unsaved project whose CPR_Id stays 0; Save treats that id as the one to
@@ -37,23 +37,23 @@ namespace Cyritia.Main.Server.Registers
             return new CustomerProjectModel { OFF_Id = OFF_Id, CPR_CUS_Id = CPR_CUS_Id };
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerProjectModel> SetDefault(int OFF_Id, int CPR_Id)
         {
             // Always returns an empty list and never touches the database.
             return new List<CustomerProjectModel>();
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.MODIFY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.Modify)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public bool SetActive(int OFF_Id, int CPR_Id, bool CPR_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cpr_set_active", "OFF_Id", OFF_Id, "CPR_Id", CPR_Id, "CPR_Active", CPR_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.ALL)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ALL)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public bool CheckDelete(int OFF_Id, int CPR_Id)
         {
             // A null scalar is read as a count of zero here, so a null result permits deletion.
@@ -62,30 +62,30 @@ namespace Cyritia.Main.Server.Registers
             return countSingleRows == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.ALL)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ALL)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public bool Delete(int OFF_Id, int CPR_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cpr_delete", "OFF_Id", OFF_Id, "CPR_Id", CPR_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.MODIFY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.Modify)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public bool ChangeOrder(int OFF_Id, int CPR_Id, bool Up)
         {
             // Ordering is not supported for projects; this always reports false.
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.MODIFY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.Modify)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerProjectModel> Search(int OFF_Id, int CPR_CUS_Id, bool activeOnly)
         {
             // The activeOnly argument is passed as the ShowInactive parameter, so its meaning
@@ -108,8 +108,8 @@ namespace Cyritia.Main.Server.Registers
             return results;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public CustomerProjectModel GetSingle(int OFF_Id, int CPR_Id, int CPR_CUS_Id)
         {
             // The query runs even for CPR_Id 0, because its result set also carries the accounting
@@ -142,16 +142,16 @@ namespace Cyritia.Main.Server.Registers
         /// Unlike Search, this is gated by the standard access object rather than
         /// CUSTOMER_PROJECTS.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.STD_ACCESS_OBJECT, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.STD_ACCESS_OBJECT, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerProjectModel> GetAll(int OFF_Id, int CPR_CUS_Id, bool showInactive)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_cpr_get_all", "OFF_Id", OFF_Id, "CPR_CUS_Id", CPR_CUS_Id, "ShowInactive", showInactive);
             return FillModelList(ds);
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.MODIFY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.Modify)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         [ReferenceIdValue]
         public void Save(CustomerProjectModel mod)
         {

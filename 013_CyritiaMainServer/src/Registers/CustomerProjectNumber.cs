@@ -21,30 +21,30 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public CustomerProjectNumberModel GetNew(int OFF_Id, int CPN_CUS_Id, int CPN_CPR_Id)
         {
             // A new number starts with CPN_Id 0 and is tied to both the customer and the project.
             return new CustomerProjectNumberModel { OFF_Id = OFF_Id, CPN_CUS_Id = CPN_CUS_Id, CPN_CPR_Id = CPN_CPR_Id };
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.ReadOnly)]
         public List<CustomerProjectNumberModel> SetDefault(int OFF_Id, int CPN_Id)
         {
             // Always returns an empty list.
             return new List<CustomerProjectNumberModel>();
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.Modify)]
         public bool SetActive(int OFF_Id, int CPN_Id, bool CPN_Active)
         {
             // Always reports false; project numbers have no active flag here.
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.ALL)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.ALL)]
         public bool CheckDelete(int OFF_Id, int CPN_Id)
         {
             // A null count is read as zero, which allows deletion.
@@ -52,28 +52,28 @@ namespace Cyritia.Main.Server.Registers
             return countSingleRows == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.ALL)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.ALL)]
         public bool Delete(int OFF_Id, int CPN_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cpn_delete", "OFF_Id", OFF_Id, "CPN_Id", CPN_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.Modify)]
         public bool ChangeOrder(int OFF_Id, int CPN_Id, bool Up)
         {
             // Ordering is not supported; this always reports false.
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.Modify)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerProjectNumberModel> Search(int OFF_Id, int CPN_CUS_Id, int CPN_CPR_Id)
         {
             // Both the customer id and the project id are sent, so the procedure decides how they
@@ -95,9 +95,9 @@ namespace Cyritia.Main.Server.Registers
             return results;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.CustomerProject, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public CustomerProjectNumberModel GetSingle(int OFF_Id, int CPN_Id, int CPN_CUS_Id, int CPN_CPR_Id)
         {
             // The query runs even for id 0, but its rows are used only for a nonzero id.
@@ -121,7 +121,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.CUSTOMER_PROJECT_NUMBERS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.CustomerProjectNumber, ACL_AccessLevel.Modify)]
         [ReferenceIdValue]
         public void Save(CustomerProjectNumberModel mod)
         {

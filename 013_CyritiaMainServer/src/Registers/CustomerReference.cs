@@ -25,13 +25,13 @@ namespace Cyritia.Main.Server.Registers
         /// <summary>
         /// These methods are gated by the message access objects, not by a customer access object.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.ReadOnly)]
         public CustomerReferenceModel GetNew(int OFF_Id, int CRE_CUS_Id)
         {
             return new CustomerReferenceModel { OFF_Id = OFF_Id, CRE_CUS_Id = CRE_CUS_Id };
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.Modify)]
         public List<CustomerReferenceModel> SetDefault(int OFF_Id, int CRE_Id, bool RemoveDefault)
         {
             // The procedure runs, but its result set is thrown away and an empty list is always
@@ -41,7 +41,7 @@ namespace Cyritia.Main.Server.Registers
             return new List<CustomerReferenceModel>();
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.Modify)]
         public bool SetActive(int OFF_Id, int CRE_Id, bool CRE_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cre_set_active", "OFF_Id", OFF_Id, "CRE_Id", CRE_Id, "CRE_Active", CRE_Active);
@@ -61,19 +61,19 @@ namespace Cyritia.Main.Server.Registers
             return _databaseAccess.ExecuteNonQuery("k2_cre_delete", "OFF_Id", OFF_Id, "CRE_Id", CRE_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.Modify)]
         public bool ChangeOrder(int OFF_Id, int CRE_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.Modify)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerReferenceModel> Search(int OFF_Id, int CRE_CUS_Id, bool activeOnly)
         {
             // The customer id is sent as CUS_Id, not CRE_CUS_Id, and activeOnly goes in as
@@ -95,11 +95,11 @@ namespace Cyritia.Main.Server.Registers
             return results;
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.PERSON_EXPORT, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.IFUSER_EXPORT, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.EXCEL_OUTPUT, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.PERSON_EXPORT, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.IFUSER_EXPORT, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.EXCEL_OUTPUT, ACL_AccessLevel.ReadOnly)]
         public System.Data.DataSet GetAllForExcelExport(int OFF_Id)
         {
             // Export queries run with the ReadOnly setting and return the raw data set for
@@ -110,11 +110,11 @@ namespace Cyritia.Main.Server.Registers
             }, "k2_cre_get_all_for_excel_export", "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.PERSON_EXPORT, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.IFUSER_EXPORT, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.EXCEL_OUTPUT, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS_APP, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.PERSON_EXPORT, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.IFUSER_EXPORT, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.EXCEL_OUTPUT, ACL_AccessLevel.ReadOnly)]
         public System.Data.DataSet GetSingleForExcelExport(int OFF_Id, int CUS_Id)
         {
             return _databaseAccess.ExecuteDataSet(new ExecuteSettings
@@ -126,8 +126,8 @@ namespace Cyritia.Main.Server.Registers
         /// <summary>
         /// The caller needs modify access on the customer access levels even to read one contact.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.READ_ONLY)]
-        [MethodAccess(AOB_AccessObject.CUS_ACL_ACCESS_LEVELS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.Modify)]
         public CustomerReferenceModel GetSingle(int OFF_Id, int CRE_Id, int CRE_CUS_Id)
         {
             System.Data.DataSet ds = _databaseAccess.ExecuteDataSet("k2_cre_get_single", "OFF_Id", OFF_Id, "CRE_Id", CRE_Id);
@@ -149,8 +149,8 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.MODIFY)]
-        [MethodAccess(AOB_AccessObject.CUS_ACL_ACCESS_LEVELS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.Modify)]
+        [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.Modify)]
         [ReferenceIdValue]
         public void Save(CustomerReferenceModel mod)
         {
@@ -195,7 +195,7 @@ namespace Cyritia.Main.Server.Registers
                 "CRE_InetUser", mod.CRE_InetUser);
         }
 
-        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.MODIFY)]
+        [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.Modify)]
         public bool UpdatePassword(int OFF_Id, int CRE_Id, string newPassword)
         {
             // A fresh parameter object is created for each call, and the salt and settings it

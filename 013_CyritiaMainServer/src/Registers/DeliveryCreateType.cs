@@ -83,4 +83,37 @@ public class DeliveryCreateType : IEditorDataAccess, IDatabaseAccesssProperty, I
             "DCT_Id", mod.DCT_Id,
             "DCD_Color", mod.DCD_Color);
     }
+
+    /// <summary>
+    /// Delivery creation types are a fixed list: they are not reordered, switched off or deleted, so these always return false.
+    /// </summary>
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
+    public bool ChangeOrder(int OFF_Id, int DCT_Id, bool Up)
+    {
+        return false;
+    }
+
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
+    public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+    {
+        return false;
+    }
+
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
+    public bool SetActive(int OFF_Id, int DCT_Id, bool DCT_Active)
+    {
+        return false;
+    }
+
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
+    public bool CheckDelete(int OFF_Id, int DCT_Id)
+    {
+        return false;
+    }
+
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
+    public bool Delete(int OFF_Id, int DCT_Id)
+    {
+        return false;
+    }
 }

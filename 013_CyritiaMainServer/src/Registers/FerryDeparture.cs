@@ -174,5 +174,20 @@
                     "FDE_Active", mod.IsActive);
 
             }
+
+            /// <summary>
+            /// The rows carry no order of their own, so nothing is moved and both always return false.
+            /// </summary>
+            [MethodAccess(AOB_AccessObject.Generic_Ferry_Departures, (int)ACL_AccessLevel.Edit)]
+            public bool ChangeOrder(int OFF_Id, int FDE_Id, bool Up)
+            {
+                return false;
+            }
+
+            [MethodAccess(AOB_AccessObject.Generic_Ferry_Departures, (int)ACL_AccessLevel.Edit)]
+            public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+            {
+                return false;
+            }
         }
     }

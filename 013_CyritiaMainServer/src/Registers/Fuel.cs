@@ -143,5 +143,20 @@
                     "FUE_Unit", mod.FUE_Unit,
                     "FUE_Emission", mod.FUE_Emission);
             }
+
+            /// <summary>
+            /// The rows carry no order of their own, so nothing is moved and both always return false.
+            /// </summary>
+            [MethodAccess(AOB_AccessObject.Generic_Fuel_Types, (int)ACL_AccessLevel.Edit)]
+            public bool ChangeOrder(int OFF_Id, int FUE_Id, bool Up)
+            {
+                return false;
+            }
+
+            [MethodAccess(AOB_AccessObject.Generic_Fuel_Types, (int)ACL_AccessLevel.Edit)]
+            public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+            {
+                return false;
+            }
         }
     }

@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Registers
             return 0;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Terminals)]
+        [MethodAccess(AOB_AccessObject.Terminal)]
         public Cyritia.Main.Model.Hub GetNew(int OFF_Id)
         {
             var model = new Cyritia.Main.Model.Hub
@@ -46,7 +46,7 @@ namespace Cyritia.Main.Server.Registers
             return model;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Terminals, ACL_AccessLevel.ReadAccess)]
+        [MethodAccess(AOB_AccessObject.Terminal, ACL_AccessLevel.Read)]
         public List<Cyritia.Main.Model.Hub> SetDefault(int OFF_Id, int HUB_Id)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_hub_set_default",
@@ -56,7 +56,7 @@ namespace Cyritia.Main.Server.Registers
             return new List<Cyritia.Main.Model.Hub>();
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Terminals)]
+        [MethodAccess(AOB_AccessObject.Terminal)]
         public bool SetActive(int OFF_Id, int HUB_Id, bool HUB_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_hub_set_active",
@@ -65,7 +65,7 @@ namespace Cyritia.Main.Server.Registers
                 "HUB_Active", HUB_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Hubs, ACL_AccessLevel.DeleteAccess)]
+        [MethodAccess(AOB_AccessObject.Hub, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int HUB_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_hub_check_delete",
@@ -73,7 +73,7 @@ namespace Cyritia.Main.Server.Registers
                 "HUB_Id", HUB_Id)) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Hubs, ACL_AccessLevel.DeleteAccess)]
+        [MethodAccess(AOB_AccessObject.Hub, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int HUB_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_hub_delete",
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Registers
                 "HUB_Id", HUB_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Hubs, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Hub, ACL_AccessLevel.Write)]
         public bool ChangeOrder(int OFF_Id, int HUB_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_hub_change_order",
@@ -90,7 +90,7 @@ namespace Cyritia.Main.Server.Registers
                 "Up", Up);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Hubs, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Hub, ACL_AccessLevel.Write)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_hub_change_order_alpha",
@@ -98,7 +98,7 @@ namespace Cyritia.Main.Server.Registers
                 "Falling", falling);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Terminals)]
+        [MethodAccess(AOB_AccessObject.Terminal)]
         public List<Cyritia.Main.Model.Hub> Search(int OFF_Id, bool activeOnly)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_hub_get_all",
@@ -123,7 +123,7 @@ namespace Cyritia.Main.Server.Registers
             return modelList;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Terminals)]
+        [MethodAccess(AOB_AccessObject.Terminal)]
         public Cyritia.Main.Model.Hub GetSingle(int OFF_Id, int HUB_Id)
         {
             if (HUB_Id == 0)
@@ -146,7 +146,7 @@ namespace Cyritia.Main.Server.Registers
             return hub;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Terminals, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Terminal, ACL_AccessLevel.Write)]
         [ReferenceIdValue]
         public void Save(Cyritia.Main.Model.Hub mod)
         {
@@ -255,11 +255,11 @@ namespace Cyritia.Main.Server.Registers
             }
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Hubs, ACL_AccessLevel.ReadAccess)]
-        [MethodAccess(AOB_AccessObject.AOB_Customers, ACL_AccessLevel.ReadAccess)]
-        [MethodAccess(AOB_AccessObject.AOB_Drivers, ACL_AccessLevel.ReadAccess)]
-        [MethodAccess(AOB_AccessObject.AOB_VehicleGroups, ACL_AccessLevel.ReadAccess)]
-        [MethodAccess(AOB_AccessObject.AOB_Vehicles, ACL_AccessLevel.ReadAccess)]
+        [MethodAccess(AOB_AccessObject.Hub, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Customers, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Driver, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_VehicleGroups, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Vehicles, ACL_AccessLevel.Read)]
         public DataSet GetAllForExcelExport(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_hub_get_all_for_excel_export",

@@ -19,7 +19,7 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images)]
+        [MethodAccess(AOB_AccessObject.Image)]
         public Cyritia.Main.Model.Image GetNew(int OFF_Id)
         {
             var model = new Cyritia.Main.Model.Image();
@@ -28,13 +28,13 @@ namespace Cyritia.Main.Server.Registers
             return model;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Image, ACL_AccessLevel.Write)]
         public bool SetActive(int OFF_Id, int IMG_Id, bool IMG_Active)
         {
             throw new NotSupportedException();
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images, ACL_AccessLevel.DeleteAccess)]
+        [MethodAccess(AOB_AccessObject.Image, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int IMG_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_img_check_delete",
@@ -42,14 +42,14 @@ namespace Cyritia.Main.Server.Registers
                 "IMG_Id", IMG_Id)) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images, ACL_AccessLevel.DeleteAccess)]
+        [MethodAccess(AOB_AccessObject.Image, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int IMG_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_img_delete",
                 "IMG_Id", IMG_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images)]
+        [MethodAccess(AOB_AccessObject.Image)]
         public List<Cyritia.Main.Model.Image> Search(int OFF_Id, bool activeOnly)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_img_get_all",
@@ -74,7 +74,7 @@ namespace Cyritia.Main.Server.Registers
             return modelList;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images)]
+        [MethodAccess(AOB_AccessObject.Image)]
         public Cyritia.Main.Model.Image GetSingle(int OFF_Id, int IMG_Id)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_img_get_single",
@@ -94,7 +94,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Image, ACL_AccessLevel.Write)]
         [ReferenceIdValue]
         public void Save(Cyritia.Main.Model.Image mod)
         {
@@ -107,13 +107,13 @@ namespace Cyritia.Main.Server.Registers
             );
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Image, ACL_AccessLevel.Write)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             throw new NotSupportedException();
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Images, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.Image, ACL_AccessLevel.Write)]
         public bool ChangeOrder(int OFF_Id, int itemId, bool up)
         {
             throw new NotSupportedException();

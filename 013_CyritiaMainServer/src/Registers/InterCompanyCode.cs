@@ -18,7 +18,7 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode)]
         public Cyritia.Main.Model.InterCompanyCode GetNew(int OFF_Id)
         {
             var model = new Cyritia.Main.Model.InterCompanyCode();
@@ -27,13 +27,13 @@ namespace Cyritia.Main.Server.Registers
             return model;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode)]
         public List<Cyritia.Main.Model.InterCompanyCode> SetDefault(int OFF_Id, int ICC_Id)
         {
             return new List<Cyritia.Main.Model.InterCompanyCode>();
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode)]
         public bool SetActive(int OFF_Id, int ICC_Id, bool ICC_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_icc_set_active",
@@ -42,7 +42,7 @@ namespace Cyritia.Main.Server.Registers
                 "ICC_Active", ICC_Active);
         }
         
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes, ACL_AccessLevel.DeleteAccess)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int ICC_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_icc_check_delete",
@@ -50,7 +50,7 @@ namespace Cyritia.Main.Server.Registers
                 "ICC_Id", ICC_Id)) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes, ACL_AccessLevel.DeleteAccess)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int ICC_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_icc_delete",
@@ -58,19 +58,19 @@ namespace Cyritia.Main.Server.Registers
                 "ICC_Id", ICC_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode, ACL_AccessLevel.Write)]
         public bool ChangeOrder(int OFF_Id, int ICC_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode, ACL_AccessLevel.Write)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode)]
         public List<Cyritia.Main.Model.InterCompanyCode> Search(int OFF_Id, bool activeOnly)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_icc_get_all",
@@ -95,7 +95,7 @@ namespace Cyritia.Main.Server.Registers
             return modelList;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode)]
         public Cyritia.Main.Model.InterCompanyCode GetSingle(int OFF_Id, int ICC_Id)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_icc_get_single",
@@ -115,7 +115,7 @@ namespace Cyritia.Main.Server.Registers
             return icc;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InterCompanyCodes, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.InterCompanyCode, ACL_AccessLevel.Write)]
         [ReferenceIdValue]
         public void Save(Cyritia.Main.Model.InterCompanyCode mod)
         {

@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Registers
                 "SCO_Guid", new System.Guid(SCO_Guid));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Links, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.AOB_Links, ACL_AccessLevel.Write)]
         public List<OfficeIdAndId> SaveCustomerGuid(int OFF_Id, int CUS_Id, string CUS_Guid, int USR_Id)
         {
             var list = new List<OfficeIdAndId>();
@@ -58,7 +58,7 @@ namespace Cyritia.Main.Server.Registers
             return list;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Links, ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(AOB_AccessObject.AOB_Links, ACL_AccessLevel.Write)]
         public List<OfficeIdAndId> SaveSubcontractorGuid(int OFF_Id, int SCO_Id, string SCO_Guid, int USR_Id,
             bool partnershipType)
         {

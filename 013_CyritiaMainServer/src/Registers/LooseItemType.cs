@@ -22,13 +22,13 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Inspect)]
         public Model.LooseItemType GetNew(int OFF_Id)
         {
             return new Model.LooseItemType { OFF_Id = OFF_Id };
         }
 
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Inspect)]
         public List<Model.LooseItemType> SetDefault(int OFF_Id, int LIT_Id)
         {
             return new List<Model.LooseItemType>();
@@ -37,7 +37,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
 	    /// Aktiv/passiv
 	    /// </summary>
-	    [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Inspect)]
+	    [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Inspect)]
         public bool SetActive(int OFF_Id, int LIT_Id, bool LIT_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_lit_set_active",
@@ -52,7 +52,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// Kontrollerar om det går att radera objektet 
 		/// Returnerar false om objektet används
 	    /// </summary>
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Eliminate)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Eliminate)]
         public bool CheckDelete(int OFF_Id, int LIT_Id)
         {
             // A null scalar counts as 0, so a missing count means the item is not in use and may
@@ -66,7 +66,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
         /// Raderar objektet
 	    /// </summary>
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Eliminate)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Eliminate)]
         public bool Delete(int OFF_Id, int LIT_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_lit_delete",
@@ -77,7 +77,7 @@ namespace Cyritia.Main.Server.Registers
         /// <summary>
         /// Up moves the item one step in the sort order; the stored procedure does the reordering.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Alter)]
         public bool ChangeOrder(int OFF_Id, int LIT_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_lit_change_order",
@@ -89,7 +89,7 @@ namespace Cyritia.Main.Server.Registers
         /// <summary>
         /// Re-sorts all items of the office by name, descending when falling is true.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Alter)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_lit_change_order_alpha",
@@ -97,7 +97,7 @@ namespace Cyritia.Main.Server.Registers
                 "Falling", falling);
         }
 
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Inspect)]
         public List<Model.LooseItemType> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_lit_get_all",
@@ -126,7 +126,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Inspect)]
         public Model.LooseItemType GetSingle(int OFF_Id, int LIT_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_lit_get_single",
@@ -146,7 +146,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.Loose_Item_Type, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Alter)]
         [ReferenceIdValue]
         public void Save(Model.LooseItemType mod)
         {

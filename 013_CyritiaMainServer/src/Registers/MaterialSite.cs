@@ -27,13 +27,13 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Inspect)]
         public Model.MaterialSite GetNew(int OFF_Id)
         {
             return new Model.MaterialSite { OFF_Id = OFF_Id };
         }
 
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Inspect)]
         public List<Model.MaterialSite> SetDefault(int OFF_Id, int MAS_Id)
         {
             return new List<Model.MaterialSite>();
@@ -42,7 +42,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
 	    /// Aktiv/passiv
 	    /// </summary>
-	    [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Inspect)]
+	    [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Inspect)]
         public bool SetActive(int OFF_Id, int MAS_Id, bool MAS_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_mas_set_active",
@@ -57,7 +57,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// Kontrollerar om det går att radera objektet 
 		/// Returnerar false om objektet används
 	    /// </summary>
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Eliminate)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Eliminate)]
         public bool CheckDelete(int OFF_Id, int MAS_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_mas_check_delete",
@@ -69,7 +69,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
         /// Raderar objektet
 	    /// </summary>
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Eliminate)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Eliminate)]
         public bool Delete(int OFF_Id, int MAS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_mas_delete",
@@ -80,19 +80,19 @@ namespace Cyritia.Main.Server.Registers
         /// <summary>
         /// Material sites have no manual sort order; both reorder methods always return false.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Alter)]
         public bool ChangeOrder(int OFF_Id, int MAS_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Alter)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Inspect)]
         public List<Model.MaterialSite> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_mas_get_all",
@@ -117,7 +117,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Inspect)]
         public Model.MaterialSite GetSingle(int OFF_Id, int MAS_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_mas_get_single",
@@ -150,7 +150,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.Material_Site, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Alter)]
         [ReferenceIdValue]
 		public void Save(Model.MaterialSite mod)
         {

@@ -22,7 +22,7 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Inspect)]
         public Model.NotificationPreference GetNew(int OFF_Id, int NOP_CUS_Id, int NOP_CRE_Id, int NOP_CPR_Id, int NOP_HSE_Id)
         {
             var model = new Model.NotificationPreference
@@ -40,7 +40,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
 	    /// Aktiv/passiv
 	    /// </summary>
-	    [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Alter)]
+	    [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Alter)]
         public bool SetActive(int OFF_Id, int NOP_Id, bool NOP_Active)
         {
             return false;
@@ -51,7 +51,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// Kontrollerar om det går att radera objektet 
 		/// Returnerar false om objektet används
 	    /// </summary>
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Eliminate)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Eliminate)]
         public bool CheckDelete(int OFF_Id, int NOP_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_nop_check_delete",
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
         /// Raderar objektet
 	    /// </summary>
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Eliminate)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Eliminate)]
         public bool Delete(int OFF_Id, int NOP_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_nop_delete",
@@ -74,19 +74,19 @@ namespace Cyritia.Main.Server.Registers
         /// <summary>
         /// Preferences have no sort order; both reorder methods always return false.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Alter)]
         public bool ChangeOrder(int OFF_Id, int NOP_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Alter)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Inspect)]
         public List<Model.NotificationPreference> Search(int OFF_Id, int NOP_CUS_Id, int NOP_CRE_Id, int NOP_CPR_Id, int NOP_HSE_Id)
         {
             // The model ids are passed under the stored procedure's parameter names without the
@@ -117,7 +117,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Inspect)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Inspect)]
         public Model.NotificationPreference GetSingle(int OFF_Id, int NOP_Id, int NOP_CUS_Id, int NOP_CRE_Id, int NOP_CPR_Id, int NOP_HSE_Id)
         {
 	        // A new preference is built in memory with no database call, so the stored procedure
@@ -150,7 +150,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.Notification_Preferences, ACL_AccessLevel.Alter)]
+        [MethodAccess(AOB_AccessObject.NotificationPreference, ACL_AccessLevel.Alter)]
         [ReferenceIdValue]
         public void Save(Model.NotificationPreference mod)
         {

@@ -441,7 +441,7 @@ public class Supplier(IDatabaseAccess databaseAccess) : IEditorDataAccess, ISupp
     /// This is guarded by the login access object rather than the supplier one, so the import
     /// service can read it with login rights only.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.GEN_Login, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Login, ACL_AccessLevel.Read)]
     public DataSet GetSupplierLookUpForImportService(int OFF_Id)
     {
         var ds = _databaseAccess.ExecuteDataSet("k2_sup_get_all_for_supplier_import_service", [

@@ -27,7 +27,7 @@ namespace Cyritia.Main.Server.Registers
         /// Builds an unsaved model in memory only, with no database call. TPP_Id stays at its
         /// default, which Save passes to k2_tpp_save.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Read)]
         public Model.TerminalPrintingPlace GetNew(int OFF_Id, int HUB_Id)
         {
             Model.TerminalPrintingPlace tpp = new Model.TerminalPrintingPlace
@@ -39,7 +39,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int TPP_Id, bool TPP_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tpp_set_active",
@@ -48,7 +48,7 @@ namespace Cyritia.Main.Server.Registers
                                                     "TPP_Active", TPP_Active);
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.DELETE)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int TPP_Id)
         {
             // The procedure returns a count of references, and deletion is allowed only when that
@@ -60,7 +60,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.DELETE)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int TPP_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tpp_delete",
@@ -69,7 +69,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.UPDATE)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int TPP_Id, bool Up)
         {
             // Ordering is not supported for this register, so this always reports false.
@@ -77,14 +77,14 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.UPDATE)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Read)]
         public List<Model.TerminalPrintingPlace> Search(int OFF_Id, int HUB_Id, bool activeOnly)
         {
             // HUB_Id narrows the list to one hub, and activeOnly is passed through to the
@@ -110,7 +110,7 @@ namespace Cyritia.Main.Server.Registers
             return list;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Read)]
         public Model.TerminalPrintingPlace GetSingle(int OFF_Id, int TPP_Id, int HUB_Id)
         {
             // The query runs even when TPP_Id is 0, and its result is then discarded for a fresh
@@ -124,7 +124,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.UPDATE)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void Save(Model.TerminalPrintingPlace mod)
         {

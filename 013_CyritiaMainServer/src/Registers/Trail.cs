@@ -29,7 +29,7 @@ namespace Cyritia.Main.Server.Registers
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Read)]
         public Model.Trail GetNew(int OFF_Id)
         {
             Model.Trail mod = new Model.Trail
@@ -39,7 +39,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Read)]
         public List<Model.Trail> SetDefault(int OFF_Id, int TRA_Id)
         {
             // Setting a default is not supported for trails, so this always returns an empty list.
@@ -49,7 +49,7 @@ namespace Cyritia.Main.Server.Registers
 
 
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int TRA_Id, bool TRA_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tra_set_active",
@@ -58,7 +58,7 @@ namespace Cyritia.Main.Server.Registers
                                                     "TRA_Active", TRA_Active);
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.DELETE)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int TRA_Id)
         {
             // Deletion is allowed only when the returned count is zero. A null result is treated
@@ -71,7 +71,7 @@ namespace Cyritia.Main.Server.Registers
 
 
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.DELETE)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int TRA_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tra_delete",
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Registers
 
 
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.UPDATE)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int TRA_Id, bool Up)
         {
             // Ordering is not supported for this register, so this always reports false.
@@ -89,13 +89,13 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.UPDATE)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Read)]
         public List<Model.Trail> Search(int OFF_Id, bool activeOnly)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_tra_get_all",
@@ -116,7 +116,7 @@ namespace Cyritia.Main.Server.Registers
             return list;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.READ)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Read)]
         public Model.Trail GetSingle(int OFF_Id, int TRA_Id)
         {
             // The procedure returns several tables. Table 0 holds the trail, table 1 its auto
@@ -151,7 +151,7 @@ namespace Cyritia.Main.Server.Registers
             return mod;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.UPDATE)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void Save(Model.Trail mod)
         {

@@ -36,7 +36,7 @@ namespace Cyritia.Main.Server.Registers
                                        "TCG_Active", TCG_Active);
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.TCG, Tables.ACL_AccessLevel.ADMINISTRATOR)]
+        [MethodAccess(Tables.AOB_AccessObject.TCG, Tables.ACL_AccessLevel.Administrator)]
         public bool CheckDelete(int OFF_Id, int TCG_Id)
         {
             // Null from the check procedure counts as zero, which means there are no references
@@ -47,7 +47,7 @@ namespace Cyritia.Main.Server.Registers
                                   "TCG_Id", TCG_Id)) == 0;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.TCG, Tables.ACL_AccessLevel.ADMINISTRATOR)]
+        [MethodAccess(Tables.AOB_AccessObject.TCG, Tables.ACL_AccessLevel.Administrator)]
         public bool Delete(int OFF_Id, int TCG_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tcg_delete",

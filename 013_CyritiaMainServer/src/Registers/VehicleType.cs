@@ -52,7 +52,7 @@ namespace Cyritia.Main.Server.Registers
                                        "VHT_Active", VHT_Active);
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.VHT, Tables.ACL_AccessLevel.ADMINISTRATOR)]
+        [MethodAccess(Tables.AOB_AccessObject.VHT, Tables.ACL_AccessLevel.Administrator)]
         public bool CheckDelete(int OFF_Id, int VHT_Id)
         {
             // The check procedure returns a count or null, and null is treated as zero. Deletion
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Server.Registers
                                   "VHT_Id", VHT_Id)) == 0;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.VHT, Tables.ACL_AccessLevel.ADMINISTRATOR)]
+        [MethodAccess(Tables.AOB_AccessObject.VHT, Tables.ACL_AccessLevel.Administrator)]
         public bool Delete(int OFF_Id, int VHT_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_vht_delete",

@@ -43,7 +43,7 @@ public class Report(IDatabaseAccess databaseAccess) : IReport
     [MethodAccess(AOB_AccessObject.OrderList, ACL_AccessLevel.General)]
     [MethodAccess(AOB_AccessObject.Reports, ACL_AccessLevel.General)]
     [MethodAccess(AOB_AccessObject.AssignmentAdd, ACL_AccessLevel.General)]
-    [MethodAccess(AOB_AccessObject.DriverSummary, ACL_AccessLevel.General)]
+    [MethodAccess(AOB_AccessObject.DriverSummery, ACL_AccessLevel.General)]
     [MethodAccess(AOB_AccessObject.AssignmentEdit, ACL_AccessLevel.General)]
     [MethodAccess(AOB_AccessObject.InvoiceSummary, ACL_AccessLevel.General)]
     [MethodAccess(AOB_AccessObject.AssignmentShow, ACL_AccessLevel.General)]

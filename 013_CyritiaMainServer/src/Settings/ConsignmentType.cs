@@ -73,7 +73,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessKeys.Delete)]
+        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int CNT_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cnt_delete",
@@ -92,7 +92,7 @@ namespace Cyritia.Main.Server.Settings
                 "CNT_Id", CNT_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessLevel.Order)]
         public bool ChangeOrder(int OFF_Id, int CNT_Id, bool Up)
         {
             // Ordering is not stored for consignment types; both order methods report false
@@ -101,7 +101,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessLevel.Order)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
@@ -167,7 +167,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessKeys.Save)]
+        [MethodAccess(AOB_AccessObject.ConsignmentType, ACL_AccessLevel.Save)]
         [ReferenceIdValue]
         public void Save(Model.ConsignmentType mod)
         {

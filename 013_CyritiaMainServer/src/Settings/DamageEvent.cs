@@ -47,7 +47,7 @@ namespace Cyritia.Main.Server.Settings
             ).CheckForNullInteger() == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Delete)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int DAE_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dae_delete",
@@ -56,7 +56,7 @@ namespace Cyritia.Main.Server.Settings
             );
         }
 
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Order)]
         public bool ChangeOrder(int OFF_Id, int DAE_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dae_change_order",
@@ -67,7 +67,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Order)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dae_change_order_alpha",
@@ -136,7 +136,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Save)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Save)]
         [ReferenceIdValue]
         public void Save(Model.DamageEvent mod)
         {

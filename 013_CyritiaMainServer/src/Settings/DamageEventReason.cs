@@ -21,19 +21,19 @@ namespace Cyritia.Main.Server.Settings
         [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int DAT_Id) => false;
 
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Order)]
         public bool ChangeOrder(int OFF_Id, int DAT_Id, bool Up) => false;
 
 
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Order)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling) => false;
 
         /// <summary>
         /// Both attributes are present, so the method is marked for save access on damage events
         /// and on damage reasons alike.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessKeys.Save)]
-        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessKeys.Save)]
+        [MethodAccess(AOB_AccessObject.DamageEvent, ACL_AccessLevel.Save)]
+        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessLevel.Save)]
         [ReferenceIdValue]
         public void Save(Model.DamageEventReason mod)
         {

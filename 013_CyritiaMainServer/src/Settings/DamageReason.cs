@@ -48,7 +48,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessKeys.Delete)]
+        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int DAR_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dar_delete",
@@ -57,7 +57,7 @@ namespace Cyritia.Main.Server.Settings
             );
         }
 
-        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessLevel.Order)]
         public bool ChangeOrder(int OFF_Id, int DAR_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dar_change_order",
@@ -68,7 +68,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessKeys.Order)]
+        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessLevel.Order)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dar_change_order_alpha",
@@ -129,7 +129,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
 
-        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessKeys.Save)]
+        [MethodAccess(AOB_AccessObject.DamageReason, ACL_AccessLevel.Save)]
         [ReferenceIdValue]
         public void Save(Model.DamageReason mod)
         {

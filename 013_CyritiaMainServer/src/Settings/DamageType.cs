@@ -21,7 +21,7 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadOnly)]
         public Model.DamageType GetNew(int OFF_Id)
         {
             return new Model.DamageType
@@ -30,7 +30,7 @@ namespace Cyritia.Main.Server.Settings
             };
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         public List<Model.DamageType> SetDefault(int OFF_Id, int DAT_Id)
         {
             // The procedure's result set is not read and the returned list is always empty.
@@ -38,13 +38,13 @@ namespace Cyritia.Main.Server.Settings
             return new List<Model.DamageType>();
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         public bool SetActive(int OFF_Id, int DAT_Id, bool DAT_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dat_set_active", "OFF_Id", OFF_Id, "DAT_Id", DAT_Id, "DAT_Active", DAT_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.Full)]
         public bool CheckDelete(int OFF_Id, int DAT_Id)
         {
             // Deletion is allowed only when the procedure reports zero blocking references; a null
@@ -52,25 +52,25 @@ namespace Cyritia.Main.Server.Settings
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_dat_check_delete", "OFF_Id", OFF_Id, "DAT_Id", DAT_Id)) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.Full)]
         public bool Delete(int OFF_Id, int DAT_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dat_delete", "OFF_Id", OFF_Id, "DAT_Id", DAT_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrder(int OFF_Id, int DAT_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dat_change_order", "OFF_Id", OFF_Id, "DAT_Id", DAT_Id, "Up", Up);
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dat_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadOnly)]
         public List<Model.DamageType> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_dat_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
@@ -94,7 +94,7 @@ namespace Cyritia.Main.Server.Settings
             return resultList;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadOnly)]
         public Model.DamageType GetSingle(int OFF_Id, int DAT_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_dat_get_single", "OFF_Id", OFF_Id, "DAT_Id", DAT_Id);
@@ -120,7 +120,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         [ReferenceIdValue]
         public void Save(Model.DamageType mod)
         {

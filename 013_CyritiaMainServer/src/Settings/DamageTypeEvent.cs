@@ -19,25 +19,25 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.ReadWrite)]
         public bool SetActive(int OFF_Id, int DAT_Id, bool DAT_Active)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.Full)]
         public bool CheckDelete(int OFF_Id, int DAT_Id)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrder(int OFF_Id, int DAT_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
@@ -47,8 +47,8 @@ namespace Cyritia.Main.Server.Settings
         /// Carries access checks for both events and damage types, so it can also be reached
         /// through a damage type save.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.READ_WRITE)]
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.ReadWrite)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         [ReferenceIdValue]
         public void Save(Model.DamageTypeEvent mod)
         {
@@ -61,15 +61,15 @@ namespace Cyritia.Main.Server.Settings
                 "DTE_DAT_Id", mod.DTE_DAT_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.READ_WRITE)]
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.ReadWrite)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         public bool Delete(int OFF_Id, int DTE_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dte_delete", "OFF_Id", OFF_Id, "DTE_Id", DTE_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.READ_WRITE)]
-        [MethodAccess(AOB_AccessObject.DamageTypes, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DamageTypeEvents, ACL_AccessLevel.ReadWrite)]
+        [MethodAccess(AOB_AccessObject.DamageType, ACL_AccessLevel.ReadWrite)]
         [ReferenceIdValue]
         public void Update(Model.DamageTypeEvent mod)
         {

@@ -21,7 +21,7 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadOnly)]
         public Model.DangerousGoodsSetting GetNew(int OFF_Id)
         {
             return new Model.DangerousGoodsSetting
@@ -30,44 +30,44 @@ namespace Cyritia.Main.Server.Settings
             };
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
         public List<Model.DangerousGoodsSetting> SetDefault(int OFF_Id, int DGS_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_dgs_set_default", "OFF_Id", OFF_Id, "DGS_Id", DGS_Id);
             return new List<Model.DangerousGoodsSetting>();
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
         public bool SetActive(int OFF_Id, int DGS_Id, bool DGS_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dgs_set_active", "OFF_Id", OFF_Id, "DGS_Id", DGS_Id, "DGS_Active", DGS_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.Full)]
         public bool CheckDelete(int OFF_Id, int DGS_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_dgs_check_delete", "OFF_Id", OFF_Id, "DGS_Id", DGS_Id)) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.Full)]
         public bool Delete(int OFF_Id, int DGS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dgs_delete", "OFF_Id", OFF_Id, "DGS_Id", DGS_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrder(int OFF_Id, int DGS_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadOnly)]
         public List<Model.DangerousGoodsSetting> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_dgs_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
@@ -87,7 +87,7 @@ namespace Cyritia.Main.Server.Settings
             return resultList;
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadOnly)]
         public Model.DangerousGoodsSetting GetSingle(int OFF_Id, int DGS_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_dgs_get_single", "OFF_Id", OFF_Id, "DGS_Id", DGS_Id);
@@ -115,7 +115,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
         [ReferenceIdValue]
         public void Save(Model.DangerousGoodsSetting mod)
         {
@@ -154,7 +154,7 @@ namespace Cyritia.Main.Server.Settings
             }
         }
 
-        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
         public int SaveColumnOld(int OFF_Id, int DOO_Id, int DOO_DCC_Id, int DOO_DGS_Id, int DOO_Order, int DOO_Width)
         {
             // Unlike Save, a null from the procedure becomes 0 here instead of throwing on the

@@ -18,13 +18,13 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.ReadOnly)]
         public List<Model.DataMaskAction> GetAll(int OFF_Id)
         {
             return _databaseAccess.ExecuteModels<Model.DataMaskAction>("k2_dma_get_all", "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.ReadWrite)]
         public bool SaveModels(List<Model.DataMaskAction> models)
         {
             var saved = true;
@@ -37,7 +37,7 @@ namespace Cyritia.Main.Server.Settings
             return saved;
         }
 
-        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.ReadWrite)]
         public bool SaveModel(Model.DataMaskAction mod)
         {
             return _databaseAccess.ExecuteNonQuery("k2_dma_save",
@@ -48,7 +48,7 @@ namespace Cyritia.Main.Server.Settings
                 "DMD_Active", mod.DMD_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DataMaskActions, ACL_AccessLevel.ReadWrite)]
         public bool ApplyActiveActions(int OFF_Id)
         {
             // Running the masking may touch large amounts of old data, so the timeout is raised to

@@ -21,7 +21,7 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadOnly)]
         public Model.DeliveryOption GetNew(int OFF_Id)
         {
             return new Model.DeliveryOption
@@ -30,44 +30,44 @@ namespace Cyritia.Main.Server.Settings
             };
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadWrite)]
         public List<Model.DeliveryOption> SetDefault(int OFF_Id, int DEO_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_deo_set_default", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id);
             return new List<Model.DeliveryOption>();
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadWrite)]
         public bool SetActive(int OFF_Id, int DEO_Id, bool DEO_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_deo_set_active", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id, "DEO_Active", DEO_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.Full)]
         public bool CheckDelete(int OFF_Id, int DEO_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_deo_check_delete", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id)) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.FULL)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.Full)]
         public bool Delete(int OFF_Id, int DEO_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_deo_delete", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrder(int OFF_Id, int DEO_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_deo_change_order", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id, "Up", Up);
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_deo_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadOnly)]
         public List<Model.DeliveryOption> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_deo_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
@@ -87,7 +87,7 @@ namespace Cyritia.Main.Server.Settings
             return resultList;
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_ONLY)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadOnly)]
         public Model.DeliveryOption GetSingle(int OFF_Id, int DEO_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_deo_get_single", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id);
@@ -124,7 +124,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.READ_WRITE)]
+        [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadWrite)]
         [ReferenceIdValue]
         public void Save(Model.DeliveryOption mod)
         {

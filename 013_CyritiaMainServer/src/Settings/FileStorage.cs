@@ -134,4 +134,19 @@ public class FileStorage(IDatabaseAccess databaseAccess) : IEditorDataAccess, IF
 				
 	}
 
+
+    /// <summary>
+    /// The rows carry no order of their own, so nothing is moved and both always return false.
+    /// </summary>
+    [MethodAccess(AOB_AccessObject.FileStorage, ACL_AccessLevel.Delete)]
+    public bool ChangeOrder(int OFF_Id, int itemId, bool Up)
+    {
+        return false;
+    }
+
+    [MethodAccess(AOB_AccessObject.FileStorage, ACL_AccessLevel.Delete)]
+    public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+    {
+        return false;
+    }
 }

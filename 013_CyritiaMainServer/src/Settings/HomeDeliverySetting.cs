@@ -150,4 +150,19 @@ public class HomeDeliverySetting(IDatabaseAccess databaseAccess) : IEditorDataAc
 				, "HSE_ServiceTimeAdditionalStopSeconds", mod.HSE_ServiceTimeAdditionalStopSeconds);
 				
 	}
+
+    /// <summary>
+    /// The rows carry no order of their own, so nothing is moved and both always return false.
+    /// </summary>
+    [MethodAccess(AOB_AccessObject.HomeDeliverySetting, ACL_AccessLevel.Write)]
+    public bool ChangeOrder(int OFF_Id, int HSE_Id, bool Up)
+    {
+        return false;
+    }
+
+    [MethodAccess(AOB_AccessObject.HomeDeliverySetting, ACL_AccessLevel.Write)]
+    public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+    {
+        return false;
+    }
 }

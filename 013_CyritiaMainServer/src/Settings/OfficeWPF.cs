@@ -23,7 +23,7 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Office, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Read)]
         public Office GetNew(int OFF_Id)
         {
             Office mod = new Office();
@@ -31,7 +31,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.Office, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Read)]
         public List<Office> Search(int OFF_Id)
         {
             // Returns lightweight search rows, which are filled through LoadAsSearchResult rather
@@ -59,7 +59,7 @@ namespace Cyritia.Main.Server.Settings
             return mods;
         }
 
-        [MethodAccess(AOB_AccessObject.Office, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Read)]
         public Office GetSingle(int OFF_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_off_get_single",
@@ -109,7 +109,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.Office, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Write)]
         [ReferenceIdValue]
         public void Save(Office mod)
         {
@@ -830,6 +830,39 @@ namespace Cyritia.Main.Server.Settings
                 }
             }
             rtgr.Save(mod.RoadTollGroupings);
+        }
+
+        /// <summary>
+        /// Offices are not reordered, switched off or deleted from this editor, so these always return false.
+        /// </summary>
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Write)]
+        public bool ChangeOrder(int OFF_Id, int itemId, bool Up)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Write)]
+        public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Write)]
+        public bool SetActive(int OFF_Id, int itemId, bool active)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Write)]
+        public bool CheckDelete(int OFF_Id, int itemId)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.Offices, ACL_AccessLevel.Write)]
+        public bool Delete(int OFF_Id, int itemId)
+        {
+            return false;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace Cyritia.Main.Server.Settings
         /// </summary>
         /// <param name="OFF_Id">Office identifier.</param>
         /// <returns>A new <see cref="Model.PackageIdCalculation"/> instance.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Read)]
         public Model.PackageIdCalculation GetNew(int OFF_Id)
         {
             // Only the office is set; every other field keeps the model's own defaults until the
@@ -54,7 +54,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="PCA_Id">Row identifier.</param>
         /// <param name="PCA_Active">Whether to activate (<c>true</c>) or deactivate (<c>false</c>) the record.</param>
         /// <returns><c>true</c> on success.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Change)]
         public bool SetActive(int OFF_Id, int PCA_Id, bool PCA_Active)
         {
             // The result is whatever ExecuteNonQuery reports for k2_pca_set_active; this method
@@ -68,7 +68,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="PCA_Id">Row identifier.</param>
         /// <returns><c>true</c> if safe to delete; <c>false</c> otherwise.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Delete)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int PCA_Id)
         {
             return (bool)_databaseAccess.ExecuteScalar("k2_pie_get_ok_to_delete", new object[] { "OFF_Id", OFF_Id, "PIE_Id", PCA_Id });
@@ -80,7 +80,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="PCA_Id">Row identifier.</param>
         /// <returns><c>true</c> on success.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Delete)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int PCA_Id)
         {
             // Delete does not call CheckDelete first; callers that need the check must run it
@@ -95,7 +95,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="PCA_Id">Row identifier.</param>
         /// <param name="Up">When <c>true</c>, moves the record one step up; otherwise one step down.</param>
         /// <returns>Always <c>false</c>.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Change)]
         public bool ChangeOrder(int OFF_Id, int PCA_Id, bool Up)
         {
             // Ordering is not stored for this table, so the editor always gets false and nothing
@@ -109,7 +109,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="falling">When <c>true</c>, sorts descending; otherwise ascending.</param>
         /// <returns>Always <c>false</c>.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Change)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
@@ -121,7 +121,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="activeOnly">When <c>true</c>, only active records are returned.</param>
         /// <returns>List of matching <see cref="Model.PackageIdCalculation"/> objects.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Read)]
         public List<Model.PackageIdCalculation> Search(int OFF_Id, bool activeOnly)
         {
             // Search passes activeOnly straight to k2_pca_get_all, so this method does no
@@ -155,7 +155,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="PCA_Id">Row identifier.</param>
         /// <returns>The matching <see cref="Model.PackageIdCalculation"/> object.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Read)]
         public Model.PackageIdCalculation GetSingle(int OFF_Id, int PCA_Id)
         {
             // The procedure runs even for a zero Id, so a new-record request still costs one round
@@ -176,7 +176,7 @@ namespace Cyritia.Main.Server.Settings
         /// Creates or updates a PackageIdCalculation record and stores the resulting Id on the model.
         /// </summary>
         /// <param name="mod">The calculation rule to save.</param>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Calculation, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Change)]
         [ReferenceIdValueAttribute]
         public void Save(Model.PackageIdCalculation mod)
         {

@@ -36,7 +36,7 @@ namespace Cyritia.Main.Server.Settings
         /// </summary>
         /// <param name="OFF_Id">Office identifier.</param>
         /// <returns>A new <see cref="Model.PackageIdExtension"/> instance.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Read)]
         public Model.PackageIdExtension GetNew(int OFF_Id)
         {
             // Only the office is set; other fields keep the model's defaults.
@@ -53,7 +53,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="PIE_Id">Row identifier.</param>
         /// <param name="PIE_Active">Whether to activate or deactivate the record.</param>
         /// <returns>Always <c>false</c>.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Change)]
         public bool SetActive(int OFF_Id, int PIE_Id, bool PIE_Active)
         {
             // There is no active flag to set for this table, so this always returns false and
@@ -67,7 +67,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="PIE_Id">Row identifier.</param>
         /// <returns><c>true</c> if safe to delete; <c>false</c> otherwise.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Delete)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int PIE_Id)
         {
             // The procedure's scalar is cast straight to bool, so it must return a non-null bit,
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="PIE_Id">Row identifier.</param>
         /// <returns><c>true</c> on success.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Delete)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int PIE_Id)
         {
             // Delete does not run CheckDelete itself; callers must call it first when the check
@@ -96,7 +96,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="PIE_Id">Row identifier.</param>
         /// <param name="Up">When <c>true</c>, moves one step up; otherwise one step down.</param>
         /// <returns>Always <c>false</c>.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Change)]
         public bool ChangeOrder(int OFF_Id, int PIE_Id, bool Up)
         {
             return false;
@@ -108,7 +108,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="falling">When <c>true</c>, sorts descending; otherwise ascending.</param>
         /// <returns>Always <c>false</c>.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Change)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
@@ -120,7 +120,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="activeOnly">When <c>true</c>, only active records are returned.</param>
         /// <returns>List of matching <see cref="Model.PackageIdExtension"/> objects.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Read)]
         public List<Model.PackageIdExtension> Search(int OFF_Id, bool activeOnly)
         {
             // activeOnly is passed through to k2_pie_get_all; this method applies no filter of its
@@ -151,7 +151,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">Office identifier.</param>
         /// <param name="PIE_Id">Row identifier.</param>
         /// <returns>The matching <see cref="Model.PackageIdExtension"/> object.</returns>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Read)]
         public Model.PackageIdExtension GetSingle(int OFF_Id, int PIE_Id)
         {
             // The procedure is called even when the Id is zero.
@@ -170,7 +170,7 @@ namespace Cyritia.Main.Server.Settings
         /// Creates or updates a PackageIdExtension record and stores the resulting Id on the model.
         /// </summary>
         /// <param name="mod">The extension rule to save.</param>
-        [MethodAccessAttribute(AOB_AccessObject.Package_Extension, ACL_AccessLevel.Change)]
+        [MethodAccessAttribute(AOB_AccessObject.PackageIdExtension, ACL_AccessLevel.Change)]
         [ReferenceIdValueAttribute]
         public void Save(Model.PackageIdExtension mod)
         {

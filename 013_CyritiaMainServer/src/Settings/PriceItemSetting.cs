@@ -265,5 +265,20 @@ namespace Cyritia.Main.Server.Settings
                         ) 
                     );
         }
+
+        /// <summary>
+        /// The rows carry no order of their own, so nothing is moved and both always return false.
+        /// </summary>
+        [MethodAccess(AOB_AccessObject.PriceItemsSetup, ACL_AccessLevel.Read)]
+        public bool ChangeOrder(int OFF_Id, int PIS_Id, bool Up)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.PriceItemsSetup, ACL_AccessLevel.Read)]
+        public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+        {
+            return false;
+        }
     }
 }

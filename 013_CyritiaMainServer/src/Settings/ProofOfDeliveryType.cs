@@ -72,7 +72,7 @@ namespace Cyritia.Main.Server.Settings
 
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsPodType, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsPodType, ACL_AccessLevel.Editor)]
         public bool ChangeOrder(int OFF_Id, int POT_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_pot_change_order",
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Settings
                 "Up", Up);
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsPodType, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsPodType, ACL_AccessLevel.Editor)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_pot_change_order_alpha",
@@ -141,7 +141,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsPodType, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsPodType, ACL_AccessLevel.Editor)]
         [ReferenceIdValue]
         public void Save(PodType mod)
         {

@@ -67,14 +67,14 @@ namespace Cyritia.Main.Server.Settings
 
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         public bool ChangeOrder(int OFF_Id, int QUS_Id, bool Up)
         {
             // Sets carry no manual order; both order calls do nothing and report false.
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
@@ -126,7 +126,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         [ReferenceIdValue]
         public void Save(QuerySet mod)
         {

@@ -44,7 +44,7 @@ namespace Cyritia.Main.Server.Settings
         /// Activating a question needs editor rights, while the same call on a set only needs use
         /// rights.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         public bool SetActive(int OFF_Id, int QUE_Id, bool QUE_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_que_set_active",
@@ -69,14 +69,14 @@ namespace Cyritia.Main.Server.Settings
 
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         public bool ChangeOrder(int OFF_Id, int QUE_Id, bool Up)
         {
             // Questions have no manual order; both order calls do nothing and return false.
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
@@ -121,7 +121,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_EditorSettingsQuerySet, ACL_AccessLevel.Editor)]
         [ReferenceIdValue]
         public void Save(Query mod)
         {

@@ -26,7 +26,7 @@ namespace Cyritia.Main.Server.Settings
 
         #region Interface
         [MethodAccess(AOB_AccessObject.AOB_Id_UserVisma, ACL_AccessLevel.ACL_Id_Use)]
-        [MethodAccess(AOB_AccessObject.AOB_Id_ExportIntegration, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_ExportIntegration, ACL_AccessLevel.Editor)]
         public Cyritia.Main.Model.RefreshTokenIntegration GetSingle(int OFF_Id, int RTI_Id, int USR_Id, int ITP_Id, int IES_Id = 0, int SES_Id = 0, int PAI_Id = 0)
         {
             System.Data.DataSet ds = _databaseAccess.ExecuteDataSet("k2_rti_get_single",
@@ -53,7 +53,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Id_UserVisma, ACL_AccessLevel.ACL_Id_Use)]
-        [MethodAccess(AOB_AccessObject.AOB_Id_ExportIntegration, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_ExportIntegration, ACL_AccessLevel.Editor)]
         [ReferenceIdValue]
         public int Save(int OFF_Id, int RTI_Id, int USR_Id, int ITP_Id, string refreshToken, int IES_Id, int SES_Id, int PAI_Id)
         {
@@ -72,7 +72,7 @@ namespace Cyritia.Main.Server.Settings
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Id_UserVisma, ACL_AccessLevel.ACL_Id_Use)]
-        [MethodAccess(AOB_AccessObject.AOB_Id_ExportIntegration, ACL_AccessLevel.ACL_Id_Editor)]
+        [MethodAccess(AOB_AccessObject.AOB_Id_ExportIntegration, ACL_AccessLevel.Editor)]
         public bool Delete(int OFF_Id, int RTI_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_rti_delete", "OFF_Id", OFF_Id, "RTI_Id", RTI_Id);

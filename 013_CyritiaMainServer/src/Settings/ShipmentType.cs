@@ -82,5 +82,38 @@ namespace Cyritia.Main.Server.Settings
 			return mod;
     }
     #endregion
+
+      /// <summary>
+      /// Shipment types are a fixed list: they are not reordered, switched off or deleted, so these always return false.
+      /// </summary>
+      [MethodAccess(AOB_AccessObject._125_Subscriber, ACL_AccessLevel.Edit)]
+      public bool ChangeOrder(int OFF_Id, int STY_Id, bool Up)
+      {
+          return false;
+      }
+
+      [MethodAccess(AOB_AccessObject._125_Subscriber, ACL_AccessLevel.Edit)]
+      public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+      {
+          return false;
+      }
+
+      [MethodAccess(AOB_AccessObject._125_Subscriber, ACL_AccessLevel.Edit)]
+      public bool SetActive(int OFF_Id, int STY_Id, bool STY_Active)
+      {
+          return false;
+      }
+
+      [MethodAccess(AOB_AccessObject._125_Subscriber, ACL_AccessLevel.Edit)]
+      public bool CheckDelete(int OFF_Id, int STY_Id)
+      {
+          return false;
+      }
+
+      [MethodAccess(AOB_AccessObject._125_Subscriber, ACL_AccessLevel.Edit)]
+      public bool Delete(int OFF_Id, int STY_Id)
+      {
+          return false;
+      }
   }
 }

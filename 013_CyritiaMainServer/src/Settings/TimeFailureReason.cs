@@ -19,44 +19,44 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Read)]
         public Model.TimeFailureReason GetNew(int OFF_Id)
         {
             var TFR = new Model.TimeFailureReason { OFF_Id = OFF_Id };
             return TFR;
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int TFR_Id, bool TFR_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tfr_set_active", new object[] { "OFF_Id", OFF_Id, "TFR_Id", TFR_Id, "TFR_Active", TFR_Active });
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Delete)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int TFR_Id)
         {
             return (Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_tfr_check_delete", new object[] { "OFF_Id", OFF_Id, "TFR_Id", TFR_Id })) == 0);
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Delete)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int TFR_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tfr_delete", new object[] { "OFF_Id", OFF_Id, "TFR_Id", TFR_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Update)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int TFR_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Update)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Read)]
         public List<Model.TimeFailureReason> Search(int OFF_Id, bool activeOnly)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_tfr_get_all", new object[] { "OFF_Id", OFF_Id, "ActiveOnly", activeOnly });
@@ -75,7 +75,7 @@ namespace Cyritia.Main.Server.Settings
             return tfrList;
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Read)]
         public Model.TimeFailureReason GetSingle(int OFF_Id, int TFR_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_tfr_get_single", new object[] { "OFF_Id", OFF_Id, "TFR_Id", TFR_Id });
@@ -106,7 +106,7 @@ namespace Cyritia.Main.Server.Settings
             return tfrList;
         }
 
-        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.AccessLevel_Update)]
+        [MethodAccess(AOB_AccessObject.TimeFailureReason, ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void Save(Model.TimeFailureReason mod)
         {

@@ -19,50 +19,50 @@ namespace Cyritia.Main.Server.Settings
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Read)]
         public Model.TripStatus GetNew(int OFF_Id)
         {
             var TST = new Model.TripStatus { OFF_Id = OFF_Id };
             return TST;
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Read)]
         public List<Model.TripStatus> SetDefault(int OFF_Id, int TST_Id)
         {
             return new List<Model.TripStatus>();
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int TST_Id, bool TST_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tst_set_active", new object[] { "OFF_Id", OFF_Id, "TST_Id", TST_Id, "TST_Active", TST_Active });
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Delete)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int TST_Id)
         {
             return (Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_tst_check_delete", new object[] { "OFF_Id", OFF_Id, "TST_Id", TST_Id })) == 0);
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Delete)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int TST_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tst_delete", new object[] { "OFF_Id", OFF_Id, "TST_Id", TST_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Update)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int TST_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Update)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Read)]
         public List<Model.TripStatus> Search(int OFF_Id, bool activeOnly)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_tst_get_all", new object[] { "OFF_Id", OFF_Id, "activeOnly", activeOnly });
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Settings
             return list;
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Read)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Read)]
         public Model.TripStatus GetSingle(int OFF_Id, int TST_Id)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_tst_get_single", new object[] { "OFF_Id", OFF_Id, "TST_Id", TST_Id });
@@ -97,7 +97,7 @@ namespace Cyritia.Main.Server.Settings
             return tst;
         }
 
-        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.AccessLevel_Update)]
+        [MethodAccess(AOB_AccessObject.TripStatus, ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void Save(Model.TripStatus mod)
         {

@@ -26,7 +26,7 @@ namespace Cyritia.Main.Server.Statistics
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public DataSet QueryForModelGeneration()
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_stat_api_query_by_orderdate", new object[]
@@ -80,7 +80,7 @@ namespace Cyritia.Main.Server.Statistics
         }
 
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public ResultContainer QueryByOrderDate(
               DateTime dateFrom
             , DateTime dateTo
@@ -158,7 +158,7 @@ namespace Cyritia.Main.Server.Statistics
 
 
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public ResultContainer QueryByInvoiceDate(
               DateTime dateFrom
             , DateTime dateTo
@@ -237,7 +237,7 @@ namespace Cyritia.Main.Server.Statistics
 
 
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public ResultContainer QueryByBillDate(
               DateTime dateFrom
             , DateTime dateTo
@@ -316,7 +316,7 @@ namespace Cyritia.Main.Server.Statistics
 
 
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public ResultContainer QueryByScanDate(
               DateTime dateFrom
             , DateTime dateTo
@@ -394,7 +394,7 @@ namespace Cyritia.Main.Server.Statistics
         }
 
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public ResultContainer QueryByWorkingSessionDate(
               DateTime dateFrom
             , DateTime dateTo
@@ -470,7 +470,7 @@ namespace Cyritia.Main.Server.Statistics
         }
 
 
-        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSAPI, ACL_AccessLevel.Read)]
         public ResultContainer QueryByChangedDate(
               DateTime dateFrom
             , DateTime dateTo

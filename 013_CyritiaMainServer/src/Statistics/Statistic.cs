@@ -21,7 +21,7 @@ namespace Cyritia.Main.Server.Statistics
         #region Get
 
         // Return one statistic
-        [MethodAccess(AOB_AccessObject.STATISTICSGENERATED, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSGENERATED, ACL_AccessLevel.Read)]
         public DataSet GetSingle(int OFF_Id, int STA_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_sta_get_single", new object[]
@@ -31,7 +31,7 @@ namespace Cyritia.Main.Server.Statistics
             });
         }
 
-        [MethodAccess(AOB_AccessObject.STATISTICSGENERATED, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSGENERATED, ACL_AccessLevel.Read)]
         public DataSet GetStatisticsTree(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_sta_get_statistics_tree", new object[]
@@ -40,7 +40,7 @@ namespace Cyritia.Main.Server.Statistics
             });
         }
 
-        [MethodAccess(AOB_AccessObject.LIVESTATISTICSORDERENTRY, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.LIVESTATISTICSORDERENTRY, ACL_AccessLevel.Read)]
         public List<LiveStatisticsOrderEntryDataRow> GetLiveStatistics2(int OFF_Id)
         {
             return _databaseAccess.ExecuteModels<LiveStatisticsOrderEntryDataRow>("k2_lst_get_inputting_performance", new object[]

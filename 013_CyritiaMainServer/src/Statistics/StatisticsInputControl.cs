@@ -23,7 +23,7 @@ namespace Cyritia.Main.Server.Statistics
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.STATISTICSGENERATED, ACL_AccessLevel.ACCESS_READ)]
+        [MethodAccess(AOB_AccessObject.STATISTICSGENERATED, ACL_AccessLevel.Read)]
         public DataSet GetData(string Procedure, int OFF_Id, List<SimpleSqlParameters> simpleParameters)
         {
             List<SqlParameter> parameters = new List<SqlParameter>();

@@ -35,7 +35,7 @@ namespace Cyritia.Main.Server.Terminal
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetMasterResourceType(int OFF_Id)
         {
             string sp = "k2_ter_get_mrt";
@@ -43,7 +43,7 @@ namespace Cyritia.Main.Server.Terminal
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetDrivers(int OFF_Id, int SUP_Id, string SearchText)
         {
             string sp = "k2_ter_get_drivers";
@@ -53,7 +53,7 @@ namespace Cyritia.Main.Server.Terminal
                 "SearchText", SearchText);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetVehicles(int OFF_Id, int SUP_Id, string SearchText)
         {
             string sp = "k2_ter_get_vehicles";
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Server.Terminal
                 "SearchText", SearchText);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet ResourceSearch(int OFF_Id, string SearchText)
         {
             string sp = "k2_ter_resource_search";
@@ -72,8 +72,8 @@ namespace Cyritia.Main.Server.Terminal
                 "SearchText", SearchText);
         }
 
-        [MethodAccess(AOB_AccessObject.parcelStreamAdviceRequests, ACL_AccessLevel.CREATE), 
-         MethodAccess(AOB_AccessObject.labelAndPrintRequests, ACL_AccessLevel.CREATE)]
+        [MethodAccess(AOB_AccessObject.parcelStreamAdviceRequests, ACL_AccessLevel.Create), 
+         MethodAccess(AOB_AccessObject.labelAndPrintRequests, ACL_AccessLevel.Create)]
         public PrintRequest SavePrintRequest(PrintRequest prq)
         {
             // Optional foreign keys of zero are sent as null so the procedure does not see zero as
@@ -106,7 +106,7 @@ namespace Cyritia.Main.Server.Terminal
             return prq;
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetActiveHubs(int OFF_Id)
         {
             string sp = "k2_ter_get_active_hubs";
@@ -114,7 +114,7 @@ namespace Cyritia.Main.Server.Terminal
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetProofOfDeliveryTypes(int OFF_Id)
         {
             string sp = "k2_ter_get_proof_of_delivery_types";
@@ -122,7 +122,7 @@ namespace Cyritia.Main.Server.Terminal
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetCustomerPODRequirements(int OFF_Id, int DEL_Id)
         {
             string sp = "k2_ter_get_customer_pod_requirements";
@@ -131,7 +131,7 @@ namespace Cyritia.Main.Server.Terminal
                 "DEL_Id", DEL_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public int SaveUnknownScanProofOfDelivery(int OFF_Id, int UPS_Id, int UFS_Id,
                                                   int UPP_Id_Latest, int POO_Id,
                                                   int POT_Id, int POT_Id_Sub,
@@ -165,7 +165,7 @@ namespace Cyritia.Main.Server.Terminal
                 );
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetPackageScanContext(int OFF_Id, int PSC_Id)
         {
             string sp = "k2_ter_get_package_scan_context";
@@ -174,7 +174,7 @@ namespace Cyritia.Main.Server.Terminal
                 "PSC_Id", PSC_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetFreightBillScanContext(int OFF_Id, int FBS_Id)
         {
             string sp = "k2_ter_get_freightbill_scan_context";
@@ -184,8 +184,8 @@ namespace Cyritia.Main.Server.Terminal
         }
 
 
-        [MethodAccess(AOB_AccessObject.InScan, ACL_AccessLevel.READ),
-        MethodAccess(AOB_AccessObject.UnloadingScan, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.InScan, ACL_AccessLevel.Read),
+        MethodAccess(AOB_AccessObject.UnloadingScan, ACL_AccessLevel.Read)]
         public DataSet GetPackageContext(int OFF_Id, int DEL_Id, int PAC_Id, int PSY_Id)
         {
             string sp = "k2_ter_get_package_context";
@@ -199,8 +199,8 @@ namespace Cyritia.Main.Server.Terminal
         }
 
 
-        [MethodAccess(AOB_AccessObject.labelAndPrintRequests, ACL_AccessLevel.CREATE),
-        MethodAccess(AOB_AccessObject.parcelStreamAdviceRequests, ACL_AccessLevel.CREATE)]
+        [MethodAccess(AOB_AccessObject.labelAndPrintRequests, ACL_AccessLevel.Create),
+        MethodAccess(AOB_AccessObject.parcelStreamAdviceRequests, ACL_AccessLevel.Create)]
         public int RegisterWrongLocationScan(int OFF_Id,
                                              int WLL_DEL_Id,
                                              int WLL_PAC_Id,
@@ -236,7 +236,7 @@ namespace Cyritia.Main.Server.Terminal
                 "WLL_Longitude", Longitude));
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetDamageTypes(int OFF_Id)
         {
             string sp = "k2_ter_get_damage_types";
@@ -245,7 +245,7 @@ namespace Cyritia.Main.Server.Terminal
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetDamageEvents(int OFF_Id)
         {
             // activeOnly is fixed at 1, so terminals see only active damage events. Reasons below
@@ -257,7 +257,7 @@ namespace Cyritia.Main.Server.Terminal
                 "activeOnly", 1);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetDamageReasons(int OFF_Id)
         {
             string sp = "k2_dar_get_all";
@@ -267,7 +267,7 @@ namespace Cyritia.Main.Server.Terminal
                 "activeOnly", 1);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetDamageTypeEvents(int OFF_Id)
         {
             string sp = "k2_dte_get_all";
@@ -276,7 +276,7 @@ namespace Cyritia.Main.Server.Terminal
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetDamageEventReasons(int OFF_Id)
         {
             string sp = "k2_der_get_all";
@@ -285,7 +285,7 @@ namespace Cyritia.Main.Server.Terminal
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetActiveTerminalPrintingPlaces(int OFF_Id, int HUB_Id)
         {
             string sp = "k2_ter_get_active_terminal_printing_places";
@@ -296,7 +296,7 @@ namespace Cyritia.Main.Server.Terminal
         }
 
         // Used by scanBatches
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetCurrentScanBatches(int OFF_Id, int USR_Id, int PSY_Id)
         {
             string sp = "k2_ter_get_current_scan_batches";
@@ -307,7 +307,7 @@ namespace Cyritia.Main.Server.Terminal
         }
 
         // Used by scanBatches
-        [MethodAccess(AOB_AccessObject.scanBatches, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.scanBatches, ACL_AccessLevel.Read)]
         public int CreateNewScanBatch(int OFF_Id)
         {
             // This creates a batch id by asking the procedure for a new one. It needs only read
@@ -319,7 +319,7 @@ namespace Cyritia.Main.Server.Terminal
                         "OFF_Id", OFF_Id));
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public Delivery GetOrderByPackageScanId(int OFF_Id, int PSC_Id)
         {
             string sp = "k2_ter_get_order_by_package_scan_id";
@@ -330,8 +330,8 @@ namespace Cyritia.Main.Server.Terminal
                 "PSC_Id", PSC_Id));
         }
 
-        [MethodAccess(AOB_AccessObject.InScan, ACL_AccessLevel.READ),
-        MethodAccess(AOB_AccessObject.UnloadingScan, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.InScan, ACL_AccessLevel.Read),
+        MethodAccess(AOB_AccessObject.UnloadingScan, ACL_AccessLevel.Read)]
         public DataSet GetMatchingConsolidationForInscan(int OFF_Id, int DEL_Id)
         {
             string sp = "k2_sw_ter_get_matching_consolidation_for_inscan";
@@ -341,7 +341,7 @@ namespace Cyritia.Main.Server.Terminal
         }
 
         // Search on OFF_Id only
-        [MethodAccess(AOB_AccessObject.scanBatches, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.scanBatches, ACL_AccessLevel.Read)]
         public DataSet SearchCurrentScanBatches(int OFF_Id)
         {
             // Unlike GetCurrentScanBatches, this filters on the office alone, with no user or scan
@@ -352,7 +352,7 @@ namespace Cyritia.Main.Server.Terminal
         }
 
         // Packages from LoadCarriers
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetPackagesFromLoadCarrier(int OFF_Id, int LCA_Id)
         {
             string sp = "k2_ter_get_load_carrier_packages";

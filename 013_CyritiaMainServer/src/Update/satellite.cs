@@ -35,7 +35,7 @@ namespace Cyritia.Main.Server.Update
         /// OFF_Id is part of the signature but is not passed on. Only the computer name selects the
         /// waiting messages.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetWaitingMessages(int OFF_Id, string BPI_ComputerName)
         {
             string sp = "k2_bdc_satellite_get_waiting_messages";
@@ -43,7 +43,7 @@ namespace Cyritia.Main.Server.Update
             return _databaseAccess.ExecuteDataSet(sp, "BPI_ComputerName", BPI_ComputerName);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public DataSet GetMessage(int OFF_Id, int BDM_Id)
         {
             string sp = "k2_bdc_satellite_get_message";
@@ -53,7 +53,7 @@ namespace Cyritia.Main.Server.Update
                 "BDM_Id", BDM_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public List<BinaryProgramInstallation> GetProgramInstallations(int OFF_Id, string BPI_ComputerName)
         {
             string sp = "k2_bdc_satellite_get_program_installations";
@@ -73,7 +73,7 @@ namespace Cyritia.Main.Server.Update
             return resultList;
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public bool UpdateMessage(int OFF_Id,
                                   int BDM_Id,
                                   bool BDM_Success,
@@ -90,7 +90,7 @@ namespace Cyritia.Main.Server.Update
                 "BDM_ErrorMessage", BDM_ErrorMessage);
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public int SaveProgramInstallation(int BPI_Id,
                                            int BPI_BDP_Id,
                                            string BPI_ComputerName,
@@ -110,7 +110,7 @@ namespace Cyritia.Main.Server.Update
                 "BPI_Path", BPI_Path));
         }
 
-        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.READ)]
+        [MethodAccess(AOB_AccessObject.FUNCTIONS_ALL, ACL_AccessLevel.Read)]
         public bool DeleteProgramInstallation(int BPI_Id)
         {
             string sp = "k2_bdc_satellite_delete_program_installation";

@@ -21,7 +21,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 			_databaseAccess = databaseAccess;
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		[MethodAccess(AOB_AccessObject.ImportSessions, ACL_AccessLevel.Read)]
 		public DataSet CheckForConflicts(
 			int OFF_Id,
@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 						"ALI_Id", ALI_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		[MethodAccess(AOB_AccessObject.ImportSessions, ACL_AccessLevel.Read)]
 		public bool SetActive(
 			int OFF_Id,
@@ -49,7 +49,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 						"Active", active);
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public bool SetInactiveForScanningBatch(
 			int OFF_Id,
 			int scanningBatchId,
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 						"ALI_Id", ALI_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		[MethodAccess(AOB_AccessObject.ImportSessions, ACL_AccessLevel.Read)]
 		public AssignmentList GetAssignmentList(
 			int OFF_Id,
@@ -126,7 +126,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 			return al;
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public int CreateScanningBatchAssignmentList(
 			int OFF_Id,
 			int USR_Id,
@@ -156,7 +156,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"ScanningBatchComment", scanningBatchComment));
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public int CreateEmployeeAssignmentList(
 			int OFF_Id,
 			int USR_Id,
@@ -192,7 +192,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"IncludeShipmentsWithoutWorkingSession", includeShipmentsWithoutWorkingSession));
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public int CreateVehicleAssignmentList(
 			int OFF_Id,
 			int USR_Id,
@@ -227,7 +227,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"IncludeShipmentsWithoutWorkingSession", includeShipmentsWithoutWorkingSession));
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public int CreateSubcontractorAssignmentList(
 			int OFF_Id,
 			int USR_Id,
@@ -257,7 +257,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"PointToPoint", pointToPoint,
 							"GroupByHub", groupByHub));
 		}
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public int CreateRouteAssignmentList(
 			int OFF_Id,
 			int USR_Id,
@@ -287,7 +287,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"GroupByHub", groupByHub));
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public int CreateHubAssignmentList(
 			int OFF_Id,
 			int USR_Id,
@@ -315,7 +315,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"GroupByHub", groupByHub));
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		[MethodAccess(AOB_AccessObject.ImportSessions, ACL_AccessLevel.Read)]
 		public DataSet GetAssignmentListShipments(
 			int OFF_Id,
@@ -346,7 +346,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 						"IncludeShipmentsWithoutWorkingSession", includeShipmentsWithoutWorkingSession);
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		[MethodAccess(AOB_AccessObject.ImportSessions, ACL_AccessLevel.Write)]
 		public int CreateAssignmentList(
 			int OFF_Id,
@@ -385,7 +385,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"ScanningBatchComment", ScanningBatchComment));
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		[MethodAccess(AOB_AccessObject.ImportSessions, ACL_AccessLevel.Write)]
 		public bool CreateAssignmentListShipments(
 			int OFF_Id,
@@ -413,7 +413,7 @@ namespace Cyritia.Main.Server.Dispatching.ShipmentLists
 							"OfficeIdAndIds=tabletype:OfficeIdAndId", oiai);
 		}
 
-		[MethodAccess(AOB_AccessObject.Shipments, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Shipment, ACL_AccessLevel.Read)]
 		public DataSet Search(
 			int OFF_Id,
 			int DEL_Id,

@@ -33,7 +33,7 @@ namespace Cyritia.Main.Server.Economy.EconomicUnit
             };
             return economicUnit;
         }
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Update)]
         public List<Model.EconomicUnit> SetDefault(int OFF_Id, int EUx_Id)
         {
             // The data set from the procedure is not read; the method always returns an empty
@@ -42,31 +42,31 @@ namespace Cyritia.Main.Server.Economy.EconomicUnit
             List<Model.EconomicUnit> list = new List<Model.EconomicUnit>();
             return list;
         }
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int EUx_Id, bool EUx_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_eu1_set_active", "OFF_Id", OFF_Id, "EUx_Id", EUx_Id, "EUx_Active", EUx_Active);
         }
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int EUx_Id)
         {
             // Deletion is allowed only when the returned count is exactly zero; a null result is
             // read through CheckForNullInteger.
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_eu1_check_delete", "OFF_Id", OFF_Id, "EUx_Id", EUx_Id)) == 0;
         }
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int EUx_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_eu1_delete", "OFF_Id", OFF_Id, "EUx_Id", EUx_Id);
         }
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int EUx_Id, bool Up)
         {
             // The procedure parameter is named EU1_Id while the other calls use EUx_Id.
             return _databaseAccess.ExecuteNonQuery("k2_eu1_change_order", "OFF_Id", OFF_Id, "EU1_Id", EUx_Id, "Up", Up);
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_eu1_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
@@ -111,7 +111,7 @@ namespace Cyritia.Main.Server.Economy.EconomicUnit
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void Save(Model.EconomicUnit mod)
         {

@@ -16,7 +16,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public Model.EconomicUnit GetNew(int OFF_Id)
     {
         Model.EconomicUnit model =
@@ -28,7 +28,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
         return model;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public List<Model.EconomicUnit> SetDefault(int OFF_Id, int EUx_Id)
     {
         // The procedure's result set is discarded and the method always returns an empty list, so
@@ -48,7 +48,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool SetActive(int OFF_Id, int EUx_Id, bool EUx_Active) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -67,7 +67,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
     /// True only when the procedure's scalar is 0; a null result counts as 0 through
     /// CheckForNullInteger, so no result also allows the delete.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Delete)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int EUx_Id) =>
         _databaseAccess.ExecuteScalar
                             (
@@ -85,7 +85,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
     /// <summary>
     /// Deletion runs without CheckDelete, so callers must call that first when they want the check.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Delete)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int EUx_Id) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -102,7 +102,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
     /// The id is passed under the name "EU2_Id", not nameof(EUx_Id), because this procedure expects
     /// that parameter name.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrder(int OFF_Id, int EUx_Id, bool Up) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -121,7 +121,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
     /// Guarded only by the non-privileged read right, unlike the other writes here, so any caller
     /// can re-sort this office's units alphabetically.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -136,7 +136,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
 
     #region Default Methods used
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public List<Model.EconomicUnit> Search(int OFF_Id, bool activeOnly)
     {
         DataSet ds =
@@ -169,7 +169,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
         return modList;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public Model.EconomicUnit GetSingle(int OFF_Id, int EUx_Id)
     {
         DataSet ds =
@@ -207,7 +207,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
     /// generated id back on the same object; the cast throws if the procedure returns null.
     /// </summary>
     [ReferenceIdValue]
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public void Save(Model.EconomicUnit mod) =>
         mod.EUx_Id =
             (int)_databaseAccess.ExecuteScalar

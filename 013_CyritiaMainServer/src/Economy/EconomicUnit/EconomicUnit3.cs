@@ -16,7 +16,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public Model.EconomicUnit GetNew(int OFF_Id)
     {
         Model.EconomicUnit model =
@@ -32,7 +32,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
     /// The result set is discarded and the method always returns an empty list; reload through
     /// Search to see the change.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public List<Model.EconomicUnit> SetDefault(int OFF_Id, int EUx_Id)
     {
         DataSet ds =
@@ -50,7 +50,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool SetActive(int OFF_Id, int EUx_Id, bool EUx_Active) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -68,7 +68,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
     /// <summary>
     /// True only when the scalar is 0, and a null result counts as 0 through CheckForNullInteger.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Delete)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int EUx_Id) =>
         _databaseAccess.ExecuteScalar
                             (
@@ -83,7 +83,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
                             .CheckForNullInteger()
         == 0;
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Delete)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int EUx_Id) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -99,7 +99,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
     /// <summary>
     /// The id goes out as "EU3_Id" because this procedure expects that name.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrder(int OFF_Id, int EUx_Id, bool Up) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -117,7 +117,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
     /// <summary>
     /// Needs only the non-privileged read right, though it reorders data.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -132,7 +132,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
 
     #region Default Methods used
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public List<Model.EconomicUnit> Search(int OFF_Id, bool activeOnly)
     {
         DataSet ds =
@@ -164,7 +164,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
         return modList;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public Model.EconomicUnit GetSingle(int OFF_Id, int EUx_Id)
     {
         DataSet ds =
@@ -201,7 +201,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
     /// id; a null scalar makes the cast throw.
     /// </summary>
     [ReferenceIdValue]
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public void Save(Model.EconomicUnit mod) =>
         mod.EUx_Id =
             (int)_databaseAccess.ExecuteScalar

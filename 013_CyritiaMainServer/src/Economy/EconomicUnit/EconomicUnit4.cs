@@ -16,7 +16,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public Model.EconomicUnit GetNew(int OFF_Id)
     {
         Model.EconomicUnit model =
@@ -31,7 +31,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
     /// <summary>
     /// The procedure result is thrown away; callers always receive an empty list.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public List<Model.EconomicUnit> SetDefault(int OFF_Id, int EUx_Id)
     {
         DataSet ds =
@@ -49,7 +49,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool SetActive(int OFF_Id, int EUx_Id, bool EUx_Active) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -67,7 +67,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
     /// <summary>
     /// A null scalar counts as 0, which reports the unit as deletable.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Delete)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int EUx_Id) =>
         _databaseAccess.ExecuteScalar
                             (
@@ -82,7 +82,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
                             .CheckForNullInteger()
         == 0;
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Delete)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int EUx_Id) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -98,7 +98,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
     /// <summary>
     /// The parameter is named "EU4_Id" to match this procedure, not nameof(EUx_Id).
     /// </summary>
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrder(int OFF_Id, int EUx_Id, bool Up) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -116,7 +116,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
     /// <summary>
     /// Guarded by non-privileged read only, unlike the other changing calls.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (
@@ -131,7 +131,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
 
     #region Default Methods used
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public List<Model.EconomicUnit> Search(int OFF_Id, bool activeOnly)
     {
         DataSet ds =
@@ -163,7 +163,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
         return modList;
     }
 
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Read)]
     public Model.EconomicUnit GetSingle(int OFF_Id, int EUx_Id)
     {
         DataSet ds =
@@ -199,7 +199,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
     /// fails the cast.
     /// </summary>
     [ReferenceIdValue]
-    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.ACL_Change)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public void Save(Model.EconomicUnit mod) =>
         mod.EUx_Id =
             (int)_databaseAccess.ExecuteScalar

@@ -21,7 +21,7 @@ public class AutomaticPayment : IAutomaticPayment, IDatabaseAccesssProperty
         _databaseAccess = databaseAccess;
     }
 
-    [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
     [MethodAccess(AOB_AccessObject.AutomaticPayment, ACL_AccessLevel.Read)]
     public List<AutoPaymentCandidate> GetAutoPaymentCandidates(int OFF_Id, int INP_Id)
     {
@@ -38,7 +38,7 @@ public class AutomaticPayment : IAutomaticPayment, IDatabaseAccesssProperty
         return candidates;
     }
 
-    [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
     public List<AutoPaymentCandidate> GetAutoPaymentCandidate(int OFF_Id, List<OfficeIdAndId> INH_Ids)
     {
         // With no ids the database call is skipped and an empty list is returned.
@@ -71,7 +71,7 @@ public class AutomaticPayment : IAutomaticPayment, IDatabaseAccesssProperty
         return candidates;
     }
 
-    [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
     [MethodAccess(AOB_AccessObject.AutomaticPayment, ACL_AccessLevel.Read)]
     public Model.Economy.Invoices.AutomaticPayment.AutoPaymentResult PayWithPredefinedBillAddition(int OFF_Id, int INH_Id, int USR_Id, int ASC_Id, string PBA_Descr)
     {
@@ -85,7 +85,7 @@ public class AutomaticPayment : IAutomaticPayment, IDatabaseAccesssProperty
         return (Model.Economy.Invoices.AutomaticPayment.AutoPaymentResult)Util.CheckForNullInteger(result);
     }
 
-    [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
     public Model.Economy.Invoices.AutomaticPayment.AutoPaymentResult PayWithOriginalInvoice(int OFF_Id, int INH_Id, int USR_Id)
     {
         // Pays the correction invoice against its original invoice, with USR_Id recorded as the

@@ -32,14 +32,14 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
     {
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public DataSet GetAllCreditCommentTypes(int OFF_Id)
     {
         return _databaseAccess.ExecuteDataSet("k2_inv_cor_get_all_credit_comment_types",
             "OFF_Id", OFF_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public DataSet GetAllDeliveries(int OFF_Id, int INH_Id)
     {
         return _databaseAccess.ExecuteDataSet("k2_inv_cor_get_all_deliveries",
@@ -47,7 +47,7 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
             "INH_Id", INH_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public DataSet GetCorrectionsForInvoice(int OFF_Id, int INH_Id)
     {
         return _databaseAccess.ExecuteDataSet("k2_inv_cor_get_corrections_for_invoice",
@@ -55,7 +55,7 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
             "INH_Id", INH_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public DataSet GetOpenOrCreateInvoicePeriod(int OFF_Id, int REG_Id, int USR_Id, LocalDate? INP_InvoiceFromDate, LocalDate INP_InvoiceUntilDate)
     {
         // The period type is always CorrectionInvoice here. The from date may be null, while the
@@ -69,14 +69,14 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
             "INP_InvoiceUntilDate", INP_InvoiceUntilDate);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public DataSet GetInvoicesWithCorrections(int OFF_Id)
     {
         return _databaseAccess.ExecuteDataSet("k2_inv_cor_get_invoices_with_corrections",
             "OFF_Id", OFF_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public List<InvoiceRowForCorrection> GetInvoiceRows(int OFF_Id, int INH_Id, bool SpecificOrders)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_cor_get_invoice_rows",
@@ -98,8 +98,8 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
         return rows;
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
-    public List<Order.Delivery> GetInvoiceOrders(int OFF_Id, int INH_Id, bool SpecificOrders)
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
+    public List<Model.Order.Delivery> GetInvoiceOrders(int OFF_Id, int INH_Id, bool SpecificOrders)
     {
         // SpecificOrders is passed straight to the procedure to narrow which orders of the invoice
         // are returned.
@@ -110,7 +110,7 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
         return OrderDataStructure.LoadDeliveries(ds);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Write)]
     public bool SaveDeliveryCorrectionInvoice(int OFF_Id, int DEL_Id)
     {
         return _databaseAccess.ExecuteNonQuery("k2_inv_cor_save_delivery_correction_invoice",
@@ -118,7 +118,7 @@ public class CorrectionInvoice : ICorrectionInvoice, IDatabaseAccesssProperty
             "DEL_Id", DEL_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.CorrectionInvoice, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CorrectionInvoices, ACL_AccessLevel.Read)]
     public int GetRegionForInvoice(int OFF_Id, int INH_Id)
     {
         // If the invoice has no region, the null result becomes 0.

@@ -20,49 +20,49 @@ namespace Cyritia.Main.Server.Economy.Invoices
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public DataSet GetPendingInterest(int OFF_Id, bool ShowInactive)
         {
             return _databaseAccess.ExecuteDataSet("k2_iin_get_pending_interest",
                 new object[] { "OFF_Id", OFF_Id, "ShowInactive", ShowInactive });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public DataSet GetPendingReminderFees(int OFF_Id, bool ShowInactive)
         {
             return _databaseAccess.ExecuteDataSet("k2_iin_get_pending_reminder_fees",
                 new object[] { "OFF_Id", OFF_Id, "ShowInactive", ShowInactive });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool CreateReminderFees(int OFF_Id, bool onlyPaidInvoices)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_create_reminder_fees",
                 new object[] { "OFF_Id", OFF_Id, "OnlyPaidInvoices", onlyPaidInvoices });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool RemoveOpenInterest(int OFF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_remove_open_interest",
                 new object[] { "OFF_Id", OFF_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool RemoveOpenReminderFees(int OFF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_remove_open_reminder_fees",
                 new object[] { "OFF_Id", OFF_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Edit)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
         public DataSet GetInterestCandidates(int OFF_Id, bool OnlyPaidInvoices)
         {
             return _databaseAccess.ExecuteDataSet("k2_iin_get_interest_candidates",
                 new object[] { "OFF_Id", OFF_Id, "OnlyPaidInvoices", OnlyPaidInvoices });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public DataSet GetCustomersForInterestInvoicing(int OFF_Id, LocalDate UntilDate, decimal MinimumTotalInterestValue, int REG_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_iin_get_customers_for_interest_invoicing",
@@ -70,7 +70,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                     "REG_Id", _databaseAccess.NullIfZeroOrEmpty(REG_Id)});
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public int GetOpenOrCreateInvoicePeriod(int OFF_Id, int USR_Id, int REG_Id, LocalDate INP_InvoiceFromDate, LocalDate INP_InvoiceUntilDate)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_inv_get_open_or_create_invoice_period",
@@ -82,63 +82,63 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return Util.CheckForNullInteger(ds.Tables[0].Rows[0]["INP_Id"]);
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.ReadOnly)]
         public bool DeleteInterest(int OFF_Id, int IIN_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_delete_interest",
                 new object[] { "OFF_Id", OFF_Id, "IIN_Id", IIN_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.ReadOnly)]
         public bool MarkInvoiceAsNoInterest(int OFF_Id, int IIN_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_mark_invoice_no_interest",
                 new object[] { "OFF_Id", OFF_Id, "IIN_Id", IIN_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.ReadOnly)]
         public bool MarkInvoiceAsNoReminderFee(int OFF_Id, int IRF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_mark_invoice_no_reminderfee",
                 new object[] { "OFF_Id", OFF_Id, "IRF_Id", IRF_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.ReadOnly)]
         public bool DeleteReminderFee(int OFF_Id, int IRF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_delete_reminder_fee",
                 new object[] { "OFF_Id", OFF_Id, "IRF_Id", IRF_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool InactivateInterest(int OFF_Id, int IIN_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_inactivate_interest",
                 new object[] { "OFF_Id", OFF_Id, "IIN_Id", IIN_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool InactivateReminderFee(int OFF_Id, int IRF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_inactivate_reminder_fee",
                 new object[] { "OFF_Id", OFF_Id, "IRF_Id", IRF_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool RestoreInterest(int OFF_Id, int IIN_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_restore_interest",
                 new object[] { "OFF_Id", OFF_Id, "IIN_Id", IIN_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public bool RestoreReminderFee(int OFF_Id, int IRF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iin_restore_reminder_fee",
                 new object[] { "OFF_Id", OFF_Id, "IRF_Id", IRF_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Edit)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
         public bool SaveNewInvoiceInterest(int OFF_Id, int IIN_INH_Id_Referer, LocalDate IIN_FromDate,
             LocalDate IIN_UntilDate, int IIN_Days, decimal IIN_RemainingAmount, decimal IIN_InterestRate,
             decimal IIN_Amount_Standard, decimal IIN_Amount_Customer)
@@ -152,7 +152,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
 
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.ReadOnly)]
         public bool CheckDelete(int OFF_Id, int SES_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(
@@ -160,27 +160,27 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 new object[] { "OFF_Id", OFF_Id, "SES_Id", SES_Id })) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.ReadOnly)]
         public bool Delete(int OFF_Id, int SES_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ses_delete",
                 new object[] { "OFF_Id", OFF_Id, "SES_Id", SES_Id });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Edit)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
         public bool SetActive(int OFF_Id, int SES_Id, bool SES_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ses_set_active",
                 new object[] { "OFF_Id", OFF_Id, "SES_Id", SES_Id, "SES_Active", SES_Active });
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Edit)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
         public bool ChangeOrder(int OFF_Id, int SES_Id, bool Up)
         {
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.Invoice, ACL_AccessLevel.Edit)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Edit)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return false;

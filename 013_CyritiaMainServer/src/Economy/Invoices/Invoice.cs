@@ -32,7 +32,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// The SearchMode enum is mapped to the string key the procedure expects. An enum value not
         /// listed leaves the mode null, and that null is passed on to the procedure.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_EDI_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_EDI_Edit, ACL_AccessLevel.Read)]
         public DataSet SearchInvoices(int OFF_Id, int REG_Id, Model.Economy.Invoices.Invoice.SearchModes SearchMode, string SearchKey, DateTime DateFrom, DateTime DateTo, bool OpenOnly, bool UnpaidOnly)
         {
             string _SearchMode = null;
@@ -68,7 +68,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// search mode is added. The access check differs from SearchInvoices: this method checks
         /// Invoice_Edit, where SearchInvoices checks EDI_Edit.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public List<InvoiceHeader> SearchInvoicesNew(int OFF_Id, int REG_Id, Model.Economy.Invoices.Invoice.SearchModes SearchMode, string SearchKey, DateTime DateFrom, DateTime DateTo, bool OpenOnly, bool UnpaidOnly)
         {
             string searchStorMode = null;
@@ -106,10 +106,10 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return list;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Print, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_EDI_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Print, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_EDI_Edit, ACL_AccessLevel.Read)]
         public InvoiceReport GetReportForInvoice(int OFF_Id, int INH_Id, int IRT_Id)
         {
             // A zero IRT_Id is sent as null.
@@ -124,10 +124,10 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// the database value is null. A null or empty DEL_Ids list returns an empty list without
         /// any database call.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Print, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_EDI_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Print, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_EDI_Edit, ACL_AccessLevel.Read)]
         public List<(int DEL_Id, int REP_Id)> GetReportForFreightBill(int OFF_Id, int INH_Id, List<int> DEL_Ids)
         {
             // Return empty list if no DEL_Ids
@@ -166,7 +166,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.Read)]
         public List<InvoiceHeader> GetPeriodInvoices(int OFF_Id, int INP_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_period_invoices", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
@@ -180,7 +180,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return list;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoicePeriods(int OFF_Id, int REG_Id, int IPT_Id, bool LatestOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_periods",
@@ -191,22 +191,22 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet CheckPeriodCorrectionLimit(int OFF_Id, int INP_Id, int USR_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_check_period_correction_limit", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet CheckClosePeriod(int OFF_Id, int INP_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_check_close_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public int CloseInvoicePeriodAfterAccounting(int OFF_Id, int INP_Id, int USR_Id)
         {
             int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_close_invoice_period_after_accounting", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id));
@@ -216,7 +216,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// Metoden lukker periode
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
         public int CloseInvoicePeriod(int OFF_Id, int INP_Id, int ASC_Id, int USR_Id, string IPT_Name)
         {
             // Closing a period can run far longer than the default command timeout. The limit here
@@ -231,14 +231,14 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// Returns true when the procedure's count is zero or negative. A null result is read as 0,
         /// so it also counts as open-able.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
         public bool CheckOpenPeriod(int OFF_Id, int INP_Id)
         {
             int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_check_open_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id));
             return result <= 0;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public bool CheckPrinted(int OFF_Id, int INP_Id, int INH_Id)
         {
             // A zero INH_Id is sent as null, so the whole period is checked rather than a single
@@ -250,7 +250,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// Metoden åbner perioden
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
         public int OpenInvoicePeriod(int OFF_Id, int INP_Id, int USR_Id)
         {
             // Reopening a period gets a two-minute limit, which is 120 seconds.
@@ -260,67 +260,67 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceRelatedHeaders(int OFF_Id, int INH_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_headers", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceRelatedInterestRows(int OFF_Id, int INH_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_interest_rows", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceRelatedReminders(int OFF_Id, int INH_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_reminders", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
         public bool CheckInvoiceSent(int OFF_Id, int INH_Id)
         {
             // A null scalar is returned as whatever CheckForNullBool maps it to.
             return Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_inv_check_invoice_sent", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public bool CheckExistsLaterPeriods(int OFF_Id, int INP_Id)
         {
             return Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_inv_check_exists_later_periods", "OFF_Id", OFF_Id, "INP_Id", INP_Id));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public bool GetLaterInvoices(int OFF_Id, int INH_Id, int INP_Id, bool IncludeOpen)
         {
             return Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_inv_get_later_invoices", "OFF_Id", OFF_Id, "INH_Id", INH_Id, "INP_Id", INP_Id, "IncludeOpen", IncludeOpen));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public bool CheckPeriodSent(int OFF_Id, int INP_Id)
         {
             return Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_inv_check_period_sent", "OFF_Id", OFF_Id, "INP_Id", INP_Id));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetPeriodRelatedPeriods(int OFF_Id, int INP_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_period_related_periods", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetPeriodRelatedReminderOccasions(int OFF_Id, int INP_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_period_related_reminder_occasions", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
         public int DeleteInvoice(int OFF_Id, int INH_Id)
         {
             // The result comes from the procedure's output parameter named "Result", not from a
@@ -329,8 +329,8 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Delete)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public int DeleteInvoicePeriod(int OFF_Id, int INP_Id)
         {
             // Deleting a period also gets a two-minute limit, the same as reopening one.
@@ -340,30 +340,30 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.ACL_Write)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public DataSet GetInvoiceHeaderData(int OFF_Id, int INH_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_header_data", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Types_View, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Types_View, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceBasicData(int OFF_Id, int INH_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_basic_data", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceListWithAccounts(int OFF_Id, int INP_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_list_with_accounts", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DateTime? GetInvoiceMaturityDate(int OFF_Id, int INH_Id)
         {
             return Util.CheckForNullableDate(_databaseAccess.ExecuteScalar("k2_inv_get_maturity_date", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
@@ -373,7 +373,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// The access check is at read level even though this method writes. The date the procedure
         /// returns is passed back and may be null.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DateTime? SetInvoiceMaturityDate(int OFF_Id, int INH_Id, LocalDate INH_MaturityDate)
         {
             return Util.CheckForNullableDate(_databaseAccess.ExecuteScalar("k2_inv_set_maturity_date", "OFF_Id", OFF_Id, "INH_Id", INH_Id, "INH_MaturityDate", INH_MaturityDate));
@@ -382,19 +382,19 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// The declared return type is nullable, but the value comes from CheckForNullBool.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public bool? SetNoInterest(int OFF_Id, int INH_Id, bool INH_NoInterest)
         {
             return Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_inv_set_no_interest", "OFF_Id", OFF_Id, "INH_Id", INH_Id, "INH_NoInterest", INH_NoInterest));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public bool? SetNoReminder(int OFF_Id, int INH_Id, bool INH_NoReminder)
         {
             return Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_inv_set_no_reminder", "OFF_Id", OFF_Id, "INH_Id", INH_Id, "INH_NoReminder", INH_NoReminder));
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public int SaveInvoicePrintLog(int OFF_Id, int IEL_Id, int IEL_INH_Id, int IEL_USR_Id, System.DateTime IEL_LogTime)
         {
             // Returns the procedure's scalar as an int, with null mapped to 0.
@@ -427,9 +427,9 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.ACL_Read)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.ACL_Write)]
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public bool RecalculateInvoices(int OFF_Id, List<int> invoiceIds, int USR_Id)
         {
             // Any exception, whether from the delete pass or the recalculation pass, is logged and
@@ -474,7 +474,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// InvalidCastException. This method calls GetInvoiceHeaderData directly, not through
         /// another access-checked entry point.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.Read)]
         public InvoiceHeader GetSingle(int OFF_Id, int INH_Id)
         {
             var invoiceHeader = new InvoiceHeader();
@@ -566,14 +566,14 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public int GetRegionForInvoice(int OFF_Id, int INH_Id)
         {
             int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_get_region_for_invoice", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.ACL_Read)]
+        [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.Read)]
         public int CheckInvoiceOwnership(int OFF_Id, int CUS_Id, int INH_Id)
         {
             int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_check_ownership_for_invoice", "OFF_Id", OFF_Id, "CUS_Id", CUS_Id, "INH_Id", INH_Id));

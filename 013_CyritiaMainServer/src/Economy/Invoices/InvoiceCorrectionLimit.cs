@@ -41,7 +41,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// The row's USR_Id is the key, so saving for a user who already has a limit goes to that
         /// user's entry as decided by the procedure.
         /// </summary>
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_correction_limit_program, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_correction_limit_program, ACL_AccessLevel.Edit)]
         public bool Save(int OFF_Id, CorrectionLimitRowModel row)
         {
             return _databaseAccess.ExecuteNonQuery("k2_icl_save",
@@ -54,7 +54,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// Only USR_Id is sent; the other fields of the row play no part in the delete.
         /// </summary>
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_correction_limit_program, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_correction_limit_program, ACL_AccessLevel.Edit)]
         public bool Delete(int OFF_Id, CorrectionLimitRowModel row)
         {
             return _databaseAccess.ExecuteNonQuery("k2_icl_delete",

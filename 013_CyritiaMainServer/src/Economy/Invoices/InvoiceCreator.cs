@@ -155,8 +155,8 @@ namespace Cyritia.Main.Server.Economy.Invoices
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_invoices_program, ACL_AccessLevel.kAccessLevelUse)]
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.kAccessLevelUse)]
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_kickback_invoices_program, ACL_AccessLevel.kAccessLevelUse)]
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.kAccessLevelEdit)]
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_createinvoice, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.Edit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_createinvoice, ACL_AccessLevel.Edit)]
         public int CreateInvoice(int OFF_Id, int CUS_Id, int INP_Id, int USR_Id, int INH_Id_Referer, int RPT_Id,
             LocalDate INH_InvoiceDate, LocalDate INH_ValueDate, LocalDate INH_AccountingDate, string INH_Text,
             int ApplyFee, bool DirectInvoiceOnly, bool ConstructionOnly, bool InvoiceCorrection,
@@ -220,8 +220,8 @@ namespace Cyritia.Main.Server.Economy.Invoices
         }
 
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.kAccessLevelUse)]
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.kAccessLevelEdit)]
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_createinvoice, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.Edit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_createinvoice, ACL_AccessLevel.Edit)]
         public int SetDeliveryDirectInvoice(int OFF_Id, int DEL_Id)
         {
             return Utility.Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_set_delivery_direct_invoice",
@@ -291,8 +291,8 @@ namespace Cyritia.Main.Server.Economy.Invoices
         }
 
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.kAccessLevelUse)]
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.kAccessLevelEdit)]
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_createinvoice, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_create_overview, ACL_AccessLevel.Edit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_createinvoice, ACL_AccessLevel.Edit)]
         public bool ClearDeliveryDirectInvoice(int OFF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_inv_clear_delivery_direct_invoice",

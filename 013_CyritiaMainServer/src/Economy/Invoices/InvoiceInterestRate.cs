@@ -45,7 +45,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return new List<Model.InvoiceInterestRate>();
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
         public bool SetActive(int OFF_Id, int IIR_Id, bool IIR_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iir_set_active",
@@ -57,7 +57,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// True only when the procedure returns 0 or null, which CheckForNullInteger turns into 0.
         /// </summary>
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelDelete)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int IIR_Id)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_iir_check_delete",
@@ -65,7 +65,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "IIR_Id", IIR_Id)) == 0;
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelDelete)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int IIR_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iir_delete",
@@ -76,7 +76,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// Reorders all rates of the office by name, descending when falling is true.
         /// </summary>
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iir_change_order_alpha",
@@ -84,7 +84,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "Falling", falling);
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
         public bool ChangeOrder(int OFF_Id, int IIR_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iir_change_order",
@@ -138,7 +138,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return iir;
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelEdit)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
         [ReferenceIdValueAttribute]
         public void Save(Model.InvoiceInterestRate mod)
         {

@@ -32,12 +32,12 @@ namespace Cyritia.Main.Server.Economy.Invoices
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Full)]
         public InvoiceItemModel GetNew(int OFF_Id)
         {
             return new() { OFF_Id = OFF_Id };
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Full)]
         public InvoiceItemModel GetSingle(int OFF_Id, int INI_Id)
         {
             // The stored procedure is called even for a new item (INI_Id 0), since its second
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             InvoiceItem.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
             return InvoiceItem;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Full)]
         public List<InvoiceItemModel> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ini_get_all", [
@@ -87,7 +87,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return result;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Modify)]
         [ReferenceIdValue]
         public void Save(InvoiceItemModel mod)
         {
@@ -116,9 +116,9 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 accountingRule.ACR_INI_Id = mod.INI_Id;
             }
 
-            _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, PAE_PriceAccountingType.PAE_InvoiceItem, mod.AccountingRules);
+            _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, PAE_PriceAccountingType.InvoiceItem, mod.AccountingRules);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Modify)]
         public bool ChangeOrder(int OFF_Id, int INI_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ini_change_order", [
@@ -126,14 +126,14 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "INI_Id", INI_Id,
                 "Up", Up]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Modify)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ini_change_order_alpha", [
                 "OFF_Id", OFF_Id,
                 "Falling", falling]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Full)]
         public bool SetActive(int OFF_Id, int INI_Id, bool INI_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ini_set_active", [
@@ -141,7 +141,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "INI_Id", INI_Id,
                 "INI_Active", INI_Active]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int INI_Id)
         {
             // A null scalar counts as 0, so deletion is allowed when the check returns nothing.
@@ -149,7 +149,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                "OFF_Id", OFF_Id,
                "INI_Id", INI_Id])) == 0;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceItem, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.InvoiceItem, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int INI_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ini_delete", [

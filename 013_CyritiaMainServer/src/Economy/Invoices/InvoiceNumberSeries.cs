@@ -27,12 +27,12 @@ namespace Cyritia.Main.Server.Economy.Invoices
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Full)]
         public InvoiceNumberSeriesModel GetNew(int OFF_Id)
         {
             return new() { OFF_Id = OFF_Id };
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Modify)]
         public bool SetActive(int OFF_Id, int INS_Id, bool INS_Active)
         {
             // Activation needs only Modify here, while the same action on invoice items requires
@@ -42,7 +42,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "INS_Id", INS_Id,
                 "INS_Active", INS_Active]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int INS_Id)
         {
             // Returns true when the check yields 0 or null; any other count blocks deletion.
@@ -50,21 +50,21 @@ namespace Cyritia.Main.Server.Economy.Invoices
                "OFF_Id", OFF_Id,
                "INS_Id", INS_Id])) == 0;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int INS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ins_delete", [
                 "OFF_Id", OFF_Id,
                 "INS_Id", INS_Id]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Modify)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ins_change_order_alpha", [
               "OFF_Id", OFF_Id,
               "Falling", falling]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Modify)]
         public bool ChangeOrder(int OFF_Id, int INS_Id, bool Up)
         {
             // Up moves the series one step earlier in the order when true, later when false, as
@@ -74,7 +74,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
               "INS_Id", INS_Id,
               "Up", Up]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Full)]
         public List<InvoiceNumberSeriesModel> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ins_get_all", [
@@ -98,7 +98,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return result;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Full)]
         public InvoiceNumberSeriesModel GetSingle(int OFF_Id, int INS_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ins_get_single", [
@@ -119,7 +119,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return InvoiceNumberSeries;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoiceNumberSeries, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoiceNumberSeries, ACL_AccessLevel.Modify)]
         [ReferenceIdValue]
         public void Save(InvoiceNumberSeriesModel mod)
         {

@@ -27,12 +27,12 @@ namespace Cyritia.Main.Server.Economy.Invoices
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
         public InvoicePaymentConditionModel GetNew(int OFF_Id)
         {
             return new() { OFF_Id = OFF_Id };
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
         public bool SetDefault(int OFF_Id, int IPC_Id)
         {
             // Setting the default is done in one procedure call, which also decides what happens
@@ -41,7 +41,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "OFF_Id", OFF_Id,
                 "IPC_Id", IPC_Id]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
         public bool SetActive(int OFF_Id, int IPC_Id, bool IPC_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ipc_set_active", [
@@ -49,7 +49,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 "IPC_Id", IPC_Id,
                 "IPC_Active", IPC_Active]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int IPC_Id)
         {
             // Null from the check is read as 0, so deletion is allowed.
@@ -57,14 +57,14 @@ namespace Cyritia.Main.Server.Economy.Invoices
                  "OFF_Id", OFF_Id,
                  "IPC_Id", IPC_Id])) == 0;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int IPC_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ipc_delete", [
                 "OFF_Id", OFF_Id,
                 "IPC_Id", IPC_Id]);
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
         public List<InvoicePaymentConditionModel> Search(int OFF_Id, bool activeOnly)
         {
             // activeOnly is passed under the name ShowInactive, so the procedure receives the
@@ -89,7 +89,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return result;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
         public InvoicePaymentConditionModel GetSingle(int OFF_Id, int IPC_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ipc_get_single", [
@@ -109,7 +109,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return InvoicePaymentCondition;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePaymentCondition, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Modify)]
         [ReferenceIdValue]
         public void Save(InvoicePaymentConditionModel mod)
         {
@@ -121,6 +121,18 @@ namespace Cyritia.Main.Server.Economy.Invoices
                "IPC_Name",mod.IPC_Name,
                "IPC_Days", mod.IPC_Days,
                "IPC_CountFromLastDayOfMonth", mod.IPC_CountFromLastDayOfMonth]);
+        }
+
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
+        public bool ChangeOrder(int OFF_Id, int IPC_Id, bool Up)
+        {
+            return _databaseAccess.ExecuteNonQuery("k2_ipc_change_order", "OFF_Id", OFF_Id, "IPC_Id", IPC_Id, "Up", Up);
+        }
+
+        [MethodAccess(AOB_AccessObject.InvoicePaymentCondition, ACL_AccessLevel.Full)]
+        public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+        {
+            return _databaseAccess.ExecuteNonQuery("k2_ipc_change_order_alpha", "OFF_Id", OFF_Id, "Falling", falling);
         }
     }
 }

@@ -31,9 +31,9 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// <summary>
         /// Several MethodAccess entries list the object and level pairs that apply to this call.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.ACL_Full)]
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAction, ACL_AccessLevel.ACL_Modify)]
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.Full)]
+        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAction, ACL_AccessLevel.Modify)]
+        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.Delete)]
         public List<InvoiceHeader> GetPeriodInvoices(int OFF_Id, int INP_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_period_invoices", [
@@ -49,7 +49,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return result;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.Full)]
         public IEnumerable<InvoicePeriodModel> Search(int OFF_Id, int REG_Id, int IPT_Id, bool LatestOnly)
         {
             try
@@ -83,8 +83,8 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 return default;
             }
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.ACL_Delete)]
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodAccounting, ACL_AccessLevel.Modify)]
         public bool DeleteInvoicePeriodAccountingData(int OFF_Id, int INP_Id)
         {
             // Deletes the period's accounting transactions; the invoices themselves are not

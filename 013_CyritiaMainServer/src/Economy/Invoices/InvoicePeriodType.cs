@@ -26,12 +26,12 @@ namespace Cyritia.Main.Server.Economy.Invoices
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodType, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePeriodType, ACL_AccessLevel.Full)]
         public InvoicePeriodTypeModel GetNew(int OFF_Id)
         {
             return new() { OFF_Id = OFF_Id };
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodType, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePeriodType, ACL_AccessLevel.Full)]
         public InvoicePeriodTypeModel GetSingle(int OFF_Id, int IPT_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ipt_get_single", [
@@ -59,7 +59,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             return InvoicePeriodType;
         }
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodType, ACL_AccessLevel.ACL_Full)]
+        [MethodAccess(AOB_AccessObject.InvoicePeriodType, ACL_AccessLevel.Full)]
         public List<InvoicePeriodTypeModel> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ipt_get_all", [
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.AOB_InvoicePeriodType, ACL_AccessLevel.ACL_Modify)]
+        [MethodAccess(AOB_AccessObject.InvoicePeriodType, ACL_AccessLevel.Modify)]
         [ReferenceIdValue]
         public void Save(InvoicePeriodTypeModel mod)
         {

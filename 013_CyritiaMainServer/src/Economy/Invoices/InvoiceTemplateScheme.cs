@@ -26,14 +26,14 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// Builds an unsaved scheme in memory only; nothing is read from or written to the
         /// database.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
         public ModelInvoiceTemplateScheme GetNew(int OFF_Id)
         {
             ModelInvoiceTemplateScheme result = new ModelInvoiceTemplateScheme { OFF_Id = OFF_Id };
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Create)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Create)]
         public bool ChangeOrder(int OFF_Id, int ITS_Id, bool up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_change_order",
@@ -42,7 +42,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                                      "up", up);
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int ITS_Id)
         {
             // Deleting is allowed only when the procedure returns zero, read as a count of
@@ -53,7 +53,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
 
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int ITS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_delete",
@@ -61,7 +61,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                                      "ITS_Id", ITS_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
         public List<ModelInvoiceTemplateScheme> GetAll(int OFF_Id, bool activeOnly)
         {
             return _databaseAccess.ExecuteModels<ModelInvoiceTemplateScheme>("k2_its_get_all",
@@ -69,7 +69,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                                      "ActiveOnly", activeOnly);
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int ITS_Id, bool ITS_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_set_active",
@@ -78,7 +78,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                                      "ITS_Active", ITS_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
         public bool SetDefault(int OFF_Id, int ITS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_set_default",
@@ -87,7 +87,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
 
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Create)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Create)]
         [ReferenceIdValue]
         public void Save(ModelInvoiceTemplateScheme mod)
         {
@@ -133,7 +133,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return true;
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
         public ModelInvoiceTemplateScheme GetSingle(int OFF_Id, int ITS_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_its_get_single",
@@ -153,7 +153,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateScheme, ACL_AccessLevel.Create)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Create)]
         public bool ChangeOrderAlpha(int OFF_Id, bool descending)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_change_order_alpha",

@@ -6,7 +6,7 @@ using PriceDiscountModel = Cyritia.Main.Model.PriceDiscount;
 
 namespace Cyritia.Main.Server.Economy.PriceLists
 {
-    public class PriceDiscount : IPriceDiscount, IDatabaseAccesssProperty
+    public class PriceDiscount : Interfaces.Economy.PriceLists.IPriceDiscount, IDatabaseAccesssProperty
     {
         private readonly IDatabaseAccess _databaseAccess;
 

@@ -21,7 +21,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         _databaseAccess = databaseAccess;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Read)]
     public Model.ServiceList GetNew(int OFF_Id)
     {
         // Builds the model in memory only; nothing is written until Save is called.
@@ -29,7 +29,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         return mod;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Read)]
     public List<Model.ServiceList> SetDefault(int OFF_Id, int SEL_Id)
     {
         // The result set is discarded, so callers always get an empty list back whatever the
@@ -42,7 +42,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         return theList;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Read)]
     public bool SetActive(int OFF_Id, int SEL_Id, bool SEL_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_sel_set_active",
@@ -51,7 +51,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
             "SEL_Active", SEL_Active);
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int SEL_Id)
     {
         // The scalar is read as a count of references to the list; a null result counts as zero.
@@ -63,7 +63,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         return count == 0;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int SEL_Id)
     {
         return _databaseAccess.ExecuteNonQuery("k2_sel_delete",
@@ -71,7 +71,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
             "SEL_Id", SEL_Id);
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Write)]
     public bool ChangeOrder(int OFF_Id, int SEL_Id, bool Up)
     {
         // Up chooses the direction in which the list moves one step within the office's ordering.
@@ -81,7 +81,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
             "Up", Up);
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Write)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling)
     {
         // Reorders every list of the office by name, in descending order when falling is true.
@@ -90,7 +90,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
             "Falling", falling);
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Read)]
     public List<Model.ServiceList> Search(int OFF_Id, bool activeOnly)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_sel_get_all",
@@ -115,7 +115,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         return theList;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Read)]
     public Model.ServiceList GetSingle(int OFF_Id, int SEL_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_sel_get_single",
@@ -139,7 +139,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         return mod;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceList, ACL_AccessLevel.Write)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Write)]
     [ReferenceIdValue]
     public void Save(Model.ServiceList mod)
     {

@@ -24,7 +24,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
             _databaseAccess = databaseAccess;
         }        
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAllReports(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_saa_get_all_reports",
@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
                 });
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAll(int OFF_Id, bool ShowInactive)
         {
             return _databaseAccess.ExecuteDataSet("k2_saa_get_all",
@@ -45,7 +45,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
 			    });
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAllSingle(int OFF_Id, int SAA_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_saa_get_all_single",
@@ -60,7 +60,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Which agreement becomes the default, and what happens to the previous one, is decided by
         /// the procedure.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool SetDefault(int OFF_Id, int SAA_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_set_default",
@@ -75,7 +75,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Toggles the active flag instead of deleting, so inactive agreements can still be listed
         /// when ShowInactive is true.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int SAA_Id, bool SAA_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_set_active",
@@ -91,7 +91,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// An SAA_Id of 0 is passed straight through, and the procedure returns the id of the saved
         /// row. A null result is passed through CheckForNullInteger before it is returned.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public int Save(int OFF_Id, int SAA_Id, int SAA_REP_Id, int SAA_REP_Id_Specification, string SAA_Name, string SAA_Descr, string SAA_PrePayText, string SAA_PostPayText, string SAA_NoWorkText,
             decimal SAA_MonthHours, decimal SAA_OverTimeFactor, decimal SAA_UnderTimeFactor, decimal SAA_PensionFactor, decimal SAA_UnemploymentFactor,
             bool SAA_BalanceWeekly, bool SAA_HourSalaryAgreement, bool SAA_AdjustCommission)
@@ -124,7 +124,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// marks where that step's factor begins, and ordering or overlap of steps is left to the
         /// procedure.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public int SaveProgressiveTax(int OFF_Id, int SAP_Id, int SAP_SAA_Id, decimal SAP_StartRange, decimal SAP_ProgressiveTaxFactor)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_saa_save_progressive_tax",
@@ -142,7 +142,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Saves the pay settings of one work type under one agreement. Each SWS_Cal flag travels
         /// with its matching day or interval value, and how they pair is decided in the procedure.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public int SaveWorktypeSalary(int OFF_Id, int SWS_Id, int SWS_SAA_Id, int SWS_WOT_Id, decimal SWS_SalaryFactor, int SWS_PrePayDays, int SWS_PayDays, decimal SWS_PrePayFactor,
             decimal SWS_PostPayFactor, int SWS_MinPrePayInterval, int SWS_MinPayDaysInterval, bool SWS_CalPreDays, bool SWS_CalPayDays, bool SWS_CalMinPre, bool SWS_CalMinPay, bool SWS_UseSessionTimes)
         {
@@ -172,7 +172,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Commission steps follow the same pattern as progressive tax steps: one row per start
         /// range under the agreement SAC_SAA_Id.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public int SaveCommission(int OFF_Id, int SAC_Id, int SAC_SAA_Id, decimal SAC_StartRange, decimal SAC_Commission)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_saa_save_commission",
@@ -190,7 +190,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Moves one agreement a single place up or down. Up selects the direction, and the
         /// procedure handles the first and last positions.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int SAA_Id, bool Up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_change_order",
@@ -206,7 +206,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Reorders all agreements of the office alphabetically, replacing any order set by
         /// ChangeOrder.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_change_order_alpha",
@@ -221,7 +221,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// null result counts as deletable. This needs the same delete right as Delete, so callers
         /// can check first.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.DELETE_PERIOD_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.DELETE_PERIOD_ACCESS)]
         public bool CheckDelete(int OFF_Id, int SAA_Id)
         {
             // Any nonzero value, including a negative one, makes the agreement not deletable.
@@ -233,7 +233,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
 					}))==0);
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool DeleteCommission(int OFF_Id, int SAC_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_delete_commission",
@@ -244,7 +244,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
                 });
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool DeleteProgressiveTax(int OFF_Id, int SAP_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_delete_progressive_tax",
@@ -259,7 +259,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Requires DELETE_PERIOD_ACCESS rather than UPDATE_ACCESS, unlike removing a single
         /// commission or tax step.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.DELETE_PERIOD_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.DELETE_PERIOD_ACCESS)]
         public bool Delete(int OFF_Id, int SAA_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_delete",
@@ -274,9 +274,9 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Also open to holders of the personal economy report rights, so report screens can read
         /// an agreement without salary agreement rights.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         [MethodAccess(Tables.AOB_AccessObject.ECONOMYPERSONALREPORT, Tables.ACL_AccessLevel.DELETE_PERIOD_ACCESS)]
-        [MethodAccess(Tables.AOB_AccessObject.ECONOMYPERSONALREPORT, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.ECONOMYPERSONALREPORT, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAgreementStructure(int OFF_Id, int SAA_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_saa_get_agreement_structure",
@@ -291,9 +291,9 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// Keyed by SAD_Id rather than an agreement id, with the same extra report rights as
         /// GetAgreementStructure.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         [MethodAccess(Tables.AOB_AccessObject.ECONOMYPERSONALREPORT, Tables.ACL_AccessLevel.DELETE_PERIOD_ACCESS)]
-        [MethodAccess(Tables.AOB_AccessObject.ECONOMYPERSONALREPORT, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.ECONOMYPERSONALREPORT, Tables.ACL_AccessLevel.Read)]
         public DataSet GetSalaryDetailTimes(int OFF_Id, int SAD_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_saa_get_salary_detail_times",
@@ -304,7 +304,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
                 });
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         public DataSet SearchEmployees(int OFF_Id, int SAA_Id, string SearchText, Employee.EmployeeSearchModes SearchMode, bool ShowInactive)
         {
             // Maps the enum to the text the procedure expects. Any value not listed leaves sm
@@ -345,7 +345,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
         /// <summary>
         /// One call connects or disconnects a single employee; Connected selects which.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Update)]
         public bool SaveEmployeesConnected(int OFF_Id, int SAA_Id, int EMP_Id, bool Connected)
         {
             return _databaseAccess.ExecuteNonQuery("k2_saa_save_employee_connected",
@@ -358,7 +358,7 @@ namespace Cyritia.Main.Server.Economy.Salaries
                 });
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.SALARYAGREEMENTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+        [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAgreementEmployees(int OFF_Id, int SAA_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_saa_get_agreement_employees",

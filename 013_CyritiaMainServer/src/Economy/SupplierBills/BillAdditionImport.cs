@@ -143,5 +143,26 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 				"BAI_Id", itemId
 				);
 		}
+
+		/// <summary>
+		/// Import settings have no order or active flag of their own, so these change nothing and always return false.
+		/// </summary>
+		[MethodAccess(AOB_AccessObject.Import, ACL_AccessLevel.Write)]
+		public bool ChangeOrder(int OFF_Id, int BAI_Id, bool Up)
+		{
+			return false;
+		}
+
+		[MethodAccess(AOB_AccessObject.Import, ACL_AccessLevel.Write)]
+		public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+		{
+			return false;
+		}
+
+		[MethodAccess(AOB_AccessObject.Import, ACL_AccessLevel.Write)]
+		public bool SetActive(int OFF_Id, int BAI_Id, bool BAI_Active)
+		{
+			return false;
+		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 				"RCU_Id", RCU_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.Deliveries, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public ResourceCreditingCalculatorUnitsAndDeliveries GetCreditingUnitsAndOrdersForAutoPricing(int OFF_Id)
 		{
 			// Read-only with a 600 second timeout for the large auto pricing load.
@@ -123,7 +123,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 
 		
 
-		[MethodAccess(AOB_AccessObject.Deliveries, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Read)]
 		public List<Delivery> GetOrdersForLookupPriceRefresh()
 		{
 			var ds = _databaseAccess.ExecuteDataSet(

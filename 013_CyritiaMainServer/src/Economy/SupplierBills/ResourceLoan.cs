@@ -32,7 +32,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// checks if the ResourceLoan is used durign deletion
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Delete)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int RLO_Id)
         {
             // Deletion is allowed only when the "Number" output parameter, passed through
@@ -47,7 +47,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// Saves the changes to the database
         /// Returns the new or updated ID
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Update)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Update)]
         public int Save(int OFF_Id, int RLO_Id, int USR_Id, int RLO_SCO_Id, int RLO_SUP_Id, int RLO_EMP_Id, int RLO_VHC_Id, int RLO_BAT_Id_DownPayment, int RLO_BAT_Id_Interest, string RLO_Descr, decimal RLO_Value, decimal RLO_InterestRate, int RLO_DownPaymentCount, decimal? RLO_DownPaymentAmount, LocalDate RLO_StartDate)
         {
             // Unlike SaveResourceLoan, the ids here are passed exactly as given, so a 0 reaches
@@ -75,7 +75,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Get a single resource load
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public DataSet GetSingle(int OFF_Id, int RLO_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_rlo_get_single", "OFF_Id", OFF_Id, "RLO_Id", RLO_Id);
@@ -84,7 +84,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Get the history of the single Resource Load
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public DataSet GetHistory(int OFF_Id, int RLO_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_rlo_get_history", "OFF_Id", OFF_Id, "RLO_Id", RLO_Id);
@@ -93,7 +93,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// get the dependents
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public DataSet GetDependent(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_rlo_get_dependent", "OFF_Id", OFF_Id);
@@ -103,7 +103,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Search for ResourceLoan
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public DataSet GetAll(int OFF_Id, DateTime? fromDate, DateTime? untilDate, Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan.SearchMode mode)
         {
             string filterString;
@@ -125,7 +125,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Gets a list of ResourceLoans
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public DataSet GetAllForExport(int OFF_Id, DateTime? fromDate, DateTime? untilDate)
         {
             return _databaseAccess.ExecuteDataSet("k2_rlo_get_all_for_export", "OFF_Id", OFF_Id, "DateFrom", fromDate, "DateTo", untilDate);
@@ -134,7 +134,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Gets a single ResourceLoan with all its linked values
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public DataSet GetAllSingle(int OFF_Id, int RLO_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_rlo_get_all_single", "OFF_Id", OFF_Id, "RLO_Id", RLO_Id);
@@ -146,7 +146,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <returns>
         /// True if the deletion was successful 
         /// </returns>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Delete)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int RLO_Id)
         {
             // Returns the result of ExecuteNonQuery for the delete procedure. Call CheckDelete
@@ -169,7 +169,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Get a new resource loan
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public Cyritia.Main.Model.ResourceLoan GetNew(int OFF_Id)
         {
             // Builds an unsaved model in memory with only the office set. Nothing is written to
@@ -181,7 +181,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Gets all loans from a office
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public List<Cyritia.Main.Model.ResourceLoan> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_rlo_get_all2"
@@ -211,7 +211,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Gets a single Resource Load, wtih Vehicle, OfficeEmployee and suppplier
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.View)]
         public Cyritia.Main.Model.ResourceLoan GetSingle2(int OFF_Id, int RLO_Id)
         {
             // Uses the same procedure as GetSingle but turns the rows into a model with its logs.
@@ -244,7 +244,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <summary>
         /// Saves the model, and sets the returned ID on it
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Update)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void SaveResourceLoan(Cyritia.Main.Model.ResourceLoan mod, int USR_Id)
         {
@@ -276,7 +276,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <param name="OFF_Id">office id</param>
         /// <param name="falling">sort by namefalling or rising</param>
         /// <returns>true if successfull</returns>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Update)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             throw new NotImplementedException();
@@ -289,7 +289,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <param name="itemId">item id</param>
         /// <param name="up">sort by up or down</param>
         /// <returns>true if successfull</returns>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Update)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int itemId, bool up)
         {
             throw new NotImplementedException();
@@ -302,7 +302,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
         /// <param name="itemId">item id</param>
         /// <param name="active">active sate</param>
         /// <returns>true if successful</returns>
-        [MethodAccess(Tables.AOB_AccessObject.SupplierBills, Tables.ACL_AccessLevel.Update)]
+        [MethodAccess(Tables.AOB_AccessObject.SupplierBill, Tables.ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int itemId, bool active)
         {
             throw new NotImplementedException();

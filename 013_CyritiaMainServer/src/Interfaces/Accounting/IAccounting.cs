@@ -25,14 +25,14 @@ public interface IAccounting
     /// <param name="OFF_Id"></param>
     /// <param name="INH_Id"></param>
     /// <returns></returns>
-    (Dictionary<int, Delivery> accountingOrders, List<Price> prices) GetOrdersAndPricesForInvoice(int OFF_Id, int INH_Id);
+    (Dictionary<int, Delivery> orders, List<Price> prices) GetOrdersAndPricesForInvoice(int OFF_Id, int INH_Id);
     /// <summary>
     /// Returns shipments connected to the supplier bill as existing accounting orders and prices. Models are updated now to contain correct FBT_Ids.
     /// </summary>
     /// <param name="OFF_Id"></param>
     /// <param name="SBI_Id"></param>
     /// <returns></returns>
-    (Dictionary<int, Delivery> accountingOrders, List<Price> prices) GetOrdersAndPricesForSupplierBill(int OFF_Id, int SBI_Id);
+    (Dictionary<int, Delivery> orders, List<Price> prices) GetOrdersAndPricesForSupplierBill(int OFF_Id, int SBI_Id);
 
     /// <summary>
     /// Deletes all transactions from supplier bill and returns the transactionIds to be used when updating transactions.

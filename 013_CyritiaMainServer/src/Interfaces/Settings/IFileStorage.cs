@@ -15,11 +15,11 @@ public interface IFileStorage
 
 
 
-    List<FileStorage> Search(int OFF_Id, bool activeOnly);
+    List<Model.FileStorage> Search(int OFF_Id, bool activeOnly);
     /// <summary>
     /// GetSingle takes FST_Id while the other members take itemId.
     /// </summary>
-    FileStorage GetSingle(int OFF_Id, int FST_Id);
+    Model.FileStorage GetSingle(int OFF_Id, int FST_Id);
 
-    void Save(FileStorage mod);
+    void Save(Model.FileStorage mod);
 }

@@ -2,7 +2,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Registers.Customers;
 using Cyritia.Main.Utility;
 using System.Data;
-using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Server.Registers.Customers
 {

@@ -2,7 +2,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Registers.Customers;
 using Cyritia.Main.Utility;
 using System.Data;
-using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Server.Registers.Customers
 {
@@ -23,11 +22,11 @@ namespace Cyritia.Main.Server.Registers.Customers
         /// Returns the raw DataSet so the caller can shape the export. The flags are passed
         /// unchanged to the procedure.
         /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.API, Tables.ACL_AccessLevel.Access)]
+        [MethodAccess(Tables.AOB_AccessObject.Api, Tables.ACL_AccessLevel.Access)]
         [MethodAccess(Tables.AOB_AccessObject.Reports, Tables.ACL_AccessLevel.Access)]
         [MethodAccess(Tables.AOB_AccessObject.Superuser, Tables.ACL_AccessLevel.Access)]
         [MethodAccess(Tables.AOB_AccessObject.Hub, Tables.ACL_AccessLevel.Access)]
-        [MethodAccess(Tables.AOB_AccessObject.Customer, Tables.ACL_AccessLevel.Access)]
+        [MethodAccess(Tables.AOB_AccessObject.Customers, Tables.ACL_AccessLevel.Access)]
         public DataSet GetAllForExcelExport(int OFF_Id, bool IncludeNonPaying, bool MainCustomers)
         {
             return _databaseAccess.ExecuteDataSet("k2_cus_get_all_for_excel_export", ["OFF_Id", OFF_Id, "IncludeNonPaying", IncludeNonPaying, "MainCustomers", MainCustomers]);

@@ -67,7 +67,7 @@ namespace Cyritia.Main.Server.Registers.Employees
                                  "EPT_ProgressiveTaxFactor", mod.EPT_ProgressiveTaxFactor);
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.EPT, Tables.ACL_AccessLevel.ADMINISTRATOR)]
+        [MethodAccess(Tables.AOB_AccessObject.EPT, Tables.ACL_AccessLevel.Administrator)]
         public bool CheckDelete(int OFF_Id, int EPT_Id)
         {
             return Util.CheckForNullInteger(
@@ -76,7 +76,7 @@ namespace Cyritia.Main.Server.Registers.Employees
                                   "EPT_Id", EPT_Id)) == 0;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.EPT, Tables.ACL_AccessLevel.ADMINISTRATOR)]
+        [MethodAccess(Tables.AOB_AccessObject.EPT, Tables.ACL_AccessLevel.Administrator)]
         public bool Delete(int OFF_Id, int EPT_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ept_delete",

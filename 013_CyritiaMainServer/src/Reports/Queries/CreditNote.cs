@@ -26,7 +26,7 @@ public class CreditNote(IDatabaseAccess databaseAccess, ICache cache) : ICreditN
     /// <param name="IncludeAccounting">If the export should include the accounting information.</param>
     [MethodAccess(AOB_AccessObject.InvoiceList, ACL_AccessLevel.General)]
     [MethodAccess(AOB_AccessObject.SupplierBill_Edit, ACL_AccessLevel.General)]
-    [MethodAccess(AOB_AccessObject.Credit_Note, ACL_AccessLevel.General)]
+    [MethodAccess(AOB_AccessObject.CreditNote, ACL_AccessLevel.General)]
     public Header? GetCreditNoteData(int OFF_Id, int SBI_Id, bool IncludeAccounting)
     {
         // This call uses a 600-second timeout instead of the default.

@@ -22,7 +22,7 @@ public class DriverSummary(IDatabaseAccess databaseAccess) : IDriverSummary
         get { return _databaseAccess; }
     }
     
-    [MethodAccess(AOB_AccessObject.DriverSummary, ACL_AccessLevel.General)]
+    [MethodAccess(AOB_AccessObject.DriverSummery, ACL_AccessLevel.General)]
     public Summary GetDriverSummaryDataForWorkingSession(int OFF_Id, int EMP_Id, DateTime StartDate, DateTime EndDate, bool IncludeFuelExtra)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -36,7 +36,7 @@ public class DriverSummary(IDatabaseAccess databaseAccess) : IDriverSummary
         return Load(ds);
     }
 
-    [MethodAccess(AOB_AccessObject.DriverSummary, ACL_AccessLevel.General)]
+    [MethodAccess(AOB_AccessObject.DriverSummery, ACL_AccessLevel.General)]
     public Summary GetDriverSummaryDataForOrders(int OFF_Id, int EMP_Id, DateTime StartDate, DateTime EndDate, bool IncludeFuelExtra)
     {
         // The order-based variant allows 6000 seconds, ten times the credit note limit.
@@ -51,7 +51,7 @@ public class DriverSummary(IDatabaseAccess databaseAccess) : IDriverSummary
         return Load(ds);
     }
     
-    [MethodAccess(AOB_AccessObject.DriverSummary, ACL_AccessLevel.General)]
+    [MethodAccess(AOB_AccessObject.DriverSummery, ACL_AccessLevel.General)]
     public Summary GetVehicleSummaryDataForWorkingSession(int OFF_Id, int VHC_Id, DateTime StartDate, DateTime EndDate, bool IncludeFuelExtra)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(
@@ -65,7 +65,7 @@ public class DriverSummary(IDatabaseAccess databaseAccess) : IDriverSummary
         return Load(ds);
     }
 
-    [MethodAccess(AOB_AccessObject.DriverSummary, ACL_AccessLevel.General)]
+    [MethodAccess(AOB_AccessObject.DriverSummery, ACL_AccessLevel.General)]
     public Summary GetVehicleSummaryDataForOrders(int OFF_Id, int VHC_Id, DateTime StartDate, DateTime EndDate, bool IncludeFuelExtra)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet(new ExecuteSettings { TimeoutSeconds = 6000 }, 

@@ -19,7 +19,7 @@ namespace Cyritia.Main.Server.Settings.Access
             this._databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.OT_Users, Tables.ACL_AccessLevel.Read)]
+        [MethodAccess(Tables.AOB_AccessObject.Users, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAllUsers(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_usr_get_all", [
@@ -32,7 +32,7 @@ namespace Cyritia.Main.Server.Settings.Access
         /// users.
         /// </summary>
         [MethodAccess(Tables.AOB_AccessObject.OT_UserGroups, Tables.ACL_AccessLevel.Read)]
-        [MethodAccess(Tables.AOB_AccessObject.OT_Users, Tables.ACL_AccessLevel.Read)]
+        [MethodAccess(Tables.AOB_AccessObject.Users, Tables.ACL_AccessLevel.Read)]
         public DataSet GetAllGroups(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_ugr_get_all", [

@@ -31,8 +31,8 @@ namespace Cyritia.Main.Server.Settings.Access
             _options.Converters.Add(new System.Text.Json.Serialization.JsonStringEnumConverter());
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Read)]
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Write)]
         public UserModel GetSingle(int OFF_Id, int USR_Id)
         {
             DataSet dsUser = _databaseAccess.ExecuteDataSet("k2_usr_get_single", new object[]
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Server.Settings.Access
             return model;
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
         public DataSet GetAllByUserId(int OFF_Id, string USR_UserId)
         {
             DataSet dsUser = _databaseAccess.ExecuteDataSet("k2_usr_get_all_by_userId", new object[]
@@ -103,7 +103,7 @@ namespace Cyritia.Main.Server.Settings.Access
             return ds;
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
         public List<(int OFF_Id, int EMP_Id, string EMP_Name)> GetAllEmployees(int OFF_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_usr_get_all_employees", new object[]
@@ -120,8 +120,8 @@ namespace Cyritia.Main.Server.Settings.Access
             return tuples;
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Read)]
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Write)]
         public DataSet GetPermissions(int OFF_Id, int USR_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_usr_get_permissions", new object[]
@@ -242,7 +242,7 @@ namespace Cyritia.Main.Server.Settings.Access
             }
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Write)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Write)]
         public int Save(int USR_Id_ChangedBy, UserModel model)
         {
             if (model.OFF_Id == 0)
@@ -373,7 +373,7 @@ namespace Cyritia.Main.Server.Settings.Access
             }
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
         public bool SetUserActive(int OFF_Id, int USR_Id, bool USR_Active, int USR_Id_ChangedBy)
         {
             bool success = _databaseAccess.ExecuteNonQuery("k2_usr_set_active", new object[]
@@ -405,7 +405,7 @@ namespace Cyritia.Main.Server.Settings.Access
             return success;
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
         public List<UserHistory> GetUserHistory(int OFF_Id, int USR_Id)
         {
             DataSet dsHistory = _databaseAccess.ExecuteDataSet("k2_usr_get_history", new object[]
@@ -447,7 +447,7 @@ namespace Cyritia.Main.Server.Settings.Access
             return history;
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Delete)]
         public bool CheckDeleteUser(int OFF_Id, int USR_Id, int USR_Id_DeletedBy)
         {
             int cnt = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_usr_check_delete", new object[]
@@ -461,7 +461,7 @@ namespace Cyritia.Main.Server.Settings.Access
             return result;
         }
 
-        [MethodAccess(AOB_AccessObject.SYS_Users, ACL_AccessLevel.Delete)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Delete)]
         public bool DeleteUser(int OFF_Id, int USR_Id, int USR_Id_DeletedBy)
         {
             bool success = _databaseAccess.ExecuteNonQuery("k2_usr_delete", new object[]

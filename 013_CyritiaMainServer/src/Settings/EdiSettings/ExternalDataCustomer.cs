@@ -26,20 +26,20 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
 		#region IExternalDataCustomer Members
 
 
-		[MethodAccess(AOB_AccessObject.CONTROLPANEL, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.CONTROLPANEL, ACL_AccessLevel.Read)]
 		public Cyritia.Main.Model.ExternalDataCustomer GetNew(int OFF_Id)
 		{
 			return new Model.ExternalDataCustomer { OFF_Id = OFF_Id };
 		}
 
-		[MethodAccess(AOB_AccessObject.EDISETTINGS, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.EdiSettings, ACL_AccessLevel.Write)]
 		public bool Delete(int OFF_Id, int EDC_Id)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_edc_delete", "OFF_Id", OFF_Id, "EDC_Id", EDC_Id);
 
 		}
 
-		[MethodAccess(AOB_AccessObject.CONTROLPANEL, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.CONTROLPANEL, ACL_AccessLevel.Read)]
 		public Cyritia.Main.Model.ExternalDataCustomer GetSingle(Int32 OFF_Id, Int32 EDC_Id)
 		{
 			var ds = _databaseAccess.ExecuteDataSet("k2_edc_get_single", "OFF_Id", OFF_Id, "EDC_Id", EDC_Id);
@@ -60,7 +60,7 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
 		}
 
 		[ReferenceIdValue]
-		[MethodAccess(AOB_AccessObject.EDISETTINGS, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.EdiSettings, ACL_AccessLevel.Write)]
 		public void Save(Cyritia.Main.Model.ExternalDataCustomer mod)
 		{
 			mod.EDC_Id = (int)_databaseAccess.ExecuteScalar("k2_edc_save", 
@@ -79,7 +79,7 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
 
 		}
 
-		[MethodAccess(AOB_AccessObject.CONTROLPANEL, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.CONTROLPANEL, ACL_AccessLevel.Read)]
 		public List<Cyritia.Main.Model.ExternalDataCustomer> GetAllForTransfer(int OFF_Id, int EDT_Id)
 		{
 			var ds = _databaseAccess.ExecuteDataSet("k2_edc_get_all_by_edt", "OFF_Id", OFF_Id, "EDT_Id", EDT_Id);
@@ -100,7 +100,7 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
 		}
 
 		[ReferenceIdValue]
-		[MethodAccess(AOB_AccessObject.EDISETTINGS, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.EdiSettings, ACL_AccessLevel.Write)]
 		public void Update(Cyritia.Main.Model.ExternalDataCustomer mod)
 		{
 			// Save actions other than UPDATE and DELETE do nothing, so unchanged mappings cost no
@@ -110,7 +110,7 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
 				case ModelBase.SaveActions.UPDATE:
 					Save(mod);
 					break;
-				case ModelBase.SaveActions.DELETE:
+				case ModelBase.SaveActions.Delete:
 					Delete(mod.OFF_Id, mod.EDC_Id);
 					break;
 			}

@@ -27,13 +27,13 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 
 		#region IDeliveryLifeCycle Members
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Read)]
 		public DeliveryLifeCycle GetNew(Int32 OFF_Id)
 		{
 			return new DeliveryLifeCycle { OFF_Id = OFF_Id };
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public List<DeliveryLifeCycle> SetDefault(Int32 OFF_Id, Int32 DLC_Id)
 		{
 			// The procedure's result set is not read. The caller always gets an empty list, not
@@ -42,25 +42,25 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 			return new List<DeliveryLifeCycle>();
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public bool SetActive(Int32 OFF_Id, Int32 DLC_Id, bool DLC_Active)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_dlc_set_active", "OFF_Id", OFF_Id, "DLC_Id", DLC_Id, "DLC_Active", DLC_Active);
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public bool ChangeOrder(int OFF_Id, int SWK_Id, bool Up)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_ds_swk_change_order", "OFF_Id", OFF_Id, "SWK_Id", SWK_Id, "Up", Up);
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public bool ChangeOrderAlpha(int OFF_Id, bool falling)
 		{
 			return false;
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.DELETE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Delete)]
 		public bool CheckDelete(Int32 OFF_Id, Int32 DLC_Id)
 		{
 			// The scalar is read as a bool and negated, so a true result from the check procedure
@@ -68,13 +68,13 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 			return !Util.CheckForNullBool(_databaseAccess.ExecuteScalar("k2_dlc_check_delete", "OFF_Id", OFF_Id, "DLC_Id", DLC_Id));
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.DELETE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Delete)]
 		public bool Delete(Int32 OFF_Id, int DLC_Id)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_dlc_delete", "OFF_Id", OFF_Id, "DLC_Id", DLC_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Read)]
 		public List<DeliveryLifeCycle> Search(Int32 OFF_Id, bool activeOnly)
 		{
             var ds = _databaseAccess.ExecuteDataSet("k2_dlc2_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
@@ -95,8 +95,8 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 			return list;
 		}
 
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.READ)]
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public DeliveryLifeCycle GetSingle(Int32 OFF_Id, Int32 DLC_Id)
 		{
             var ds = _databaseAccess.ExecuteDataSet("k2_dlc2_get_single", "OFF_Id", OFF_Id, "DLC_Id", DLC_Id);
@@ -139,7 +139,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 		}
 
 		[ReferenceIdValue]
-		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public DeliveryLifeCycle Save(DeliveryLifeCycle mod)
 		{
 
@@ -208,7 +208,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 							"DSI_CreditFirstTouch", item.DSI_CreditFirstTouch);
 						item.SaveAction = ModelBase.SaveActions.NOACTION;
 						break;
-					case ModelBase.SaveActions.DELETE:
+					case ModelBase.SaveActions.Delete:
 						_databaseAccess.ExecuteNonQuery("k2_dsi_delete", "OFF_Id", item.OFF_Id, "DSI_Id", item.DSI_Id);
 						// The id is reset to 0 so the object no longer refers to the deleted row.
 						item.DSI_Id = 0;
@@ -240,7 +240,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 							 ;
 								item2.SaveAction = ModelBase.SaveActions.NOACTION;
 								break;
-							case ModelBase.SaveActions.DELETE:
+							case ModelBase.SaveActions.Delete:
 								_databaseAccess.ExecuteNonQuery("k2_dvn_delete", "OFF_Id", item2.OFF_Id, "DVN_Id", item2.DVN_Id);
 								item2.DVN_Id = 0;
 								break;

@@ -28,26 +28,26 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 
 		#region IStatus
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Read)]
 		public Model.Settings.LifeCycle.Status GetNew(Int32 OFF_Id)
 		{
 			return new Model.Settings.LifeCycle.Status { OFF_Id = OFF_Id };
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Write)]
 		public bool ChangeOrderAlpha(int OFF_Id, bool falling)
 		{
 			// not in use
 			return false;
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Write)]
 		public bool ChangeOrder(int OFF_Id, int STS_Id, bool up)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_sts_change_order", "OFF_Id", OFF_Id, "STS_Id", STS_Id, "up", up);
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.DELETE)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Delete)]
 		public bool CheckDelete(Int32 OFF_Id, Int32 STS_Id)
 		{
 			// A null result counts as 0, so the status is deletable when the check returns null or
@@ -56,25 +56,25 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 			return checkDelete <= 0;
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.DELETE)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Delete)]
 		public bool Delete(Int32 OFF_Id, int STS_Id)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_sts_delete", "OFF_Id", OFF_Id, "STS_Id", STS_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.Write)]
 		public bool SetActive(Int32 OFF_Id, Int32 STS_Id, bool STS_Active)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_sts_set_active", "OFF_Id", OFF_Id, "STS_Id", STS_Id, "STS_Active", STS_Active);
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.Write)]
 		public bool SetDefault(Int32 OFF_Id, Int32 STS_Id)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_sts_set_default", "OFF_Id", OFF_Id, "STS_Id", STS_Id);
 		}
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Read)]
 		public List<Model.Settings.LifeCycle.Status> Search(Int32 OFF_Id, bool activeOnly)
 		{
             var ds = _databaseAccess.ExecuteDataSet("k2_sts2_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
@@ -96,8 +96,8 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 		}
 
 
-		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.READ)]
-		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.READ)]
+		[MethodAccess(AOB_AccessObject.STATUS, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.Read)]
 		public Model.Settings.LifeCycle.Status GetSingle(Int32 OFF_Id, Int32 STS_Id)
 		{
             var ds = _databaseAccess.ExecuteDataSet("k2_sts_get_single", "OFF_Id", OFF_Id, "STS_Id", STS_Id);
@@ -119,7 +119,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 		}
 
 		[ReferenceIdValue]
-		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.WRITE)]
+		[MethodAccess(AOB_AccessObject.STATUSES, ACL_AccessLevel.Write)]
 		public void Save(Model.Settings.LifeCycle.Status mod)
 		{
 

@@ -164,7 +164,7 @@ namespace Cyritia.Main.Server.Settings.Messages
         }
 
         [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Read)]
-        [MethodAccess(AOB_AccessObject.Report, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Reports, ACL_AccessLevel.Read)]
         public ReportAndMessageId GetREPId(int OFF_Id, int MEG_Id, int MET_Id, int PST_Id)
         {
 

@@ -123,5 +123,26 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
                                                                     , "ORU_PVT_Id", (this._databaseAccess).NullIfZeroOrEmpty(mod.ORU_PVT_Id)
                                                                     );
         }
+
+        /// <summary>
+        /// Order rules have no order or active flag of their own, so these change nothing and always return false.
+        /// </summary>
+        [MethodAccess(AOB_AccessObject.Order_Reception_Rule, ACL_AccessLevel.Write)]
+        public bool ChangeOrder(int OFF_Id, int ORU_Id, bool Up)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.Order_Reception_Rule, ACL_AccessLevel.Write)]
+        public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+        {
+            return false;
+        }
+
+        [MethodAccess(AOB_AccessObject.Order_Reception_Rule, ACL_AccessLevel.Write)]
+        public bool SetActive(int OFF_Id, int ORU_Id, bool ORU_Active)
+        {
+            return false;
+        }
     }
 }

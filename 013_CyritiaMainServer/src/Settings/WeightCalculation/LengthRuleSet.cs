@@ -131,4 +131,19 @@ public class LengthRuleSet(IDatabaseAccess databaseAccess) : IEditorDataAccess, 
     {
         return _databaseAccess.ExecuteNonQuery("k2_lrs_set_active", new object[] { "OFF_Id", OFF_Id, "LRS_Id", LRS_Id, "LRS_Active", active });
     }
+
+    /// <summary>
+    /// The rows carry no order of their own, so nothing is moved and both always return false.
+    /// </summary>
+    [MethodAccess(Tables.AOB_AccessObject.WeightCalcLengthRuleSet, Tables.ACL_AccessLevel.Delete)]
+    public bool ChangeOrder(int OFF_Id, int LRS_Id, bool Up)
+    {
+        return false;
+    }
+
+    [MethodAccess(Tables.AOB_AccessObject.WeightCalcLengthRuleSet, Tables.ACL_AccessLevel.Delete)]
+    public bool ChangeOrderAlpha(int OFF_Id, bool falling)
+    {
+        return false;
+    }
 }

@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Utility;
 using System.Data;
@@ -19,7 +20,7 @@ public class CustomerReference(IDatabaseAccess databaseAccess) : ICustomerRefere
     /// Returns the procedure's DataSet unchanged; the column set is defined by
     /// k2_inetc_cre_get_all.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetAll(int OFF_Id, int CUS_Id)
        => _databaseAccess.ExecuteDataSet("k2_inetc_cre_get_all",
            "OFF_Id", OFF_Id, "CUS_Id", CUS_Id);
@@ -28,7 +29,7 @@ public class CustomerReference(IDatabaseAccess databaseAccess) : ICustomerRefere
     /// Returns a DataSet rather than a bool, so the caller reads the procedure's result rows to
     /// learn the outcome.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet Delete(int OFF_Id, int CUS_Id, int CRE_Id)
         => _databaseAccess.ExecuteDataSet("k2_inetc_cre_delete",
             "OFF_Id", OFF_Id, "CUS_Id", CUS_Id, "CRE_Id", CRE_Id);
@@ -37,7 +38,7 @@ public class CustomerReference(IDatabaseAccess databaseAccess) : ICustomerRefere
     /// Saves one web user and returns the integer the procedure yields, with null turned into an
     /// integer by Util.CheckForNullInteger.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public int Save(int OFF_Id, int CRE_Id, int CUS_Id, string CRE_Name, string CRE_EmailAddress,
         string CRE_MobilePhone, string CRE_Phone, string CRE_Password,
         bool CRE_InetUser, bool CRE_AllowOrder, bool CRE_AllowCalculatePrice, bool CRE_AllowMultiOrder,

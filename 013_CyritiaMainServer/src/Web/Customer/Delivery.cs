@@ -1,5 +1,6 @@
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Utility;
 using System.Data;
@@ -19,7 +20,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// Current deliveries for the portal views. An OFF_Id of 0 returns null without touching the
     /// database, so callers must handle null.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet? GetCurrentNew(
             int OFF_Id,
             int CUS_Id,
@@ -56,7 +57,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// <summary>
     /// Same office-0 rule as GetCurrentNew. This query runs with ReadOnly execute settings.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet? GetArrivingDepartingCurrent(
             int OFF_Id,
             int CUS_Id,
@@ -76,7 +77,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// The rating date is taken from Time.Now on the server, not from the caller, so the client
     /// cannot set it.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool UpdateDeliveryRating(int OFF_Id, int DEL_Id, int DEL_Rating)
        => _databaseAccess.ExecuteNonQuery("k2_inet_update_delivery_rating",
            "OFF_Id", OFF_Id,
@@ -88,7 +89,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// Only the comment is written here. The rating value and its date are set by
     /// UpdateDeliveryRating.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool UpdateDeliveryRatingComment(int OFF_Id, int DEL_Id, string DEL_RatingComment)
        => _databaseAccess.ExecuteNonQuery("k2_inet_update_delivery_rating_comment",
            "OFF_Id", OFF_Id,
@@ -99,7 +100,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// Free-text and range search over deliveries, run with ReadOnly settings. Only DEL_Id is
     /// passed through NullIfZeroOrEmpty; nullable filters are forwarded as null.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet SearchNew(
             int OFF_Id,
             int CUS_Id,
@@ -165,7 +166,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// True only when the procedure returns a positive count. A null result counts as not owned
     /// once CheckForNullInteger has converted it.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool CheckOwnership(int OFF_Id, int CUS_Id, int DEL_Id)
         => Util.CheckForNullInteger(
             _databaseAccess.ExecuteScalar(new ExecuteSettings { ReadOnly = true }, "k2_inetc_del_check_ownership",
@@ -176,7 +177,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// <summary>
     /// Same rule as CheckOwnership, but uses the arrival/departure ownership procedure.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool CheckOwnershipArrivalDeparture(int OFF_Id, int CUS_Id, int DEL_Id)
         => Util.CheckForNullInteger(
             _databaseAccess.ExecuteScalar(new ExecuteSettings { ReadOnly = true }, "k2_inetc_del_check_ownership_arrival_departure",
@@ -188,7 +189,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// Marks the freight bill as printed. The result is true only if the procedure returns a value
     /// above zero.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool SaveFreightBillWasPrinted(int OFF_Id, int DEL_Id)
         => Util.CheckForNullInteger(
             _databaseAccess.ExecuteScalar("k2_inetc_del_save_freightbill_printed",
@@ -199,7 +200,7 @@ public class Delivery(IDatabaseAccess databaseAccess) : IDelivery, IDatabaseAcce
     /// Marks the package labels as printed, with the same positive-result rule as the freight bill
     /// flag.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool SavePackageLabelsWerePrinted(int OFF_Id, int DEL_Id)
         => Util.CheckForNullInteger(
             _databaseAccess.ExecuteScalar("k2_inetc_del_save_package_labels_printed",

@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using System.Data;
 
@@ -16,7 +17,7 @@ public class Documents(IDatabaseAccess databaseAccess) : IDocuments, IDatabaseAc
     /// <summary>
     /// Only the GUID is sent to the procedure; OFF_Id is accepted but not passed on.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetDocument(int OFF_Id, string guid)
         => _databaseAccess.ExecuteDataSet("k2_inetc_doc_get", "Guid", guid);
 }

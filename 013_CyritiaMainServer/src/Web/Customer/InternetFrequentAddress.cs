@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Utility;
 using System.Data;
@@ -14,7 +15,7 @@ public class InternetFrequentAddress(IDatabaseAccess databaseAccess) : IInternet
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetAll(int OFF_Id, int CUS_Id)
         => _databaseAccess.ExecuteDataSet("k2_inetc_ifa_get_all",
                 "OFF_Id", OFF_Id,
@@ -23,13 +24,13 @@ public class InternetFrequentAddress(IDatabaseAccess databaseAccess) : IInternet
     /// <summary>
     /// Keyword address lookup scoped by office only; no customer id is sent.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetAddresses(int OFF_Id, string keyWord)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ifa_get_addresses",
                "OFF_Id", OFF_Id,
                "keyWord", keyWord);
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetSingle(int OFF_Id, int CUS_Id, int IFA_Id)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ifa_get_single",
                "OFF_Id", OFF_Id,
@@ -40,7 +41,7 @@ public class InternetFrequentAddress(IDatabaseAccess databaseAccess) : IInternet
     /// Inserts or updates one saved address and returns the procedure's integer result, with null
     /// turned into an integer.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public int Save(
             int OFF_Id,
             int IFA_Id,
@@ -85,7 +86,7 @@ public class InternetFrequentAddress(IDatabaseAccess databaseAccess) : IInternet
                 "IFA_Instructions", IFA_Instructions,
                 "IFA_ExternalCode", IFA_ExternalCode));
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool Delete(int OFF_Id, int IFA_Id, int CUS_Id)
         => _databaseAccess.ExecuteNonQuery("k2_inetc_ifa_delete",
                 "OFF_Id", OFF_Id,
@@ -95,7 +96,7 @@ public class InternetFrequentAddress(IDatabaseAccess databaseAccess) : IInternet
     /// <summary>
     /// Office default country id. A null scalar result is converted by CheckForNullInteger.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public int GetDefaultCountry(int OFF_Id)
         => Util.CheckForNullInteger(
             _databaseAccess.ExecuteScalar("k2_inetc_ifa_get_default_country",

@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using System.Data;
 
@@ -13,7 +14,7 @@ public class Invoice(IDatabaseAccess databaseAccess) : IInvoice, IDatabaseAccess
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetAll(int OFF_Id, int CUS_Id)
         => _databaseAccess.ExecuteDataSet("k2_inetc_inv_get_all",
                 "OFF_Id", OFF_Id,

@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Utility;
 using System.Data;
@@ -14,7 +15,7 @@ public class Login(IDatabaseAccess databaseAccess) : ILogin, IDatabaseAccesssPro
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool ChangePassword(int OFF_Id, int CUS_Id, int CRE_Id, string NewPassword)
     {
         // A new parameter set, and so a new salt, for every change. The algorithm and iterations
@@ -35,7 +36,7 @@ public class Login(IDatabaseAccess databaseAccess) : ILogin, IDatabaseAccesssPro
     /// <summary>
     /// Returns false at once for a null or empty password, without querying the database.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public bool MatchOldPassword(int OFF_Id, int CUS_Id, int CRE_Id, string OldPassword)
     {
         if (string.IsNullOrEmpty(OldPassword)) return false;

@@ -1,5 +1,6 @@
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Utility;
 using System.Data;
@@ -18,7 +19,7 @@ public class Map(IDatabaseAccess databaseAccess) : IMap, IDatabaseAccesssPropert
     /// <summary>
     /// Returns null for office 0. A SHI_Id of 0 is passed through NullIfZeroOrEmpty.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet? GetVehicleAndDeliveryInfoForSupplier(int OFF_Id, int SUP_Id, int SHI_Id)
     {
         if (OFF_Id == 0) return null;
@@ -34,7 +35,7 @@ public class Map(IDatabaseAccess databaseAccess) : IMap, IDatabaseAccesssPropert
     /// Returns null for office 0. This variant runs with ReadOnly settings and is scoped to the
     /// customer and user.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet? GetVehicleAndDeliveryInfoForCustomer(int OFF_Id, int CUS_Id, int CRE_Id, int DEL_Id)
     {
         if (OFF_Id == 0) return null;
@@ -51,7 +52,7 @@ public class Map(IDatabaseAccess databaseAccess) : IMap, IDatabaseAccesssPropert
     /// Returns null for office 0. Id_From and PositionSince are forwarded as given, including null,
     /// so the procedure can return only newer positions when they are set.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet? GetVehicleAndDeliveryInfoForCustomerNew(
             int OFF_Id,
             int CUS_Id,

@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using Cyritia.Main.Server.Orders;
@@ -15,13 +16,13 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetInternetFrequentAddress(int OFF_Id, int IFA_Id)
         => _databaseAccess.ExecuteDataSet("k2_inetc_ord_get_internet_frequent_address",
                "OFF_Id", OFF_Id,
                "IFA_Id", IFA_Id);
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetInternetOrderSearchColumns(int OFF_Id, int IOS_Id)
         => _databaseAccess.ExecuteDataSet("k2_inetc_ord_get_internet_order_search_columns",
                "OFF_Id", OFF_Id,
@@ -30,7 +31,7 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
     /// <summary>
     /// A SUP_Id of 0 is passed through NullIfZeroOrEmpty rather than sent as 0.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetVehicles(int OFF_Id, int SUP_Id)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ord_get_vehicles",
                "OFF_Id", OFF_Id,
@@ -39,7 +40,7 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
     /// <summary>
     /// Same SUP_Id handling as GetVehicles.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetEmployees(int OFF_Id, int SUP_Id)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ord_get_employees",
                "OFF_Id", OFF_Id,
@@ -49,7 +50,7 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
     /// ShowTerminalAddresses is forwarded so the procedure can include terminal addresses alongside
     /// the customer's own matches.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet SearchAddresses(int OFF_Id, int CUS_Id, bool ShowTerminalAddresses, string keyWord)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ord_search_addresses",
                "OFF_Id", OFF_Id,
@@ -57,13 +58,13 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
                "ShowTerminalAddresses", ShowTerminalAddresses,
                "keyWord", keyWord);
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetCustomerReferenceSettings(int OFF_Id, int CRE_Id)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ord_get_customer_reference_settings",
                "OFF_Id", OFF_Id,
                "CRE_Id", CRE_Id);
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetWebTemplates(int OFF_Id, int CUS_Id)
        => _databaseAccess.ExecuteDataSet("k2_inetc_ord_get_web_templates",
                "OFF_Id", OFF_Id,
@@ -73,7 +74,7 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
     /// Finds a collection pickup for the order. The customer, product and order date come from del,
     /// and the address fields come from startAddress; both must be non-null.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public Cyritia.Main.Model.Order.Delivery? GetCollectionPickupForOrder(
             int OFF_Id,
             int HUB_Id,

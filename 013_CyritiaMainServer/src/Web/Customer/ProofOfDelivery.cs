@@ -1,4 +1,5 @@
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Web.Customer;
 using System.Data;
 
@@ -13,7 +14,7 @@ public class ProofOfDelivery(IDatabaseAccess databaseAccess) : IProofOfDelivery,
 
     public IDatabaseAccess DatabaseAccess => _databaseAccess;
 
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet GetSingle(int OFF_Id, int CUS_Id, int POD_Id)
         => _databaseAccess.ExecuteDataSet("k2_inetc_pod_get_single",
         "OFF_Id", OFF_Id,
@@ -24,7 +25,7 @@ public class ProofOfDelivery(IDatabaseAccess databaseAccess) : IProofOfDelivery,
     /// Date-range search. Project number and freight bill are forwarded as given to narrow the
     /// results.
     /// </summary>
-    [MethodAccess(AccessObject.WebOrder, ACLAccessLevel.Customer)]
+    [MethodAccess(AOB_AccessObject.WebOrder, ACL_AccessLevel.Customer)]
     public DataSet SearchForPod(int OFF_Id, int CUS_Id, int CRE_Id, DateTime FromDate, DateTime ToDate, string projectNumber, string freightBill)
         => _databaseAccess.ExecuteDataSet("k2_inet_pod_search",
                 "OFF_Id", OFF_Id,

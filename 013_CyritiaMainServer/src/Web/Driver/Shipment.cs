@@ -26,7 +26,7 @@ namespace Cyritia.Main.Server.Web.Driver
         }
 
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetDriverSummary(int OFF_Id, int EMP_Id, 
             DateTime DateFrom, DateTime DateTo, bool IncludeFuelExtra)
         {
@@ -38,7 +38,7 @@ namespace Cyritia.Main.Server.Web.Driver
                 "IncludeFuelExtra", IncludeFuelExtra);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         [SuppressMessage("Usage", "CA1806:Do not ignore method results")]
         public DataSet GetDriverShipments(int OFF_Id, int EMP_Id, 
             DateTime DateFrom, DateTime DateTo, bool IncludeFuelExtra)
@@ -52,7 +52,7 @@ namespace Cyritia.Main.Server.Web.Driver
                 "IncludeFuelExtra", IncludeFuelExtra);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public bool CheckOwnershipDelivery(int OFF_Id, int EMP_Id, int DEL_Id)
         {
             // Any positive count means the driver owns the delivery; null or zero means not owned.
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Server.Web.Driver
                 "DEL_Id", DEL_Id)) > 0;
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public bool CheckOwnershipShipment(int OFF_Id, int EMP_Id, int SHI_Id)
         {
             // Same rule as for deliveries: a count above zero grants ownership, null counts as

@@ -24,7 +24,7 @@ namespace Cyritia.Main.Server.Web.Filter
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetFilter(int OFF_Id, WebFilterSetting filterSetting)
         {
             // Zero ids become nulls so the procedure treats unset owners as absent rather than
@@ -45,7 +45,7 @@ namespace Cyritia.Main.Server.Web.Filter
                 );
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public int Save(int OFF_Id, WebFilterSetting filterSetting)
         {
             // Saving with the same owner ids as GetFilter keeps the stored row findable by that

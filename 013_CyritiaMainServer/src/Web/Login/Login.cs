@@ -29,7 +29,7 @@ namespace Cyritia.Main.Server.Web.Login
             _customerLoginService = customerLoginService;
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet CheckLogin(int OFF_Id, string Application, string UserName, string Password)
         {
             // A user may have several credential rows, each with its own salt and hash settings,
@@ -105,7 +105,7 @@ namespace Cyritia.Main.Server.Web.Login
             }
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetExtraMenus(int IOS_Id, int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_inet_get_extra_menus",
@@ -113,7 +113,7 @@ namespace Cyritia.Main.Server.Web.Login
                 "IOS_Id", IOS_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetChangePasswordToken(int OFF_Id, string CPT_Application, string emailAddress)
         {
             return _databaseAccess.ExecuteDataSet("k2_cpt_create_token",
@@ -122,7 +122,7 @@ namespace Cyritia.Main.Server.Web.Login
                 "CPT_EmailAddress", emailAddress);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public bool ValidatePasswordToken(int OFF_Id, string CPT_Application, System.Guid guid)
         {
             // The scalar must be a non-null int; a null or other type will throw on the cast.
@@ -132,7 +132,7 @@ namespace Cyritia.Main.Server.Web.Login
                 "CPT_Guid", guid));
         }
 
-        [MethodAccess(AOB_AccessObject.ePerson, ACL_AccessLevel.eWrite)]
+        [MethodAccess(AOB_AccessObject.ePerson, ACL_AccessLevel.Write)]
         public DataSet FetchSalt(int OFF_Id, string Application, string EmailAddress)
         {
             return _databaseAccess.ExecuteDataSet("k2_inet_fetch_salt",
@@ -141,7 +141,7 @@ namespace Cyritia.Main.Server.Web.Login
                 "EmailAddress", EmailAddress);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public string ChangePasswordWithToken(int OFF_Id, string CPT_Application, System.Guid guid, string newPassword)
         {
             // A new parameter object supplies default algorithm, iterations and a fresh salt; all
@@ -159,7 +159,7 @@ namespace Cyritia.Main.Server.Web.Login
                 "Salt", hashCreationParameters.Salt);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet FetchSaltFromCRE_Id(int OFF_Id, int CRE_Id)
         {
             return _databaseAccess.ExecuteDataSet("[dbo].[k2_inet_fetch_salt_cre_id]",

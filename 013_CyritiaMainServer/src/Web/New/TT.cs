@@ -24,7 +24,7 @@ namespace Cyritia.Main.Server.Web.New
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet Search(int OFF_Id, string keyWord)
         {
             // Keyword goes straight to the procedure as a parameter; matching rules live in the

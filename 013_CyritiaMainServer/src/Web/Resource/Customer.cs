@@ -27,7 +27,7 @@ namespace Cyritia.Main.Server.Web.Resource
         /// Parameter names are passed as name/value pairs to the stored procedure, so renaming a C#
         /// parameter changes nothing, but changing a name string breaks the call.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public int Save(int OFF_Id, int CUS_Id, int CUS_COU_Id_Invoice,
             int CUS_COU_Id_Visit, string CUS_CustomerNumber,
             string CUS_CustomerCode, string CUS_Name,
@@ -85,7 +85,7 @@ namespace Cyritia.Main.Server.Web.Resource
         /// Asks the database for the next unused customer number per office; two callers can
         /// receive the same number if both ask before either saves.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public string GetNextFreeCustomerNumber(int OFF_Id)
         {
             // CheckForNullString guards against the procedure returning no row or DBNull.

@@ -25,7 +25,7 @@ namespace Cyritia.Main.Server.Web.Resource
         }
 
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetShipments(
             int OFF_Id,
             int IOS_Id,
@@ -109,7 +109,7 @@ namespace Cyritia.Main.Server.Web.Resource
                 "IncludeShipmentForOtherResources", IncludeShipmentForOtherResources);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetPackages(int OFF_Id, int SHI_Id)
         {
             // ExecuteDataSet already returns DataSet in the other calls, so the cast adds nothing.
@@ -121,14 +121,14 @@ namespace Cyritia.Main.Server.Web.Resource
 
 
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetAllPodTypes(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_inetr_pod_get_pod_types",
                 "OFF_Id", OFF_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetAllSubPodTypes(int OFF_Id, int POT_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_inetr_pod_get_sub_pod_types",

@@ -24,7 +24,7 @@ namespace Cyritia.Main.Server.Web.Resource
             _databaseAccess = databaseAccess;
         }
 
-        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.eRead)]
+        [MethodAccess(AOB_AccessObject.Default, ACL_AccessLevel.Read)]
         public DataSet GetShipments(
             int OFF_Id,
             int IOS_Id,

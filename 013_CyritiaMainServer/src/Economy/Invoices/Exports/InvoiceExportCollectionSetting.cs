@@ -77,7 +77,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             return mod;
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.Update)]
         [ReferenceIdValue]
         public void Save(Model.InvoiceExportCollectionSetting mod)
         {
@@ -86,7 +86,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             mod.ICS_Id = (int)_databaseAccess.ExecuteScalar("k2_ics2_save", "OFF_Id", mod.OFF_Id, "ICS_Id", mod.ICS_Id, "ICS_Name", mod.ICS_Name, "ICS_Descr", mod.ICS_Descr);
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.Update)]
         public int SaveExport(int OFF_Id, int ICS_Id, int IES_Id, bool Checked)
         {
             // A null scalar result is turned into an integer by CheckForNullInteger, so the caller
@@ -99,7 +99,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             return _databaseAccess.ExecuteDataSet("k2_ics_get_exports", "OFF_Id", OFF_Id, "ICS_Id", ICS_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int ICS_Id)
         {
             // Deletion is allowed only when the count returned is zero or less; a null result
@@ -107,20 +107,20 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ics_check_delete", "OFF_Id", OFF_Id, "ICS_Id", ICS_Id)) <= 0;
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.ACL_Delete)]
+        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int ICS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ics_delete", "OFF_Id", OFF_Id, "ICS_Id", ICS_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.Update)]
         public bool ChangeOrder(int OFF_Id, int ICS_Id, bool Up)
         {
             // Ordering is not applied for this type and the call always reports false.
             return false;
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_ICS, ACL_AccessLevel.Update)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             // Alphabetical ordering is not applied for this type and the call always reports

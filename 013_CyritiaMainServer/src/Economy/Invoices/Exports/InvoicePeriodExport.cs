@@ -98,14 +98,14 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
 		/// <summary>
 		/// Updating the counter needs update rights on MOD_IEL, or only list rights on MOD_STD.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.MOD_IEL, ACL_AccessLevel.ACL_Update)]
+		[MethodAccess(AOB_AccessObject.MOD_IEL, ACL_AccessLevel.Update)]
 		[MethodAccess(AOB_AccessObject.MOD_STD, ACL_AccessLevel.ACL_List)]
 		public bool SaveInvoiceExportCounter(int OFF_Id, int IET_Id, int IED_Counter)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ies_exp_save_invoice_export_counter", "OFF_Id", OFF_Id, "IET_Id", IET_Id, "IED_Counter", IED_Counter);
         }
 
-        [MethodAccess(AOB_AccessObject.MOD_IEL, ACL_AccessLevel.ACL_Update)]
+        [MethodAccess(AOB_AccessObject.MOD_IEL, ACL_AccessLevel.Update)]
         [MethodAccess(AOB_AccessObject.MOD_STD, ACL_AccessLevel.ACL_List)]
         public int SaveInvoiceExportLog(int OFF_Id, int IEL_Id, int IEL_INP_Id, int IEL_INH_Id, int IEL_IES_Id, int IEL_USR_Id, int IEL_MPL_Id, DateTime IEL_LogTime)
         {
@@ -113,7 +113,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             // value; the returned id falls back through CheckForNullInteger when null.
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ies_exp_save_invoice_export_log", "OFF_Id", OFF_Id, "IEL_Id", IEL_Id, "IEL_INP_Id", IEL_INP_Id, "IEL_INH_Id", IEL_INH_Id, "IEL_IES_Id", IEL_IES_Id, "IEL_USR_Id", IEL_USR_Id, "IEL_MPL_Id", _databaseAccess.NullIfZeroOrEmpty(IEL_MPL_Id), "IEL_LogTime", IEL_LogTime));
         }
-		[MethodAccess(AOB_AccessObject.MOD_IEL, ACL_AccessLevel.ACL_Update)]
+		[MethodAccess(AOB_AccessObject.MOD_IEL, ACL_AccessLevel.Update)]
 		public int SaveInvoiceReminderExportLog(int OFF_Id, int IRL_Id, int IRL_IRO_Id, int IRL_IRE_Id, int IRL_IES_Id, int IRL_USR_Id, int IRL_MPL_Id, DateTime IRL_LogTime)
 		{
 			// Same rules as the invoice log: an MPL id of 0 is stored as null and the returned id

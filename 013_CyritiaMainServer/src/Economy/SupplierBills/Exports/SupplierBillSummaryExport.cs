@@ -21,8 +21,8 @@ public class SupplierBillSummaryExport : ISupplierBillSummaryExport, IDatabaseAc
         _databaseAccess = databaseAccess;
     }
 
-    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.READ_ACCESS)]
-    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.Read)]
+    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.Update)]
     public SupplierBillSummaryExportModel GetSingle(int OFF_Id, int SSU_Id)
     {
         // The procedure runs even when SSU_Id is 0; its result is then ignored and a blank model
@@ -46,7 +46,7 @@ public class SupplierBillSummaryExport : ISupplierBillSummaryExport, IDatabaseAc
         return mod;
     }
 
-    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.UPDATE_ACCESS)]
+    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.Update)]
     public int Save(int OFF_Id, SupplierBillSummaryExportModel mod)
     {
         // The office is taken from the model, not from the OFF_Id argument. A null result from the
@@ -61,7 +61,7 @@ public class SupplierBillSummaryExport : ISupplierBillSummaryExport, IDatabaseAc
             }));
     }
 
-    [MethodAccess(Tables.AOB_AccessObject.SYSRIGHTS, Tables.ACL_AccessLevel.READ_ACCESS)]
+    [MethodAccess(Tables.AOB_AccessObject.SYSRIGHTS, Tables.ACL_AccessLevel.Read)]
     public List<SupplierBillSummaryExportModel> GetAll(int OFF_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_ssu_get_all",

@@ -28,7 +28,7 @@ namespace Cyritia.Main.Server.Interfaces.Economy.Invoices
         /// Each tuple pairs a report id with the invoice it applies to, so a single freight bill
         /// request can span several invoices.
         /// </summary>
-        List<(int Report_Id, int INH_Id)> GetReportForFreightBill(int OFF_Id, int INH_Id, List<int> DEL_Ids);
+        List<(int DEL_Id, int REP_Id)> GetReportForFreightBill(int OFF_Id, int INH_Id, List<int> DEL_Ids);
         List<InvoiceHeader> GetPeriodInvoices(int OFF_Id, int INP_Id);
         /// <summary>
         /// LatestOnly restricts the result to the most recent periods.

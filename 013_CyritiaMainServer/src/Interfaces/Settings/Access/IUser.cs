@@ -10,7 +10,7 @@ namespace Cyritia.Main.Server.Interfaces.Settings.Access
     {
         User GetSingle(int OFF_Id, int USR_Id);
         DataSet GetAllByUserId(int OFF_Id, string USR_UserId);
-        List<(int Id, int EMP_Id, string nr)> GetAllEmployees(int OFF_Id);
+        List<(int OFF_Id, int EMP_Id, string EMP_Name)> GetAllEmployees(int OFF_Id);
         DataSet GetPermissions(int OFF_Id, int USR_Id);
         /// <summary>
         /// Takes no office id, so server API permissions are looked up by user alone.
