@@ -6,12 +6,12 @@ namespace Cyritia.Main.Model
 	/// <summary>
     /// Table of all enumerations.
     /// </summary>
-	public class Tables
+	namespace Tables
 	{
 		#region [--Enums
 
 		/// <summary>
-		/// The numbers in every enum of this class are the stored and exchanged codes, so an
+		/// The numbers in every enum of this namespace are the stored and exchanged codes, so an
 		/// existing value must never be renumbered or reused for another meaning; a new member
 		/// takes a number not yet used in its enum.
 		/// </summary>
