@@ -23,7 +23,10 @@ public abstract class ModelBase : IModelBase
     {
         Nothing,
         Save,
-        Delete
+        Delete,
+        SaveChanged = 3,
+        NoAction = 4,
+        NONE = 5,
     }
 
     /// <summary>
