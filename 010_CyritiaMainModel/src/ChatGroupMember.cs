@@ -1,6 +1,5 @@
 using System.Data;
 
-using Cyritia.Main.Utility.Extensions;
 
 using Util = Cyritia.Main.Utility.Util;
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text.Json.Serialization;
 
-using Cyritia.Main.Model.Common;
-using Cyritia.Main.Utility.Extensions;
 
 using Util = Cyritia.Main.Utility.Util;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 
-using Cyritia.Main.Utility.Extensions;
 
 namespace Cyritia.Main.Model;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 
-using Cyritia.Main.Utility.Extensions;
 
 using Util = Cyritia.Main.Utility.Util;
 

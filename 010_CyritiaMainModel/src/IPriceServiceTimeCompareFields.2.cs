@@ -5,7 +5,7 @@ namespace Cyritia.Main.Model
     /// <summary>
     /// Fields compared to match price and service-time rules.
     /// </summary>
-    public interface IPriceServiceTimeCompareFields
+    public partial interface IPriceServiceTimeCompareFields
     {
         int OFF_Id { get; }
         int PSM_PZO_Id_From { get; }

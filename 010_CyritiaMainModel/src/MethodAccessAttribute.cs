@@ -21,6 +21,17 @@ public class MethodAccessAttribute : Attribute
         _ACL_Id = ACL_Id;
     }
     /// <summary>
+    /// The level stays at None, so the requirement names only an access object.
+    /// </summary>
+    public MethodAccessAttribute(Tables.AOB_AccessObject AOB_Id)
+    {
+        _AOB_Id = AOB_Id;
+    }
+
+    public MethodAccessAttribute(Tables.AOB_AccessObject AOB_Id, int ACL_Id) : this(AOB_Id, (Tables.ACL_AccessLevel)ACL_Id)
+    {
+    }
+    /// <summary>
     /// This constructor sets the access object to null, so the requirement names only a level.
     /// </summary>
     public MethodAccessAttribute(Tables.ACL_AccessLevel ACL_Id)

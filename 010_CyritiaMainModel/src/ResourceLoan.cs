@@ -3,7 +3,6 @@ namespace Cyritia.Main.Model;
 using System;
 using System.Data;
 using Cyritia.Main.Utility;
-using Cyritia.Main.AdjustedTime;
 using NodaTime;
 using System.Collections.Generic;
 

@@ -1,4 +1,4 @@
-using Cyritia.Main.Model.Accounting.Tables;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Model.Accounting
 {

@@ -46,4 +46,5 @@ public enum RuleSource
     VirtualTaxCommission,
     VirtualTaxSalesTax,
     VirtualTaxCostTax,
+    Default,
 }

@@ -2,12 +2,15 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NodaTime;
 using NodaTime.Serialization.JsonNet;
-using Cyritia.Main.Model.Cache;
 using System;
 using System.Data;
 
 namespace Cyritia.Main.Model.Converters
 {
+    // Inside the namespace, so the cache item classes win over the same-named classes of
+    // Cyritia.Main.Model.
+    using Cyritia.Main.Model.Cache;
+
     /// <summary>
     /// Read-only Json.NET converter for cached reference data. It turns a ResultContainer back into
     /// typed cache items, reads DataSets table by table, reads whole numbers as int, and hands

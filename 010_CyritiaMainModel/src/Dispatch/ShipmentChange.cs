@@ -1,5 +1,4 @@
-using Cyritia.Main.Model.Address;
-using Cyritia.Main.Model.Dispatch.Tables;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;

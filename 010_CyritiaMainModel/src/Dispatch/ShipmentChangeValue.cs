@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.Address;
 using Cyritia.Main.Utility;
 using System;
 using System.Data;

@@ -1,7 +1,6 @@
 using System.Data;
 using NodaTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.MapObjects;
 using Cyritia.Main.Model.Order;
 
 namespace Cyritia.Main.Model.DriverSummary

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using NodaTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.MapObjects;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Invoices;
 
 namespace Cyritia.Main.Model.DriverSummary
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.MapObjects;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Invoices;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Model.DriverSummary

@@ -184,7 +184,7 @@ namespace Cyritia.Main.Model.Order
             // Reset the save action and snapshot only after every field is assigned; snapshotting
             // earlier would record half-loaded values as the originals.
             SaveAction = SaveActions.Nothing;
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<Address>(null);
         }
         
         /// <summary>
@@ -217,7 +217,7 @@ namespace Cyritia.Main.Model.Order
             this.ADR_Info = (string)dr["Instructions"];
 
             SaveAction = SaveActions.Nothing;
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<Address>(null);
         }
         #endregion load from DB
     }

@@ -35,7 +35,7 @@ namespace Cyritia.Main.Model.Order
             DEL_CreditConsignment = (bool)dr["DEL_CreditConsignment"];
 
             // SaveAction is not reset here, unlike Address.Load.
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<ConsignmentInformation>(null);
         }
         #endregion
     }

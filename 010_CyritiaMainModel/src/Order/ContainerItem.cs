@@ -31,7 +31,7 @@ namespace Cyritia.Main.Model.Order
             COI_COT_Id = (int)dr["COI_COT_Id"];
             COI_CON_Id = (int)dr["COI_CON_Id"];
 
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<ContainerItem>(null);
         }
         #endregion load from DB
     }

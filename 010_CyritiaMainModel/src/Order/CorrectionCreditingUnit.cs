@@ -46,7 +46,7 @@ namespace Cyritia.Main.Model.Order
             CCU_RCU_Id_Original = (int)dr["CCU_RCU_Id_Original"];
             CCU_ManualPrice = (decimal?)Util.CheckForNullableDecimal(dr["CCU_ManualPrice"]);
 
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<CorrectionCreditingUnit>(null);
         }
         #endregion load from db
     }

@@ -56,7 +56,7 @@ namespace Cyritia.Main.Model.Order
             CCO_Amount_Give = (decimal)dr["CCO_Amount_Give"];
             CCO_Descr = (string)dr["CCO_Descr"];
 
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<CreditingCorrection>(null);
         }
         #endregion load from DB
     }

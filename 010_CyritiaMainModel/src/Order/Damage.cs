@@ -120,7 +120,7 @@ namespace Cyritia.Main.Model.Order
             DAM_Longitude = Util.CheckForNullDecimal(dr["DAM_Longitude"]);
 
             // SaveAction is not reset here, unlike Address.Load.
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<Damage>(null);
         }
     }
 }

@@ -38,7 +38,7 @@ namespace Cyritia.Main.Model.Order
             DAA_DAM_Id = (int)dr["DAA_DAM_Id"];
             DAA_DEA_Id = (int)dr["DAA_DEA_Id"];
 
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<DamageAttachment>(null);
         }
         #endregion load from DB
     }

@@ -37,7 +37,7 @@ namespace Cyritia.Main.Model.Order
             DAP_DAM_Id = (int)dr["DAP_DAM_Id"];
             DAP_PAC_Id = (int)dr["DAP_PAC_Id"];
 
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<DamagePackage>(null);
         }
         #endregion load from DB
     }

@@ -97,7 +97,7 @@ namespace Cyritia.Main.Model.Order
             DGO_Radioactive = (bool)dr["DGO_Radioactive"];
             // The only nullable column; snapshotted together with the rest just below.
             DGO_PackageCount = (int?)Util.CheckForNullableInteger(dr["DGO_PackageCount"]);
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<DangerousGoods>(null);
         }
         #endregion load from DB functions
     }

@@ -38,7 +38,7 @@ namespace Cyritia.Main.Model.Order
             DGP_DGO_Id = (int)dr["DGP_DGO_Id"];
             DGP_PAC_Id = (int)dr["DGP_PAC_Id"];
 
-            this.SetOriginalValues(null);
+            this.SetOriginalValues<DangerousGoodsPackage>(null);
         }
         #endregion load from DB
     }

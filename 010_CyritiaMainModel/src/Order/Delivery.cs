@@ -1,11 +1,6 @@
 using NodaTime;
 using NodaTime.Serialization.JsonNet;
 using Cyritia.Main.AdjustedTime;
-using Cyritia.Main.Model.CustomField;
-using Cyritia.Main.Model.Objects;
-using Cyritia.Main.Model.Eventable;
-using Cyritia.Main.Model.Sync;
-using Cyritia.Main.Model.Template;
 using Cyritia.Main.Utility;
 using System; 
 using System.Collections.Generic; 

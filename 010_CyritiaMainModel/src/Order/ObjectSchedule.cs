@@ -1,7 +1,6 @@
 using NodaTime;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Context;
 using System.Collections.Generic;
 using System.Data;
 using System.Text.Json.Serialization;

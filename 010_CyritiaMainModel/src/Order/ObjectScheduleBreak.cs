@@ -1,7 +1,6 @@
 using NodaTime;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Context;
 using System.Data;
 
 namespace Cyritia.Main.Model.Order

@@ -1,7 +1,4 @@
-using Cyritia.Main.Model.Location;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Cache;
-using Cyritia.Main.Utility.Context;
 
 namespace Cyritia.Main.Model.Order
 {

@@ -1,6 +1,5 @@
 using NodaTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Context;
 using System;
 using System.Data;
 

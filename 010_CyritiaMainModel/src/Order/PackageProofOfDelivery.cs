@@ -1,5 +1,4 @@
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Context;
 using System.Data;
 
 namespace Cyritia.Main.Model.Order

@@ -1,5 +1,4 @@
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Context;
 using System;
 using System.Data;
 

@@ -301,7 +301,7 @@ namespace Cyritia.Main.Model.Order
 
             // This must stay the final step. Any field assigned after the snapshot would differ
             // from its recorded original and so look edited straight after loading.
-            this.SetOriginalValues();
+            this.SetOriginalValues<Shipment>();
         }
     }
 
@@ -342,7 +342,7 @@ namespace Cyritia.Main.Model.Order
 
             // Kept last for the same reason as in Shipment.Load, so all loaded values are part of
             // the snapshot.
-            this.SetOriginalValues();
+            this.SetOriginalValues<ShipmentExtraResource>();
         }
         #endregion
     }
@@ -448,7 +448,7 @@ namespace Cyritia.Main.Model.Order
             UFS_UndoScanTime = Util.CheckForNullableDate(dr["UFS_UndoScanTime"]);
 
             // Kept last so that the snapshot covers every field assigned above.
-            this.SetOriginalValues();
+            this.SetOriginalValues<UnknownFreightBillScan>();
         }
     }
 }

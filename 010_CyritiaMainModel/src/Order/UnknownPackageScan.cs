@@ -48,7 +48,7 @@ namespace Cyritia.Main.Model.Order {
             this.UPS_ScanTime = (DateTime)dr["UPS_ScanTime"];
             this.UPS_UndoScanTime = Util.CheckForNullableDate(dr["UPS_UndoScanTime"]);
 
-            this.SetOriginalValues();
+            this.SetOriginalValues<UnknownPackageScan>();
         }
 
         #endregion

@@ -1,6 +1,5 @@
 namespace Cyritia.Main.Model.Orders {
     using System;
-    using Cyritia.Main.Model.Tables.Users;
 
     [Serializable]
     public class OrderInUseOrModified: ModelBase {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.Payment;
 using Cyritia.Main.Model.Economy.Payment;
 
 namespace Cyritia.Main.Model.Economy.Invoices

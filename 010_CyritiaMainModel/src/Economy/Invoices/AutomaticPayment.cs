@@ -1,5 +1,4 @@
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.Account;
 using Cyritia.Main.Model.Economy.Payment;
 
 namespace Cyritia.Main.Model.Economy.Invoices

@@ -1,9 +1,7 @@
 using System.Data;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.SalesPlanning;
 using NodaTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.Invoices;
 
 namespace Cyritia.Main.Model.Economy.Invoices
 {

@@ -1,5 +1,4 @@
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.MapObjects;
 
 namespace Cyritia.Main.Model.Economy.SupplierBills
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.ReportData.CustomerBills;
-using Cyritia.Main.Model.Enums;
-using Cyritia.Main.ModelAdjustedTime;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Model.ReportData.SupplierBills

@@ -1,6 +1,4 @@
 using System.Data;
-using Cyritia.Main.Model.ReportData.CustomerBills;
-using Cyritia.Main.ModelAdjustedTime;
 
 using Cyritia.Main.Utility;
 

@@ -1,5 +1,5 @@
 using Cyritia.Main.Utility;
-using Cyritia.Tables;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Model.ReportData.SupplierBills
 {

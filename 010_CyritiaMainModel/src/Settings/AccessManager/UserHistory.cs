@@ -69,7 +69,7 @@ namespace Cyritia.Main.Model.Settings.AccessManager
             USH_Success = (bool)dr["USH_Success"];
             // Runs after all columns are set, so the values just loaded become the baseline and
             // are not seen as changes.
-            this.SetOriginalValues();
+            this.SetOriginalValues<UserHistory>();
         }
     }
 }

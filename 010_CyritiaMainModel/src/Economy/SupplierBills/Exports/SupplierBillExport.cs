@@ -1,8 +1,6 @@
 using NodaTime;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.SalesPlanning;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Resource;
 
 namespace Cyritia.Main.Model.Economy.SupplierBills.Exports
 {
