@@ -13,5 +13,14 @@ public enum FileStorageFileTypes
     AttachmentMobile = 6,
     PodImage = 7,
     PodSignature = 8,
-    DamageImage = 9
+    DamageImage = 9,
+    Transport = 10,
+    ShipmentOrder = 11,
+    Invoice = 12,
+    PackingList = 13,
+    DeliveryNote = 14,
+    DeliveryAttachment = 15,
+    TransportAttachment = 16,
+    OrderAttachment = 17,
+    pod = 18,
 }

@@ -29,7 +29,9 @@ namespace Cyritia.Main.Model.Cache
         {
             SingleEntities = 1,
             ByParentKey = 2,
-            All = 3
+            All = 3,
+            PerOffice = 4,
+            PerRegion = 5,
         }
     }
 }

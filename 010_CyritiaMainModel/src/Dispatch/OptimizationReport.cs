@@ -18,7 +18,19 @@ public class OptimizationReport : ModelBase
         ManualCalculateEta,
         ManualCalculateOrder,
         AutomaticMultipleVehicles,
-        ManualMultipleVehicles
+        ManualMultipleVehicles,
+        ShortestTime,
+        ShortestDistance,
+        Economic,
+        PullToFront,
+        FuzzyLevel2,
+        FuzzyLevel1,
+        EtaMode,
+        OrderMode,
+        ManualEtaMode,
+        ManualOrderMode,
+        MultiMode,
+        ManualMultiMode,
     }
 
     public int VHC_Id { get; set; }

@@ -6,7 +6,8 @@ namespace Cyritia.Main.Model.Orders {
             Daily = 1,
             Weekly = 2,
             Monthly = 3,
-            Instance = 4
+            Instance = 4,
+            MonthlyInstance = 5,
         }
         #endregion Nested
     }

@@ -18,7 +18,10 @@ namespace Cyritia.Main.Model.Economy.Invoices
 			, FreightBillNo = 6
 			, NoInterest = 7
 			, NoReminder = 8
-			, PeriodNo = 9
+			, PeriodNo = 9,
+			CustomerNo = 10,
+			NoDelivery = 11,
+			InvoicePeriodNumber = 12,
 		}
 		#endregion
 	}

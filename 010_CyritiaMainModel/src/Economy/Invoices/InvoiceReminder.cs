@@ -15,7 +15,9 @@ namespace Cyritia.Main.Model.Economy.Invoices
 			, IRO_Id = 3
 			, InvoiceNo = 4
 			, DEL_Id = 5
-			, FreightBillNo = 6
+			, FreightBillNo = 6,
+			CustomerNo = 7,
+			DeliveryNo = 8,
 		}
 		#endregion
 	}

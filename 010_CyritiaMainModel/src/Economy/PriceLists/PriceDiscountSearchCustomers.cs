@@ -16,7 +16,10 @@ namespace Cyritia.Main.Model.Economy.PriceLists
             CustomerCode    = 1,
             Name            = 2,
             Street          = 3,
-            OrganisationNumber = 4
+            OrganisationNumber = 4,
+            NONE = 0,
+            BY_ID = 6,
+            BY_NO = 7,
         }
 
         #endregion
