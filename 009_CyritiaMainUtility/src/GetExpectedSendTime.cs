@@ -12,7 +12,7 @@ namespace Cyritia.Main.Utility
 
             if (latestSendTime != null && earliestSendTime != null)
             {
-                TimeZoneInfo tziBasic = Time.InternalTimeZoneInfo ?? TimeZoneInfo.Local;                
+                TimeZoneInfo tziBasic = Time.TimeZoneInfo ?? TimeZoneInfo.Local;                
                 TimeZoneInfo tziConv = tziBasic;
 
                 try

@@ -7,6 +7,7 @@ using Microsoft.Maui.Graphics.Skia;
 using Cyritia.Drawing;
 using Microsoft.Maui.Graphics;
 using SkiaSharp;
+using FontStyleType = Microsoft.Maui.Graphics.FontStyleType;
 
 
 namespace Cyritia.Main.Utility;

@@ -34,6 +34,27 @@ namespace Cyritia.Main.Utility
         public static DateTime Today => Now.Date;
         public static DateTime UtcNow => DateTime.UtcNow;
 
+        public static void SetTimezoneInfo(TimeZoneInfo timeZoneInfo) => TimeZoneInfo = timeZoneInfo;
+
+        public static DateTime ConvertTime(DateTime dateTime, TimeZoneInfo sourceTimeZone, TimeZoneInfo destinationTimeZone)
+            => TimeZoneInfo.ConvertTime(dateTime, sourceTimeZone, destinationTimeZone);
+
+        /// <summary>
+        /// A time of this clock (Now's zone) as UTC.
+        /// </summary>
+        public static DateTime CyritiaToUniversalTime(DateTime dateTime) => _timeZoneInfo == null
+            ? dateTime.ToUniversalTime()
+            : TimeZoneInfo.ConvertTimeToUtc(DateTime.SpecifyKind(dateTime, DateTimeKind.Unspecified), _timeZoneInfo);
+
+        /// <summary>
+        /// A UTC time, or with sourceIsLocal a time of this machine's zone, as a time of this clock.
+        /// </summary>
+        public static DateTime CyritiaToLocalTime(DateTime dateTime, bool sourceIsLocal)
+        {
+            var utc = sourceIsLocal ? dateTime.ToUniversalTime() : DateTime.SpecifyKind(dateTime, DateTimeKind.Utc);
+            return _timeZoneInfo == null ? utc.ToLocalTime() : TimeZoneInfo.ConvertTimeFromUtc(utc, _timeZoneInfo);
+        }
+
         public static string FormatAsTimePlusDaysRelativeToNow(DateTime? dt)
         {
             if (!dt.HasValue)

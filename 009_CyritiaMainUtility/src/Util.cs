@@ -15,6 +15,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using Microsoft.Maui.Graphics;
+using Mindscape.Raygun4Net.AspNetCore;
 using NodaTime;
 
 namespace Cyritia.Main.Utility
@@ -1978,6 +1979,28 @@ namespace Cyritia.Main.Utility
             }
 
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// Writes the error with its inner exceptions to the trace listeners (see AddTraceListener).
+        /// </summary>
+        public static void LogError(Exception e, string message = "") => LogError(null, e, message, false, false);
+
+        /// <summary>
+        /// silent: the caller tells the user itself; the error is still written.
+        /// </summary>
+        public static void LogError(Exception e, bool silent) => LogError(null, e, "", silent, false);
+
+        /// <summary>
+        /// With sendToRaygun the error also goes to the given Raygun client.
+        /// </summary>
+        public static void LogError(RaygunClient? raygunClient, Exception e, string message, bool silent, bool sendToRaygun)
+        {
+            Trace.TraceError((string.IsNullOrEmpty(message) ? "" : message + Environment.NewLine) + AppendException(e));
+            if (sendToRaygun)
+            {
+                raygunClient?.Send(e);
+            }
         }
 
         public enum TraceListeners
