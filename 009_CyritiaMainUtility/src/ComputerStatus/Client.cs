@@ -12,7 +12,7 @@ namespace Cyritia.Main.Utility.ComputerStatus
         /// <summary>
         /// Initializes a new instance of the <see cref="Client"/> class.
         /// </summary>
-        public Client(ICyritiaLogger cyritiaLogger, string systemGuid) : base(cyritiaLogger: cyritiaLogger, updateUrl: "https://updates.vendor.example/", systemGuid: systemGuid)
+        public Client(ICyritiaLogger cyritiaLogger, string systemGuid) : base(cyritiaLogger: cyritiaLogger, baseUrl: "https://updates.vendor.example/", apiKey: systemGuid)
         {
         }
 
@@ -27,7 +27,7 @@ namespace Cyritia.Main.Utility.ComputerStatus
         {
             var args = new { caller, computerName, frameworkVersion, platform, version };
             // The server answers with a bool that is passed back as is.
-            bool result = await SendRequest<bool>(serviceName: "ComputerStatus/SendComputerStatus", args: args);
+            bool result = await SendRequest<bool>(urlPostFix: "ComputerStatus/SendComputerStatus", param: args);
             return result;
         }
     }

@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using System.Net;
 using System.Net.Http.Headers;
 using System.Text.Json;
-using Cyritia.DataContracts.LinkApi;
 
 namespace Cyritia.Main.Utility.LinkApiService;
 

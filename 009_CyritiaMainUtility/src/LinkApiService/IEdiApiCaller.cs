@@ -9,11 +9,11 @@ namespace Cyritia.Main.Utility.LinkApiService
     /// </summary>
     public interface IEdiApiCaller
     {
-        public Task<(T result, HttpResponseMessage response)> GetFromApi<T>(string query, string requestUri);
+        public Task<(T? data, HttpResponseMessage? response)> GetFromApi<T>(string query, string requestUri);
 
-        public Task<(T result, HttpResponseMessage response)> PostToApi<T>(StringContent content, string requestUri);
+        public Task<(T? data, HttpResponseMessage? response)> PostToApi<T>(StringContent content, string requestUri);
         
-        public Task<(T result, HttpResponseMessage response)> PutToApi<T>(StringContent content, string requestUri);
+        public Task<(T? data, HttpResponseMessage? response)> PutToApi<T>(StringContent content, string requestUri);
 
         public (bool success, string message) CheckConnection();
     }

@@ -16,6 +16,13 @@ namespace Cyritia.Main.Utility.RestClient
         /// The baseUrl argument is not used; requests always go to the fixed address below. The
         /// default timeout is 10 minutes.
         /// </summary>
+        /// <summary>
+        /// Without a logger failures are returned as default and not logged.
+        /// </summary>
+        public UpdateServerClient(string baseUrl, string apiKey) : this(null, baseUrl, apiKey)
+        {
+        }
+
         public UpdateServerClient(ICyritiaLogger cyritiaLogger, string baseUrl, string apiKey, TimeSpan? timeOut = null)
         {
             _cyritiaLogger = cyritiaLogger;
@@ -71,12 +78,12 @@ namespace Cyritia.Main.Utility.RestClient
             }
             catch (TaskCanceledException)
             {
-                _cyritiaLogger.LogWarning($"TaskCanceledException");
+                _cyritiaLogger?.LogWarning($"TaskCanceledException");
                 return default;
             }
             catch (Exception e)
             {
-                _cyritiaLogger.LogError(e, "");
+                _cyritiaLogger?.LogError(e, "");
                 return default;
             }
         }
