@@ -1,4 +1,7 @@
 using System.Text;
+using ClosedXML.Excel;
+using Cyritia.Main.Utility.ExcelExporter.Data;
+using Cyritia.Main.Utility.ExcelExporter.Exporters;
 using Microsoft.Extensions.Logging.Abstractions;
 
 namespace Cyritia.Main.Utility.Tests;
@@ -61,5 +64,71 @@ public class UtilityJobTests
         var attachment = Assert.Single(result.Attachments);
         Assert.Equal("order.pdf", attachment.FileName);
         Assert.Equal("%PDF-1.4 test", Encoding.ASCII.GetString(attachment.Data));
+    }
+
+    [Fact]
+    public void HashString_SameParametersSameHash_OtherPasswordOtherHash()
+    {
+        var p = new HashCreationParameters(Encryption.GenerateNewSalt());
+        var hash = Encryption.HashString("Secret1!", p);
+
+        Assert.Equal(hash, Encryption.HashString("Secret1!", new HashCreationParameters(p.Salt, p.Algorithm, p.Iterations)));
+        Assert.NotEqual(hash, Encryption.HashString("Secret2!", p));
+    }
+
+    [Fact]
+    public void Aes_RoundTrip()
+    {
+        var salt = Encryption.GenerateNewSalt();
+        var cipher = Encryption.EncryptStringAES("pallet 42", "shared", salt);
+
+        Assert.NotEqual("pallet 42", cipher);
+        Assert.Equal("pallet 42", Encryption.DecryptStringAES(cipher, "shared", salt));
+    }
+
+    [Fact]
+    public void ExcelExport_TwoRows_ReadBackAsXlsx()
+    {
+        var ws = new Worksheet("Orders");
+        ws.AddCell(1, 1, "Order", StylesContainer.Header);
+        ws.AddCell(1, 2, "Weight", StylesContainer.Header);
+        ws.AddCell(2, 1, "A-1", StylesContainer.Text);
+        ws.AddCell(2, 2, 12.5m, StylesContainer.DecimalNumber);
+        var wb = new Workbook();
+        wb.AddWorksheet(ws);
+        var exporter = new AutomationExporterFactory(new CyritiaLoggerImplementation(NullLogger<CyritiaLoggerImplementation>.Instance)).Create();
+
+        using var stream = exporter.GetMemoryStream(wb)!;
+        stream.Position = 0;
+        using var xlsx = new XLWorkbook(stream);
+
+        var sheet = xlsx.Worksheet("Orders");
+        Assert.Equal("Order", sheet.Cell(1, 1).GetString());
+        Assert.Equal("A-1", sheet.Cell(2, 1).GetString());
+        Assert.Equal(12.5, sheet.Cell(2, 2).GetDouble());
+        Assert.True(sheet.Cell(1, 1).Style.Font.Bold);
+    }
+
+    [Fact]
+    public void RateLimiter_RefusesCallPastLimitInWindow()
+    {
+        // A cancelled token ends the wait at once, so the refused call returns false instead of
+        // waiting for the window to pass.
+        var limiter = new RateLimiter { RateLimit = 2, RateWindow = TimeSpan.FromMinutes(1), CancellationToken = new CancellationToken(true) };
+
+        Assert.True(limiter.FixedRateLimit());
+        Assert.True(limiter.FixedRateLimit());
+        Assert.False(limiter.FixedRateLimit());
+    }
+
+    [Fact]
+    public async Task SlidingRateLimit_WaitsPastLimit()
+    {
+        var limiter = new RateLimiter { RateLimit = 2, RateWindow = TimeSpan.FromMinutes(1), CancellationToken = new CancellationToken(true) };
+
+        await limiter.SlidingRateLimitAsync();
+        await limiter.SlidingRateLimitAsync();
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(limiter.SlidingRateLimitAsync);
+        Assert.Equal(1, limiter.RateLimitReached);
     }
 }

@@ -193,7 +193,7 @@ public partial class Worksheet
     /// Adds a new sheet to the given workbook and fills it. A blank Name keeps the workbook's
     /// default sheet name.
     /// </summary>
-    public Telerik.Windows.Documents.Spreadsheet.Model.Worksheet ConvertToTelerikWorksheet(Workbook telerikWb)
+    public Telerik.Windows.Documents.Spreadsheet.Model.Worksheet ConvertToTelerikWorksheet(Telerik.Windows.Documents.Spreadsheet.Model.Workbook telerikWb)
     {
         if (telerikWb == null)
         {
