@@ -14,7 +14,7 @@ public class ProperBaseUrl
     /// <param name="port">optional TCP-port</param>
     /// <param name="defaultPath">default path like a servicename to be appended</param>
     /// <returns>absolut url</returns>
-    public static string GetProperBaseUrl(string server, int? port, string defaultPath)
+    public static string GetProperBaseUrl(string server, int? port, string defaultPath = "")
     {
         // Trim slashes on both sides to avoid slashes at the beginning and the end
         defaultPath = defaultPath.Trim('/');

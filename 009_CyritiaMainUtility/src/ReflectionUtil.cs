@@ -173,7 +173,7 @@ public class ReflectionUtil
     private static readonly ConcurrentDictionary<string, PropertyInfo> _propertyInfos = new ConcurrentDictionary<string, PropertyInfo>();
     private static readonly ConcurrentDictionary<string, FieldInfo> _fieldInfos = new ConcurrentDictionary<string, FieldInfo>();
     
-    public static object GetObjectData(object obj, string path, bool numericNullableTypeAsZero)
+    public static object GetObjectData(object obj, string path, bool numericNullableTypeAsZero = false)
     {
         List<string> pathItems = SplitString(path);
         object tempObj = obj;

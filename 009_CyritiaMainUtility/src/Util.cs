@@ -11,6 +11,7 @@ using System.Linq;
 using System.Net.Mail;
 using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.ServiceProcess;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -20,7 +21,7 @@ using NodaTime;
 
 namespace Cyritia.Main.Utility
 {
-    public partial class Util
+    public static partial class Util
     {
         private static readonly string _version;
 
@@ -2006,6 +2007,7 @@ namespace Cyritia.Main.Utility
         public enum TraceListeners
         {
             Console,
+            BaseDirectory,
         }
 
         public delegate void TimeOutputLog(TimeOutputInformation c);
@@ -2015,6 +2017,12 @@ namespace Cyritia.Main.Utility
             if (listener == TraceListeners.Console)
             {
                 Trace.Listeners.Add(new TextWriterTraceListener(Console.Out));
+            }
+            else if (listener == TraceListeners.BaseDirectory)
+            {
+                // trace.log beside the program; flushed on every write so nothing is lost when it stops.
+                Trace.Listeners.Add(new TextWriterTraceListener(Path.Combine(AppContext.BaseDirectory, "trace.log")));
+                Trace.AutoFlush = true;
             }
         }
 
@@ -2214,7 +2222,30 @@ namespace Cyritia.Main.Utility
             return serviceName + "$" + instanceName;
         }
 
-        public static string RemoveInvalidFileNameChars(string fileName)
+        /// <summary>
+        /// The instance's service name (see GetServiceName) when such a service is installed,
+        /// otherwise serviceName; where there are no Windows services, serviceName.
+        /// </summary>
+        public static string GetServiceNameForInstanceIfExistsOrElseDefault(string serviceName, string instanceName)
+        {
+            var instanceServiceName = GetServiceName(serviceName, instanceName);
+            try
+            {
+                var services = ServiceController.GetServices();
+                var exists = services.Any(s => s.ServiceName == instanceServiceName);
+                foreach (var s in services)
+                {
+                    s.Dispose();
+                }
+                return exists ? instanceServiceName : serviceName;
+            }
+            catch (PlatformNotSupportedException)
+            {
+                return serviceName;
+            }
+        }
+
+        public static string RemoveInvalidFileNameChars(this string fileName)
         {
             // Gets System Wide Invalid Filename Chars
             char[] invalidChar = Path.GetInvalidFileNameChars();
@@ -2365,13 +2396,13 @@ namespace Cyritia.Main.Utility
         }
 
         /// <summary>
-        /// attempts is the total number of calls, including the first. With 0 or fewer, the action
+        /// retryCount is the total number of calls, including the first. With 0 or fewer, the action
         /// never runs.
         /// </summary>
-        public static void Retry(Action action, int attempts, int delayBetweenAttemps = 0, Action? onBeforeRetry = null, Func<System.Exception, bool>? shouldRetry = null)
+        public static void Retry(Action action, int retryCount, int backOffDurationInMilliseconds = 0, Action? onFailure = null, Func<System.Exception, bool>? shouldRetry = null)
         {
             var attempt = 1;
-            while (attempt <= attempts)
+            while (attempt <= retryCount)
             {
                 try
                 {
@@ -2386,7 +2417,7 @@ namespace Cyritia.Main.Utility
                     if (shouldRetry != null)
                     {
                         // Returning false rethrows the current exception at once, without waiting
-                        // or calling onBeforeRetry.
+                        // or calling onFailure.
                         retry = shouldRetry(ex);
                     }
 
@@ -2397,20 +2428,20 @@ namespace Cyritia.Main.Utility
 
                     attempt++;
 
-                    if (attempt > attempts)
+                    if (attempt > retryCount)
                     {
                         // The last failure is rethrown with "throw;", which keeps its original
                         // stack trace.
                         throw;
                     }
 
-                    // Exceptions from onBeforeRetry are swallowed, so they never replace the
+                    // Exceptions from onFailure are swallowed, so they never replace the
                     // exception being retried.
                     try
                     {
-                        if (onBeforeRetry != null)
+                        if (onFailure != null)
                         {
-                            onBeforeRetry();
+                            onFailure();
                         }
                     }
                     catch
@@ -2418,19 +2449,19 @@ namespace Cyritia.Main.Utility
                     }
 
                     // The delay is only applied between attempts, never after the last one.
-                    Thread.Sleep(delayBetweenAttemps);
+                    Thread.Sleep(backOffDurationInMilliseconds);
                 }
             }
         }
 
-        public static T? Retry<T>(Func<T> func, int attempts, int delayBetweenAttemps = 0, Action? onBeforeRetry = null, Func<System.Exception, bool>? shouldRetry = null)
+        public static T? Retry<T>(Func<T> action, int retryCount, int backOffDurationInMilliseconds = 0, Action? onFailure = null, Func<System.Exception, bool>? shouldRetry = null)
         {
             int attempt = 1;
-            while (attempt <= attempts)
+            while (attempt <= retryCount)
             {
                 try
                 {
-                    return func();
+                    return action();
                 }
                 catch (System.Exception ex)
                 {
@@ -2449,27 +2480,27 @@ namespace Cyritia.Main.Utility
 
                     attempt++;
 
-                    if (attempt > attempts)
+                    if (attempt > retryCount)
                     {
                         throw;
                     }
 
                     try
                     {
-                        if (onBeforeRetry != null)
+                        if (onFailure != null)
                         {
-                            onBeforeRetry();
+                            onFailure();
                         }
                     }
                     catch
                     {
                     }
 
-                    Thread.Sleep(delayBetweenAttemps);
+                    Thread.Sleep(backOffDurationInMilliseconds);
                 }
             }
 
-            // This is reached only when attempts is 0 or less.
+            // This is reached only when retryCount is 0 or less.
             return default;
         }
 
