@@ -18,7 +18,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
         public WorksheetCollection Worksheets { get; }
     }
 
-    public class WorksheetCollection : List<Worksheet>
+    public class WorksheetCollection
     {
         private readonly Workbook _workbook;
 
@@ -27,12 +27,7 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
             _workbook = workbook;
         }
 
-        public Worksheet Add()
-        {
-            var sheet = new Worksheet(_workbook.XLWorkbook.Worksheets.Add());
-            base.Add(sheet);
-            return sheet;
-        }
+        public Worksheet Add() => new(_workbook.XLWorkbook.Worksheets.Add());
     }
 
     public class Worksheet
@@ -61,17 +56,22 @@ namespace Telerik.Windows.Documents.Spreadsheet.Model
                             new CellIndex(r.LastRow().RowNumber() - 1, r.LastColumn().ColumnNumber() - 1))
             : null;
 
-        public IReadOnlyList<Column> Columns => new Lines<Column>(i => new Column(Sheet.Column(i + 1)));
+        public ColumnCollection Columns => new(Sheet);
 
-        public IReadOnlyList<Row> Rows => new Lines<Row>(i => new Row(Sheet.Row(i + 1)));
+        public RowCollection Rows => new(Sheet);
+    }
 
-        private class Lines<T>(Func<int, T> get) : IReadOnlyList<T>
-        {
-            public T this[int index] => get(index);
-            public int Count => throw new NotSupportedException();
-            public IEnumerator<T> GetEnumerator() => throw new NotSupportedException();
-            System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
-        }
+    /// <summary>
+    /// Zero-based indexes.
+    /// </summary>
+    public class ColumnCollection(IXLWorksheet sheet)
+    {
+        public Column this[int index] => new(sheet.Column(index + 1));
+    }
+
+    public class RowCollection(IXLWorksheet sheet)
+    {
+        public Row this[int index] => new(sheet.Row(index + 1));
     }
 
     public class Column(IXLColumn column)
