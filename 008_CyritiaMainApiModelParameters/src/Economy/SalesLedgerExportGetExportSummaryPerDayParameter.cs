@@ -1,0 +1,8 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy
+{
+    public class SalesLedgerExportGetExportSummaryPerDayParameter
+    {
+        public int OFF_Id { get; set; }
+        public int SLE_Id { get; set; }
+    }
+}

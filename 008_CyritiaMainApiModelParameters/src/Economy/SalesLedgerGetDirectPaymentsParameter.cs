@@ -1,0 +1,11 @@
+namespace Cyritia.Main.Api.Model.Parameters.Economy
+{
+    public class SalesLedgerGetDirectPaymentsParameter
+    {
+        public int OFF_Id { get; set; }
+        public int REG_Id { get; set; }
+        public DateTime DateFrom { get; set; }
+        public DateTime DateTo { get; set; }
+        public bool ShowCustomerCurrency { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using NodaTime;
+
+namespace Cyritia.Main.Api.Model.Parameters.Orders
+{
+    public class AutoDispatchGetDeliveryRoutesModelParameter
+    {
+        public int OFF_Id { get; set; }
+        public int COU_Id { get; set; }
+        public LocalDate ROU_Date { get; set; }
+        public int instanceDays { get; set; }
+        public string ZipCode { get; set; }
+        public string City { get; set; }
+        public string Street { get; set; }
+        public string StreetNo { get; set; }
+    }
+}

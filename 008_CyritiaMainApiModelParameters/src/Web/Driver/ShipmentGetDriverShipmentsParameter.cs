@@ -1,0 +1,10 @@
+namespace Cyritia.Main.Api.Model.Parameters.Web.Driver;
+
+public class ShipmentGetDriverShipmentsParameter
+{
+    public int OFF_Id { get; set; }
+    public int EMP_Id { get; set; }
+    public DateTime DateFrom { get; set; }
+    public DateTime DateTo { get; set; }
+    public bool IncludeFuelExtra { get; set; }
+}
