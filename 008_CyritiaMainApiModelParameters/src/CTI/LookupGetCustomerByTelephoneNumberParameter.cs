@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.CustomRegisterObjects;
 
 namespace Cyritia.Main.Api.Model.Parameters.CTI
 {

@@ -1,5 +1,4 @@
 using NodaTime;
-using Cyritia.Main.Model.Dispatching;
 
 namespace Cyritia.Main.Api.Model.Parameters.Dispatching
 {

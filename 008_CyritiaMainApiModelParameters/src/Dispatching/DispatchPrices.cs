@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.Dispatching;
 
 namespace Cyritia.Main.Api.Model.Parameters.Dispatching
 {

@@ -1,5 +1,4 @@
 using NodaTime;
-using Cyritia.Main.Utility.Extentions;
 
 namespace Cyritia.Main.Api.Model.Parameters.Orders
 {

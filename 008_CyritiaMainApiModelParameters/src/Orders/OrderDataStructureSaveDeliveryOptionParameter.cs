@@ -1,7 +1,4 @@
-using Cyritia.Main.Api.Model.Models.Orders;
-using Cyritia.Main.Api.Model.OutData.Orders;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Utility.Extentions;
 
 namespace Cyritia.Main.Api.Model.Parameters.Orders
 {

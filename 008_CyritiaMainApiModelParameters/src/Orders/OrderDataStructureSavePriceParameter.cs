@@ -1,6 +1,5 @@
 using NodaTime;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Utility.Extentions;
 
 namespace Cyritia.Main.Api.Model.Parameters.Orders
 {

@@ -1,5 +1,4 @@
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Models.Orders;
 
 namespace Cyritia.Main.Api.Model.Parameters.Orders
 {

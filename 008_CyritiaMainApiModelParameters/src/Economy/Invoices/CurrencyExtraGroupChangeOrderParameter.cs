@@ -1,6 +1,4 @@
 using System.Text.Json.Serialization;
-using static Cyritia.Main.Model.CarServiceDispatch;
-using static Cyritia.Main.Model.Schedule;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
 {

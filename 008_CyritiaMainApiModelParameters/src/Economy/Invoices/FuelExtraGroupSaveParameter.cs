@@ -1,7 +1,5 @@
 using Cyritia.Main.Model;
 using System.Text.Json.Serialization;
-using static Cyritia.Main.Model.CarServiceDispatch;
-using static Cyritia.Main.Model.Schedule;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
 {

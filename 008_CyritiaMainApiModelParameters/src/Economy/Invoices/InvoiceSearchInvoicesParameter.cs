@@ -2,9 +2,7 @@ using Cyritia.Main.Model.Economy.Invoices;
 using Cyritia.Main.Utility;
 using System;
 using System.Text.Json.Serialization;
-using static Cyritia.Main.Model.CarServiceDispatch;
 using static Cyritia.Main.Model.Economy.Invoices.Invoice;
-using static Cyritia.Main.Model.Schedule;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.Invoices
 {

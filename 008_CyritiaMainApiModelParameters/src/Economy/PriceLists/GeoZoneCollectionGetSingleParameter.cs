@@ -1,4 +1,3 @@
-using Cyritia.Main.Utility.Filter;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 {

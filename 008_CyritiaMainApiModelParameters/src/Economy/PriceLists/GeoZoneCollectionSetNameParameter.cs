@@ -1,4 +1,3 @@
-using Cyritia.Main.Api.Model.Models.Economy.PriceLists;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 {

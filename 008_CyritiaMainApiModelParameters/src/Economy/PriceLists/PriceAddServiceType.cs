@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.Classes;
 using Cyritia.Main.Utility.Enums;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists

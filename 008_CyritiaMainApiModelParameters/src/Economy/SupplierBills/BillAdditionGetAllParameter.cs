@@ -1,4 +1,3 @@
-using Cyritia.Main.Api.Model.Models.Economy.SupplierBills;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills
 {

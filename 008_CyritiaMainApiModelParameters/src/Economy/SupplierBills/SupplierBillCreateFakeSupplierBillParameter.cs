@@ -1,5 +1,4 @@
 using NodaTime;
-using Cyritia.Main.Api.Model.Models.Economy.SupplierBills;
 
 namespace Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills
 {
