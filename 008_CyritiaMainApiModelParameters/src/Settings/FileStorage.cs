@@ -57,5 +57,5 @@ public class FileStorageGetSingleParameter
 
 public class FileStorageSaveParameter
 {
-    public FileStorage mod { get; set; }
+    public Main.Model.FileStorage mod { get; set; }
 }
