@@ -5,7 +5,6 @@ using Cyritia.Main.AdjustedTime;
 using System.Linq;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model.Tables;
-using MD = Cyritia.Main.Model.Data;
 using System.Text.Json;
 using System.Text.Json.Serialization;
 

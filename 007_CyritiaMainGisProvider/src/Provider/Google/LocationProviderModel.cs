@@ -1,7 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using Cyritia.Main.GisProvider.Attributes;
-using Cyritia.Main.GisProvider.DataPropertyDescriptor;
+using System.ComponentModel;
 
 namespace Cyritia.Main.GisProvider.Provider.Google
 {

@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
-using Cyritia.Main.AdjustedTimeV3.Extensions;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server;
-using Cyritia.Main.GisProvider.Geo;
 using Cyritia.Main.GisProvider.Provider.MapNGuide.V2;
 using System;
 using Cyritia.Main.Utility;

@@ -1,16 +1,10 @@
 using FuzzySharp;
 using Newtonsoft.Json;
 using Cyritia.Main.GisProvider.Data;
-using Cyritia.Main.GisProvider.DataConverting;
-using Cyritia.Main.GisProvider.Helper;
 using Cyritia.Main.GisProvider.Interfaces;
-using Cyritia.Main.GisProvider.Pooling;
 using Cyritia.Main.GisProvider.Provider.MapNGuide.API;
-using Cyritia.Main.GisProvider.Provider.MapNGuide.Pooling;
-using Cyritia.Main.GisProvider.SpeedCategoryLoader;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Errors;
 using System.Collections.Concurrent;
 using System.Collections.Immutable;
 using System.Net.Http;

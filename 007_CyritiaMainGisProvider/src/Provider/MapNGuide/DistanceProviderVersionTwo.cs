@@ -369,10 +369,10 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                     Name = $"addressFrom: {fromAddress.Street} {fromAddress.StreetNo} {fromAddress.ZipCode} {fromAddress.City}",
                     Location = new OnRoadRouteLocation()
                     {
-                        Coordinate = new API.Coordinate()
+                        coordinate = new Coordinate()
                         {
-                            X = Convert.ToDouble(fromAddress.Longitude!.Value),
-                            Y = Convert.ToDouble(fromAddress.Latitude!.Value)
+                            x = Convert.ToDouble(fromAddress.Longitude!.Value),
+                            y = Convert.ToDouble(fromAddress.Latitude!.Value)
                         }
                     }
                 };
@@ -382,10 +382,10 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                     Name = $"addressTo: {toAddress.Street} {toAddress.StreetNo} {toAddress.ZipCode} {toAddress.City}",
                     Location = new OnRoadRouteLocation()
                     {
-                        Coordinate = new API.Coordinate()
+                        coordinate = new Coordinate()
                         {
-                            X = Convert.ToDouble(toAddress.Longitude!.Value),
-                            Y = Convert.ToDouble(toAddress.Latitude!.Value)
+                            x = Convert.ToDouble(toAddress.Longitude!.Value),
+                            y = Convert.ToDouble(toAddress.Latitude!.Value)
                         }
                     }
                 };
@@ -439,7 +439,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                         SearchSpace = CreateSearchSpace()
                     }
                 },
-                StoredProfile = GetStoredProfileName(parametersLocal: parameters),
+                StoredProfile = GetStoredProfileName(parameters: parameters),
                 Waypoints = CreateWaypoints(addressFrom, addressTo, parameters),
                 ResultFields = new RoutingResultFields
                 {
@@ -467,7 +467,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             return routeRequest;
         }
 
-        private CombinedTransport? CreateCombinedTransportSetting(DistanceParameters parameters)
+        private API.CombinedTransport? CreateCombinedTransportSetting(DistanceParameters parameters)
         {
             // When a combined transport id is set, no CombinedTransport course setting is sent, so
             // the ferry penalty is dropped in that case.
@@ -477,7 +477,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             }
             else
             {
-                return new CombinedTransport
+                return new API.CombinedTransport
                 {
                     BoatPenalty = parameters.AvoidFerries
                 };

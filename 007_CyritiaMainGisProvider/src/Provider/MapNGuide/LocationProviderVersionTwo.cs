@@ -1,8 +1,6 @@
 using Newtonsoft.Json;
 using Cyritia.Main.GisProvider.Data;
-using Cyritia.Main.GisProvider.DataConverting;
 using Cyritia.Main.GisProvider.Interfaces;
-using Cyritia.Main.GisProvider.Location;
 using Cyritia.Main.GisProvider.Provider.MapNGuide.API;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;

@@ -1,10 +1,7 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
-using Cyritia.Main.Data;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.GisProvider.Provider.MapNGuide.API;
-using Cyritia.Main.ImportService.Client.Hub;
-using Cyritia.Main.Model.DataBase;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using System;
@@ -859,7 +856,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                         Course = new Course
                         {
                             DistanceTimeWeighting = parameters.DistanceTimeWeighting,
-                            CombinedTransport = new CombinedTransport { BoatPenalty = parameters.BoatPenalty },
+                            CombinedTransport = new API.CombinedTransport { BoatPenalty = parameters.BoatPenalty },
                             Violations = CreateViolations(parameters.EnableViolations)
                         }
                     }
@@ -1228,7 +1225,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                     Course = new Course
                     {
                         DistanceTimeWeighting = parameters.DistanceTimeWeighting,
-                        CombinedTransport = new CombinedTransport { BoatPenalty = parameters.BoatPenalty },
+                        CombinedTransport = new API.CombinedTransport { BoatPenalty = parameters.BoatPenalty },
                         Violations = CreateViolations(parameters.EnableViolations)
                     }
                 }

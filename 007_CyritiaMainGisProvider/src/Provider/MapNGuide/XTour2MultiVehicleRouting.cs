@@ -30,7 +30,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             this.OFF_Guid = OFF_Guid;
         }
 
-        public OptimizeShipmentsMultipleVehiclesResult OptimizeShipmentsMultipleVehicles(List<ShipmentCoordinates> shipments, List<Vehicle> vehicles, MultiRoutingParameters parameters, DateTime calculationDate)
+        public OptimizeShipmentsMultipleVehiclesResult OptimizeShipmentsMultipleVehicles(List<ShipmentCoordinates> shipments, List<Data.Vehicle> vehicles, MultiRoutingParameters parameters, DateTime calculationDate)
         {
             try
             {
@@ -43,7 +43,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                 // outer catch turns that into an Exception result.
                 AddAlreadyAssignedShipments(vehicles, shipments);
                 Dictionary<int, ShipmentCoordinates> shipmentDictionary = shipments.ToDictionary(k => k.Id, v => v);
-                Dictionary<int, Vehicle> vehicleDictionary = vehicles.ToDictionary(k => k.Id, v => v);
+                Dictionary<int, Data.Vehicle> vehicleDictionary = vehicles.ToDictionary(k => k.Id, v => v);
 
                 // Start locations, stop locations and order locations share this running index, so
                 // the calls must keep this order for the location ids to stay unique.
@@ -87,12 +87,12 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                     // request text.
                     result.TotalDrivingTime = (int)response.costReport.DrivingTime;
                     result.TotalTourDistance = (int)response.costReport.Distance;
-                    List<Vehicle> plannedVehicles = new List<Vehicle>();
+                    List<Data.Vehicle> plannedVehicles = new List<Data.Vehicle>();
                     List<ShipmentCoordinates> plannedShipments = new List<ShipmentCoordinates>();
                     if (response.tours != null)
                     {
                         result.NumberOfTours = response.tours.Length;
-                        result.TourReports = new List<TourReport>();
+                        result.TourReports = new List<Data.TourReport>();
                         foreach (var tour in response.tours)
                         {
                             result.TourReports.Add(HandleTourResult(calculationDate, shipmentDictionary, vehicleDictionary, violations, response, plannedVehicles, plannedShipments, tour));
@@ -134,9 +134,9 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             return tweaks;
         }
 
-        private static void HandleUnroutedVehicles(Dictionary<int, Vehicle> vehicleDictionary, OptimizeShipmentsMultipleVehiclesResult result, ToursResponse response)
+        private static void HandleUnroutedVehicles(Dictionary<int, Data.Vehicle> vehicleDictionary, OptimizeShipmentsMultipleVehiclesResult result, ToursResponse response)
         {
-            result.UnRoutedVehicles = new List<Vehicle>();
+            result.UnRoutedVehicles = new List<Data.Vehicle>();
             if (response.vehicleIdsNotPlanned != null)
             {
                 foreach (var id in response.vehicleIdsNotPlanned)
@@ -150,19 +150,19 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         /// This fills plannedVehicles, plannedShipments and violationsList as side effects and
         /// returns the report for this tour.
         /// </summary>
-        private TourReport HandleTourResult(DateTime calculationDate, Dictionary<int, ShipmentCoordinates> shipmentDictionary, Dictionary<int, Vehicle> vehicleDictionary, List<string> violationsList, ToursResponse response, List<Vehicle> plannedVehicles, List<ShipmentCoordinates> plannedShipments, Tour tour)
+        private Data.TourReport HandleTourResult(DateTime calculationDate, Dictionary<int, ShipmentCoordinates> shipmentDictionary, Dictionary<int, Data.Vehicle> vehicleDictionary, List<string> violationsList, ToursResponse response, List<Data.Vehicle> plannedVehicles, List<ShipmentCoordinates> plannedShipments, Tour tour)
         {
             // Starts at 1 for each vehicle tour. HandleTrip advances it by ref across the trips of
             // this tour.
             int tourNumber = 1;
-            Vehicle vehicle = GetVehicle(vehicleDictionary, tour.VehicleId);
+            Data.Vehicle vehicle = GetVehicle(vehicleDictionary, tour.VehicleId);
             // Tour reports are matched to tours by array position, so both arrays must be in the
             // same order.
             int tourCounter = Array.IndexOf(response.tours, tour);
             var tourReport = response.tourReports[tourCounter];
             // This writes onto the Vehicle from the caller's list, not onto a copy.
             vehicle.DriveTimeFromStartingLocation = GetDriveTimeFromStartingLocation(tourReport);
-            TourReport tr = CreateOutputTourReport(tourReport, vehicle);
+            Data.TourReport tr = CreateOutputTourReport(tourReport, vehicle);
 
             string violations = SerializeViolations(tourReport.ViolationReport);
             if (!string.IsNullOrEmpty(violations))
@@ -182,19 +182,19 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         /// This falls back to a bare Vehicle that carries only the parsed id when the id is
         /// unknown. A non-numeric id fails TryParse and then makes int.Parse throw.
         /// </summary>
-        private static Vehicle GetVehicle(Dictionary<int, Vehicle> vehicleDictionary, string vehicleId)
+        private static Data.Vehicle GetVehicle(Dictionary<int, Data.Vehicle> vehicleDictionary, string vehicleId)
         {
             if (int.TryParse(vehicleId, out int tourVehicleId))
             {
-                if (vehicleDictionary.TryGetValue(tourVehicleId, out Vehicle tourVehicle))
+                if (vehicleDictionary.TryGetValue(tourVehicleId, out Data.Vehicle tourVehicle))
                 {
                     return tourVehicle;
                 }
             }
-            return new Vehicle() { Id = int.Parse(vehicleId) };
+            return new Data.Vehicle() { Id = int.Parse(vehicleId) };
         }
 
-        private InputPlan CreateInputPlanFromAssignedShipments(List<ShipmentCoordinates> lockedShipments, MultiRoutingParameters parameters, DateTime calculationDate, Dictionary<int, Location> vehicleStartLocations, Dictionary<int, Location> vehicleStopLocations, Dictionary<ShipmentCoordinate, CustomerSite> orderLocations, List<Order> orders, Dictionary<int, ShipmentCoordinates> shipmentDictionary, Dictionary<int, Vehicle> vehicleDictionary)
+        private InputPlan CreateInputPlanFromAssignedShipments(List<ShipmentCoordinates> lockedShipments, MultiRoutingParameters parameters, DateTime calculationDate, Dictionary<int, Location> vehicleStartLocations, Dictionary<int, Location> vehicleStopLocations, Dictionary<ShipmentCoordinate, CustomerSite> orderLocations, List<Order> orders, Dictionary<int, ShipmentCoordinates> shipmentDictionary, Dictionary<int, Data.Vehicle> vehicleDictionary)
         {
             try
             {
@@ -205,7 +205,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                 }
 
                 // Identify relevant vehicles and their locations
-                HashSet<Vehicle> relevantVehicles = new HashSet<Vehicle>();
+                HashSet<Data.Vehicle> relevantVehicles = new HashSet<Data.Vehicle>();
                 // Vehicles are taken from every locked shipment with a positive ResourceId that
                 // exists in the fleet. Other locked shipments still become orders, but no vehicle
                 // is added for them.
@@ -288,7 +288,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         protected static InputPlan CreateInputPlan(List<ShipmentCoordinates> shipments,
         List<Order> orders,
         Dictionary<ShipmentCoordinate, CustomerSite> orderLocations,
-        List<Vehicle> vehicles,
+        List<Data.Vehicle> vehicles,
         Dictionary<int, Location> vehicleLocations, MultiRoutingParameters parameters)
         {
             return null;

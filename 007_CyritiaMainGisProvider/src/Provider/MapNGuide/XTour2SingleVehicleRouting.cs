@@ -2,8 +2,6 @@ using Newtonsoft.Json;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.GisProvider.Interfaces;
 using Cyritia.Main.GisProvider.Provider.MapNGuide.API;
-using Cyritia.Main.GisProvider.Provider.OpenRouteService;
-using Cyritia.Main.GisProvider.Provider.OpenRouteService.Exceptions;
 using Cyritia.Main.Utility;
 using System.Diagnostics;
 using System.Net.Http;
@@ -23,14 +21,14 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             this.OFF_Guid = OFF_Guid;
         }
 
-        public OptimizeShipmentsSingleVehicleResult OptimizeShipments(List<ShipmentCoordinates> shipments, Vehicle vhc, RoutingParameters parameters, DateTime calculationDate)
+        public OptimizeShipmentsSingleVehicleResult OptimizeShipments(List<ShipmentCoordinates> shipments, Data.Vehicle vhc, RoutingParameters parameters, DateTime calculationDate)
         {
             var returnResult = OptimizeShipmentsInternal(shipments, vhc, parameters, calculationDate);
 
             return ReOptimize(shipments, vhc, parameters, returnResult, calculationDate);
         }
 
-        private OptimizeShipmentsSingleVehicleResult OptimizeShipmentsInternal(List<ShipmentCoordinates> shipments, Vehicle vhc, RoutingParameters parameters, DateTime calculationDate)
+        private OptimizeShipmentsSingleVehicleResult OptimizeShipmentsInternal(List<ShipmentCoordinates> shipments, Data.Vehicle vhc, RoutingParameters parameters, DateTime calculationDate)
         {
             try
             {
@@ -39,7 +37,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                 // The HTTP timeout is the allowed optimization time plus a 30 second margin, so
                 // the service can use its full budget before the call is cut off.
                 RequestSender.SetTimeout(parameters.AllowedOptimizationTimeInSeconds + 30);
-                AddAlreadyAssignedShipments(new List<Vehicle> { vhc }, shipments);
+                AddAlreadyAssignedShipments(new List<Data.Vehicle> { vhc }, shipments);
                 int orderLocationIndex = 1;
                 var vehicleStartLocation = CreateVehicleStartLocation(vhc, orderLocationIndex, parameters);
                 if (vehicleStartLocation != null)
@@ -253,7 +251,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             return false;
         }
 
-        private static Fleet CreateFleet(Vehicle vhc, VehicleLocation vehicleStartLocation, VehicleLocation vehicleStopLocation)
+        private static Fleet CreateFleet(Data.Vehicle vhc, VehicleLocation vehicleStartLocation, VehicleLocation vehicleStopLocation)
         {
             var vehicle = CreateVehicle(vhc, vehicleStartLocation?.id, vehicleStopLocation?.id);
             var driver = CreateDriver(vhc);
@@ -265,7 +263,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             };
         }
 
-        private OptimizeShipmentsSingleVehicleResult CreateResults(List<ShipmentCoordinates> shipments, Vehicle vhc, DateTime calculationDate, ToursResponse response)
+        private OptimizeShipmentsSingleVehicleResult CreateResults(List<ShipmentCoordinates> shipments, Data.Vehicle vhc, DateTime calculationDate, ToursResponse response)
         {
             var result = new OptimizeShipmentsSingleVehicleResult();
 
@@ -346,7 +344,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         /// Escalates in steps: loosen deadlines, then unfix stations in automatic mode, then ignore
         /// times, stopping as soon as nothing is late or unplanned.
         /// </summary>
-        private OptimizeShipmentsSingleVehicleResult ReOptimize(List<ShipmentCoordinates> shipments, Vehicle vhc, RoutingParameters parameters, OptimizeShipmentsSingleVehicleResult returnResult, DateTime calculationDate)
+        private OptimizeShipmentsSingleVehicleResult ReOptimize(List<ShipmentCoordinates> shipments, Data.Vehicle vhc, RoutingParameters parameters, OptimizeShipmentsSingleVehicleResult returnResult, DateTime calculationDate)
         {
             returnResult.NumberOfReOptimizations = 0;
             returnResult.ReoptimizationModes = ReoptimizationMode.None;
@@ -436,7 +434,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
             return false;
         }
 
-        private OptimizeShipmentsSingleVehicleResult ReoptimizeInternal(List<ShipmentCoordinates> shipments, OptimizeShipmentsSingleVehicleResult returnResult, Vehicle vhc, RoutingParameters parameters, ReoptimizationMode mode, DateTime calculationDate)
+        private OptimizeShipmentsSingleVehicleResult ReoptimizeInternal(List<ShipmentCoordinates> shipments, OptimizeShipmentsSingleVehicleResult returnResult, Data.Vehicle vhc, RoutingParameters parameters, ReoptimizationMode mode, DateTime calculationDate)
         {
             // Calls the internal method, not OptimizeShipments, so re-optimization never recurses.
             var tmpReturnResult = OptimizeShipmentsInternal(shipments, vhc, parameters, calculationDate);

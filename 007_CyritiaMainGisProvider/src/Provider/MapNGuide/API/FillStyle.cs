@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+using Newtonsoft.Json;
+
+namespace Cyritia.Main.GisProvider.Provider.MapNGuide.API
+{
+    /// <summary>
+    /// Fill style of a geometry
+    /// </summary>
+    [System.Runtime.Serialization.DataContract]
+    public class FillStyle
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.Serialization;
+
+using Newtonsoft.Json;
+
+namespace Cyritia.Main.GisProvider.Provider.MapNGuide.API
+{
+    /// <summary>
+    /// Base type of time intervals
+    /// </summary>
+    [System.Runtime.Serialization.DataContract]
+    public abstract class Interval
+    {
+    }
+}
