@@ -88,4 +88,6 @@ public class ShipmentCoordinate
 
         return joinTime > (LatestTime ?? DateTime.MaxValue);
     }
+
+    public ShipmentCoordinate Copy() => (ShipmentCoordinate)MemberwiseClone();
 }

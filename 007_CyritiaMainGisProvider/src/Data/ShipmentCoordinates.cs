@@ -38,6 +38,18 @@ public class ShipmentCoordinates
         return (IsPickedUp) ? To : From;
     }
 
+    /// <summary>
+    /// The copy gets its own pickup and delivery stops, so routing results written onto it leave
+    /// this shipment unchanged.
+    /// </summary>
+    public ShipmentCoordinates Copy()
+    {
+        var copy = (ShipmentCoordinates)MemberwiseClone();
+        copy.From = From?.Copy();
+        copy.To = To?.Copy();
+        return copy;
+    }
+
     public string GetDescription()
     {
         var r = $"{Id} - {From?.Description} {From?.SortOrder} -> {To?.Description} {To?.SortOrder}";

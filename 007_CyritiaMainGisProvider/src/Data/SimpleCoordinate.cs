@@ -53,7 +53,7 @@ namespace Cyritia.Main.GisProvider.Data
             if(obj is Coordinate)
             {
                 var c = obj as Coordinate;
-                return (Coordinate)this == c;
+                return c == this;
             }
 
             return false;
