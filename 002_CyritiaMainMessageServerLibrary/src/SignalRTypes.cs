@@ -165,5 +165,13 @@ namespace Cyritia.Main.Message.Server.Library
         ChatUserUpdate = 26,
         [global::System.Runtime.Serialization.EnumMemberAttribute()]
         OrderInUseOrModifiedByUser = 27,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        OptimizationReport = 28,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        MobileMessage = 29,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        DataHasUpdated = 30,
+        [global::System.Runtime.Serialization.EnumMemberAttribute()]
+        DriverMessage = 31,
     }
 }

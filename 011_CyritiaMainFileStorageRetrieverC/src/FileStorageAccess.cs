@@ -64,9 +64,9 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                     // This provider is only a marker; callers test for it and read or write
                     // FSF_Data on the record instead.
                     return new DatabaseStorage(); // data is stored in the database, so it cannot be retrieved through this provider
-                case FTT_FileStorageType.CyritiaFileStorage:
+                case FTT_FileStorageType.FileStorage:
                     return _fileStorageFactory.Create(systemInfo.SYS_FileStoragePath);
-                case FTT_FileStorageType.Blob:
+                case FTT_FileStorageType.BlobStorage:
                     return _blobStorageFactory.Create(systemInfo.SYS_BlobStorageConnectionString, azureConnectionString, azureStorageAccountName, azureContainerName);
                 default:
                     return null;
@@ -193,9 +193,9 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
             var systemInfo = _fileStorageSettingsProvider.GetSystemInfo(OFF_Id);
             switch (fileType)
             {
-                case FileStorageFileTypes.EDILog:
+                case FileStorageFileTypes.EDILogData:
                     return systemInfo.SYS_FTT_Id_EDILogData;
-                case FileStorageFileTypes.Poller:
+                case FileStorageFileTypes.AttachmentPoller:
                     return systemInfo.SYS_FTT_Id_Poller;
                 case FileStorageFileTypes.Transport:
                 case FileStorageFileTypes.Invoice:
@@ -287,10 +287,10 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
             {                
                 // Both the file share and blob storage are cleaned on every call, whatever the
                 // system uses; the result is true only if both report success.
-                var fileStorageProvider = GetDataStorageProvider(OFF_Id, (int)FTT_FileStorageType.CyritiaFileStorage);
+                var fileStorageProvider = GetDataStorageProvider(OFF_Id, (int)FTT_FileStorageType.FileStorage);
                 var cleanResultFileStorage = fileStorageProvider.CleanEDIFiles(untilDate);
 
-                var blobStorageProvider = GetDataStorageProvider(OFF_Id, (int)FTT_FileStorageType.Blob);
+                var blobStorageProvider = GetDataStorageProvider(OFF_Id, (int)FTT_FileStorageType.BlobStorage);
                 var cleanResultBlobStorage = blobStorageProvider.CleanEDIFiles(untilDate);
                 return cleanResultFileStorage && cleanResultBlobStorage;
             });

@@ -66,7 +66,7 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
         /// </summary>
         public static string EnsureAttachmentFileName(string fileName, byte[] data, int FFT_Id, string defaultExtension)
         {
-            if (FFT_Id == (int)Model.Tables.FFT_FileStorageFormatType.Image)
+            if (FFT_Id == (int)Model.Tables.FFT_FileStorageFileType.Image)
             {
                 return EnsureImageFileName(fileName, data, defaultExtension);
             }
