@@ -14,5 +14,5 @@ public interface IFileStorageAccessFactory
     /// <param name="retrieverDataAccess">Communication with server</param>
     /// <param name="fileStorageSettingsProvider">Access to file server setting</param>
     /// <param name="azureFileStorageConfigurationData">Azure file server setting</param>
-    FileStorageAccess Create(IFileStorageFiles retrieverDataAccess, IFileStorageSettingsProvider fileStorageSettingsProvider, IAzureFileStorageConfigurationData azureFileStorageConfigurationData);
+    FileStorageAccess Create(IFileStorageFiles retrieverDataAccess, IFileStorageSettingsProvider fileStorageSettingsProvider, IAzureFileStorageConfigurationData azureFileStorageConfigurationData = null);
 }

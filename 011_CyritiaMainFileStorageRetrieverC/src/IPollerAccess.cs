@@ -19,7 +19,7 @@ public interface IPollerAccess
     /// <param name="DEA_FreightBill">DEA_FreightBill the only way if no DEL_Id or Order_Id)</param>
     /// <returns>Delivery Attachment Id</returns>
     int SaveDeliveryAttachment(int OFF_Id, int DEA_Id, int DEA_DEL_Id, int DEA_FSF_Id, int DEA_FFT_Id,
-        string DEA_Comment, string DEA_OrderId, string DEA_FreightBill, bool DEA_NoExport);
+        string DEA_Comment, string DEA_OrderId, string DEA_FreightBill, bool DEA_NoExport = false);
 
 
 
@@ -50,7 +50,7 @@ public interface IPollerAccess
     /// <param name="dateValue">date_value</param>
     /// <param name="stringValue">string_value</param>
     /// <param name="decimalValue">decimal_value</param>
-    bool SetFileStorageAttribute(int OFF_Id, int FST_Id, string key, int? integerValue, DateTime? dateValue, string stringValue, decimal? decimalValue);
+    bool SetFileStorageAttribute(int OFF_Id, int FST_Id, string key, int? integerValue, DateTime? dateValue = null, string stringValue = null, decimal? decimalValue = null);
 
     /// <summary>
     /// Save file storage file
