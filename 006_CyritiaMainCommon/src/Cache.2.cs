@@ -1,11 +1,6 @@
-using Cyritia.Main.Common.CacheItems.ExternalItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Common;
-using Cyritia.Main.Common.Gis;
-using Cyritia.Main.GisProvider.ResultFormats;
 using Cyritia.Main.Model;
-using Cyritia.Main.Utility.Functions;
 
 namespace Cyritia.Main.Common
 {

@@ -1,10 +1,6 @@
 using System.Collections.Concurrent;
 
-using Cyritia.Main.ServerProxy.Messages;
-using Cyritia.Main.ServerProxy.Routing;
 
-using Cyritia.Main.Utility.Common;
-using Cyritia.Main.FileStorage.Retriever.Core.Interfaces;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.ServerProxy;
 

@@ -1,8 +1,7 @@
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Cache.ResultContainer;
-using Cyritia.Main.Model.RefreshDataMessage;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using System.Collections.Concurrent;
 using Cyritia.Main.ServerProxy.Interfaces;
 using Cyritia.Main.ServerProxy;

@@ -15,7 +15,7 @@ using System.Reflection;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Model.RefreshDataMessage;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using System.Threading;
 
 namespace Cyritia.Main.Common

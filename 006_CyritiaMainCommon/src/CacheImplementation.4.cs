@@ -4,7 +4,6 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.CacheItems.Structures;
 using Cyritia.Main.Model;
 using CacheVerificationData = Cyritia.Main.Model.Cache.CacheVerificationData;
 using ResultContainer = Cyritia.Main.Model.Cache.ResultContainer;

@@ -1,44 +1,13 @@
 using Cyritia.Main.AdjustedTime;
-using Cyritia.Main.CancellationToken;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.GeoServices.v3;
 using Cyritia.Main.GisProvider;
-using Cyritia.Main.Log;
 using Cyritia.Main.Model;
-using Cyritia.Main.PerformanceTracker;
 using Cyritia.Main.Server.Interfaces;
-using Cyritia.Main.Time;
 using Cyritia.Main.Utility;
 using System.Collections.Concurrent;
 using System.Collections.Frozen;
-using CacheItemList_AccessRight = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_AccessRight;
-using CacheItemList_Account = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_Account;
-using CacheItemList_Address = Cyritia.Main.Common.CacheItems.CacheItemListImplementation2.Address.CacheItemList_Address;
-using CacheItemList_AddressFormat = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_AddressFormat;
-using CacheItemList_AddressFormatElement = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_AddressFormatElement;
-using CacheItemList_AddressZone = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_AddressZone;
-using CacheItemList_AddressZoneCacheFactory = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_AddressZoneCacheFactory;
-using CacheItemList_Attachment = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_Attachment;
-using CacheItemList_CallSignStatus = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_CallSignStatus;
-using CacheItemList_Company = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_Company;
-using CacheItemList_CustomField = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_CustomField;
-using CacheItemList_CustomFieldValue = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_CustomFieldValue;
-using CacheItemList_CustomTaskField = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_CustomTaskField;
-using CacheItemList_CustomTaskFieldValue = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_CustomTaskFieldValue;
-using CacheItemList_Device = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_Device;
-using CacheItemList_DeviceTaskType = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_DeviceTaskType;
-using CacheItemList_GpsProvider = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_GpsProvider;
-using CacheItemList_MessageTemplate = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_MessageTemplate;
-using CacheItemList_Office = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_Office;
-using CacheItemList_OfficeReport = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_OfficeReport;
-using CacheItemList_TaskStatus = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_TaskStatus;
-using CacheItemList_TaskType = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_TaskType;
-using CacheItemList_Tasks = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_Tasks;
-using CacheItemList_TimeZone = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_TimeZone;
-using CacheItemList_TrackTrace = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_TrackTrace;
-using CacheItemList_VehicleProfile = Cyritia.Main.Common.CacheItems.Implementation.CacheItemList_VehicleProfile;
 
 namespace Cyritia.Main.Common
 {

@@ -1,5 +1,4 @@
 using AsyncAwaitBestPractices;
-using Cyritia.Main.Common.OrderCollections;
 using Cyritia.Main.Message.Server.Library;
 using System;
 using System.Collections.Concurrent;

@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Cursor;
 using System.Threading.Tasks;
 
 namespace Cyritia.Main.Common

@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Xml.Linq;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Common.SendingItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings;

@@ -2,8 +2,6 @@ using System.ComponentModel;
 
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.Helpers;
-using Cyritia.Main.Common.Messaging;
-using Cyritia.Main.Common.Services;
 using Cyritia.Main.Common.ViewModel;
 
 namespace Cyritia.Main.Common.PivotGenerator;

@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Models;
 using System;
 
 namespace Cyritia.Main.Common.PivotGenerator

@@ -1,7 +1,5 @@
 using System;
-using Cyritia.Main.Model.PivotGenerator;
 using Cyritia.Main.Common.ViewModel;
-using Cyritia.Main.Common.Messenger;
 
 namespace Cyritia.Main.Common.PivotGenerator
 {

@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Cursor;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;

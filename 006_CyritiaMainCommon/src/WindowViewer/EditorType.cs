@@ -1,5 +1,4 @@
 using Cyritia.Main.Common.MessageBox;
-using Cyritia.Main.Common.ServerProxy;
 using Cyritia.Main.Common.ViewModel;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;

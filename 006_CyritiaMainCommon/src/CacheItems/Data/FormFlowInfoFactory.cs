@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Metadata;
 using Cyritia.Main.Model.Tables;
 using Newtonsoft.Json;
 using System;

@@ -1,7 +1,5 @@
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Extensions;
-using Cyritia.Main.Model.Metadata;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
 

@@ -1,6 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Extensions;
-using Cyritia.Main.Model.Metadata;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Server.Interfaces.Settings.OrderSettings;

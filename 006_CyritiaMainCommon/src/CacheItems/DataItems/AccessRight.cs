@@ -24,17 +24,17 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// Rights are only fetched per user through the parent-key overload; this overload returns
         /// null.
         /// </summary>
-        public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return null;
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return null;
         }
 
-        public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // A parent key that is not an integer becomes zero through IntegerOrZero.
             return cacheDataSource.GetUserAccessObjectsForParent(OFF_Id, Util.IntegerOrZero(parentKey));

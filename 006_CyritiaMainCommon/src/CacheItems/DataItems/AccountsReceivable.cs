@@ -146,20 +146,20 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             ARE_ACC_Id_ExchangeLoss = Util.CheckForNullableInteger(dr["ARE_ACC_Id_ExchangeLoss"]);
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
            // Null parent and id lists mean no filter on either.
            return cacheDataSource.GetAccountsReceivables(OFF_Id, null, null);
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
            // The parent key may hold several ids, all passed as one filter list.
            List<int> parentIds = Util.GetIdListFromKey(parentKey);
            return cacheDataSource.GetAccountsReceivables(OFF_Id, parentIds, null );
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
            // A single id is wrapped in a list to share the list-based query.
            return cacheDataSource.GetAccountsReceivables(OFF_Id, null, Util.GetIdListFromId(id));

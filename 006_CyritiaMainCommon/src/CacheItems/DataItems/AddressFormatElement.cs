@@ -61,12 +61,12 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// Elements are only fetched per format and set through the parent-key overload; this
         /// overload returns null.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return null;
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return null;
         }
@@ -75,7 +75,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// The parent key carries both the format and the set id; both start at zero and are filled
         /// by parsing the key.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             int ADF_Id = 0;
             int ADS_Id = 0;

@@ -44,18 +44,18 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
         #region CachedDataItem methods
 
-        public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetAutoTrailRules(OFF_Id);
         }
 
-        public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             var tra_Ids = Util.GetIdListFromKey(parentKey);
             return cacheDataSource.GetAutoTrailRules(OFF_Id, tra_Ids);
         }
 
-        public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetAutoTrailRules(OFF_Id, null, Util.GetIdListFromId(id));
         }

@@ -54,7 +54,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// parentIds is not used; customers are fetched only by office and id list.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetCompactCustomers(OFF_Id, ids);
         }

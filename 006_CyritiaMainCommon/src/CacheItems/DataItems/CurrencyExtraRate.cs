@@ -3,7 +3,6 @@ using NodaTime;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Server.Model;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
 {
@@ -41,7 +40,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             CER_Rate = (decimal)dr["CER_Rate"];
         }
 
-        public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetCurrencyExtraRates(OFF_Id);
         }
@@ -49,13 +48,13 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// The parent key identifies one parent id, so only that group's rates are loaded.
         /// </summary>
-        public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             var id = Util.GetIdFromKey(parentKey);
             return cacheDataSource.GetCurrencyExtraRates(OFF_Id, id);
         }
 
-        public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // Zero is passed as the parent id so that the rate is selected by its own id alone.
             return cacheDataSource.GetCurrencyExtraRates(OFF_Id, 0, id);

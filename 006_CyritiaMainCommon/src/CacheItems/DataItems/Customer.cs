@@ -7,7 +7,6 @@ using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Common.CacheItems.DictionaryConcatWithCustomerAddons;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
 {
@@ -199,7 +198,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// Fetches the customer records for the given ids in one office. parentIds is not used
         /// here.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {            
             return (cacheDataSource.GetCustomers(OFF_Id, ids));
         }

@@ -68,7 +68,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// The parent and id lists narrow the query. Which rows come back for empty lists is
         /// decided by the data source.
         /// </summary>
-        public override List<Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetCustomerOpeningHourss(OFF_Id, parentIds, ids);
         }

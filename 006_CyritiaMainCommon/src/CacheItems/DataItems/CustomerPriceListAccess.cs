@@ -38,7 +38,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             get { return ParentId; }
             private set { if (ParentId != value) { ParentId = value; OnPropertyChanged(); } }
         }
-        public override List<Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetCustomerPriceListAccess(OFF_Id, parentIds, ids);
         }

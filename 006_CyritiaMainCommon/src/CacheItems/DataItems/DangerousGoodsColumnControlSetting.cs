@@ -65,7 +65,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// An id of 0 asks the data source for the settings of the whole office.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetDangerousGoodsColumnControlSettings(OFF_Id, 0);
         }
@@ -73,7 +73,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// The parent key is turned into a setting id, so only that setting's columns load.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             int DGS_Id = Main.Utility.Util.GetIdFromKey(parentKey);
             return cacheDataSource.GetDangerousGoodsColumnControlSettings(OFF_Id, DGS_Id);
@@ -81,7 +81,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// Single-row loading is not supported here and returns null.
         /// </summary>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return null;
         }

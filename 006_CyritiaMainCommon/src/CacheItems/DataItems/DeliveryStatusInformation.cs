@@ -204,7 +204,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             get { return _model.DSI_CreditFirstTouch; }
             private set { if (_model.DSI_CreditFirstTouch != value) { _model.DSI_CreditFirstTouch = value; OnPropertyChanged(); } }
         }
-        public override List<Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetDeliveryStatusInformations(OFF_Id, parentIds, ids);
         }

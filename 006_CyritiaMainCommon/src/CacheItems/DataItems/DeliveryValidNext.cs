@@ -88,7 +88,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// Both zeros mean no parent filter and no id filter, so every row of the office loads.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetDeliveryValidNexts(OFF_Id, 0, 0);
         }
@@ -97,7 +97,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// A parent key that is not a number gives 0, which returns the same result as the
         /// unfiltered GetAll.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             int parentId = Main.Utility.Util.IntegerOrZero(parentKey);
             return cacheDataSource.GetDeliveryValidNexts(OFF_Id, parentId, 0);
@@ -106,7 +106,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// Loads one row by id without a parent filter.
         /// </summary>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetDeliveryValidNexts(OFF_Id, 0, id);
         }

@@ -64,12 +64,12 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// An id of 0 returns all rows for the office. A non-zero id in GetSingle returns one row.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetDesignShipmentSettings(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetDesignShipmentSettings(OFF_Id, id);
         }

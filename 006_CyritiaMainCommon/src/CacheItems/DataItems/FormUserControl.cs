@@ -359,7 +359,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// Passing 0 as the section id asks the source for the controls of every section in the
         /// office.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 
         {
 
@@ -372,7 +372,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// The parent key is reduced to its numeric id before the section query, so only that
         /// section's controls come back.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 
         {
 
@@ -386,7 +386,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// <summary>
         /// Returns null, so callers cannot load a single control through this item.
         /// </summary>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 
         {
 

@@ -164,7 +164,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
 
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 
         {
 
@@ -175,7 +175,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
 
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 
         {
 

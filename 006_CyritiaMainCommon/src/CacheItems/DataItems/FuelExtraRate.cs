@@ -158,7 +158,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
 
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // The two zeros ask for every group and every rate of the office; the overloads below
             // fill in either the group id or the rate id.
@@ -167,7 +167,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
 
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 
         {
 
@@ -178,7 +178,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
 
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 
         {
 

@@ -27,16 +27,16 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
       get { return Active;}
       private set { if(Active != value) {Active = value; OnPropertyChanged("PCM_Active");} } }
 
-    public override DataSet GetAll(ICache cacheDataSource,
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource,
       int OFF_Id) => cacheDataSource.GetPriceCollectionMemberCalculations(
          OFF_Id, null , null);
     /// <summary>
     /// parentKey is turned into a parent id list, so only entries of those parents are fetched.
     /// </summary>
-    public override DataSet GetAll(ICache cacheDataSource,
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource,
       int OFF_Id, string parentKey) => cacheDataSource.GetPriceCollectionMemberCalculations(
         OFF_Id, Util.GetIdListFromKey(parentKey), null);
-    public override DataSet GetSingle(ICache cacheDataSource,
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource,
       int OFF_Id, int id) => cacheDataSource.GetPriceCollectionMemberCalculations(
         OFF_Id, null, Util.GetIdListFromId(id));
     /// <summary>

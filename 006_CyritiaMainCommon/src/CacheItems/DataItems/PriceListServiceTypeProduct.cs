@@ -35,13 +35,13 @@ public class PriceListServiceTypeProduct : SelectableItem
 
 
 
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         // Passing 0 as the id asks for every record of the office rather than a single one.
         return cacheDataSource.GetPriceListServiceTypeProducts(OFF_Id, 0) ;
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetPriceListServiceTypeProducts(OFF_Id, id);
     }

@@ -34,7 +34,7 @@ public class PriceServiceAddService : DataItem
         PSA_PAT_Id = (int)dr["PSA_PAT_Id"];
     }
 
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         return cacheDataSource.GetPriceServiceAddServices(OFF_Id, 0, 0);
     }
@@ -43,13 +43,13 @@ public class PriceServiceAddService : DataItem
     /// A parent key that is not a number becomes 0, so the call asks for every parent, as GetAll
     /// without a key does.
     /// </summary>
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
     {
         var PSA_PST_Id = Util.IntegerOrZero(parentKey);
         return cacheDataSource.GetPriceServiceAddServices(OFF_Id, PSA_PST_Id, 0);
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         // Parent 0 here lets the single lookup ignore which price service the record belongs to.
         return cacheDataSource.GetPriceServiceAddServices(OFF_Id, 0, id);

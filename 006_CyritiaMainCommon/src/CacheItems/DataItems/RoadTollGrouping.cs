@@ -70,7 +70,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// ROU_Ids is passed through as the parent filter, so groupings are selected by route id
         /// lists together with the office.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> ROU_Ids, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> ROU_Ids, List<int> ids)
         {
             return cacheDataSource.GetRoadTollGroupings(OFF_Id, ROU_Ids, ids);
         }

@@ -53,7 +53,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// Parent and id filters are passed through unchanged; how null or empty lists are treated
         /// rests with the cache source.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetRouteDeliveryOptions(OFF_Id, parentIds, ids);
         }

@@ -52,20 +52,20 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Null for both lists asks the source for every row of the office, with no parent or
             // id filter.
             return cacheDataSource.GetRouteRouteGroups(OFF_Id, null, null);
         }
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // The parent key may hold several ids, so it is turned into a list rather than a
             // single id.
             List<int> parentIds = Util.GetIdListFromKey(parentKey);
             return cacheDataSource.GetRouteRouteGroups(OFF_Id, parentIds, null);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetRouteRouteGroups(OFF_Id, null, Util.GetIdListFromId(id));
         }

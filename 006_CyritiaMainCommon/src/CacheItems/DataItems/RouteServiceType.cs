@@ -50,19 +50,19 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Zero stands for "no filter" here, so this returns all rows for the office.
             return cacheDataSource.GetRouteServiceTypes(OFF_Id, 0, 0);
         }
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // Only one parent id is taken from the key, unlike the list form used for route
             // groups.
             int _parentId = Util.GetIdFromKey(parentKey);
             return cacheDataSource.GetRouteServiceTypes(OFF_Id, _parentId, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetRouteServiceTypes(OFF_Id, 0, id);
         }

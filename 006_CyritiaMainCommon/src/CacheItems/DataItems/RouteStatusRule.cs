@@ -90,18 +90,18 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Zeros for parent and id mean no filtering beyond the office.
             return cacheDataSource.GetRouteStatusRules(OFF_Id, 0, 0);
         }
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // The key is reduced to a single route id before the query.
             int _parentId = Util.GetIdFromKey(parentKey);
             return cacheDataSource.GetRouteStatusRules(OFF_Id, _parentId, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetRouteStatusRules(OFF_Id, 0, id);
         }

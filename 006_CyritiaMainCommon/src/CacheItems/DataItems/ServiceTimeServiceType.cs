@@ -52,20 +52,20 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Zero parent and id return every row for the office.
             return cacheDataSource.GetServiceTimeServiceTypes(OFF_Id, 0, 0);
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // The parent key is parsed as a plain integer, not through the key helpers the other
             // items use; text that is not a number becomes zero.
             int _parentId = Util.IntegerOrZero(parentKey);
             return cacheDataSource.GetServiceTimeServiceTypes(OFF_Id, _parentId, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetServiceTimeServiceTypes(OFF_Id, 0, id);
         }

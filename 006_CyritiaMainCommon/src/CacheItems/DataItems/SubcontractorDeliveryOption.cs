@@ -50,18 +50,18 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Zero parent and id select all rows for the office.
             return cacheDataSource.GetSubcontractorDeliveryOptions(OFF_Id, 0, 0);
         }
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // A single subcontractor id is taken from the key.
             int _parentId = Util.GetIdFromKey(parentKey);
             return cacheDataSource.GetSubcontractorDeliveryOptions(OFF_Id, _parentId, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetSubcontractorDeliveryOptions(OFF_Id, 0, id);
         }

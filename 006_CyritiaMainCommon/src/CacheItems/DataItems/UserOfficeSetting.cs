@@ -225,7 +225,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 		/// Returns the settings that match the office and the optional parent and id lists, and
 		/// lets the data source decide how those filters apply.
 		/// </summary>
-		public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
+		public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
 		{
 			return cacheDataSource.GetUserOfficeSettings(OFF_Id, parentIds, ids);
 		}
@@ -337,18 +337,18 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 		}
 
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			// A 0 parent and a 0 id are passed as the "no filter" values for this query.
 			return cacheDataSource.GetVehicleCapacities(OFF_Id, 0, 0);
 		}
-		public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			// The parent filter is 0 here, so only the id narrows the result.
 			return cacheDataSource.GetVehicleCapacities(OFF_Id, 0, id);
 		}
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 		{
 			// A parent key that is not an integer becomes 0. That is the same value GetAll(OFF_Id)
 			// passes, so a bad key may return capacities for all vehicles and not none.
@@ -412,16 +412,16 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 		}
 
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetVehicleDeliveryOptions(OFF_Id, 0, 0);
 		}
-		public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetVehicleDeliveryOptions(OFF_Id, 0, id);
 		}
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 		{
 			// A non-numeric parent key becomes 0, the same value used by the unfiltered GetAll.
 			int parentId = Utility.Util.IntegerOrZero(parentKey);
@@ -488,16 +488,16 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 		}
 
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetVehicleTypeCapacities(OFF_Id, 0, 0);
 		}
-		public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetVehicleTypeCapacities(OFF_Id, 0, id);
 		}
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 		{
 			// An unparsable parent key becomes 0, which matches the "all parents" query.
 			int parentId = Utility.Util.IntegerOrZero(parentKey);
@@ -555,16 +555,16 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 		}
 
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetVehicleTypeDeliveryOptions(OFF_Id, 0, 0);
 		}
-		public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetVehicleTypeDeliveryOptions(OFF_Id, 0, id);
 		}
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 		{
 			// An unparsable parent key becomes 0, which matches the "all parents" query.
 			int parentId = Utility.Util.IntegerOrZero(parentKey);
@@ -640,13 +640,13 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 			private set { if (_WRR_ExactValue != value) { _WRR_ExactValue = value; this.OnPropertyChanged(nameof(WRR_ExactValue)); } }
 		}
 
-		public override System.Data.DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			// Both filters are null, so every rule of every rule set for the office is returned.
 			return cacheDataSource.GetRoundingRuleSetsRules(OFF_Id, null, null);
 		}
 
-		public override System.Data.DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			// The single id is wrapped into a list because the rules query filters by a list of
 			// ids. The null parent filter means the lookup is not limited to one rule set.

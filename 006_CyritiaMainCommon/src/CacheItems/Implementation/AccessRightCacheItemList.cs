@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems.DataItems;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;

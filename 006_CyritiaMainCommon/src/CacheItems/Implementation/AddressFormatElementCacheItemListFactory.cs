@@ -1,5 +1,4 @@
 using System;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.Data;

@@ -1,7 +1,6 @@
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;

@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;

@@ -1,5 +1,4 @@
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation
 {

@@ -1,6 +1,5 @@
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using System.Collections.Concurrent;
 using System.Data;

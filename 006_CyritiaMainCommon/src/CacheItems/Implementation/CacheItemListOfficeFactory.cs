@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation

@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.RefreshDataMessage;
 using System;
 using System.Collections.Generic;
 

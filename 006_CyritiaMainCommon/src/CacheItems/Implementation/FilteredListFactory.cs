@@ -1,5 +1,4 @@
 using System;
-using Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation
 {

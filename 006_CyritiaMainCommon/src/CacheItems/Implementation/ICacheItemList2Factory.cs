@@ -1,6 +1,5 @@
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

@@ -1,6 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

@@ -3,7 +3,6 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation
 {

@@ -5,8 +5,6 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Server.Interfaces;
 using NodaTime;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.TableDataPackets;
-using Cyritia.Main.Model.TableDataPackets.BulkData.ReceiveAndSend;
 using Cyritia.Main.Utility;
 using WeakEvent;
 
@@ -61,7 +59,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
 
         public abstract void Load(M model);
 
-        public abstract List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids);
+        public abstract List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids);
         
         public int OFF_Id
         {

@@ -4,11 +4,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
-using Cyritia.Main.Common.CacheItems.ImplementationV2.SelectableItem;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Exchange.Client;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using MTypes = Cyritia.Main.Model.Cache.ResultContainer;
 

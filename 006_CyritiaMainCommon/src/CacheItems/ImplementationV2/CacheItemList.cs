@@ -2,7 +2,6 @@ using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using static Cyritia.Main.Model.Cache.ResultContainer;
 

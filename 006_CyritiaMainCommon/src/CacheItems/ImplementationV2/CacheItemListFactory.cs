@@ -1,6 +1,5 @@
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Server.Interfaces;
 using static Cyritia.Main.Model.Cache.ResultContainer;
 

@@ -4,9 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Common.CacheItems.ImplementationV2.SelectableItem;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using MTypes = Cyritia.Main.Model.Cache.ResultContainer;
 

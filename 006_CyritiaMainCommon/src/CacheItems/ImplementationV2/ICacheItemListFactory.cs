@@ -1,6 +1,5 @@
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Cache;
 using static Cyritia.Main.Model.MessageDecoder;
 

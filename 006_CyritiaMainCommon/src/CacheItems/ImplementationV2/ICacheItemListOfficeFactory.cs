@@ -1,6 +1,5 @@
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.RefreshDataMessage;
 using static Cyritia.Main.Model.MessageDecoder;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2

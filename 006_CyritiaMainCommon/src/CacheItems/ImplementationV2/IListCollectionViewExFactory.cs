@@ -1,4 +1,3 @@
-using Cyritia.Main.Utility.Collections;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2
 {

@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 

@@ -1039,7 +1039,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// compiler picks the GetAccountingRules overload that takes a List&lt;int&gt;; a bare null
         /// could match more than one overload. A null list stands for "no id filter".
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetAccountingRules(OFF_Id, (List<int>)null);
         }
@@ -1049,7 +1049,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// data-source call as GetAll. The returned DataSet holds the matching rows, and Load is
         /// meant to be called per row.
         /// </summary>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetAccountingRules(OFF_Id, Util.GetIdListFromId(id));
         }

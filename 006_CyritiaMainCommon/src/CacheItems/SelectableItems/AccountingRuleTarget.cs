@@ -40,12 +40,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// Passing null for the id list asks the server cache for every row of the office.
 		/// </summary>
-		public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetAccountingRuleTargets(OFF_Id, null);
 		}
 
-		public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetAccountingRuleTargets(OFF_Id, Util.GetIdListFromId(id));
 		}

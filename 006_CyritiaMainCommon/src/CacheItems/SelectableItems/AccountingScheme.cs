@@ -152,12 +152,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// Null id list requests all schemes of the office; GetSingle wraps one id into a list
 		/// instead.
 		/// </summary>
-		public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetAccountingSchemes(OFF_Id, null);
 		}
 
-		public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetAccountingSchemes(OFF_Id, Util.GetIdListFromId(id));
 		}

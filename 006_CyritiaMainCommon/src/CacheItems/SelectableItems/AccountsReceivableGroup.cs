@@ -164,7 +164,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// Only ids narrows the request; parentIds is ignored.
 		/// </summary>
-		public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+		public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 		{
 			return cacheDataSource.GetAccountsReceivableGroups(OFF_Id, ids);
 		}

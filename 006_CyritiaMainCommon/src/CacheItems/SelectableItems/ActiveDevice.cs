@@ -223,7 +223,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// parentIds is ignored; ids limits the devices returned for the office.
 		/// </summary>
-		public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+		public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 		{
 			return cacheDataSource.GetActiveDevices(OFF_Id, ids);
 		}

@@ -39,7 +39,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// parentIds is not used; ids narrows the result, presumably all rows when empty or null.
 		/// </summary>
-		public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+		public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 		{
 			return cacheDataSource.GetAddressChainTimeSettings(OFF_Id, ids);
 		}

@@ -66,12 +66,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// Null id list fetches all countries of the office.
 		/// </summary>
-		public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetAddressCountries(OFF_Id, null);
 		}
 
-		public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetAddressCountries(OFF_Id, Util.GetIdListFromId(id));
 		}

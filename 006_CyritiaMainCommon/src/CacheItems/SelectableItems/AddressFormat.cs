@@ -39,12 +39,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// This source takes a single id rather than a list; 0 is passed to request every format.
 		/// </summary>
-		public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetAddressFormats(OFF_Id,0);
 		}
 
-		public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetAddressFormats(OFF_Id, id);
 		}

@@ -38,12 +38,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 		/// <summary>
 		/// Single-id source; 0 is passed to request every type.
 		/// </summary>
-		public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+		public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 		{
 			return cacheDataSource.GetAddressTypes(OFF_Id,0);
 		}
 
-		public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+		public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 		{
 			return cacheDataSource.GetAddressTypes(OFF_Id, id);
 		}

@@ -134,7 +134,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 			}
 		}
 
-		public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+		public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 		{
 			return cacheDataSource.GetApplicationUsers(OFF_Id, ids);
 		}

@@ -40,13 +40,13 @@ public class AutoDispatchCostCalculationMethod : SelectableItem
         }
     }
 
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         // Passing 0 as the id asks the cache for every method of the office, not for a single one.
         return cacheDataSource.GetAutoDispatchCostCalculationMethods(OFF_Id, 0);
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetAutoDispatchCostCalculationMethods(OFF_Id, id);
     }

@@ -113,7 +113,7 @@ public class BankAccount : CacheItem<Model.Cache.BankAccount>
     /// <param name="OFF_Id">Off_Id för kontor som cachad data ska hämtas för.</param>
     /// <param name="parentIds">Id för förälder-raden i cachen som aktuell rad ska hämtas för.</param>
     /// <returns>Model med efterfrågad, cachad, data.</returns>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
     {
         // parentIds is ignored; accounts are looked up only by office and ids.
         return cacheDataSource.GetBankAccounts(OFF_Id, ids);

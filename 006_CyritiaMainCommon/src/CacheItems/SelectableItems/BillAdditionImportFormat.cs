@@ -47,7 +47,7 @@ public class BillAdditionImportFormat : CacheItem<Model.Cache.BillAdditionImport
     /// <param name="OFF_Id">Off_Id för kontor som cachad data ska hämtas för.</param>
     /// <param name="parentIds">Id för förälder-raden i cachen som aktuell rad ska hämtas för.</param>
     /// <returns>Model med efterfrågad, cachad, data.</returns>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
     {
         // parentIds is ignored; formats are looked up by office and ids.
         return cacheDataSource.GetBillAdditionImportFormats(OFF_Id, ids);

@@ -115,7 +115,7 @@ public class BinaryDataProgram : CacheItem<Model.Cache.BinaryDataProgram>
     /// <param name="OFF_Id">Off_Id för kontor som cachad data ska hämtas för.</param>
     /// <param name="parentIds">Id för förälder-raden i cachen som aktuell rad ska hämtas för.</param>
     /// <returns>Model med efterfrågad, cachad, data.</returns>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds,
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds,
         List<int> ids)
     {
         // The office id is passed to the cache, while parentIds is not used.

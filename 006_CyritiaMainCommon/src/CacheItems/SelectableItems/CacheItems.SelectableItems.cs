@@ -2,30 +2,15 @@ using Newtonsoft.Json;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.SelectableItems.ImplementationV2.ViewModel.Selectables;
-using Cyritia.Main.Common.OrderModifiersFolder;
-using Cyritia.Main.Common.Selectable;
-using Cyritia.Main.Common.ViewModels;
-using Cyritia.Main.Common.ViewModels.CommandViewModels;
-using Cyritia.Main.Common.ViewModels.ObjectViewModels;
 using Cyritia.Main.GisProvider.Interfaces;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Api;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.ExternalOrders;
-using Cyritia.Main.Model.Messages;
-using Cyritia.Main.Model.OrderModifiers;
-using Cyritia.Main.Model.OrderModifiers.BookingTelling;
-using Cyritia.Main.Model.OrderModifiers.EstimatedTimeOfArrival;
-using Cyritia.Main.Model.OrderModifiers.Route;
-using Cyritia.Main.Model.SMS;
-using Cyritia.Main.Model.Voip;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
 using System.Data;
 using System.Linq.Expressions;
 using static Cyritia.Main.Common.CacheItems.Implementation.SelectableItem;
-using Cyritia.Main.FileStorage.Retriever.Core.Api.ExternalPartners;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems
 {
@@ -141,7 +126,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// The parentIds argument is not used for this type. Only the office id and the requested
         /// ids reach the cache source.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetSupplierBillIntervals(OFF_Id, ids);
         }
@@ -309,7 +294,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// The parentIds argument is not used. The lookup depends only on the office and the ids.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetSupplierBillPeriods(OFF_Id, ids);
         }
@@ -426,7 +411,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// The parentIds argument is not used for period types.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetSupplierBillPeriodTypes(OFF_Id, ids);
         }
@@ -494,14 +479,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 is what separates the all-rows request from GetSingle, which passes the
             // real id. A record with id 0 therefore can't be fetched on its own through GetSingle.
             return cacheDataSource.GetSupplierBillSummaryExports(OFF_Id, id: 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetSupplierBillSummaryExports(OFF_Id, id);
         }
@@ -1016,7 +1001,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// The parentIds argument is not used. The system rows are requested by office and ids.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetSystems(OFF_Id, ids);
         }

@@ -54,13 +54,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Passing zero for both parent and id asks the cache for every setting of the office.
             return cacheDataSource.GetConsignmentTypeAutoConsignmentColumnControlSettings(OFF_Id, 0, 0);
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // A non-numeric parent key becomes zero, which fetches the same rows as the unfiltered
             // overload.
@@ -68,7 +68,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             return cacheDataSource.GetConsignmentTypeAutoConsignmentColumnControlSettings(OFF_Id, parentId, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetConsignmentTypeAutoConsignmentColumnControlSettings(OFF_Id, 0, id);
         }

@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
@@ -84,7 +83,7 @@ public class DamageEvent : CacheItem<Model.Cache.DamageEvent>
     /// <summary>
     /// Only OFF_Id and ids are passed to the cache; parentIds are ignored for this item.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDamageEvents(OFF_Id, ids);
     }

@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
@@ -45,13 +44,13 @@ public class DamageEventReason : SelectableItem
         private set { if (_DER_Changed != value) { _DER_Changed = value; OnPropertyChanged("DER_Changed"); } }
     }
 
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         // Passing id 0 to the cache call requests every link for the office.
         return cacheDataSource.GetDamageEventReasons(OFF_Id, 0);
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetDamageEventReasons(OFF_Id, id);
     }

@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
@@ -74,7 +73,7 @@ public class DamageReason : CacheItem<Model.Cache.DamageReason>
     /// <summary>
     /// parentIds are not forwarded; the result depends only on office and ids.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDamageReasons(OFF_Id, ids);
     }

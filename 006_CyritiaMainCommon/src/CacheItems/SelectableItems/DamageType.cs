@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
@@ -104,7 +103,7 @@ public class DamageType : CacheItem<Model.Cache.DamageType>
     /// <summary>
     /// parentIds are ignored; only office and ids select rows.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDamageTypes(OFF_Id, ids);
     }

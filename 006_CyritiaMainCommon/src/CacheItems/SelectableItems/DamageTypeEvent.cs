@@ -2,7 +2,6 @@ using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
@@ -42,7 +41,7 @@ public class DamageTypeEvent : CacheItem<Model.Cache.DamageTypeEvent>
         private set { if (_model.DTE_Changed != value) { _model.DTE_Changed = value; OnPropertyChanged(nameof(DTE_Changed)); } }
     }
 
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDamageTypeEvents(OFF_Id, ids);
     }

@@ -3,7 +3,6 @@ using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
@@ -85,7 +84,7 @@ public class DangerousGoodsColumnControl : CacheItem<Model.Cache.DangerousGoodsC
         private set { if (_model.DCC_Visible != value) { _model.DCC_Visible = value; OnPropertyChanged(nameof(DCC_Visible)); } }
     }
 
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDangerousGoodsColumnControls(OFF_Id, ids);
     }

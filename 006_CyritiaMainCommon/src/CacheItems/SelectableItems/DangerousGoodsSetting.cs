@@ -2,7 +2,6 @@ using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
@@ -46,7 +45,7 @@ public class DangerousGoodsSetting : CacheItem<Model.Cache.DangerousGoodsSetting
         private set { if (Active != value) { Active = value; OnPropertyChanged("DGS_Active"); } }
     }
 
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDangerousGoodsSettings(OFF_Id, ids);
     }

@@ -1,7 +1,6 @@
 using CommunityToolkit.Mvvm.Messaging;
 using Microsoft.Extensions.Logging;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
@@ -42,7 +41,7 @@ public class DateInterval : SelectableItem
 	/// Ids 1 to 9 are fixed and other code can select by them, so do not reorder or renumber. Names
 	/// come from terminology and follow the current language.
 	/// </summary>
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		DataTable dt = new();
 		DataSet tmpDataSet = new();
@@ -72,7 +71,7 @@ public class DateInterval : SelectableItem
 	/// <summary>
 	/// Always returns a DataSet with no tables; single lookup by id is not supported for this item.
 	/// </summary>
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		DataSet tmpDataSet = new();
 

@@ -1,9 +1,7 @@
 using Microsoft.Extensions.Logging;
 using Microsoft.Maui.Graphics.Text;
-using Cyritia.Main.Common.CacheItems.Helpers;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.ResourcesTerminology;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
@@ -43,7 +41,7 @@ public class DeliveryCreateType: CacheItem<Model.Cache.DeliveryCreateType>
     /// <summary>
     /// parentIds are accepted but not passed to the cache call.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource
         , int OFF_Id
         , List<int> parentIds
         , List<int>? ids)

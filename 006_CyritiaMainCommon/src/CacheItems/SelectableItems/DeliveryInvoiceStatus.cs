@@ -25,7 +25,7 @@ public class DeliveryInvoiceStatus : CacheItem<Model.Cache.DeliveryInvoiceStatus
     /// <summary>
     /// The cache method name is spelled with a double s; parentIds are ignored.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int>? ids)
     {
         return cacheDataSource.GetDeliveryInvoiceStatuss(OFF_Id, ids);
     }

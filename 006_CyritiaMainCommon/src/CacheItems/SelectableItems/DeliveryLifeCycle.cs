@@ -192,7 +192,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
 		/// <summary>
 		/// parentIds is ignored. Rows are fetched per office, limited to the given ids.
 		/// </summary>
-		public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) {
+		public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) {
             return cacheDataSource.GetDeliveryLifeCycles(OFF_Id, ids);
         }
 

@@ -208,7 +208,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
         /// <summary>
         /// parentIds is ignored. Options are fetched per office, limited to ids.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) {
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) {
             return cacheDataSource.GetDeliveryOptions(OFF_Id, ids);
         }
 

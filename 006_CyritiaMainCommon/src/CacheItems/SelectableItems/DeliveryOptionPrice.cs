@@ -68,11 +68,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
         /// Passes 0 as the id, where GetSingle passes the requested one, still scoped to the
         /// office.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) {
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) {
             return cacheDataSource.GetDeliveryOptionPrices(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) {
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) {
             return cacheDataSource.GetDeliveryOptionPrices(OFF_Id, id);
         }
 

@@ -119,11 +119,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
         /// <summary>
         /// Not office-scoped: OFF_Id is ignored here and in GetSingle, and Load never sets it.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) {
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) {
             return cacheDataSource.GetOrderDesignShipmentProperties(0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) {
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) {
             return cacheDataSource.GetOrderDesignShipmentProperties(id);
         }
 

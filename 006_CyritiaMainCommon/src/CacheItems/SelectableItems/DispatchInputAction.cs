@@ -31,11 +31,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
         /// <summary>
         /// Like DesignShipmentProperty, the data ignores OFF_Id, and Load leaves OFF_Id untouched.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) {
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) {
             return cacheDataSource.GetDispatchInputActions(0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) {
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) {
             return cacheDataSource.GetDispatchInputActions(id);
         }
 

@@ -64,7 +64,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
         /// <summary>
         /// parentIds is ignored. Statuses are fetched per office, filtered by ids.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) {
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) {
             return cacheDataSource.GetDriverMessageStatuss(OFF_Id, ids);
         }
 

@@ -9,13 +9,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 /// </summary>
 public class EmissionClass : Implementation.SelectableItem
 {
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         // An id of 0 asks for every class; GetSingle passes a real id instead.
         return cacheDataSource.GetEmissionClasses(OFF_Id, 0);
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetEmissionClasses(OFF_Id, id);
     }

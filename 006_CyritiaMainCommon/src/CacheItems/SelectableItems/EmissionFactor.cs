@@ -68,7 +68,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Unlike the other items here, this passes parentIds through, so the results can be
         /// filtered by parent.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetEmissionFactors(OFF_Id, parentIds, ids);
         }

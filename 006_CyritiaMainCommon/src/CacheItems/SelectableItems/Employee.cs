@@ -379,7 +379,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             }
         }
 
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetEmployees(OFF_Id, ids);
         }

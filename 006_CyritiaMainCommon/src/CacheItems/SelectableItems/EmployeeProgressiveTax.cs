@@ -33,7 +33,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Both parentIds and ids are passed on, so a caller can load all brackets for a set of
         /// employees or only specific ones.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetEmployeeProgressiveTaxes(OFF_Id, parentIds, ids);
         }

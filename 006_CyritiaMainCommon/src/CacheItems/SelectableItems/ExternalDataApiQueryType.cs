@@ -19,7 +19,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region ICache methods
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             // parentIds is not forwarded, because query types have no parent and are filtered only
             // by office and ids.

@@ -18,14 +18,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region ICache methods
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 asks the source for every row of the office. GetSingle passes the real id
             // to the same call.
             return cacheDataSource.GetExternalDataConverterFileTypes(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetExternalDataConverterFileTypes(OFF_Id, id);
         }

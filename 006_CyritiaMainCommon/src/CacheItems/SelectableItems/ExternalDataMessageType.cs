@@ -18,12 +18,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region ICache methods
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetExternalDataMessageTypes(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetExternalDataMessageTypes(OFF_Id, id);
         }

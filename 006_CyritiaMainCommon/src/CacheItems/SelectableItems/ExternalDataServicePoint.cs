@@ -18,14 +18,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region ICache methods
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // The source method has a singular name but, like the others, returns every row when
             // the id is 0.
             return cacheDataSource.GetExternalDataServicePoint(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetExternalDataServicePoint(OFF_Id, id);
         }

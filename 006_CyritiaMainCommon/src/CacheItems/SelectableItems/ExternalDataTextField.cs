@@ -18,14 +18,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region ICache methods
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 selects all text fields of the office, and GetSingle passes a specific
             // id.
             return cacheDataSource.GetExternalDataTextFields(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetExternalDataTextFields(OFF_Id, id);
         }

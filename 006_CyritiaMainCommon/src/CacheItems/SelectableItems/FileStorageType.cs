@@ -1,9 +1,5 @@
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.Interfaces;
-using Cyritia.Main.Common.Translators;
-using Cyritia.Main.Message.Server.Library.Modules.WebElectronicInvoice;
-using Cyritia.Main.Message.Server.Library.Translators;
 using Cyritia.Main.Model.Cache;
 using Container = Microsoft.Extensions.DependencyInjection.ServiceCollection;
 

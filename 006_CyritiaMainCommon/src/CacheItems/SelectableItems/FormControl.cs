@@ -1,8 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.Interfaces;
-using Cyritia.Main.Message.Server.Library.Translators;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems
 {

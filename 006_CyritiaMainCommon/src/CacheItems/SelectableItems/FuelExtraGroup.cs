@@ -4,9 +4,6 @@ using NodaTime;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.Interfaces;
-using Cyritia.Main.Common.Utils;
-using Cyritia.Main.Message.Server.Library.Translators;
 using System.Data;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems

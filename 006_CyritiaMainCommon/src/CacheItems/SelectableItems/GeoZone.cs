@@ -2,8 +2,6 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Maui.Graphics;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.Interfaces;
-using Cyritia.Main.Message.Server.Library.Translators;
 using Cyritia.Main.Model;
 using Color = Microsoft.Maui.Graphics.Color;
 

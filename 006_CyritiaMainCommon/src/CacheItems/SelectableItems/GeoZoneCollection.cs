@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.CacheItems.Attributes;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
@@ -123,7 +122,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// parentIds is ignored. An empty or null ids list is passed on as it stands, so what it
         /// returns is up to GetGeoZoneCollections.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetGeoZoneCollections(OFF_Id, ids);
         }

@@ -1,5 +1,4 @@
 using System.Data;
-using Cyritia.Main.Common.CacheItems.Attributes;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
@@ -155,8 +154,8 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// An id of 0 asks GetGeoZoneZipCodes for every row of the office. GetSingle passes a real
         /// id to the same call.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)  => cacheDataSource.GetGeoZoneZipCodes(OFF_Id, 0);
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetGeoZoneZipCodes(OFF_Id, id);
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)  => cacheDataSource.GetGeoZoneZipCodes(OFF_Id, 0);
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetGeoZoneZipCodes(OFF_Id, id);
 
         /// <summary>
         /// The direct (int) casts throw if a column holds DBNull or another numeric type. Only the

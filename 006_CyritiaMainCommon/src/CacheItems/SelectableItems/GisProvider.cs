@@ -147,7 +147,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// parentIds is ignored. ids is passed on unchanged, so filtering is up to GetGISProviders.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetGISProviders(OFF_Id, ids);
         }

@@ -1,5 +1,4 @@
 using NodaTime;
-using Cyritia.Main.Common.CacheItems.Attributes;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
@@ -451,7 +450,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// parentIds is ignored. Only OFF_Id and ids reach GetHomeDeliverySettings.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetHomeDeliverySettings(OFF_Id, ids);
         }

@@ -46,7 +46,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// parentIds is ignored. ids goes to GetHomeDeliveryStatuss as given.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetHomeDeliveryStatuss(OFF_Id, ids);
         }

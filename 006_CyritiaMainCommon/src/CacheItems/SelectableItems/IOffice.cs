@@ -6,8 +6,6 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Culture;
-using Cyritia.Main.Utility.Domain;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 
@@ -379,12 +377,12 @@ public interface IOffice : ICacheItemInterface
     /// <summary>
     /// Returns every row for the given office, read through the supplied cache source.
     /// </summary>
-    public DataSet GetAll(ICache cacheDataSource, int OFF_Id);
+    public DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id);
 
     /// <summary>
     /// Returns the single row matching id within the given office.
     /// </summary>
-    public DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id);
+    public DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id);
 
     /// <summary>
     /// Fills this item's properties from one row. The row needs the columns the properties read.

@@ -1,8 +1,6 @@
 using System;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.Database;
-using Cyritia.Main.Utility.Culture;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 

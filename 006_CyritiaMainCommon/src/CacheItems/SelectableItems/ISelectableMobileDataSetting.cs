@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.Database;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Culture;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 
@@ -21,9 +19,9 @@ public interface ISelectableMobileDataSetting : ICacheItemInterface
     /// </summary>
     public string MSE_Value { get; }
 
-    public DataSet GetAll(ICache cacheDataSource, int OFF_Id);
+    public DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id);
 
-    public DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id);
+    public DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id);
 
     public void Load(DataRow dr);
 }

@@ -62,11 +62,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Passing 0 as the id asks the cache for every element of the office; GetSingle passes a
         /// real id to the same call.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetInternetOrderElements(OFF_Id, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetInternetOrderElements(OFF_Id, id);
         }

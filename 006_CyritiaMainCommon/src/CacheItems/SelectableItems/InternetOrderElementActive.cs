@@ -67,11 +67,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// An id of 0 asks for all rows of the office; GetSingle reuses the same call with a
         /// specific id.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetInternetOrderElementActives(OFF_Id, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetInternetOrderElementActives(OFF_Id, id);
         }

@@ -89,11 +89,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// An id of 0 returns every search column control of the office, while GetSingle narrows
         /// the same call to one id.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetInternetOrderSearchColumnControls(OFF_Id, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetInternetOrderSearchColumnControls(OFF_Id, id);
         }

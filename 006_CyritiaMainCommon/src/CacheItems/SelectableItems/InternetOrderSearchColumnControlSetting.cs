@@ -67,11 +67,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// An id of 0 loads all settings of the office; GetSingle passes one setting id to the same
         /// call.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetInternetOrderSearchColumnControlSettings(OFF_Id, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetInternetOrderSearchColumnControlSettings(OFF_Id, id);
         }

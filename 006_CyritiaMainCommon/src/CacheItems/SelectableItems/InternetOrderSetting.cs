@@ -2183,7 +2183,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// parentIds is not used here. Only the office id and the requested ids are passed on to
         /// the cache source.
         /// </summary>
-        public override List<Model.Cache.ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, 
+        public override List<Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, 
             List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetInternetOrderSettings(OFF_Id, ids);

@@ -42,12 +42,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         #endregion Properties
 
         #region Methods
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 asks for every method of the office, GetSingle passes the real id.
             return cacheDataSource.GetInvoiceAttachmentMethods(OFF_Id, 0);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetInvoiceAttachmentMethods(OFF_Id, id);
         }

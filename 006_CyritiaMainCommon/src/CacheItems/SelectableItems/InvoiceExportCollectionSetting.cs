@@ -70,7 +70,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Fetches the collection settings for one office via the cache service, with optional ids
         /// passed through unchanged.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetInvoiceExportCollectionSettings(OFF_Id, ids);
         }

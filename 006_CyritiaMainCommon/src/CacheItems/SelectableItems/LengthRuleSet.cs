@@ -42,7 +42,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region CRUD
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetLengthRuleSets(OFF_Id, ids);
         }

@@ -31,12 +31,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Passing id 0 asks the data source for every message type in the office.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetMessageTypes(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetMessageTypes(OFF_Id, id);
         }

@@ -29,12 +29,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Id 0 requests all settings of the office; GetSingle passes the real id.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetMobileDataSettings(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetMobileDataSettings(OFF_Id, id);
         }

@@ -37,12 +37,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Id 0 means all device types of the office; GetSingle reuses the same call with a
         /// specific id.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetMobileDeviceTypes(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetMobileDeviceTypes(OFF_Id, id);
         }

@@ -1,8 +1,6 @@
 using NodaTime;
-using Cyritia.Main.Common.DataManagers;
 using System.Collections.Generic;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Enum;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 
@@ -55,7 +53,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
                     return base.Name;
             }
         }
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             // Passes parentIds through, so selections can be fetched per preference.
             return cacheDataSource.GetNotificationPreferenceSelections(OFF_Id, parentIds, ids);

@@ -1,8 +1,6 @@
 using NodaTime;
-using Cyritia.Main.Common.DataManagers;
 using System.Collections.Generic;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Enum;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 
@@ -21,7 +19,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Receivers are fetched by id only; parentIds is ignored.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetNotificationReceivers(OFF_Id, ids);
         }

@@ -1,8 +1,6 @@
 using System.Data;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.DataManagers;
-using Cyritia.Main.Model.Enum;
 using Cyritia.Main.Server.Interfaces;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems
@@ -26,15 +24,15 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// An id of 0 is passed to request every notification type for the office.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
             { return cacheDataSource.GetNotificationTypes(OFF_Id, 0); }
         /// <summary>
         /// Types have no parent, so the parent-keyed overload returns null; callers must handle
         /// that.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
             { return null; }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
             { return cacheDataSource.GetNotificationTypes(OFF_Id, id); }
 
         /// <summary>

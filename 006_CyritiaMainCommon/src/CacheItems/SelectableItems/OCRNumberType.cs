@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using NodaTime;
-using Cyritia.Main.Common.DataManagers;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Enum;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 
@@ -21,7 +19,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// OCR number types are fetched by office and id; parentIds is ignored.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetOCRNumberTypes(OFF_Id, ids);
         }

@@ -2,7 +2,6 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Orders.ObjectSchedule;
 using NodaTime;
 using System;
 using System.Collections.Concurrent;

@@ -184,7 +184,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Fetch all rows from the database.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // GetAll and GetSingle use the same data source call. GetAll passes 0 where GetSingle
             // passes the requested id, so the two differ only in that argument.
@@ -194,7 +194,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Fetch a single id from the database.
         /// </summary>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // The result is a DataSet. Picking the row to hand to Load is left to the caller.
             return cacheDataSource.GetOrderAgreements(OFF_Id, id);

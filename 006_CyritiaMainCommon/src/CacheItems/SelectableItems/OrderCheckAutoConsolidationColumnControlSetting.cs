@@ -115,18 +115,18 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region Protected virtual implementation
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id);
         }
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // A parent key that is not a whole number becomes 0, so the lookup asks for order
             // check type 0 rather than failing.
             var OCT_Id = Utility.Util.IntegerOrZero(parentKey);
             return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id, OCT_Id);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // Passed by name so the id is not taken as the order check type argument of the
             // overload above.

@@ -245,13 +245,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region Protected virtual implementation
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // The check type is cast to int because the cache lookup takes the numeric type id;
             // changing the enum values changes which rows are returned.
             return cacheDataSource.GetOrderCheckColumnControls(OFF_Id, (int)OCY_Id);
         }
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // Filtered by office and check type as well as id, so an id belonging to another type
             // returns no row.

@@ -1178,7 +1178,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
     /// <param name="parentIds">The parent identifiers.</param>
     /// <param name="ids">The identifiers.</param>
     /// <returns></returns>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds
         , List<int> ids)
     {
         // The lookup is scoped by OFF_Id and narrowed to the requested ids. Each returned

@@ -628,7 +628,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Retrieves order consolidation type data for the given OFF_Id.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, Int32 OFF_Id, List<Int32> parentIds, List<Int32> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, Int32 OFF_Id, List<Int32> parentIds, List<Int32> ids)
         {
             // Only OFF_Id and ids are passed on, so parentIds has no effect on which consolidation
             // types come back.

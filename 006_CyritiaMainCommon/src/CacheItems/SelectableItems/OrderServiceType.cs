@@ -152,7 +152,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Retrieves order service type data for the given OFF_Id.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, Int32 OFF_Id, List<Int32> parentIds, List<Int32> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, Int32 OFF_Id, List<Int32> parentIds, List<Int32> ids)
         {
             // Only OFF_Id and ids reach the cache source, so parentIds does not narrow the service
             // types returned.

@@ -558,7 +558,7 @@ public class PodType : CacheItem<Model.Cache.PodType>
 	/// Proof-of-delivery types are fetched per office and optionally filtered by id. parentIds is
 	/// ignored here, so sub-types are found through SubPodTypes instead.
 	/// </summary>
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetProofOfDeliveryTypes(OFF_Id, ids);
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetProofOfDeliveryTypes(OFF_Id, ids);
 
 	/// <summary>
 	/// Copies every field through the notifying setters. OFF_Id is set first so the navigation

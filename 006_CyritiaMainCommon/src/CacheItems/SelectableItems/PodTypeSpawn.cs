@@ -35,7 +35,7 @@ public class PodTypeSpawn : CacheItem<Model.Cache.PodTypeSpawn>
 		}
 	}
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPodTypeSpawns(OFF_Id, ids);
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPodTypeSpawns(OFF_Id, ids);
 
     /// <summary>
     /// The office id is set before the id and name so that the item is keyed correctly when it is

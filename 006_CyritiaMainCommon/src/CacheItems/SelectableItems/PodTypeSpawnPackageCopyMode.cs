@@ -35,7 +35,7 @@ public class PodTypeSpawnPackageCopyMode : CacheItem<Model.Cache.PodTypeSpawnPac
 		}
 	}
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPodTypeSpawnPackageCopyModes(OFF_Id, ids);
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPodTypeSpawnPackageCopyModes(OFF_Id, ids);
 
     /// <summary>
     /// Only the office, id and name are kept. Everything else in the model is ignored by this item.

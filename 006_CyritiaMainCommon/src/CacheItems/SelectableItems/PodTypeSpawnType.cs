@@ -163,7 +163,7 @@ public class PodTypeSpawnType : CacheItem<Model.Cache.PodTypeSpawnType>
 	/// Unlike the flat lookups, this one passes parentIds through, so the rules can be loaded for
 	/// specific proof-of-delivery types.
 	/// </summary>
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPodTypeSpawnTypes(OFF_Id, parentIds, ids);
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPodTypeSpawnTypes(OFF_Id, parentIds, ids);
 
     /// <summary>
     /// POX_POT_Id maps to the base ParentId, which ties each rule to its proof-of-delivery type.

@@ -79,9 +79,9 @@ public class PriceAccountingGroup : SelectableItem
 	/// An id of 0 asks the server for every group of the office. GetSingle passes a real id
 	/// instead.
 	/// </summary>
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceAccountingGroups(OFF_Id, 0);
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceAccountingGroups(OFF_Id, 0);
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceAccountingGroups(OFF_Id, id);
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceAccountingGroups(OFF_Id, id);
 
     /// <summary>
     /// Uses direct casts, so a DBNull or a column type mismatch in the row throws instead of

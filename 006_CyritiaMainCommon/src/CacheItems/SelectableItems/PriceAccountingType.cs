@@ -50,9 +50,9 @@ public class PriceAccountingType : SelectableItem
 	/// An id of 0 returns all types for the office. GetSingle uses the same call with a specific
 	/// id.
 	/// </summary>
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceAccountingTypes(OFF_Id, 0);
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceAccountingTypes(OFF_Id, 0);
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceAccountingTypes(OFF_Id, id);
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceAccountingTypes(OFF_Id, id);
 
     /// <summary>
     /// Direct casts mean that DBNull or a mismatched column type throws while the row is being

@@ -1,5 +1,4 @@
 using System.Data;
-using Cyritia.Main.CacheBuilder.Controllers;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Server.Interfaces;
@@ -161,12 +160,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Id 0 asks the source for every row of the given OFF_Id rather than a single one.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetPriceAddServicePrices(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetPriceAddServicePrices(OFF_Id, id);
         }

@@ -1,4 +1,3 @@
-using Cyritia.Main.CacheBuilder.Controllers;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
@@ -168,7 +167,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// parentIds is ignored here; types are fetched only by OFF_Id and ids.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetPriceAddServiceTypes(OFF_Id, ids);
         }

@@ -200,7 +200,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         }
      
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
            // Unlike the type item, this passes parentIds on, so collections can be fetched per
            // parent.

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using Cyritia.Main.Common.CacheItems.Data;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.ModelItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
@@ -856,7 +855,7 @@ public class PriceCollectionCalculation : CacheItem<Model.Cache.PriceCollectionC
     /// Reads from the cache passed in as cacheDataSource, not from the stored _cache, filtered by
     /// OFF_Id and by the parent and item ids.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
     {
         return cacheDataSource.GetPriceCollectionCalculations(OFF_Id, parentIds, ids);
     }

@@ -133,12 +133,12 @@ public class PriceCountableUnit : SelectableItem
     }
     #endregion
 
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         return cacheDataSource.GetPriceCountableUnits(OFF_Id);
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetPriceCountableUnits(OFF_Id, Util.GetIdListFromId(id));
     }

@@ -35,7 +35,7 @@ public class PriceDimension : CacheItem<Model.Cache.PriceDimension>
     }
     #endregion
 
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
     {
         return cacheDataSource.GetPriceDimensions(OFF_Id, ids);
     }

@@ -245,7 +245,7 @@ public class PriceList : CacheItem<Model.Cache.PriceList>
     }
     #endregion
 
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
     {
         return cacheDataSource.GetPriceLists(OFF_Id, ids);
     }

@@ -34,12 +34,12 @@ public class PricePriceType : SelectableItem
     }
     #endregion
 
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         return cacheDataSource.GetPricePriceTypes(OFF_Id);
     }
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetPricePriceType(OFF_Id, id);
     }

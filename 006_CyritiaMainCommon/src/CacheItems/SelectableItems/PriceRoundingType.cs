@@ -33,7 +33,7 @@ public class PriceRoundingType : CacheItem<Model.Cache.PriceRoundingType>
     }
     #endregion
 
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int>? parentIds, List<int>? ids)
     {
         return cacheDataSource.GetPriceRoundingTypes(OFF_Id, ids);
     }

@@ -2,7 +2,6 @@ using Microsoft.Maui.Graphics;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.ImplementationV2.FilteredList;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;

@@ -527,7 +527,7 @@ public class PriceVehicleType : CacheItem<Model.Cache.PriceVehicleType>
     /// <summary>
     /// Only the ids are passed on. The parent ids are ignored for this type.
     /// </summary>
-    public override List<ResultContainer>? GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPriceVehicleTypes(OFF_Id, ids);
+    public override List<ResultContainer>? GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPriceVehicleTypes(OFF_Id, ids);
 
     /// <summary>
     /// Copies every field from the server model through the property setters, so each changed value

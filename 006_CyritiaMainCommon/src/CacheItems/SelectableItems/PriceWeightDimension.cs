@@ -42,9 +42,9 @@ public class PriceWeightDimension : SelectableItem
     /// <summary>
     /// Id 0 is passed to ask for all weight dimensions of the office.
     /// </summary>
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceWeightDimensions(OFF_Id, 0);
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceWeightDimensions(OFF_Id, 0);
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceWeightDimensions(OFF_Id, id);
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceWeightDimensions(OFF_Id, id);
 
     /// <summary>
     /// Direct casts throw if a column is missing or DBNull, so PWD_Id and PWD_Name must always be

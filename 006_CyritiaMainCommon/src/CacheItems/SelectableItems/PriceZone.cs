@@ -177,7 +177,7 @@ public class PriceZone : CacheItem<Model.Cache.PriceZone>
     /// <summary>
     /// Unlike vehicle types and collections, zones are fetched by parent ids as well as ids.
     /// </summary>
-    public override List<ResultContainer>? GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPriceZones(OFF_Id, parentIds, ids);
+    public override List<ResultContainer>? GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPriceZones(OFF_Id, parentIds, ids);
 
     public override void Load(Model.Cache.PriceZone model)
     {

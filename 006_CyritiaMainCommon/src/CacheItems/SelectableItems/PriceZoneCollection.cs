@@ -175,7 +175,7 @@ public class PriceZoneCollection : CacheItem<Model.Cache.PriceZoneCollection>
     /// <summary>
     /// Only ids are used. Collections are not filtered by parent.
     /// </summary>
-    public override List<ResultContainer>? GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPriceZoneCollections(OFF_Id, ids);
+    public override List<ResultContainer>? GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetPriceZoneCollections(OFF_Id, ids);
 
     public override void Load(Model.Cache.PriceZoneCollection model)
     {

@@ -119,9 +119,9 @@ public class PriceZoneZipCode : SelectableItem
     /// <summary>
     /// Id 0 asks for every zip-code entry of the office.
     /// </summary>
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceZoneZipCodes(OFF_Id, 0);
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id) => cacheDataSource.GetPriceZoneZipCodes(OFF_Id, 0);
 
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceZoneZipCodes(OFF_Id, id);
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id) => cacheDataSource.GetPriceZoneZipCodes(OFF_Id, id);
 
     /// <summary>
     /// The integer columns are cast directly and throw on DBNull. Only the four string columns

@@ -158,7 +158,7 @@ public class Query : CacheItem<Model.Cache.Query>
     /// Only OFF_Id and ids reach the query lookup; parentIds is ignored because queries have no
     /// parent items.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetQueries(OFF_Id, ids);
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids) => cacheDataSource.GetQueries(OFF_Id, ids);
 
     /// <summary>
     /// Copies every field from the cache model through the private setters, so a reload raises

@@ -567,7 +567,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Fetches region rows for the given ids. parentIds is not used because regions have no
         /// parent in this lookup.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetRegions(OFF_Id, ids);
         }

@@ -56,7 +56,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Fetches report object rows for the given ids. parentIds is ignored.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetReportObjects(OFF_Id, ids);
         }

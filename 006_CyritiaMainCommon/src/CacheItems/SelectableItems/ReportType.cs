@@ -64,14 +64,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region Implementation
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 asks GetReportTypes for all types, so 0 cannot be used as a real single
             // id here.
             return cacheDataSource.GetReportTypes(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetReportTypes(OFF_Id, id);
         }

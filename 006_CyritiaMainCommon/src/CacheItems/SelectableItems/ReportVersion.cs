@@ -82,13 +82,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region Implementation
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 requests all versions for the office.
             return cacheDataSource.GetReportVersions(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetReportVersions(OFF_Id, id);
         }

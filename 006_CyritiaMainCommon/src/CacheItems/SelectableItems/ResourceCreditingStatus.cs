@@ -41,13 +41,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region Implementation
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Null asks for all statuses, whereas the older types use 0 for that.
             return cacheDataSource.GetResourceCreditingStatuses(OFF_Id, null);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // The single id is wrapped in a list, because this query takes an id list rather than
             // one id.

@@ -41,13 +41,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         #region Implementation
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Null requests every unit type for the office.
             return cacheDataSource.GetResourceCreditingUnitTypes(OFF_Id, null);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // The single id is wrapped as a one-element list for the list-based query.
             return cacheDataSource.GetResourceCreditingUnitTypes(OFF_Id, Util.GetIdListFromId(id));

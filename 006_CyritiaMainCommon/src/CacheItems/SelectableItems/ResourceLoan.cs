@@ -276,7 +276,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <param name="cacheDataSource">Container of cached data.</param>
         /// <param name="OFF_Id">Contains Office Id</param>
         /// <returns>All data of Resource Loans</returns>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Id 0 asks the server for every loan of the office; GetSingle passes a real id to the
             // same call.
@@ -290,7 +290,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <param name="OFF_Id">Contains Office Id</param>
         /// <param name="id">Contains Id of the Resource Loan.</param>
         /// <returns></returns>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetResourceLoans(OFF_Id, id);
         }

@@ -173,7 +173,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Only the requested ids are fetched; parentIds is not used because these entries hang
         /// directly off the office.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetResourcePriceAccesses(OFF_Id, ids);
         }

@@ -45,7 +45,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <param name="cacheDataSource">Container of cached data.</param>
         /// <param name="OFF_Id">Contains Office Id</param>
         /// <returns></returns>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // Id 0 requests all copy modes of the office, which the server returns ordered by Id.
             return cacheDataSource.GetResourcePriceCopyModes(OFF_Id, 0);
@@ -58,7 +58,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <param name="OFF_Id">Contains Office Id</param>
         /// <param name="id">Contais Id of Resource Price Copy Modes</param>
         /// <returns>property data for Ressource</returns>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetResourcePriceCopyModes(OFF_Id, id);
         }

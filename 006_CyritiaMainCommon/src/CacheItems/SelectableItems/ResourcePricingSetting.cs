@@ -1,5 +1,5 @@
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Model.RefreshDataMessage;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using System.Collections.Generic;
 using System.Data;
 using Cyritia.Main.Server.Interfaces;
@@ -53,12 +53,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             return cacheDataSource.GetResourcePricingSettings(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetResourcePricingSettings(OFF_Id, id);
         }

@@ -49,13 +49,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             private set { if (_SCD_PickupScanPackageWhenAdded != value) { _SCD_PickupScanPackageWhenAdded = value; OnPropertyChanged(nameof(SCD_PickupScanPackageWhenAdded)); } }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             // An id of 0 asks for every element of the office, while GetSingle passes the real id.
             return cacheDataSource.GetShipmentChangeElements(OFF_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             return cacheDataSource.GetShipmentChangeElements(OFF_Id, id);
         }

@@ -44,7 +44,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             private set { if (this._model.SSS_BackColor != value) { this._model.SSS_BackColor = value; OnPropertyChanged(nameof(SSS_BackColor)); } }
         }
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetShipmentSyncStatuss(OFF_Id, ids);
         }

@@ -23,7 +23,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             private set { if (this.Name != value) { this.Name = value; OnPropertyChanged(nameof(STY_Name)); } }
         }
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetShipmentTypes(OFF_Id, ids);
         }

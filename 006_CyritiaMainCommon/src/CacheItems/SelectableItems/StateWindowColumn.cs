@@ -46,7 +46,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             private set { if (this._model.SWC_StringFormat != value) { this._model.SWC_StringFormat = value; OnPropertyChanged(nameof(SWC_StringFormat)); } }
         }
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetStateWindowColumns(OFF_Id, ids);
         }

@@ -38,7 +38,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             private set { if (this._model.SFI_Minutes != value) { this._model.SFI_Minutes = value; OnPropertyChanged(nameof(SFI_Minutes)); } }
         }
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetStateWindowFilters(OFF_Id, ids);
         }

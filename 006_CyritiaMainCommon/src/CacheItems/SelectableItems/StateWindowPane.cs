@@ -50,7 +50,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             private set { if (this.Active != value) { this.Active = value; OnPropertyChanged(nameof(SWP_Active)); } }
         }
 
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetStateWindowPanes(OFF_Id, ids);
         }

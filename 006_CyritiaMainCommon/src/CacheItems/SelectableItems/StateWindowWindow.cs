@@ -592,7 +592,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// The parent ids are ignored. Windows are fetched by office and id alone.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds,
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds,
             List<int> ids)
         {
             return cacheDataSource.GetStateWindowWindows(OFF_Id, ids);

@@ -326,7 +326,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Fetches supplier rows for one office. parentIds is not passed on, and ids is passed
         /// through unchanged.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds = null, List<int> ids = null)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds = null, List<int> ids = null)
         {
             return cacheDataSource.GetSuppliers(OFF_Id, ids);
         }

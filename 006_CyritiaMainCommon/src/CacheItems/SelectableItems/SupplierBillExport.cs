@@ -205,7 +205,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Fetches export settings for one office. parentIds is not passed on.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds = null, List<int> ids = null)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds = null, List<int> ids = null)
         {
             return cacheDataSource.GetSupplierBillExports(OFF_Id, ids);
         }

@@ -188,7 +188,7 @@ public class Tariff : CacheItem<Cyritia.Main.Model.Cache.Tariff>
 		_cache = cache;
 	}
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 	{
 		// Both parent ids and ids are passed on, so tariffs can be fetched per collection.
 		return cacheDataSource.GetTariffs(OFF_Id, parentIds, ids);

@@ -150,13 +150,13 @@ public class TariffCollection : SelectableItem
 		_cache = cache;
 	}
 
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		// Passing id 0 requests all collections of the office, while GetSingle passes the real id.
 		return cacheDataSource.GetTariffCollections(OFF_Id, 0);
 	}
 
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		return cacheDataSource.GetTariffCollections(OFF_Id, id);
 	}

@@ -83,13 +83,13 @@ public class TariffZoneCombination : SelectableItem
 	#endregion Backing fields
 	#endregion Members
 
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		// Id 0 fetches every combination of the office.
 		return cacheDataSource.GetTariffZoneCombinations(OFF_Id, 0);
 	}
 
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		return cacheDataSource.GetTariffZoneCombinations(OFF_Id, id);
 	}

@@ -243,7 +243,7 @@ public class TaxRate : CacheItem<Cyritia.Main.Model.Cache.TaxRate>
 
 	#endregion Members
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 	{
 		// Only ids are sent to the server. Parent ids are ignored because tax rates have no
 		// parent.

@@ -214,14 +214,14 @@ public class TerminalPrintingPlace : SelectableItem
 		TPP_Active = (bool)dr[nameof(TPP_Active)];
 	}
 
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		// The arguments are office, hub and id. A hub of 0 and an id of 0 request every place in
 		// the office.
 		return cacheDataSource.GetTerminalPrintingPlaces(OFF_Id, 0, 0);
 	}
 
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		return cacheDataSource.GetTerminalPrintingPlaces(OFF_Id, 0, id);
 	}
@@ -230,7 +230,7 @@ public class TerminalPrintingPlace : SelectableItem
 	/// parentKey is the hub id as text. Util.IntegerOrZero turns it into a number, falling back to
 	/// 0, which then lists places for all hubs.
 	/// </summary>
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
 	{
 		var hubId = Util.IntegerOrZero(parentKey);
 

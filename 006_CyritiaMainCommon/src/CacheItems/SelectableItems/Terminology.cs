@@ -45,7 +45,7 @@ public class Terminology : CacheItem<Cyritia.Main.Model.Cache.Terminology>
 	#endregion Properties - Database driven
 	#endregion Members
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 	{
 		// Parent ids are ignored. Load never sets OFF_Id.
 		return cacheDataSource.GetTerminologies(OFF_Id, ids);

@@ -142,12 +142,12 @@ public class TimeFailureReason : SelectableItem
 		TFR_Changed = (DateTime)dr[nameof(TFR_Changed)];
 	}
 
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		return cacheDataSource.GetTimeFailureReasons(OFF_Id, 0);
 	}
 
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		return cacheDataSource.GetTimeFailureReasons(OFF_Id, id);
 	}

@@ -45,7 +45,7 @@ public class TimeType : CacheItem<Cyritia.Main.Model.Cache.TimeType>
 	#endregion Properties - Database driven
 	#endregion Members
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 	{
 		// Parent ids are not sent to the server.
 		return cacheDataSource.GetTimeTypes(OFF_Id, ids);

@@ -10,12 +10,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 /// </summary>
 public class TollAndEmissionVehicleType : SelectableItem
 {
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		return cacheDataSource.GetTollAndEmissionVehicleTypes(OFF_Id, 0);
 	}
 
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		return cacheDataSource.GetTollAndEmissionVehicleTypes(OFF_Id, id);
 	}

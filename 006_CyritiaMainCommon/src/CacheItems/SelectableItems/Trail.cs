@@ -140,7 +140,7 @@ public class Trail : CacheItem<Cyritia.Main.Model.Cache.Trail>
 	}
 	#endregion Constructors
 
-	public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+	public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
 	{
 		// Parent ids are ignored.
 		return cacheDataSource.GetTrails(OFF_Id, ids);

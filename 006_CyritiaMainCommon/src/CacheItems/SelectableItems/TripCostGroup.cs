@@ -77,12 +77,12 @@ public class TripCostGroup : SelectableItem
 	#endregion Properties - Database driven
 	#endregion Members
 
-	public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+	public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
 	{
 		return cacheDataSource.GetTripCostGroups(OFF_Id, 0);
 	}
 
-	public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+	public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
 	{
 		return cacheDataSource.GetTripCostGroups(OFF_Id, id);
 	}

@@ -2,7 +2,6 @@ using Cyritia.Main.Server.Interfaces;
 using System.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.CacheItems.Interfaces;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 
@@ -145,13 +144,13 @@ public class TripStatus : SelectableItem
     #endregion
 
     #region Implementations
-    public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
         // An id of 0 asks GetTripStatuses for every status of the office, while GetSingle passes
         // the real id.
         return cacheDataSource.GetTripStatuses(OFF_Id, 0);
     }
-    public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
     {
         return cacheDataSource.GetTripStatuses(OFF_Id, id);
     }

@@ -1,5 +1,4 @@
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Common.CacheItems.Interfaces;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Utility;

@@ -70,7 +70,7 @@ public class VehicleType : CacheItem<Model.Cache.VehicleType>
     /// Only the office and the requested ids are passed on; parentIds is ignored because vehicle
     /// types have no parent item.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
     {
         return cacheDataSource.GetVehicleTypes(OFF_Id, ids);
     }

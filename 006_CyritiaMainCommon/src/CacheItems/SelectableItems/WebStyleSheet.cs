@@ -27,7 +27,7 @@ public class WebStyleSheet : CacheItem<Model.Cache.WebStyleSheet>
     /// <summary>
     /// parentIds is unused; sheets are fetched by office and id alone.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
     {
         return cacheDataSource.GetWebStyleSheets(OFF_Id, ids);
     }

@@ -1,5 +1,4 @@
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Model.Cache.Result;
 using Cyritia.Main.Server.Interfaces;
 using static Cyritia.Main.Common.CacheItems.SelectableItems.WeightCalculation;
 
@@ -249,7 +248,7 @@ public class WeightCalculation(IWeightCalculationFactory weightCalculationFactor
     /// The parent ids are not used; the server query is filtered by office and the requested ids
     /// only.
     /// </summary>
-    public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+    public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
     {
         // Fetch all info from server.
         return cacheDataSource.GetWeightCalculations(OFF_Id, ids);

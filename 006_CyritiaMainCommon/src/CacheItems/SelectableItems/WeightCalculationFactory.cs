@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Categories.Static;
 using Cyritia.Main.Server.Interfaces;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems

@@ -110,13 +110,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             }
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
            // Zero as the id returns every work type of the office.
            return cacheDataSource.GetWorkTypes(OFF_Id,0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
            return cacheDataSource.GetWorkTypes(OFF_Id,id);
         }

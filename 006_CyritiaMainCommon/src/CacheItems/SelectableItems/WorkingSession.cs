@@ -100,12 +100,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Passing zero as the session id asks for every session of the office rather than a single
         /// one.
         /// </summary>
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
            return cacheDataSource.GetWorkingSessions(OFF_Id,0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
            return cacheDataSource.GetWorkingSessions(OFF_Id, id);
         }

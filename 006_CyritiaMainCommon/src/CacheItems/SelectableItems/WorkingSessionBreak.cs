@@ -28,13 +28,13 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// </summary>
         public DateTime? WSB_EndBreak { get { return _WSB_EndBreak; } private set { if (_WSB_EndBreak != value) { _WSB_EndBreak = value; OnPropertyChanged("WSB_EndBreak"); } } }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
            // Zero for both the session id and the break id means no filter on either.
            return cacheDataSource.GetWorkingSessionBreaks(OFF_Id,0,0);
         }
 
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id, string parentKey)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
            // The parent key is turned back into the session id; only the session filter is set,
            // the break id stays zero.
@@ -42,7 +42,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
            return cacheDataSource.GetWorkingSessionBreaks(OFF_Id, WSE_Id, 0);
         }
 
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
            return cacheDataSource.GetWorkingSessionBreaks(OFF_Id, 0, id);
         }

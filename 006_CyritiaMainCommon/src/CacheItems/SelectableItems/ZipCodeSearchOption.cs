@@ -13,7 +13,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
     /// </summary>
     public class ZipCodeSearchOption : SelectableItem
     {
-        public override DataSet GetAll(ICache cacheDataSource, int OFF_Id)
+        public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
             DataTable dt = new DataTable();
             DataSet ds = new DataSet();
@@ -33,7 +33,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// <summary>
         /// Returns a DataSet with no tables, so a single option cannot be reloaded by id.
         /// </summary>
-        public override DataSet GetSingle(ICache cacheDataSource, int OFF_Id, int id)
+        public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             DataSet ds = new DataSet();
             return ds;

@@ -99,7 +99,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// Parent ids are not used; only the requested ids reach the data source, and the shape of
         /// an empty list is decided there.
         /// </summary>
-        public override List<ResultContainer> GetData(ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
            return cacheDataSource.GetZoneDirectionCodes(OFF_Id, ids);
         }
