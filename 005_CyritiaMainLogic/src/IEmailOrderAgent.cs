@@ -12,6 +12,6 @@ namespace Cyritia.Main.Logic
         /// Returns the analysis JSON together with the training-data id, which may be null; tools,
         /// attachments and model are optional.
         /// </summary>
-        Task<(string emailJson, int? atdId)> AnalyzeAsync(string emailText, string username, IEnumerable<AiAttachment>? attachments = null, IEnumerable<ITool>? tools = null, string? model = null, CancellationToken ct = default);
+        Task<(string OrderJson, int? ATD_Id)> AnalyzeAsync(string emailText, string username, IEnumerable<AiAttachment>? attachments = null, IEnumerable<ITool>? tools = null, string? model = null, CancellationToken ct = default);
     }
 }

@@ -19,8 +19,8 @@ namespace Cyritia.Main.Common
         /// This the standard initialization of all cyritia wpf and web application. Only in very essential cases should this be changed start to start.
         /// </summary>
         /// <param name="fileStorageServer">For the FileStorageAccess it is possible to send another Server than from the connectionSettings. If left to null, the connectionSettings are used</param>
-        public static void CyritiaInitialize(this IServiceProvider serviceProvider, bool initializeOfficeAndTerminology, bool setTimeZone, bool initializeGlobalData, bool initializeMessageServerClient,
-            bool initializeGeoServices, bool initializeFileStorageAccess, bool initializeMessageProxySettings, string fileStorageServer = null,
+        public static void CyritiaInitialize(this IServiceProvider serviceProvider, bool initializeOfficeAndTerminology = true, bool setTimeZone = true, bool initializeGlobalData = true, bool initializeMessageServerClient = true,
+            bool initializeGeoServices = true, bool initializeFileStorageAccess = true, bool initializeMessageProxySettings = true, string fileStorageServer = null,
             string messageServerServer = null, string messageServerPort = null)
         {
             var scope = serviceProvider.CreateScope();
@@ -36,7 +36,7 @@ namespace Cyritia.Main.Common
         /// Standard cyritia remote service configuration
         /// </summary>
         /// <param name="useLogServer">will always be local or DEV</param>
-        public static IConnectionSettings CyritiaBasicInitialization(this IServiceCollection services, Cyritia.Main.Utility.ArgumentParser ap, bool useConsoleLog, bool useLogServer)
+        public static IConnectionSettings CyritiaBasicInitialization(this IServiceCollection services, Cyritia.Main.Utility.ArgumentParser ap, bool useConsoleLog = true, bool useLogServer = false)
         {
             // Settings come from the static GetConnectionSettings call, so this loader instance
             // plays no part in the result.
