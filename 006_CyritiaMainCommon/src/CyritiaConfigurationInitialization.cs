@@ -99,7 +99,7 @@ public class CyritiaConfigurationInitialization : ICyritiaConfigurationInitializ
 
         var credentials = new ApiCredentials
         {
-            CredentialType = ApiCredentialType.ApiKey,
+            CredentialType = (int)ApiCredentials.CredentialTypes.Service,
             ApiKey = apiKey
         };
 

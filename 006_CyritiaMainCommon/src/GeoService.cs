@@ -190,9 +190,9 @@ namespace Cyritia.Main.Common
 				_coordinatePairToDistanceCacheFactory.Create(OFF_Id, office.OFF_GIP_Id_Distance),
 				new CoordinatePair.EqualityComparer());
 
-			// The distance caches are switched off for offices that use the OFF_Vbv distance
+			// The distance caches are switched off for offices that use the SwedishRoadAuthorityDistances distance
 			// provider.
-			if (office.OFF_GIP_Id_Distance == GIP_GISProvider.OFF_Vbv)
+			if (office.OFF_GIP_Id_Distance == GIP_GISProvider.SwedishRoadAuthorityDistances)
 			{
 				_distanceCacheEnabled = false;
 			}
@@ -230,12 +230,12 @@ namespace Cyritia.Main.Common
 		}
 
 		/// <summary>
-		/// Only the OFF_MapNGuide provider supports combined transport; any other setting clears it
+		/// Only the PTVv2 provider supports combined transport; any other setting clears it
 		/// to null.
 		/// </summary>
 		private void InitCombinedTransportProvider(GIP_GISProvider GIP_Id, RoutingAttributes ra)
 		{
-			if (GIP_Id == GIP_GISProvider.OFF_MapNGuide)
+			if (GIP_Id == GIP_GISProvider.PTVv2)
 				CombinedTransportProvider = _combinedTransportProviderFactory.Create(ra, _httpClientRequestSenderFactory.Create(), _cache.Offices.GetSingle(_OFF_Id).OFF_Guid.ToString());
 			else
 				CombinedTransportProvider = null;
@@ -249,14 +249,14 @@ namespace Cyritia.Main.Common
 		{
 			switch (GIP_Id)
 			{
-				case GIP_GISProvider.OFF_Google:
+				case GIP_GISProvider.Google:
 					string apiKey = _cache.Offices.GetSingle(_OFF_Id).OFF_InternetGoogleApiKey;
 					LocationProvider = _googleLocationProviderFactory.Create(apiKey);
 					break;
-				case GIP_GISProvider.OFF_StreetData:
+				case GIP_GISProvider.StreetData:
 					LocationProvider = _streetDataLocationProviderFactory.Create(_OFF_Id);
 					break;
-				case GIP_GISProvider.OFF_MapNGuide:
+				case GIP_GISProvider.PTVv2:
 					LocationProvider = _locationProviderVersionTwoFactory.Create(ra, _httpClientRequestSenderFactory.Create());
 					break;
 				default:
@@ -272,16 +272,16 @@ namespace Cyritia.Main.Common
 		{
 			switch (GIP_Id)
 			{
-				case GIP_GISProvider.OFF_Google:
+				case GIP_GISProvider.Google:
 					DistanceProvider =  new Cyritia.Main.GisProvider.Provider.Google.DistanceProvider();
 					break;
-				case GIP_GISProvider.OFF_Vbv:
+				case GIP_GISProvider.SwedishRoadAuthorityDistances:
 					DistanceProvider = _vvDistanceProviderFactory.Create(_OFF_Id);
 					break;
-				case GIP_GISProvider.OFF_Itella:
+				case GIP_GISProvider.FinnishZipCodeDistances:
 					DistanceProvider = _itellaDistanceProviderFactory.Create(_OFF_Id);
 					break;
-				case GIP_GISProvider.OFF_MapNGuide:
+				case GIP_GISProvider.PTVv2:
 					DistanceProvider = _distanceProviderVersionTwoFactory.Create(ra, _httpClientRequestSenderFactory.Create(), _cache.Offices.GetSingle(_OFF_Id).OFF_Guid.ToString());
 					break;
 				default:
@@ -291,12 +291,12 @@ namespace Cyritia.Main.Common
 		}
 
 		/// <summary>
-		/// Single-vehicle optimization is available only with OFF_MapNGuide; CanOptimizeShipments
+		/// Single-vehicle optimization is available only with PTVv2; CanOptimizeShipments
 		/// reports whether it is set.
 		/// </summary>
 		private void InitSingleVehicleRoutingProvider(GIP_GISProvider GIP_Id, RoutingAttributes ra)
 		{
-			if (GIP_Id == GIP_GISProvider.OFF_MapNGuide)
+			if (GIP_Id == GIP_GISProvider.PTVv2)
 			{
 				SingleVehicleRoutingProvider = _xTour2SingleVehicleRoutingFactory.Create(ra, _httpClientRequestSenderFactory.Create(), _cache.Offices.GetSingle(_OFF_Id).OFF_Guid.ToString());
 			}
@@ -307,12 +307,12 @@ namespace Cyritia.Main.Common
 		}
 
 		/// <summary>
-		/// Multi-vehicle optimization is available only with OFF_MapNGuide;
+		/// Multi-vehicle optimization is available only with PTVv2;
 		/// CanMultiOptimizeShipments reports whether it is set.
 		/// </summary>
 		private void InitMultiVehicleRoutingProvider(GIP_GISProvider GIP_Id, RoutingAttributes ra)
 		{
-			if (GIP_Id == GIP_GISProvider.OFF_MapNGuide)
+			if (GIP_Id == GIP_GISProvider.PTVv2)
 			{
 				MultiVehicleRoutingProvider = _xTour2MultiVehicleRoutingFactory.Create(GIP_Id, ra, _httpClientRequestSenderFactory.Create(), _cache.Offices.GetSingle(_OFF_Id).OFF_Guid.ToString());
 			}

@@ -24,8 +24,8 @@ public class FileStorageWebApiAccess : ApiClientWithAuthentication, IFileStorage
 		IFileStorageFiles fileStorageFiles,	ICyritiaLogger cyritiaLogger, string fileRetriever, int? fileRetrieverPort, string apiKey)
 		: base(
 			cyritiaLogger:cyritiaLogger,
-			baseUrl: ProperBaseUrl.GetProperBaseUrl(fileRetriever, fileRetrieverPort, ""),
-			new ApiCredentials() { CredentialType = CredentialTypes.ApiKey, ApiKey = apiKey }
+			baseAddress: ProperBaseUrl.GetProperBaseUrl(fileRetriever, fileRetrieverPort, ""),
+			new ApiCredentials() { CredentialType = (int)ApiCredentials.CredentialTypes.Service, ApiKey = apiKey }
 			)
 	{
 		_fileStorageAccessFactory = fileStorageAccessFactory;
