@@ -5,6 +5,8 @@ using Microsoft.Data.SqlClient;
 using NodaTime;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Accounting;
+using AccountingRule = Cyritia.Main.Model.Accounting.AccountingRule;
+using PriceAccountingType = Cyritia.Main.Model.Accounting.PriceAccountingType;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Accounting;
 using Cyritia.Main.Utility;

@@ -738,7 +738,7 @@ namespace Cyritia.Main.Server.Dispatching
         }
 
         [MethodAccess(AOB_AccessObject.Dispatch, ACL_AccessLevel.View)]
-        public WorkingSession GetSingleWorkingSession(int OFF_Id, int WSE_Id)
+        public Model.Dispatch.WorkingSession GetSingleWorkingSession(int OFF_Id, int WSE_Id)
         {
             var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(
                 new ExecuteSettings() { ReadOnly = true },
@@ -753,7 +753,7 @@ namespace Cyritia.Main.Server.Dispatching
         }
 
         [MethodAccess(AOB_AccessObject.Dispatch, ACL_AccessLevel.View)]
-        public ShipmentChange GetSingleShipmentChange(int OFF_Id, int SCA_Id)
+        public Model.Dispatch.ShipmentChange GetSingleShipmentChange(int OFF_Id, int SCA_Id)
         {
             var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(
                 new ExecuteSettings() { ReadOnly = true },
@@ -768,7 +768,7 @@ namespace Cyritia.Main.Server.Dispatching
         }
 
         [MethodAccess(AOB_AccessObject.Dispatch, ACL_AccessLevel.View)]
-        public FreeTextMessage GetSingleFreeTextMessage(int OFF_Id, int FTM_Id)
+        public Model.Dispatch.FreeTextMessage GetSingleFreeTextMessage(int OFF_Id, int FTM_Id)
         {
             var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(
                 new ExecuteSettings() { ReadOnly = true },
@@ -783,7 +783,7 @@ namespace Cyritia.Main.Server.Dispatching
         }
 
         [MethodAccess(AOB_AccessObject.Dispatch, ACL_AccessLevel.View)]
-        public Customer GetSingleCustomer(int OFF_Id, int CUS_Id)
+        public Model.Dispatch.Customer GetSingleCustomer(int OFF_Id, int CUS_Id)
         {
             var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(
                 new ExecuteSettings() { ReadOnly = true },
@@ -798,7 +798,7 @@ namespace Cyritia.Main.Server.Dispatching
         }
 
         [MethodAccess(AOB_AccessObject.Dispatch, ACL_AccessLevel.View)]
-        public List<FreeTextMessage> GetFreeTextMessages(int OFF_Id, DateTime dateFrom, DateTime dateTo)
+        public List<Model.Dispatch.FreeTextMessage> GetFreeTextMessages(int OFF_Id, DateTime dateFrom, DateTime dateTo)
         {
             var data = ParseDataContainer(_databaseAccess.ExecuteDataSet(
                 new ExecuteSettings() { ReadOnly = true },

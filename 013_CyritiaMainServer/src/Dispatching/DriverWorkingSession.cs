@@ -71,7 +71,7 @@ namespace Cyritia.Main.Server.Dispatching
 
 
     [MethodAccess(AOB_AccessObject.State, ACL_AccessLevel.Read)]
-    public WorkingSession GetWorkingSession2(int OFF_Id, int WSE_Id)
+    public Model.WorkingSession GetWorkingSession2(int OFF_Id, int WSE_Id)
     {
       // The procedure must return two tables: the session row in table 0 and its breaks in table
       // 1.
@@ -86,7 +86,7 @@ namespace Cyritia.Main.Server.Dispatching
         if (Util.DataSetEmpty(dataSet))
           return null;
 
-        var WorkingShift = new WorkingSession();
+        var WorkingShift = new Model.WorkingSession();
 
         WorkingShift.Load(dataSet.Tables[0].Rows[0]);
 

@@ -10,16 +10,16 @@ public interface IRoutingLog
     /// <summary>
     /// Saves a single routing log.
     /// </summary>
-    void Save(RoutingLog model);
+    void Save(Model.RoutingLog model);
 
     /// <summary>
     /// Returns one log by office and log id.
     /// </summary>
-    RoutingLog GetRoutingLog(int OFF_Id, int ROL_Id);
+    Model.RoutingLog GetRoutingLog(int OFF_Id, int ROL_Id);
 
     /// <summary>
     /// A null ROL_Manual or ROL_IsMulti does not filter on that flag; from and to bound the search
     /// period.
     /// </summary>
-    List<RoutingLog> Search(int OFF_Id, int VHC_Id, int EMP_Id, bool? ROL_Manual, bool? ROL_IsMulti, DateTime from, DateTime to);
+    List<Model.RoutingLog> Search(int OFF_Id, int VHC_Id, int EMP_Id, bool? ROL_Manual, bool? ROL_IsMulti, DateTime from, DateTime to);
 }

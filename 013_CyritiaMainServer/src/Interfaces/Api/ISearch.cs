@@ -41,7 +41,7 @@ public interface ISearch
     /// <summary>
     /// Searches invoice admin fee groups by name.
     /// </summary>
-    List<InvoiceAdminFee.InvoiceAdminFeeGroup> GetAllInvoiceFees(int OFF_Id, string IAG_Name, bool includeInactive);
+    List<Model.Economy.Invoices.InvoiceAdminFee.InvoiceAdminFeeGroup> GetAllInvoiceFees(int OFF_Id, string IAG_Name, bool includeInactive);
 
     /// <summary>
     /// Searches fuel extra groups by name.

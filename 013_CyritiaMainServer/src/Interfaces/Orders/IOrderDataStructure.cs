@@ -457,7 +457,7 @@ namespace Cyritia.Main.Server.Interfaces.Orders
 			DeliveryQuery mod);
 		DataSet SaveLock(
 			int OFF_Id,
-			Lock mod);
+			Model.Order.Lock mod);
 		/// <summary>
 		/// Writes only the calculated emission estimate. A null SHI_CalculatedEmissionEstimate is a
 		/// value callers can pass.

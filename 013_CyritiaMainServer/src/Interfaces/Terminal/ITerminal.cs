@@ -45,7 +45,7 @@ namespace Cyritia.Main.Server.Interfaces.Terminal
         /// <summary>
         /// Returns a typed Order.Delivery rather than a DataSet.
         /// </summary>
-        Order.Delivery GetOrderByPackageScanId(int OFF_Id, int PSC_Id);
+        Model.Order.Delivery GetOrderByPackageScanId(int OFF_Id, int PSC_Id);
         DataSet GetMatchingConsolidationForInscan(int OFF_Id, int DEL_Id);
         DataSet SearchCurrentScanBatches(int OFF_Id);
         DataSet GetPackagesFromLoadCarrier(int OFF_Id, int LCA_Id);

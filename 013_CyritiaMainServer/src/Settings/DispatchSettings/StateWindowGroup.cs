@@ -2,6 +2,7 @@ using Cyritia.Main.Server.Interfaces.Settings.DispatchSettings;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Settings.DispatchSettings;
+using StateWindowWindowColumn = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowColumn;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Server.Settings.DispatchSettings;

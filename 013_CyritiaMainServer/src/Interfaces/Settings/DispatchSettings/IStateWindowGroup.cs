@@ -1,4 +1,5 @@
 using Cyritia.Main.Model.Settings.DispatchSettings;
+using StateWindowSettings = Cyritia.Main.Model.StateWindowSettings;
 
 namespace Cyritia.Main.Server.Interfaces.Settings.DispatchSettings
 {
