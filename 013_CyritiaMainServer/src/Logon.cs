@@ -106,7 +106,7 @@ namespace Cyritia.Main.Server
 
             if (SYS_UseAzureAuthenticationProvider)
             {
-                authenticationProviders |= AuthenticationProvider.Azure;
+                authenticationProviders |= AuthenticationProvider.Microsoft;
             }
 
             bool SYS_UseCyritiaAuthenticationProvider = (bool)row["SYS_UseCyritiaAuthenticationProvider"];
@@ -142,7 +142,7 @@ namespace Cyritia.Main.Server
 
                         if (SYS_UseAzureAuthenticationProvider)
                         {
-                            response.AuthenticationProviders |= AuthenticationProvider.Azure;
+                            response.AuthenticationProviders |= AuthenticationProvider.Microsoft;
                         }
 
                         bool SYS_UseCyritiaAuthenticationProvider =

@@ -6,6 +6,8 @@ using AccountingRule = Cyritia.Main.Model.Accounting.AccountingRule;
 using InvoiceHeader = Cyritia.Main.Model.Accounting.InvoiceHeader;
 using PriceAccountingType = Cyritia.Main.Model.Accounting.PriceAccountingType;
 using SupplierBill = Cyritia.Main.Model.Accounting.SupplierBill;
+using SupplierBillAddition = Cyritia.Main.Model.Accounting.SupplierBillAddition;
+using InvoiceRowManual = Cyritia.Main.Model.Accounting.InvoiceRowManual;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Accounting;
 using Cyritia.Main.Utility;

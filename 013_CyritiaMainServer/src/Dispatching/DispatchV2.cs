@@ -42,10 +42,10 @@ namespace Cyritia.Main.Server.Dispatching
                 // Parent lookups are keyed by office id plus record id, because record ids alone
                 // are only unique within one office. They exist only during this call and are
                 // never exposed.
-                var deliveriesLookup = new Dictionary<string, Delivery>();
-                var ShipmentChangesLookup = new Dictionary<string, ShipmentChange>();
+                var deliveriesLookup = new Dictionary<string, Model.Dispatch.Delivery>();
+                var ShipmentChangesLookup = new Dictionary<string, Model.Dispatch.ShipmentChange>();
                 var customersLookup = new Dictionary<string, Customer>();
-                var shipmentsLookup = new Dictionary<string, Shipment>();
+                var shipmentsLookup = new Dictionary<string, Model.Dispatch.Shipment>();
                 var trashedShipmentsLookup = new Dictionary<string, TrashedShipment>();
                 var deliveryScanningStubsLookup = new Dictionary<string, DeliveryScanningStub>();
                 var shipmentUpdatesLookup = new Dictionary<string, ShipmentUpdate>();
@@ -66,7 +66,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 1:
                                 foreach (DataRow item_ftm in item.Rows)
                                 {
-                                    var object_ftm = new FreeTextMessage();
+                                    var object_ftm = new Model.Dispatch.FreeTextMessage();
                                     object_ftm.Load(item_ftm);
                                     dataContainer.FreeTextMessages.Add(object_ftm);
                                 }
@@ -74,7 +74,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 2:
                                 foreach (DataRow item_sca in item.Rows)
                                 {
-                                    var object_sca = new ShipmentChange();
+                                    var object_sca = new Model.Dispatch.ShipmentChange();
                                     object_sca.Load(item_sca);
                                     // TryAdd keeps the first shipment change for a key. A later
                                     // duplicate still lands in the flat list, but its values
@@ -101,7 +101,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 4:
                                 foreach (DataRow item_wse in item.Rows)
                                 {
-                                    var object_wse = new WorkingSession();
+                                    var object_wse = new Model.Dispatch.WorkingSession();
                                     object_wse.Load(item_wse);
                                     dataContainer.WorkingSessions.Add(object_wse);
                                 }
@@ -119,7 +119,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 6:
                                 foreach (DataRow item_pol in item.Rows)
                                 {
-                                    var object_pol = new PositionLog();
+                                    var object_pol = new Model.Dispatch.PositionLog();
                                     object_pol.Load(item_pol);
                                     dataContainer.PositionLogs.Add(object_pol);
                                 }
@@ -140,7 +140,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 8:
                                 foreach (DataRow item_del in item.Rows)
                                 {
-                                    var object_del = new Delivery();
+                                    var object_del = new Model.Dispatch.Delivery();
                                     object_del.Load(item_del);
                                     var deliveryKey = Util.GetKeyFromId(object_del.OFF_Id, object_del.DEL_Id);
                                     // Unlike customers, a later delivery with the same key
@@ -166,7 +166,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 10:
                                 foreach (DataRow item_coh in item.Rows)
                                 {
-                                    var object_coh = new CustomerOpeningHours();
+                                    var object_coh = new Model.Dispatch.CustomerOpeningHours();
                                     object_coh.Load(item_coh);
                                     var deliveryKey = Util.GetKeyFromId(object_coh.OFF_Id, object_coh.COH_CUS_Id);
                                     if (customersLookup.TryGetValue(deliveryKey, out var matchedItem))
@@ -178,7 +178,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 11:
                                 foreach (DataRow item_shi in item.Rows)
                                 {
-                                    var object_shi = new Shipment();
+                                    var object_shi = new Model.Dispatch.Shipment();
                                     object_shi.Load(item_shi);
                                     var key = Util.GetKeyFromId(object_shi.OFF_Id, object_shi.SHI_Id);
                                     // The shipment is registered under its own key before it is
@@ -232,7 +232,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 15:
                                 foreach (DataRow item_pac in item.Rows)
                                 {
-                                    var object_pac = new Package();
+                                    var object_pac = new Model.Dispatch.Package();
                                     object_pac.Load(item_pac);
                                     var deliveryKey = Util.GetKeyFromId(object_pac.OFF_Id, object_pac.PAC_DEL_Id);
                                     if (deliveriesLookup.TryGetValue(deliveryKey, out var matchedItem))
@@ -333,7 +333,7 @@ namespace Cyritia.Main.Server.Dispatching
                                 // sessions from table 4.
                                 foreach (DataRow item_wse in item.Rows)
                                 {
-                                    var object_wse = new WorkingSession();
+                                    var object_wse = new Model.Dispatch.WorkingSession();
                                     object_wse.LoadLogoff(item_wse);
                                     dataContainer.WorkingSessions.Add(object_wse);
                                 }
@@ -433,7 +433,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 29:
                                 foreach (DataRow item_drm in item.Rows)
                                 {
-                                    var object_drm = new DriverMessage();
+                                    var object_drm = new Model.Dispatch.DriverMessage();
                                     object_drm.Load(item_drm);
                                     dataContainer.DriverMessages.Add(object_drm);
                                 }
@@ -539,7 +539,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 41:
                                 foreach (DataRow item_fds in item.Rows)
                                 {
-                                    var object_fds = new FerryDeparture();
+                                    var object_fds = new Model.Dispatch.FerryDeparture();
                                     object_fds.Load(item_fds);
                                     dataContainer.FerryDepartures.Add(object_fds);
                                 }
@@ -595,7 +595,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 48:
                                 foreach (DataRow item_log in item.Rows)
                                 {
-                                    var object_log = new LogData();
+                                    var object_log = new Model.Dispatch.LogData();
                                     object_log.Load(item_log);
                                     dataContainer.LogDatas.Add(object_log);
                                 }

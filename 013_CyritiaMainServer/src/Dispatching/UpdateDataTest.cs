@@ -6,6 +6,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
+using static Cyritia.Main.Server.Dispatching.DispatchV2;
 
 namespace Cyritia.Main.Server.Dispatching;
 

@@ -4,6 +4,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using System;
 using System.Data;
+using static Cyritia.Main.Server.Dispatching.DispatchV2;
 
 namespace Cyritia.Main.Server.Dispatching;
 

@@ -110,7 +110,7 @@ namespace Cyritia.Main.Server.Economy
                 "OFF_Id", mod.OFF_Id, "APR_Id", mod.APR_Id, "APR_Name", mod.APR_Name);
 
             // Save accounting rule assignments
-            foreach (AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
             {
                 // A rule keeps its own OFF_Id if it already has one; only 0 is replaced with the
                 // project's.

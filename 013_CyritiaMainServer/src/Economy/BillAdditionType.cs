@@ -156,7 +156,7 @@ public class BillAdditionType : IBillAdditionType
 
         // Links every non-null rule to this type. A rule with no office yet (OFF_Id 0) takes the
         // type's OFF_Id, while rules that already have one keep it.
-        foreach (AccountingRule pab in mod.AccountingRules.AllNotNull)
+        foreach (Model.AccountingRule pab in mod.AccountingRules.AllNotNull)
         {
             if (pab.OFF_Id == 0)
             {

@@ -199,7 +199,7 @@ namespace Cyritia.Main.Server.Economy
             }
 
             //Accounting
-            foreach (AccountingRule modItem in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule modItem in mod.AccountingRules.AllNotNull)
             {
                 // Rules without an owner inherit the owner of the parent record; rules with an
                 // owner keep it.

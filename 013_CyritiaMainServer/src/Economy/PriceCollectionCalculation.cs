@@ -231,7 +231,7 @@ namespace Cyritia.Main.Server.Economy
             //detail collections are not saved here
 
             //Accounting
-            foreach (AccountingRule modItem in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule modItem in mod.AccountingRules.AllNotNull)
             {
                 // Rules with no owner take the parent's owner; the rules are then bound to this
                 // calculation through its id before the group is saved.

@@ -135,7 +135,7 @@ public class PriceExpenseType : IEditorDataAccess, IPriceExpenseType, IDatabaseA
                 "PET_Name", mod.PET_Name,
                 "PET_Descr", mod.PET_Descr)!;
 
-        foreach (AccountingRule item in mod.AccountingRules.AllNotNull)
+        foreach (Model.AccountingRule item in mod.AccountingRules.AllNotNull)
         {
             // Rules keep an office they already carry and only take the type's office when theirs
             // is still 0.

@@ -305,7 +305,7 @@ namespace Cyritia.Main.Server.Economy
             attributeService.Save(mod.RoutingAttributes);
 
             // save AccountingRules
-            foreach (AccountingRule rule in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule rule in mod.AccountingRules.AllNotNull)
             {
                 // A rule's own office is kept when one is set; only 0 is replaced by the type's
                 // office.

@@ -25,7 +25,7 @@ namespace Cyritia.Main.Server.Orders {
                 foreach (DataRow dr in ds.Tables[0].Rows) {
                     // The last field is filled from column "OSC_Id", not "ROU_OSC_Id", so renaming
                     // that column in the query breaks this mapping at run time.
-                    result.Routes.Add(new Route {
+                    result.Routes.Add(new Model.AutoDispatch.Route {
                         OFF_Id = (int)dr["OFF_Id"],
                         ROU_Id = (int)dr["ROU_Id"],
                         ROU_REG_Id = Util.CheckForNullInteger(dr["ROU_REG_Id"]),
@@ -66,7 +66,7 @@ namespace Cyritia.Main.Server.Orders {
                 // Each table is guarded by its own count check, so a query that returns fewer
                 // result sets leaves the later lists empty instead of failing.
                 foreach (DataRow dr in ds.Tables[1].Rows) {
-                    result.RouteGroups.Add(new RouteGroup {
+                    result.RouteGroups.Add(new Model.AutoDispatch.RouteGroup {
                         ROU_Id = (int)dr["ROU_Id"],
                         HUB_Id_From = Util.CheckForNullInteger(dr["HUB_Id_From"]),
                         HUB_Id_To = Util.CheckForNullInteger(dr["HUB_Id_To"]),

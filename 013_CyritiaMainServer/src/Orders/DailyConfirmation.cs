@@ -44,7 +44,7 @@ namespace Cyritia.Main.Server.Orders {
                 case Cyritia.Main.Model.Orders.DailyConfirmation.CustomerSearchModes.All:
                     searchMode = "ALL";
                     break;
-                case Cyritia.Main.Model.Orders.DailyConfirmation.CustomerSearchModes.Code:
+                case Cyritia.Main.Model.Orders.DailyConfirmation.CustomerSearchModes.CustomerCode:
                     searchMode = "CUSTOMERCODE";
                     break;
                 case Cyritia.Main.Model.Orders.DailyConfirmation.CustomerSearchModes.Name:

@@ -84,7 +84,7 @@ namespace Cyritia.Main.Server.Orders
                 // Consignment home and consignment customer addresses are removed only after the
                 // four role addresses are set. A role address of one of those types is still held
                 // by its property even though it is no longer in Addresses.
-                deliveryModel.Addresses.RemoveAll(a => a.ADR_ADT_Id == AddressType.ConsignmentHome || a.ADR_ADT_Id == AddressType.ConsignmentCustomer);
+                deliveryModel.Addresses.RemoveAll(a => a.ADR_ADT_Id == (int)ADT_AddressType.ConsignmentHome || a.ADR_ADT_Id == (int)ADT_AddressType.ConsignmentCustomer);
 
                 // Shipment addresses are looked up after the removal, so a shipment that points at
                 // a consignment home or consignment customer address gets null.
@@ -316,7 +316,7 @@ namespace Cyritia.Main.Server.Orders
                     del.ConsignmentInformations.Add(consignmentInformation);
                     break; 
                 case "CREDITINGCORRECTION":
-                    var creditingCorrection = new CreditingCorrection();
+                    var creditingCorrection = new Model.Order.CreditingCorrection();
                     creditingCorrection.Load(dr);
                     del.CreditingCorrections.Add(creditingCorrection);
                     break; 
@@ -379,7 +379,7 @@ namespace Cyritia.Main.Server.Orders
                     del.DeliveryInternetOrderInformation = deliveryInternetOrderInformation;
                     break;
                 case "OBJECTSCHEDULE":
-                    var objectSchedule = new ObjectSchedule();
+                    var objectSchedule = new Model.Order.ObjectSchedule();
                     objectSchedule.Load(dr);
                     del.Schedule = objectSchedule;
                     break;
@@ -441,12 +441,12 @@ namespace Cyritia.Main.Server.Orders
                     del.DeliveryMergedExternalIds.Add(deliveryMergedExternalId);
                     break;
                 case "LOCK":
-                    var @lock = new Lock();
+                    var @lock = new Model.Order.Lock();
                     @lock.Load(dr);
                     del.Locks.Add(@lock);
                     break;
                 case "UNHANDLEDSHIPMENTSYNCACTION":
-                    var shipmentSyncAction = new ShipmentSyncAction();
+                    var shipmentSyncAction = new Model.Order.ShipmentSyncAction();
                     shipmentSyncAction.Load(dr);
                     del.UnhandledShipmentSyncActions.Add(shipmentSyncAction);
                     break;
@@ -461,7 +461,7 @@ namespace Cyritia.Main.Server.Orders
                     del.DeliveryExternalFields.Add(deliveryExternalField);
                     break;
                 case "LOADCARRIER":
-                    var loadCarrier = new LoadCarrier();
+                    var loadCarrier = new Model.Order.LoadCarrier();
                     loadCarrier.Load(dr);
                     del.LoadCarriers.Add(loadCarrier);
                     break;

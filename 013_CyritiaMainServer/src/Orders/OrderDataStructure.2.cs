@@ -61,7 +61,7 @@ namespace Cyritia.Main.Server.Orders
                 // Addresses are saved first because the delivery row and most child rows point to
                 // ADR_Id. Deletes wait until the end, when no row references the address any more.
                 foreach (Model.Order.Address item in delivery.Addresses.ToList())
-                    if (item.SaveAction == SaveActions.SAVE)
+                    if (item.SaveAction == SaveActions.Save)
                         InnerSaveAddress(item, delivery, objTran);
                 // StartAddress and EndAddress must not be null here. They are read without a null
                 // check.
@@ -69,7 +69,7 @@ namespace Cyritia.Main.Server.Orders
                 delivery.DEL_ADR_Id_End = delivery.EndAddress.ADR_Id;
                 foreach (Model.Order.Address item in new Model.Order.Address[] { delivery.ConsignorAddress, delivery.ConsigneeAddress })
                     if (item != null)
-                        if (item.SaveAction == SaveActions.SAVE)
+                        if (item.SaveAction == SaveActions.Save)
                             InnerSaveAddress(item, delivery, objTran);
 
                 // A missing consignor or consignee is stored as 0, not as null.
@@ -81,13 +81,13 @@ namespace Cyritia.Main.Server.Orders
                 {
                     switch (item.SaveAction)
                     {
-                        case SaveActions.SAVE:
+                        case SaveActions.Save:
                             // The consignment address row takes the id of its Address, which was
                             // saved above.
                             item.CAR_ADR_Id_Consignment = item.Address.ADR_Id;
                             this.InnerSaveConsignmentAddress(item, objTran);
                             break;
-                        case SaveActions.DELETE:
+                        case SaveActions.Delete:
                             // An item with id 0 was never stored, so it is only removed from the
                             // collection. A stored item is removed only if the database delete
                             // reports success.
@@ -101,7 +101,7 @@ namespace Cyritia.Main.Server.Orders
                     // The single | evaluates both operands. The delivery row is written when it is
                     // marked SAVE or when validation is being cleared. For a new delivery this is
                     // where DEL_Id gets assigned.
-                    if (withBlock.SaveAction == SaveActions.SAVE | clearValidation)
+                    if (withBlock.SaveAction == SaveActions.Save | clearValidation)
                         InnerSaveDelivery(delivery, USR_Id, validateNewOrder, externalChangeSource, 
                             clearValidation, out lastDAC_Id, objTran);
                     // come here if we need to update DEL_Id and ADR_DEL_Id ..
@@ -127,14 +127,14 @@ namespace Cyritia.Main.Server.Orders
                         // saving.
                         if (item.SHI_Id == 0 && item.SaveAction == SaveActions.NONE)
                         {
-                            item.SaveAction = SaveActions.SAVE;
+                            item.SaveAction = SaveActions.Save;
                         }
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveShipment(item, EDT_Id, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 // Shipments are removed by setting SHI_Trashed. A DELETE action
                                 // aborts the whole save and rolls it back.
                                 throw new InvalidOperationException("Shipments are not deleted. Set SHI_Trashed=true instead.");
@@ -148,10 +148,10 @@ namespace Cyritia.Main.Server.Orders
                         item.SER_SHI_Id = item.Shipment.SHI_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveShipmentExtraResource(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.SER_Id == 0 || InnerDeleteShipmentExtraResource(item.OFF_Id, item.SER_Id, objTran))
                                     withBlock.ShipmentExtraResources.Remove(item);
                                 break;
@@ -165,10 +165,10 @@ namespace Cyritia.Main.Server.Orders
                         item.LOC_ADR_Id = item.Address.ADR_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveLock(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.LOC_Id == 0 || InnerDeleteLock(item.OFF_Id, item.LOC_Id, objTran))
                                     withBlock.Locks.Remove(item);
                                 break;
@@ -179,10 +179,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DDO_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryOption(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DDO_Id == 0 || InnerDeleteDeliveryOption(item.OFF_Id, item.DDO_Id, objTran))
                                     withBlock.DeliveryOptions.Remove(item);
                                 break;
@@ -193,10 +193,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DCA_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryCapacity(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DCA_Id == 0 || InnerDeleteDeliveryCapacity(item.OFF_Id, item.DCA_Id, objTran))
                                     withBlock.DeliveryCapacities.Remove(item);
                                 break;
@@ -208,10 +208,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DPR_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryProduct(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DPR_Id == 0 || InnerDeleteDeliveryProduct(item.OFF_Id, item.DPR_Id, objTran))
                                     withBlock.DeliveryDeliveryProducts.Remove(item);
                                 break;
@@ -222,10 +222,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DLB_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryProduct(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DLB_Id == 0 || InnerDeleteDeliveryLooseItemBalance(item.OFF_Id, item.DLB_Id, objTran))
                                     withBlock.DeliveryLooseItemBalances.Remove(item);
                                 break;
@@ -239,10 +239,10 @@ namespace Cyritia.Main.Server.Orders
                         item.PAC_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSavePackage(item, EDT_Id, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.PAC_Id == 0 || InnerDeletePackage(item.OFF_Id, item.PAC_Id, EDT_Id, objTran))
                                 {
                                     // A package that already has a stored proof-of-delivery link
@@ -282,10 +282,10 @@ namespace Cyritia.Main.Server.Orders
                         item.POD_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveProofOfDelivery(item, USR_Id, withBlock.EndAddress.ADR_Id, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.POD_Id == 0 || InnerDeletePod(item.OFF_Id, item.POD_Id, objTran))
                                 {
                                     // Link rows to a removed proof of delivery are dropped before
@@ -304,10 +304,10 @@ namespace Cyritia.Main.Server.Orders
                         item.PPD_PAC_Id = item.Package.PAC_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSavePackagePod(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.PPD_Id == 0 || InnerDeletePackagePOD(item.OFF_Id, item.PPD_Id, objTran))
                                     withBlock.PackageProofOfDeliveries.Remove(item);
                                 break;
@@ -319,7 +319,7 @@ namespace Cyritia.Main.Server.Orders
                         item.DAM_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDamage(item, USR_Id, objTran);
                                 // A newly saved damage passes its DAM_Id to its package and
                                 // attachment links, which are saved later.
@@ -328,7 +328,7 @@ namespace Cyritia.Main.Server.Orders
                                 foreach (Model.Order.DamageAttachment item2 in withBlock.DamageAttachments.Where(x => x.Damage == item))
                                     item2.DAA_DAM_Id = item.DAM_Id;
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DAM_Id == 0 || InnerDeleteDamage(item.OFF_Id, item.DAM_Id, objTran))
                                 {
                                     withBlock.Damages.Remove(item);
@@ -356,10 +356,10 @@ namespace Cyritia.Main.Server.Orders
                             item.GOI_PAC_Id = item.Package.PAC_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveGoodsItem(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.GOI_Id == 0 || InnerDeleteGoodsItem(item.OFF_Id, item.GOI_Id, objTran))
                                     withBlock.GoodsItems.Remove(item);
                                 break;
@@ -373,10 +373,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DAP_PAC_Id = item.Package.PAC_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 this.InnerSaveDamagePackage(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DAP_Id == 0 || this.InnerDeleteDamagePackage(item.OFF_Id, item.DAP_Id, objTran))
                                     withBlock.DamagePackages.Remove(item);
                                 break;
@@ -388,10 +388,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DGO_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDangerousGoods(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DGO_Id == 0 || InnerDeleteDangerousGoods(item.OFF_Id, item.DGO_Id, objTran))
                                 {
                                     withBlock.DangerousGoods.Remove(item);
@@ -407,10 +407,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DGP_PAC_Id = item.Package.PAC_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 this.InnerSaveDangerousGoodsPackage(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DGP_Id == 0 || this.InnerDeleteDangerousGoodsPackage(item.OFF_Id, item.DGP_Id, objTran))
                                     withBlock.DangerousGoodsPackages.Remove(item);
                                 break;
@@ -425,10 +425,10 @@ namespace Cyritia.Main.Server.Orders
                             item.PAS_SHI_Id = item.Shipment.SHI_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 this.InnerSavePriceAddService(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.PAS_Id == 0 || InnerDeleteDeliveryAddService(item.OFF_Id, item.PAS_Id, objTran))
                                     withBlock.PriceAddServices.Remove(item);
                                 break;
@@ -440,10 +440,10 @@ namespace Cyritia.Main.Server.Orders
                         item.PEX_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 this.InnerSavePriceExpense(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.PEX_Id == 0 || InnerDeleteDeliveryExpense(item.OFF_Id, item.PEX_Id, objTran))
                                     withBlock.PriceExpenses.Remove(item);
                                 break;
@@ -455,10 +455,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DEX_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 this.InnerSaveDirectExpense(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DEX_Id == 0 || InnerDeleteDeliveryDirectExpense(item.OFF_Id, item.DEX_Id, objTran))
                                     withBlock.DirectExpenses.Remove(item);
                                 break;
@@ -470,10 +470,10 @@ namespace Cyritia.Main.Server.Orders
                         item.COI_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 this.InnerSaveContainerItem(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.COI_Id == 0 || InnerDeleteContainerItem(item.OFF_Id, item.COI_Id, withBlock.DEL_Id, objTran))
                                     withBlock.ContainerItems.Remove(item);
                                 break;
@@ -485,10 +485,10 @@ namespace Cyritia.Main.Server.Orders
                         item.ECD_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveExternalCreditData(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.ECD_Id == 0 || InnerDeleteExternalCreditData(item.OFF_Id, item.ECD_Id, objTran))
                                     withBlock.ExternalCreditDatas.Remove(item);
                                 break;
@@ -500,7 +500,7 @@ namespace Cyritia.Main.Server.Orders
                     foreach (Model.Order.PriceItem item in withBlock.PriceItems.Where(p => !p.MainPriceItemGuid.HasValue).ToList())
                     {
                         item.PIT_DEL_Id = withBlock.DEL_Id;
-                        if (item.SaveAction != SaveActions.DELETE)
+                        if (item.SaveAction != SaveActions.Delete)
                         {
                             // A sub item whose main item's PCC id has changed gets the new value
                             // and is forced to save. The main item is looked up by PIT_Id in the
@@ -511,7 +511,7 @@ namespace Cyritia.Main.Server.Orders
                                 if (item.PIT_PCC_Id_MainItem != mainItem.PIT_PCC_Id)
                                 {
                                     item.PIT_PCC_Id_MainItem = mainItem.PIT_PCC_Id;
-                                    item.SaveAction = SaveActions.SAVE;
+                                    item.SaveAction = SaveActions.Save;
                                 }
                             }
 
@@ -522,14 +522,14 @@ namespace Cyritia.Main.Server.Orders
                                          + item.ResourceCreditingUnit.RCU_SCO_Id) == 0)
                             {
                                 item.PIT_RCU_Id = 0;
-                                item.SaveAction = SaveActions.SAVE;
-                                item.ResourceCreditingUnit.SaveAction = SaveActions.DELETE;
+                                item.SaveAction = SaveActions.Save;
+                                item.ResourceCreditingUnit.SaveAction = SaveActions.Delete;
                             }
                         }
 
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 item.PIT_USR_Id = USR_Id;
                                 item.PIT_SHI_Id = item.Shipment?.SHI_Id ?? 0;
                                 InnerSavePriceItem(item, EDT_Id, objTran);
@@ -539,7 +539,7 @@ namespace Cyritia.Main.Server.Orders
                                     // Sub items are matched through the main item's temporary
                                     // Guid. Clearing MainPriceItemGuid afterwards makes them
                                     // ordinary linked items with PIT_PIT_Id set.
-                                    foreach (Model.Order.PriceItem item2 in withBlock.PriceItems.Where(p => p.MainPriceItemGuid == item.tmpGuid && p.SaveAction != SaveActions.DELETE).ToList())
+                                    foreach (Model.Order.PriceItem item2 in withBlock.PriceItems.Where(p => p.MainPriceItemGuid == item.tmpGuid && p.SaveAction != SaveActions.Delete).ToList())
                                     {
                                         item2.PIT_DEL_Id = withBlock.DEL_Id;
                                         item2.PIT_PIT_Id = item.PIT_Id;
@@ -551,7 +551,7 @@ namespace Cyritia.Main.Server.Orders
                                 }
 
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.PIT_Id == 0 || InnerDeleteDeliveryPriceItem(item.OFF_Id, item.PIT_Id, objTran))
                                 {
                                     // Unsaved sub items of an unsaved main item are removed only
@@ -582,10 +582,10 @@ namespace Cyritia.Main.Server.Orders
                         item.RCU_ADR_Id = item.Address?.ADR_Id ?? 0;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveResourceCreditingUnit(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.RCU_Id == 0 || InnerDeleteResourceCreditingUnit(item.OFF_Id, item.RCU_Id, objTran))
                                 {
                                     // The id is reset so nothing later, such as the PriceItems
@@ -599,7 +599,7 @@ namespace Cyritia.Main.Server.Orders
                         // Prices of a unit are rewritten only when they were not loaded from the
                         // database and the unit has a valid price. The old rows are deleted first,
                         // then the in-memory ones are inserted again.
-                        if (!item.SavedPricesLoaded && item.RCU_HasValidPrice && item.SaveAction != SaveActions.DELETE)
+                        if (!item.SavedPricesLoaded && item.RCU_HasValidPrice && item.SaveAction != SaveActions.Delete)
                         {
                             DeleteCreditingUnitPrices(item.OFF_Id, item.RCU_Id, objTran);
                             foreach (Model.Order.Price item2 in delivery.Prices.Where(x => x.ResourceCreditingUnit == item && x.PRI_PTY_Id == 4))
@@ -636,7 +636,7 @@ namespace Cyritia.Main.Server.Orders
                         {
                             item.PIT_USR_Id = USR_Id;
                             item.PIT_RCU_Id = item.ResourceCreditingUnit.RCU_Id;
-                            item.SaveAction = SaveActions.SAVE;
+                            item.SaveAction = SaveActions.Save;
                             InnerSavePriceItem(item, EDT_Id, objTran);
                         }
                     }
@@ -648,7 +648,7 @@ namespace Cyritia.Main.Server.Orders
                     {
                         switch (item.SaveAction)
                         {
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.ADR_Id == 0 || InnerDeleteAddress(item.OFF_Id, item.ADR_Id, objTran))
                                     withBlock.Addresses.Remove(item);
                                 break;
@@ -660,7 +660,7 @@ namespace Cyritia.Main.Server.Orders
                         {
                             switch (item.SaveAction)
                             {
-                                case SaveActions.DELETE:
+                                case SaveActions.Delete:
                                     // These one are not in the Addresses above
                                     if (item.ADR_Id != 0 && withBlock.DEL_ADR_Id_Consignor != item.ADR_Id && withBlock.DEL_ADR_Id_Consignee != item.ADR_Id)
                                         InnerDeleteAddress(item.OFF_Id, item.ADR_Id, objTran);
@@ -674,10 +674,10 @@ namespace Cyritia.Main.Server.Orders
                         nr.NOR_DEL_Id = withBlock.DEL_Id;
                         switch (nr.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveNotificationRequest(nr, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (nr.NOR_Id == 0 || InnerDeleteNotificationRequest(nr.OFF_Id, nr.NOR_Id, objTran))
                                 {
                                     // Selections of a deleted request are dropped before the
@@ -695,10 +695,10 @@ namespace Cyritia.Main.Server.Orders
                         nrs.NRS_NOR_Id = nrs.NotificationRequest.NOR_Id;
                         switch (nrs.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveNotificationRequestSelection(nrs, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (nrs.NRS_Id == 0 || InnerDeleteNotificationRequestSelection(nrs.OFF_Id, nrs.NRS_Id, objTran))
                                     withBlock.NotificationRequestSelections.Remove(nrs);
                                 break;
@@ -709,10 +709,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DQU_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryQuery(item, USR_Id, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DQU_Id == 0 || InnerDeleteDeliveryQuery(item.OFF_Id, item.DQU_Id, objTran))
                                     withBlock.DeliveryQueries.Remove(item);
                                 break;
@@ -727,10 +727,10 @@ namespace Cyritia.Main.Server.Orders
                             item.QUR_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveQueryReply(item, USR_Id, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.QUR_Id == 0 || InnerDeleteQueryReply(item.OFF_Id, item.QUR_Id, objTran))
                                     withBlock.QueryReplies.Remove(item);
                                 break;
@@ -746,10 +746,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DEA_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveAttachment(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DEA_Id == 0 || InnerDeleteAttachment(item.OFF_Id, item.DEA_Id, objTran))
                                     withBlock.DeliveryAttachments.Remove(item);
                                 break;
@@ -762,10 +762,10 @@ namespace Cyritia.Main.Server.Orders
                         item.PDA_DEA_Id = item.Attachment.DEA_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveProofOfDeliveryAttachment(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.PDA_Id == 0 || InnerDeleteProofOfDeliveryAttachment(item.OFF_Id, item.PDA_Id, objTran))
                                     withBlock.ProofOfDeliveryAttachments.Remove(item);
                                 break;
@@ -778,10 +778,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DAA_DEA_Id = item.Attachment.DEA_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDamageAttachment(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DAA_Id == 0 || InnerDeleteDamageAttachment(item.OFF_Id, item.DAA_Id, objTran))
                                     withBlock.DamageAttachments.Remove(item);
                                 break;
@@ -793,12 +793,12 @@ namespace Cyritia.Main.Server.Orders
                         item.DEI_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryMergedExternalId(item, objTran);
                                 break;
                             // Merged external ids are never deleted here. A DELETE action is
                             // ignored.
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 break;
                         }
                     }
@@ -809,10 +809,10 @@ namespace Cyritia.Main.Server.Orders
                         item.DEF_PAC_Id = item.Package?.PAC_Id ?? 0;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveDeliveryExternalField(item, objTran);
                                 break;
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 if (item.DEF_Id == 0 || InnerDeleteExternalField(item.OFF_Id, item.DEF_Id, objTran))
                                     withBlock.DeliveryExternalFields.Remove(item);
                                 break;
@@ -823,15 +823,15 @@ namespace Cyritia.Main.Server.Orders
                         item.HDI_DEL_Id = withBlock.DEL_Id;
                         switch (item.SaveAction)
                         {
-                            case SaveActions.SAVE:
+                            case SaveActions.Save:
                                 InnerSaveHomeDeliveryInformationLogs(item, objTran);
                                 break;
                             // Home delivery information is only added. A DELETE action is ignored.
-                            case SaveActions.DELETE:
+                            case SaveActions.Delete:
                                 break;
                         }
                     }
-                    if (delivery.DeliveryCustomsInformation != null && delivery.DeliveryCustomsInformation.SaveAction == SaveActions.SAVE)
+                    if (delivery.DeliveryCustomsInformation != null && delivery.DeliveryCustomsInformation.SaveAction == SaveActions.Save)
                     {
                         delivery.DeliveryCustomsInformation.OFF_Id = delivery.OFF_Id;
                         delivery.DeliveryCustomsInformation.DCI_DEL_Id = delivery.DEL_Id;

@@ -29,7 +29,7 @@ namespace Cyritia.Main.Server.Orders
         {
             // The accounting scheme shares this instance's database access, so accounting rules
             // are saved through the same access object as the route itself.
-            _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+            _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
             _databaseAccess = databaseAccess;
         }
 
@@ -250,7 +250,7 @@ namespace Cyritia.Main.Server.Orders
 
             // Accounting rules are read from the same DataSet by price action item kRoute. The
             // tables they use follow the five route tables.
-            mod.AccountingRules = AccountingScheme
+            mod.AccountingRules = Economy.AccountingScheme
                 .LoadFirstAccountingRules(OFF_Id, ds, (int)Tables.PAE_PriceAccountingType.Route);
 
             return mod;
@@ -478,7 +478,7 @@ namespace Cyritia.Main.Server.Orders
             // Accounting rules need the route id, and the office id if they have none, before the
             // group is saved. A rule with OFF_Id 0 takes the route's OFF_Id, while a non-zero
             // OFF_Id is kept. AllNotNull is used, so null slots in the group are not touched here.
-            foreach (AccountingRule rule in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule rule in mod.AccountingRules.AllNotNull)
             {
                 if (rule.OFF_Id == 0)
                 {

@@ -23,7 +23,7 @@ public class Container : IEditorDataAccess, IContainer, IDatabaseAccesssProperty
 
     public Container(ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess)
     {
-        _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+        _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
         _databaseAccess = databaseAccess;
     }
 
@@ -126,7 +126,7 @@ public class Container : IEditorDataAccess, IContainer, IDatabaseAccesssProperty
         }
         // Accounting rules are read from table 1 of the same data set, also for a new container,
         // so k2_con_get_single must return that table even when the id is 0.
-        mod.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
+        mod.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
 
         return mod;
     }
@@ -162,7 +162,7 @@ public class Container : IEditorDataAccess, IContainer, IDatabaseAccesssProperty
             , "CON_COU_Id", mod.CON_COU_Id
             , "CON_ServiceDate", mod.CON_ServiceDate);
 
-        foreach (AccountingRule ar in mod.AccountingRules.AllNotNull)
+        foreach (Model.AccountingRule ar in mod.AccountingRules.AllNotNull)
         {
             // Rules without an office take the container's office; rules that already have one
             // keep it.

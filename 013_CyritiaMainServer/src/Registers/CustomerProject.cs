@@ -24,7 +24,7 @@ namespace Cyritia.Main.Server.Registers
         {
             // The accounting scheme shares this class's database access, so rule saves go through
             // the same connection object as project saves.
-            _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+            _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
             _databaseAccess = databaseAccess;
         }
 
@@ -133,7 +133,7 @@ namespace Cyritia.Main.Server.Registers
 
             // Rules come from table index 1 of the same data set, so k2_cpr_get_single must return
             // the project first and the rules second.
-            mod.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
+            mod.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
 
             return mod;
         }

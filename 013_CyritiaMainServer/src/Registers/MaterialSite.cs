@@ -144,7 +144,7 @@ namespace Cyritia.Main.Server.Registers
             }
 
             // Accounts
-            mod.AccountingRules = AccountingScheme.LoadFirstAccountingRules
+            mod.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules
                 (OFF_Id, ds, 2);
 
             return mod;
@@ -200,7 +200,7 @@ namespace Cyritia.Main.Server.Registers
             }
             
             // Accounts
-            foreach (AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
             {
                 if (accountingRule.OFF_Id == 0)
                 {

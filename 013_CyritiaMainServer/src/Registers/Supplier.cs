@@ -289,22 +289,22 @@ public class Supplier(IDatabaseAccess databaseAccess) : IEditorDataAccess, ISupp
         // procedure.
         switch (SearchMode)
         {
-            case Model.Registers.Employees.Employee.EmployeeSearchModes.ByCallNo:
+            case Model.Registers.Employees.Employee.EmployeeSearchModes.CallNumber:
                 searchMode = "CALLNO";
                 break;
-            case Model.Registers.Employees.Employee.EmployeeSearchModes.ByEmployeeNo:
+            case Model.Registers.Employees.Employee.EmployeeSearchModes.EmployeeNo:
                 searchMode = "EMPNO";
                 break;
-            case Model.Registers.Employees.Employee.EmployeeSearchModes.ByFirstName:
+            case Model.Registers.Employees.Employee.EmployeeSearchModes.FirstName:
                 searchMode = "FIRSTNAME";
                 break;
-            case Model.Registers.Employees.Employee.EmployeeSearchModes.ByLastName:
+            case Model.Registers.Employees.Employee.EmployeeSearchModes.LastName:
                 searchMode = "LASTNAME";
                 break;
-            case Model.Registers.Employees.Employee.EmployeeSearchModes.ByPersonalNo:
+            case Model.Registers.Employees.Employee.EmployeeSearchModes.PersonalNumber:
                 searchMode = "PERSONALNO";
                 break;
-            case Model.Registers.Employees.Employee.EmployeeSearchModes.ByAll:
+            case Model.Registers.Employees.Employee.EmployeeSearchModes.All:
                 searchMode = "ALL";
                 break;
         }
@@ -374,19 +374,19 @@ public class Supplier(IDatabaseAccess databaseAccess) : IEditorDataAccess, ISupp
         // Search types with no case here pass a null SearchMode to the procedure.
         switch (SearchMode)
         {
-            case Model.Registers.Vehicle.VehicleSearchTypes.ByName:
+            case Model.Registers.Vehicle.VehicleSearchTypes.Name:
                 searchMode = "NAME";
                 break;
-            case Model.Registers.Vehicle.VehicleSearchTypes.ByNumber:
+            case Model.Registers.Vehicle.VehicleSearchTypes.Number:
                 searchMode = "NUMBER";
                 break;
-            case Model.Registers.Vehicle.VehicleSearchTypes.ByBrand:
+            case Model.Registers.Vehicle.VehicleSearchTypes.Brand:
                 searchMode = "BRAND";
                 break;
-            case Model.Registers.Vehicle.VehicleSearchTypes.ByModel:
+            case Model.Registers.Vehicle.VehicleSearchTypes.Model:
                 searchMode = "MODEL";
                 break;
-            case Model.Registers.Vehicle.VehicleSearchTypes.ByRegNo:
+            case Model.Registers.Vehicle.VehicleSearchTypes.RegNo:
                 searchMode = "REGNO";
                 break;
         }

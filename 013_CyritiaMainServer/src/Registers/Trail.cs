@@ -25,7 +25,7 @@ namespace Cyritia.Main.Server.Registers
         {
             // The accounting scheme is built here directly on the same database access instead of
             // being injected.
-            _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+            _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
             _databaseAccess = databaseAccess;
         }
 
@@ -146,7 +146,7 @@ namespace Cyritia.Main.Server.Registers
             }
 
             // The 2 is the index of the first accounting table in the dataset.
-            mod.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 2);
+            mod.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 2);
 
             return mod;
         }

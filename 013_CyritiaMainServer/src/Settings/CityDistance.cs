@@ -25,13 +25,13 @@ namespace Cyritia.Main.Server.Settings
 
             switch (mode)
             {
-                case Model.Settings.CityDistance.SearchMode.CITYNAME:
+                case Model.Settings.CityDistance.SearchMode.CityName:
                     strMode = "CITYNAME";
                     break;
-                case Model.Settings.CityDistance.SearchMode.CITYISUSERDATA:
+                case Model.Settings.CityDistance.SearchMode.CityIsUserData:
                     strMode = "CITYISUSERDATA";
                     break;
-                case Model.Settings.CityDistance.SearchMode.CITYHASUSERDISTANCES:
+                case Model.Settings.CityDistance.SearchMode.CityHasUserDistances:
                     strMode = "CITYHASUSERDISTANCES";
                     break;
                 default:

@@ -22,7 +22,7 @@ namespace Cyritia.Main.Server.Settings
 
     public ShipmentType(Utility.ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess)
     {
-			_accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+			_accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
       _databaseAccess = databaseAccess;
 		}
 
@@ -38,7 +38,7 @@ namespace Cyritia.Main.Server.Settings
     [MethodAccess(AOB_AccessObject._125_Subscriber, ACL_AccessLevel.Edit)]
     public void Save(Model.ShipmentType mod)
     {
-      foreach (AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
+      foreach (Model.AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
       {
         if (accountingRule.OFF_Id == 0)
           accountingRule.OFF_Id = mod.OFF_Id;
@@ -78,7 +78,7 @@ namespace Cyritia.Main.Server.Settings
       else
         mod.Load(ds.Tables[0].Rows[0]);
 
-			mod.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
+			mod.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 1);
 			return mod;
     }
     #endregion

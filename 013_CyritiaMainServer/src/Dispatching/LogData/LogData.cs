@@ -33,7 +33,7 @@ namespace Cyritia.Main.Server.Dispatching.LogData
 			DateTime LDA_Time)
 		{
 			return
-				Dispatch.DispatchV2.ParseDataContainer(
+				Dispatching.DispatchV2.ParseDataContainer(
 					_databaseAccess
 						.ExecuteDataSet("k2_sw_lda_save_log_data",
 							"OFF_Id", OFF_Id,

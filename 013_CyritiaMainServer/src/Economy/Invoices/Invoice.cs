@@ -42,13 +42,13 @@ namespace Cyritia.Main.Server.Economy.Invoices
                     _SearchMode = "CUSCODE"; break;
                 case Model.Economy.Invoices.Invoice.SearchModes.CustomerName:
                     _SearchMode = "CUSNAME"; break;
-                case Model.Economy.Invoices.Invoice.SearchModes.NoInPeriod:
+                case Model.Economy.Invoices.Invoice.SearchModes.PeriodNo:
                     _SearchMode = "INPID"; break;
-                case Model.Economy.Invoices.Invoice.SearchModes.NoInvoice:
+                case Model.Economy.Invoices.Invoice.SearchModes.InvoiceNo:
                     _SearchMode = "INVNO"; break;
                 case Model.Economy.Invoices.Invoice.SearchModes.NoDelivery:
                     _SearchMode = "DELID"; break;
-                case Model.Economy.Invoices.Invoice.SearchModes.NoFreightBill:
+                case Model.Economy.Invoices.Invoice.SearchModes.FreightBillNo:
                     _SearchMode = "FREIGHTBILL"; break;
                 case Model.Economy.Invoices.Invoice.SearchModes.NoInterest:
                     _SearchMode = "NOINTEREST"; break;
@@ -78,13 +78,13 @@ namespace Cyritia.Main.Server.Economy.Invoices
                     searchStorMode = "CUSCODE"; break;
                 case Model.Economy.Invoices.Invoice.SearchModes.CustomerName:
                     searchStorMode = "CUSNAME"; break;
-                case Model.Economy.Invoices.Invoice.SearchModes.NoInPeriod:
+                case Model.Economy.Invoices.Invoice.SearchModes.PeriodNo:
                     searchStorMode = "INPID"; break;
-                case Model.Economy.Invoices.Invoice.SearchModes.NoInvoice:
+                case Model.Economy.Invoices.Invoice.SearchModes.InvoiceNo:
                     searchStorMode = "INVNO"; break;
                 case Model.Economy.Invoices.Invoice.SearchModes.NoDelivery:
                     searchStorMode = "DELID"; break;
-                case Model.Economy.Invoices.Invoice.SearchModes.NoFreightBill:
+                case Model.Economy.Invoices.Invoice.SearchModes.FreightBillNo:
                     searchStorMode = "FREIGHTBILL"; break;
                 case Model.Economy.Invoices.Invoice.SearchModes.NoInterest:
                     searchStorMode = "NOINTEREST"; break;
@@ -555,7 +555,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                     }
                     // Passes INH_Id so the existing header is rebuilt in place; the trailing zeros
                     // are passed as given.
-                    _invoiceCreator.CreateInvoice(OFF_Id, INH_CUS_Id, INH_INP_Id, USR_Id, INH_INH_Id_Referer, (int)INH_RPT_Id, INH_InvoiceDate, INH_ValueDate, INH_AccountingDate, INH_Text, IF_ADM, IF_DEL, IF_CON, IF_COR, INH_Id, 0, 0, 0, 0);
+                    _invoiceCreator.CreateInvoice(OFF_Id, INH_CUS_Id, INH_INP_Id, USR_Id, INH_INH_Id_Referer, (int)INH_RPT_Id, INH_InvoiceDate, INH_ValueDate, INH_AccountingDate, INH_Text, IF_ADM, IF_DEL, IF_CON, IF_COR, INH_Id, 0, 0, 0, 0, null, null, null);
                     break;
                 case IPT_InvoicePeriodType.ManualInvoice:
                     manualInvoice.CompleteInvoiceHeader(OFF_Id, INH_Id, INH_CUS_Id, false, IF_ADM, INH_Text, INH_InvoiceDate);

@@ -106,7 +106,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
 
             // Rules are stamped after the item save so each one points at the id just returned,
             // including a brand-new one.
-            foreach (AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
             {
                 // A rule with no OFF_Id inherits the item's; a nonzero one is kept as is.
                 if (accountingRule.OFF_Id == 0)

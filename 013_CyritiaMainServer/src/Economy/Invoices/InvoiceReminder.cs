@@ -88,7 +88,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 case ModelInvoiceReminder.SearchModes.CustomerName:
                     search_mode = "CUSNAME";
                     break;
-                case ModelInvoiceReminder.SearchModes.InvoiceReminderId:
+                case ModelInvoiceReminder.SearchModes.IRO_Id:
                     search_mode = "IROID";
                     break;
                 case ModelInvoiceReminder.SearchModes.InvoiceNo:

@@ -40,9 +40,9 @@ namespace Cyritia.Main.Server.Economy.PriceLists
             {
                 case Model.Economy.PriceLists.PriceDiscountSearchCustomers.SearchModes.BY_ID:
                     SearchMode = "CUSTOMERCODE"; break;
-                case Model.Economy.PriceLists.PriceDiscountSearchCustomers.SearchModes.BY_NAME:
+                case Model.Economy.PriceLists.PriceDiscountSearchCustomers.SearchModes.Name:
                     SearchMode = "NAME"; break;
-                case Model.Economy.PriceLists.PriceDiscountSearchCustomers.SearchModes.BY_STREET:
+                case Model.Economy.PriceLists.PriceDiscountSearchCustomers.SearchModes.Street:
                     SearchMode = "STREET"; break;
                 case Model.Economy.PriceLists.PriceDiscountSearchCustomers.SearchModes.BY_NO:
                     SearchMode = "ORGANISATIONNUMBER"; break;

@@ -312,22 +312,22 @@ namespace Cyritia.Main.Server.Economy.Salaries
             string sm = null;
             switch (SearchMode)
             {
-                case Employee.EmployeeSearchModes.SM_CALLNO:
+                case Employee.EmployeeSearchModes.CallNumber:
                     sm = "CALLNO";
                     break;
-                case Employee.EmployeeSearchModes.SM_EMPNO:
+                case Employee.EmployeeSearchModes.EmployeeNo:
                     sm = "EMPNO";
                     break;
-                case Employee.EmployeeSearchModes.SM_FIRSTNAME:
+                case Employee.EmployeeSearchModes.FirstName:
                     sm = "FIRSTNAME";
                     break;
-                case Employee.EmployeeSearchModes.SM_LASTNAME:
+                case Employee.EmployeeSearchModes.LastName:
                     sm = "LASTNAME";
                     break;
-                case Employee.EmployeeSearchModes.SM_PERSONALNO:
+                case Employee.EmployeeSearchModes.PersonalNumber:
                     sm = "PERSONALNO";
                     break;
-                case Employee.EmployeeSearchModes.SM_ALL:
+                case Employee.EmployeeSearchModes.All:
                     sm = "ALL";
                     break;
             }

@@ -35,13 +35,13 @@ namespace Cyritia.Main.Server.Economy.Salaries
             string SearchModeStr = null;
             switch (SearchMode)
             {
-                case Model.Economy.Salaries.Salary.SearchModes.FirstName:
+                case Model.Economy.Salaries.Salary.SearchModes.EmpFirstName:
                     SearchModeStr = "EMPFIRSTNAME"; break;
-                case Model.Economy.Salaries.Salary.SearchModes.LastName:
+                case Model.Economy.Salaries.Salary.SearchModes.EmpLastName:
                     SearchModeStr = "EMPLASTNAME"; break;
-                case Model.Economy.Salaries.Salary.SearchModes.SAPID:
+                case Model.Economy.Salaries.Salary.SearchModes.SAP_Id:
                     SearchModeStr = "SAPID"; break;
-                case Model.Economy.Salaries.Salary.SearchModes.DateSpan:
+                case Model.Economy.Salaries.Salary.SearchModes.AllInDatespan:
                     SearchModeStr = "ALLINDATESPAN"; break;
             }
             // DateFrom and DateTo go through NullIfZeroOrEmpty, so an unset date can be sent as

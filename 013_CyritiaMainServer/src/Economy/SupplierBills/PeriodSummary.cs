@@ -59,7 +59,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 			// The summary query gets a 300 second timeout because it may run longer than the
 			// default.
 			return this._databaseAccess.ExecuteDataSet(
-				new Data.ExecuteSettings()
+				new ExecuteSettings()
 				{
 					TimeoutSeconds = 300
 				}, "k2_repq_get_credit_period_summary",

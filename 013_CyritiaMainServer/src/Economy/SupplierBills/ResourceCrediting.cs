@@ -49,7 +49,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 		{
 			// Read-only with a 600 second timeout for the large auto pricing load.
 			var ds = this._databaseAccess.ExecuteDataSet(
-				new Data.ExecuteSettings()
+				new ExecuteSettings()
 				{
 					TimeoutSeconds = 600,
 					ReadOnly = true
@@ -77,7 +77,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 				// Queue preparation gets a 1000 second timeout; resume and incremental select how
 				// an existing queue is handled.
 				var ds = this._databaseAccess.ExecuteDataSet(
-					new Data.ExecuteSettings()
+					new ExecuteSettings()
 					{
 						TimeoutSeconds = 1000
 					},
@@ -107,7 +107,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 			// Each agent identifies itself so the procedure can hand out batches per agent; null
 			// batch size and timeout are passed on as they are.
 			var ds = this._databaseAccess.ExecuteDataSet(
-				new Data.ExecuteSettings()
+				new ExecuteSettings()
 				{
 					TimeoutSeconds = 600,
 				},
@@ -127,7 +127,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 		public List<Delivery> GetOrdersForLookupPriceRefresh()
 		{
 			var ds = _databaseAccess.ExecuteDataSet(
-				new Data.ExecuteSettings()
+				new ExecuteSettings()
 				{
 					ReadOnly = true,
 				},

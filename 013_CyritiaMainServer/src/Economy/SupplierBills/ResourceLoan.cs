@@ -112,8 +112,8 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
             // whatever the mode.
             switch (mode)
             {
-                case Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan.SearchMode.ShowAllActive: filterString = "ALLACTIVE"; break;
-                case Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan.SearchMode.ShowByDate: filterString = "DATE"; break;
+                case Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan.SearchMode.AllActive: filterString = "ALLACTIVE"; break;
+                case Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan.SearchMode.Date: filterString = "DATE"; break;
                 default:
                     filterString = "";
                     break;

@@ -165,7 +165,7 @@ namespace Cyritia.Main.Server.Settings.Access
                     "Salt", hashParams.Salt
                 });
             }
-            LogAction(OFF_Id, USR_Id, USR_Id_UpdatedBy, UserHistoryAction.PasswordChange, success);
+            LogAction(OFF_Id, USR_Id, USR_Id_UpdatedBy, UserHistoryAction.ChangePassword, success);
             return success;
         }
 
@@ -250,9 +250,9 @@ namespace Cyritia.Main.Server.Settings.Access
 
             try
             {
-                UserHistoryAction action = model.USR_Id == 0 ? UserHistoryAction.Created : UserHistoryAction.Updated;
+                UserHistoryAction action = model.USR_Id == 0 ? UserHistoryAction.Create : UserHistoryAction.Update;
 
-                if (action == UserHistoryAction.Updated)
+                if (action == UserHistoryAction.Update)
                 {
                     UserModel originalUser = GetSingle(model.OFF_Id, model.USR_Id);
 
@@ -383,7 +383,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 "USR_Active", USR_Active
             });
 
-            UserHistoryAction action = USR_Active ? UserHistoryAction.Activated : UserHistoryAction.Deactivated;
+            UserHistoryAction action = USR_Active ? UserHistoryAction.SetActive : UserHistoryAction.SetInactive;
             LogAction(OFF_Id, USR_Id, USR_Id_ChangedBy, action, success);
 
             return success;
@@ -399,7 +399,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 "USR_Barred", USR_Barred
             });
 
-            UserHistoryAction action = USR_Barred ? UserHistoryAction.Barred : UserHistoryAction.Unbarred;
+            UserHistoryAction action = USR_Barred ? UserHistoryAction.SetBarred : UserHistoryAction.SetUnbarred;
             LogAction(OFF_Id, USR_Id, USR_Id_ChangedBy, action, success);
 
             return success;
@@ -456,7 +456,7 @@ namespace Cyritia.Main.Server.Settings.Access
             }));
             bool result = cnt > 0;
 
-            LogAction(OFF_Id, USR_Id, USR_Id_DeletedBy, UserHistoryAction.CheckedForDeletion, result);
+            LogAction(OFF_Id, USR_Id, USR_Id_DeletedBy, UserHistoryAction.CheckDelete, result);
 
             return result;
         }
@@ -562,7 +562,7 @@ namespace Cyritia.Main.Server.Settings.Access
 
                 var changes = new UserChanges
                 {
-                    Action = UserHistoryAction.Deleted
+                    Action = UserHistoryAction.Delete
                 };
 
                 string jsonChanges = JsonSerializer.Serialize(changes, _options);
