@@ -990,6 +990,8 @@ namespace Cyritia.Main.Model
 			CorrectionCreditingUnit = 766,
 			PackageColumnControlSetting = 767,
 			PriceRate_DailyRates = 768,
+			Dys_Dispatch_Delivery = 769,
+			System_Privileged = 770,
 		}
 
 		public enum APA_AddressPositionAccuracy
