@@ -11,5 +11,5 @@ public class OrderDataStructureSaveLockParameter
     public int OFF_Id { get; set; }
 
     // obj structure
-    public Lock mod { get; set; }
+    public Cyritia.Main.Model.Order.Lock mod { get; set; }
 }
