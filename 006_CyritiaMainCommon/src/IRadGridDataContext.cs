@@ -1,3 +1,4 @@
+using Cyritia.Main.Common.Cursor;
 using System.Threading.Tasks;
 
 namespace Cyritia.Main.Common

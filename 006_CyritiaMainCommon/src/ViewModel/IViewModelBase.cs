@@ -1,3 +1,4 @@
+using Cyritia.Main.Common.Cursor;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;

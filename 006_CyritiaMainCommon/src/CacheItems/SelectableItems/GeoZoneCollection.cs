@@ -1,3 +1,4 @@
+using Cyritia.Main.Common.CacheItems.Attributes;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;

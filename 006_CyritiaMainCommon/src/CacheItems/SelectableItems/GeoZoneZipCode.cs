@@ -1,3 +1,4 @@
+using Cyritia.Main.Common.CacheItems.Attributes;
 using System.Data;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Server.Interfaces;
