@@ -72,7 +72,7 @@ public class BlobStorage : IDataStorage
                         DnsCache.Flush();
                         Delete();
                     }
-                }, attempts: 3, delayBetweenAttemps: 20000, onBeforeRetry: null,
+                }, retryCount: 3, backOffDurationInMilliseconds: 20000, onFailure: null,
                 shouldRetry: DnsCache.IsNameResolutionFailure);
 
             // True here also covers the case where the blob was absent.
@@ -97,7 +97,7 @@ public class BlobStorage : IDataStorage
             // Returns null for a blob flagged as malicious, the same value as for any failure, so
             // callers cannot tell the two apart.
             return Util.Retry(
-                func: () =>
+                action: () =>
                 {
                     byte[] Download()
                     {
@@ -129,7 +129,7 @@ public class BlobStorage : IDataStorage
                         DnsCache.Flush();
                         return Download();
                     }
-                }, attempts: 3, delayBetweenAttemps: 20000, onBeforeRetry: null, shouldRetry: DnsCache.IsNameResolutionFailure);
+                }, retryCount: 3, backOffDurationInMilliseconds: 20000, onFailure: null, shouldRetry: DnsCache.IsNameResolutionFailure);
         }
         catch (Exception e)
         {
@@ -216,7 +216,7 @@ public class BlobStorage : IDataStorage
                         DnsCache.Flush();
                         Save();
                     }
-                }, attempts: 3, delayBetweenAttemps: 20000, onBeforeRetry: null,
+                }, retryCount: 3, backOffDurationInMilliseconds: 20000, onFailure: null,
                 shouldRetry: DnsCache.IsNameResolutionFailure);
             return true;
         }
@@ -302,7 +302,7 @@ public class BlobStorage : IDataStorage
                         DnsCache.Flush();
                         Clean();
                     }
-                }, attempts: 3, delayBetweenAttemps: 20000, onBeforeRetry: null, shouldRetry: DnsCache.IsNameResolutionFailure);
+                }, retryCount: 3, backOffDurationInMilliseconds: 20000, onFailure: null, shouldRetry: DnsCache.IsNameResolutionFailure);
             return true;
         }
         catch (Exception e)
