@@ -1,4 +1,4 @@
-using Cyritia.Main.Model.Orders.Search;
+using static Cyritia.Main.Model.Orders.Search;
 
 namespace Cyritia.Main.Api.Model.Parameters.Orders;
 

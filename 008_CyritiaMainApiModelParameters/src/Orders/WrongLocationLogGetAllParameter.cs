@@ -1,4 +1,4 @@
-using Cyritia.Main.Model.Orders.WrongLocationLog;
+using static Cyritia.Main.Model.Orders.WrongLocationLog;
 
 namespace Cyritia.Main.Api.Model.Parameters.Orders;
 

@@ -1,6 +1,6 @@
 namespace Cyritia.Main.Api.Model.Parameters.Web.Terminal;
 
-using Cyritia.Main.Model.Web.Terminal.Statistics;
+using static Cyritia.Main.Model.Web.Terminal.Statistics;
 
 /// <summary>
 /// Parameter for getting needed packages.
