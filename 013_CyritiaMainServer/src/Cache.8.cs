@@ -7,7 +7,6 @@ using global::Cyritia.Main.Model.Cache;
 using global::Cyritia.Main.Server.Interfaces;
 using global::Cyritia.Main.Utility;
 using NodaTime;
-using Type = global::Cyritia.Main.Model.Type;
 
 namespace Cyritia.Main.Server
 {

@@ -44,7 +44,7 @@ namespace Cyritia.Main.Server.Dispatching
                 // never exposed.
                 var deliveriesLookup = new Dictionary<string, Model.Dispatch.Delivery>();
                 var ShipmentChangesLookup = new Dictionary<string, Model.Dispatch.ShipmentChange>();
-                var customersLookup = new Dictionary<string, Customer>();
+                var customersLookup = new Dictionary<string, Model.Dispatch.Customer>();
                 var shipmentsLookup = new Dictionary<string, Model.Dispatch.Shipment>();
                 var trashedShipmentsLookup = new Dictionary<string, TrashedShipment>();
                 var deliveryScanningStubsLookup = new Dictionary<string, DeliveryScanningStub>();
@@ -127,7 +127,7 @@ namespace Cyritia.Main.Server.Dispatching
                             case 7:
                                 foreach (DataRow item_cus in item.Rows)
                                 {
-                                    var object_cus = new Customer();
+                                    var object_cus = new Model.Dispatch.Customer();
                                     object_cus.Load(item_cus);
                                     var deliveryKey = Util.GetKeyFromId(object_cus.OFF_Id, object_cus.CUS_Id);
                                     // The first customer for a key wins, as with shipment changes,

@@ -168,7 +168,7 @@ namespace Cyritia.Main.Server.Economy
             // 2 EAC
             // 3 RUL
             // 4 RRD
-            lstAccountingRuleGroups = AccountingScheme.LoadAccountingRules(OFF_Id, ds, 2);
+            lstAccountingRuleGroups = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, 2);
             foreach (AccountingRuleGroup ARG in lstAccountingRuleGroups)
             {
                 // A rule group is assigned by the first rule with a non-zero ACR_PST_Id. A group

@@ -309,7 +309,7 @@ namespace Cyritia.Main.Server.Registers
             // The accounting rules start at table 6. LoadFirstAccountingRules decides how many of
             // the following tables it uses, so turnover sits at index 9 only as long as that count
             // does not change.
-            _cus.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 6);
+            _cus.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 6);
 
             // Turnover
             if (includeTurnover)
@@ -645,7 +645,7 @@ namespace Cyritia.Main.Server.Registers
             {
                 // Each rule is tied to this customer before the group is saved as a register-type
                 // accounting scheme.
-                foreach (AccountingRule rule in mod.AccountingRules.AllNotNull)
+                foreach (Model.AccountingRule rule in mod.AccountingRules.AllNotNull)
                     rule.ACR_CUS_Id = mod.CUS_Id;
                 _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, PAE_PriceAccountingType.Register, mod.AccountingRules);
             }

@@ -26,7 +26,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
     {
         // The accounting scheme is built here with the same database access rather than injected,
         // so it shares this instance's connection handling.
-        _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+        _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
         _databaseAccess = databaseAccess;
     }
 
@@ -195,7 +195,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
                 remod.RegisterAttachments.Add(mod);
         }
 
-        List<AccountingRuleGroup> allAccountingRuleGroups = AccountingScheme.LoadAccountingRules(OFF_Id, ds, 4);
+        List<AccountingRuleGroup> allAccountingRuleGroups = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, 4);
 
         foreach (AccountingRuleGroup accountingRuleGroup in allAccountingRuleGroups)
         {
@@ -404,7 +404,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
             defaultFile.Save(mod.RegisterAttachments);
         }
 
-        foreach (AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
+        foreach (Model.AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
         {
             // An existing office id on a rule is kept; only a zero one takes the employee's
             // office. The resource office and employee id are always overwritten.

@@ -18,7 +18,7 @@ public class Subcontractor : IEditorDataAccess, ISubcontractor, IDatabaseAccesss
 
     public Subcontractor(ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess)
     {
-        _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+        _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
 
         _databaseAccess = databaseAccess;
     }
@@ -177,7 +177,7 @@ public class Subcontractor : IEditorDataAccess, ISubcontractor, IDatabaseAccesss
             }
         }
 
-        List<AccountingRuleGroup> accountingRuleGroups = AccountingScheme.LoadAccountingRules(OFF_Id, ds, accountingRuleDsTableIndex: 3);
+        List<AccountingRuleGroup> accountingRuleGroups = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, accountingRuleDsTableIndex: 3);
 
         foreach (AccountingRuleGroup algr in accountingRuleGroups)
         {
@@ -312,7 +312,7 @@ public class Subcontractor : IEditorDataAccess, ISubcontractor, IDatabaseAccesss
             rattAccessor.Save(mod.RegisterAttachments);
         }
 
-        foreach (AccountingRule r in mod.AccountingRules.AllNotNull)
+        foreach (Model.AccountingRule r in mod.AccountingRules.AllNotNull)
         {
             // Rules with no office get the subcontractor's office; rules that already have one
             // keep it. Every rule's resource office and subcontractor id are always overwritten,

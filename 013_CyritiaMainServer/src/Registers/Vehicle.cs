@@ -18,7 +18,7 @@ namespace Cyritia.Main.Server.Registers
 
     public Vehicle(ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess)
     {
-      _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+      _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
       _databaseAccess = databaseAccess;
     }
 
@@ -213,7 +213,7 @@ namespace Cyritia.Main.Server.Registers
       }
 
       // load accounting rules
-      List<AccountingRuleGroup> allArgs = AccountingScheme.LoadAccountingRules(OFF_Id, ds, 6);
+      List<AccountingRuleGroup> allArgs = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, 6);
       foreach (AccountingRuleGroup aRuleGroup in allArgs)
       {
         // A rule group is linked to a vehicle through the first rule with a non-zero ACR_VHC_Id. A
@@ -491,7 +491,7 @@ namespace Cyritia.Main.Server.Registers
       }
 
       /// Save AccountingRule models
-      foreach (AccountingRule acr in mod.AccountingRules.AllNotNull)
+      foreach (Model.AccountingRule acr in mod.AccountingRules.AllNotNull)
       {
         // A rule's own OFF_Id is kept when it is already set, so rules owned by another office
         // keep that owner. The resource office and the vehicle id are always forced to this

@@ -33,7 +33,7 @@ namespace Cyritia.Main.Server.Settings
 
         #region Search
         [MethodAccess(AOB_AccessObject.Postmottak, ACL_AccessLevel.View)]
-        public List<MessageProxyLog> Search(int OFF_Id, DateTime from, DateTime to, string MPL_Sender, string MPL_Receiver, string contains,
+        public List<Model.MessageProxyLog> Search(int OFF_Id, DateTime from, DateTime to, string MPL_Sender, string MPL_Receiver, string contains,
         bool errorsOnly)
         {
             // The date range, sender, receiver, text filter and errors-only flag all go unchanged
@@ -52,10 +52,10 @@ namespace Cyritia.Main.Server.Settings
             // check for null.
             if(Util.DataSetNothing(ds)) return null;
 
-            var models = new List<MessageProxyLog>();
+            var models = new List<Model.MessageProxyLog>();
             foreach(DataRow dr in ds.Tables[0].Rows)
             {
-                var mod = new MessageProxyLog();
+                var mod = new Model.MessageProxyLog();
                 mod.Load(dr);
                 models.Add(mod);
             }

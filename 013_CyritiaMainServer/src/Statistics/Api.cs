@@ -4,6 +4,12 @@ using System.Data;
 
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.StatisticsApi;
+using InvoiceHeader = Cyritia.Main.Model.StatisticsApi.InvoiceHeader;
+using Subcontractor = Cyritia.Main.Model.StatisticsApi.Subcontractor;
+using Supplier = Cyritia.Main.Model.StatisticsApi.Supplier;
+using SupplierBill = Cyritia.Main.Model.StatisticsApi.SupplierBill;
+using Vehicle = Cyritia.Main.Model.StatisticsApi.Vehicle;
+using WorkingSession = Cyritia.Main.Model.StatisticsApi.WorkingSession;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.AdjustedTime;
 

@@ -305,29 +305,29 @@ namespace Cyritia.Main.Server.Economy.Salaries
         }
 
         [MethodAccess(Tables.AOB_AccessObject.SalaryAgreements, Tables.ACL_AccessLevel.Read)]
-        public DataSet SearchEmployees(int OFF_Id, int SAA_Id, string SearchText, Employee.EmployeeSearchModes SearchMode, bool ShowInactive)
+        public DataSet SearchEmployees(int OFF_Id, int SAA_Id, string SearchText, Model.Registers.Employees.Employee.EmployeeSearchModes SearchMode, bool ShowInactive)
         {
             // Maps the enum to the text the procedure expects. Any value not listed leaves sm
             // null, which is sent as is.
             string sm = null;
             switch (SearchMode)
             {
-                case Employee.EmployeeSearchModes.CallNumber:
+                case Model.Registers.Employees.Employee.EmployeeSearchModes.CallNumber:
                     sm = "CALLNO";
                     break;
-                case Employee.EmployeeSearchModes.EmployeeNo:
+                case Model.Registers.Employees.Employee.EmployeeSearchModes.EmployeeNo:
                     sm = "EMPNO";
                     break;
-                case Employee.EmployeeSearchModes.FirstName:
+                case Model.Registers.Employees.Employee.EmployeeSearchModes.FirstName:
                     sm = "FIRSTNAME";
                     break;
-                case Employee.EmployeeSearchModes.LastName:
+                case Model.Registers.Employees.Employee.EmployeeSearchModes.LastName:
                     sm = "LASTNAME";
                     break;
-                case Employee.EmployeeSearchModes.PersonalNumber:
+                case Model.Registers.Employees.Employee.EmployeeSearchModes.PersonalNumber:
                     sm = "PERSONALNO";
                     break;
-                case Employee.EmployeeSearchModes.All:
+                case Model.Registers.Employees.Employee.EmployeeSearchModes.All:
                     sm = "ALL";
                     break;
             }

@@ -30,7 +30,7 @@ namespace Cyritia.Main.Server.Interfaces.Registers
         /// and mode.
         /// </summary>
         DataSet GetAllEmployees(int OFF_Id, int SUP_Id, string SearchText,
-            Employee.EmployeeSearchModes SearchMode, bool ShowInactive);
+            Model.Registers.Employees.Employee.EmployeeSearchModes SearchMode, bool ShowInactive);
         /// <summary>
         /// Connected true attaches EMP_Id to the supplier and false detaches it.
         /// </summary>

@@ -10,6 +10,6 @@ public interface IMailSearch
     /// <summary>
     /// from and to bound the period; errorsOnly limits results to failed messages.
     /// </summary>
-    List<MessageProxyLog> Search(int OFF_Id, DateTime from, DateTime to, string MPL_Sender, string MPL_Receiver,
+    List<Model.MessageProxyLog> Search(int OFF_Id, DateTime from, DateTime to, string MPL_Sender, string MPL_Receiver,
         string contains, bool errorsOnly);
 }

@@ -4,7 +4,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings.OrderSettings;
 using Cyritia.Main.Utility;
-using DatabaseAccess;
 using Cyritia.Main.Model.Settings.OrderSettings;
 using OrderEntrySettingsModel = Cyritia.Main.Model.Settings.OrderSettings.OrderEntrySetting;
 
