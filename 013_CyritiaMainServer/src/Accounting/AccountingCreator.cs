@@ -146,7 +146,7 @@ namespace Cyritia.Main.Server.Accounting
                 transactionItem.Comment = $"{REC_Id} #{p.PRI_DEL_Id}";
                 transactionItem.OFF_Id_Content = OFF_Id;
                 transactionItem.TAX_Id = p.PRI_TAX_Id;
-                transactionItem.SetACC_Id(Taxrates[p.PRI_TAX_Id].TAX_ACC_Id_Tax_Sales);
+                transactionItem.SetACC_Id(Taxrates[p.PRI_TAX_Id].TAX_ACC_Id_Tax_Sales, null, RuleSource.Default);
                 SetDebetAndCredit(transactionItem, CUR_Id_Standard, CUR_Id_Customer, p.PRI_Tax_Standard, p.PRI_Tax_Customer);
                 transactionItems.Add(transactionItem);
             }
@@ -158,7 +158,7 @@ namespace Cyritia.Main.Server.Accounting
             var bankTransaction = new TransactionItem();
             bankTransaction.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.BankInbetalingLev;
             bankTransaction.OFF_Id_Content = OFF_Id;
-            bankTransaction.SetACC_Id(ACC_Id_BankAccount);
+            bankTransaction.SetACC_Id(ACC_Id_BankAccount, null, RuleSource.Default);
             var amountIncTaxStandard = ordersAndPrices.Item2.Sum((x => x.PRI_Price_Standard + x.PRI_Tax_Standard));
             var amountIncTaxCustomer = ordersAndPrices.Item2.Sum((x => x.PRI_Price_Customer + x.PRI_Tax_Customer));
             SetDebetAndCredit(bankTransaction, CUR_Id_Standard, CUR_Id_Customer, -amountIncTaxStandard, -amountIncTaxCustomer);
@@ -193,7 +193,7 @@ namespace Cyritia.Main.Server.Accounting
                 var transactionItem = new TransactionItem();
                 transactionItem.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.Debit;
                 transactionItem.Comment = IPT_Name + " " + invoice.INH_InvoiceNo;
-                transactionItem.SetACC_Id(invoice.ACC_Id_Receivable);
+                transactionItem.SetACC_Id(invoice.ACC_Id_Receivable, null, RuleSource.Default);
                 // The receivable is posted as a debit of the invoice total.
                 SetDebetAndCredit(transactionItem, invoice.INH_CUR_Id_Standard, invoice.INH_CUR_Id_Customer, -invoice.INH_PayAmount_Standard, -invoice.INH_PayAmount_Customer);
                 transactionItems.Add(transactionItem);
@@ -226,7 +226,7 @@ namespace Cyritia.Main.Server.Accounting
                 transactionItem.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.Tax;
                 transactionItem.Comment = IPT_Name + " " + invoice.INH_InvoiceNo;
                 transactionItem.TAX_Id = tax.IHT_TAX_Id;
-                transactionItem.SetACC_Id(Taxrates[tax.IHT_TAX_Id].TAX_ACC_Id_Tax_Sales);
+                transactionItem.SetACC_Id(Taxrates[tax.IHT_TAX_Id].TAX_ACC_Id_Tax_Sales, null, RuleSource.Default);
                 SetDebetAndCredit(transactionItem, invoice.INH_CUR_Id_Standard, invoice.INH_CUR_Id_Customer, tax.IHT_Tax_Standard, tax.IHT_Tax_Customer);
                 transactionItems.Add(transactionItem);
             }
@@ -236,7 +236,7 @@ namespace Cyritia.Main.Server.Accounting
                 var transactionItem = new TransactionItem();
                 transactionItem.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.Rounded;
                 transactionItem.Comment = IPT_Name + " " + invoice.INH_InvoiceNo;
-                transactionItem.SetACC_Id(invoice.ASC_ACC_Id_RoundAmount);
+                transactionItem.SetACC_Id(invoice.ASC_ACC_Id_RoundAmount, null, RuleSource.Default);
                 SetDebetAndCredit(transactionItem, invoice.INH_CUR_Id_Standard, invoice.INH_CUR_Id_Customer, invoice.INH_RoundAmount_Standard, invoice.INH_RoundAmount_Customer);
                 transactionItems.Add(transactionItem);
             }
@@ -249,7 +249,7 @@ namespace Cyritia.Main.Server.Accounting
                 accountingUnit.REG_Id = invoice.INP_REG_Id;
                 accountingUnit.Amount_Standard = invoice.INH_InvAdmFee_Standard;
                 accountingUnit.Amount_Customer = invoice.INH_InvAdmFee_Customer;
-                accountingUnit.SetACC_Id_Sales(invoice.ACC_Id_AdminFee);
+                accountingUnit.SetACC_Id_Sales(invoice.ACC_Id_AdminFee, RuleSource.Default);
 
                 ApplyRules(rules, Taxrates, invoice.InternalCustomer, ASC_Id, rulesByAccountingType, accountingUnit);
 
@@ -272,7 +272,7 @@ namespace Cyritia.Main.Server.Accounting
                 accountingUnit.REG_Id = invoice.INP_REG_Id;
                 accountingUnit.Amount_Standard = rf.IRF_Amount_Standard;
                 accountingUnit.Amount_Customer = rf.IRF_Amount_Customer;
-                accountingUnit.SetACC_Id_Sales(rf.ACC_Id_Reminder);
+                accountingUnit.SetACC_Id_Sales(rf.ACC_Id_Reminder, RuleSource.Default);
 
                 ApplyRules(rules, Taxrates, invoice.InternalCustomer, ASC_Id, rulesByAccountingType, accountingUnit);
 
@@ -295,7 +295,7 @@ namespace Cyritia.Main.Server.Accounting
                 accountingUnit.REG_Id = invoice.INP_REG_Id;
                 accountingUnit.Amount_Standard = invoice.INH_LatePaymentInterest_Standard;
                 accountingUnit.Amount_Customer = invoice.INH_LatePaymentInterest_Customer;
-                accountingUnit.SetACC_Id_Sales(invoice.ACC_Id_Interest);
+                accountingUnit.SetACC_Id_Sales(invoice.ACC_Id_Interest, RuleSource.Default);
 
                 ApplyRules(rules, Taxrates, invoice.InternalCustomer, ASC_Id, rulesByAccountingType, accountingUnit);
 
@@ -358,7 +358,7 @@ namespace Cyritia.Main.Server.Accounting
                     // accounts with debit and credit swapped, so the internal side nets out.
                     if (internalCustomer)
                     {
-                        var reverseItem = transactionItem.Copy();
+                        var reverseItem = transactionItem.Clone();
                         reverseItem.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.VirkForskelssalg;
                         SetReverseValuesFromAccountingUnit(reverseItem, orderAccountingUnit);
                         AddReverseItem(transactionItems, reverseItem);
@@ -381,7 +381,7 @@ namespace Cyritia.Main.Server.Accounting
 
                 if (internalCustomer)
                 {
-                    var reverseItem2 = transactionItem2.Copy();
+                    var reverseItem2 = transactionItem2.Clone();
                     reverseItem2.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.VirkKredit;
                     SetReverseValuesFromAccountingUnit(reverseItem2, orderAccountingUnit);
                     AddReverseItem(transactionItems, reverseItem2);
@@ -448,7 +448,7 @@ namespace Cyritia.Main.Server.Accounting
                             nt4.Comment = comment;
 
                             SetValuesFromAccountingUnit(nt4, orderAccountingUnit);
-                            nt4.SetACC_Id(orderAccountingUnit.ACC_Id_Tax_Cost);
+                            nt4.SetACC_Id(orderAccountingUnit.ACC_Id_Tax_Cost, null, RuleSource.Default);
 
                             // The tax lines here use the price's tax rate times the diff, for
                             // example 20 × 0.25 = 5. Line nt6 offsets this line.
@@ -472,7 +472,7 @@ namespace Cyritia.Main.Server.Accounting
                             nt6.Comment = comment;
 
                             SetValuesFromAccountingUnit(nt6, orderAccountingUnit);
-                            nt6.SetACC_Id(orderAccountingUnit.ACC_Id_Tax_Sales);
+                            nt6.SetACC_Id(orderAccountingUnit.ACC_Id_Tax_Sales, null, RuleSource.Default);
 
                             SetDebetAndCredit(nt6, CUR_Id_Standard, CUR_Id_Customer, -orderAccountingUnit.Diff_Standard * orderAccountingUnit.PRI_TaxRate, -orderAccountingUnit.Diff_Customer * orderAccountingUnit.PRI_TaxRate);
                             transactionItems.Add(nt6);
@@ -627,7 +627,7 @@ namespace Cyritia.Main.Server.Accounting
                 var newTransactionItem = new TransactionItem();
                 newTransactionItem.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.Rounded;
                 newTransactionItem.Comment = comment;
-                newTransactionItem.SetACC_Id(ASC_ACC_Id_RoundAmount);
+                newTransactionItem.SetACC_Id(ASC_ACC_Id_RoundAmount, null, RuleSource.Default);
                 if (totalDebet > 0)
                 {
                     newTransactionItem.Credit = totalDebet;
@@ -796,7 +796,7 @@ namespace Cyritia.Main.Server.Accounting
             var transactionItem = new TransactionItem();
             transactionItem.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.LevFaktura;
             transactionItem.Comment = supplierBill.SPT_Name + " " + supplierBill.SBI_BillNo;
-            transactionItem.SetACC_Id(supplierBill.ACC_Id_Payable);
+            transactionItem.SetACC_Id(supplierBill.ACC_Id_Payable, null, RuleSource.Default);
             // The payable is credited with the bill total.
             SetDebetAndCredit(transactionItem, supplierBill.OFF_CUR_Id, supplierBill.SBI_CUR_Id, supplierBill.PayAmount_Standard, supplierBill.PayAmount_Customer);
             transactionItems.Add(transactionItem);
@@ -848,12 +848,12 @@ namespace Cyritia.Main.Server.Accounting
                 if (tax.IsSalesTax)
                 {
                     tr.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.TaxCost;
-                    tr.SetACC_Id(Taxrates[tax.TAX_Id].TAX_ACC_Id_Tax_Sales);
+                    tr.SetACC_Id(Taxrates[tax.TAX_Id].TAX_ACC_Id_Tax_Sales, null, RuleSource.Default);
                 }
                 else
                 {
                     tr.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.TaxCost;
-                    tr.SetACC_Id(Taxrates[tax.TAX_Id].TAX_ACC_Id_Tax_Cost);
+                    tr.SetACC_Id(Taxrates[tax.TAX_Id].TAX_ACC_Id_Tax_Cost, null, RuleSource.Default);
                 }
                 tr.Comment = supplierBill.SPT_Name + " " + supplierBill.SBI_BillNo;
                 tr.TAX_Id = tax.TAX_Id;
@@ -867,7 +867,7 @@ namespace Cyritia.Main.Server.Accounting
                 var tr = new TransactionItem();
                 tr.SIT_Id = (int)SIT_SalesLedgerTransactionItemType.Rounded;
                 tr.Comment = supplierBill.SPT_Name + " " + supplierBill.SBI_BillNo;
-                tr.SetACC_Id(supplierBill.ASC_ACC_Id_RoundAmount);
+                tr.SetACC_Id(supplierBill.ASC_ACC_Id_RoundAmount, null, RuleSource.Default);
                 SetDebetAndCredit(tr, supplierBill.OFF_CUR_Id, supplierBill.SBI_CUR_Id, -supplierBill.RoundAmount_Standard, -supplierBill.RoundAmount_Customer);
                 transactionItems.Add(tr);
             }
