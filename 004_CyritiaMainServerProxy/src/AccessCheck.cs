@@ -1,7 +1,6 @@
 using System.Net.Http;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Parameters;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
 

@@ -42,9 +42,9 @@ public class Logon : ILogon
     /// Both authentication getters send a parameter object with no fields, because every call
     /// through RestCall takes one.
     /// </summary>
-    public AuthenticationProvider? GetAuthenticationProviders()
+    public AuthenticationProvider GetAuthenticationProviders()
     {
-        return _callerBase.RestCall<AuthenticationProvider?>("/Logon/GetAuthenticationProviders/", new LogonGetAuthenticationProvidersParameter());
+        return _callerBase.RestCall<AuthenticationProvider>("/Logon/GetAuthenticationProviders/", new LogonGetAuthenticationProvidersParameter());
     }
 
     public AuthenticationConfiguration? GetAuthenticationConfiguration()

@@ -11,6 +11,11 @@ namespace Cyritia.Main.ServerProxy
     /// </summary>
     public class ServerProxyFactory
     {
+        /// <summary>
+        /// The caller the created proxies share; its connection and sign-in state are static.
+        /// </summary>
+        private static readonly ICallerBase Caller = new CallerBase();
+
         #region CreateObject
 
         /// <summary>
@@ -18,39 +23,39 @@ namespace Cyritia.Main.ServerProxy
         /// build real AccessCheck objects again. Every Mock property in this class works the same
         /// way.
         /// </summary>
-        public static Interfaces.IAccessCheck MockAccessCheck { get; set; }
+        public static Server.Interfaces.IAccessCheck MockAccessCheck { get; set; }
 
         /// <summary>
         /// When a mock is set, every call returns that same shared instance. Otherwise every call
         /// returns a new object, so callers must not rely on getting the same instance twice unless
         /// a mock is set.
         /// </summary>
-        public static Interfaces.IAccessCheck CreateAccessCheckObject()
+        public static Server.Interfaces.IAccessCheck CreateAccessCheckObject()
         {
             // The null-coalescing operator builds the real object only when no mock is set, so a
             // mock avoids running the real constructor at all.
-            return MockAccessCheck ?? new AccessCheck();
+            return MockAccessCheck ?? new AccessCheck(Caller);
         }
 
         /// <summary>
         /// Separate from MockGisCache. Setting this one has no effect on CreateGisCacheObject,
         /// because the two interfaces live in different namespaces.
         /// </summary>
-        public static Interfaces.ICache MockCache { get; set; }
+        public static Server.Interfaces.ICache MockCache { get; set; }
 
         /// <summary>
         /// Returns the top-level Cache, not Gis.Cache.
         /// </summary>
-        public static Interfaces.ICache CreateCacheObject()
+        public static Server.Interfaces.ICache CreateCacheObject()
         {
-            return MockCache ?? new Cache();
+            return MockCache ?? new Cache(Caller);
         }
 
-        public static Interfaces.ICheckTerminology MockCheckTerminology { get; set; }
+        public static Server.Interfaces.ICheckTerminology MockCheckTerminology { get; set; }
 
-        public static Interfaces.ICheckTerminology CreateCheckTerminologyObject()
+        public static Server.Interfaces.ICheckTerminology CreateCheckTerminologyObject()
         {
-            return MockCheckTerminology ?? new CheckTerminology();
+            return MockCheckTerminology ?? new CheckTerminology(Caller);
         }
 
         /// <summary>
@@ -58,67 +63,67 @@ namespace Cyritia.Main.ServerProxy
         /// same as every Mock property here. Renaming the interface without renaming the property
         /// breaks that naming pattern, and test code that looks the property up by name.
         /// </summary>
-        public static Interfaces.IConnectionStringOfficeAndTerminologyDataDB MockConnectionStringOfficeAndTerminologyDataDB { get; set; }
+        public static Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB MockConnectionStringOfficeAndTerminologyDataDB { get; set; }
 
-        public static Interfaces.IConnectionStringOfficeAndTerminologyDataDB CreateConnectionStringOfficeAndTerminologyDataDBObject()
+        public static Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB CreateConnectionStringOfficeAndTerminologyDataDBObject()
         {
-            return MockConnectionStringOfficeAndTerminologyDataDB ?? new ConnectionStringOfficeAndTerminologyDataDB();
+            return MockConnectionStringOfficeAndTerminologyDataDB ?? new ConnectionStringOfficeAndTerminologyDataDB(Caller);
         }
 
-        public static Interfaces.IDatabaseTools MockDatabaseTools { get; set; }
+        public static Server.Interfaces.IDatabaseTools MockDatabaseTools { get; set; }
 
-        public static Interfaces.IDatabaseTools CreateDatabaseToolsObject()
+        public static Server.Interfaces.IDatabaseTools CreateDatabaseToolsObject()
         {
-            return MockDatabaseTools ?? new DatabaseTools();
+            return MockDatabaseTools ?? new DatabaseTools(Caller);
         }
 
-        public static Interfaces.IDynamicTerminology MockDynamicTerminology { get; set; }
+        public static Server.Interfaces.IDynamicTerminology MockDynamicTerminology { get; set; }
 
-        public static Interfaces.IDynamicTerminology CreateDynamicTerminologyObject()
+        public static Server.Interfaces.IDynamicTerminology CreateDynamicTerminologyObject()
         {
-            return MockDynamicTerminology ?? new DynamicTerminology();
+            return MockDynamicTerminology ?? new DynamicTerminology(Caller);
         }
 
-        public static Interfaces.IExcelExportSetting MockExcelExportSetting { get; set; }
+        public static Server.Interfaces.IExcelExportSetting MockExcelExportSetting { get; set; }
 
-        public static Interfaces.IExcelExportSetting CreateExcelExportSettingObject()
+        public static Server.Interfaces.IExcelExportSetting CreateExcelExportSettingObject()
         {
-            return MockExcelExportSetting ?? new ExcelExportSetting();
+            return MockExcelExportSetting ?? new ExcelExportSetting(Caller);
         }
 
-        public static Interfaces.IFormFlow MockFormFlow { get; set; }
+        public static Server.Interfaces.IFormFlow MockFormFlow { get; set; }
 
-        public static Interfaces.IFormFlow CreateFormFlowObject()
+        public static Server.Interfaces.IFormFlow CreateFormFlowObject()
         {
-            return MockFormFlow ?? new FormFlow();
+            return MockFormFlow ?? new FormFlow(Caller);
         }
 
-        public static Interfaces.ILogon MockLogon { get; set; }
+        public static Server.Interfaces.ILogon MockLogon { get; set; }
 
-        public static Interfaces.ILogon CreateLogonObject()
+        public static Server.Interfaces.ILogon CreateLogonObject()
         {
-            return MockLogon ?? new Logon();
+            return MockLogon ?? new Logon(Caller);
         }
 
-        public static Interfaces.IMessageProxyLog MockMessageProxyLog { get; set; }
+        public static Server.Interfaces.IMessageProxyLog MockMessageProxyLog { get; set; }
 
-        public static Interfaces.IMessageProxyLog CreateMessageProxyLogObject()
+        public static Server.Interfaces.IMessageProxyLog CreateMessageProxyLogObject()
         {
-            return MockMessageProxyLog ?? new MessageProxyLog();
+            return MockMessageProxyLog ?? new MessageProxyLog(Caller);
         }
 
-        public static Interfaces.IRoutingAttributes MockRoutingAttributes { get; set; }
+        public static Server.Interfaces.IRoutingAttributes MockRoutingAttributes { get; set; }
 
-        public static Interfaces.IRoutingAttributes CreateRoutingAttributesObject()
+        public static Server.Interfaces.IRoutingAttributes CreateRoutingAttributesObject()
         {
-            return MockRoutingAttributes ?? new RoutingAttributes();
+            return MockRoutingAttributes ?? new RoutingAttributes(Caller);
         }
 
-        public static Interfaces.IRoutingLog MockRoutingLog { get; set; }
+        public static Server.Interfaces.IRoutingLog MockRoutingLog { get; set; }
 
-        public static Interfaces.IRoutingLog CreateRoutingLogObject()
+        public static Server.Interfaces.IRoutingLog CreateRoutingLogObject()
         {
-            return MockRoutingLog ?? new RoutingLog();
+            return MockRoutingLog ?? new RoutingLog(Caller);
         }
 
         public static Interfaces.IXmlImport MockXmlImport { get; set; }
@@ -136,23 +141,23 @@ namespace Cyritia.Main.ServerProxy
         /// Interfaces.Accounting.IAccounting becomes MockAccountingAccounting. This keeps
         /// same-named types in different namespaces from colliding.
         /// </summary>
-        public static Interfaces.Accounting.IAccounting MockAccountingAccounting { get; set; }
+        public static Server.Interfaces.Accounting.IAccounting MockAccountingAccounting { get; set; }
 
-        public static Interfaces.Accounting.IAccounting CreateAccountingAccountingObject()
+        public static Server.Interfaces.Accounting.IAccounting CreateAccountingAccountingObject()
         {
             // Accounting.Accounting is resolved relative to Cyritia.Main.ServerProxy or the
             // imported Cyritia.Main.Server namespace. Every namespace-qualified new in this class
             // depends on the same lookup.
-            return MockAccountingAccounting ?? new Accounting.Accounting();
+            return MockAccountingAccounting ?? new Accounting.Accounting(Caller);
         }
         #endregion
 
         #region Addresses
-        public static Interfaces.Addresses.IAddress MockAddressesAddress { get; set; }
+        public static Server.Interfaces.Addresses.IAddress MockAddressesAddress { get; set; }
 
-        public static Interfaces.Addresses.IAddress CreateAddressesAddressObject()
+        public static Server.Interfaces.Addresses.IAddress CreateAddressesAddressObject()
         {
-            return MockAddressesAddress ?? new Addresses.Address();
+            return MockAddressesAddress ?? new Addresses.Address(Caller);
         }
         #endregion
 
@@ -166,11 +171,11 @@ namespace Cyritia.Main.ServerProxy
         #endregion
 
         #region CustomerExports
-        public static Interfaces.CustomerExports.ICustomerExport MockCustomerExportsCustomerExport { get; set; }
+        public static Server.Interfaces.CustomerExports.ICustomerExport MockCustomerExportsCustomerExport { get; set; }
 
-        public static Interfaces.CustomerExports.ICustomerExport CreateCustomerExportsCustomerExportObject()
+        public static Server.Interfaces.CustomerExports.ICustomerExport CreateCustomerExportsCustomerExportObject()
         {
-            return MockCustomerExportsCustomerExport ?? new CustomerExports.CustomerExport();
+            return MockCustomerExportsCustomerExport ?? new CustomerExports.CustomerExport(Caller);
         }
         #endregion
 
@@ -179,120 +184,120 @@ namespace Cyritia.Main.ServerProxy
         /// Dispatching.IDelivery and Web.Customer.IDelivery are different interfaces, each with its
         /// own mock.
         /// </summary>
-        public static Interfaces.Dispatching.IDelivery MockDispatchingDelivery { get; set; }
+        public static Server.Interfaces.Dispatching.IDelivery MockDispatchingDelivery { get; set; }
 
-        public static Interfaces.Dispatching.IDelivery CreateDispatchingDeliveryObject()
+        public static Server.Interfaces.Dispatching.IDelivery CreateDispatchingDeliveryObject()
         {
-            return MockDispatchingDelivery ?? new Dispatching.Delivery();
+            return MockDispatchingDelivery ?? new Dispatching.Delivery(Caller);
         }
 
         /// <summary>
         /// Only the V2 dispatch proxy is created here. No other dispatch version has a factory
         /// method in this class.
         /// </summary>
-        public static Interfaces.Dispatching.IDispatchV2 MockDispatchingDispatchV2 { get; set; }
+        public static Server.Interfaces.Dispatching.IDispatchV2 MockDispatchingDispatchV2 { get; set; }
 
-        public static Interfaces.Dispatching.IDispatchV2 CreateDispatchingDispatchV2Object()
+        public static Server.Interfaces.Dispatching.IDispatchV2 CreateDispatchingDispatchV2Object()
         {
-            return MockDispatchingDispatchV2 ?? new Dispatching.DispatchV2();
+            return MockDispatchingDispatchV2 ?? new Dispatching.DispatchV2(Caller);
         }
 
-        public static Interfaces.Dispatching.IDriverMessage MockDispatchingDriverMessage { get; set; }
+        public static Server.Interfaces.Dispatching.IDriverMessage MockDispatchingDriverMessage { get; set; }
 
-        public static Interfaces.Dispatching.IDriverMessage CreateDispatchingDriverMessageObject()
+        public static Server.Interfaces.Dispatching.IDriverMessage CreateDispatchingDriverMessageObject()
         {
-            return MockDispatchingDriverMessage ?? new Dispatching.DriverMessage();
+            return MockDispatchingDriverMessage ?? new Dispatching.DriverMessage(Caller);
         }
 
-        public static Interfaces.Dispatching.IDriverWorkingSession MockDispatchingDriverWorkingSession { get; set; }
+        public static Server.Interfaces.Dispatching.IDriverWorkingSession MockDispatchingDriverWorkingSession { get; set; }
 
-        public static Interfaces.Dispatching.IDriverWorkingSession CreateDispatchingDriverWorkingSessionObject()
+        public static Server.Interfaces.Dispatching.IDriverWorkingSession CreateDispatchingDriverWorkingSessionObject()
         {
-            return MockDispatchingDriverWorkingSession ?? new Dispatching.DriverWorkingSession();
+            return MockDispatchingDriverWorkingSession ?? new Dispatching.DriverWorkingSession(Caller);
         }
 
-        public static Interfaces.Dispatching.IEmployees MockDispatchingEmployees { get; set; }
+        public static Server.Interfaces.Dispatching.IEmployees MockDispatchingEmployees { get; set; }
 
-        public static Interfaces.Dispatching.IEmployees CreateDispatchingEmployeesObject()
+        public static Server.Interfaces.Dispatching.IEmployees CreateDispatchingEmployeesObject()
         {
-            return MockDispatchingEmployees ?? new Dispatching.Employees();
+            return MockDispatchingEmployees ?? new Dispatching.Employees(Caller);
         }
 
-        public static Interfaces.Dispatching.IFerry MockDispatchingFerry { get; set; }
+        public static Server.Interfaces.Dispatching.IFerry MockDispatchingFerry { get; set; }
 
-        public static Interfaces.Dispatching.IFerry CreateDispatchingFerryObject()
+        public static Server.Interfaces.Dispatching.IFerry CreateDispatchingFerryObject()
         {
-            return MockDispatchingFerry ?? new Dispatching.Ferry();
+            return MockDispatchingFerry ?? new Dispatching.Ferry(Caller);
         }
 
-        public static Interfaces.Dispatching.IFilter MockDispatchingFilter { get; set; }
+        public static Server.Interfaces.Dispatching.IFilter MockDispatchingFilter { get; set; }
 
-        public static Interfaces.Dispatching.IFilter CreateDispatchingFilterObject()
+        public static Server.Interfaces.Dispatching.IFilter CreateDispatchingFilterObject()
         {
-            return MockDispatchingFilter ?? new Dispatching.Filter();
+            return MockDispatchingFilter ?? new Dispatching.Filter(Caller);
         }
 
-        public static Interfaces.Dispatching.IFreeTextMessage MockDispatchingFreeTextMessage { get; set; }
+        public static Server.Interfaces.Dispatching.IFreeTextMessage MockDispatchingFreeTextMessage { get; set; }
 
-        public static Interfaces.Dispatching.IFreeTextMessage CreateDispatchingFreeTextMessageObject()
+        public static Server.Interfaces.Dispatching.IFreeTextMessage CreateDispatchingFreeTextMessageObject()
         {
-            return MockDispatchingFreeTextMessage ?? new Dispatching.FreeTextMessage();
+            return MockDispatchingFreeTextMessage ?? new Dispatching.FreeTextMessage(Caller);
         }
 
-        public static Interfaces.Dispatching.IFreeTextMessageGroup MockDispatchingFreeTextMessageGroup { get; set; }
+        public static Server.Interfaces.Dispatching.IFreeTextMessageGroup MockDispatchingFreeTextMessageGroup { get; set; }
 
-        public static Interfaces.Dispatching.IFreeTextMessageGroup CreateDispatchingFreeTextMessageGroupObject()
+        public static Server.Interfaces.Dispatching.IFreeTextMessageGroup CreateDispatchingFreeTextMessageGroupObject()
         {
-            return MockDispatchingFreeTextMessageGroup ?? new Dispatching.FreeTextMessageGroup();
+            return MockDispatchingFreeTextMessageGroup ?? new Dispatching.FreeTextMessageGroup(Caller);
         }
 
-        public static Interfaces.Dispatching.IFreeVehicles MockDispatchingFreeVehicles { get; set; }
+        public static Server.Interfaces.Dispatching.IFreeVehicles MockDispatchingFreeVehicles { get; set; }
 
-        public static Interfaces.Dispatching.IFreeVehicles CreateDispatchingFreeVehiclesObject()
+        public static Server.Interfaces.Dispatching.IFreeVehicles CreateDispatchingFreeVehiclesObject()
         {
-            return MockDispatchingFreeVehicles ?? new Dispatching.FreeVehicles();
+            return MockDispatchingFreeVehicles ?? new Dispatching.FreeVehicles(Caller);
         }
 
         /// <summary>
         /// Dispatching.IMap is separate from Web.Customer.IMap and has its own mock.
         /// </summary>
-        public static Interfaces.Dispatching.IMap MockDispatchingMap { get; set; }
+        public static Server.Interfaces.Dispatching.IMap MockDispatchingMap { get; set; }
 
-        public static Interfaces.Dispatching.IMap CreateDispatchingMapObject()
+        public static Server.Interfaces.Dispatching.IMap CreateDispatchingMapObject()
         {
-            return MockDispatchingMap ?? new Dispatching.Map();
+            return MockDispatchingMap ?? new Dispatching.Map(Caller);
         }
 
-        public static Interfaces.Dispatching.INotifications MockDispatchingNotifications { get; set; }
+        public static Server.Interfaces.Dispatching.INotifications MockDispatchingNotifications { get; set; }
 
-        public static Interfaces.Dispatching.INotifications CreateDispatchingNotificationsObject()
+        public static Server.Interfaces.Dispatching.INotifications CreateDispatchingNotificationsObject()
         {
-            return MockDispatchingNotifications ?? new Dispatching.Notifications();
+            return MockDispatchingNotifications ?? new Dispatching.Notifications(Caller);
         }
 
-        public static Interfaces.Dispatching.IPackage MockDispatchingPackage { get; set; }
+        public static Server.Interfaces.Dispatching.IPackage MockDispatchingPackage { get; set; }
 
-        public static Interfaces.Dispatching.IPackage CreateDispatchingPackageObject()
+        public static Server.Interfaces.Dispatching.IPackage CreateDispatchingPackageObject()
         {
-            return MockDispatchingPackage ?? new Dispatching.Package();
+            return MockDispatchingPackage ?? new Dispatching.Package(Caller);
         }
 
-        public static Interfaces.Dispatching.IPositionLog MockDispatchingPositionLog { get; set; }
+        public static Server.Interfaces.Dispatching.IPositionLog MockDispatchingPositionLog { get; set; }
 
-        public static Interfaces.Dispatching.IPositionLog CreateDispatchingPositionLogObject()
+        public static Server.Interfaces.Dispatching.IPositionLog CreateDispatchingPositionLogObject()
         {
-            return MockDispatchingPositionLog ?? new Dispatching.PositionLog();
+            return MockDispatchingPositionLog ?? new Dispatching.PositionLog(Caller);
         }
 
         /// <summary>
         /// Dispatching.ISettings is separate from Web.Customer.ISettings and from the whole
         /// Settings namespace.
         /// </summary>
-        public static Interfaces.Dispatching.ISettings MockDispatchingSettings { get; set; }
+        public static Server.Interfaces.Dispatching.ISettings MockDispatchingSettings { get; set; }
 
-        public static Interfaces.Dispatching.ISettings CreateDispatchingSettingsObject()
+        public static Server.Interfaces.Dispatching.ISettings CreateDispatchingSettingsObject()
         {
-            return MockDispatchingSettings ?? new Dispatching.Settings();
+            return MockDispatchingSettings ?? new Dispatching.Settings(Caller);
         }
 
         public static Interfaces.Dispatching.IShipment MockDispatchingShipment { get; set; }
@@ -302,18 +307,18 @@ namespace Cyritia.Main.ServerProxy
             return MockDispatchingShipment ?? new Dispatching.Shipment();
         }
 
-        public static Interfaces.Dispatching.IShipmentChange MockDispatchingShipmentChange { get; set; }
+        public static Server.Interfaces.Dispatching.IShipmentChange MockDispatchingShipmentChange { get; set; }
 
-        public static Interfaces.Dispatching.IShipmentChange CreateDispatchingShipmentChangeObject()
+        public static Server.Interfaces.Dispatching.IShipmentChange CreateDispatchingShipmentChangeObject()
         {
-            return MockDispatchingShipmentChange ?? new Dispatching.ShipmentChange();
+            return MockDispatchingShipmentChange ?? new Dispatching.ShipmentChange(Caller);
         }
 
-        public static Interfaces.Dispatching.IShipments MockDispatchingShipments { get; set; }
+        public static Server.Interfaces.Dispatching.IShipments MockDispatchingShipments { get; set; }
 
-        public static Interfaces.Dispatching.IShipments CreateDispatchingShipmentsObject()
+        public static Server.Interfaces.Dispatching.IShipments CreateDispatchingShipmentsObject()
         {
-            return MockDispatchingShipments ?? new Dispatching.Shipments();
+            return MockDispatchingShipments ?? new Dispatching.Shipments(Caller);
         }
 
         /// <summary>
@@ -321,75 +326,75 @@ namespace Cyritia.Main.ServerProxy
         /// Registers.Customers.Terminal, Terminal.Terminal and the Web.Terminal proxies. Mocking
         /// one does not mock the others.
         /// </summary>
-        public static Interfaces.Dispatching.ITerminal MockDispatchingTerminal { get; set; }
+        public static Server.Interfaces.Dispatching.ITerminal MockDispatchingTerminal { get; set; }
 
-        public static Interfaces.Dispatching.ITerminal CreateDispatchingTerminalObject()
+        public static Server.Interfaces.Dispatching.ITerminal CreateDispatchingTerminalObject()
         {
-            return MockDispatchingTerminal ?? new Dispatching.Terminal();
+            return MockDispatchingTerminal ?? new Dispatching.Terminal(Caller);
         }
 
         /// <summary>
         /// This returns a real Dispatching.UpdateDataTest unless a mock is set, the same as every
         /// other entry.
         /// </summary>
-        public static Interfaces.Dispatching.IUpdateDataTest MockDispatchingUpdateDataTest { get; set; }
+        public static Server.Interfaces.Dispatching.IUpdateDataTest MockDispatchingUpdateDataTest { get; set; }
 
-        public static Interfaces.Dispatching.IUpdateDataTest CreateDispatchingUpdateDataTestObject()
+        public static Server.Interfaces.Dispatching.IUpdateDataTest CreateDispatchingUpdateDataTestObject()
         {
-            return MockDispatchingUpdateDataTest ?? new Dispatching.UpdateDataTest();
+            return MockDispatchingUpdateDataTest ?? new Dispatching.UpdateDataTest(Caller);
         }
 
         /// <summary>
         /// Dispatching.IUser and Settings.Access.IUser are different interfaces, each with its own
         /// mock.
         /// </summary>
-        public static Interfaces.Dispatching.IUser MockDispatchingUser { get; set; }
+        public static Server.Interfaces.Dispatching.IUser MockDispatchingUser { get; set; }
 
-        public static Interfaces.Dispatching.IUser CreateDispatchingUserObject()
+        public static Server.Interfaces.Dispatching.IUser CreateDispatchingUserObject()
         {
-            return MockDispatchingUser ?? new Dispatching.User();
+            return MockDispatchingUser ?? new Dispatching.User(Caller);
         }
 
-        public static Interfaces.Dispatching.IVehicles MockDispatchingVehicles { get; set; }
+        public static Server.Interfaces.Dispatching.IVehicles MockDispatchingVehicles { get; set; }
 
-        public static Interfaces.Dispatching.IVehicles CreateDispatchingVehiclesObject()
+        public static Server.Interfaces.Dispatching.IVehicles CreateDispatchingVehiclesObject()
         {
-            return MockDispatchingVehicles ?? new Dispatching.Vehicles();
+            return MockDispatchingVehicles ?? new Dispatching.Vehicles(Caller);
         }
 
-        public static Interfaces.Dispatching.IWorkingSession MockDispatchingWorkingSession { get; set; }
+        public static Server.Interfaces.Dispatching.IWorkingSession MockDispatchingWorkingSession { get; set; }
 
-        public static Interfaces.Dispatching.IWorkingSession CreateDispatchingWorkingSessionObject()
+        public static Server.Interfaces.Dispatching.IWorkingSession CreateDispatchingWorkingSessionObject()
         {
-            return MockDispatchingWorkingSession ?? new Dispatching.WorkingSession();
+            return MockDispatchingWorkingSession ?? new Dispatching.WorkingSession(Caller);
         }
 
-        public static Interfaces.Dispatching.IWorkingSessions MockDispatchingWorkingSessions { get; set; }
+        public static Server.Interfaces.Dispatching.IWorkingSessions MockDispatchingWorkingSessions { get; set; }
 
-        public static Interfaces.Dispatching.IWorkingSessions CreateDispatchingWorkingSessionsObject()
+        public static Server.Interfaces.Dispatching.IWorkingSessions CreateDispatchingWorkingSessionsObject()
         {
-            return MockDispatchingWorkingSessions ?? new Dispatching.WorkingSessions();
+            return MockDispatchingWorkingSessions ?? new Dispatching.WorkingSessions(Caller);
         }
 
         /// <summary>
         /// This is a nested namespace, so the name includes both segments, LogData.LogData.
         /// </summary>
-        public static Interfaces.Dispatching.LogData.ILogData MockDispatchingLogDataLogData { get; set; }
+        public static Server.Interfaces.Dispatching.LogData.ILogData MockDispatchingLogDataLogData { get; set; }
 
-        public static Interfaces.Dispatching.LogData.ILogData CreateDispatchingLogDataLogDataObject()
+        public static Server.Interfaces.Dispatching.LogData.ILogData CreateDispatchingLogDataLogDataObject()
         {
-            return MockDispatchingLogDataLogData ?? new Dispatching.LogData.LogData();
+            return MockDispatchingLogDataLogData ?? new Dispatching.LogData.LogData(Caller);
         }
 
         /// <summary>
         /// The interface is named IAccess inside ShipmentLists, which is why the property reads
         /// ShipmentListsAccess.
         /// </summary>
-        public static Interfaces.Dispatching.ShipmentLists.IAccess MockDispatchingShipmentListsAccess { get; set; }
+        public static Server.Interfaces.Dispatching.ShipmentLists.IAccess MockDispatchingShipmentListsAccess { get; set; }
 
-        public static Interfaces.Dispatching.ShipmentLists.IAccess CreateDispatchingShipmentListsAccessObject()
+        public static Server.Interfaces.Dispatching.ShipmentLists.IAccess CreateDispatchingShipmentListsAccessObject()
         {
-            return MockDispatchingShipmentListsAccess ?? new Dispatching.ShipmentLists.Access();
+            return MockDispatchingShipmentListsAccess ?? new Dispatching.ShipmentLists.Access(Caller);
         }
         #endregion
 
@@ -398,333 +403,333 @@ namespace Cyritia.Main.ServerProxy
         /// The Economy region also covers the Invoices, PriceLists, Salaries, SupplierBills and
         /// EconomicUnit sub-namespaces. Each sub-namespace segment appears in its property name.
         /// </summary>
-        public static Interfaces.Economy.IAccount MockEconomyAccount { get; set; }
+        public static Server.Interfaces.Economy.IAccount MockEconomyAccount { get; set; }
 
-        public static Interfaces.Economy.IAccount CreateEconomyAccountObject()
+        public static Server.Interfaces.Economy.IAccount CreateEconomyAccountObject()
         {
-            return MockEconomyAccount ?? new Economy.Account();
+            return MockEconomyAccount ?? new Economy.Account(Caller);
         }
 
-        public static Interfaces.Economy.IAccountingGroup MockEconomyAccountingGroup { get; set; }
+        public static Server.Interfaces.Economy.IAccountingGroup MockEconomyAccountingGroup { get; set; }
 
-        public static Interfaces.Economy.IAccountingGroup CreateEconomyAccountingGroupObject()
+        public static Server.Interfaces.Economy.IAccountingGroup CreateEconomyAccountingGroupObject()
         {
-            return MockEconomyAccountingGroup ?? new Economy.AccountingGroup();
+            return MockEconomyAccountingGroup ?? new Economy.AccountingGroup(Caller);
         }
 
-        public static Interfaces.Economy.IAccountingProject MockEconomyAccountingProject { get; set; }
+        public static Server.Interfaces.Economy.IAccountingProject MockEconomyAccountingProject { get; set; }
 
-        public static Interfaces.Economy.IAccountingProject CreateEconomyAccountingProjectObject()
+        public static Server.Interfaces.Economy.IAccountingProject CreateEconomyAccountingProjectObject()
         {
-            return MockEconomyAccountingProject ?? new Economy.AccountingProject();
+            return MockEconomyAccountingProject ?? new Economy.AccountingProject(Caller);
         }
 
-        public static Interfaces.Economy.IAccountingRule MockEconomyAccountingRule { get; set; }
+        public static Server.Interfaces.Economy.IAccountingRule MockEconomyAccountingRule { get; set; }
 
-        public static Interfaces.Economy.IAccountingRule CreateEconomyAccountingRuleObject()
+        public static Server.Interfaces.Economy.IAccountingRule CreateEconomyAccountingRuleObject()
         {
-            return MockEconomyAccountingRule ?? new Economy.AccountingRule();
+            return MockEconomyAccountingRule ?? new Economy.AccountingRule(Caller);
         }
 
-        public static Interfaces.Economy.IAccountingScheme MockEconomyAccountingScheme { get; set; }
+        public static Server.Interfaces.Economy.IAccountingScheme MockEconomyAccountingScheme { get; set; }
 
-        public static Interfaces.Economy.IAccountingScheme CreateEconomyAccountingSchemeObject()
+        public static Server.Interfaces.Economy.IAccountingScheme CreateEconomyAccountingSchemeObject()
         {
-            return MockEconomyAccountingScheme ?? new Economy.AccountingScheme();
+            return MockEconomyAccountingScheme ?? new Economy.AccountingScheme(Caller);
         }
 
-        public static Interfaces.Economy.IAccountsReceivableGroup MockEconomyAccountsReceivableGroup { get; set; }
+        public static Server.Interfaces.Economy.IAccountsReceivableGroup MockEconomyAccountsReceivableGroup { get; set; }
 
-        public static Interfaces.Economy.IAccountsReceivableGroup CreateEconomyAccountsReceivableGroupObject()
+        public static Server.Interfaces.Economy.IAccountsReceivableGroup CreateEconomyAccountsReceivableGroupObject()
         {
-            return MockEconomyAccountsReceivableGroup ?? new Economy.AccountsReceivableGroup();
+            return MockEconomyAccountsReceivableGroup ?? new Economy.AccountsReceivableGroup(Caller);
         }
 
-        public static Interfaces.Economy.IBankAccount MockEconomyBankAccount { get; set; }
+        public static Server.Interfaces.Economy.IBankAccount MockEconomyBankAccount { get; set; }
 
-        public static Interfaces.Economy.IBankAccount CreateEconomyBankAccountObject()
+        public static Server.Interfaces.Economy.IBankAccount CreateEconomyBankAccountObject()
         {
-            return MockEconomyBankAccount ?? new Economy.BankAccount();
+            return MockEconomyBankAccount ?? new Economy.BankAccount(Caller);
         }
 
-        public static Interfaces.Economy.IBillAdditionType MockEconomyBillAdditionType { get; set; }
+        public static Server.Interfaces.Economy.IBillAdditionType MockEconomyBillAdditionType { get; set; }
 
-        public static Interfaces.Economy.IBillAdditionType CreateEconomyBillAdditionTypeObject()
+        public static Server.Interfaces.Economy.IBillAdditionType CreateEconomyBillAdditionTypeObject()
         {
-            return MockEconomyBillAdditionType ?? new Economy.BillAdditionType();
+            return MockEconomyBillAdditionType ?? new Economy.BillAdditionType(Caller);
         }
 
-        public static Interfaces.Economy.ICorrectionCommentType MockEconomyCorrectionCommentType { get; set; }
+        public static Server.Interfaces.Economy.ICorrectionCommentType MockEconomyCorrectionCommentType { get; set; }
 
-        public static Interfaces.Economy.ICorrectionCommentType CreateEconomyCorrectionCommentTypeObject()
+        public static Server.Interfaces.Economy.ICorrectionCommentType CreateEconomyCorrectionCommentTypeObject()
         {
-            return MockEconomyCorrectionCommentType ?? new Economy.CorrectionCommentType();
+            return MockEconomyCorrectionCommentType ?? new Economy.CorrectionCommentType(Caller);
         }
 
-        public static Interfaces.Economy.ICurrency MockEconomyCurrency { get; set; }
+        public static Server.Interfaces.Economy.ICurrency MockEconomyCurrency { get; set; }
 
-        public static Interfaces.Economy.ICurrency CreateEconomyCurrencyObject()
+        public static Server.Interfaces.Economy.ICurrency CreateEconomyCurrencyObject()
         {
-            return MockEconomyCurrency ?? new Economy.Currency();
+            return MockEconomyCurrency ?? new Economy.Currency(Caller);
         }
 
         /// <summary>
         /// Economy.GeoZone and Economy.PriceLists.GeoZone are distinct. Setting MockEconomyGeoZone
         /// does not affect CreateEconomyPriceListsGeoZoneObject.
         /// </summary>
-        public static Interfaces.Economy.IGeoZone MockEconomyGeoZone { get; set; }
+        public static Server.Interfaces.Economy.IGeoZone MockEconomyGeoZone { get; set; }
 
-        public static Interfaces.Economy.IGeoZone CreateEconomyGeoZoneObject()
+        public static Server.Interfaces.Economy.IGeoZone CreateEconomyGeoZoneObject()
         {
-            return MockEconomyGeoZone ?? new Economy.GeoZone();
+            return MockEconomyGeoZone ?? new Economy.GeoZone(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsGeoZoneCollection.
         /// </summary>
-        public static Interfaces.Economy.IGeoZoneCollection MockEconomyGeoZoneCollection { get; set; }
+        public static Server.Interfaces.Economy.IGeoZoneCollection MockEconomyGeoZoneCollection { get; set; }
 
-        public static Interfaces.Economy.IGeoZoneCollection CreateEconomyGeoZoneCollectionObject()
+        public static Server.Interfaces.Economy.IGeoZoneCollection CreateEconomyGeoZoneCollectionObject()
         {
-            return MockEconomyGeoZoneCollection ?? new Economy.GeoZoneCollection();
+            return MockEconomyGeoZoneCollection ?? new Economy.GeoZoneCollection(Caller);
         }
 
-        public static Interfaces.Economy.IPayment MockEconomyPayment { get; set; }
+        public static Server.Interfaces.Economy.IPayment MockEconomyPayment { get; set; }
 
-        public static Interfaces.Economy.IPayment CreateEconomyPaymentObject()
+        public static Server.Interfaces.Economy.IPayment CreateEconomyPaymentObject()
         {
-            return MockEconomyPayment ?? new Economy.Payment();
+            return MockEconomyPayment ?? new Economy.Payment(Caller);
         }
 
-        public static Interfaces.Economy.IPaymentImport MockEconomyPaymentImport { get; set; }
+        public static Server.Interfaces.Economy.IPaymentImport MockEconomyPaymentImport { get; set; }
 
-        public static Interfaces.Economy.IPaymentImport CreateEconomyPaymentImportObject()
+        public static Server.Interfaces.Economy.IPaymentImport CreateEconomyPaymentImportObject()
         {
-            return MockEconomyPaymentImport ?? new Economy.PaymentImport();
+            return MockEconomyPaymentImport ?? new Economy.PaymentImport(Caller);
         }
 
-        public static Interfaces.Economy.IPriceAccountingType MockEconomyPriceAccountingType { get; set; }
+        public static Server.Interfaces.Economy.IPriceAccountingType MockEconomyPriceAccountingType { get; set; }
 
-        public static Interfaces.Economy.IPriceAccountingType CreateEconomyPriceAccountingTypeObject()
+        public static Server.Interfaces.Economy.IPriceAccountingType CreateEconomyPriceAccountingTypeObject()
         {
-            return MockEconomyPriceAccountingType ?? new Economy.PriceAccountingType();
+            return MockEconomyPriceAccountingType ?? new Economy.PriceAccountingType(Caller);
         }
 
         /// <summary>
         /// Economy.PriceAddServiceType has a twin under Economy.PriceLists, with its own mock.
         /// </summary>
-        public static Interfaces.Economy.IPriceAddServiceType MockEconomyPriceAddServiceType { get; set; }
+        public static Server.Interfaces.Economy.IPriceAddServiceType MockEconomyPriceAddServiceType { get; set; }
 
-        public static Interfaces.Economy.IPriceAddServiceType CreateEconomyPriceAddServiceTypeObject()
+        public static Server.Interfaces.Economy.IPriceAddServiceType CreateEconomyPriceAddServiceTypeObject()
         {
-            return MockEconomyPriceAddServiceType ?? new Economy.PriceAddServiceType();
+            return MockEconomyPriceAddServiceType ?? new Economy.PriceAddServiceType(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsPriceCollectionCalculation.
         /// </summary>
-        public static Interfaces.Economy.IPriceCollectionCalculation MockEconomyPriceCollectionCalculation { get; set; }
+        public static Server.Interfaces.Economy.IPriceCollectionCalculation MockEconomyPriceCollectionCalculation { get; set; }
 
-        public static Interfaces.Economy.IPriceCollectionCalculation CreateEconomyPriceCollectionCalculationObject()
+        public static Server.Interfaces.Economy.IPriceCollectionCalculation CreateEconomyPriceCollectionCalculationObject()
         {
-            return MockEconomyPriceCollectionCalculation ?? new Economy.PriceCollectionCalculation();
+            return MockEconomyPriceCollectionCalculation ?? new Economy.PriceCollectionCalculation(Caller);
         }
 
         /// <summary>
         /// Economy.PriceExpenseType has a twin under Economy.PriceLists, with its own mock.
         /// </summary>
-        public static Interfaces.Economy.IPriceExpenseType MockEconomyPriceExpenseType { get; set; }
+        public static Server.Interfaces.Economy.IPriceExpenseType MockEconomyPriceExpenseType { get; set; }
 
-        public static Interfaces.Economy.IPriceExpenseType CreateEconomyPriceExpenseTypeObject()
+        public static Server.Interfaces.Economy.IPriceExpenseType CreateEconomyPriceExpenseTypeObject()
         {
-            return MockEconomyPriceExpenseType ?? new Economy.PriceExpenseType();
+            return MockEconomyPriceExpenseType ?? new Economy.PriceExpenseType(Caller);
         }
 
         /// <summary>
         /// Economy.IPriceList and Economy.PriceLists.IPriceList are separate interfaces, so tests
         /// must set whichever one the code under test asks for.
         /// </summary>
-        public static Interfaces.Economy.IPriceList MockEconomyPriceList { get; set; }
+        public static Server.Interfaces.Economy.IPriceList MockEconomyPriceList { get; set; }
 
-        public static Interfaces.Economy.IPriceList CreateEconomyPriceListObject()
+        public static Server.Interfaces.Economy.IPriceList CreateEconomyPriceListObject()
         {
-            return MockEconomyPriceList ?? new Economy.PriceList();
+            return MockEconomyPriceList ?? new Economy.PriceList(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsPriceServiceType.
         /// </summary>
-        public static Interfaces.Economy.IPriceServiceType MockEconomyPriceServiceType { get; set; }
+        public static Server.Interfaces.Economy.IPriceServiceType MockEconomyPriceServiceType { get; set; }
 
-        public static Interfaces.Economy.IPriceServiceType CreateEconomyPriceServiceTypeObject()
+        public static Server.Interfaces.Economy.IPriceServiceType CreateEconomyPriceServiceTypeObject()
         {
-            return MockEconomyPriceServiceType ?? new Economy.PriceServiceType();
+            return MockEconomyPriceServiceType ?? new Economy.PriceServiceType(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsPriceVehicleType.
         /// </summary>
-        public static Interfaces.Economy.IPriceVehicleType MockEconomyPriceVehicleType { get; set; }
+        public static Server.Interfaces.Economy.IPriceVehicleType MockEconomyPriceVehicleType { get; set; }
 
-        public static Interfaces.Economy.IPriceVehicleType CreateEconomyPriceVehicleTypeObject()
+        public static Server.Interfaces.Economy.IPriceVehicleType CreateEconomyPriceVehicleTypeObject()
         {
-            return MockEconomyPriceVehicleType ?? new Economy.PriceVehicleType();
+            return MockEconomyPriceVehicleType ?? new Economy.PriceVehicleType(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsPriceZone.
         /// </summary>
-        public static Interfaces.Economy.IPriceZone MockEconomyPriceZone { get; set; }
+        public static Server.Interfaces.Economy.IPriceZone MockEconomyPriceZone { get; set; }
 
-        public static Interfaces.Economy.IPriceZone CreateEconomyPriceZoneObject()
+        public static Server.Interfaces.Economy.IPriceZone CreateEconomyPriceZoneObject()
         {
-            return MockEconomyPriceZone ?? new Economy.PriceZone();
+            return MockEconomyPriceZone ?? new Economy.PriceZone(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsPriceZoneCollection.
         /// </summary>
-        public static Interfaces.Economy.IPriceZoneCollection MockEconomyPriceZoneCollection { get; set; }
+        public static Server.Interfaces.Economy.IPriceZoneCollection MockEconomyPriceZoneCollection { get; set; }
 
-        public static Interfaces.Economy.IPriceZoneCollection CreateEconomyPriceZoneCollectionObject()
+        public static Server.Interfaces.Economy.IPriceZoneCollection CreateEconomyPriceZoneCollectionObject()
         {
-            return MockEconomyPriceZoneCollection ?? new Economy.PriceZoneCollection();
+            return MockEconomyPriceZoneCollection ?? new Economy.PriceZoneCollection(Caller);
         }
 
-        public static Interfaces.Economy.IProductGroup MockEconomyProductGroup { get; set; }
+        public static Server.Interfaces.Economy.IProductGroup MockEconomyProductGroup { get; set; }
 
-        public static Interfaces.Economy.IProductGroup CreateEconomyProductGroupObject()
+        public static Server.Interfaces.Economy.IProductGroup CreateEconomyProductGroupObject()
         {
-            return MockEconomyProductGroup ?? new Economy.ProductGroup();
+            return MockEconomyProductGroup ?? new Economy.ProductGroup(Caller);
         }
 
-        public static Interfaces.Economy.IRegion MockEconomyRegion { get; set; }
+        public static Server.Interfaces.Economy.IRegion MockEconomyRegion { get; set; }
 
-        public static Interfaces.Economy.IRegion CreateEconomyRegionObject()
+        public static Server.Interfaces.Economy.IRegion CreateEconomyRegionObject()
         {
-            return MockEconomyRegion ?? new Economy.Region();
+            return MockEconomyRegion ?? new Economy.Region(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsRuralDistrict.
         /// </summary>
-        public static Interfaces.Economy.IRuralDistrict MockEconomyRuralDistrict { get; set; }
+        public static Server.Interfaces.Economy.IRuralDistrict MockEconomyRuralDistrict { get; set; }
 
-        public static Interfaces.Economy.IRuralDistrict CreateEconomyRuralDistrictObject()
+        public static Server.Interfaces.Economy.IRuralDistrict CreateEconomyRuralDistrictObject()
         {
-            return MockEconomyRuralDistrict ?? new Economy.RuralDistrict();
+            return MockEconomyRuralDistrict ?? new Economy.RuralDistrict(Caller);
         }
 
-        public static Interfaces.Economy.ISalesLedger MockEconomySalesLedger { get; set; }
+        public static Server.Interfaces.Economy.ISalesLedger MockEconomySalesLedger { get; set; }
 
-        public static Interfaces.Economy.ISalesLedger CreateEconomySalesLedgerObject()
+        public static Server.Interfaces.Economy.ISalesLedger CreateEconomySalesLedgerObject()
         {
-            return MockEconomySalesLedger ?? new Economy.SalesLedger();
+            return MockEconomySalesLedger ?? new Economy.SalesLedger(Caller);
         }
 
-        public static Interfaces.Economy.ISalesLedgerExport MockEconomySalesLedgerExport { get; set; }
+        public static Server.Interfaces.Economy.ISalesLedgerExport MockEconomySalesLedgerExport { get; set; }
 
-        public static Interfaces.Economy.ISalesLedgerExport CreateEconomySalesLedgerExportObject()
+        public static Server.Interfaces.Economy.ISalesLedgerExport CreateEconomySalesLedgerExportObject()
         {
-            return MockEconomySalesLedgerExport ?? new Economy.SalesLedgerExport();
+            return MockEconomySalesLedgerExport ?? new Economy.SalesLedgerExport(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsTariff.
         /// </summary>
-        public static Interfaces.Economy.ITariff MockEconomyTariff { get; set; }
+        public static Server.Interfaces.Economy.ITariff MockEconomyTariff { get; set; }
 
-        public static Interfaces.Economy.ITariff CreateEconomyTariffObject()
+        public static Server.Interfaces.Economy.ITariff CreateEconomyTariffObject()
         {
-            return MockEconomyTariff ?? new Economy.Tariff();
+            return MockEconomyTariff ?? new Economy.Tariff(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyPriceListsTariffCollection.
         /// </summary>
-        public static Interfaces.Economy.ITariffCollection MockEconomyTariffCollection { get; set; }
+        public static Server.Interfaces.Economy.ITariffCollection MockEconomyTariffCollection { get; set; }
 
-        public static Interfaces.Economy.ITariffCollection CreateEconomyTariffCollectionObject()
+        public static Server.Interfaces.Economy.ITariffCollection CreateEconomyTariffCollectionObject()
         {
-            return MockEconomyTariffCollection ?? new Economy.TariffCollection();
+            return MockEconomyTariffCollection ?? new Economy.TariffCollection(Caller);
         }
 
-        public static Interfaces.Economy.ITaxRate MockEconomyTaxRate { get; set; }
+        public static Server.Interfaces.Economy.ITaxRate MockEconomyTaxRate { get; set; }
 
-        public static Interfaces.Economy.ITaxRate CreateEconomyTaxRateObject()
+        public static Server.Interfaces.Economy.ITaxRate CreateEconomyTaxRateObject()
         {
-            return MockEconomyTaxRate ?? new Economy.TaxRate();
+            return MockEconomyTaxRate ?? new Economy.TaxRate(Caller);
         }
 
         /// <summary>
         /// EconomicUnit1 through EconomicUnit5 are five distinct interfaces with five distinct
         /// mocks. Mocking one leaves the other four creating real objects.
         /// </summary>
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit1 MockEconomyEconomicUnitEconomicUnit1 { get; set; }
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit1 MockEconomyEconomicUnitEconomicUnit1 { get; set; }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit1 CreateEconomyEconomicUnitEconomicUnit1Object()
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit1 CreateEconomyEconomicUnitEconomicUnit1Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit1 ?? new Economy.EconomicUnit.EconomicUnit1();
+            return MockEconomyEconomicUnitEconomicUnit1 ?? new Economy.EconomicUnit.EconomicUnit1(Caller);
         }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit2 MockEconomyEconomicUnitEconomicUnit2 { get; set; }
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit2 MockEconomyEconomicUnitEconomicUnit2 { get; set; }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit2 CreateEconomyEconomicUnitEconomicUnit2Object()
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit2 CreateEconomyEconomicUnitEconomicUnit2Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit2 ?? new Economy.EconomicUnit.EconomicUnit2();
+            return MockEconomyEconomicUnitEconomicUnit2 ?? new Economy.EconomicUnit.EconomicUnit2(Caller);
         }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit3 MockEconomyEconomicUnitEconomicUnit3 { get; set; }
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit3 MockEconomyEconomicUnitEconomicUnit3 { get; set; }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit3 CreateEconomyEconomicUnitEconomicUnit3Object()
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit3 CreateEconomyEconomicUnitEconomicUnit3Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit3 ?? new Economy.EconomicUnit.EconomicUnit3();
+            return MockEconomyEconomicUnitEconomicUnit3 ?? new Economy.EconomicUnit.EconomicUnit3(Caller);
         }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit4 MockEconomyEconomicUnitEconomicUnit4 { get; set; }
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit4 MockEconomyEconomicUnitEconomicUnit4 { get; set; }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit4 CreateEconomyEconomicUnitEconomicUnit4Object()
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit4 CreateEconomyEconomicUnitEconomicUnit4Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit4 ?? new Economy.EconomicUnit.EconomicUnit4();
+            return MockEconomyEconomicUnitEconomicUnit4 ?? new Economy.EconomicUnit.EconomicUnit4(Caller);
         }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit5 MockEconomyEconomicUnitEconomicUnit5 { get; set; }
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit5 MockEconomyEconomicUnitEconomicUnit5 { get; set; }
 
-        public static Interfaces.Economy.EconomicUnit.IEconomicUnit5 CreateEconomyEconomicUnitEconomicUnit5Object()
+        public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit5 CreateEconomyEconomicUnitEconomicUnit5Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit5 ?? new Economy.EconomicUnit.EconomicUnit5();
+            return MockEconomyEconomicUnitEconomicUnit5 ?? new Economy.EconomicUnit.EconomicUnit5(Caller);
         }
 
         /// <summary>
         /// Each Invoices proxy below has its own mock. Setting MockEconomyInvoicesInvoice, for
         /// example, does not affect InvoiceItem or InvoiceCreator.
         /// </summary>
-        public static Interfaces.Economy.Invoices.IAutomaticPayment MockEconomyInvoicesAutomaticPayment { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IAutomaticPayment MockEconomyInvoicesAutomaticPayment { get; set; }
 
-        public static Interfaces.Economy.Invoices.IAutomaticPayment CreateEconomyInvoicesAutomaticPaymentObject()
+        public static Server.Interfaces.Economy.Invoices.IAutomaticPayment CreateEconomyInvoicesAutomaticPaymentObject()
         {
-            return MockEconomyInvoicesAutomaticPayment ?? new Economy.Invoices.AutomaticPayment();
+            return MockEconomyInvoicesAutomaticPayment ?? new Economy.Invoices.AutomaticPayment(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.ICorrectionInvoice MockEconomyInvoicesCorrectionInvoice { get; set; }
+        public static Server.Interfaces.Economy.Invoices.ICorrectionInvoice MockEconomyInvoicesCorrectionInvoice { get; set; }
 
-        public static Interfaces.Economy.Invoices.ICorrectionInvoice CreateEconomyInvoicesCorrectionInvoiceObject()
+        public static Server.Interfaces.Economy.Invoices.ICorrectionInvoice CreateEconomyInvoicesCorrectionInvoiceObject()
         {
-            return MockEconomyInvoicesCorrectionInvoice ?? new Economy.Invoices.CorrectionInvoice();
+            return MockEconomyInvoicesCorrectionInvoice ?? new Economy.Invoices.CorrectionInvoice(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.ICurrencyExtraGroup MockEconomyInvoicesCurrencyExtraGroup { get; set; }
+        public static Server.Interfaces.Economy.Invoices.ICurrencyExtraGroup MockEconomyInvoicesCurrencyExtraGroup { get; set; }
 
-        public static Interfaces.Economy.Invoices.ICurrencyExtraGroup CreateEconomyInvoicesCurrencyExtraGroupObject()
+        public static Server.Interfaces.Economy.Invoices.ICurrencyExtraGroup CreateEconomyInvoicesCurrencyExtraGroupObject()
         {
-            return MockEconomyInvoicesCurrencyExtraGroup ?? new Economy.Invoices.CurrencyExtraGroup();
+            return MockEconomyInvoicesCurrencyExtraGroup ?? new Economy.Invoices.CurrencyExtraGroup(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.ICustomerInvoiceInterval MockEconomyInvoicesCustomerInvoiceInterval { get; set; }
+        public static Server.Interfaces.Economy.Invoices.ICustomerInvoiceInterval MockEconomyInvoicesCustomerInvoiceInterval { get; set; }
 
-        public static Interfaces.Economy.Invoices.ICustomerInvoiceInterval CreateEconomyInvoicesCustomerInvoiceIntervalObject()
+        public static Server.Interfaces.Economy.Invoices.ICustomerInvoiceInterval CreateEconomyInvoicesCustomerInvoiceIntervalObject()
         {
-            return MockEconomyInvoicesCustomerInvoiceInterval ?? new Economy.Invoices.CustomerInvoiceInterval();
+            return MockEconomyInvoicesCustomerInvoiceInterval ?? new Economy.Invoices.CustomerInvoiceInterval(Caller);
         }
 
         /// <summary>
@@ -738,140 +743,140 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyInvoicesFrequentOptionsCache ?? new Economy.Invoices.FrequentOptionsCache();
         }
 
-        public static Interfaces.Economy.Invoices.IFuelExtraGroup MockEconomyInvoicesFuelExtraGroup { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IFuelExtraGroup MockEconomyInvoicesFuelExtraGroup { get; set; }
 
-        public static Interfaces.Economy.Invoices.IFuelExtraGroup CreateEconomyInvoicesFuelExtraGroupObject()
+        public static Server.Interfaces.Economy.Invoices.IFuelExtraGroup CreateEconomyInvoicesFuelExtraGroupObject()
         {
-            return MockEconomyInvoicesFuelExtraGroup ?? new Economy.Invoices.FuelExtraGroup();
+            return MockEconomyInvoicesFuelExtraGroup ?? new Economy.Invoices.FuelExtraGroup(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInterestInvoice MockEconomyInvoicesInterestInvoice { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInterestInvoice MockEconomyInvoicesInterestInvoice { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInterestInvoice CreateEconomyInvoicesInterestInvoiceObject()
+        public static Server.Interfaces.Economy.Invoices.IInterestInvoice CreateEconomyInvoicesInterestInvoiceObject()
         {
-            return MockEconomyInvoicesInterestInvoice ?? new Economy.Invoices.InterestInvoice();
+            return MockEconomyInvoicesInterestInvoice ?? new Economy.Invoices.InterestInvoice(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoice MockEconomyInvoicesInvoice { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoice MockEconomyInvoicesInvoice { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoice CreateEconomyInvoicesInvoiceObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoice CreateEconomyInvoicesInvoiceObject()
         {
-            return MockEconomyInvoicesInvoice ?? new Economy.Invoices.Invoice();
+            return MockEconomyInvoicesInvoice ?? new Economy.Invoices.Invoice(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceArchive MockEconomyInvoicesInvoiceArchive { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceArchive MockEconomyInvoicesInvoiceArchive { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceArchive CreateEconomyInvoicesInvoiceArchiveObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceArchive CreateEconomyInvoicesInvoiceArchiveObject()
         {
-            return MockEconomyInvoicesInvoiceArchive ?? new Economy.Invoices.InvoiceArchive();
+            return MockEconomyInvoicesInvoiceArchive ?? new Economy.Invoices.InvoiceArchive(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceCorrectionLimit MockEconomyInvoicesInvoiceCorrectionLimit { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceCorrectionLimit MockEconomyInvoicesInvoiceCorrectionLimit { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceCorrectionLimit CreateEconomyInvoicesInvoiceCorrectionLimitObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceCorrectionLimit CreateEconomyInvoicesInvoiceCorrectionLimitObject()
         {
-            return MockEconomyInvoicesInvoiceCorrectionLimit ?? new Economy.Invoices.InvoiceCorrectionLimit();
+            return MockEconomyInvoicesInvoiceCorrectionLimit ?? new Economy.Invoices.InvoiceCorrectionLimit(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceCreator MockEconomyInvoicesInvoiceCreator { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceCreator MockEconomyInvoicesInvoiceCreator { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceCreator CreateEconomyInvoicesInvoiceCreatorObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceCreator CreateEconomyInvoicesInvoiceCreatorObject()
         {
-            return MockEconomyInvoicesInvoiceCreator ?? new Economy.Invoices.InvoiceCreator();
+            return MockEconomyInvoicesInvoiceCreator ?? new Economy.Invoices.InvoiceCreator(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceInformation MockEconomyInvoicesInvoiceInformation { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceInformation MockEconomyInvoicesInvoiceInformation { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceInformation CreateEconomyInvoicesInvoiceInformationObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceInformation CreateEconomyInvoicesInvoiceInformationObject()
         {
-            return MockEconomyInvoicesInvoiceInformation ?? new Economy.Invoices.InvoiceInformation();
+            return MockEconomyInvoicesInvoiceInformation ?? new Economy.Invoices.InvoiceInformation(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceInterestRate MockEconomyInvoicesInvoiceInterestRate { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceInterestRate MockEconomyInvoicesInvoiceInterestRate { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceInterestRate CreateEconomyInvoicesInvoiceInterestRateObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceInterestRate CreateEconomyInvoicesInvoiceInterestRateObject()
         {
-            return MockEconomyInvoicesInvoiceInterestRate ?? new Economy.Invoices.InvoiceInterestRate();
+            return MockEconomyInvoicesInvoiceInterestRate ?? new Economy.Invoices.InvoiceInterestRate(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceItem MockEconomyInvoicesInvoiceItem { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceItem MockEconomyInvoicesInvoiceItem { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceItem CreateEconomyInvoicesInvoiceItemObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceItem CreateEconomyInvoicesInvoiceItemObject()
         {
-            return MockEconomyInvoicesInvoiceItem ?? new Economy.Invoices.InvoiceItem();
+            return MockEconomyInvoicesInvoiceItem ?? new Economy.Invoices.InvoiceItem(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceNumberSeries MockEconomyInvoicesInvoiceNumberSeries { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceNumberSeries MockEconomyInvoicesInvoiceNumberSeries { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceNumberSeries CreateEconomyInvoicesInvoiceNumberSeriesObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceNumberSeries CreateEconomyInvoicesInvoiceNumberSeriesObject()
         {
-            return MockEconomyInvoicesInvoiceNumberSeries ?? new Economy.Invoices.InvoiceNumberSeries();
+            return MockEconomyInvoicesInvoiceNumberSeries ?? new Economy.Invoices.InvoiceNumberSeries(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoicePaymentCondition MockEconomyInvoicesInvoicePaymentCondition { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoicePaymentCondition MockEconomyInvoicesInvoicePaymentCondition { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoicePaymentCondition CreateEconomyInvoicesInvoicePaymentConditionObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoicePaymentCondition CreateEconomyInvoicesInvoicePaymentConditionObject()
         {
-            return MockEconomyInvoicesInvoicePaymentCondition ?? new Economy.Invoices.InvoicePaymentCondition();
+            return MockEconomyInvoicesInvoicePaymentCondition ?? new Economy.Invoices.InvoicePaymentCondition(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoicePeriodType MockEconomyInvoicesInvoicePeriodType { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoicePeriodType MockEconomyInvoicesInvoicePeriodType { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoicePeriodType CreateEconomyInvoicesInvoicePeriodTypeObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoicePeriodType CreateEconomyInvoicesInvoicePeriodTypeObject()
         {
-            return MockEconomyInvoicesInvoicePeriodType ?? new Economy.Invoices.InvoicePeriodType();
+            return MockEconomyInvoicesInvoicePeriodType ?? new Economy.Invoices.InvoicePeriodType(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceReminder MockEconomyInvoicesInvoiceReminder { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceReminder MockEconomyInvoicesInvoiceReminder { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceReminder CreateEconomyInvoicesInvoiceReminderObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceReminder CreateEconomyInvoicesInvoiceReminderObject()
         {
-            return MockEconomyInvoicesInvoiceReminder ?? new Economy.Invoices.InvoiceReminder();
+            return MockEconomyInvoicesInvoiceReminder ?? new Economy.Invoices.InvoiceReminder(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IInvoiceSummary MockEconomyInvoicesInvoiceSummary { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IInvoiceSummary MockEconomyInvoicesInvoiceSummary { get; set; }
 
-        public static Interfaces.Economy.Invoices.IInvoiceSummary CreateEconomyInvoicesInvoiceSummaryObject()
+        public static Server.Interfaces.Economy.Invoices.IInvoiceSummary CreateEconomyInvoicesInvoiceSummaryObject()
         {
-            return MockEconomyInvoicesInvoiceSummary ?? new Economy.Invoices.InvoiceSummary();
+            return MockEconomyInvoicesInvoiceSummary ?? new Economy.Invoices.InvoiceSummary(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IManualInvoice MockEconomyInvoicesManualInvoice { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IManualInvoice MockEconomyInvoicesManualInvoice { get; set; }
 
-        public static Interfaces.Economy.Invoices.IManualInvoice CreateEconomyInvoicesManualInvoiceObject()
+        public static Server.Interfaces.Economy.Invoices.IManualInvoice CreateEconomyInvoicesManualInvoiceObject()
         {
-            return MockEconomyInvoicesManualInvoice ?? new Economy.Invoices.ManualInvoice();
+            return MockEconomyInvoicesManualInvoice ?? new Economy.Invoices.ManualInvoice(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.IRecalculateInvoicePrices MockEconomyInvoicesRecalculateInvoicePrices { get; set; }
+        public static Server.Interfaces.Economy.Invoices.IRecalculateInvoicePrices MockEconomyInvoicesRecalculateInvoicePrices { get; set; }
 
-        public static Interfaces.Economy.Invoices.IRecalculateInvoicePrices CreateEconomyInvoicesRecalculateInvoicePricesObject()
+        public static Server.Interfaces.Economy.Invoices.IRecalculateInvoicePrices CreateEconomyInvoicesRecalculateInvoicePricesObject()
         {
-            return MockEconomyInvoicesRecalculateInvoicePrices ?? new Economy.Invoices.RecalculateInvoicePrices();
+            return MockEconomyInvoicesRecalculateInvoicePrices ?? new Economy.Invoices.RecalculateInvoicePrices(Caller);
         }
 
         /// <summary>
         /// The Exports sub-namespace adds "Exports" to the property name.
         /// </summary>
-        public static Interfaces.Economy.Invoices.Exports.IInvoiceExport MockEconomyInvoicesExportsInvoiceExport { get; set; }
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExport MockEconomyInvoicesExportsInvoiceExport { get; set; }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoiceExport CreateEconomyInvoicesExportsInvoiceExportObject()
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExport CreateEconomyInvoicesExportsInvoiceExportObject()
         {
-            return MockEconomyInvoicesExportsInvoiceExport ?? new Economy.Invoices.Exports.InvoiceExport();
+            return MockEconomyInvoicesExportsInvoiceExport ?? new Economy.Invoices.Exports.InvoiceExport(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting MockEconomyInvoicesExportsInvoiceExportCollectionSetting { get; set; }
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting MockEconomyInvoicesExportsInvoiceExportCollectionSetting { get; set; }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting CreateEconomyInvoicesExportsInvoiceExportCollectionSettingObject()
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting CreateEconomyInvoicesExportsInvoiceExportCollectionSettingObject()
         {
-            return MockEconomyInvoicesExportsInvoiceExportCollectionSetting ?? new Economy.Invoices.Exports.InvoiceExportCollectionSetting();
+            return MockEconomyInvoicesExportsInvoiceExportCollectionSetting ?? new Economy.Invoices.Exports.InvoiceExportCollectionSetting(Caller);
         }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportLog MockEconomyInvoicesExportsInvoiceExportLog { get; set; }
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportLog MockEconomyInvoicesExportsInvoiceExportLog { get; set; }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoiceExportLog CreateEconomyInvoicesExportsInvoiceExportLogObject()
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportLog CreateEconomyInvoicesExportsInvoiceExportLogObject()
         {
-            return MockEconomyInvoicesExportsInvoiceExportLog ?? new Economy.Invoices.Exports.InvoiceExportLog();
+            return MockEconomyInvoicesExportsInvoiceExportLog ?? new Economy.Invoices.Exports.InvoiceExportLog(Caller);
         }
 
         public static Interfaces.Economy.Invoices.Exports.IInvoiceExportSetting MockEconomyInvoicesExportsInvoiceExportSetting { get; set; }
@@ -881,11 +886,11 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyInvoicesExportsInvoiceExportSetting ?? new Economy.Invoices.Exports.InvoiceExportSetting();
         }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport MockEconomyInvoicesExportsInvoicePeriodExport { get; set; }
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport MockEconomyInvoicesExportsInvoicePeriodExport { get; set; }
 
-        public static Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport CreateEconomyInvoicesExportsInvoicePeriodExportObject()
+        public static Server.Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport CreateEconomyInvoicesExportsInvoicePeriodExportObject()
         {
-            return MockEconomyInvoicesExportsInvoicePeriodExport ?? new Economy.Invoices.Exports.InvoicePeriodExport();
+            return MockEconomyInvoicesExportsInvoicePeriodExport ?? new Economy.Invoices.Exports.InvoicePeriodExport(Caller);
         }
 
         /// <summary>
@@ -898,11 +903,11 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFee ?? new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFee();
         }
 
-        public static Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup { get; set; }
+        public static Server.Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup { get; set; }
 
-        public static Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup CreateEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroupObject()
+        public static Server.Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup CreateEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroupObject()
         {
-            return MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup ?? new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFeeGroup();
+            return MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup ?? new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFeeGroup(Caller);
         }
 
         /// <summary>
@@ -926,11 +931,11 @@ namespace Cyritia.Main.ServerProxy
         /// Economy.PriceLists types mirror several Economy types by name. These mocks are
         /// independent of those.
         /// </summary>
-        public static Interfaces.Economy.PriceLists.IAdjustPrices MockEconomyPriceListsAdjustPrices { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IAdjustPrices MockEconomyPriceListsAdjustPrices { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IAdjustPrices CreateEconomyPriceListsAdjustPricesObject()
+        public static Server.Interfaces.Economy.PriceLists.IAdjustPrices CreateEconomyPriceListsAdjustPricesObject()
         {
-            return MockEconomyPriceListsAdjustPrices ?? new Economy.PriceLists.AdjustPrices();
+            return MockEconomyPriceListsAdjustPrices ?? new Economy.PriceLists.AdjustPrices(Caller);
         }
 
         public static Interfaces.Economy.PriceLists.IGeoZone MockEconomyPriceListsGeoZone { get; set; }
@@ -954,11 +959,11 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsKilometerPrice ?? new Economy.PriceLists.KilometerPrice();
         }
 
-        public static Interfaces.Economy.PriceLists.IMatrixPrice MockEconomyPriceListsMatrixPrice { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IMatrixPrice MockEconomyPriceListsMatrixPrice { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IMatrixPrice CreateEconomyPriceListsMatrixPriceObject()
+        public static Server.Interfaces.Economy.PriceLists.IMatrixPrice CreateEconomyPriceListsMatrixPriceObject()
         {
-            return MockEconomyPriceListsMatrixPrice ?? new Economy.PriceLists.MatrixPrice();
+            return MockEconomyPriceListsMatrixPrice ?? new Economy.PriceLists.MatrixPrice(Caller);
         }
 
         public static Interfaces.Economy.PriceLists.IOffTime MockEconomyPriceListsOffTime { get; set; }
@@ -982,18 +987,18 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsPriceAddServiceType ?? new Economy.PriceLists.PriceAddServiceType();
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceCollection MockEconomyPriceListsPriceCollection { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceCollection MockEconomyPriceListsPriceCollection { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceCollection CreateEconomyPriceListsPriceCollectionObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceCollection CreateEconomyPriceListsPriceCollectionObject()
         {
-            return MockEconomyPriceListsPriceCollection ?? new Economy.PriceLists.PriceCollection();
+            return MockEconomyPriceListsPriceCollection ?? new Economy.PriceLists.PriceCollection(Caller);
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceCollectionCalculation MockEconomyPriceListsPriceCollectionCalculation { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceCollectionCalculation MockEconomyPriceListsPriceCollectionCalculation { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceCollectionCalculation CreateEconomyPriceListsPriceCollectionCalculationObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceCollectionCalculation CreateEconomyPriceListsPriceCollectionCalculationObject()
         {
-            return MockEconomyPriceListsPriceCollectionCalculation ?? new Economy.PriceLists.PriceCollectionCalculation();
+            return MockEconomyPriceListsPriceCollectionCalculation ?? new Economy.PriceLists.PriceCollectionCalculation(Caller);
         }
 
         public static Interfaces.Economy.PriceLists.IPriceCountableUnit MockEconomyPriceListsPriceCountableUnit { get; set; }
@@ -1010,18 +1015,18 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsPriceDiscountForAll ?? new Economy.PriceLists.PriceDiscountForAll();
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceDiscountForCustomer MockEconomyPriceListsPriceDiscountForCustomer { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForCustomer MockEconomyPriceListsPriceDiscountForCustomer { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceDiscountForCustomer CreateEconomyPriceListsPriceDiscountForCustomerObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForCustomer CreateEconomyPriceListsPriceDiscountForCustomerObject()
         {
-            return MockEconomyPriceListsPriceDiscountForCustomer ?? new Economy.PriceLists.PriceDiscountForCustomer();
+            return MockEconomyPriceListsPriceDiscountForCustomer ?? new Economy.PriceLists.PriceDiscountForCustomer(Caller);
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceDiscountForGroup MockEconomyPriceListsPriceDiscountForGroup { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForGroup MockEconomyPriceListsPriceDiscountForGroup { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceDiscountForGroup CreateEconomyPriceListsPriceDiscountForGroupObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForGroup CreateEconomyPriceListsPriceDiscountForGroupObject()
         {
-            return MockEconomyPriceListsPriceDiscountForGroup ?? new Economy.PriceLists.PriceDiscountForGroup();
+            return MockEconomyPriceListsPriceDiscountForGroup ?? new Economy.PriceLists.PriceDiscountForGroup(Caller);
         }
 
         public static Interfaces.Economy.PriceLists.IPriceDiscountSearchCustomers MockEconomyPriceListsPriceDiscountSearchCustomers { get; set; }
@@ -1038,25 +1043,25 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsPriceDiscountSearchGroups ?? new Economy.PriceLists.PriceDiscountSearchGroups();
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceExpenseType MockEconomyPriceListsPriceExpenseType { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceExpenseType MockEconomyPriceListsPriceExpenseType { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceExpenseType CreateEconomyPriceListsPriceExpenseTypeObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceExpenseType CreateEconomyPriceListsPriceExpenseTypeObject()
         {
-            return MockEconomyPriceListsPriceExpenseType ?? new Economy.PriceLists.PriceExpenseType();
+            return MockEconomyPriceListsPriceExpenseType ?? new Economy.PriceLists.PriceExpenseType(Caller);
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceItem MockEconomyPriceListsPriceItem { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceItem MockEconomyPriceListsPriceItem { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceItem CreateEconomyPriceListsPriceItemObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceItem CreateEconomyPriceListsPriceItemObject()
         {
-            return MockEconomyPriceListsPriceItem ?? new Economy.PriceLists.PriceItem();
+            return MockEconomyPriceListsPriceItem ?? new Economy.PriceLists.PriceItem(Caller);
         }
 
-        public static Interfaces.Economy.PriceLists.IPriceList MockEconomyPriceListsPriceList { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IPriceList MockEconomyPriceListsPriceList { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IPriceList CreateEconomyPriceListsPriceListObject()
+        public static Server.Interfaces.Economy.PriceLists.IPriceList CreateEconomyPriceListsPriceListObject()
         {
-            return MockEconomyPriceListsPriceList ?? new Economy.PriceLists.PriceList();
+            return MockEconomyPriceListsPriceList ?? new Economy.PriceLists.PriceList(Caller);
         }
 
         public static Interfaces.Economy.PriceLists.IPriceServiceType MockEconomyPriceListsPriceServiceType { get; set; }
@@ -1115,11 +1120,11 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsRuralDistrictWeightPrice ?? new Economy.PriceLists.RuralDistrictWeightPrice();
         }
 
-        public static Interfaces.Economy.PriceLists.IServiceList MockEconomyPriceListsServiceList { get; set; }
+        public static Server.Interfaces.Economy.PriceLists.IServiceList MockEconomyPriceListsServiceList { get; set; }
 
-        public static Interfaces.Economy.PriceLists.IServiceList CreateEconomyPriceListsServiceListObject()
+        public static Server.Interfaces.Economy.PriceLists.IServiceList CreateEconomyPriceListsServiceListObject()
         {
-            return MockEconomyPriceListsServiceList ?? new Economy.PriceLists.ServiceList();
+            return MockEconomyPriceListsServiceList ?? new Economy.PriceLists.ServiceList(Caller);
         }
 
         public static Interfaces.Economy.PriceLists.ISpecificPrice MockEconomyPriceListsSpecificPrice { get; set; }
@@ -1195,140 +1200,140 @@ namespace Cyritia.Main.ServerProxy
         /// <summary>
         /// Economy.Salaries.ISalary is separate from Reports.Queries.ISalary.
         /// </summary>
-        public static Interfaces.Economy.Salaries.IAgreement MockEconomySalariesAgreement { get; set; }
+        public static Server.Interfaces.Economy.Salaries.IAgreement MockEconomySalariesAgreement { get; set; }
 
-        public static Interfaces.Economy.Salaries.IAgreement CreateEconomySalariesAgreementObject()
+        public static Server.Interfaces.Economy.Salaries.IAgreement CreateEconomySalariesAgreementObject()
         {
-            return MockEconomySalariesAgreement ?? new Economy.Salaries.Agreement();
+            return MockEconomySalariesAgreement ?? new Economy.Salaries.Agreement(Caller);
         }
 
-        public static Interfaces.Economy.Salaries.ISalary MockEconomySalariesSalary { get; set; }
+        public static Server.Interfaces.Economy.Salaries.ISalary MockEconomySalariesSalary { get; set; }
 
-        public static Interfaces.Economy.Salaries.ISalary CreateEconomySalariesSalaryObject()
+        public static Server.Interfaces.Economy.Salaries.ISalary CreateEconomySalariesSalaryObject()
         {
-            return MockEconomySalariesSalary ?? new Economy.Salaries.Salary();
+            return MockEconomySalariesSalary ?? new Economy.Salaries.Salary(Caller);
         }
 
         /// <summary>
         /// Each SupplierBills proxy has its own mock. The Exports sub-namespace below adds
         /// "Exports" to the names.
         /// </summary>
-        public static Interfaces.Economy.SupplierBills.IBillAddition MockEconomySupplierBillsBillAddition { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IBillAddition MockEconomySupplierBillsBillAddition { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IBillAddition CreateEconomySupplierBillsBillAdditionObject()
+        public static Server.Interfaces.Economy.SupplierBills.IBillAddition CreateEconomySupplierBillsBillAdditionObject()
         {
-            return MockEconomySupplierBillsBillAddition ?? new Economy.SupplierBills.BillAddition();
+            return MockEconomySupplierBillsBillAddition ?? new Economy.SupplierBills.BillAddition(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.IBillAdditionImport MockEconomySupplierBillsBillAdditionImport { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IBillAdditionImport MockEconomySupplierBillsBillAdditionImport { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IBillAdditionImport CreateEconomySupplierBillsBillAdditionImportObject()
+        public static Server.Interfaces.Economy.SupplierBills.IBillAdditionImport CreateEconomySupplierBillsBillAdditionImportObject()
         {
-            return MockEconomySupplierBillsBillAdditionImport ?? new Economy.SupplierBills.BillAdditionImport();
+            return MockEconomySupplierBillsBillAdditionImport ?? new Economy.SupplierBills.BillAdditionImport(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.IExternalCredit MockEconomySupplierBillsExternalCredit { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IExternalCredit MockEconomySupplierBillsExternalCredit { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IExternalCredit CreateEconomySupplierBillsExternalCreditObject()
+        public static Server.Interfaces.Economy.SupplierBills.IExternalCredit CreateEconomySupplierBillsExternalCreditObject()
         {
-            return MockEconomySupplierBillsExternalCredit ?? new Economy.SupplierBills.ExternalCredit();
+            return MockEconomySupplierBillsExternalCredit ?? new Economy.SupplierBills.ExternalCredit(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.IPeriodSummary MockEconomySupplierBillsPeriodSummary { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IPeriodSummary MockEconomySupplierBillsPeriodSummary { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IPeriodSummary CreateEconomySupplierBillsPeriodSummaryObject()
+        public static Server.Interfaces.Economy.SupplierBills.IPeriodSummary CreateEconomySupplierBillsPeriodSummaryObject()
         {
-            return MockEconomySupplierBillsPeriodSummary ?? new Economy.SupplierBills.PeriodSummary();
+            return MockEconomySupplierBillsPeriodSummary ?? new Economy.SupplierBills.PeriodSummary(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.IPredefinedBillAddition MockEconomySupplierBillsPredefinedBillAddition { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IPredefinedBillAddition MockEconomySupplierBillsPredefinedBillAddition { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IPredefinedBillAddition CreateEconomySupplierBillsPredefinedBillAdditionObject()
+        public static Server.Interfaces.Economy.SupplierBills.IPredefinedBillAddition CreateEconomySupplierBillsPredefinedBillAdditionObject()
         {
-            return MockEconomySupplierBillsPredefinedBillAddition ?? new Economy.SupplierBills.PredefinedBillAddition();
+            return MockEconomySupplierBillsPredefinedBillAddition ?? new Economy.SupplierBills.PredefinedBillAddition(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.IResourceCrediting MockEconomySupplierBillsResourceCrediting { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IResourceCrediting MockEconomySupplierBillsResourceCrediting { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IResourceCrediting CreateEconomySupplierBillsResourceCreditingObject()
+        public static Server.Interfaces.Economy.SupplierBills.IResourceCrediting CreateEconomySupplierBillsResourceCreditingObject()
         {
-            return MockEconomySupplierBillsResourceCrediting ?? new Economy.SupplierBills.ResourceCrediting();
+            return MockEconomySupplierBillsResourceCrediting ?? new Economy.SupplierBills.ResourceCrediting(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.IResourceLoan MockEconomySupplierBillsResourceLoan { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.IResourceLoan MockEconomySupplierBillsResourceLoan { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.IResourceLoan CreateEconomySupplierBillsResourceLoanObject()
+        public static Server.Interfaces.Economy.SupplierBills.IResourceLoan CreateEconomySupplierBillsResourceLoanObject()
         {
-            return MockEconomySupplierBillsResourceLoan ?? new Economy.SupplierBills.ResourceLoan();
+            return MockEconomySupplierBillsResourceLoan ?? new Economy.SupplierBills.ResourceLoan(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.ISupplierBill MockEconomySupplierBillsSupplierBill { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.ISupplierBill MockEconomySupplierBillsSupplierBill { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.ISupplierBill CreateEconomySupplierBillsSupplierBillObject()
+        public static Server.Interfaces.Economy.SupplierBills.ISupplierBill CreateEconomySupplierBillsSupplierBillObject()
         {
-            return MockEconomySupplierBillsSupplierBill ?? new Economy.SupplierBills.SupplierBill();
+            return MockEconomySupplierBillsSupplierBill ?? new Economy.SupplierBills.SupplierBill(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.ISupplierBillInterval MockEconomySupplierBillsSupplierBillInterval { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.ISupplierBillInterval MockEconomySupplierBillsSupplierBillInterval { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.ISupplierBillInterval CreateEconomySupplierBillsSupplierBillIntervalObject()
+        public static Server.Interfaces.Economy.SupplierBills.ISupplierBillInterval CreateEconomySupplierBillsSupplierBillIntervalObject()
         {
-            return MockEconomySupplierBillsSupplierBillInterval ?? new Economy.SupplierBills.SupplierBillInterval();
+            return MockEconomySupplierBillsSupplierBillInterval ?? new Economy.SupplierBills.SupplierBillInterval(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.ISupplierBillPeriodType MockEconomySupplierBillsSupplierBillPeriodType { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.ISupplierBillPeriodType MockEconomySupplierBillsSupplierBillPeriodType { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.ISupplierBillPeriodType CreateEconomySupplierBillsSupplierBillPeriodTypeObject()
+        public static Server.Interfaces.Economy.SupplierBills.ISupplierBillPeriodType CreateEconomySupplierBillsSupplierBillPeriodTypeObject()
         {
-            return MockEconomySupplierBillsSupplierBillPeriodType ?? new Economy.SupplierBills.SupplierBillPeriodType();
+            return MockEconomySupplierBillsSupplierBillPeriodType ?? new Economy.SupplierBills.SupplierBillPeriodType(Caller);
         }
 
         /// <summary>
         /// Separate from the Web.Supplier.SupplierBills and Web.Subcontractor.SubcontractorBills
         /// proxies.
         /// </summary>
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport MockEconomySupplierBillsExportsSupplierBillExport { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport MockEconomySupplierBillsExportsSupplierBillExport { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport CreateEconomySupplierBillsExportsSupplierBillExportObject()
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport CreateEconomySupplierBillsExportsSupplierBillExportObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillExport ?? new Economy.SupplierBills.Exports.SupplierBillExport();
+            return MockEconomySupplierBillsExportsSupplierBillExport ?? new Economy.SupplierBills.Exports.SupplierBillExport(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting CreateEconomySupplierBillsExportsSupplierBillExportCollectionSettingObject()
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting CreateEconomySupplierBillsExportsSupplierBillExportCollectionSettingObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting ?? new Economy.SupplierBills.Exports.SupplierBillExportCollectionSetting();
+            return MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting ?? new Economy.SupplierBills.Exports.SupplierBillExportCollectionSetting(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport MockEconomySupplierBillsExportsSupplierBillPeriodExport { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport MockEconomySupplierBillsExportsSupplierBillPeriodExport { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport CreateEconomySupplierBillsExportsSupplierBillPeriodExportObject()
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport CreateEconomySupplierBillsExportsSupplierBillPeriodExportObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillPeriodExport ?? new Economy.SupplierBills.Exports.SupplierBillPeriodExport();
+            return MockEconomySupplierBillsExportsSupplierBillPeriodExport ?? new Economy.SupplierBills.Exports.SupplierBillPeriodExport(Caller);
         }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport MockEconomySupplierBillsExportsSupplierBillSummaryExport { get; set; }
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport MockEconomySupplierBillsExportsSupplierBillSummaryExport { get; set; }
 
-        public static Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport CreateEconomySupplierBillsExportsSupplierBillSummaryExportObject()
+        public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport CreateEconomySupplierBillsExportsSupplierBillSummaryExportObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillSummaryExport ?? new Economy.SupplierBills.Exports.SupplierBillSummaryExport();
+            return MockEconomySupplierBillsExportsSupplierBillSummaryExport ?? new Economy.SupplierBills.Exports.SupplierBillSummaryExport(Caller);
         }
         #endregion
 
         #region FileStorage
-        public static Interfaces.FileStorage.IMoveFilesToAnotherFileStorage MockFileStorageMoveFilesToAnotherFileStorage { get; set; }
+        public static Server.Interfaces.FileStorage.IMoveFilesToAnotherFileStorage MockFileStorageMoveFilesToAnotherFileStorage { get; set; }
 
-        public static Interfaces.FileStorage.IMoveFilesToAnotherFileStorage CreateFileStorageMoveFilesToAnotherFileStorageObject()
+        public static Server.Interfaces.FileStorage.IMoveFilesToAnotherFileStorage CreateFileStorageMoveFilesToAnotherFileStorageObject()
         {
-            return MockFileStorageMoveFilesToAnotherFileStorage ?? new FileStorage.MoveFilesToAnotherFileStorage();
+            return MockFileStorageMoveFilesToAnotherFileStorage ?? new FileStorage.MoveFilesToAnotherFileStorage(Caller);
         }
 
-        public static Interfaces.FileStorage.IPollerService MockFileStoragePollerService { get; set; }
+        public static Server.Interfaces.FileStorage.IPollerService MockFileStoragePollerService { get; set; }
 
-        public static Interfaces.FileStorage.IPollerService CreateFileStoragePollerServiceObject()
+        public static Server.Interfaces.FileStorage.IPollerService CreateFileStoragePollerServiceObject()
         {
-            return MockFileStoragePollerService ?? new FileStorage.PollerService();
+            return MockFileStoragePollerService ?? new FileStorage.PollerService(Caller);
         }
         #endregion
 
@@ -1336,60 +1341,60 @@ namespace Cyritia.Main.ServerProxy
         /// <summary>
         /// The Gis counterpart to the top-level ICache, with its own mock.
         /// </summary>
-        public static Interfaces.Gis.ICache MockGisCache { get; set; }
+        public static Server.Interfaces.Gis.ICache MockGisCache { get; set; }
 
-        public static Interfaces.Gis.ICache CreateGisCacheObject()
+        public static Server.Interfaces.Gis.ICache CreateGisCacheObject()
         {
-            return MockGisCache ?? new Gis.Cache();
+            return MockGisCache ?? new Gis.Cache(Caller);
         }
 
-        public static Interfaces.Gis.IItella MockGisItella { get; set; }
+        public static Server.Interfaces.Gis.IItella MockGisItella { get; set; }
 
-        public static Interfaces.Gis.IItella CreateGisItellaObject()
+        public static Server.Interfaces.Gis.IItella CreateGisItellaObject()
         {
-            return MockGisItella ?? new Gis.Itella();
+            return MockGisItella ?? new Gis.Itella(Caller);
         }
 
-        public static Interfaces.Gis.IStreetData MockGisStreetData { get; set; }
+        public static Server.Interfaces.Gis.IStreetData MockGisStreetData { get; set; }
 
-        public static Interfaces.Gis.IStreetData CreateGisStreetDataObject()
+        public static Server.Interfaces.Gis.IStreetData CreateGisStreetDataObject()
         {
-            return MockGisStreetData ?? new Gis.StreetData();
+            return MockGisStreetData ?? new Gis.StreetData(Caller);
         }
 
         /// <summary>
         /// Mock and class names here follow the interface name IVv as it stands.
         /// </summary>
-        public static Interfaces.Gis.IVv MockGisVv { get; set; }
+        public static Server.Interfaces.Gis.IVv MockGisVv { get; set; }
 
-        public static Interfaces.Gis.IVv CreateGisVvObject()
+        public static Server.Interfaces.Gis.IVv CreateGisVvObject()
         {
-            return MockGisVv ?? new Gis.Vv();
+            return MockGisVv ?? new Gis.Vv(Caller);
         }
         #endregion
 
         #region Mobile
-        public static Interfaces.Mobile.IAddressTranslation MockMobileAddressTranslation { get; set; }
+        public static Server.Interfaces.Mobile.IAddressTranslation MockMobileAddressTranslation { get; set; }
 
-        public static Interfaces.Mobile.IAddressTranslation CreateMobileAddressTranslationObject()
+        public static Server.Interfaces.Mobile.IAddressTranslation CreateMobileAddressTranslationObject()
         {
-            return MockMobileAddressTranslation ?? new Mobile.AddressTranslation();
+            return MockMobileAddressTranslation ?? new Mobile.AddressTranslation(Caller);
         }
 
-        public static Interfaces.Mobile.IMobile MockMobileMobile { get; set; }
+        public static Server.Interfaces.Mobile.IMobile MockMobileMobile { get; set; }
 
-        public static Interfaces.Mobile.IMobile CreateMobileMobileObject()
+        public static Server.Interfaces.Mobile.IMobile CreateMobileMobileObject()
         {
-            return MockMobileMobile ?? new Mobile.Mobile();
+            return MockMobileMobile ?? new Mobile.Mobile(Caller);
         }
         #endregion
 
         #region OrderExports
-        public static Interfaces.OrderExports.IOrderExport MockOrderExportsOrderExport { get; set; }
+        public static Server.Interfaces.OrderExports.IOrderExport MockOrderExportsOrderExport { get; set; }
 
-        public static Interfaces.OrderExports.IOrderExport CreateOrderExportsOrderExportObject()
+        public static Server.Interfaces.OrderExports.IOrderExport CreateOrderExportsOrderExportObject()
         {
-            return MockOrderExportsOrderExport ?? new OrderExports.OrderExport();
+            return MockOrderExportsOrderExport ?? new OrderExports.OrderExport(Caller);
         }
         #endregion
 
@@ -1398,206 +1403,206 @@ namespace Cyritia.Main.ServerProxy
         /// The Orders region includes the DriverSummaries, OrderCheck and Routes sub-namespaces.
         /// Each of these is prefixed in its mock name.
         /// </summary>
-        public static Interfaces.Orders.IAttachments MockOrdersAttachments { get; set; }
+        public static Server.Interfaces.Orders.IAttachments MockOrdersAttachments { get; set; }
 
-        public static Interfaces.Orders.IAttachments CreateOrdersAttachmentsObject()
+        public static Server.Interfaces.Orders.IAttachments CreateOrdersAttachmentsObject()
         {
-            return MockOrdersAttachments ?? new Orders.Attachments();
+            return MockOrdersAttachments ?? new Orders.Attachments(Caller);
         }
 
-        public static Interfaces.Orders.IAutoDispatch MockOrdersAutoDispatch { get; set; }
+        public static Server.Interfaces.Orders.IAutoDispatch MockOrdersAutoDispatch { get; set; }
 
-        public static Interfaces.Orders.IAutoDispatch CreateOrdersAutoDispatchObject()
+        public static Server.Interfaces.Orders.IAutoDispatch CreateOrdersAutoDispatchObject()
         {
-            return MockOrdersAutoDispatch ?? new Orders.AutoDispatch();
+            return MockOrdersAutoDispatch ?? new Orders.AutoDispatch(Caller);
         }
 
-        public static Interfaces.Orders.ICollectionFreightCheck MockOrdersCollectionFreightCheck { get; set; }
+        public static Server.Interfaces.Orders.ICollectionFreightCheck MockOrdersCollectionFreightCheck { get; set; }
 
-        public static Interfaces.Orders.ICollectionFreightCheck CreateOrdersCollectionFreightCheckObject()
+        public static Server.Interfaces.Orders.ICollectionFreightCheck CreateOrdersCollectionFreightCheckObject()
         {
-            return MockOrdersCollectionFreightCheck ?? new Orders.CollectionFreightCheck();
+            return MockOrdersCollectionFreightCheck ?? new Orders.CollectionFreightCheck(Caller);
         }
 
-        public static Interfaces.Orders.IConsignmentPicker MockOrdersConsignmentPicker { get; set; }
+        public static Server.Interfaces.Orders.IConsignmentPicker MockOrdersConsignmentPicker { get; set; }
 
-        public static Interfaces.Orders.IConsignmentPicker CreateOrdersConsignmentPickerObject()
+        public static Server.Interfaces.Orders.IConsignmentPicker CreateOrdersConsignmentPickerObject()
         {
-            return MockOrdersConsignmentPicker ?? new Orders.ConsignmentPicker();
+            return MockOrdersConsignmentPicker ?? new Orders.ConsignmentPicker(Caller);
         }
 
-        public static Interfaces.Orders.ICorrection MockOrdersCorrection { get; set; }
+        public static Server.Interfaces.Orders.ICorrection MockOrdersCorrection { get; set; }
 
-        public static Interfaces.Orders.ICorrection CreateOrdersCorrectionObject()
+        public static Server.Interfaces.Orders.ICorrection CreateOrdersCorrectionObject()
         {
-            return MockOrdersCorrection ?? new Orders.Correction();
+            return MockOrdersCorrection ?? new Orders.Correction(Caller);
         }
 
-        public static Interfaces.Orders.ICreditingCorrection MockOrdersCreditingCorrection { get; set; }
+        public static Server.Interfaces.Orders.ICreditingCorrection MockOrdersCreditingCorrection { get; set; }
 
-        public static Interfaces.Orders.ICreditingCorrection CreateOrdersCreditingCorrectionObject()
+        public static Server.Interfaces.Orders.ICreditingCorrection CreateOrdersCreditingCorrectionObject()
         {
-            return MockOrdersCreditingCorrection ?? new Orders.CreditingCorrection();
+            return MockOrdersCreditingCorrection ?? new Orders.CreditingCorrection(Caller);
         }
 
-        public static Interfaces.Orders.IDailyConfirmation MockOrdersDailyConfirmation { get; set; }
+        public static Server.Interfaces.Orders.IDailyConfirmation MockOrdersDailyConfirmation { get; set; }
 
-        public static Interfaces.Orders.IDailyConfirmation CreateOrdersDailyConfirmationObject()
+        public static Server.Interfaces.Orders.IDailyConfirmation CreateOrdersDailyConfirmationObject()
         {
-            return MockOrdersDailyConfirmation ?? new Orders.DailyConfirmation();
+            return MockOrdersDailyConfirmation ?? new Orders.DailyConfirmation(Caller);
         }
 
-        public static Interfaces.Orders.IFileStorageFiles MockOrdersFileStorageFiles { get; set; }
+        public static Server.Interfaces.Orders.IFileStorageFiles MockOrdersFileStorageFiles { get; set; }
 
-        public static Interfaces.Orders.IFileStorageFiles CreateOrdersFileStorageFilesObject()
+        public static Server.Interfaces.Orders.IFileStorageFiles CreateOrdersFileStorageFilesObject()
         {
-            return MockOrdersFileStorageFiles ?? new Orders.FileStorageFiles();
+            return MockOrdersFileStorageFiles ?? new Orders.FileStorageFiles(Caller);
         }
 
-        public static Interfaces.Orders.IInternetOrders MockOrdersInternetOrders { get; set; }
+        public static Server.Interfaces.Orders.IInternetOrders MockOrdersInternetOrders { get; set; }
 
-        public static Interfaces.Orders.IInternetOrders CreateOrdersInternetOrdersObject()
+        public static Server.Interfaces.Orders.IInternetOrders CreateOrdersInternetOrdersObject()
         {
-            return MockOrdersInternetOrders ?? new Orders.InternetOrders();
+            return MockOrdersInternetOrders ?? new Orders.InternetOrders(Caller);
         }
 
-        public static Interfaces.Orders.IObjectSchedule MockOrdersObjectSchedule { get; set; }
+        public static Server.Interfaces.Orders.IObjectSchedule MockOrdersObjectSchedule { get; set; }
 
-        public static Interfaces.Orders.IObjectSchedule CreateOrdersObjectScheduleObject()
+        public static Server.Interfaces.Orders.IObjectSchedule CreateOrdersObjectScheduleObject()
         {
-            return MockOrdersObjectSchedule ?? new Orders.ObjectSchedule();
+            return MockOrdersObjectSchedule ?? new Orders.ObjectSchedule(Caller);
         }
 
         /// <summary>
         /// Orders.IOrder is separate from Web.Customer.IOrder.
         /// </summary>
-        public static Interfaces.Orders.IOrder MockOrdersOrder { get; set; }
+        public static Server.Interfaces.Orders.IOrder MockOrdersOrder { get; set; }
 
-        public static Interfaces.Orders.IOrder CreateOrdersOrderObject()
+        public static Server.Interfaces.Orders.IOrder CreateOrdersOrderObject()
         {
-            return MockOrdersOrder ?? new Orders.Order();
+            return MockOrdersOrder ?? new Orders.Order(Caller);
         }
 
-        public static Interfaces.Orders.IOrderAgreement MockOrdersOrderAgreement { get; set; }
+        public static Server.Interfaces.Orders.IOrderAgreement MockOrdersOrderAgreement { get; set; }
 
-        public static Interfaces.Orders.IOrderAgreement CreateOrdersOrderAgreementObject()
+        public static Server.Interfaces.Orders.IOrderAgreement CreateOrdersOrderAgreementObject()
         {
-            return MockOrdersOrderAgreement ?? new Orders.OrderAgreement();
+            return MockOrdersOrderAgreement ?? new Orders.OrderAgreement(Caller);
         }
 
-        public static Interfaces.Orders.IOrderDataStructure MockOrdersOrderDataStructure { get; set; }
+        public static Server.Interfaces.Orders.IOrderDataStructure MockOrdersOrderDataStructure { get; set; }
 
-        public static Interfaces.Orders.IOrderDataStructure CreateOrdersOrderDataStructureObject()
+        public static Server.Interfaces.Orders.IOrderDataStructure CreateOrdersOrderDataStructureObject()
         {
-            return MockOrdersOrderDataStructure ?? new Orders.OrderDataStructure();
+            return MockOrdersOrderDataStructure ?? new Orders.OrderDataStructure(Caller);
         }
 
-        public static Interfaces.Orders.IPod MockOrdersPod { get; set; }
+        public static Server.Interfaces.Orders.IPod MockOrdersPod { get; set; }
 
-        public static Interfaces.Orders.IPod CreateOrdersPodObject()
+        public static Server.Interfaces.Orders.IPod CreateOrdersPodObject()
         {
-            return MockOrdersPod ?? new Orders.Pod();
+            return MockOrdersPod ?? new Orders.Pod(Caller);
         }
 
-        public static Interfaces.Orders.IResourcePositionSchedule MockOrdersResourcePositionSchedule { get; set; }
+        public static Server.Interfaces.Orders.IResourcePositionSchedule MockOrdersResourcePositionSchedule { get; set; }
 
-        public static Interfaces.Orders.IResourcePositionSchedule CreateOrdersResourcePositionScheduleObject()
+        public static Server.Interfaces.Orders.IResourcePositionSchedule CreateOrdersResourcePositionScheduleObject()
         {
-            return MockOrdersResourcePositionSchedule ?? new Orders.ResourcePositionSchedule();
+            return MockOrdersResourcePositionSchedule ?? new Orders.ResourcePositionSchedule(Caller);
         }
 
         /// <summary>
         /// Orders.Route and Orders.Routes.Route are different types. MockOrdersRoute does not cover
         /// CreateOrdersRoutesRouteObject.
         /// </summary>
-        public static Interfaces.Orders.IRoute MockOrdersRoute { get; set; }
+        public static Server.Interfaces.Orders.IRoute MockOrdersRoute { get; set; }
 
-        public static Interfaces.Orders.IRoute CreateOrdersRouteObject()
+        public static Server.Interfaces.Orders.IRoute CreateOrdersRouteObject()
         {
-            return MockOrdersRoute ?? new Orders.Route();
+            return MockOrdersRoute ?? new Orders.Route(Caller);
         }
 
         /// <summary>
         /// Separate from MockOrdersRoutesRouteGroup.
         /// </summary>
-        public static Interfaces.Orders.IRouteGroup MockOrdersRouteGroup { get; set; }
+        public static Server.Interfaces.Orders.IRouteGroup MockOrdersRouteGroup { get; set; }
 
-        public static Interfaces.Orders.IRouteGroup CreateOrdersRouteGroupObject()
+        public static Server.Interfaces.Orders.IRouteGroup CreateOrdersRouteGroupObject()
         {
-            return MockOrdersRouteGroup ?? new Orders.RouteGroup();
+            return MockOrdersRouteGroup ?? new Orders.RouteGroup(Caller);
         }
 
-        public static Interfaces.Orders.ISearch MockOrdersSearch { get; set; }
+        public static Server.Interfaces.Orders.ISearch MockOrdersSearch { get; set; }
 
-        public static Interfaces.Orders.ISearch CreateOrdersSearchObject()
+        public static Server.Interfaces.Orders.ISearch CreateOrdersSearchObject()
         {
-            return MockOrdersSearch ?? new Orders.Search();
+            return MockOrdersSearch ?? new Orders.Search(Caller);
         }
 
-        public static Interfaces.Orders.ITerminalPrinting MockOrdersTerminalPrinting { get; set; }
+        public static Server.Interfaces.Orders.ITerminalPrinting MockOrdersTerminalPrinting { get; set; }
 
-        public static Interfaces.Orders.ITerminalPrinting CreateOrdersTerminalPrintingObject()
+        public static Server.Interfaces.Orders.ITerminalPrinting CreateOrdersTerminalPrintingObject()
         {
-            return MockOrdersTerminalPrinting ?? new Orders.TerminalPrinting();
+            return MockOrdersTerminalPrinting ?? new Orders.TerminalPrinting(Caller);
         }
 
-        public static Interfaces.Orders.ITransferPackages MockOrdersTransferPackages { get; set; }
+        public static Server.Interfaces.Orders.ITransferPackages MockOrdersTransferPackages { get; set; }
 
-        public static Interfaces.Orders.ITransferPackages CreateOrdersTransferPackagesObject()
+        public static Server.Interfaces.Orders.ITransferPackages CreateOrdersTransferPackagesObject()
         {
-            return MockOrdersTransferPackages ?? new Orders.TransferPackages();
+            return MockOrdersTransferPackages ?? new Orders.TransferPackages(Caller);
         }
 
-        public static Interfaces.Orders.ITrash MockOrdersTrash { get; set; }
+        public static Server.Interfaces.Orders.ITrash MockOrdersTrash { get; set; }
 
-        public static Interfaces.Orders.ITrash CreateOrdersTrashObject()
+        public static Server.Interfaces.Orders.ITrash CreateOrdersTrashObject()
         {
-            return MockOrdersTrash ?? new Orders.Trash();
+            return MockOrdersTrash ?? new Orders.Trash(Caller);
         }
 
-        public static Interfaces.Orders.IUnknownPackages MockOrdersUnknownPackages { get; set; }
+        public static Server.Interfaces.Orders.IUnknownPackages MockOrdersUnknownPackages { get; set; }
 
-        public static Interfaces.Orders.IUnknownPackages CreateOrdersUnknownPackagesObject()
+        public static Server.Interfaces.Orders.IUnknownPackages CreateOrdersUnknownPackagesObject()
         {
-            return MockOrdersUnknownPackages ?? new Orders.UnknownPackages();
+            return MockOrdersUnknownPackages ?? new Orders.UnknownPackages(Caller);
         }
 
-        public static Interfaces.Orders.IWrongLocationLog MockOrdersWrongLocationLog { get; set; }
+        public static Server.Interfaces.Orders.IWrongLocationLog MockOrdersWrongLocationLog { get; set; }
 
-        public static Interfaces.Orders.IWrongLocationLog CreateOrdersWrongLocationLogObject()
+        public static Server.Interfaces.Orders.IWrongLocationLog CreateOrdersWrongLocationLogObject()
         {
-            return MockOrdersWrongLocationLog ?? new Orders.WrongLocationLog();
+            return MockOrdersWrongLocationLog ?? new Orders.WrongLocationLog(Caller);
         }
 
         /// <summary>
         /// Separate from Reports.Queries.DriverSummary.
         /// </summary>
-        public static Interfaces.Orders.DriverSummaries.IDriverSummary MockOrdersDriverSummariesDriverSummary { get; set; }
+        public static Server.Interfaces.Orders.DriverSummaries.IDriverSummary MockOrdersDriverSummariesDriverSummary { get; set; }
 
-        public static Interfaces.Orders.DriverSummaries.IDriverSummary CreateOrdersDriverSummariesDriverSummaryObject()
+        public static Server.Interfaces.Orders.DriverSummaries.IDriverSummary CreateOrdersDriverSummariesDriverSummaryObject()
         {
-            return MockOrdersDriverSummariesDriverSummary ?? new Orders.DriverSummaries.DriverSummary();
+            return MockOrdersDriverSummariesDriverSummary ?? new Orders.DriverSummaries.DriverSummary(Caller);
         }
 
-        public static Interfaces.Orders.OrderCheck.IOrderCheck MockOrdersOrderCheckOrderCheck { get; set; }
+        public static Server.Interfaces.Orders.OrderCheck.IOrderCheck MockOrdersOrderCheckOrderCheck { get; set; }
 
-        public static Interfaces.Orders.OrderCheck.IOrderCheck CreateOrdersOrderCheckOrderCheckObject()
+        public static Server.Interfaces.Orders.OrderCheck.IOrderCheck CreateOrdersOrderCheckOrderCheckObject()
         {
-            return MockOrdersOrderCheckOrderCheck ?? new Orders.OrderCheck.OrderCheck();
+            return MockOrdersOrderCheckOrderCheck ?? new Orders.OrderCheck.OrderCheck(Caller);
         }
 
-        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches MockOrdersOrderCheckOrderCheckSettingSearches { get; set; }
+        public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches MockOrdersOrderCheckOrderCheckSettingSearches { get; set; }
 
-        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches CreateOrdersOrderCheckOrderCheckSettingSearchesObject()
+        public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches CreateOrdersOrderCheckOrderCheckSettingSearchesObject()
         {
-            return MockOrdersOrderCheckOrderCheckSettingSearches ?? new Orders.OrderCheck.OrderCheckSettingSearches();
+            return MockOrdersOrderCheckOrderCheckSettingSearches ?? new Orders.OrderCheck.OrderCheckSettingSearches(Caller);
         }
 
-        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections MockOrdersOrderCheckOrderCheckSettingSearchesSelections { get; set; }
+        public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections MockOrdersOrderCheckOrderCheckSettingSearchesSelections { get; set; }
 
-        public static Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections CreateOrdersOrderCheckOrderCheckSettingSearchesSelectionsObject()
+        public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections CreateOrdersOrderCheckOrderCheckSettingSearchesSelectionsObject()
         {
-            return MockOrdersOrderCheckOrderCheckSettingSearchesSelections ?? new Orders.OrderCheck.OrderCheckSettingSearchesSelections();
+            return MockOrdersOrderCheckOrderCheckSettingSearchesSelections ?? new Orders.OrderCheck.OrderCheckSettingSearchesSelections(Caller);
         }
 
         /// <summary>
@@ -1633,20 +1638,20 @@ namespace Cyritia.Main.ServerProxy
             return MockOrderServiceCRMOrderService ?? new OrderService.CRMOrderService();
         }
 
-        public static Interfaces.OrderService.IOrderService MockOrderServiceOrderService { get; set; }
+        public static Server.Interfaces.OrderService.IOrderService MockOrderServiceOrderService { get; set; }
 
-        public static Interfaces.OrderService.IOrderService CreateOrderServiceOrderServiceObject()
+        public static Server.Interfaces.OrderService.IOrderService CreateOrderServiceOrderServiceObject()
         {
-            return MockOrderServiceOrderService ?? new OrderService.OrderService();
+            return MockOrderServiceOrderService ?? new OrderService.OrderService(Caller);
         }
         #endregion
 
         #region Prices
-        public static Interfaces.Prices.IPrice MockPricesPrice { get; set; }
+        public static Server.Interfaces.Prices.IPrice MockPricesPrice { get; set; }
 
-        public static Interfaces.Prices.IPrice CreatePricesPriceObject()
+        public static Server.Interfaces.Prices.IPrice CreatePricesPriceObject()
         {
-            return MockPricesPrice ?? new Prices.Price();
+            return MockPricesPrice ?? new Prices.Price(Caller);
         }
         #endregion
 
@@ -1655,209 +1660,209 @@ namespace Cyritia.Main.ServerProxy
         /// Registers.Customer (interface ICustomer) and Registers.Customers.Customer are separate
         /// types with separate mocks.
         /// </summary>
-        public static Interfaces.Registers.IBank MockRegistersBank { get; set; }
+        public static Server.Interfaces.Registers.IBank MockRegistersBank { get; set; }
 
-        public static Interfaces.Registers.IBank CreateRegistersBankObject()
+        public static Server.Interfaces.Registers.IBank CreateRegistersBankObject()
         {
-            return MockRegistersBank ?? new Registers.Bank();
+            return MockRegistersBank ?? new Registers.Bank(Caller);
         }
 
-        public static Interfaces.Registers.IChatGroup MockRegistersChatGroup { get; set; }
+        public static Server.Interfaces.Registers.IChatGroup MockRegistersChatGroup { get; set; }
 
-        public static Interfaces.Registers.IChatGroup CreateRegistersChatGroupObject()
+        public static Server.Interfaces.Registers.IChatGroup CreateRegistersChatGroupObject()
         {
-            return MockRegistersChatGroup ?? new Registers.ChatGroup();
+            return MockRegistersChatGroup ?? new Registers.ChatGroup(Caller);
         }
 
-        public static Interfaces.Registers.IChatGroupMember MockRegistersChatGroupMember { get; set; }
+        public static Server.Interfaces.Registers.IChatGroupMember MockRegistersChatGroupMember { get; set; }
 
-        public static Interfaces.Registers.IChatGroupMember CreateRegistersChatGroupMemberObject()
+        public static Server.Interfaces.Registers.IChatGroupMember CreateRegistersChatGroupMemberObject()
         {
-            return MockRegistersChatGroupMember ?? new Registers.ChatGroupMember();
+            return MockRegistersChatGroupMember ?? new Registers.ChatGroupMember(Caller);
         }
 
-        public static Interfaces.Registers.IContainer MockRegistersContainer { get; set; }
+        public static Server.Interfaces.Registers.IContainer MockRegistersContainer { get; set; }
 
-        public static Interfaces.Registers.IContainer CreateRegistersContainerObject()
+        public static Server.Interfaces.Registers.IContainer CreateRegistersContainerObject()
         {
-            return MockRegistersContainer ?? new Registers.Container();
+            return MockRegistersContainer ?? new Registers.Container(Caller);
         }
 
-        public static Interfaces.Registers.IContainerType MockRegistersContainerType { get; set; }
+        public static Server.Interfaces.Registers.IContainerType MockRegistersContainerType { get; set; }
 
-        public static Interfaces.Registers.IContainerType CreateRegistersContainerTypeObject()
+        public static Server.Interfaces.Registers.IContainerType CreateRegistersContainerTypeObject()
         {
-            return MockRegistersContainerType ?? new Registers.ContainerType();
+            return MockRegistersContainerType ?? new Registers.ContainerType(Caller);
         }
 
-        public static Interfaces.Registers.ICountry MockRegistersCountry { get; set; }
+        public static Server.Interfaces.Registers.ICountry MockRegistersCountry { get; set; }
 
-        public static Interfaces.Registers.ICountry CreateRegistersCountryObject()
+        public static Server.Interfaces.Registers.ICountry CreateRegistersCountryObject()
         {
-            return MockRegistersCountry ?? new Registers.Country();
+            return MockRegistersCountry ?? new Registers.Country(Caller);
         }
 
         /// <summary>
         /// Separate from MockRegistersCustomersCustomer and MockWebResourceCustomer.
         /// </summary>
-        public static Interfaces.Registers.ICustomer MockRegistersCustomer { get; set; }
+        public static Server.Interfaces.Registers.ICustomer MockRegistersCustomer { get; set; }
 
-        public static Interfaces.Registers.ICustomer CreateRegistersCustomerObject()
+        public static Server.Interfaces.Registers.ICustomer CreateRegistersCustomerObject()
         {
-            return MockRegistersCustomer ?? new Registers.Customer();
+            return MockRegistersCustomer ?? new Registers.Customer(Caller);
         }
 
-        public static Interfaces.Registers.ICustomerProject MockRegistersCustomerProject { get; set; }
+        public static Server.Interfaces.Registers.ICustomerProject MockRegistersCustomerProject { get; set; }
 
-        public static Interfaces.Registers.ICustomerProject CreateRegistersCustomerProjectObject()
+        public static Server.Interfaces.Registers.ICustomerProject CreateRegistersCustomerProjectObject()
         {
-            return MockRegistersCustomerProject ?? new Registers.CustomerProject();
+            return MockRegistersCustomerProject ?? new Registers.CustomerProject(Caller);
         }
 
-        public static Interfaces.Registers.ICustomerProjectNumber MockRegistersCustomerProjectNumber { get; set; }
+        public static Server.Interfaces.Registers.ICustomerProjectNumber MockRegistersCustomerProjectNumber { get; set; }
 
-        public static Interfaces.Registers.ICustomerProjectNumber CreateRegistersCustomerProjectNumberObject()
+        public static Server.Interfaces.Registers.ICustomerProjectNumber CreateRegistersCustomerProjectNumberObject()
         {
-            return MockRegistersCustomerProjectNumber ?? new Registers.CustomerProjectNumber();
+            return MockRegistersCustomerProjectNumber ?? new Registers.CustomerProjectNumber(Caller);
         }
 
         /// <summary>
         /// Registers.ICustomerReference is separate from Web.Customer.ICustomerReference.
         /// </summary>
-        public static Interfaces.Registers.ICustomerReference MockRegistersCustomerReference { get; set; }
+        public static Server.Interfaces.Registers.ICustomerReference MockRegistersCustomerReference { get; set; }
 
-        public static Interfaces.Registers.ICustomerReference CreateRegistersCustomerReferenceObject()
+        public static Server.Interfaces.Registers.ICustomerReference CreateRegistersCustomerReferenceObject()
         {
-            return MockRegistersCustomerReference ?? new Registers.CustomerReference();
+            return MockRegistersCustomerReference ?? new Registers.CustomerReference(Caller);
         }
 
-        public static Interfaces.Registers.IDeliveryCreateType MockRegistersDeliveryCreateType { get; set; }
+        public static Server.Interfaces.Registers.IDeliveryCreateType MockRegistersDeliveryCreateType { get; set; }
 
-        public static Interfaces.Registers.IDeliveryCreateType CreateRegistersDeliveryCreateTypeObject()
+        public static Server.Interfaces.Registers.IDeliveryCreateType CreateRegistersDeliveryCreateTypeObject()
         {
-            return MockRegistersDeliveryCreateType ?? new Registers.DeliveryCreateType();
+            return MockRegistersDeliveryCreateType ?? new Registers.DeliveryCreateType(Caller);
         }
 
         /// <summary>
         /// Registers.IEmployee is separate from Dispatching.IEmployees.
         /// </summary>
-        public static Interfaces.Registers.IEmployee MockRegistersEmployee { get; set; }
+        public static Server.Interfaces.Registers.IEmployee MockRegistersEmployee { get; set; }
 
-        public static Interfaces.Registers.IEmployee CreateRegistersEmployeeObject()
+        public static Server.Interfaces.Registers.IEmployee CreateRegistersEmployeeObject()
         {
-            return MockRegistersEmployee ?? new Registers.Employee();
+            return MockRegistersEmployee ?? new Registers.Employee(Caller);
         }
 
-        public static Interfaces.Registers.IFerryDeparture MockRegistersFerryDeparture { get; set; }
+        public static Server.Interfaces.Registers.IFerryDeparture MockRegistersFerryDeparture { get; set; }
 
-        public static Interfaces.Registers.IFerryDeparture CreateRegistersFerryDepartureObject()
+        public static Server.Interfaces.Registers.IFerryDeparture CreateRegistersFerryDepartureObject()
         {
-            return MockRegistersFerryDeparture ?? new Registers.FerryDeparture();
+            return MockRegistersFerryDeparture ?? new Registers.FerryDeparture(Caller);
         }
 
-        public static Interfaces.Registers.IGeoLocation MockRegistersGeoLocation { get; set; }
+        public static Server.Interfaces.Registers.IGeoLocation MockRegistersGeoLocation { get; set; }
 
-        public static Interfaces.Registers.IGeoLocation CreateRegistersGeoLocationObject()
+        public static Server.Interfaces.Registers.IGeoLocation CreateRegistersGeoLocationObject()
         {
-            return MockRegistersGeoLocation ?? new Registers.GeoLocation();
+            return MockRegistersGeoLocation ?? new Registers.GeoLocation(Caller);
         }
 
-        public static Interfaces.Registers.IHoliday MockRegistersHoliday { get; set; }
+        public static Server.Interfaces.Registers.IHoliday MockRegistersHoliday { get; set; }
 
-        public static Interfaces.Registers.IHoliday CreateRegistersHolidayObject()
+        public static Server.Interfaces.Registers.IHoliday CreateRegistersHolidayObject()
         {
-            return MockRegistersHoliday ?? new Registers.Holiday();
+            return MockRegistersHoliday ?? new Registers.Holiday(Caller);
         }
 
-        public static Interfaces.Registers.IHub MockRegistersHub { get; set; }
+        public static Server.Interfaces.Registers.IHub MockRegistersHub { get; set; }
 
-        public static Interfaces.Registers.IHub CreateRegistersHubObject()
+        public static Server.Interfaces.Registers.IHub CreateRegistersHubObject()
         {
-            return MockRegistersHub ?? new Registers.Hub();
+            return MockRegistersHub ?? new Registers.Hub(Caller);
         }
 
-        public static Interfaces.Registers.IImage MockRegistersImage { get; set; }
+        public static Server.Interfaces.Registers.IImage MockRegistersImage { get; set; }
 
-        public static Interfaces.Registers.IImage CreateRegistersImageObject()
+        public static Server.Interfaces.Registers.IImage CreateRegistersImageObject()
         {
-            return MockRegistersImage ?? new Registers.Image();
+            return MockRegistersImage ?? new Registers.Image(Caller);
         }
 
-        public static Interfaces.Registers.IInterCompanyCode MockRegistersInterCompanyCode { get; set; }
+        public static Server.Interfaces.Registers.IInterCompanyCode MockRegistersInterCompanyCode { get; set; }
 
-        public static Interfaces.Registers.IInterCompanyCode CreateRegistersInterCompanyCodeObject()
+        public static Server.Interfaces.Registers.IInterCompanyCode CreateRegistersInterCompanyCodeObject()
         {
-            return MockRegistersInterCompanyCode ?? new Registers.InterCompanyCode();
+            return MockRegistersInterCompanyCode ?? new Registers.InterCompanyCode(Caller);
         }
 
-        public static Interfaces.Registers.ILink MockRegistersLink { get; set; }
+        public static Server.Interfaces.Registers.ILink MockRegistersLink { get; set; }
 
-        public static Interfaces.Registers.ILink CreateRegistersLinkObject()
+        public static Server.Interfaces.Registers.ILink CreateRegistersLinkObject()
         {
-            return MockRegistersLink ?? new Registers.Link();
+            return MockRegistersLink ?? new Registers.Link(Caller);
         }
 
-        public static Interfaces.Registers.ILooseItemType MockRegistersLooseItemType { get; set; }
+        public static Server.Interfaces.Registers.ILooseItemType MockRegistersLooseItemType { get; set; }
 
-        public static Interfaces.Registers.ILooseItemType CreateRegistersLooseItemTypeObject()
+        public static Server.Interfaces.Registers.ILooseItemType CreateRegistersLooseItemTypeObject()
         {
-            return MockRegistersLooseItemType ?? new Registers.LooseItemType();
+            return MockRegistersLooseItemType ?? new Registers.LooseItemType(Caller);
         }
 
-        public static Interfaces.Registers.IMaterialSite MockRegistersMaterialSite { get; set; }
+        public static Server.Interfaces.Registers.IMaterialSite MockRegistersMaterialSite { get; set; }
 
-        public static Interfaces.Registers.IMaterialSite CreateRegistersMaterialSiteObject()
+        public static Server.Interfaces.Registers.IMaterialSite CreateRegistersMaterialSiteObject()
         {
-            return MockRegistersMaterialSite ?? new Registers.MaterialSite();
+            return MockRegistersMaterialSite ?? new Registers.MaterialSite(Caller);
         }
 
-        public static Interfaces.Registers.INotificationPreference MockRegistersNotificationPreference { get; set; }
+        public static Server.Interfaces.Registers.INotificationPreference MockRegistersNotificationPreference { get; set; }
 
-        public static Interfaces.Registers.INotificationPreference CreateRegistersNotificationPreferenceObject()
+        public static Server.Interfaces.Registers.INotificationPreference CreateRegistersNotificationPreferenceObject()
         {
-            return MockRegistersNotificationPreference ?? new Registers.NotificationPreference();
+            return MockRegistersNotificationPreference ?? new Registers.NotificationPreference(Caller);
         }
 
-        public static Interfaces.Registers.IProduct MockRegistersProduct { get; set; }
+        public static Server.Interfaces.Registers.IProduct MockRegistersProduct { get; set; }
 
-        public static Interfaces.Registers.IProduct CreateRegistersProductObject()
+        public static Server.Interfaces.Registers.IProduct CreateRegistersProductObject()
         {
-            return MockRegistersProduct ?? new Registers.Product();
+            return MockRegistersProduct ?? new Registers.Product(Caller);
         }
 
-        public static Interfaces.Registers.IRegisterAttachment MockRegistersRegisterAttachment { get; set; }
+        public static Server.Interfaces.Registers.IRegisterAttachment MockRegistersRegisterAttachment { get; set; }
 
-        public static Interfaces.Registers.IRegisterAttachment CreateRegistersRegisterAttachmentObject()
+        public static Server.Interfaces.Registers.IRegisterAttachment CreateRegistersRegisterAttachmentObject()
         {
-            return MockRegistersRegisterAttachment ?? new Registers.RegisterAttachment();
+            return MockRegistersRegisterAttachment ?? new Registers.RegisterAttachment(Caller);
         }
 
-        public static Interfaces.Registers.IResourcePricingSetting MockRegistersResourcePricingSetting { get; set; }
+        public static Server.Interfaces.Registers.IResourcePricingSetting MockRegistersResourcePricingSetting { get; set; }
 
-        public static Interfaces.Registers.IResourcePricingSetting CreateRegistersResourcePricingSettingObject()
+        public static Server.Interfaces.Registers.IResourcePricingSetting CreateRegistersResourcePricingSettingObject()
         {
-            return MockRegistersResourcePricingSetting ?? new Registers.ResourcePricingSetting();
+            return MockRegistersResourcePricingSetting ?? new Registers.ResourcePricingSetting(Caller);
         }
 
-        public static Interfaces.Registers.ISubcontractor MockRegistersSubcontractor { get; set; }
+        public static Server.Interfaces.Registers.ISubcontractor MockRegistersSubcontractor { get; set; }
 
-        public static Interfaces.Registers.ISubcontractor CreateRegistersSubcontractorObject()
+        public static Server.Interfaces.Registers.ISubcontractor CreateRegistersSubcontractorObject()
         {
-            return MockRegistersSubcontractor ?? new Registers.Subcontractor();
+            return MockRegistersSubcontractor ?? new Registers.Subcontractor(Caller);
         }
 
-        public static Interfaces.Registers.ISupplier MockRegistersSupplier { get; set; }
+        public static Server.Interfaces.Registers.ISupplier MockRegistersSupplier { get; set; }
 
-        public static Interfaces.Registers.ISupplier CreateRegistersSupplierObject()
+        public static Server.Interfaces.Registers.ISupplier CreateRegistersSupplierObject()
         {
-            return MockRegistersSupplier ?? new Registers.Supplier();
+            return MockRegistersSupplier ?? new Registers.Supplier(Caller);
         }
 
-        public static Interfaces.Registers.ISupplierReference MockRegistersSupplierReference { get; set; }
+        public static Server.Interfaces.Registers.ISupplierReference MockRegistersSupplierReference { get; set; }
 
-        public static Interfaces.Registers.ISupplierReference CreateRegistersSupplierReferenceObject()
+        public static Server.Interfaces.Registers.ISupplierReference CreateRegistersSupplierReferenceObject()
         {
-            return MockRegistersSupplierReference ?? new Registers.SupplierReference();
+            return MockRegistersSupplierReference ?? new Registers.SupplierReference(Caller);
         }
 
         public static Interfaces.Registers.ITerminalMessage MockRegistersTerminalMessage { get; set; }
@@ -1867,154 +1872,154 @@ namespace Cyritia.Main.ServerProxy
             return MockRegistersTerminalMessage ?? new Registers.TerminalMessage();
         }
 
-        public static Interfaces.Registers.ITerminalPrintingPlace MockRegistersTerminalPrintingPlace { get; set; }
+        public static Server.Interfaces.Registers.ITerminalPrintingPlace MockRegistersTerminalPrintingPlace { get; set; }
 
-        public static Interfaces.Registers.ITerminalPrintingPlace CreateRegistersTerminalPrintingPlaceObject()
+        public static Server.Interfaces.Registers.ITerminalPrintingPlace CreateRegistersTerminalPrintingPlaceObject()
         {
-            return MockRegistersTerminalPrintingPlace ?? new Registers.TerminalPrintingPlace();
+            return MockRegistersTerminalPrintingPlace ?? new Registers.TerminalPrintingPlace(Caller);
         }
 
-        public static Interfaces.Registers.ITrail MockRegistersTrail { get; set; }
+        public static Server.Interfaces.Registers.ITrail MockRegistersTrail { get; set; }
 
-        public static Interfaces.Registers.ITrail CreateRegistersTrailObject()
+        public static Server.Interfaces.Registers.ITrail CreateRegistersTrailObject()
         {
-            return MockRegistersTrail ?? new Registers.Trail();
+            return MockRegistersTrail ?? new Registers.Trail(Caller);
         }
 
-        public static Interfaces.Registers.IVehicle MockRegistersVehicle { get; set; }
+        public static Server.Interfaces.Registers.IVehicle MockRegistersVehicle { get; set; }
 
-        public static Interfaces.Registers.IVehicle CreateRegistersVehicleObject()
+        public static Server.Interfaces.Registers.IVehicle CreateRegistersVehicleObject()
         {
-            return MockRegistersVehicle ?? new Registers.Vehicle();
+            return MockRegistersVehicle ?? new Registers.Vehicle(Caller);
         }
 
-        public static Interfaces.Registers.IVehicleType MockRegistersVehicleType { get; set; }
+        public static Server.Interfaces.Registers.IVehicleType MockRegistersVehicleType { get; set; }
 
-        public static Interfaces.Registers.IVehicleType CreateRegistersVehicleTypeObject()
+        public static Server.Interfaces.Registers.IVehicleType CreateRegistersVehicleTypeObject()
         {
-            return MockRegistersVehicleType ?? new Registers.VehicleType();
+            return MockRegistersVehicleType ?? new Registers.VehicleType(Caller);
         }
 
         /// <summary>
         /// The Customers sub-namespace is prefixed in these names.
         /// </summary>
-        public static Interfaces.Registers.Customers.ICostPool MockRegistersCustomersCostPool { get; set; }
+        public static Server.Interfaces.Registers.Customers.ICostPool MockRegistersCustomersCostPool { get; set; }
 
-        public static Interfaces.Registers.Customers.ICostPool CreateRegistersCustomersCostPoolObject()
+        public static Server.Interfaces.Registers.Customers.ICostPool CreateRegistersCustomersCostPoolObject()
         {
-            return MockRegistersCustomersCostPool ?? new Registers.Customers.CostPool();
+            return MockRegistersCustomersCostPool ?? new Registers.Customers.CostPool(Caller);
         }
 
         /// <summary>
         /// This is the Customers sub-namespace version, not Registers.Customer.
         /// </summary>
-        public static Interfaces.Registers.Customers.ICustomer MockRegistersCustomersCustomer { get; set; }
+        public static Server.Interfaces.Registers.Customers.ICustomer MockRegistersCustomersCustomer { get; set; }
 
-        public static Interfaces.Registers.Customers.ICustomer CreateRegistersCustomersCustomerObject()
+        public static Server.Interfaces.Registers.Customers.ICustomer CreateRegistersCustomersCustomerObject()
         {
-            return MockRegistersCustomersCustomer ?? new Registers.Customers.Customer();
+            return MockRegistersCustomersCustomer ?? new Registers.Customers.Customer(Caller);
         }
 
-        public static Interfaces.Registers.Customers.ICustomerCategory MockRegistersCustomersCustomerCategory { get; set; }
+        public static Server.Interfaces.Registers.Customers.ICustomerCategory MockRegistersCustomersCustomerCategory { get; set; }
 
-        public static Interfaces.Registers.Customers.ICustomerCategory CreateRegistersCustomersCustomerCategoryObject()
+        public static Server.Interfaces.Registers.Customers.ICustomerCategory CreateRegistersCustomersCustomerCategoryObject()
         {
-            return MockRegistersCustomersCustomerCategory ?? new Registers.Customers.CustomerCategory();
+            return MockRegistersCustomersCustomerCategory ?? new Registers.Customers.CustomerCategory(Caller);
         }
 
-        public static Interfaces.Registers.Customers.IStatisticalCustomer MockRegistersCustomersStatisticalCustomer { get; set; }
+        public static Server.Interfaces.Registers.Customers.IStatisticalCustomer MockRegistersCustomersStatisticalCustomer { get; set; }
 
-        public static Interfaces.Registers.Customers.IStatisticalCustomer CreateRegistersCustomersStatisticalCustomerObject()
+        public static Server.Interfaces.Registers.Customers.IStatisticalCustomer CreateRegistersCustomersStatisticalCustomerObject()
         {
-            return MockRegistersCustomersStatisticalCustomer ?? new Registers.Customers.StatisticalCustomer();
+            return MockRegistersCustomersStatisticalCustomer ?? new Registers.Customers.StatisticalCustomer(Caller);
         }
 
         /// <summary>
         /// Separate from the Dispatching, Terminal and Web.Terminal proxies.
         /// </summary>
-        public static Interfaces.Registers.Customers.ITerminal MockRegistersCustomersTerminal { get; set; }
+        public static Server.Interfaces.Registers.Customers.ITerminal MockRegistersCustomersTerminal { get; set; }
 
-        public static Interfaces.Registers.Customers.ITerminal CreateRegistersCustomersTerminalObject()
+        public static Server.Interfaces.Registers.Customers.ITerminal CreateRegistersCustomersTerminalObject()
         {
-            return MockRegistersCustomersTerminal ?? new Registers.Customers.Terminal();
+            return MockRegistersCustomersTerminal ?? new Registers.Customers.Terminal(Caller);
         }
 
         /// <summary>
         /// The Employees sub-namespace is prefixed in these names.
         /// </summary>
-        public static Interfaces.Registers.Employees.IEmployeeProgressiveTax MockRegistersEmployeesEmployeeProgressiveTax { get; set; }
+        public static Server.Interfaces.Registers.Employees.IEmployeeProgressiveTax MockRegistersEmployeesEmployeeProgressiveTax { get; set; }
 
-        public static Interfaces.Registers.Employees.IEmployeeProgressiveTax CreateRegistersEmployeesEmployeeProgressiveTaxObject()
+        public static Server.Interfaces.Registers.Employees.IEmployeeProgressiveTax CreateRegistersEmployeesEmployeeProgressiveTaxObject()
         {
-            return MockRegistersEmployeesEmployeeProgressiveTax ?? new Registers.Employees.EmployeeProgressiveTax();
+            return MockRegistersEmployeesEmployeeProgressiveTax ?? new Registers.Employees.EmployeeProgressiveTax(Caller);
         }
 
-        public static Interfaces.Registers.Employees.IEmployeeSchedule MockRegistersEmployeesEmployeeSchedule { get; set; }
+        public static Server.Interfaces.Registers.Employees.IEmployeeSchedule MockRegistersEmployeesEmployeeSchedule { get; set; }
 
-        public static Interfaces.Registers.Employees.IEmployeeSchedule CreateRegistersEmployeesEmployeeScheduleObject()
+        public static Server.Interfaces.Registers.Employees.IEmployeeSchedule CreateRegistersEmployeesEmployeeScheduleObject()
         {
-            return MockRegistersEmployeesEmployeeSchedule ?? new Registers.Employees.EmployeeSchedule();
+            return MockRegistersEmployeesEmployeeSchedule ?? new Registers.Employees.EmployeeSchedule(Caller);
         }
         #endregion
 
         #region Reports
-        public static Interfaces.Reports.IReport MockReportsReport { get; set; }
+        public static Server.Interfaces.Reports.IReport MockReportsReport { get; set; }
 
-        public static Interfaces.Reports.IReport CreateReportsReportObject()
+        public static Server.Interfaces.Reports.IReport CreateReportsReportObject()
         {
-            return MockReportsReport ?? new Reports.Report();
+            return MockReportsReport ?? new Reports.Report(Caller);
         }
 
-        public static Interfaces.Reports.ITextReport MockReportsTextReport { get; set; }
+        public static Server.Interfaces.Reports.ITextReport MockReportsTextReport { get; set; }
 
-        public static Interfaces.Reports.ITextReport CreateReportsTextReportObject()
+        public static Server.Interfaces.Reports.ITextReport CreateReportsTextReportObject()
         {
-            return MockReportsTextReport ?? new Reports.TextReport();
+            return MockReportsTextReport ?? new Reports.TextReport(Caller);
         }
 
         /// <summary>
         /// The Queries sub-namespace mirrors names from Economy and Orders, but each has its own
         /// mock.
         /// </summary>
-        public static Interfaces.Reports.Queries.ICreditNote MockReportsQueriesCreditNote { get; set; }
+        public static Server.Interfaces.Reports.Queries.ICreditNote MockReportsQueriesCreditNote { get; set; }
 
-        public static Interfaces.Reports.Queries.ICreditNote CreateReportsQueriesCreditNoteObject()
+        public static Server.Interfaces.Reports.Queries.ICreditNote CreateReportsQueriesCreditNoteObject()
         {
-            return MockReportsQueriesCreditNote ?? new Reports.Queries.CreditNote();
+            return MockReportsQueriesCreditNote ?? new Reports.Queries.CreditNote(Caller);
         }
 
-        public static Interfaces.Reports.Queries.IDriverSummary MockReportsQueriesDriverSummary { get; set; }
+        public static Server.Interfaces.Reports.Queries.IDriverSummary MockReportsQueriesDriverSummary { get; set; }
 
-        public static Interfaces.Reports.Queries.IDriverSummary CreateReportsQueriesDriverSummaryObject()
+        public static Server.Interfaces.Reports.Queries.IDriverSummary CreateReportsQueriesDriverSummaryObject()
         {
-            return MockReportsQueriesDriverSummary ?? new Reports.Queries.DriverSummary();
+            return MockReportsQueriesDriverSummary ?? new Reports.Queries.DriverSummary(Caller);
         }
 
         /// <summary>
         /// Separate from Economy.Invoices.IInvoice and Web.Customer.IInvoice.
         /// </summary>
-        public static Interfaces.Reports.Queries.IInvoice MockReportsQueriesInvoice { get; set; }
+        public static Server.Interfaces.Reports.Queries.IInvoice MockReportsQueriesInvoice { get; set; }
 
-        public static Interfaces.Reports.Queries.IInvoice CreateReportsQueriesInvoiceObject()
+        public static Server.Interfaces.Reports.Queries.IInvoice CreateReportsQueriesInvoiceObject()
         {
-            return MockReportsQueriesInvoice ?? new Reports.Queries.Invoice();
+            return MockReportsQueriesInvoice ?? new Reports.Queries.Invoice(Caller);
         }
 
         /// <summary>
         /// Separate from MockEconomyInvoicesInvoiceSummary.
         /// </summary>
-        public static Interfaces.Reports.Queries.IInvoiceSummary MockReportsQueriesInvoiceSummary { get; set; }
+        public static Server.Interfaces.Reports.Queries.IInvoiceSummary MockReportsQueriesInvoiceSummary { get; set; }
 
-        public static Interfaces.Reports.Queries.IInvoiceSummary CreateReportsQueriesInvoiceSummaryObject()
+        public static Server.Interfaces.Reports.Queries.IInvoiceSummary CreateReportsQueriesInvoiceSummaryObject()
         {
-            return MockReportsQueriesInvoiceSummary ?? new Reports.Queries.InvoiceSummary();
+            return MockReportsQueriesInvoiceSummary ?? new Reports.Queries.InvoiceSummary(Caller);
         }
 
-        public static Interfaces.Reports.Queries.ISalary MockReportsQueriesSalary { get; set; }
+        public static Server.Interfaces.Reports.Queries.ISalary MockReportsQueriesSalary { get; set; }
 
-        public static Interfaces.Reports.Queries.ISalary CreateReportsQueriesSalaryObject()
+        public static Server.Interfaces.Reports.Queries.ISalary CreateReportsQueriesSalaryObject()
         {
-            return MockReportsQueriesSalary ?? new Reports.Queries.Salary();
+            return MockReportsQueriesSalary ?? new Reports.Queries.Salary(Caller);
         }
         #endregion
 
@@ -2023,32 +2028,32 @@ namespace Cyritia.Main.ServerProxy
         /// The Settings region also holds sub-namespaces such as Access, EdiSettings, LifeCycles
         /// and WeightCalculation. Their names are prefixed in the mock property names.
         /// </summary>
-        public static Interfaces.Settings.IAddressSetting MockSettingsAddressSetting { get; set; }
+        public static Server.Interfaces.Settings.IAddressSetting MockSettingsAddressSetting { get; set; }
 
-        public static Interfaces.Settings.IAddressSetting CreateSettingsAddressSettingObject()
+        public static Server.Interfaces.Settings.IAddressSetting CreateSettingsAddressSettingObject()
         {
-            return MockSettingsAddressSetting ?? new Settings.AddressSetting();
+            return MockSettingsAddressSetting ?? new Settings.AddressSetting(Caller);
         }
 
-        public static Interfaces.Settings.IBinaryProgramInstallation MockSettingsBinaryProgramInstallation { get; set; }
+        public static Server.Interfaces.Settings.IBinaryProgramInstallation MockSettingsBinaryProgramInstallation { get; set; }
 
-        public static Interfaces.Settings.IBinaryProgramInstallation CreateSettingsBinaryProgramInstallationObject()
+        public static Server.Interfaces.Settings.IBinaryProgramInstallation CreateSettingsBinaryProgramInstallationObject()
         {
-            return MockSettingsBinaryProgramInstallation ?? new Settings.BinaryProgramInstallation();
+            return MockSettingsBinaryProgramInstallation ?? new Settings.BinaryProgramInstallation(Caller);
         }
 
-        public static Interfaces.Settings.ICapacityType MockSettingsCapacityType { get; set; }
+        public static Server.Interfaces.Settings.ICapacityType MockSettingsCapacityType { get; set; }
 
-        public static Interfaces.Settings.ICapacityType CreateSettingsCapacityTypeObject()
+        public static Server.Interfaces.Settings.ICapacityType CreateSettingsCapacityTypeObject()
         {
-            return MockSettingsCapacityType ?? new Settings.CapacityType();
+            return MockSettingsCapacityType ?? new Settings.CapacityType(Caller);
         }
 
-        public static Interfaces.Settings.ICityDistance MockSettingsCityDistance { get; set; }
+        public static Server.Interfaces.Settings.ICityDistance MockSettingsCityDistance { get; set; }
 
-        public static Interfaces.Settings.ICityDistance CreateSettingsCityDistanceObject()
+        public static Server.Interfaces.Settings.ICityDistance CreateSettingsCityDistanceObject()
         {
-            return MockSettingsCityDistance ?? new Settings.CityDistance();
+            return MockSettingsCityDistance ?? new Settings.CityDistance(Caller);
         }
 
         public static Interfaces.Settings.IConsignmentGroup MockSettingsConsignmentGroup { get; set; }
@@ -2058,91 +2063,91 @@ namespace Cyritia.Main.ServerProxy
             return MockSettingsConsignmentGroup ?? new Settings.ConsignmentGroup();
         }
 
-        public static Interfaces.Settings.IConsignmentType MockSettingsConsignmentType { get; set; }
+        public static Server.Interfaces.Settings.IConsignmentType MockSettingsConsignmentType { get; set; }
 
-        public static Interfaces.Settings.IConsignmentType CreateSettingsConsignmentTypeObject()
+        public static Server.Interfaces.Settings.IConsignmentType CreateSettingsConsignmentTypeObject()
         {
-            return MockSettingsConsignmentType ?? new Settings.ConsignmentType();
+            return MockSettingsConsignmentType ?? new Settings.ConsignmentType(Caller);
         }
 
-        public static Interfaces.Settings.ICustomerImportSetting MockSettingsCustomerImportSetting { get; set; }
+        public static Server.Interfaces.Settings.ICustomerImportSetting MockSettingsCustomerImportSetting { get; set; }
 
-        public static Interfaces.Settings.ICustomerImportSetting CreateSettingsCustomerImportSettingObject()
+        public static Server.Interfaces.Settings.ICustomerImportSetting CreateSettingsCustomerImportSettingObject()
         {
-            return MockSettingsCustomerImportSetting ?? new Settings.CustomerImportSetting();
+            return MockSettingsCustomerImportSetting ?? new Settings.CustomerImportSetting(Caller);
         }
 
-        public static Interfaces.Settings.IDamageEvent MockSettingsDamageEvent { get; set; }
+        public static Server.Interfaces.Settings.IDamageEvent MockSettingsDamageEvent { get; set; }
 
-        public static Interfaces.Settings.IDamageEvent CreateSettingsDamageEventObject()
+        public static Server.Interfaces.Settings.IDamageEvent CreateSettingsDamageEventObject()
         {
-            return MockSettingsDamageEvent ?? new Settings.DamageEvent();
+            return MockSettingsDamageEvent ?? new Settings.DamageEvent(Caller);
         }
 
-        public static Interfaces.Settings.IDamageEventReason MockSettingsDamageEventReason { get; set; }
+        public static Server.Interfaces.Settings.IDamageEventReason MockSettingsDamageEventReason { get; set; }
 
-        public static Interfaces.Settings.IDamageEventReason CreateSettingsDamageEventReasonObject()
+        public static Server.Interfaces.Settings.IDamageEventReason CreateSettingsDamageEventReasonObject()
         {
-            return MockSettingsDamageEventReason ?? new Settings.DamageEventReason();
+            return MockSettingsDamageEventReason ?? new Settings.DamageEventReason(Caller);
         }
 
-        public static Interfaces.Settings.IDamageReason MockSettingsDamageReason { get; set; }
+        public static Server.Interfaces.Settings.IDamageReason MockSettingsDamageReason { get; set; }
 
-        public static Interfaces.Settings.IDamageReason CreateSettingsDamageReasonObject()
+        public static Server.Interfaces.Settings.IDamageReason CreateSettingsDamageReasonObject()
         {
-            return MockSettingsDamageReason ?? new Settings.DamageReason();
+            return MockSettingsDamageReason ?? new Settings.DamageReason(Caller);
         }
 
-        public static Interfaces.Settings.IDamageType MockSettingsDamageType { get; set; }
+        public static Server.Interfaces.Settings.IDamageType MockSettingsDamageType { get; set; }
 
-        public static Interfaces.Settings.IDamageType CreateSettingsDamageTypeObject()
+        public static Server.Interfaces.Settings.IDamageType CreateSettingsDamageTypeObject()
         {
-            return MockSettingsDamageType ?? new Settings.DamageType();
+            return MockSettingsDamageType ?? new Settings.DamageType(Caller);
         }
 
-        public static Interfaces.Settings.IDamageTypeEvent MockSettingsDamageTypeEvent { get; set; }
+        public static Server.Interfaces.Settings.IDamageTypeEvent MockSettingsDamageTypeEvent { get; set; }
 
-        public static Interfaces.Settings.IDamageTypeEvent CreateSettingsDamageTypeEventObject()
+        public static Server.Interfaces.Settings.IDamageTypeEvent CreateSettingsDamageTypeEventObject()
         {
-            return MockSettingsDamageTypeEvent ?? new Settings.DamageTypeEvent();
+            return MockSettingsDamageTypeEvent ?? new Settings.DamageTypeEvent(Caller);
         }
 
-        public static Interfaces.Settings.IDangerousGoodsSetting MockSettingsDangerousGoodsSetting { get; set; }
+        public static Server.Interfaces.Settings.IDangerousGoodsSetting MockSettingsDangerousGoodsSetting { get; set; }
 
-        public static Interfaces.Settings.IDangerousGoodsSetting CreateSettingsDangerousGoodsSettingObject()
+        public static Server.Interfaces.Settings.IDangerousGoodsSetting CreateSettingsDangerousGoodsSettingObject()
         {
-            return MockSettingsDangerousGoodsSetting ?? new Settings.DangerousGoodsSetting();
+            return MockSettingsDangerousGoodsSetting ?? new Settings.DangerousGoodsSetting(Caller);
         }
 
-        public static Interfaces.Settings.IDataMaskActions MockSettingsDataMaskActions { get; set; }
+        public static Server.Interfaces.Settings.IDataMaskActions MockSettingsDataMaskActions { get; set; }
 
-        public static Interfaces.Settings.IDataMaskActions CreateSettingsDataMaskActionsObject()
+        public static Server.Interfaces.Settings.IDataMaskActions CreateSettingsDataMaskActionsObject()
         {
-            return MockSettingsDataMaskActions ?? new Settings.DataMaskActions();
+            return MockSettingsDataMaskActions ?? new Settings.DataMaskActions(Caller);
         }
 
-        public static Interfaces.Settings.IDeliveryOption MockSettingsDeliveryOption { get; set; }
+        public static Server.Interfaces.Settings.IDeliveryOption MockSettingsDeliveryOption { get; set; }
 
-        public static Interfaces.Settings.IDeliveryOption CreateSettingsDeliveryOptionObject()
+        public static Server.Interfaces.Settings.IDeliveryOption CreateSettingsDeliveryOptionObject()
         {
-            return MockSettingsDeliveryOption ?? new Settings.DeliveryOption();
+            return MockSettingsDeliveryOption ?? new Settings.DeliveryOption(Caller);
         }
 
         /// <summary>
         /// Settings.IFileStorage is separate from the FileStorage namespace proxies.
         /// </summary>
-        public static Interfaces.Settings.IFileStorage MockSettingsFileStorage { get; set; }
+        public static Server.Interfaces.Settings.IFileStorage MockSettingsFileStorage { get; set; }
 
-        public static Interfaces.Settings.IFileStorage CreateSettingsFileStorageObject()
+        public static Server.Interfaces.Settings.IFileStorage CreateSettingsFileStorageObject()
         {
-            return MockSettingsFileStorage ?? new Settings.FileStorage();
+            return MockSettingsFileStorage ?? new Settings.FileStorage(Caller);
         }
 
-        public static Interfaces.Settings.IFileStorageFileType MockSettingsFileStorageFileType { get; set; }
+        public static Server.Interfaces.Settings.IFileStorageFileType MockSettingsFileStorageFileType { get; set; }
 
-        public static Interfaces.Settings.IFileStorageFileType CreateSettingsFileStorageFileTypeObject()
+        public static Server.Interfaces.Settings.IFileStorageFileType CreateSettingsFileStorageFileTypeObject()
         {
-            return MockSettingsFileStorageFileType ?? new Settings.FileStorageFileType();
+            return MockSettingsFileStorageFileType ?? new Settings.FileStorageFileType(Caller);
         }
 
         public static Interfaces.Settings.IFormControl MockSettingsFormControl { get; set; }
@@ -2152,39 +2157,39 @@ namespace Cyritia.Main.ServerProxy
             return MockSettingsFormControl ?? new Settings.FormControl();
         }
 
-        public static Interfaces.Settings.IHomeDeliverySetting MockSettingsHomeDeliverySetting { get; set; }
+        public static Server.Interfaces.Settings.IHomeDeliverySetting MockSettingsHomeDeliverySetting { get; set; }
 
-        public static Interfaces.Settings.IHomeDeliverySetting CreateSettingsHomeDeliverySettingObject()
+        public static Server.Interfaces.Settings.IHomeDeliverySetting CreateSettingsHomeDeliverySettingObject()
         {
-            return MockSettingsHomeDeliverySetting ?? new Settings.HomeDeliverySetting();
+            return MockSettingsHomeDeliverySetting ?? new Settings.HomeDeliverySetting(Caller);
         }
 
-        public static Interfaces.Settings.IInternetOrderSetting MockSettingsInternetOrderSetting { get; set; }
+        public static Server.Interfaces.Settings.IInternetOrderSetting MockSettingsInternetOrderSetting { get; set; }
 
-        public static Interfaces.Settings.IInternetOrderSetting CreateSettingsInternetOrderSettingObject()
+        public static Server.Interfaces.Settings.IInternetOrderSetting CreateSettingsInternetOrderSettingObject()
         {
-            return MockSettingsInternetOrderSetting ?? new Settings.InternetOrderSetting();
+            return MockSettingsInternetOrderSetting ?? new Settings.InternetOrderSetting(Caller);
         }
 
-        public static Interfaces.Settings.IMailSearch MockSettingsMailSearch { get; set; }
+        public static Server.Interfaces.Settings.IMailSearch MockSettingsMailSearch { get; set; }
 
-        public static Interfaces.Settings.IMailSearch CreateSettingsMailSearchObject()
+        public static Server.Interfaces.Settings.IMailSearch CreateSettingsMailSearchObject()
         {
-            return MockSettingsMailSearch ?? new Settings.MailSearch();
+            return MockSettingsMailSearch ?? new Settings.MailSearch(Caller);
         }
 
-        public static Interfaces.Settings.IMobileDataSetting MockSettingsMobileDataSetting { get; set; }
+        public static Server.Interfaces.Settings.IMobileDataSetting MockSettingsMobileDataSetting { get; set; }
 
-        public static Interfaces.Settings.IMobileDataSetting CreateSettingsMobileDataSettingObject()
+        public static Server.Interfaces.Settings.IMobileDataSetting CreateSettingsMobileDataSettingObject()
         {
-            return MockSettingsMobileDataSetting ?? new Settings.MobileDataSetting();
+            return MockSettingsMobileDataSetting ?? new Settings.MobileDataSetting(Caller);
         }
 
-        public static Interfaces.Settings.IMobileDeviceType MockSettingsMobileDeviceType { get; set; }
+        public static Server.Interfaces.Settings.IMobileDeviceType MockSettingsMobileDeviceType { get; set; }
 
-        public static Interfaces.Settings.IMobileDeviceType CreateSettingsMobileDeviceTypeObject()
+        public static Server.Interfaces.Settings.IMobileDeviceType CreateSettingsMobileDeviceTypeObject()
         {
-            return MockSettingsMobileDeviceType ?? new Settings.MobileDeviceType();
+            return MockSettingsMobileDeviceType ?? new Settings.MobileDeviceType(Caller);
         }
 
         public static Interfaces.Settings.INotificationType MockSettingsNotificationType { get; set; }
@@ -2194,187 +2199,187 @@ namespace Cyritia.Main.ServerProxy
             return MockSettingsNotificationType ?? new Settings.NotificationType();
         }
 
-        public static Interfaces.Settings.IOCRNumberType MockSettingsOCRNumberType { get; set; }
+        public static Server.Interfaces.Settings.IOCRNumberType MockSettingsOCRNumberType { get; set; }
 
-        public static Interfaces.Settings.IOCRNumberType CreateSettingsOCRNumberTypeObject()
+        public static Server.Interfaces.Settings.IOCRNumberType CreateSettingsOCRNumberTypeObject()
         {
-            return MockSettingsOCRNumberType ?? new Settings.OCRNumberType();
+            return MockSettingsOCRNumberType ?? new Settings.OCRNumberType(Caller);
         }
 
-        public static Interfaces.Settings.IOfficeWPF MockSettingsOfficeWPF { get; set; }
+        public static Server.Interfaces.Settings.IOfficeWPF MockSettingsOfficeWPF { get; set; }
 
-        public static Interfaces.Settings.IOfficeWPF CreateSettingsOfficeWPFObject()
+        public static Server.Interfaces.Settings.IOfficeWPF CreateSettingsOfficeWPFObject()
         {
-            return MockSettingsOfficeWPF ?? new Settings.OfficeWPF();
+            return MockSettingsOfficeWPF ?? new Settings.OfficeWPF(Caller);
         }
 
-        public static Interfaces.Settings.IOrderCheckSetting MockSettingsOrderCheckSetting { get; set; }
+        public static Server.Interfaces.Settings.IOrderCheckSetting MockSettingsOrderCheckSetting { get; set; }
 
-        public static Interfaces.Settings.IOrderCheckSetting CreateSettingsOrderCheckSettingObject()
+        public static Server.Interfaces.Settings.IOrderCheckSetting CreateSettingsOrderCheckSettingObject()
         {
-            return MockSettingsOrderCheckSetting ?? new Settings.OrderCheckSetting();
+            return MockSettingsOrderCheckSetting ?? new Settings.OrderCheckSetting(Caller);
         }
 
-        public static Interfaces.Settings.IOrderCombinationType MockSettingsOrderCombinationType { get; set; }
+        public static Server.Interfaces.Settings.IOrderCombinationType MockSettingsOrderCombinationType { get; set; }
 
-        public static Interfaces.Settings.IOrderCombinationType CreateSettingsOrderCombinationTypeObject()
+        public static Server.Interfaces.Settings.IOrderCombinationType CreateSettingsOrderCombinationTypeObject()
         {
-            return MockSettingsOrderCombinationType ?? new Settings.OrderCombinationType();
+            return MockSettingsOrderCombinationType ?? new Settings.OrderCombinationType(Caller);
         }
 
-        public static Interfaces.Settings.IPackageIdCalculation MockSettingsPackageIdCalculation { get; set; }
+        public static Server.Interfaces.Settings.IPackageIdCalculation MockSettingsPackageIdCalculation { get; set; }
 
-        public static Interfaces.Settings.IPackageIdCalculation CreateSettingsPackageIdCalculationObject()
+        public static Server.Interfaces.Settings.IPackageIdCalculation CreateSettingsPackageIdCalculationObject()
         {
-            return MockSettingsPackageIdCalculation ?? new Settings.PackageIdCalculation();
+            return MockSettingsPackageIdCalculation ?? new Settings.PackageIdCalculation(Caller);
         }
 
-        public static Interfaces.Settings.IPackageIdExtension MockSettingsPackageIdExtension { get; set; }
+        public static Server.Interfaces.Settings.IPackageIdExtension MockSettingsPackageIdExtension { get; set; }
 
-        public static Interfaces.Settings.IPackageIdExtension CreateSettingsPackageIdExtensionObject()
+        public static Server.Interfaces.Settings.IPackageIdExtension CreateSettingsPackageIdExtensionObject()
         {
-            return MockSettingsPackageIdExtension ?? new Settings.PackageIdExtension();
+            return MockSettingsPackageIdExtension ?? new Settings.PackageIdExtension(Caller);
         }
 
-        public static Interfaces.Settings.IPackageSetting MockSettingsPackageSetting { get; set; }
+        public static Server.Interfaces.Settings.IPackageSetting MockSettingsPackageSetting { get; set; }
 
-        public static Interfaces.Settings.IPackageSetting CreateSettingsPackageSettingObject()
+        public static Server.Interfaces.Settings.IPackageSetting CreateSettingsPackageSettingObject()
         {
-            return MockSettingsPackageSetting ?? new Settings.PackageSetting();
+            return MockSettingsPackageSetting ?? new Settings.PackageSetting(Caller);
         }
 
-        public static Interfaces.Settings.IPODEditorSetting MockSettingsPODEditorSetting { get; set; }
+        public static Server.Interfaces.Settings.IPODEditorSetting MockSettingsPODEditorSetting { get; set; }
 
-        public static Interfaces.Settings.IPODEditorSetting CreateSettingsPODEditorSettingObject()
+        public static Server.Interfaces.Settings.IPODEditorSetting CreateSettingsPODEditorSettingObject()
         {
-            return MockSettingsPODEditorSetting ?? new Settings.PODEditorSetting();
+            return MockSettingsPODEditorSetting ?? new Settings.PODEditorSetting(Caller);
         }
 
-        public static Interfaces.Settings.IPODSetting MockSettingsPODSetting { get; set; }
+        public static Server.Interfaces.Settings.IPODSetting MockSettingsPODSetting { get; set; }
 
-        public static Interfaces.Settings.IPODSetting CreateSettingsPODSettingObject()
+        public static Server.Interfaces.Settings.IPODSetting CreateSettingsPODSettingObject()
         {
-            return MockSettingsPODSetting ?? new Settings.PODSetting();
+            return MockSettingsPODSetting ?? new Settings.PODSetting(Caller);
         }
 
-        public static Interfaces.Settings.IPriceItemSetting MockSettingsPriceItemSetting { get; set; }
+        public static Server.Interfaces.Settings.IPriceItemSetting MockSettingsPriceItemSetting { get; set; }
 
-        public static Interfaces.Settings.IPriceItemSetting CreateSettingsPriceItemSettingObject()
+        public static Server.Interfaces.Settings.IPriceItemSetting CreateSettingsPriceItemSettingObject()
         {
-            return MockSettingsPriceItemSetting ?? new Settings.PriceItemSetting();
+            return MockSettingsPriceItemSetting ?? new Settings.PriceItemSetting(Caller);
         }
 
-        public static Interfaces.Settings.IProofOfDeliveryTimeLimit MockSettingsProofOfDeliveryTimeLimit { get; set; }
+        public static Server.Interfaces.Settings.IProofOfDeliveryTimeLimit MockSettingsProofOfDeliveryTimeLimit { get; set; }
 
-        public static Interfaces.Settings.IProofOfDeliveryTimeLimit CreateSettingsProofOfDeliveryTimeLimitObject()
+        public static Server.Interfaces.Settings.IProofOfDeliveryTimeLimit CreateSettingsProofOfDeliveryTimeLimitObject()
         {
-            return MockSettingsProofOfDeliveryTimeLimit ?? new Settings.ProofOfDeliveryTimeLimit();
+            return MockSettingsProofOfDeliveryTimeLimit ?? new Settings.ProofOfDeliveryTimeLimit(Caller);
         }
 
-        public static Interfaces.Settings.IProofOfDeliveryType MockSettingsProofOfDeliveryType { get; set; }
+        public static Server.Interfaces.Settings.IProofOfDeliveryType MockSettingsProofOfDeliveryType { get; set; }
 
-        public static Interfaces.Settings.IProofOfDeliveryType CreateSettingsProofOfDeliveryTypeObject()
+        public static Server.Interfaces.Settings.IProofOfDeliveryType CreateSettingsProofOfDeliveryTypeObject()
         {
-            return MockSettingsProofOfDeliveryType ?? new Settings.ProofOfDeliveryType();
+            return MockSettingsProofOfDeliveryType ?? new Settings.ProofOfDeliveryType(Caller);
         }
 
-        public static Interfaces.Settings.IQuerySetSettings MockSettingsQuerySetSettings { get; set; }
+        public static Server.Interfaces.Settings.IQuerySetSettings MockSettingsQuerySetSettings { get; set; }
 
-        public static Interfaces.Settings.IQuerySetSettings CreateSettingsQuerySetSettingsObject()
+        public static Server.Interfaces.Settings.IQuerySetSettings CreateSettingsQuerySetSettingsObject()
         {
-            return MockSettingsQuerySetSettings ?? new Settings.QuerySetSettings();
+            return MockSettingsQuerySetSettings ?? new Settings.QuerySetSettings(Caller);
         }
 
-        public static Interfaces.Settings.IResourcePriceAccess MockSettingsResourcePriceAccess { get; set; }
+        public static Server.Interfaces.Settings.IResourcePriceAccess MockSettingsResourcePriceAccess { get; set; }
 
-        public static Interfaces.Settings.IResourcePriceAccess CreateSettingsResourcePriceAccessObject()
+        public static Server.Interfaces.Settings.IResourcePriceAccess CreateSettingsResourcePriceAccessObject()
         {
-            return MockSettingsResourcePriceAccess ?? new Settings.ResourcePriceAccess();
+            return MockSettingsResourcePriceAccess ?? new Settings.ResourcePriceAccess(Caller);
         }
 
-        public static Interfaces.Settings.IRouteOptimizerSetting MockSettingsRouteOptimizerSetting { get; set; }
+        public static Server.Interfaces.Settings.IRouteOptimizerSetting MockSettingsRouteOptimizerSetting { get; set; }
 
-        public static Interfaces.Settings.IRouteOptimizerSetting CreateSettingsRouteOptimizerSettingObject()
+        public static Server.Interfaces.Settings.IRouteOptimizerSetting CreateSettingsRouteOptimizerSettingObject()
         {
-            return MockSettingsRouteOptimizerSetting ?? new Settings.RouteOptimizerSetting();
+            return MockSettingsRouteOptimizerSetting ?? new Settings.RouteOptimizerSetting(Caller);
         }
 
-        public static Interfaces.Settings.IScheduleSetting MockSettingsScheduleSetting { get; set; }
+        public static Server.Interfaces.Settings.IScheduleSetting MockSettingsScheduleSetting { get; set; }
 
-        public static Interfaces.Settings.IScheduleSetting CreateSettingsScheduleSettingObject()
+        public static Server.Interfaces.Settings.IScheduleSetting CreateSettingsScheduleSettingObject()
         {
-            return MockSettingsScheduleSetting ?? new Settings.ScheduleSetting();
+            return MockSettingsScheduleSetting ?? new Settings.ScheduleSetting(Caller);
         }
 
-        public static Interfaces.Settings.IServiceTimeGroup MockSettingsServiceTimeGroup { get; set; }
+        public static Server.Interfaces.Settings.IServiceTimeGroup MockSettingsServiceTimeGroup { get; set; }
 
-        public static Interfaces.Settings.IServiceTimeGroup CreateSettingsServiceTimeGroupObject()
+        public static Server.Interfaces.Settings.IServiceTimeGroup CreateSettingsServiceTimeGroupObject()
         {
-            return MockSettingsServiceTimeGroup ?? new Settings.ServiceTimeGroup();
+            return MockSettingsServiceTimeGroup ?? new Settings.ServiceTimeGroup(Caller);
         }
 
-        public static Interfaces.Settings.IShipmentChangeElement MockSettingsShipmentChangeElement { get; set; }
+        public static Server.Interfaces.Settings.IShipmentChangeElement MockSettingsShipmentChangeElement { get; set; }
 
-        public static Interfaces.Settings.IShipmentChangeElement CreateSettingsShipmentChangeElementObject()
+        public static Server.Interfaces.Settings.IShipmentChangeElement CreateSettingsShipmentChangeElementObject()
         {
-            return MockSettingsShipmentChangeElement ?? new Settings.ShipmentChangeElement();
+            return MockSettingsShipmentChangeElement ?? new Settings.ShipmentChangeElement(Caller);
         }
 
-        public static Interfaces.Settings.IShipmentType MockSettingsShipmentType { get; set; }
+        public static Server.Interfaces.Settings.IShipmentType MockSettingsShipmentType { get; set; }
 
-        public static Interfaces.Settings.IShipmentType CreateSettingsShipmentTypeObject()
+        public static Server.Interfaces.Settings.IShipmentType CreateSettingsShipmentTypeObject()
         {
-            return MockSettingsShipmentType ?? new Settings.ShipmentType();
+            return MockSettingsShipmentType ?? new Settings.ShipmentType(Caller);
         }
 
-        public static Interfaces.Settings.ISystemSettings MockSettingsSystemSettings { get; set; }
+        public static Server.Interfaces.Settings.ISystemSettings MockSettingsSystemSettings { get; set; }
 
-        public static Interfaces.Settings.ISystemSettings CreateSettingsSystemSettingsObject()
+        public static Server.Interfaces.Settings.ISystemSettings CreateSettingsSystemSettingsObject()
         {
-            return MockSettingsSystemSettings ?? new Settings.SystemSettings();
+            return MockSettingsSystemSettings ?? new Settings.SystemSettings(Caller);
         }
 
         /// <summary>
         /// Settings.ITerminology is separate from ICheckTerminology and IDynamicTerminology at the
         /// top level.
         /// </summary>
-        public static Interfaces.Settings.ITerminology MockSettingsTerminology { get; set; }
+        public static Server.Interfaces.Settings.ITerminology MockSettingsTerminology { get; set; }
 
-        public static Interfaces.Settings.ITerminology CreateSettingsTerminologyObject()
+        public static Server.Interfaces.Settings.ITerminology CreateSettingsTerminologyObject()
         {
-            return MockSettingsTerminology ?? new Settings.Terminology();
+            return MockSettingsTerminology ?? new Settings.Terminology(Caller);
         }
 
-        public static Interfaces.Settings.ITimeFailureReason MockSettingsTimeFailureReason { get; set; }
+        public static Server.Interfaces.Settings.ITimeFailureReason MockSettingsTimeFailureReason { get; set; }
 
-        public static Interfaces.Settings.ITimeFailureReason CreateSettingsTimeFailureReasonObject()
+        public static Server.Interfaces.Settings.ITimeFailureReason CreateSettingsTimeFailureReasonObject()
         {
-            return MockSettingsTimeFailureReason ?? new Settings.TimeFailureReason();
+            return MockSettingsTimeFailureReason ?? new Settings.TimeFailureReason(Caller);
         }
 
         /// <summary>
         /// This entry sits in the Settings region, but its interface and class are in the Registers
         /// namespace, so its name starts with MockRegisters.
         /// </summary>
-        public static Interfaces.Registers.ITripCostGroup MockRegistersTripCostGroup { get; set; }
+        public static Server.Interfaces.Registers.ITripCostGroup MockRegistersTripCostGroup { get; set; }
 
-        public static Interfaces.Registers.ITripCostGroup CreateRegistersTripCostGroupObject()
+        public static Server.Interfaces.Registers.ITripCostGroup CreateRegistersTripCostGroupObject()
         {
-            return MockRegistersTripCostGroup ?? new Registers.TripCostGroup();
+            return MockRegistersTripCostGroup ?? new Registers.TripCostGroup(Caller);
         }
 
-        public static Interfaces.Settings.ITripStatus MockSettingsTripStatus { get; set; }
+        public static Server.Interfaces.Settings.ITripStatus MockSettingsTripStatus { get; set; }
 
-        public static Interfaces.Settings.ITripStatus CreateSettingsTripStatusObject()
+        public static Server.Interfaces.Settings.ITripStatus CreateSettingsTripStatusObject()
         {
-            return MockSettingsTripStatus ?? new Settings.TripStatus();
+            return MockSettingsTripStatus ?? new Settings.TripStatus(Caller);
         }
 
-        public static Interfaces.Settings.IUserOfficeSetting MockSettingsUserOfficeSetting { get; set; }
+        public static Server.Interfaces.Settings.IUserOfficeSetting MockSettingsUserOfficeSetting { get; set; }
 
-        public static Interfaces.Settings.IUserOfficeSetting CreateSettingsUserOfficeSettingObject()
+        public static Server.Interfaces.Settings.IUserOfficeSetting CreateSettingsUserOfficeSettingObject()
         {
-            return MockSettingsUserOfficeSetting ?? new Settings.UserOfficeSetting();
+            return MockSettingsUserOfficeSetting ?? new Settings.UserOfficeSetting(Caller);
         }
 
         public static Interfaces.Settings.IWebLogonTimeGroup MockSettingsWebLogonTimeGroup { get; set; }
@@ -2384,208 +2389,208 @@ namespace Cyritia.Main.ServerProxy
             return MockSettingsWebLogonTimeGroup ?? new Settings.WebLogonTimeGroup();
         }
 
-        public static Interfaces.Settings.IWebStyleSheet MockSettingsWebStyleSheet { get; set; }
+        public static Server.Interfaces.Settings.IWebStyleSheet MockSettingsWebStyleSheet { get; set; }
 
-        public static Interfaces.Settings.IWebStyleSheet CreateSettingsWebStyleSheetObject()
+        public static Server.Interfaces.Settings.IWebStyleSheet CreateSettingsWebStyleSheetObject()
         {
-            return MockSettingsWebStyleSheet ?? new Settings.WebStyleSheet();
+            return MockSettingsWebStyleSheet ?? new Settings.WebStyleSheet(Caller);
         }
 
-        public static Interfaces.Settings.IWorkType MockSettingsWorkType { get; set; }
+        public static Server.Interfaces.Settings.IWorkType MockSettingsWorkType { get; set; }
 
-        public static Interfaces.Settings.IWorkType CreateSettingsWorkTypeObject()
+        public static Server.Interfaces.Settings.IWorkType CreateSettingsWorkTypeObject()
         {
-            return MockSettingsWorkType ?? new Settings.WorkType();
+            return MockSettingsWorkType ?? new Settings.WorkType(Caller);
         }
 
-        public static Interfaces.Settings.IZoneDirectionCode MockSettingsZoneDirectionCode { get; set; }
+        public static Server.Interfaces.Settings.IZoneDirectionCode MockSettingsZoneDirectionCode { get; set; }
 
-        public static Interfaces.Settings.IZoneDirectionCode CreateSettingsZoneDirectionCodeObject()
+        public static Server.Interfaces.Settings.IZoneDirectionCode CreateSettingsZoneDirectionCodeObject()
         {
-            return MockSettingsZoneDirectionCode ?? new Settings.ZoneDirectionCode();
+            return MockSettingsZoneDirectionCode ?? new Settings.ZoneDirectionCode(Caller);
         }
 
         /// <summary>
         /// The Access sub-namespace is prefixed in these names.
         /// </summary>
-        public static Interfaces.Settings.Access.IAccessManager MockSettingsAccessAccessManager { get; set; }
+        public static Server.Interfaces.Settings.Access.IAccessManager MockSettingsAccessAccessManager { get; set; }
 
-        public static Interfaces.Settings.Access.IAccessManager CreateSettingsAccessAccessManagerObject()
+        public static Server.Interfaces.Settings.Access.IAccessManager CreateSettingsAccessAccessManagerObject()
         {
-            return MockSettingsAccessAccessManager ?? new Settings.Access.AccessManager();
+            return MockSettingsAccessAccessManager ?? new Settings.Access.AccessManager(Caller);
         }
 
-        public static Interfaces.Settings.Access.IUser MockSettingsAccessUser { get; set; }
+        public static Server.Interfaces.Settings.Access.IUser MockSettingsAccessUser { get; set; }
 
-        public static Interfaces.Settings.Access.IUser CreateSettingsAccessUserObject()
+        public static Server.Interfaces.Settings.Access.IUser CreateSettingsAccessUserObject()
         {
-            return MockSettingsAccessUser ?? new Settings.Access.User();
+            return MockSettingsAccessUser ?? new Settings.Access.User(Caller);
         }
 
-        public static Interfaces.Settings.Access.IUserGroup MockSettingsAccessUserGroup { get; set; }
+        public static Server.Interfaces.Settings.Access.IUserGroup MockSettingsAccessUserGroup { get; set; }
 
-        public static Interfaces.Settings.Access.IUserGroup CreateSettingsAccessUserGroupObject()
+        public static Server.Interfaces.Settings.Access.IUserGroup CreateSettingsAccessUserGroupObject()
         {
-            return MockSettingsAccessUserGroup ?? new Settings.Access.UserGroup();
+            return MockSettingsAccessUserGroup ?? new Settings.Access.UserGroup(Caller);
         }
 
-        public static Interfaces.Settings.AddressImport.IImporter MockSettingsAddressImportImporter { get; set; }
+        public static Server.Interfaces.Settings.AddressImport.IImporter MockSettingsAddressImportImporter { get; set; }
 
-        public static Interfaces.Settings.AddressImport.IImporter CreateSettingsAddressImportImporterObject()
+        public static Server.Interfaces.Settings.AddressImport.IImporter CreateSettingsAddressImportImporterObject()
         {
-            return MockSettingsAddressImportImporter ?? new Settings.AddressImport.Importer();
+            return MockSettingsAddressImportImporter ?? new Settings.AddressImport.Importer(Caller);
         }
 
-        public static Interfaces.Settings.DispatchSettings.IStateWindowGroup MockSettingsDispatchSettingsStateWindowGroup { get; set; }
+        public static Server.Interfaces.Settings.DispatchSettings.IStateWindowGroup MockSettingsDispatchSettingsStateWindowGroup { get; set; }
 
-        public static Interfaces.Settings.DispatchSettings.IStateWindowGroup CreateSettingsDispatchSettingsStateWindowGroupObject()
+        public static Server.Interfaces.Settings.DispatchSettings.IStateWindowGroup CreateSettingsDispatchSettingsStateWindowGroupObject()
         {
-            return MockSettingsDispatchSettingsStateWindowGroup ?? new Settings.DispatchSettings.StateWindowGroup();
+            return MockSettingsDispatchSettingsStateWindowGroup ?? new Settings.DispatchSettings.StateWindowGroup(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataCustomer MockSettingsEdiSettingsExternalDataCustomer { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataCustomer MockSettingsEdiSettingsExternalDataCustomer { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataCustomer CreateSettingsEdiSettingsExternalDataCustomerObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataCustomer CreateSettingsEdiSettingsExternalDataCustomerObject()
         {
-            return MockSettingsEdiSettingsExternalDataCustomer ?? new Settings.EdiSettings.ExternalDataCustomer();
+            return MockSettingsEdiSettingsExternalDataCustomer ?? new Settings.EdiSettings.ExternalDataCustomer(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataFormat MockSettingsEdiSettingsExternalDataFormat { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormat MockSettingsEdiSettingsExternalDataFormat { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataFormat CreateSettingsEdiSettingsExternalDataFormatObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormat CreateSettingsEdiSettingsExternalDataFormatObject()
         {
-            return MockSettingsEdiSettingsExternalDataFormat ?? new Settings.EdiSettings.ExternalDataFormat();
+            return MockSettingsEdiSettingsExternalDataFormat ?? new Settings.EdiSettings.ExternalDataFormat(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataFormatTextField MockSettingsEdiSettingsExternalDataFormatTextField { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormatTextField MockSettingsEdiSettingsExternalDataFormatTextField { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataFormatTextField CreateSettingsEdiSettingsExternalDataFormatTextFieldObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormatTextField CreateSettingsEdiSettingsExternalDataFormatTextFieldObject()
         {
-            return MockSettingsEdiSettingsExternalDataFormatTextField ?? new Settings.EdiSettings.ExternalDataFormatTextField();
+            return MockSettingsEdiSettingsExternalDataFormatTextField ?? new Settings.EdiSettings.ExternalDataFormatTextField(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataLog MockSettingsEdiSettingsExternalDataLog { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataLog MockSettingsEdiSettingsExternalDataLog { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataLog CreateSettingsEdiSettingsExternalDataLogObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataLog CreateSettingsEdiSettingsExternalDataLogObject()
         {
-            return MockSettingsEdiSettingsExternalDataLog ?? new Settings.EdiSettings.ExternalDataLog();
+            return MockSettingsEdiSettingsExternalDataLog ?? new Settings.EdiSettings.ExternalDataLog(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataStatusCheck MockSettingsEdiSettingsExternalDataStatusCheck { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataStatusCheck MockSettingsEdiSettingsExternalDataStatusCheck { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataStatusCheck CreateSettingsEdiSettingsExternalDataStatusCheckObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataStatusCheck CreateSettingsEdiSettingsExternalDataStatusCheckObject()
         {
-            return MockSettingsEdiSettingsExternalDataStatusCheck ?? new Settings.EdiSettings.ExternalDataStatusCheck();
+            return MockSettingsEdiSettingsExternalDataStatusCheck ?? new Settings.EdiSettings.ExternalDataStatusCheck(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataTransfer MockSettingsEdiSettingsExternalDataTransfer { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransfer MockSettingsEdiSettingsExternalDataTransfer { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataTransfer CreateSettingsEdiSettingsExternalDataTransferObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransfer CreateSettingsEdiSettingsExternalDataTransferObject()
         {
-            return MockSettingsEdiSettingsExternalDataTransfer ?? new Settings.EdiSettings.ExternalDataTransfer();
+            return MockSettingsEdiSettingsExternalDataTransfer ?? new Settings.EdiSettings.ExternalDataTransfer(Caller);
         }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataTransport MockSettingsEdiSettingsExternalDataTransport { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransport MockSettingsEdiSettingsExternalDataTransport { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IExternalDataTransport CreateSettingsEdiSettingsExternalDataTransportObject()
+        public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransport CreateSettingsEdiSettingsExternalDataTransportObject()
         {
-            return MockSettingsEdiSettingsExternalDataTransport ?? new Settings.EdiSettings.ExternalDataTransport();
+            return MockSettingsEdiSettingsExternalDataTransport ?? new Settings.EdiSettings.ExternalDataTransport(Caller);
         }
 
         /// <summary>
         /// Settings.EdiSettings.IOrderAgreement is separate from Orders.IOrderAgreement.
         /// </summary>
-        public static Interfaces.Settings.EdiSettings.IOrderAgreement MockSettingsEdiSettingsOrderAgreement { get; set; }
+        public static Server.Interfaces.Settings.EdiSettings.IOrderAgreement MockSettingsEdiSettingsOrderAgreement { get; set; }
 
-        public static Interfaces.Settings.EdiSettings.IOrderAgreement CreateSettingsEdiSettingsOrderAgreementObject()
+        public static Server.Interfaces.Settings.EdiSettings.IOrderAgreement CreateSettingsEdiSettingsOrderAgreementObject()
         {
-            return MockSettingsEdiSettingsOrderAgreement ?? new Settings.EdiSettings.OrderAgreement();
+            return MockSettingsEdiSettingsOrderAgreement ?? new Settings.EdiSettings.OrderAgreement(Caller);
         }
 
-        public static Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup MockSettingsLifeCyclesDeliveryLifeCycleGroup { get; set; }
+        public static Server.Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup MockSettingsLifeCyclesDeliveryLifeCycleGroup { get; set; }
 
-        public static Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup CreateSettingsLifeCyclesDeliveryLifeCycleGroupObject()
+        public static Server.Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup CreateSettingsLifeCyclesDeliveryLifeCycleGroupObject()
         {
-            return MockSettingsLifeCyclesDeliveryLifeCycleGroup ?? new Settings.LifeCycles.DeliveryLifeCycleGroup();
+            return MockSettingsLifeCyclesDeliveryLifeCycleGroup ?? new Settings.LifeCycles.DeliveryLifeCycleGroup(Caller);
         }
 
-        public static Interfaces.Settings.LifeCycles.IStatus MockSettingsLifeCyclesStatus { get; set; }
+        public static Server.Interfaces.Settings.LifeCycles.IStatus MockSettingsLifeCyclesStatus { get; set; }
 
-        public static Interfaces.Settings.LifeCycles.IStatus CreateSettingsLifeCyclesStatusObject()
+        public static Server.Interfaces.Settings.LifeCycles.IStatus CreateSettingsLifeCyclesStatusObject()
         {
-            return MockSettingsLifeCyclesStatus ?? new Settings.LifeCycles.Status();
+            return MockSettingsLifeCyclesStatus ?? new Settings.LifeCycles.Status(Caller);
         }
 
-        public static Interfaces.Settings.Messages.IMessageGroup MockSettingsMessagesMessageGroup { get; set; }
+        public static Server.Interfaces.Settings.Messages.IMessageGroup MockSettingsMessagesMessageGroup { get; set; }
 
-        public static Interfaces.Settings.Messages.IMessageGroup CreateSettingsMessagesMessageGroupObject()
+        public static Server.Interfaces.Settings.Messages.IMessageGroup CreateSettingsMessagesMessageGroupObject()
         {
-            return MockSettingsMessagesMessageGroup ?? new Settings.Messages.MessageGroup();
+            return MockSettingsMessagesMessageGroup ?? new Settings.Messages.MessageGroup(Caller);
         }
 
-        public static Interfaces.Settings.OrderSettings.IOrderEntrySetting MockSettingsOrderSettingsOrderEntrySetting { get; set; }
+        public static Server.Interfaces.Settings.OrderSettings.IOrderEntrySetting MockSettingsOrderSettingsOrderEntrySetting { get; set; }
 
-        public static Interfaces.Settings.OrderSettings.IOrderEntrySetting CreateSettingsOrderSettingsOrderEntrySettingObject()
+        public static Server.Interfaces.Settings.OrderSettings.IOrderEntrySetting CreateSettingsOrderSettingsOrderEntrySettingObject()
         {
-            return MockSettingsOrderSettingsOrderEntrySetting ?? new Settings.OrderSettings.OrderEntrySetting();
+            return MockSettingsOrderSettingsOrderEntrySetting ?? new Settings.OrderSettings.OrderEntrySetting(Caller);
         }
 
-        public static Interfaces.Settings.OrderSettings.IOrderRule MockSettingsOrderSettingsOrderRule { get; set; }
+        public static Server.Interfaces.Settings.OrderSettings.IOrderRule MockSettingsOrderSettingsOrderRule { get; set; }
 
-        public static Interfaces.Settings.OrderSettings.IOrderRule CreateSettingsOrderSettingsOrderRuleObject()
+        public static Server.Interfaces.Settings.OrderSettings.IOrderRule CreateSettingsOrderSettingsOrderRuleObject()
         {
-            return MockSettingsOrderSettingsOrderRule ?? new Settings.OrderSettings.OrderRule();
+            return MockSettingsOrderSettingsOrderRule ?? new Settings.OrderSettings.OrderRule(Caller);
         }
 
-        public static Interfaces.Settings.OrderSettings.IOrderSetting MockSettingsOrderSettingsOrderSetting { get; set; }
+        public static Server.Interfaces.Settings.OrderSettings.IOrderSetting MockSettingsOrderSettingsOrderSetting { get; set; }
 
-        public static Interfaces.Settings.OrderSettings.IOrderSetting CreateSettingsOrderSettingsOrderSettingObject()
+        public static Server.Interfaces.Settings.OrderSettings.IOrderSetting CreateSettingsOrderSettingsOrderSettingObject()
         {
-            return MockSettingsOrderSettingsOrderSetting ?? new Settings.OrderSettings.OrderSetting();
+            return MockSettingsOrderSettingsOrderSetting ?? new Settings.OrderSettings.OrderSetting(Caller);
         }
 
-        public static Interfaces.Settings.WeightCalculation.ILengthRuleSet MockSettingsWeightCalculationLengthRuleSet { get; set; }
+        public static Server.Interfaces.Settings.WeightCalculation.ILengthRuleSet MockSettingsWeightCalculationLengthRuleSet { get; set; }
 
-        public static Interfaces.Settings.WeightCalculation.ILengthRuleSet CreateSettingsWeightCalculationLengthRuleSetObject()
+        public static Server.Interfaces.Settings.WeightCalculation.ILengthRuleSet CreateSettingsWeightCalculationLengthRuleSetObject()
         {
-            return MockSettingsWeightCalculationLengthRuleSet ?? new Settings.WeightCalculation.LengthRuleSet();
+            return MockSettingsWeightCalculationLengthRuleSet ?? new Settings.WeightCalculation.LengthRuleSet(Caller);
         }
 
-        public static Interfaces.Settings.WeightCalculation.IRoundingRuleSet MockSettingsWeightCalculationRoundingRuleSet { get; set; }
+        public static Server.Interfaces.Settings.WeightCalculation.IRoundingRuleSet MockSettingsWeightCalculationRoundingRuleSet { get; set; }
 
-        public static Interfaces.Settings.WeightCalculation.IRoundingRuleSet CreateSettingsWeightCalculationRoundingRuleSetObject()
+        public static Server.Interfaces.Settings.WeightCalculation.IRoundingRuleSet CreateSettingsWeightCalculationRoundingRuleSetObject()
         {
-            return MockSettingsWeightCalculationRoundingRuleSet ?? new Settings.WeightCalculation.RoundingRuleSet();
+            return MockSettingsWeightCalculationRoundingRuleSet ?? new Settings.WeightCalculation.RoundingRuleSet(Caller);
         }
 
-        public static Interfaces.Settings.WeightCalculation.IWeightCalculation MockSettingsWeightCalculationWeightCalculation { get; set; }
+        public static Server.Interfaces.Settings.WeightCalculation.IWeightCalculation MockSettingsWeightCalculationWeightCalculation { get; set; }
 
-        public static Interfaces.Settings.WeightCalculation.IWeightCalculation CreateSettingsWeightCalculationWeightCalculationObject()
+        public static Server.Interfaces.Settings.WeightCalculation.IWeightCalculation CreateSettingsWeightCalculationWeightCalculationObject()
         {
-            return MockSettingsWeightCalculationWeightCalculation ?? new Settings.WeightCalculation.WeightCalculation();
+            return MockSettingsWeightCalculationWeightCalculation ?? new Settings.WeightCalculation.WeightCalculation(Caller);
         }
         #endregion
 
         #region Statistics
-        public static Interfaces.Statistics.IStatistic MockStatisticsStatistic { get; set; }
+        public static Server.Interfaces.Statistics.IStatistic MockStatisticsStatistic { get; set; }
 
-        public static Interfaces.Statistics.IStatistic CreateStatisticsStatisticObject()
+        public static Server.Interfaces.Statistics.IStatistic CreateStatisticsStatisticObject()
         {
-            return MockStatisticsStatistic ?? new Statistics.Statistic();
+            return MockStatisticsStatistic ?? new Statistics.Statistic(Caller);
         }
 
-        public static Interfaces.Statistics.IStatisticsInputControl MockStatisticsStatisticsInputControl { get; set; }
+        public static Server.Interfaces.Statistics.IStatisticsInputControl MockStatisticsStatisticsInputControl { get; set; }
 
-        public static Interfaces.Statistics.IStatisticsInputControl CreateStatisticsStatisticsInputControlObject()
+        public static Server.Interfaces.Statistics.IStatisticsInputControl CreateStatisticsStatisticsInputControlObject()
         {
-            return MockStatisticsStatisticsInputControl ?? new Statistics.StatisticsInputControl();
+            return MockStatisticsStatisticsInputControl ?? new Statistics.StatisticsInputControl(Caller);
         }
 
-        public static Interfaces.Statistics.IStatisticsQuery MockStatisticsStatisticsQuery { get; set; }
+        public static Server.Interfaces.Statistics.IStatisticsQuery MockStatisticsStatisticsQuery { get; set; }
 
-        public static Interfaces.Statistics.IStatisticsQuery CreateStatisticsStatisticsQueryObject()
+        public static Server.Interfaces.Statistics.IStatisticsQuery CreateStatisticsStatisticsQueryObject()
         {
-            return MockStatisticsStatisticsQuery ?? new Statistics.StatisticsQuery();
+            return MockStatisticsStatisticsQuery ?? new Statistics.StatisticsQuery(Caller);
         }
         #endregion
 
@@ -2593,34 +2598,34 @@ namespace Cyritia.Main.ServerProxy
         /// <summary>
         /// Terminal.ITerminal has its own mock, apart from the other terminal proxies.
         /// </summary>
-        public static Interfaces.Terminal.ITerminal MockTerminalTerminal { get; set; }
+        public static Server.Interfaces.Terminal.ITerminal MockTerminalTerminal { get; set; }
 
-        public static Interfaces.Terminal.ITerminal CreateTerminalTerminalObject()
+        public static Server.Interfaces.Terminal.ITerminal CreateTerminalTerminalObject()
         {
-            return MockTerminalTerminal ?? new Terminal.Terminal();
+            return MockTerminalTerminal ?? new Terminal.Terminal(Caller);
         }
         #endregion
 
         #region Update
-        public static Interfaces.Update.IInstallationTool MockUpdateInstallationTool { get; set; }
+        public static Server.Interfaces.Update.IInstallationTool MockUpdateInstallationTool { get; set; }
 
-        public static Interfaces.Update.IInstallationTool CreateUpdateInstallationToolObject()
+        public static Server.Interfaces.Update.IInstallationTool CreateUpdateInstallationToolObject()
         {
-            return MockUpdateInstallationTool ?? new Update.InstallationTool();
+            return MockUpdateInstallationTool ?? new Update.InstallationTool(Caller);
         }
 
-        public static Interfaces.Update.IMainService MockUpdateMainService { get; set; }
+        public static Server.Interfaces.Update.IMainService MockUpdateMainService { get; set; }
 
-        public static Interfaces.Update.IMainService CreateUpdateMainServiceObject()
+        public static Server.Interfaces.Update.IMainService CreateUpdateMainServiceObject()
         {
-            return MockUpdateMainService ?? new Update.MainService();
+            return MockUpdateMainService ?? new Update.MainService(Caller);
         }
 
-        public static Interfaces.Update.ISatellite MockUpdateSatellite { get; set; }
+        public static Server.Interfaces.Update.ISatellite MockUpdateSatellite { get; set; }
 
-        public static Interfaces.Update.ISatellite CreateUpdateSatelliteObject()
+        public static Server.Interfaces.Update.ISatellite CreateUpdateSatelliteObject()
         {
-            return MockUpdateSatellite ?? new Update.Satellite();
+            return MockUpdateSatellite ?? new Update.Satellite(Caller);
         }
 
         #endregion
@@ -2641,185 +2646,185 @@ namespace Cyritia.Main.ServerProxy
         /// Supplier, Terminal, Vehicle) is prefixed in its mock names. Same-named interfaces in
         /// different portals do not share a mock.
         /// </summary>
-        public static Interfaces.Web.Customer.ICustomerReference MockWebCustomerCustomerReference { get; set; }
+        public static Server.Interfaces.Web.Customer.ICustomerReference MockWebCustomerCustomerReference { get; set; }
 
-        public static Interfaces.Web.Customer.ICustomerReference CreateWebCustomerCustomerReferenceObject()
+        public static Server.Interfaces.Web.Customer.ICustomerReference CreateWebCustomerCustomerReferenceObject()
         {
-            return MockWebCustomerCustomerReference ?? new Web.Customer.CustomerReference();
+            return MockWebCustomerCustomerReference ?? new Web.Customer.CustomerReference(Caller);
         }
 
-        public static Interfaces.Web.Customer.IDelivery MockWebCustomerDelivery { get; set; }
+        public static Server.Interfaces.Web.Customer.IDelivery MockWebCustomerDelivery { get; set; }
 
-        public static Interfaces.Web.Customer.IDelivery CreateWebCustomerDeliveryObject()
+        public static Server.Interfaces.Web.Customer.IDelivery CreateWebCustomerDeliveryObject()
         {
-            return MockWebCustomerDelivery ?? new Web.Customer.Delivery();
+            return MockWebCustomerDelivery ?? new Web.Customer.Delivery(Caller);
         }
 
-        public static Interfaces.Web.Customer.IDocuments MockWebCustomerDocuments { get; set; }
+        public static Server.Interfaces.Web.Customer.IDocuments MockWebCustomerDocuments { get; set; }
 
-        public static Interfaces.Web.Customer.IDocuments CreateWebCustomerDocumentsObject()
+        public static Server.Interfaces.Web.Customer.IDocuments CreateWebCustomerDocumentsObject()
         {
-            return MockWebCustomerDocuments ?? new Web.Customer.Documents();
+            return MockWebCustomerDocuments ?? new Web.Customer.Documents(Caller);
         }
 
-        public static Interfaces.Web.Customer.IInternetFrequentAddress MockWebCustomerInternetFrequentAddress { get; set; }
+        public static Server.Interfaces.Web.Customer.IInternetFrequentAddress MockWebCustomerInternetFrequentAddress { get; set; }
 
-        public static Interfaces.Web.Customer.IInternetFrequentAddress CreateWebCustomerInternetFrequentAddressObject()
+        public static Server.Interfaces.Web.Customer.IInternetFrequentAddress CreateWebCustomerInternetFrequentAddressObject()
         {
-            return MockWebCustomerInternetFrequentAddress ?? new Web.Customer.InternetFrequentAddress();
+            return MockWebCustomerInternetFrequentAddress ?? new Web.Customer.InternetFrequentAddress(Caller);
         }
 
-        public static Interfaces.Web.Customer.IInvoice MockWebCustomerInvoice { get; set; }
+        public static Server.Interfaces.Web.Customer.IInvoice MockWebCustomerInvoice { get; set; }
 
-        public static Interfaces.Web.Customer.IInvoice CreateWebCustomerInvoiceObject()
+        public static Server.Interfaces.Web.Customer.IInvoice CreateWebCustomerInvoiceObject()
         {
-            return MockWebCustomerInvoice ?? new Web.Customer.Invoice();
+            return MockWebCustomerInvoice ?? new Web.Customer.Invoice(Caller);
         }
 
         /// <summary>
         /// Web.Customer.ILogin is separate from Web.Login.ILogin.
         /// </summary>
-        public static Interfaces.Web.Customer.ILogin MockWebCustomerLogin { get; set; }
+        public static Server.Interfaces.Web.Customer.ILogin MockWebCustomerLogin { get; set; }
 
-        public static Interfaces.Web.Customer.ILogin CreateWebCustomerLoginObject()
+        public static Server.Interfaces.Web.Customer.ILogin CreateWebCustomerLoginObject()
         {
-            return MockWebCustomerLogin ?? new Web.Customer.Login();
+            return MockWebCustomerLogin ?? new Web.Customer.Login(Caller);
         }
 
-        public static Interfaces.Web.Customer.IMap MockWebCustomerMap { get; set; }
+        public static Server.Interfaces.Web.Customer.IMap MockWebCustomerMap { get; set; }
 
-        public static Interfaces.Web.Customer.IMap CreateWebCustomerMapObject()
+        public static Server.Interfaces.Web.Customer.IMap CreateWebCustomerMapObject()
         {
-            return MockWebCustomerMap ?? new Web.Customer.Map();
+            return MockWebCustomerMap ?? new Web.Customer.Map(Caller);
         }
 
-        public static Interfaces.Web.Customer.IOrder MockWebCustomerOrder { get; set; }
+        public static Server.Interfaces.Web.Customer.IOrder MockWebCustomerOrder { get; set; }
 
-        public static Interfaces.Web.Customer.IOrder CreateWebCustomerOrderObject()
+        public static Server.Interfaces.Web.Customer.IOrder CreateWebCustomerOrderObject()
         {
-            return MockWebCustomerOrder ?? new Web.Customer.Order();
+            return MockWebCustomerOrder ?? new Web.Customer.Order(Caller);
         }
 
-        public static Interfaces.Web.Customer.IProofOfDelivery MockWebCustomerProofOfDelivery { get; set; }
+        public static Server.Interfaces.Web.Customer.IProofOfDelivery MockWebCustomerProofOfDelivery { get; set; }
 
-        public static Interfaces.Web.Customer.IProofOfDelivery CreateWebCustomerProofOfDeliveryObject()
+        public static Server.Interfaces.Web.Customer.IProofOfDelivery CreateWebCustomerProofOfDeliveryObject()
         {
-            return MockWebCustomerProofOfDelivery ?? new Web.Customer.ProofOfDelivery();
+            return MockWebCustomerProofOfDelivery ?? new Web.Customer.ProofOfDelivery(Caller);
         }
 
-        public static Interfaces.Web.Customer.ISettings MockWebCustomerSettings { get; set; }
+        public static Server.Interfaces.Web.Customer.ISettings MockWebCustomerSettings { get; set; }
 
-        public static Interfaces.Web.Customer.ISettings CreateWebCustomerSettingsObject()
+        public static Server.Interfaces.Web.Customer.ISettings CreateWebCustomerSettingsObject()
         {
-            return MockWebCustomerSettings ?? new Web.Customer.Settings();
+            return MockWebCustomerSettings ?? new Web.Customer.Settings(Caller);
         }
 
         /// <summary>
         /// The Driver, Subcontractor, Supplier, Terminal and Vehicle portals each have their own
         /// IShipment, and all are separate from Dispatching.IShipment.
         /// </summary>
-        public static Interfaces.Web.Driver.IShipment MockWebDriverShipment { get; set; }
+        public static Server.Interfaces.Web.Driver.IShipment MockWebDriverShipment { get; set; }
 
-        public static Interfaces.Web.Driver.IShipment CreateWebDriverShipmentObject()
+        public static Server.Interfaces.Web.Driver.IShipment CreateWebDriverShipmentObject()
         {
-            return MockWebDriverShipment ?? new Web.Driver.Shipment();
+            return MockWebDriverShipment ?? new Web.Driver.Shipment(Caller);
         }
 
-        public static Interfaces.Web.Filter.IWebFilter MockWebFilterWebFilter { get; set; }
+        public static Server.Interfaces.Web.Filter.IWebFilter MockWebFilterWebFilter { get; set; }
 
-        public static Interfaces.Web.Filter.IWebFilter CreateWebFilterWebFilterObject()
+        public static Server.Interfaces.Web.Filter.IWebFilter CreateWebFilterWebFilterObject()
         {
-            return MockWebFilterWebFilter ?? new Web.Filter.WebFilter();
+            return MockWebFilterWebFilter ?? new Web.Filter.WebFilter(Caller);
         }
 
         /// <summary>
         /// Separate from MockWebCustomerLogin.
         /// </summary>
-        public static Interfaces.Web.Login.ILogin MockWebLoginLogin { get; set; }
+        public static Server.Interfaces.Web.Login.ILogin MockWebLoginLogin { get; set; }
 
-        public static Interfaces.Web.Login.ILogin CreateWebLoginLoginObject()
+        public static Server.Interfaces.Web.Login.ILogin CreateWebLoginLoginObject()
         {
-            return MockWebLoginLogin ?? new Web.Login.Login();
+            return MockWebLoginLogin ?? new Web.Login.Login(Caller);
         }
 
         /// <summary>
         /// Mock and class names here follow TT as it stands.
         /// </summary>
-        public static Interfaces.Web.New.ITT MockWebNewTT { get; set; }
+        public static Server.Interfaces.Web.New.ITT MockWebNewTT { get; set; }
 
-        public static Interfaces.Web.New.ITT CreateWebNewTTObject()
+        public static Server.Interfaces.Web.New.ITT CreateWebNewTTObject()
         {
-            return MockWebNewTT ?? new Web.New.TT();
+            return MockWebNewTT ?? new Web.New.TT(Caller);
         }
 
-        public static Interfaces.Web.Resource.ICustomer MockWebResourceCustomer { get; set; }
+        public static Server.Interfaces.Web.Resource.ICustomer MockWebResourceCustomer { get; set; }
 
-        public static Interfaces.Web.Resource.ICustomer CreateWebResourceCustomerObject()
+        public static Server.Interfaces.Web.Resource.ICustomer CreateWebResourceCustomerObject()
         {
-            return MockWebResourceCustomer ?? new Web.Resource.Customer();
+            return MockWebResourceCustomer ?? new Web.Resource.Customer(Caller);
         }
 
-        public static Interfaces.Web.Resource.IProofOfDelivery MockWebResourceProofOfDelivery { get; set; }
+        public static Server.Interfaces.Web.Resource.IProofOfDelivery MockWebResourceProofOfDelivery { get; set; }
 
-        public static Interfaces.Web.Resource.IProofOfDelivery CreateWebResourceProofOfDeliveryObject()
+        public static Server.Interfaces.Web.Resource.IProofOfDelivery CreateWebResourceProofOfDeliveryObject()
         {
-            return MockWebResourceProofOfDelivery ?? new Web.Resource.ProofOfDelivery();
+            return MockWebResourceProofOfDelivery ?? new Web.Resource.ProofOfDelivery(Caller);
         }
 
-        public static Interfaces.Web.Resource.IShipmentSearch MockWebResourceShipmentSearch { get; set; }
+        public static Server.Interfaces.Web.Resource.IShipmentSearch MockWebResourceShipmentSearch { get; set; }
 
-        public static Interfaces.Web.Resource.IShipmentSearch CreateWebResourceShipmentSearchObject()
+        public static Server.Interfaces.Web.Resource.IShipmentSearch CreateWebResourceShipmentSearchObject()
         {
-            return MockWebResourceShipmentSearch ?? new Web.Resource.ShipmentSearch();
+            return MockWebResourceShipmentSearch ?? new Web.Resource.ShipmentSearch(Caller);
         }
 
-        public static Interfaces.Web.Subcontractor.IShipment MockWebSubcontractorShipment { get; set; }
+        public static Server.Interfaces.Web.Subcontractor.IShipment MockWebSubcontractorShipment { get; set; }
 
-        public static Interfaces.Web.Subcontractor.IShipment CreateWebSubcontractorShipmentObject()
+        public static Server.Interfaces.Web.Subcontractor.IShipment CreateWebSubcontractorShipmentObject()
         {
-            return MockWebSubcontractorShipment ?? new Web.Subcontractor.Shipment();
+            return MockWebSubcontractorShipment ?? new Web.Subcontractor.Shipment(Caller);
         }
 
-        public static Interfaces.Web.Subcontractor.ISubcontractorBills MockWebSubcontractorSubcontractorBills { get; set; }
+        public static Server.Interfaces.Web.Subcontractor.ISubcontractorBills MockWebSubcontractorSubcontractorBills { get; set; }
 
-        public static Interfaces.Web.Subcontractor.ISubcontractorBills CreateWebSubcontractorSubcontractorBillsObject()
+        public static Server.Interfaces.Web.Subcontractor.ISubcontractorBills CreateWebSubcontractorSubcontractorBillsObject()
         {
-            return MockWebSubcontractorSubcontractorBills ?? new Web.Subcontractor.SubcontractorBills();
+            return MockWebSubcontractorSubcontractorBills ?? new Web.Subcontractor.SubcontractorBills(Caller);
         }
 
-        public static Interfaces.Web.Supplier.IShipment MockWebSupplierShipment { get; set; }
+        public static Server.Interfaces.Web.Supplier.IShipment MockWebSupplierShipment { get; set; }
 
-        public static Interfaces.Web.Supplier.IShipment CreateWebSupplierShipmentObject()
+        public static Server.Interfaces.Web.Supplier.IShipment CreateWebSupplierShipmentObject()
         {
-            return MockWebSupplierShipment ?? new Web.Supplier.Shipment();
+            return MockWebSupplierShipment ?? new Web.Supplier.Shipment(Caller);
         }
 
-        public static Interfaces.Web.Supplier.ISupplierBills MockWebSupplierSupplierBills { get; set; }
+        public static Server.Interfaces.Web.Supplier.ISupplierBills MockWebSupplierSupplierBills { get; set; }
 
-        public static Interfaces.Web.Supplier.ISupplierBills CreateWebSupplierSupplierBillsObject()
+        public static Server.Interfaces.Web.Supplier.ISupplierBills CreateWebSupplierSupplierBillsObject()
         {
-            return MockWebSupplierSupplierBills ?? new Web.Supplier.SupplierBills();
+            return MockWebSupplierSupplierBills ?? new Web.Supplier.SupplierBills(Caller);
         }
 
-        public static Interfaces.Web.Terminal.IShipment MockWebTerminalShipment { get; set; }
+        public static Server.Interfaces.Web.Terminal.IShipment MockWebTerminalShipment { get; set; }
 
-        public static Interfaces.Web.Terminal.IShipment CreateWebTerminalShipmentObject()
+        public static Server.Interfaces.Web.Terminal.IShipment CreateWebTerminalShipmentObject()
         {
-            return MockWebTerminalShipment ?? new Web.Terminal.Shipment();
+            return MockWebTerminalShipment ?? new Web.Terminal.Shipment(Caller);
         }
 
-        public static Interfaces.Web.Terminal.IStatistics MockWebTerminalStatistics { get; set; }
+        public static Server.Interfaces.Web.Terminal.IStatistics MockWebTerminalStatistics { get; set; }
 
-        public static Interfaces.Web.Terminal.IStatistics CreateWebTerminalStatisticsObject()
+        public static Server.Interfaces.Web.Terminal.IStatistics CreateWebTerminalStatisticsObject()
         {
-            return MockWebTerminalStatistics ?? new Web.Terminal.Statistics();
+            return MockWebTerminalStatistics ?? new Web.Terminal.Statistics(Caller);
         }
 
-        public static Interfaces.Web.Vehicle.IShipment MockWebVehicleShipment { get; set; }
+        public static Server.Interfaces.Web.Vehicle.IShipment MockWebVehicleShipment { get; set; }
 
-        public static Interfaces.Web.Vehicle.IShipment CreateWebVehicleShipmentObject()
+        public static Server.Interfaces.Web.Vehicle.IShipment CreateWebVehicleShipmentObject()
         {
-            return MockWebVehicleShipment ?? new Web.Vehicle.Shipment();
+            return MockWebVehicleShipment ?? new Web.Vehicle.Shipment(Caller);
         }
         #endregion
     }

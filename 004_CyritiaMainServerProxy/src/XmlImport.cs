@@ -1,4 +1,3 @@
-using Cyritia.Main.Shared;
 using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
@@ -13,9 +12,9 @@ namespace Cyritia.Main.ServerProxy
     {
         private Cyritia.Main.Server.XmlImport ServerReference { get => (Cyritia.Main.Server.XmlImport)UntypedServerReference; }
 
-        public override DatabaseAccess CreateServerReferenceInstance()
+        public override object CreateServerReferenceInstance()
         {
-            return new Server.XmlImport();
+            return new Server.XmlImport(new DatabaseAccess(ConnectionSettings, CyritiaLogger));
         }
 
         public DataSet RunSqlDataset(string sql)

@@ -3,6 +3,10 @@ using Cyritia.Main.Server.Interfaces.Accounting;
 using Cyritia.Main.Model.Accounting;
 using Cyritia.Main.Model;
 using Cyritia.Main.Api.Model.Parameters.Accounting;
+using AccountingRule = Cyritia.Main.Model.Accounting.AccountingRule;
+using InvoiceHeader = Cyritia.Main.Model.Accounting.InvoiceHeader;
+using PriceAccountingType = Cyritia.Main.Model.Accounting.PriceAccountingType;
+using SupplierBill = Cyritia.Main.Model.Accounting.SupplierBill;
 
 namespace Cyritia.Main.ServerProxy.Accounting;
 

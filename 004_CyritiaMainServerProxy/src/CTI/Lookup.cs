@@ -15,7 +15,7 @@ namespace Cyritia.Main.ServerProxy.CTI
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.CTI.Lookup();
+            return new Cyritia.Main.Server.CTI.Lookup(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

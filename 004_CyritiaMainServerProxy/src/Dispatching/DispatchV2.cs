@@ -51,16 +51,16 @@ public class DispatchV2 : IDispatchV2
         return _callerBase.RestCall<Model.Dispatch.WorkingSession>("/DispatchingDispatchV2/GetSingleWorkingSession/", para);
     }
 
-    public ShipmentChange GetSingleShipmentChange(int OFF_Id, int SCA_Id)
+    public Model.Dispatch.ShipmentChange GetSingleShipmentChange(int OFF_Id, int SCA_Id)
     {
         var para = new DispatchV2GetSingleShipmentChangeParameter { OFF_Id = OFF_Id, SCA_Id = SCA_Id };
-        return _callerBase.RestCall<ShipmentChange>("/DispatchingDispatchV2/GetSingleShipmentChange/", para);
+        return _callerBase.RestCall<Model.Dispatch.ShipmentChange>("/DispatchingDispatchV2/GetSingleShipmentChange/", para);
     }
 
-    public FreeTextMessage GetSingleFreeTextMessage(int OFF_Id, int FTM_Id)
+    public Model.Dispatch.FreeTextMessage GetSingleFreeTextMessage(int OFF_Id, int FTM_Id)
     {
         var para = new DispatchV2GetSingleFreeTextMessageParameter { OFF_Id = OFF_Id, FTM_Id = FTM_Id };
-        return _callerBase.RestCall<FreeTextMessage>("/DispatchingDispatchV2/GetSingleFreeTextMessage/", para);
+        return _callerBase.RestCall<Model.Dispatch.FreeTextMessage>("/DispatchingDispatchV2/GetSingleFreeTextMessage/", para);
     }
 
     public Model.Dispatch.Customer GetSingleCustomer(int OFF_Id, int CUS_Id)
@@ -73,10 +73,10 @@ public class DispatchV2 : IDispatchV2
     /// The dates go to the server exactly as given, with no check that dateFrom comes before
     /// dateTo.
     /// </summary>
-    public List<FreeTextMessage> GetFreeTextMessages(int OFF_Id, DateTime dateFrom, DateTime dateTo)
+    public List<Model.Dispatch.FreeTextMessage> GetFreeTextMessages(int OFF_Id, DateTime dateFrom, DateTime dateTo)
     {
         var para = new DispatchV2GetFreeTextMessagesParameter { OFF_Id = OFF_Id, dateFrom = dateFrom, dateTo = dateTo };
-        return _callerBase.RestCall<List<FreeTextMessage>>("/DispatchingDispatchV2/GetFreeTextMessages/", para);
+        return _callerBase.RestCall<List<Model.Dispatch.FreeTextMessage>>("/DispatchingDispatchV2/GetFreeTextMessages/", para);
     }
 
     /// <summary>

@@ -35,10 +35,10 @@ public class DriverWorkingSession : Server.Interfaces.Dispatching.IDriverWorking
         return _callerBase.RestCall<int>("/DispatchingDriverWorkingSession/GetLastUsedVehicle/", para);
     }
 
-    public WorkingSession GetWorkingSession2(int OFF_Id, int WSE_Id)
+    public Model.WorkingSession GetWorkingSession2(int OFF_Id, int WSE_Id)
     {
         var para = new DriverWorkingSessionGetWorkingSession2Parameter { OFF_Id = OFF_Id, WSE_Id = WSE_Id };
-        return _callerBase.RestCall<WorkingSession>("/DispatchingDriverWorkingSession/GetWorkingSession2/", para);
+        return _callerBase.RestCall<Model.WorkingSession>("/DispatchingDriverWorkingSession/GetWorkingSession2/", para);
     }
 
     /// <summary>

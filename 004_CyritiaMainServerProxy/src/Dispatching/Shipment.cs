@@ -15,7 +15,7 @@ namespace Cyritia.Main.ServerProxy.Dispatching
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Dispatching.Shipment();
+            return new Cyritia.Main.Server.Dispatching.Shipment(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

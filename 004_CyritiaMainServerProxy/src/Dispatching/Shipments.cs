@@ -2,7 +2,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Dispatching;
-using Cyritia.Main.Server.Code;
 using System;
 using System.Data;
 using Cyritia.Main.Api.Model.Parameters.Dispatching;

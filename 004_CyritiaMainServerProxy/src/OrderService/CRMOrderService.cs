@@ -28,7 +28,7 @@ namespace Cyritia.Main.ServerProxy.OrderService
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.OrderService.CRMOrderService();
+            return new Server.OrderService.CRMOrderService(ConnectionSettings, CyritiaLogger);
         }
         #endregion
 

@@ -1,7 +1,7 @@
 using Cyritia.Main.Api.Model.Models;
 using Cyritia.Main.Api.Model.Parameters.Orders;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Orders.CollectionFreightCheck;
+using static Cyritia.Main.Model.Orders.CollectionFreightCheck;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.ServerProxy;
 using System;

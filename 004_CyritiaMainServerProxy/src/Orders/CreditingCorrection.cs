@@ -1,7 +1,5 @@
 using Cyritia.Main.Api.Model.Parameters.Orders;
-using Cyritia.Main.Api.Model.Returns;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Utility.Structs;
 using System;
 
 namespace Cyritia.Main.ServerProxy.Orders

@@ -1,8 +1,6 @@
 using Cyritia.Main.Api.Model.Parameters.Orders;
-using Cyritia.Main.Api.Model.Returns;
 using Cyritia.Main.Model.Orders;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Utility.Structs;
 using System;
 
 namespace Cyritia.Main.ServerProxy.Orders

@@ -1,9 +1,7 @@
 using Cyritia.Main.Api.Model.Parameters.Orders;
-using Cyritia.Main.Api.Model.Returns;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Utility.Structs;
 using System.Collections.Generic;
 using System.Data;
 
@@ -55,9 +53,9 @@ namespace Cyritia.Main.ServerProxy.Orders
         /// The result is a list of tuples. Its serialized form must match what the backend returns
         /// for the deserialization to succeed.
         /// </summary>
-        public List<(Model.Order.ObjectSchedule ObjectSchedule, int TRA_Id)> GetAllAutoScheduledOrders(int OFF_Id, NodaTime.LocalTime localTime, NodaTime.LocalDate localDate)
+        public List<(Model.Order.ObjectSchedule objectSchedule, int orderId)> GetAllAutoScheduledOrders(int OFF_Id, NodaTime.LocalTime localTime, NodaTime.LocalDate localDate)
         {
-            return _callerBase.RestCall<List<(Model.Order.ObjectSchedule ObjectSchedule, int TRA_Id)>>("/OrdersObjectSchedule/GetAllAutoScheduledOrders/", new ObjectScheduleGetAllAutoScheduledOrdersParameter { OFF_Id = OFF_Id, localTime = localTime, localDate = localDate });
+            return _callerBase.RestCall<List<(Model.Order.ObjectSchedule objectSchedule, int orderId)>>("/OrdersObjectSchedule/GetAllAutoScheduledOrders/", new ObjectScheduleGetAllAutoScheduledOrdersParameter { OFF_Id = OFF_Id, localTime = localTime, localDate = localDate });
         }
         /// <summary>
         /// Same query as GetAllScheduledOrders, with an extra TRA_Id filter sent to the backend.

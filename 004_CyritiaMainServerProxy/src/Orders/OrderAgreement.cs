@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
+using ShipmentSyncAction = Cyritia.Main.Model.ShipmentSyncAction;
 namespace Cyritia.Main.ServerProxy.Orders
 {
     /// <summary>

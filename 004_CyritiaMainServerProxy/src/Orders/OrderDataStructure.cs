@@ -2,25 +2,17 @@ using Microsoft.Data.SqlClient;
 using NodaTime;
 using Cyritia.Main.Api.Model.Models;
 using Cyritia.Main.Api.Model.Parameters;
-using Cyritia.Main.Api.Model.Parameters.DataAccessibility;
 using Cyritia.Main.Api.Model.Parameters.Orders;
-using Cyritia.Main.Api.Model.Results.Orders;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
+using Lock = Cyritia.Main.Model.Order.Lock;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Attributes;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Procedures.Column;
-using Cyritia.Main.Server.Procedures.Orders;
-using Cyritia.Main.Server.Procedures.Statistics;
-using Cyritia.Main.Utility.MailUtility;
-using Cyritia.Main.Utility.MaxDataSizeUtilities;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using static Cyritia.Main.Api.Model.Parameters.Orders.OrderDataStructureParameters;
 
 namespace Cyritia.Main.ServerProxy.Orders
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using Cyritia.Main.Api.Model.Models;
 using Cyritia.Main.Api.Model.Parameters.Orders;
-using Cyritia.Main.Model.Orders.Search;
+using static Cyritia.Main.Model.Orders.Search;
 using Cyritia.Main.Model;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Server.Interfaces.Orders;

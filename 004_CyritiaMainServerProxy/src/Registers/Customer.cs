@@ -4,7 +4,7 @@ using Cyritia.Main.Model;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.Registers.Customer;
+using static Cyritia.Main.Model.Registers.Customer;
 using NodaTime;
 using Cyritia.Main.Model.Tables;
 

@@ -140,7 +140,7 @@ namespace Cyritia.Main.ServerProxy.Registers
         /// Search for employees on offer for linking; SearchMode picks how SearchText is matched
         /// and ShowInactive widens the result to inactive ones. The result is an untyped DataSet.
         /// </summary>
-        public DataSet GetAllEmployees(int OFF_Id, int SUP_Id, string SearchText, Employee.EmployeeSearchModes SearchMode, bool ShowInactive)
+        public DataSet GetAllEmployees(int OFF_Id, int SUP_Id, string SearchText, Model.Registers.Employees.Employee.EmployeeSearchModes SearchMode, bool ShowInactive)
         {
             SupplierGetAllEmployeesParameter parameter = new SupplierGetAllEmployeesParameter();
             parameter.OFF_Id = OFF_Id;

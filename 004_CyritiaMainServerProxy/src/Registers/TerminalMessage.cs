@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using Cyritia.Main.Shared;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Registers;
 using Cyritia.Main.ServerProxy.Interfaces.Registers;
 using Cyritia.Main.Api.Model.Parameters.Registers;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Api.Model.Models;
 using NodaTime;
@@ -19,7 +17,7 @@ namespace Cyritia.Main.ServerProxy.Registers
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Registers.TerminalMessage();
+            return new Server.Registers.TerminalMessage(ConnectionSettings, CyritiaLogger);
         }
 
         public Model.TerminalMessage GetNew(int OFF_Id)

@@ -1,6 +1,7 @@
 using Cyritia.Main.Api.Model.Models;
 using Cyritia.Main.Api.Model.Parameters.Registers;
 using Cyritia.Main.Model;
+using CyritiaModel = Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;

@@ -2,6 +2,7 @@ using NodaTime;
 using Cyritia.Main.Api.Model.Models;
 using Cyritia.Main.Api.Model.Parameters.Registers;
 using Cyritia.Main.Model;
+using CyritiaModel = Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Utility;
 using System;

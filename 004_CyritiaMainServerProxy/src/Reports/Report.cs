@@ -1,6 +1,6 @@
 using System.Data;
 using Cyritia.Main.Api.Model.Parameters.Reports;
-using Server = Cyritia.Main.Server.Interfaces.Reports;
+using Cyritia.Main.Server.Interfaces.Reports;
 using Cyritia.Main.Model;
 using Cyritia.Main.Api.Model.Models;
 
@@ -10,7 +10,7 @@ namespace Cyritia.Main.ServerProxy.Reports;
 /// Proxy for report templates and their stored layout data; it implements the same editor contract
 /// as the state window groups.
 /// </summary>
-public class Report(ICallerBase callerBase) : IEditorDataAccess, Server.IReport
+public class Report(ICallerBase callerBase) : IEditorDataAccess, IReport
 {
     private readonly ICallerBase _callerBase = callerBase;
 

@@ -1,5 +1,5 @@
 using Cyritia.Main.Api.Model.Parameters.Reports;
-using Server = Cyritia.Main.Server.Interfaces.Reports;
+using Cyritia.Main.Server.Interfaces.Reports;
 using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.ServerProxy.Reports;
@@ -7,7 +7,7 @@ namespace Cyritia.Main.ServerProxy.Reports;
 /// <summary>
 /// Proxy that picks a text report for a customer and message type.
 /// </summary>
-public class TextReport(ICallerBase callerBase) : Server.ITextReport
+public class TextReport(ICallerBase callerBase) : ITextReport
 {
     private readonly ICallerBase _callerBase = callerBase;
 

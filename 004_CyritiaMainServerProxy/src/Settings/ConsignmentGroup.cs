@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using Cyritia.Main.Shared;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Settings;
 using Cyritia.Main.ServerProxy.Interfaces.Settings;
 using Cyritia.Main.Api.Model.Parameters.Settings;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Api.Model.Models;
 using NodaTime;
@@ -19,7 +17,7 @@ namespace Cyritia.Main.ServerProxy.Settings
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Settings.ConsignmentGroup();
+            return new Server.Settings.ConsignmentGroup(ConnectionSettings, CyritiaLogger);
         }
 
         public Model.ConsignmentGroup GetNew(int OFF_Id)

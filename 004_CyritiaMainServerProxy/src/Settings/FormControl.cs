@@ -1,11 +1,9 @@
-using Cyritia.Main.Shared;
 using System.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Settings;
 using Cyritia.Main.ServerProxy.Interfaces.Settings;
 using Cyritia.Main.Api.Model.Parameters.Settings;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Api.Model.Models;
 using NodaTime;
@@ -18,7 +16,7 @@ namespace Cyritia.Main.ServerProxy.Settings
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Settings.FormControl();
+            return new Server.Settings.FormControl(ConnectionSettings, CyritiaLogger);
         }
 
         public DataSet GetAll(int OFF_Id)

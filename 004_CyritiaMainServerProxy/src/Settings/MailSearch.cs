@@ -16,7 +16,7 @@ namespace Cyritia.Main.ServerProxy.Settings {
         /// The from, to, sender, receiver and text filters go to the server unchanged; any handling
         /// of empty strings or the date range happens there.
         /// </summary>
-        public System.Collections.Generic.List<MessageProxyLog> Search(
+        public System.Collections.Generic.List<Model.MessageProxyLog> Search(
             int OFF_Id,
             System.DateTime from,
             System.DateTime to,
@@ -24,7 +24,7 @@ namespace Cyritia.Main.ServerProxy.Settings {
             string MPL_Receiver,
             string contains,
             bool errorsOnly) {
-            return _callerBase.RestCall<System.Collections.Generic.List<MessageProxyLog>>(
+            return _callerBase.RestCall<System.Collections.Generic.List<Model.MessageProxyLog>>(
                 "/SettingsMailSearch/Search/",
                 new MailSearchSearchParameter {
                     OFF_Id = OFF_Id,

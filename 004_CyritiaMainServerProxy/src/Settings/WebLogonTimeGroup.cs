@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Cyritia.Main.Shared;
 using Cyritia.Main.Model;
 using System.Threading.Tasks; using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
@@ -7,7 +6,6 @@ using Cyritia.Main.Server.Settings;
 using Cyritia.Main.ServerProxy.Interfaces.Settings;
 using Cyritia.Main.Api.Model.Parameters.Settings;
 using Cyritia.Main.Api.Model.Models;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using NodaTime;
 
@@ -19,7 +17,7 @@ namespace Cyritia.Main.ServerProxy.Settings
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Settings.WebLogonTimeGroup();
+            return new Server.Settings.WebLogonTimeGroup(ConnectionSettings, CyritiaLogger);
         }
 
         public Model.WebLogonTimeGroup GetNew(int OFF_Id)

@@ -1,12 +1,10 @@
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.AccessControl;
 using System.Data;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.Invoices;
 using System.Net.Http;
 using NodaTime;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Api.Model.Parameters.Economy.Invoices;
-using Cyritia.Main.Utility.Configuration;
 using NodaTime.Serialization.JsonNet;
 using Newtonsoft.Json;
 using Cyritia.Main.Utility;
@@ -33,7 +31,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices
         /// </summary>
         public override Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.Invoices.FrequentOptionsCache();
+            return new Server.Economy.Invoices.FrequentOptionsCache(ConnectionSettings, CyritiaLogger);
         }
 
 		/// <summary>

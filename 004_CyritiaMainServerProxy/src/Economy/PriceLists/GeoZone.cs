@@ -24,7 +24,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.GeoZone();
+            return new Server.Economy.PriceLists.GeoZone(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

@@ -24,7 +24,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.GeoZoneCollection();
+            return new Server.Economy.PriceLists.GeoZoneCollection(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

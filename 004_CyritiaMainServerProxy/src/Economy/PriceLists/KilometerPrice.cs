@@ -23,7 +23,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.KilometerPrice();
+            return new Server.Economy.PriceLists.KilometerPrice(ConnectionSettings, CyritiaLogger);
         }
         #endregion
 

@@ -2,7 +2,6 @@ using System.Data;
 using NodaTime;
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Extensions;
 using Cyritia.Main.Server.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
 
@@ -35,7 +34,7 @@ public class OffTime : CallerBase, IChildK2ServerComponent, IOffTime
     /// </summary>
     public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
     {
-        return new Cyritia.Main.Server.Economy.PriceLists.OffTime();
+        return new Cyritia.Main.Server.Economy.PriceLists.OffTime(ConnectionSettings, CyritiaLogger);
     }
 
     public int ParentId

@@ -2,7 +2,6 @@ using System.Data;
 using NodaTime;
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Extensions;
 using Cyritia.Main.Server.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
 
@@ -29,7 +28,7 @@ public class OffTimeGroup : CallerBase, IChildK2ServerComponent, IOffTimeGroup
     #region IChildK2ServerComponent
     public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
     {
-        return new Cyritia.Main.Server.Economy.PriceLists.OffTimeGroup();
+        return new Cyritia.Main.Server.Economy.PriceLists.OffTimeGroup(ConnectionSettings, CyritiaLogger);
     }
 
     public int ParentId

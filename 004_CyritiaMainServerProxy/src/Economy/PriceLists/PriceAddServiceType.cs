@@ -1,7 +1,6 @@
 using System.Data;
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Extensions;
 using Cyritia.Main.Server.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
 
@@ -29,7 +28,7 @@ public class PriceAddServiceType : CallerBase, IChildK2ServerComponent, IPriceAd
     #region IChildK2ServerComponent
     public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
     {
-        return new Cyritia.Main.Server.Economy.PriceLists.PriceAddServiceType();
+        return new Cyritia.Main.Server.Economy.PriceLists.PriceAddServiceType(ConnectionSettings, CyritiaLogger);
     }
 
     public int ParentId

@@ -33,7 +33,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
         /// </summary>
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.PriceCountableUnit();
+            return new Server.PriceCountableUnit(ConnectionSettings, CyritiaLogger);
         }
 
 

@@ -37,7 +37,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.PriceDiscountForAll();
+            return new Server.PriceDiscountForAll(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

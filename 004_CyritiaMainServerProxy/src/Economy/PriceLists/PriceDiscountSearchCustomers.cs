@@ -39,7 +39,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.PriceDiscountSearchCustomers();
+            return new Server.PriceDiscountSearchCustomers(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.PriceDiscountSearchGroups();
+            return new Server.PriceDiscountSearchGroups(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

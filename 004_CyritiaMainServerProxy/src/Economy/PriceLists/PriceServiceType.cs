@@ -23,7 +23,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 		/// </summary>
 		public override DatabaseAccess CreateServerReferenceInstance()
 		{
-			return	new Server.Economy.PriceLists.PriceServiceType();
+			return	new Server.Economy.PriceLists.PriceServiceType(ConnectionSettings, CyritiaLogger);
 		}
 
 		/// <summary>

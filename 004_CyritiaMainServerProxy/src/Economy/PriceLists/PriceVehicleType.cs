@@ -18,7 +18,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
 		public override DatabaseAccess CreateServerReferenceInstance()
 		{
-			return	new Server.Economy.PriceLists.PriceVehicleType();
+			return	new Server.Economy.PriceLists.PriceVehicleType(ConnectionSettings, CyritiaLogger);
 		}
 
 		/// <summary>

@@ -26,7 +26,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
         /// </summary>
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.PriceZone();
+            return new Server.Economy.PriceLists.PriceZone(ConnectionSettings, CyritiaLogger);
         }
 
         private int _parentId;

@@ -24,7 +24,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
         /// </summary>
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.PriceZoneCollection();
+            return new Server.Economy.PriceLists.PriceZoneCollection(ConnectionSettings, CyritiaLogger);
         }
 
         private int _parentId;

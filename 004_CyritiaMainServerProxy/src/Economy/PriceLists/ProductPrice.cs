@@ -20,7 +20,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.ProductPrice();
+            return new Server.Economy.PriceLists.ProductPrice(ConnectionSettings, CyritiaLogger);
         }
         #endregion
         #region Methods

@@ -29,7 +29,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
         /// </summary>
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.PriceLists.RuralDistrict();
+            return new Cyritia.Main.Server.Economy.PriceLists.RuralDistrict(ConnectionSettings, CyritiaLogger);
         }
 
         #endregion

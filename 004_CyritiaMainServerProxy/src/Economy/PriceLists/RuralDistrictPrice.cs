@@ -18,7 +18,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.PriceLists.RuralDistrictPrice();
+            return new Cyritia.Main.Server.Economy.PriceLists.RuralDistrictPrice(ConnectionSettings, CyritiaLogger);
         }
 
         #endregion

@@ -17,7 +17,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.PriceLists.RuralDistrictWeightPrice();
+            return new Cyritia.Main.Server.Economy.PriceLists.RuralDistrictWeightPrice(ConnectionSettings, CyritiaLogger);
         }
 
         #endregion

@@ -17,7 +17,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.PriceLists.SpecificPrice();
+            return new Cyritia.Main.Server.Economy.PriceLists.SpecificPrice(ConnectionSettings, CyritiaLogger);
         }
 
         #endregion

@@ -20,7 +20,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.PriceLists.Tariff();
+            return new Cyritia.Main.Server.Economy.PriceLists.Tariff(ConnectionSettings, CyritiaLogger);
         }
 
         #endregion

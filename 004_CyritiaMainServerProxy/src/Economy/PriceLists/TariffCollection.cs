@@ -27,7 +27,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.TariffCollection();
+            return new s.TariffCollection(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.WeightKilometerPrice();
+            return new s.WeightKilometerPrice(ConnectionSettings, CyritiaLogger);
         }
 
         public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id)

@@ -1,12 +1,10 @@
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.AccessControl;
 using System.Data;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
 using System.Net.Http;
 using NodaTime;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
-using Cyritia.Main.Utility.Configuration;
 using NodaTime.Serialization.JsonNet;
 using Newtonsoft.Json;
 using Cyritia.Main.Utility;
@@ -33,7 +31,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
         /// </summary>
         public override Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.PriceLists.ZoneProductPrice();
+            return new Server.Economy.PriceLists.ZoneProductPrice(ConnectionSettings, CyritiaLogger);
         }
 
 		/// <summary>

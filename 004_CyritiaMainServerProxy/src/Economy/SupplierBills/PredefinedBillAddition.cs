@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Economy.SupplierBills.PredefinedBillAddition;
+using static Cyritia.Main.Model.Economy.SupplierBills.PredefinedBillAddition;
 using System.Data;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 using Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills;

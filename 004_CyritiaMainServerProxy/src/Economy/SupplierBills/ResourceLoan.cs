@@ -3,7 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan;
+using static Cyritia.Main.Model.Economy.SupplierBills.ResourceLoan;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 using NodaTime;
 using Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills;

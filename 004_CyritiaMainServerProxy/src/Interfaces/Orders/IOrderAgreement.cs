@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
+using ShipmentSyncAction = Cyritia.Main.Model.ShipmentSyncAction;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Orders
 {

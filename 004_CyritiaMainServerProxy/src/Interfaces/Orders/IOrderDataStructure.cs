@@ -5,6 +5,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Delivery = Cyritia.Main.Model.Order.Delivery;
+using Lock = Cyritia.Main.Model.Order.Lock;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Orders
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Orders.Search;
+using static Cyritia.Main.Model.Orders.Search;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Orders {
 	/// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Cyritia.Main.Model.Orders.WrongLocationLog;
+using static Cyritia.Main.Model.Orders.WrongLocationLog;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Orders {
 	/// <summary>

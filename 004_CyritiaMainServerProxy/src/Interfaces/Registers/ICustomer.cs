@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using NodaTime;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Registers.Customer;
+using static Cyritia.Main.Model.Registers.Customer;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Registers {
 	/// <summary>

@@ -1,5 +1,4 @@
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Result;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Settings
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Result;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Settings
 {

@@ -22,8 +22,8 @@ namespace Cyritia.Main.ServerProxy.Interfaces.Settings
 		bool CheckDelete(int OFF_Id, int itemId);
 		bool Delete(int OFF_Id, int itemId);
 		bool SetActive(int OFF_Id, int itemId, bool active);
-		System.Collections.Generic.List<FileStorage> Search(int OFF_Id, bool activeOnly);
-		FileStorage GetSingle(int OFF_Id, int FST_Id);
-		void Save(FileStorage mod);
+		System.Collections.Generic.List<Model.FileStorage> Search(int OFF_Id, bool activeOnly);
+		Model.FileStorage GetSingle(int OFF_Id, int FST_Id);
+		void Save(Model.FileStorage mod);
 	}
 }

@@ -1,11 +1,9 @@
-using Cyritia.Main.Shared;
 using System.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Orders.Routes;
 using Cyritia.Main.ServerProxy.Interfaces.Orders.Routes;
 using Cyritia.Main.Api.Model.Parameters.Orders.Routes;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using NodaTime;
 
@@ -17,7 +15,7 @@ namespace Cyritia.Main.ServerProxy.Orders.Routes
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Orders.Routes.Route();
+            return new Server.Orders.Routes.Route(ConnectionSettings, CyritiaLogger);
         }
 
         public DataSet GetAllForExcelExportLineHaul(int OFF_Id)

@@ -1,10 +1,8 @@
-using Cyritia.Main.Shared;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Orders.Routes;
 using Cyritia.Main.ServerProxy.Interfaces.Orders.Routes;
 using Cyritia.Main.Api.Model.Parameters.Orders.Routes;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using NodaTime;
 
@@ -16,7 +14,7 @@ namespace Cyritia.Main.ServerProxy.Orders.Routes
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Orders.Routes.RouteGroup();
+            return new Server.Orders.Routes.RouteGroup(ConnectionSettings, CyritiaLogger);
         }
     }
 }

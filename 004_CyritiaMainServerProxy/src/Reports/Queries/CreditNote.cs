@@ -1,5 +1,5 @@
 using Cyritia.Main.Api.Model.Parameters.Reports.Queries;
-using Server = Cyritia.Main.Server.Interfaces.Reports.Queries;
+using Cyritia.Main.Server.Interfaces.Reports.Queries;
 using Cyritia.Main.Model.ReportData.SupplierBills;
 
 namespace Cyritia.Main.ServerProxy.Reports.Queries;
@@ -7,7 +7,7 @@ namespace Cyritia.Main.ServerProxy.Reports.Queries;
 /// <summary>
 /// Proxy for the data behind a printed credit note.
 /// </summary>
-public class CreditNote(ICallerBase callerBase) : Server.ICreditNote
+public class CreditNote(ICallerBase callerBase) : ICreditNote
 {
     private readonly ICallerBase _callerBase = callerBase;
 

@@ -1,5 +1,5 @@
 using Cyritia.Main.Api.Model.Parameters.Reports.Queries;
-using Server = Cyritia.Main.Server.Interfaces.Reports.Queries;
+using Cyritia.Main.Server.Interfaces.Reports.Queries;
 using Cyritia.Main.Model.DriverSummary;
 
 namespace Cyritia.Main.ServerProxy.Reports.Queries;
@@ -8,7 +8,7 @@ namespace Cyritia.Main.ServerProxy.Reports.Queries;
 /// Proxy for driver and vehicle summaries. Each comes in two variants, one built from working
 /// sessions and one from orders, over the same date range.
 /// </summary>
-public class DriverSummary(ICallerBase callerBase) : Server.IDriverSummary
+public class DriverSummary(ICallerBase callerBase) : IDriverSummary
 {
     private readonly ICallerBase _callerBase = callerBase;
 

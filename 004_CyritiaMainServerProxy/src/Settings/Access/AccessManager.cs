@@ -1,6 +1,6 @@
 using System.Data;
 using Cyritia.Main.Api.Model.Parameters.Settings.Access;
-using Server = Cyritia.Main.Server.Interfaces.Settings.Access;
+using Cyritia.Main.Server.Interfaces.Settings.Access;
 
 namespace Cyritia.Main.ServerProxy.Settings.Access;
 
@@ -8,7 +8,7 @@ namespace Cyritia.Main.ServerProxy.Settings.Access;
 /// Proxy for listing and removing users and groups; the results come back as untyped DataSets, so
 /// column names are fixed by the server.
 /// </summary>
-public class AccessManager(ICallerBase callerBase) : Server.IAccessManager
+public class AccessManager(ICallerBase callerBase) : IAccessManager
 {
     private readonly ICallerBase _callerBase = callerBase;
 

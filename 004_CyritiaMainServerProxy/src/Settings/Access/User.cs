@@ -1,7 +1,7 @@
 using System.Data;
 using Cyritia.Main.Model.Settings.AccessManager;
 using Cyritia.Main.Api.Model.Parameters.Settings.Access;
-using Server = Cyritia.Main.Server.Interfaces.Settings.Access;
+using Cyritia.Main.Server.Interfaces.Settings.Access;
 
 namespace Cyritia.Main.ServerProxy.Settings.Access;
 
@@ -9,7 +9,7 @@ namespace Cyritia.Main.ServerProxy.Settings.Access;
 /// Proxy for user accounts, permissions and history. Several calls take a second user id that is
 /// sent to the server to record who made the change.
 /// </summary>
-public class User(ICallerBase callerBase) : Server.IUser
+public class User(ICallerBase callerBase) : IUser
 {
     private readonly ICallerBase _callerBase = callerBase;
 

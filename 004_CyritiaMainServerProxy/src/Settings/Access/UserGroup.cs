@@ -1,14 +1,14 @@
 using System.Data;
 using Cyritia.Main.Model.Settings.AccessManager;
 using Cyritia.Main.Api.Model.Parameters.Settings.Access;
-using Server = Cyritia.Main.Server.Interfaces.Settings.Access;
+using Cyritia.Main.Server.Interfaces.Settings.Access;
 
 namespace Cyritia.Main.ServerProxy.Settings.Access;
 
 /// <summary>
 /// Proxy for user groups; unlike User, single groups come back as a DataSet rather than a model.
 /// </summary>
-public class UserGroup(ICallerBase callerBase) : Server.IUserGroup
+public class UserGroup(ICallerBase callerBase) : IUserGroup
 {
     private readonly ICallerBase _callerBase = callerBase;
 

@@ -1,5 +1,5 @@
 using Cyritia.Main.Api.Model.Parameters.Settings.AddressImport;
-using Server = Cyritia.Main.Server.Interfaces.Settings.AddressImport;
+using Cyritia.Main.Server.Interfaces.Settings.AddressImport;
 using Cyritia.Main.Model;
 
 namespace Cyritia.Main.ServerProxy.Settings.AddressImport;
@@ -8,7 +8,7 @@ namespace Cyritia.Main.ServerProxy.Settings.AddressImport;
 /// Proxy for the address importer; every call is a separate request, so a failure partway through
 /// an import leaves the earlier calls in effect.
 /// </summary>
-public class Importer(ICallerBase callerBase) : Server.IImporter
+public class Importer(ICallerBase callerBase) : IImporter
 {
     private readonly ICallerBase _callerBase = callerBase;
 

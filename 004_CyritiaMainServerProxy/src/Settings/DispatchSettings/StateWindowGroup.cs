@@ -1,7 +1,8 @@
 using Cyritia.Main.Api.Model.Parameters.Settings.DispatchSettings;
-using Server = Cyritia.Main.Server.Interfaces.Settings.DispatchSettings;
+using Cyritia.Main.Server.Interfaces.Settings.DispatchSettings;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Settings.DispatchSettings;
+using StateWindowWindowColumn = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowColumn;
 
 namespace Cyritia.Main.ServerProxy.Settings.DispatchSettings;
 
@@ -10,7 +11,7 @@ namespace Cyritia.Main.ServerProxy.Settings.DispatchSettings;
 /// a fixed route and returns whatever the server sends back. The route strings and parameter
 /// property names must match the server, because nothing here checks them at compile time.
 /// </summary>
-public class StateWindowGroup(ICallerBase callerBase) : IEditorDataAccess, Server.IStateWindowGroup
+public class StateWindowGroup(ICallerBase callerBase) : IEditorDataAccess, IStateWindowGroup
 {
     private readonly ICallerBase _callerBase = callerBase;
 

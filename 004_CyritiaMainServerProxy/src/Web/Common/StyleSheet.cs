@@ -1,11 +1,9 @@
-using Cyritia.Main.Shared;
 using System.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Web.Common;
 using Cyritia.Main.ServerProxy.Interfaces.Web.Common;
 using Cyritia.Main.Api.Model.Parameters.Web.Common;
-using Enums = Cyritia.Main.Api.Model.Enums;
 using Cyritia.Main.Api.Model.Parameters;
 using NodaTime;
 
@@ -17,7 +15,7 @@ namespace Cyritia.Main.ServerProxy.Web.Common
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Web.Common.StyleSheet();
+            return new Server.Web.Common.StyleSheet(ConnectionSettings, CyritiaLogger);
         }
 
         public DataSet GetStyleSheetByWSS(int OFF_Id, int WSS_Id)

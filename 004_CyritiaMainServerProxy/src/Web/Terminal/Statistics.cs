@@ -2,7 +2,7 @@ using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Server.Interfaces.Web.Terminal;
 using Cyritia.Main.Api.Model.Parameters.Web.Terminal;
 using System.Data;
-using Cyritia.Main.Model.Web.Terminal.Statistics;
+using static Cyritia.Main.Model.Web.Terminal.Statistics;
 
 namespace Cyritia.Main.ServerProxy.Web.Terminal
 {

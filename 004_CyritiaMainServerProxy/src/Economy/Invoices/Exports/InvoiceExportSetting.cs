@@ -16,7 +16,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices.Exports
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.Invoices.Exports.InvoiceExportSetting();
+            return new Cyritia.Main.Server.Economy.Invoices.Exports.InvoiceExportSetting(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

@@ -23,7 +23,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices.InvoiceAdminFees
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees.InvoiceAdminFee();
+            return new Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees.InvoiceAdminFee(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

@@ -1,12 +1,10 @@
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.AccessControl;
 using System.Data;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.Invoices.InvoiceTemplates;
 using System.Net.Http;
 using NodaTime;
 using Cyritia.Main.Api.Model.Parameters;
 using Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceTemplates;
-using Cyritia.Main.Utility.Configuration;
 using NodaTime.Serialization.JsonNet;
 using Newtonsoft.Json;
 using Cyritia.Main.Utility;
@@ -34,7 +32,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices.InvoiceTemplates
         /// </summary>
         public override Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Server.Economy.Invoices.InvoiceTemplates.InvoiceTemplate();
+            return new Server.Economy.Invoices.InvoiceTemplates.InvoiceTemplate(ConnectionSettings, CyritiaLogger);
         }
 
         private int _parentId;

@@ -28,7 +28,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices.InvoiceTemplates
 
         public override DatabaseAccess CreateServerReferenceInstance()
         {
-            return new Cyritia.Main.Server.Economy.Invoices.InvoiceTemplates.InvoiceTemplateScheme();
+            return new Cyritia.Main.Server.Economy.Invoices.InvoiceTemplates.InvoiceTemplateScheme(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

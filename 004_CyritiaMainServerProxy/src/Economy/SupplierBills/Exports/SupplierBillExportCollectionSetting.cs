@@ -4,7 +4,6 @@ using Cyritia.Main.Server.Interfaces.Economy.SupplierBills.Exports;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.Statistics;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 

@@ -4,7 +4,6 @@ using Cyritia.Main.Server.Interfaces.Economy.SupplierBills.Exports;
 using System;
 using System.Collections.Generic;
 using System.Data;
-using Cyritia.Main.Model.Structures;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Settings.DispatchSettings;
+using StateWindowWindowColumn = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowColumn;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Settings.DispatchSettings

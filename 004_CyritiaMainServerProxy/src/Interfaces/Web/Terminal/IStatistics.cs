@@ -1,6 +1,6 @@
 using System;
 using System.Data;
-using Cyritia.Main.Model.Web.Terminal.Statistics;
+using static Cyritia.Main.Model.Web.Terminal.Statistics;
 
 namespace Cyritia.Main.ServerProxy.Interfaces.Web.Terminal
 {
