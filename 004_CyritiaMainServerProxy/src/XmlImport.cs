@@ -25,7 +25,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportRunSqlDatasetParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportRunSqlDatasetParameter
                 {
                     sql = sql,
                 };
@@ -41,7 +41,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportRunSqlScalarParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportRunSqlScalarParameter
                 {
                     sql = sql,
                 };
@@ -57,7 +57,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportRunSqlNoResultParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportRunSqlNoResultParameter
                 {
                     sql = sql,
                 };
@@ -73,7 +73,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportGetOfficeDefaultParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportGetOfficeDefaultParameter
                 {
                     OFF_Id = OFF_Id,
                     columnName = columnName,
@@ -90,7 +90,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportBulkInsertParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportBulkInsertParameter
                 {
                     path = path,
                     table = table,

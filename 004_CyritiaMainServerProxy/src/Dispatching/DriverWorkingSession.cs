@@ -47,7 +47,7 @@ public class DriverWorkingSession : Server.Interfaces.Dispatching.IDriverWorking
     public void SaveWorkingSessionBreaks(List<WorkingSessionBreak> workingSessionBreaks)
     {
         var para = new DriverWorkingSessionSaveWorkingSessionBreaksParameter { workingSessionBreaks = workingSessionBreaks };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/DispatchingDriverWorkingSession/SaveWorkingSessionBreaks/", para);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/DispatchingDriverWorkingSession/SaveWorkingSessionBreaks/", para);
     }
 
     /// <summary>

@@ -26,7 +26,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.ProductGroup GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.ProductGroup>("/EconomyProductGroup/GetNew/", new Api.Model.Parameters.Economy.ProductGroupGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.ProductGroup>("/EconomyProductGroup/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         /// <summary>
@@ -35,24 +35,24 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.ProductGroup> SetDefault(int OFF_Id, int PRG_Id)
         {
-            return _callerBase.RestCall<List<Model.ProductGroup>>("/EconomyProductGroup/SetDefault/", new Api.Model.Parameters.Economy.ProductGroupSetDefaultParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
+            return _callerBase.RestCall<List<Model.ProductGroup>>("/EconomyProductGroup/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupSetDefaultParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
         }
 
         public bool SetActive(int OFF_Id, int PRG_Id, bool PRG_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyProductGroup/SetActive/", new Api.Model.Parameters.Economy.ProductGroupSetActiveParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id, PRG_Active = PRG_Active });
+            return _callerBase.RestCall<bool>("/EconomyProductGroup/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupSetActiveParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id, PRG_Active = PRG_Active });
         }
         /// <summary>
         /// Asks the server whether Delete would be allowed, without deleting anything.
         /// </summary>
         public bool CheckDelete(int OFF_Id, int PRG_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyProductGroup/CheckDelete/", new Api.Model.Parameters.Economy.ProductGroupCheckDeleteParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
+            return _callerBase.RestCall<bool>("/EconomyProductGroup/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupCheckDeleteParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
         }
 
         public bool Delete(int OFF_Id, int PRG_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyProductGroup/Delete/", new Api.Model.Parameters.Economy.ProductGroupDeleteParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
+            return _callerBase.RestCall<bool>("/EconomyProductGroup/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupDeleteParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyProductGroup/ChangeOrderAlpha/", new Api.Model.Parameters.Economy.ProductGroupChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyProductGroup/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
 
         /// <summary>
@@ -69,17 +69,17 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrder(int OFF_Id, int PRG_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyProductGroup/ChangeOrder/", new Api.Model.Parameters.Economy.ProductGroupChangeOrderParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyProductGroup/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupChangeOrderParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id, Up = Up });
         }
 
         public List<Model.ProductGroup> Search(int OFF_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.ProductGroup>>("/EconomyProductGroup/Search/", new Api.Model.Parameters.Economy.ProductGroupSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.ProductGroup>>("/EconomyProductGroup/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
         }
 
         public Model.ProductGroup GetSingle(int OFF_Id, int PRG_Id)
         {
-            return _callerBase.RestCall<Model.ProductGroup>("/EconomyProductGroup/GetSingle/", new Api.Model.Parameters.Economy.ProductGroupGetSingleParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
+            return _callerBase.RestCall<Model.ProductGroup>("/EconomyProductGroup/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupGetSingleParameter() { OFF_Id = OFF_Id, PRG_Id = PRG_Id });
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void Save(Model.ProductGroup mod)
         {
-            _callerBase.RestCall<NoResult>("/EconomyProductGroup/Save/", new Api.Model.Parameters.Economy.ProductGroupSaveParameter() { mod = mod });
+            _callerBase.RestCall<NoResult>("/EconomyProductGroup/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.ProductGroupSaveParameter() { mod = mod });
         }
 
 

@@ -84,7 +84,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 		/// </summary>
 		public void Save(Model.SalesLedgerExportTransform mod)
 		{
-			_callerBase.RestCall<Api.Model.Models.NoResult>("/EconomySalesLedgerExport/Save/", new SalesLedgerExportSaveParameter() { mod = mod }, null);
+			_callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomySalesLedgerExport/Save/", new SalesLedgerExportSaveParameter() { mod = mod }, null);
 		}
 	}
 }

@@ -76,7 +76,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 		/// </summary>
 		public void Save(Model.Tariff mod)
 		{
-			_callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyTariff/Save/", new TariffSaveParameter() { mod = mod }, null);
+			_callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyTariff/Save/", new TariffSaveParameter() { mod = mod }, null);
 		}
 	}
 }

@@ -69,7 +69,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 		/// </summary>
 		public void Save(Model.TariffCollection mod)
 		{
-			_callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyTariffCollection/Save/", new TariffCollectionSaveParameter() { mod = mod }, null);
+			_callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyTariffCollection/Save/", new TariffCollectionSaveParameter() { mod = mod }, null);
 		}
 	}
 }

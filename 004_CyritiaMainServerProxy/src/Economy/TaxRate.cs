@@ -88,7 +88,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 		/// </summary>
 		public void Save(Model.TaxRate mod)
 		{
-			_callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyTaxRate/Save/", new TaxRateSaveParameter() { mod = mod }, null);
+			_callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyTaxRate/Save/", new TaxRateSaveParameter() { mod = mod }, null);
 		}
 	}
 }

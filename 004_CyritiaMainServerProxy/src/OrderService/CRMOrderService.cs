@@ -53,7 +53,7 @@ namespace Cyritia.Main.ServerProxy.OrderService
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.OrderService.CRMOrderServiceGetCustomersParameter parameters = new Api.Model.Parameters.OrderService.CRMOrderServiceGetCustomersParameter();
+            Cyritia.Main.Api.Model.Parameters.OrderService.CRMOrderServiceGetCustomersParameter parameters = new Cyritia.Main.Api.Model.Parameters.OrderService.CRMOrderServiceGetCustomersParameter();
             parameters.OFF_Id = OFF_Id;
 
             // Call Rest Service
@@ -80,7 +80,7 @@ namespace Cyritia.Main.ServerProxy.OrderService
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.OrderService.CRMOrderServiceCheckAccessParameter parameters = new Api.Model.Parameters.OrderService.CRMOrderServiceCheckAccessParameter();
+            Cyritia.Main.Api.Model.Parameters.OrderService.CRMOrderServiceCheckAccessParameter parameters = new Cyritia.Main.Api.Model.Parameters.OrderService.CRMOrderServiceCheckAccessParameter();
             // On the remote path the credentials travel inside the request body, so they are only
             // as protected as the transport RestCall uses.
             parameters.OFF_Id = OFF_Id;
@@ -111,7 +111,7 @@ namespace Cyritia.Main.ServerProxy.OrderService
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.OrderService.CRMOrderServiceGetSalesParameter parameters = new Api.Model.Parameters.OrderService.CRMOrderServiceGetSalesParameter();
+            Cyritia.Main.Api.Model.Parameters.OrderService.CRMOrderServiceGetSalesParameter parameters = new Cyritia.Main.Api.Model.Parameters.OrderService.CRMOrderServiceGetSalesParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.dateFrom = dateFrom;
             parameters.dateTo = dateTo;

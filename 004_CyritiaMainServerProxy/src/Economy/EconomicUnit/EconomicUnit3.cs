@@ -87,6 +87,6 @@ public class EconomicUnit3 : IEditorDataAccess, IEconomicUnit, Server.Interfaces
     public void Save(Model.EconomicUnit mod)
     {
         var para = new EconomicUnit3SaveParameter { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyEconomicUnitEconomicUnit3/Save/", para);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyEconomicUnitEconomicUnit3/Save/", para);
     }
 }

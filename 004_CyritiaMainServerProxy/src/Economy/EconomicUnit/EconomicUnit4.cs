@@ -85,6 +85,6 @@ public class EconomicUnit4 : IEditorDataAccess, IEconomicUnit, Server.Interfaces
     public void Save(Model.EconomicUnit mod)
     {
         var para = new EconomicUnit4SaveParameter { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyEconomicUnitEconomicUnit4/Save/", para);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyEconomicUnitEconomicUnit4/Save/", para);
     }
 }

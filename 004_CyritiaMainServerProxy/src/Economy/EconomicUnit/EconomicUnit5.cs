@@ -85,6 +85,6 @@ public class EconomicUnit5 : IEditorDataAccess, IEconomicUnit, Server.Interfaces
     public void Save(Model.EconomicUnit mod)
     {
         var para = new EconomicUnit5SaveParameter { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyEconomicUnitEconomicUnit5/Save/", para);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyEconomicUnitEconomicUnit5/Save/", para);
     }
 }

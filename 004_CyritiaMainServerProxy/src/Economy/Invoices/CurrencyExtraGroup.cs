@@ -94,6 +94,6 @@ public class CurrencyExtraGroup : IEditorDataAccess, ICurrencyExtraGroup
     public void Save(Model.CurrencyExtraGroup mod)
     {
         CurrencyExtraGroupSaveParameter currencyExtraGroupSaveParameter = new() { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyInvoicesCurrencyExtraGroup/Save/", currencyExtraGroupSaveParameter);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyInvoicesCurrencyExtraGroup/Save/", currencyExtraGroupSaveParameter);
     }
 }

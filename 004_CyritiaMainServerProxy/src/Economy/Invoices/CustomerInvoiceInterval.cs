@@ -97,6 +97,6 @@ public class CustomerInvoiceInterval : IEditorDataAccess, ICustomerInvoiceInterv
     public void Save(Model.CustomerInvoiceInterval mod)
     {
         CustomerInvoiceIntervalSaveParameter customerInvoiceIntervalSaveParameter = new() { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyInvoicesCustomerInvoiceInterval/Save/", customerInvoiceIntervalSaveParameter);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyInvoicesCustomerInvoiceInterval/Save/", customerInvoiceIntervalSaveParameter);
     }
 }

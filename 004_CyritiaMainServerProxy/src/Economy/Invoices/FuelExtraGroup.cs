@@ -90,6 +90,6 @@ public class FuelExtraGroup : IEditorDataAccess, IFuelExtraGroup
     public void Save(Model.FuelExtraGroup mod)
     {
         FuelExtraGroupSaveParameter fuelExtraGroupSaveParameter = new() { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyInvoicesFuelExtraGroup/Save/", fuelExtraGroupSaveParameter);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyInvoicesFuelExtraGroup/Save/", fuelExtraGroupSaveParameter);
     }
 }

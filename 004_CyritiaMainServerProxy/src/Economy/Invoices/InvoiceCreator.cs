@@ -16,7 +16,7 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
     /// fromDate is nullable while UntilDate is not, so a range can be open at its start but must
     /// always have an end.
     /// </summary>
-    public List<int> GetReferencePricingUnitInvoiceCustomers(int OFF_Id, int RPT_Id, LocalDate? fromDate, LocalDate UntilDate, int REG_Id) => callerBase.RestCall<List<int>>("/EconomyInvoicesInvoiceCreator/GetReferencePricingUnitInvoiceCustomers/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetReferencePricingUnitInvoiceCustomersParameter
+    public List<int> GetReferencePricingUnitInvoiceCustomers(int OFF_Id, int RPT_Id, LocalDate? fromDate, LocalDate UntilDate, int REG_Id) => callerBase.RestCall<List<int>>("/EconomyInvoicesInvoiceCreator/GetReferencePricingUnitInvoiceCustomers/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetReferencePricingUnitInvoiceCustomersParameter
     {
         OFF_Id = OFF_Id,
         RPT_Id = RPT_Id,
@@ -25,7 +25,7 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
         REG_Id = REG_Id
     });
 
-    public List<int> GetPotentialKickBackInvoices(int OFF_Id, int INP_Id) => callerBase.RestCall<List<int>>("/EconomyInvoicesInvoiceCreator/GetPotentialKickBackInvoices/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetPotentialKickBackInvoicesParameter
+    public List<int> GetPotentialKickBackInvoices(int OFF_Id, int INP_Id) => callerBase.RestCall<List<int>>("/EconomyInvoicesInvoiceCreator/GetPotentialKickBackInvoices/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetPotentialKickBackInvoicesParameter
     {
         OFF_Id = OFF_Id,
         INP_Id = INP_Id
@@ -35,7 +35,7 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
     /// Returns the server's view of the new period. The from-date may be null, which leaves the
     /// period open at its start.
     /// </summary>
-    public InvoicePeriodInfo CreateInvoicePeriod(int OFF_Id, int USR_Id, int IPT_Id, int REG_Id, LocalDate? INP_InvoiceFromDate, LocalDate INP_InvoiceUntilDate) => callerBase.RestCall<InvoicePeriodInfo>("/EconomyInvoicesInvoiceCreator/CreateInvoicePeriod/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorCreateInvoicePeriodParameter
+    public InvoicePeriodInfo CreateInvoicePeriod(int OFF_Id, int USR_Id, int IPT_Id, int REG_Id, LocalDate? INP_InvoiceFromDate, LocalDate INP_InvoiceUntilDate) => callerBase.RestCall<InvoicePeriodInfo>("/EconomyInvoicesInvoiceCreator/CreateInvoicePeriod/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorCreateInvoicePeriodParameter
     {
         OFF_Id = OFF_Id,
         USR_Id = USR_Id,
@@ -49,7 +49,7 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
     /// Every argument is sent, including the single ids (CPR_Id, DEL_Id) alongside their list forms
     /// (CPR_Ids, DEL_Ids). Which of these the server uses is decided there, not in this proxy.
     /// </summary>
-    public int CreateInvoice(int OFF_Id, int CUS_Id, int INP_Id, int USR_Id, int INH_Id_Referer, int RPT_Id, LocalDate INH_InvoiceDate, LocalDate INH_ValueDate, LocalDate INH_AccountingDate, string INH_Text, int ApplyFee, bool DirectInvoiceOnly, bool ConstructionOnly, bool InvoiceCorrection, int INH_Id, int INT_Id, int CPR_Id, int DEL_Id, int REG_Id, List<int> CPR_Ids, List<int> PST_Ids, List<int> DEL_Ids) => callerBase.RestCall<int>("/EconomyInvoicesInvoiceCreator/CreateInvoice/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorCreateInvoiceParameter
+    public int CreateInvoice(int OFF_Id, int CUS_Id, int INP_Id, int USR_Id, int INH_Id_Referer, int RPT_Id, LocalDate INH_InvoiceDate, LocalDate INH_ValueDate, LocalDate INH_AccountingDate, string INH_Text, int ApplyFee, bool DirectInvoiceOnly, bool ConstructionOnly, bool InvoiceCorrection, int INH_Id, int INT_Id, int CPR_Id, int DEL_Id, int REG_Id, List<int> CPR_Ids, List<int> PST_Ids, List<int> DEL_Ids) => callerBase.RestCall<int>("/EconomyInvoicesInvoiceCreator/CreateInvoice/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorCreateInvoiceParameter
     {
         OFF_Id = OFF_Id,
         CUS_Id = CUS_Id,
@@ -75,19 +75,19 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
         DEL_Ids = DEL_Ids
     });
 
-    public int SetDeliveryDirectInvoice(int OFF_Id, int DEL_Id) => callerBase.RestCall<int>("/EconomyInvoicesInvoiceCreator/SetDeliveryDirectInvoice/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorSetDeliveryDirectInvoiceParameter
+    public int SetDeliveryDirectInvoice(int OFF_Id, int DEL_Id) => callerBase.RestCall<int>("/EconomyInvoicesInvoiceCreator/SetDeliveryDirectInvoice/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorSetDeliveryDirectInvoiceParameter
     {
         OFF_Id = OFF_Id,
         DEL_Id = DEL_Id
     });
 
-    public List<InvoicePeriodInfo> GetOpenInvoiceAndKickbackPeriods(int OFF_Id, int REG_Id) => callerBase.RestCall<List<InvoicePeriodInfo>>("/EconomyInvoicesInvoiceCreator/GetOpenInvoiceAndKickbackPeriods/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetOpenInvoiceAndKickbackPeriodsParameter
+    public List<InvoicePeriodInfo> GetOpenInvoiceAndKickbackPeriods(int OFF_Id, int REG_Id) => callerBase.RestCall<List<InvoicePeriodInfo>>("/EconomyInvoicesInvoiceCreator/GetOpenInvoiceAndKickbackPeriods/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetOpenInvoiceAndKickbackPeriodsParameter
     {
         OFF_Id = OFF_Id,
         REG_Id = REG_Id
     });
 
-    public InvoicePeriodInfo GetOpenInvoicePeriod(int OFF_Id, int REG_Id) => callerBase.RestCall<InvoicePeriodInfo>("/EconomyInvoicesInvoiceCreator/GetOpenInvoicePeriod/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetOpenInvoicePeriodParameter
+    public InvoicePeriodInfo GetOpenInvoicePeriod(int OFF_Id, int REG_Id) => callerBase.RestCall<InvoicePeriodInfo>("/EconomyInvoicesInvoiceCreator/GetOpenInvoicePeriod/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetOpenInvoicePeriodParameter
     {
         OFF_Id = OFF_Id,
         REG_Id = REG_Id
@@ -97,7 +97,7 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
     /// Takes only the office id, so whatever it clears applies office-wide rather than to a single
     /// delivery.
     /// </summary>
-    public bool ClearDeliveryDirectInvoice(int OFF_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceCreator/ClearDeliveryDirectInvoice/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorClearDeliveryDirectInvoiceParameter
+    public bool ClearDeliveryDirectInvoice(int OFF_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceCreator/ClearDeliveryDirectInvoice/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorClearDeliveryDirectInvoiceParameter
     {
         OFF_Id = OFF_Id
     });
@@ -106,7 +106,7 @@ public class InvoiceCreator(ICallerBase callerBase) : IInvoiceCreator
     /// The route and method name end in "3". Keep the name unchanged, since the server maps the
     /// call by this exact path string.
     /// </summary>
-    public List<InvoiceCandidateDelivery> GetInvoiceCustomers3(int OFF_Id, LocalDate? InvoiceFromDate, LocalDate InvoiceUntilDate, int REG_Id, bool WithDirectExpenseOnly) => callerBase.RestCall<List<InvoiceCandidateDelivery>>("/EconomyInvoicesInvoiceCreator/GetInvoiceCustomers3/", new Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetInvoiceCustomers3Parameter
+    public List<InvoiceCandidateDelivery> GetInvoiceCustomers3(int OFF_Id, LocalDate? InvoiceFromDate, LocalDate InvoiceUntilDate, int REG_Id, bool WithDirectExpenseOnly) => callerBase.RestCall<List<InvoiceCandidateDelivery>>("/EconomyInvoicesInvoiceCreator/GetInvoiceCustomers3/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceCreatorGetInvoiceCustomers3Parameter
     {
         OFF_Id = OFF_Id,
         InvoiceFromDate = InvoiceFromDate,

@@ -13,19 +13,19 @@ public class InvoiceInformation(ICallerBase callerBase) : IInvoiceInformation
     /// Both arguments are passed straight through. The office id scopes the lookup of the invoice
     /// INH_Id.
     /// </summary>
-    public DataSet GetCorrectionInvoices(int OFF_Id, int INH_Id) => callerBase.RestCall<DataSet>("/EconomyInvoicesInvoiceInformation/GetCorrectionInvoices/", new Api.Model.Parameters.Economy.Invoices.InvoiceInformationGetCorrectionInvoicesParameter
+    public DataSet GetCorrectionInvoices(int OFF_Id, int INH_Id) => callerBase.RestCall<DataSet>("/EconomyInvoicesInvoiceInformation/GetCorrectionInvoices/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceInformationGetCorrectionInvoicesParameter
     {
         OFF_Id = OFF_Id,
         INH_Id = INH_Id
     });
 
-    public DataSet GetInvoiceReminders(int OFF_Id, int INH_Id) => callerBase.RestCall<DataSet>("/EconomyInvoicesInvoiceInformation/GetInvoiceReminders/", new Api.Model.Parameters.Economy.Invoices.InvoiceInformationGetInvoiceRemindersParameter
+    public DataSet GetInvoiceReminders(int OFF_Id, int INH_Id) => callerBase.RestCall<DataSet>("/EconomyInvoicesInvoiceInformation/GetInvoiceReminders/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceInformationGetInvoiceRemindersParameter
     {
         OFF_Id = OFF_Id,
         INH_Id = INH_Id
     });
 
-    public DataSet GetInvoiceInformation(int OFF_Id, int INH_Id) => callerBase.RestCall<DataSet>("/EconomyInvoicesInvoiceInformation/GetInvoiceInformation/", new Api.Model.Parameters.Economy.Invoices.InvoiceInformationGetInvoiceInformationParameter
+    public DataSet GetInvoiceInformation(int OFF_Id, int INH_Id) => callerBase.RestCall<DataSet>("/EconomyInvoicesInvoiceInformation/GetInvoiceInformation/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceInformationGetInvoiceInformationParameter
     {
         OFF_Id = OFF_Id,
         INH_Id = INH_Id

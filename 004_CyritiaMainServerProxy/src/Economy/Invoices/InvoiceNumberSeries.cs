@@ -10,7 +10,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices;
 public class InvoiceNumberSeries(ICallerBase callerBase) : IEditorDataAccess, IInvoiceNumberSeries
 {
 
-    public Model.InvoiceNumberSeries GetNew(int OFF_Id) => callerBase.RestCall<Model.InvoiceNumberSeries>("/EconomyInvoicesInvoiceNumberSeries/GetNew/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesGetNewParameter
+    public Model.InvoiceNumberSeries GetNew(int OFF_Id) => callerBase.RestCall<Model.InvoiceNumberSeries>("/EconomyInvoicesInvoiceNumberSeries/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesGetNewParameter
     {
         OFF_Id = OFF_Id
     });
@@ -19,20 +19,20 @@ public class InvoiceNumberSeries(ICallerBase callerBase) : IEditorDataAccess, II
     /// Deactivating is a separate path from Delete. It is reached through SetActive with INS_Active
     /// set to false.
     /// </summary>
-    public bool SetActive(int OFF_Id, int INS_Id, bool INS_Active) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/SetActive/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesSetActiveParameter
+    public bool SetActive(int OFF_Id, int INS_Id, bool INS_Active) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesSetActiveParameter
     {
         OFF_Id = OFF_Id,
         INS_Id = INS_Id,
         INS_Active = INS_Active
     });
 
-    public bool CheckDelete(int OFF_Id, int INS_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/CheckDelete/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesCheckDeleteParameter
+    public bool CheckDelete(int OFF_Id, int INS_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesCheckDeleteParameter
     {
         OFF_Id = OFF_Id,
         INS_Id = INS_Id
     });
 
-    public bool Delete(int OFF_Id, int INS_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/Delete/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesDeleteParameter
+    public bool Delete(int OFF_Id, int INS_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesDeleteParameter
     {
         OFF_Id = OFF_Id,
         INS_Id = INS_Id
@@ -41,7 +41,7 @@ public class InvoiceNumberSeries(ICallerBase callerBase) : IEditorDataAccess, II
     /// <summary>
     /// Reorders the whole office's list alphabetically. falling selects descending order.
     /// </summary>
-    public bool ChangeOrderAlpha(int OFF_Id, bool falling) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/ChangeOrderAlpha/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesChangeOrderAlphaParameter
+    public bool ChangeOrderAlpha(int OFF_Id, bool falling) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesChangeOrderAlphaParameter
     {
         OFF_Id = OFF_Id,
         falling = falling
@@ -50,20 +50,20 @@ public class InvoiceNumberSeries(ICallerBase callerBase) : IEditorDataAccess, II
     /// <summary>
     /// Moves one series a single step. Up selects the direction.
     /// </summary>
-    public bool ChangeOrder(int OFF_Id, int INS_Id, bool Up) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/ChangeOrder/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesChangeOrderParameter
+    public bool ChangeOrder(int OFF_Id, int INS_Id, bool Up) => callerBase.RestCall<bool>("/EconomyInvoicesInvoiceNumberSeries/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesChangeOrderParameter
     {
         OFF_Id = OFF_Id,
         INS_Id = INS_Id,
         Up = Up
     });
 
-    public List<Model.InvoiceNumberSeries> Search(int OFF_Id, bool activeOnly) => callerBase.RestCall<List<Model.InvoiceNumberSeries>>("/EconomyInvoicesInvoiceNumberSeries/Search/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesSearchParameter
+    public List<Model.InvoiceNumberSeries> Search(int OFF_Id, bool activeOnly) => callerBase.RestCall<List<Model.InvoiceNumberSeries>>("/EconomyInvoicesInvoiceNumberSeries/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesSearchParameter
     {
         OFF_Id = OFF_Id,
         activeOnly = activeOnly
     });
 
-    public Model.InvoiceNumberSeries GetSingle(int OFF_Id, int INS_Id) => callerBase.RestCall<Model.InvoiceNumberSeries>("/EconomyInvoicesInvoiceNumberSeries/GetSingle/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesGetSingleParameter
+    public Model.InvoiceNumberSeries GetSingle(int OFF_Id, int INS_Id) => callerBase.RestCall<Model.InvoiceNumberSeries>("/EconomyInvoicesInvoiceNumberSeries/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesGetSingleParameter
     {
         OFF_Id = OFF_Id,
         INS_Id = INS_Id
@@ -73,7 +73,7 @@ public class InvoiceNumberSeries(ICallerBase callerBase) : IEditorDataAccess, II
     /// The whole model goes in mod. The server decides from its contents whether this creates or
     /// updates the series.
     /// </summary>
-    public void Save(Model.InvoiceNumberSeries mod) => callerBase.RestCall<NoResult>("/EconomyInvoicesInvoiceNumberSeries/Save/", new Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesSaveParameter
+    public void Save(Model.InvoiceNumberSeries mod) => callerBase.RestCall<NoResult>("/EconomyInvoicesInvoiceNumberSeries/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoiceNumberSeriesSaveParameter
     {
         mod = mod
     });

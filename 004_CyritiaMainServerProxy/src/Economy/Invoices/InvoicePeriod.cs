@@ -10,7 +10,7 @@ namespace Cyritia.Main.ServerProxy.Economy.Invoices;
 /// </summary>
 public class InvoicePeriod(ICallerBase callerBase) : IInvoicePeriod
 {
-    public List<Model.InvoiceHeader> GetPeriodInvoices(int OFF_Id, int INP_Id) => callerBase.RestCall<List<Model.InvoiceHeader>>("/EconomyInvoicesInvoicePeriod/GetPeriodInvoices/", new Api.Model.Parameters.Economy.Invoices.InvoicePeriodGetPeriodInvoicesParameter
+    public List<Model.InvoiceHeader> GetPeriodInvoices(int OFF_Id, int INP_Id) => callerBase.RestCall<List<Model.InvoiceHeader>>("/EconomyInvoicesInvoicePeriod/GetPeriodInvoices/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoicePeriodGetPeriodInvoicesParameter
     {
         OFF_Id = OFF_Id,
         INP_Id = INP_Id
@@ -20,7 +20,7 @@ public class InvoicePeriod(ICallerBase callerBase) : IInvoicePeriod
     /// Returns IEnumerable rather than List. LatestOnly is forwarded, so the server decides which
     /// periods count as latest.
     /// </summary>
-    public IEnumerable<Model.InvoicePeriod> Search(int OFF_Id, int REG_Id, int IPT_Id, bool LatestOnly) => callerBase.RestCall<IEnumerable<Model.InvoicePeriod>>("/EconomyInvoicesInvoicePeriod/Search/", new Api.Model.Parameters.Economy.Invoices.InvoicePeriodSearchParameter
+    public IEnumerable<Model.InvoicePeriod> Search(int OFF_Id, int REG_Id, int IPT_Id, bool LatestOnly) => callerBase.RestCall<IEnumerable<Model.InvoicePeriod>>("/EconomyInvoicesInvoicePeriod/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoicePeriodSearchParameter
     {
         OFF_Id = OFF_Id,
         REG_Id = REG_Id,
@@ -32,7 +32,7 @@ public class InvoicePeriod(ICallerBase callerBase) : IInvoicePeriod
     /// Removes only the period's accounting data, as the route name says. The bool result comes
     /// from the server unchecked.
     /// </summary>
-    public bool DeleteInvoicePeriodAccountingData(int OFF_Id, int INP_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoicePeriod/DeleteInvoicePeriodAccountingData/", new Api.Model.Parameters.Economy.Invoices.InvoicePeriodDeleteInvoicePeriodAccountingDataParameter
+    public bool DeleteInvoicePeriodAccountingData(int OFF_Id, int INP_Id) => callerBase.RestCall<bool>("/EconomyInvoicesInvoicePeriod/DeleteInvoicePeriodAccountingData/", new Cyritia.Main.Api.Model.Parameters.Economy.Invoices.InvoicePeriodDeleteInvoicePeriodAccountingDataParameter
     {
         OFF_Id = OFF_Id,
         INP_Id = INP_Id

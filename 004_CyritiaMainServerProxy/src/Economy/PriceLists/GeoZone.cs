@@ -73,7 +73,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneSetNameParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneSetNameParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSetNameParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSetNameParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZO_Name = GZO_Name;
@@ -102,7 +102,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllSingleParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllSingleParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllSingleParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllSingleParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.ParentId_Transport = ParentId;
@@ -127,7 +127,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneGetSingleParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneGetSingleParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetSingleParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetSingleParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.ParentId_Transport = ParentId;
@@ -152,7 +152,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZoneDirectionCodesParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZoneDirectionCodesParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZoneDirectionCodesParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZoneDirectionCodesParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.ParentId_Transport = ParentId;
 
@@ -180,7 +180,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveGeoZoneZipCodeParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveGeoZoneZipCodeParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveGeoZoneZipCodeParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveGeoZoneZipCodeParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZO_GZC_Id = GZO_GZC_Id;
@@ -213,7 +213,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSaveParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZO_GZC_Id = GZO_GZC_Id;
@@ -248,7 +248,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCheckDeleteParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCheckDeleteParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCheckDeleteParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCheckDeleteParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.ParentId_Transport = ParentId;
@@ -273,7 +273,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.ParentId_Transport = ParentId;
@@ -302,7 +302,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderAlphaParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderAlphaParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderAlphaParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderAlphaParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -331,7 +331,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.Up = Up;
@@ -357,7 +357,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneSetActiveParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneSetActiveParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSetActiveParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSetActiveParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZO_Active = GZO_Active;
@@ -383,7 +383,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneSetDefaultParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneSetDefaultParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSetDefaultParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneSetDefaultParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.ParentId_Transport = ParentId;
@@ -412,7 +412,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZC_Id_To = GZC_Id_To;
@@ -438,7 +438,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneGetOwnedZipcodesParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneGetOwnedZipcodesParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetOwnedZipcodesParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetOwnedZipcodesParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.ParentId_Transport = ParentId;
@@ -467,7 +467,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZipCodesParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZipCodesParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZipCodesParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllZipCodesParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZC_Id = GZC_Id;
@@ -496,7 +496,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneGetAllParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -525,7 +525,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyRootParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyRootParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyRootParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCopyRootParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id_From = GZC_Id_From;
             parameters.GZC_Id_To = GZC_Id_To;
@@ -555,7 +555,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderDragParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderDragParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderDragParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneChangeOrderDragParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id_Move = GZO_Id_Move;
             parameters.GZO_Id_Target = GZO_Id_Target;
@@ -585,7 +585,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteGeoZoneZipCodeParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteGeoZoneZipCodeParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteGeoZoneZipCodeParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneDeleteGeoZoneZipCodeParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZZ_Id = GZZ_Id;
             parameters.ParentId_Transport = ParentId;

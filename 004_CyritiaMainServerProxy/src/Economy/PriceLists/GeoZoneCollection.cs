@@ -72,7 +72,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetNameParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetNameParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetNameParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetNameParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.GZC_Name = GZC_Name;
@@ -99,7 +99,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllSingleParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllSingleParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllSingleParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllSingleParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -124,7 +124,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetSingleParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetSingleParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetSingleParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetSingleParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -154,7 +154,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZonesForImportMatchingParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZonesForImportMatchingParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZonesForImportMatchingParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZonesForImportMatchingParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -179,7 +179,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZoneExportDataParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZoneExportDataParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZoneExportDataParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetZoneExportDataParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -208,7 +208,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveGeoZoneForImportParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveGeoZoneForImportParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveGeoZoneForImportParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveGeoZoneForImportParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZC_Id = GZC_Id;
@@ -239,7 +239,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveImportedGeoZoneZipCodeParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveImportedGeoZoneZipCodeParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveImportedGeoZoneZipCodeParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveImportedGeoZoneZipCodeParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZO_Id = GZO_Id;
             parameters.GZC_Id = GZC_Id;
@@ -272,7 +272,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByNameParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByNameParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByNameParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByNameParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.COU_Name = COU_Name;
             parameters.ParentId_Transport = ParentId;
@@ -300,7 +300,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByCodeParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByCodeParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByCodeParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetCountryByCodeParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.COU_Code = COU_Code;
             parameters.ParentId_Transport = ParentId;
@@ -329,7 +329,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSaveParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.SEL_Id = SEL_Id;
@@ -360,7 +360,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCheckDeleteParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCheckDeleteParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCheckDeleteParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCheckDeleteParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -385,7 +385,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionDeleteParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionDeleteParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionDeleteParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionDeleteParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -414,7 +414,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderAlphaParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderAlphaParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderAlphaParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderAlphaParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.ItemId = ItemId;
             parameters.ParentId_Transport = ParentId;
@@ -439,7 +439,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.Up = Up;
@@ -465,7 +465,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetActiveParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetActiveParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetActiveParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetActiveParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.GZC_Active = GZC_Active;
@@ -491,7 +491,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetDefaultParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetDefaultParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetDefaultParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionSetDefaultParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.ParentId_Transport = ParentId;
@@ -520,7 +520,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id = GZC_Id;
             parameters.SEL_Id_To = SEL_Id_To;
@@ -546,7 +546,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionGetAllParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.SEL_Id = SEL_Id;
             parameters.ParentId_Transport = ParentId;
@@ -574,7 +574,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyRootParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyRootParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyRootParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionCopyRootParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.SEL_Id_From = SEL_Id_From;
             parameters.SEL_Id_To = SEL_Id_To;
@@ -604,7 +604,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderDragParameter parameters = new Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderDragParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderDragParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.GeoZoneCollectionChangeOrderDragParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.GZC_Id_Move = GZC_Id_Move;
             parameters.GZC_Id_Target = GZC_Id_Target;

@@ -46,7 +46,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.KilometerPriceGetPricesParameter parameters = new Api.Model.Parameters.Economy.PriceLists.KilometerPriceGetPricesParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.KilometerPriceGetPricesParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.KilometerPriceGetPricesParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.PCC_Id = PCC_Id;
 
@@ -75,7 +75,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.KilometerPriceSaveParameter parameters = new Api.Model.Parameters.Economy.PriceLists.KilometerPriceSaveParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.KilometerPriceSaveParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.KilometerPriceSaveParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.PCC_Id = PCC_Id;
             parameters.PVT_Id = PVT_Id;
@@ -105,7 +105,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
             #region *** Remote ***
 
             // Building Parameter class
-            Api.Model.Parameters.Economy.PriceLists.KilometerPriceCheckIfPriceCollectionIsUnconnectedParameter parameters = new Api.Model.Parameters.Economy.PriceLists.KilometerPriceCheckIfPriceCollectionIsUnconnectedParameter();
+            Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.KilometerPriceCheckIfPriceCollectionIsUnconnectedParameter parameters = new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.KilometerPriceCheckIfPriceCollectionIsUnconnectedParameter();
             parameters.OFF_Id = OFF_Id;
             parameters.PCC_Id = PCC_Id;
 

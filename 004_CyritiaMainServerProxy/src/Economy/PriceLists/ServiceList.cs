@@ -105,6 +105,6 @@ public class ServiceList : IEditorDataAccess, IServiceList
     public void Save(Model.ServiceList mod)
     {
         ServiceListSaveParameter serviceListSaveParameter = new() { mod = mod };
-        _callerBase.RestCall<Api.Model.Models.NoResult>("/EconomyPriceListsServiceList/Save/", serviceListSaveParameter);
+        _callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomyPriceListsServiceList/Save/", serviceListSaveParameter);
     }
 }

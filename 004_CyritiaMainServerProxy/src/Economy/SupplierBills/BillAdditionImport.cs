@@ -44,7 +44,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
 		/// </summary>
 		public void Save(Model.BillAdditionImport mod)
 		{
-			_callerBase.RestCall<Api.Model.Models.NoResult>("/EconomySupplierBillsBillAdditionImport/Save/", new BillAdditionImportSaveParameter() { mod = mod }, null);
+			_callerBase.RestCall<Cyritia.Main.Api.Model.Models.NoResult>("/EconomySupplierBillsBillAdditionImport/Save/", new BillAdditionImportSaveParameter() { mod = mod }, null);
 		}
 		public Boolean ChangeOrderAlpha(Int32 OFF_Id, Boolean falling)
 		{

@@ -43,7 +43,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
             // interpreted here.
             return _callerBase.RestCall<int>(
                 $"{EndPointUrl}CreateBillPeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillCreateBillPeriodParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id, REG_Id = REG_Id, USR_Id = USR_Id, SII_Id = SII_Id, SBP_EndDate = SBP_EndDate }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillCreateBillPeriodParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id, REG_Id = REG_Id, USR_Id = USR_Id, SII_Id = SII_Id, SBP_EndDate = SBP_EndDate }, null);
         }
 
         /// <summary>
@@ -54,21 +54,21 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ClosePeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillClosePeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, ASC_Id = ASC_Id, USR_Id = USR_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillClosePeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, ASC_Id = ASC_Id, USR_Id = USR_Id }, null);
         }
 
         public bool ClosePeriodAfterAccounting(int OFF_Id, int SBP_Id, int USR_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ClosePeriodAfterAccounting/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillClosePeriodAfterAccountingParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, USR_Id = USR_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillClosePeriodAfterAccountingParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, USR_Id = USR_Id }, null);
         }
 
         public bool CheckOpenPeriod(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}CheckOpenPeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillCheckOpenPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillCheckOpenPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         /// <summary>
@@ -79,21 +79,21 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}OpenPeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillOpenPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, USR_Id = USR_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillOpenPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, USR_Id = USR_Id }, null);
         }
 
         public bool DeleteBill(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}DeleteBill/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillDeleteBillParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillDeleteBillParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         public bool DeletePeriod(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}DeletePeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillDeletePeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillDeletePeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}DeleteBillsFromPeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillDeleteBillsFromPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillDeleteBillsFromPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}SearchBills/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillSearchBillsParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, searchMode = searchMode, keyWord = keyWord, dateFrom = dateFrom, dateTo = dateTo }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillSearchBillsParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, searchMode = searchMode, keyWord = keyWord, dateFrom = dateFrom, dateTo = dateTo }, null);
         }
 
         /// <summary>
@@ -128,28 +128,28 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<List<Model.SupplierBill>>(
                 $"{EndPointUrl}GetSupplierBills/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSupplierBillsParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, searchMode = searchMode, keyWord = keyWord, dateFrom = dateFrom, dateTo = dateTo }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSupplierBillsParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, searchMode = searchMode, keyWord = keyWord, dateFrom = dateFrom, dateTo = dateTo }, null);
         }
 
         public DataSet GetBillData(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetBillData/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillDataParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillDataParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         public DataSet GetBills(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetBills/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillsParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillsParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         public DataSet GetPeriodData(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetPeriodData/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodDataParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodDataParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         /// <summary>
@@ -160,21 +160,21 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}GetLaterPeriodExists/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetLaterPeriodExistsParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetLaterPeriodExistsParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         public bool GetLaterBillPeriodExists(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}GetLaterBillPeriodExists/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetLaterBillPeriodExistsParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetLaterBillPeriodExistsParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         public DataSet GetPeriodSummary(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetPeriodSummary/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodSummaryParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodSummaryParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         /// <summary>
@@ -185,28 +185,28 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}GetPeriodClosed/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodClosedParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodClosedParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         public bool GetBillPeriodClosed(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}GetBillPeriodClosed/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillPeriodClosedParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillPeriodClosedParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         public DataSet GetSubcontractorsForBilling(int OFF_Id, int REG_Id, int SII_Id, LocalDate EndDate)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetSubcontractorsForBilling/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSubcontractorsForBillingParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, SII_Id = SII_Id, EndDate = EndDate }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSubcontractorsForBillingParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, SII_Id = SII_Id, EndDate = EndDate }, null);
         }
 
         public DataSet GetSuppliersForBilling(int OFF_Id, int REG_Id, int SII_Id, LocalDate EndDate)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetSuppliersForBilling/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSuppliersForBillingParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, SII_Id = SII_Id, EndDate = EndDate }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSuppliersForBillingParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id, SII_Id = SII_Id, EndDate = EndDate }, null);
         }
 
         /// <summary>
@@ -217,7 +217,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}CreateSupplierBill/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillCreateSupplierBillParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, REG_Id = REG_Id, USR_Id = USR_Id, SUP_Id = SUP_Id, SBI_Id = SBI_Id, SBI_BillDate = SBI_BillDate, SBI_MaturityDate = SBI_MaturityDate }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillCreateSupplierBillParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, REG_Id = REG_Id, USR_Id = USR_Id, SUP_Id = SUP_Id, SBI_Id = SBI_Id, SBI_BillDate = SBI_BillDate, SBI_MaturityDate = SBI_MaturityDate }, null);
         }
 
         /// <summary>
@@ -228,35 +228,35 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}CreateSubcontractorBill/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillCreateSubcontractorBillParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, REG_Id = REG_Id, USR_Id = USR_Id, SCO_Id = SCO_Id, SBI_Id = SBI_Id, SBI_BillDate = SBI_BillDate, SBI_MaturityDate = SBI_MaturityDate }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillCreateSubcontractorBillParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, REG_Id = REG_Id, USR_Id = USR_Id, SCO_Id = SCO_Id, SBI_Id = SBI_Id, SBI_BillDate = SBI_BillDate, SBI_MaturityDate = SBI_MaturityDate }, null);
         }
 
         public DataSet PrepareForRecalculation(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}PrepareForRecalculation/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPrepareForRecalculationParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPrepareForRecalculationParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         public DataSet GetBillForExport(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetBillForExport/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillForExportParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillForExportParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         public DataSet GetAllBills(int OFF_Id, int REG_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetAllBills/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetAllBillsParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetAllBillsParameter() { OFF_Id = OFF_Id, REG_Id = REG_Id }, null);
         }
 
         public DataSet GetBillSpecific(int OFF_Id, int BillNumber)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetBillSpecific/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillSpecificParameter() { OFF_Id = OFF_Id, BillNumber = BillNumber }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetBillSpecificParameter() { OFF_Id = OFF_Id, BillNumber = BillNumber }, null);
         }
 
         /// <summary>
@@ -267,35 +267,35 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}PerformCreditUnitArchiving/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPerformCreditUnitArchivingParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, REG_Id = REG_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPerformCreditUnitArchivingParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, REG_Id = REG_Id }, null);
         }
 
         public DataSet GetPeriodArchivedCreditUnits(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetPeriodArchivedCreditUnits/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodArchivedCreditUnitsParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetPeriodArchivedCreditUnitsParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         public bool UndoCreditUnitArchiving(int OFF_Id, int SBP_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}UndoCreditUnitArchiving/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillUndoCreditUnitArchivingParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillUndoCreditUnitArchivingParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         public bool UndoCreditUnitArchivingExtended(int OFF_Id, int SBP_Id, int SCO_Id, int EMP_Id, int VHC_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}UndoCreditUnitArchivingExtended/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillUndoCreditUnitArchivingExtendedParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, SCO_Id = SCO_Id, EMP_Id = EMP_Id, VHC_Id = VHC_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillUndoCreditUnitArchivingExtendedParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id, SCO_Id = SCO_Id, EMP_Id = EMP_Id, VHC_Id = VHC_Id }, null);
         }
 
         public int GetLatestBillArchivedUnitsCount(int OFF_Id)
         {
             return _callerBase.RestCall<int>(
                 $"{EndPointUrl}GetLatestBillArchivedUnitsCount/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetLatestBillArchivedUnitsCountParameter() { OFF_Id = OFF_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetLatestBillArchivedUnitsCountParameter() { OFF_Id = OFF_Id }, null);
         }
 
         /// <summary>
@@ -306,14 +306,14 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<int>(
                 $"{EndPointUrl}GetRegionForPeriod/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetRegionForPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetRegionForPeriodParameter() { OFF_Id = OFF_Id, SBP_Id = SBP_Id }, null);
         }
 
         public int GetRegionForSupplierBill(int OFF_Id, int SBI_Id)
         {
             return _callerBase.RestCall<int>(
                 $"{EndPointUrl}GetRegionForSupplierBill/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetRegionForSupplierBillParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetRegionForSupplierBillParameter() { OFF_Id = OFF_Id, SBI_Id = SBI_Id }, null);
         }
 
         /// <summary>
@@ -324,7 +324,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<List<Model.SupplierBillPeriod>>(
                 $"{EndPointUrl}GetSupplierBillPeriods/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSupplierBillPeriodsParameter() { OFF_Id = OFF_Id, LatestOnly = LatestOnly, REG_Id = REG_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillGetSupplierBillPeriodsParameter() { OFF_Id = OFF_Id, LatestOnly = LatestOnly, REG_Id = REG_Id }, null);
         }
     }
 }

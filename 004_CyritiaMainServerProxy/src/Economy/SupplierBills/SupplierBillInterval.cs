@@ -28,21 +28,21 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<Model.SupplierBillInterval>(
                 $"{EndPointUrl}GetSingle/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalGetSingleParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalGetSingleParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
         }
 
         public List<Model.SupplierBillInterval> Search(int OFF_Id, bool ActiveOnly)
         {
             return _callerBase.RestCall<List<Model.SupplierBillInterval>>(
                 $"{EndPointUrl}Search/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSearchParameter() { OFF_Id = OFF_Id, ActiveOnly = ActiveOnly }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSearchParameter() { OFF_Id = OFF_Id, ActiveOnly = ActiveOnly }, null);
         }
 
         public Model.SupplierBillInterval GetNew(int OFF_Id)
         {
             return _callerBase.RestCall<Model.SupplierBillInterval>(
                 $"{EndPointUrl}GetNew/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalGetNewParameter() { OFF_Id = OFF_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalGetNewParameter() { OFF_Id = OFF_Id }, null);
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             _callerBase.RestCall<NoResult>(
                 $"{EndPointUrl}Save/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSaveParameter() { mod = mod }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSaveParameter() { mod = mod }, null);
         }
 
         /// <summary>
@@ -64,28 +64,28 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}CheckDelete/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalCheckDeleteParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalCheckDeleteParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
         }
 
         public bool Delete(int OFF_Id, int SII_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}Delete/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalDeleteParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalDeleteParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
         }
 
         public bool SetActive(int OFF_Id, int SII_Id, bool SII_Active)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}SetActive/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSetActiveParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id, SII_Active = SII_Active }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSetActiveParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id, SII_Active = SII_Active }, null);
         }
 
         public bool SetDefault(int OFF_Id, int SII_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}SetDefault/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSetDefaultParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalSetDefaultParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id }, null);
         }
 
         /// <summary>
@@ -96,14 +96,14 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ChangeOrder/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalChangeOrderParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id, Up = Up }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalChangeOrderParameter() { OFF_Id = OFF_Id, SII_Id = SII_Id, Up = Up }, null);
         }
 
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ChangeOrderAlpha/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillIntervalChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling }, null);
         }
     }
 }

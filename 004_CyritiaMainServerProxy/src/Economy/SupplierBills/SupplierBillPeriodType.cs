@@ -30,21 +30,21 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<List<Model.SupplierBillPeriodType>>(
                 $"{EndPointUrl}Search/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeSearchParameter() { OFF_Id = OFF_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeSearchParameter() { OFF_Id = OFF_Id }, null);
         }
 
         public Model.SupplierBillPeriodType GetNew(int OFF_Id)
         {
             return _callerBase.RestCall<Model.SupplierBillPeriodType>(
                 $"{EndPointUrl}GetNew/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeGetNewParameter() { OFF_Id = OFF_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeGetNewParameter() { OFF_Id = OFF_Id }, null);
         }
 
         public Model.SupplierBillPeriodType GetSingle(int OFF_Id, int SPT_Id)
         {
             return _callerBase.RestCall<Model.SupplierBillPeriodType>(
                 $"{EndPointUrl}GetSingle/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeGetSingleParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeGetSingleParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id }, null);
         }
 
         /// <summary>
@@ -55,28 +55,28 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             _callerBase.RestCall<NoResult>(
                 $"{EndPointUrl}Save/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeSaveParameter() { mod = mod }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeSaveParameter() { mod = mod }, null);
         }
 
         public bool CheckDelete(int OFF_Id, int SPT_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}CheckDelete/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeCheckDeleteParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeCheckDeleteParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id }, null);
         }
 
         public bool Delete(int OFF_Id, int SPT_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}Delete/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeDeleteParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeDeleteParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id }, null);
         }
 
         public bool SetActive(int OFF_Id, int SPT_Id, bool SPT_Active)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}SetActive/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeSetActiveParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id, SPT_Active = SPT_Active }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeSetActiveParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id, SPT_Active = SPT_Active }, null);
         }
 
         /// <summary>
@@ -87,14 +87,14 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ChangeOrder/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeChangeOrderParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id, Up = Up }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeChangeOrderParameter() { OFF_Id = OFF_Id, SPT_Id = SPT_Id, Up = Up }, null);
         }
 
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ChangeOrderAlpha/",
-                new Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.SupplierBillPeriodTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling }, null);
         }
     }
 }

@@ -29,21 +29,21 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             return _callerBase.RestCall<Model.SupplierBillExport>(
                 $"{EndPointUrl}GetSingle/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetSingleParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetSingleParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
         }
 
         public Model.SupplierBillExport GetNew(int OFF_Id)
         {
             return _callerBase.RestCall<Model.SupplierBillExport>(
                 $"{EndPointUrl}GetNew/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetNewParameter() { OFF_Id = OFF_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetNewParameter() { OFF_Id = OFF_Id }, null);
         }
 
         public List<Model.SupplierBillExport> Search(int OFF_Id, bool ActiveOnly)
         {
             return _callerBase.RestCall<List<Model.SupplierBillExport>>(
                 $"{EndPointUrl}Search/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSearchParameter() { OFF_Id = OFF_Id, ActiveOnly = ActiveOnly }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSearchParameter() { OFF_Id = OFF_Id, ActiveOnly = ActiveOnly }, null);
         }
 
         /// <summary>
@@ -53,28 +53,28 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             _callerBase.RestCall<NoResult>(
                 $"{EndPointUrl}Save/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSaveParameter() { mod = mod }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSaveParameter() { mod = mod }, null);
         }
 
         public bool CheckDelete(int OFF_Id, int SES_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}CheckDelete/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportCheckDeleteParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportCheckDeleteParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
         }
 
         public bool Delete(int OFF_Id, int SES_Id)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}Delete/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportDeleteParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportDeleteParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
         }
 
         public bool SetActive(int OFF_Id, int SES_Id, bool SES_Active)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}SetActive/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSetActiveParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id, SES_Active = SES_Active }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSetActiveParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id, SES_Active = SES_Active }, null);
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetAll/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetAllParameter() { OFF_Id = OFF_Id, ActiveOnly = ActiveOnly }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetAllParameter() { OFF_Id = OFF_Id, ActiveOnly = ActiveOnly }, null);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             return _callerBase.RestCall<DataSet>(
                 $"{EndPointUrl}GetAllSingle/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetAllSingleParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetAllSingleParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
         }
 
         /// <summary>
@@ -106,14 +106,14 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ChangeOrder/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportChangeOrderParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id, Up = Up }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportChangeOrderParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id, Up = Up }, null);
         }
 
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             return _callerBase.RestCall<bool>(
                 $"{EndPointUrl}ChangeOrderAlpha/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling }, null);
         }
 
         /// <summary>
@@ -123,7 +123,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             return _callerBase.RestCall<List<SupplierBillExportCode>>(
                 $"{EndPointUrl}GetAllCodes/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetAllCodesParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportGetAllCodesParameter() { OFF_Id = OFF_Id, SES_Id = SES_Id }, null);
         }
 
         /// <summary>
@@ -134,7 +134,7 @@ namespace Cyritia.Main.ServerProxy.Economy.SupplierBills.Exports
         {
             return _callerBase.RestCall<int>(
                 $"{EndPointUrl}SaveCodes/",
-                new Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSaveCodesParameter() { mod = mod }, null);
+                new Cyritia.Main.Api.Model.Parameters.Economy.SupplierBills.Exports.SupplierBillExportSaveCodesParameter() { mod = mod }, null);
         }
     }
 }
