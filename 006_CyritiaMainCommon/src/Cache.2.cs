@@ -43,7 +43,7 @@ namespace Cyritia.Main.Common
 					// not used.
 					CurrencyRates.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceCollection:
+				case RefreshDataMessage.DataTypes.PriceCollections:
 					PriceCollections.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete);
 					PriceCollectionCalculations.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete);
 					PriceListServiceLists.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete);
@@ -53,12 +53,12 @@ namespace Cyritia.Main.Common
 					PriceCollectionServiceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, fdm.XXX_Id, fdm.Delete, true);
 					PriceListServiceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, fdm.XXX_Id, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.RuralDistrict:
+				case RefreshDataMessage.DataTypes.RuralDistrics:
 					// The whole AddressZones cache is cleared, no matter which office or record
 					// changed. A rural district change can affect any zone lookup.
 					AddressZones.ClearCache();
 					break;
-				case RefreshDataMessage.DataTypes.RuralDistrictZipCode:
+				case RefreshDataMessage.DataTypes.RuralDistrictZipCodes:
 					// This has the same effect as a rural district change, because zip code
 					// membership also feeds the address zones.
 					AddressZones.ClearCache();
@@ -86,22 +86,22 @@ namespace Cyritia.Main.Common
 					// earlier would change which row, if any, supplies OSE_FOS_Id.
 					OrderSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.PriceMode:
+				case RefreshDataMessage.DataTypes.PriceModes:
 					PriceModes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ResourceCreditingUnitType:
+				case RefreshDataMessage.DataTypes.ResourceCreditingUnitTypes:
 					ResourceCreditingUnitTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ResourceCreditingStatus:
+				case RefreshDataMessage.DataTypes.ResourceCreditingStatuses:
 					ResourceCreditingStatuses.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceType:
+				case RefreshDataMessage.DataTypes.PriceTypes:
 					PriceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PricePriceType:
+				case RefreshDataMessage.DataTypes.PricePriceTypes:
 					PricePriceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceExpenseType:
+				case RefreshDataMessage.DataTypes.PriceExpenseTypes:
 					PriceExpenseTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.CustomerOpeningHours:
@@ -112,16 +112,16 @@ namespace Cyritia.Main.Common
 					// caches above take it in the third.
 					CompactCustomers.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.Office:
+				case RefreshDataMessage.DataTypes.Offices:
 					Offices.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					// Office reports are marked for the whole office with no id, because the
 					// office itself changed.
 					OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceCountableUnit:
+				case RefreshDataMessage.DataTypes.PriceCountableUnits:
 					PriceCountableUnits.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.DeliveryStatusInformation:
+				case RefreshDataMessage.DataTypes.DeliveryStatusInformations:
 					// Status information is marked with false in place of fdm.Delete, so a delete
 					// is treated as a change. The next-status rules are then marked for the whole
 					// office with no specific id.
@@ -137,23 +137,23 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.OfficeReportDocument:
 					OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.VehicleDeliveryOption:
+				case RefreshDataMessage.DataTypes.VehicleDeliveryOptions:
 					VehicleDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					VehicleCapacities.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.SubcontractorDeliveryOption:
+				case RefreshDataMessage.DataTypes.SubcontractorDeliveryOptions:
 					SubcontractorDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.AddressFormatElement:
 					AddressFormatElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AddressFormat:
+				case RefreshDataMessage.DataTypes.AddressFormats:
 					AddressFormats.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AddressCountry:
+				case RefreshDataMessage.DataTypes.AddressCountries:
 					AddressCountries.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.Route:
+				case RefreshDataMessage.DataTypes.Routes:
 					RouteRouteGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					RouteServiceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					RouteStatusRules.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
@@ -162,16 +162,16 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.AutoTrailRule:
 					AutoTrailRules.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PackageColumnControl:
+				case RefreshDataMessage.DataTypes.PackageColumnControls:
 					PackageColumnControls.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete);
 					// Both package column control caches are marked, with the same id in the same
 					// slot.
 					PackageColumnControlsOLD.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.OrderCheckAutoConsolidationColumnControlSetting:
+				case RefreshDataMessage.DataTypes.OrderCheckAutoConsolidationColumnControlSettings:
 					OrderCheckAutoConsolidationColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ContainerType:
+				case RefreshDataMessage.DataTypes.ContainerTypes:
 					ContainerTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.PodColumnControlSetting:
@@ -181,13 +181,13 @@ namespace Cyritia.Main.Common
 					PodEditorSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					PodEditorColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PodEditorColumnControl:
+				case RefreshDataMessage.DataTypes.PodEditorColumnControls:
 					PodEditorColumnControls.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.DangerousGoodsColumnControlSetting:
 					DangerousGoodsColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.NotificationType:
+				case RefreshDataMessage.DataTypes.NotificationTypes:
 					NotificationTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.PriceCollectionMember:
@@ -210,7 +210,7 @@ namespace Cyritia.Main.Common
 					// when a material site changes.
 					MaterialSitePriceCollectionCalculations.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.TimeFailureReason:
+				case RefreshDataMessage.DataTypes.TimeFailureReasons:
 					TimeFailureReasons.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.FuelExtraRate:
@@ -219,14 +219,14 @@ namespace Cyritia.Main.Common
 					// message's id.
 					FuelExtraRateRules.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.Query:
+				case RefreshDataMessage.DataTypes.Queries:
 					Queries.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.ConsignmentGroup:
 					ConsignmentGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					ConsignmentGroupServiceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.OrderAgreement:
+				case RefreshDataMessage.DataTypes.OrderAgreements:
 					OrderAgreements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.PriceCollectionMembers:
@@ -238,72 +238,72 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.PriceCollectionProducts:
 					PriceCollectionProducts.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.VehicleTypeCapacity:
+				case RefreshDataMessage.DataTypes.VehicleTypeCapacities:
 					VehicleTypeCapacities.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					VehicleTypeDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.DamageType:
+				case RefreshDataMessage.DataTypes.DamageTypes:
 					// Damage type events are marked for the whole office, with no id and with
 					// false in place of fdm.Delete. Any change to a damage type reaches every
 					// cached event of that office.
 					DamageTypeEvents.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, false);
 					break;
-				case RefreshDataMessage.DataTypes.DamageTypeEvent:
+				case RefreshDataMessage.DataTypes.DamageTypeEvents:
 					// An event change marks both the events and the reasons that hang off them,
 					// office-wide.
 					DamageTypeEvents.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, false);
 					DamageEventReasons.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, false, true);
 					break;
-				case RefreshDataMessage.DataTypes.DamageEventReason:
+				case RefreshDataMessage.DataTypes.DamageEventReasons:
 					DamageEventReasons.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, false, true);
 					break;
-				case RefreshDataMessage.DataTypes.ResourcePricingSetting:
+				case RefreshDataMessage.DataTypes.ResourcePricingSettings:
 					ResourcePricingSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					OfficeResourcePricings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					ResourcePriceServiceTypeFactors.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.OfficeResourcePricing:
+				case RefreshDataMessage.DataTypes.OfficeResourcePricings:
 					OfficeResourcePricings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ResourcePriceServiceTypeFactor:
+				case RefreshDataMessage.DataTypes.ResourcePriceServiceTypeFactors:
 					ResourcePriceServiceTypeFactors.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.SubcontractorDeliveryOptions:
 					SubcontractorDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InternetOrderElementActive:
+				case RefreshDataMessage.DataTypes.InternetOrderElementActives:
 					InternetOrderElementActives.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.ShipmentChangeElement:
 					ShipmentChangeElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ConsignmentType:
+				case RefreshDataMessage.DataTypes.ConsignmentTypes:
 					ConsignmentTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.CorrectionType:
+				case RefreshDataMessage.DataTypes.CorrectionTypes:
 					CorrectionTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PackageScanType:
+				case RefreshDataMessage.DataTypes.PackageScanTypes:
 					PackageScanTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AddressType:
+				case RefreshDataMessage.DataTypes.AddressTypes:
 					AddressTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceItemType:
+				case RefreshDataMessage.DataTypes.PriceItemTypes:
 					PriceItemTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ResourcePriceCopyMode:
+				case RefreshDataMessage.DataTypes.ResourcePriceCopyModes:
 					ResourcePriceCopyModes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceAccountingGroup:
+				case RefreshDataMessage.DataTypes.PriceAccountingGroups:
 					PriceAccountingGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					PriceAccountingAccounts.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.MaterialSite:
+				case RefreshDataMessage.DataTypes.MaterialSites:
 					MaterialSites.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					MaterialSitePriceCollectionCalculations.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.ProductGroup:
+				case RefreshDataMessage.DataTypes.ProductGroups:
 					ProductGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.AddressFormatElementPackage:
@@ -312,22 +312,22 @@ namespace Cyritia.Main.Common
 					AddressFormatElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id);
 					AddressSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.MessageType:
+				case RefreshDataMessage.DataTypes.MessageTypes:
 					MessageTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.WorkType:
+				case RefreshDataMessage.DataTypes.WorkTypes:
 					WorkTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InvoicePeriodType:
+				case RefreshDataMessage.DataTypes.InvoicePeriodTypes:
 					InvoicePeriodTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceAccountingType:
+				case RefreshDataMessage.DataTypes.PriceAccountingTypes:
 					PriceAccountingTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AccountingScheme:
+				case RefreshDataMessage.DataTypes.AccountingSchemes:
 					AccountingSchemes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.MobileDataSettingKey:
+				case RefreshDataMessage.DataTypes.MobileDataSettingKeys:
 					MobileDataSettingKeys.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.VehicleTypeCapacities:
@@ -342,19 +342,19 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.VehicleCapacities:
 					VehicleCapacities.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.DeliveryValidNext:
+				case RefreshDataMessage.DataTypes.DeliveryValidNexts:
 					DeliveryValidNexts.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataFormat:
+				case RefreshDataMessage.DataTypes.ExternalDataFormats:
 					ExternalDataFormats.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.ExternalDataServicePoint:
 					ExternalDataServicePoints.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalFileExtensionType:
+				case RefreshDataMessage.DataTypes.ExternalFileExtensionTypes:
 					ExternalFileExtensionTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataTransport:
+				case RefreshDataMessage.DataTypes.ExternalDataTransports:
 					ExternalDataTransports.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.VehicleInsulations:
@@ -366,7 +366,7 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.CostTypes:
 					CostTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataTextField:
+				case RefreshDataMessage.DataTypes.ExternalDataTextFields:
 					ExternalDataTextFields.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.InternetOrderElementActives:
@@ -375,16 +375,16 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.InternetOrderSearchColumnControlSettings:
 					InternetOrderSearchColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InternetOrderSearchColumnControl:
+				case RefreshDataMessage.DataTypes.InternetOrderSearchColumnControls:
 					InternetOrderSearchColumnControls.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InternetOrderElement:
+				case RefreshDataMessage.DataTypes.InternetOrderElements:
 					InternetOrderElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ReportType:
+				case RefreshDataMessage.DataTypes.ReportTypes:
 					ReportTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ReportVersion:
+				case RefreshDataMessage.DataTypes.ReportVersions:
 					ReportVersions.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.VehicleTypePriceServiceTypeVehicleTypes:
@@ -393,31 +393,31 @@ namespace Cyritia.Main.Common
 				case RefreshDataMessage.DataTypes.AccountsReceivable:
 					AccountsReceivable.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataMessageType:
+				case RefreshDataMessage.DataTypes.ExternalDataMessageTypes:
 					ExternalDataMessageTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.CheckDigitCalculation:
+				case RefreshDataMessage.DataTypes.CheckDigitCalculations:
 					CheckDigitCalculations.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.SalaryAgreement:
+				case RefreshDataMessage.DataTypes.SalaryAgreements:
 					SalaryAgreements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AccountingRule:
+				case RefreshDataMessage.DataTypes.AccountingRules:
 					AccountingRules.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AccountingRuleTarget:
+				case RefreshDataMessage.DataTypes.AccountingRuleTargets:
 					AccountingRuleTargets.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.FreeTextMessageGroup:
+				case RefreshDataMessage.DataTypes.FreeTextMessageGroups:
 					FreeTextMessageGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.FreeTextMessageGroupResource:
+				case RefreshDataMessage.DataTypes.FreeTextMessageGroupResources:
 					FreeTextMessageGroupResources.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceItemColumnControlSetting:
+				case RefreshDataMessage.DataTypes.PriceItemColumnControlSettings:
 					PriceItemColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceItemColumnControl:
+				case RefreshDataMessage.DataTypes.PriceItemColumnControls:
 					PriceItemColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.OrderCheckColumnControlsOrder:
@@ -435,62 +435,62 @@ namespace Cyritia.Main.Common
 					// message's id.
 					CurrencyExtraRateRules.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, default, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.TripStatus:
+				case RefreshDataMessage.DataTypes.TripStatuses:
 					TripStatuses.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.TariffCollection:
+				case RefreshDataMessage.DataTypes.TariffCollections:
 					TariffCollections.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.RuralDistricts:
+				case RefreshDataMessage.DataTypes.RuralDistrics:
 					RuralDistricts.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.RuralDistrictZipCodes:
 					RuralDistrictZipCodes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceZoneZipCode:
+				case RefreshDataMessage.DataTypes.PriceZoneZipCodes:
 					PriceZoneZipCodes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.GeoZoneZipCode:
+				case RefreshDataMessage.DataTypes.GeoZoneZipCodes:
 					GeoZoneZipCodes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.Tariff:
+				case RefreshDataMessage.DataTypes.Tariffs:
 					Tariffs.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.TariffZoneCombination:
+				case RefreshDataMessage.DataTypes.TariffZoneCombinations:
 					TariffZoneCombinations.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.OrderCheckColumnControlSetting:
+				case RefreshDataMessage.DataTypes.OrderCheckColumnControlSettings:
 					OrderCheckSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					OrderCheckColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.OrderCheckColumnControl:
+				case RefreshDataMessage.DataTypes.OrderCheckColumnControls:
 					OrderCheckColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceDistanceSummarising:
+				case RefreshDataMessage.DataTypes.PriceDistanceSummarisings:
 					PriceDistanceSummarisings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceTimeSummarising:
+				case RefreshDataMessage.DataTypes.PriceTimeSummarisings:
 					PriceTimeSummarisings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.OrderCheckAutoConsolidationColumnControl:
 					OrderCheckAutoConsolidationColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.WorkingSessionBreak:
+				case RefreshDataMessage.DataTypes.WorkingSessionBreaks:
 					WorkingSessionBreaks.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InvoiceExportCollectionSetting:
+				case RefreshDataMessage.DataTypes.InvoiceExportCollectionSettings:
 					InvoiceExportCollectionSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.InvoiceAttachmentMethod:
+				case RefreshDataMessage.DataTypes.InvoiceAttachmentMethods:
 					InvoiceAttachmentMethods.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.TerminalPrintingPlace:
+				case RefreshDataMessage.DataTypes.TerminalPrintingPlaces:
 					TerminalPrintingPlaces.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.WebLogonTimeGroup:
 					WebLogonTimeGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ServiceTimeGroup:
+				case RefreshDataMessage.DataTypes.ServiceTimeGroups:
 					// Here false is passed where other cases pass fdm.Delete, so a delete message
 					// is handled like a change for this cache.
 					PriceServiceTimesTimeGroup.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, fdm.XXX_Id, false, true);
@@ -501,85 +501,85 @@ namespace Cyritia.Main.Common
 						item.ClearPriceServiceTimes();
 					}
 					break;
-				case RefreshDataMessage.DataTypes.ScheduleSetting:
+				case RefreshDataMessage.DataTypes.ScheduleSettings:
 					ScheduleSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					ScheduleColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ScheduleColumnControl:
+				case RefreshDataMessage.DataTypes.ScheduleColumnControls:
 					ScheduleColumnControls.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ScheduleColumnControlSetting:
+				case RefreshDataMessage.DataTypes.ScheduleColumnControlSettings:
 					ScheduleColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InvoiceReminderType:
+				case RefreshDataMessage.DataTypes.InvoiceReminderTypes:
 					InvoiceReminderTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.PriceCollectionMemberCalculations:
 					PriceCollectionMemberCalculations.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.DeliveryOptionPrice:
+				case RefreshDataMessage.DataTypes.DeliveryOptionPrices:
 					DeliveryOptionPrices.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceAddServicePrice:
+				case RefreshDataMessage.DataTypes.PriceAddServicePrices:
 					PriceAddServicePrices.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceListServiceTypeProduct:
+				case RefreshDataMessage.DataTypes.PriceListServiceTypeProducts:
 					PriceListServiceTypeProducts.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceWeightDimension:
+				case RefreshDataMessage.DataTypes.PriceWeightDimensions:
 					PriceWeightDimensions.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.PriceCalculationPossibility:
+				case RefreshDataMessage.DataTypes.PriceCalculationPossibilities:
 					PriceCalculationPossibilities.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ChatGroup:
+				case RefreshDataMessage.DataTypes.ChatGroups:
 					ChatGroups.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					// A chat group change also marks its members, with the group id in the third
 					// slot.
 					ChatGroupMembers.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ChatGroupMember:
+				case RefreshDataMessage.DataTypes.ChatGroupMembers:
 					ChatGroupMembers.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.MobileDeviceType:
+				case RefreshDataMessage.DataTypes.MobileDeviceTypes:
 					MobileDeviceTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.MobileDataSetting:
+				case RefreshDataMessage.DataTypes.MobileDataSettings:
 					MobileDataSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.ResourceLoans:
 					ResourceLoans.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.InvoicePeriod:
+				case RefreshDataMessage.DataTypes.InvoicePeriods:
 					InvoicePeriods.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataConverterFileType:
+				case RefreshDataMessage.DataTypes.ExternalDataConverterFileTypes:
 					ExternalDataConverterFileTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.DamageEventReasons:
 					DamageEventReasons.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.SupplierBillSummaryExport:
+				case RefreshDataMessage.DataTypes.SupplierBillSummaryExports:
 					SupplierBillSummaryExports.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.AutoDispatchCostCalculationMethod:
+				case RefreshDataMessage.DataTypes.AutoDispatchCostCalculationMethods:
 					AutoDispatchCostCalculationMethods.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.RoutingAttribute:
+				case RefreshDataMessage.DataTypes.RoutingAttributes:
 					// Only the routing attributes of the message's office are cleared. Other
 					// offices keep theirs.
 					RoutingAttributesCache.ClearCache(fdm.OFF_Id);
 					break;
-				case RefreshDataMessage.DataTypes.FerryBookingResource:
+				case RefreshDataMessage.DataTypes.FerryBookingResources:
 					FerryBookingResources.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					// Ferry bookings are selected by the message's ParentId, not by XXX_Id. A
 					// changed booking resource marks the bookings of its parent.
 					FerryBookings.SetDataDirtyInternallyInCache(fdm.OFF_Id, default, fdm.ParentId, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.FerryBooking:
+				case RefreshDataMessage.DataTypes.FerryBookings:
 					FerryBookings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.FerryDeparture:
+				case RefreshDataMessage.DataTypes.FerryDepartures:
 					FerryDepartures.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					break;
 				case RefreshDataMessage.DataTypes.AddressToTableGeoCoordinate:
@@ -588,24 +588,24 @@ namespace Cyritia.Main.Common
 					// OFF_Id.
 					GlobalData.Offices[fdm.OFF_Id].GeoService.ClearAddressToCoordinateCacheLocally(fdm.XXX_Id);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataFixedFormat:
+				case RefreshDataMessage.DataTypes.ExternalDataFixedFormats:
 					ExternalDataFixedFormats.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataFixedFormatType:
+				case RefreshDataMessage.DataTypes.ExternalDataFixedFormatTypes:
 					ExternalDataFixedFormatTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
-				case RefreshDataMessage.DataTypes.RouteOptimizerSetting:
+				case RefreshDataMessage.DataTypes.RouteOptimizerSettings:
 					RouteOptimizerSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
 					// Route optimizer column controls are also selected by ParentId rather than by
 					// the setting's own id.
 					RouteOptimizerColumnControls.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.ParentId, fdm.Delete);
 					break;
-				case RefreshDataMessage.DataTypes.NotificationPreferenceSelection:
+				case RefreshDataMessage.DataTypes.NotificationPreferenceSelections:
 					// Here false is passed in place of fdm.Delete, so a deleted selection is
 					// handled like a changed one.
 					NotificationPreferenceSelections.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, false);
 					break;
-				case RefreshDataMessage.DataTypes.PodEditorColumnControlSetting:
+				case RefreshDataMessage.DataTypes.PodEditorColumnControlSettings:
 					PodEditorColumnControlSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.StateWindow:
@@ -614,7 +614,7 @@ namespace Cyritia.Main.Common
 					StateWindowWindows.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, false);
 					StateWindowPanes.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, false);
 					break;
-				case RefreshDataMessage.DataTypes.ExternalDataResponseType:
+				case RefreshDataMessage.DataTypes.ExternalDataResponseTypes:
 					ExternalDataResponseTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
 					break;
 				case RefreshDataMessage.DataTypes.System:

@@ -57,7 +57,7 @@ namespace Cyritia.Main.Common
 					AddressFormats.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
-				case RefreshDataMessage.DataTypes.AddressFormatElements:
+				case RefreshDataMessage.DataTypes.AddressFormatElement:
 					AddressFormatElements.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
@@ -198,7 +198,7 @@ namespace Cyritia.Main.Common
 					ExternalDataResponseTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
-				case RefreshDataMessage.DataTypes.ExternalDataServicePoints:
+				case RefreshDataMessage.DataTypes.ExternalDataServicePoint:
 					ExternalDataServicePoints.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
@@ -338,7 +338,7 @@ namespace Cyritia.Main.Common
 					OfficeReports.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
-				case RefreshDataMessage.DataTypes.OfficeReports:
+				case RefreshDataMessage.DataTypes.OfficeReport:
 					OfficeReports.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
@@ -609,7 +609,7 @@ namespace Cyritia.Main.Common
 					AutoDispatchRules.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
-				case RefreshDataMessage.DataTypes.RuralDistricts:
+				case RefreshDataMessage.DataTypes.RuralDistrics:
 					RuralDistricts.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
@@ -635,7 +635,7 @@ namespace Cyritia.Main.Common
 					SalaryAgreements.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
-				case RefreshDataMessage.DataTypes.ShipmentChangeElements:
+				case RefreshDataMessage.DataTypes.ShipmentChangeElement:
 					ShipmentChangeElements.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
@@ -648,11 +648,11 @@ namespace Cyritia.Main.Common
 					break;
 
 				// Subcontractors themselves are not flagged here. Only their delivery options are.
-				case RefreshDataMessage.DataTypes.Subcontractors:
+				case RefreshDataMessage.DataTypes.Subcontractor:
 					SubcontractorDeliveryOptions.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
-				case RefreshDataMessage.DataTypes.Systems:
+				case RefreshDataMessage.DataTypes.System:
 					Systems.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;
 
@@ -705,7 +705,7 @@ namespace Cyritia.Main.Common
 
 				// A vehicle change likewise flags only the per-vehicle delivery options and
 				// capacities.
-				case RefreshDataMessage.DataTypes.Vehicles:
+				case RefreshDataMessage.DataTypes.Vehicle:
 					VehicleDeliveryOptions.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					VehicleCapacities.SetCacheUpdateInProgress(fdm.OFF_Id, true);
 					break;

@@ -37,9 +37,9 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.ObjectSchedule, ObjectSchedule> ObjectSchedules = new CacheItemList<CacheItems.SelectableItems.ObjectSchedule, ObjectSchedule>(DataTypes.ObjectSchedules, CacheLoadTypes.RequestOnly);
 		public static CacheItemList<CacheItems.SelectableItems.ObjectScheduleBreak, ObjectScheduleBreak> ObjectScheduleBreaks = new CacheItemList<CacheItems.SelectableItems.ObjectScheduleBreak, ObjectScheduleBreak>(DataTypes.ObjectScheduleBreaks, CacheLoadTypes.RequestAndIsRecent);
 		public static CacheItemList<CacheItems.SelectableItems.Route, Route> Routes = new CacheItemList<CacheItems.SelectableItems.Route, Route>(DataTypes.Routes);
-		public static CacheItemList<CacheItems.SelectableItems.Vehicle, Vehicle> Vehicles = new CacheItemList<CacheItems.SelectableItems.Vehicle, Vehicle>(DataTypes.Vehicles);
-		public static CacheItemList<CacheItems.SelectableItems.Employee, Employee> Employees = new CacheItemList<CacheItems.SelectableItems.Employee, Employee>(DataTypes.Employees);
-		public static CacheItemList<CacheItems.SelectableItems.Subcontractor, Subcontractor> Subcontractors = new CacheItemList<CacheItems.SelectableItems.Subcontractor, Subcontractor>(DataTypes.Subcontractors);
+		public static CacheItemList<CacheItems.SelectableItems.Vehicle, Vehicle> Vehicles = new CacheItemList<CacheItems.SelectableItems.Vehicle, Vehicle>(DataTypes.Vehicle);
+		public static CacheItemList<CacheItems.SelectableItems.Employee, Employee> Employees = new CacheItemList<CacheItems.SelectableItems.Employee, Employee>(DataTypes.Employee);
+		public static CacheItemList<CacheItems.SelectableItems.Subcontractor, Subcontractor> Subcontractors = new CacheItemList<CacheItems.SelectableItems.Subcontractor, Subcontractor>(DataTypes.Subcontractor);
 		public static CacheItemList<CacheItems.SelectableItems.Hub, Hub> Hubs = new CacheItemList<CacheItems.SelectableItems.Hub, Hub>(DataTypes.Hubs);
 		public static CacheItemList<CacheItems.SelectableItems.Container, Container> Containers = new CacheItemList<CacheItems.SelectableItems.Container, Container>(DataTypes.Containers);
 		public static CacheItemList<CacheItems.SelectableItems.InvoiceNumberOrder, InvoiceNumberOrder> InvoiceNumberOrders = new CacheItemList<CacheItems.SelectableItems.InvoiceNumberOrder, InvoiceNumberOrder>(DataTypes.InvoiceNumberOrders);
@@ -158,7 +158,7 @@ namespace Cyritia.Main.Common
 		/// <summary>
 		/// The data type name is singular (UserOfficeSetting) while the field is plural.
 		/// </summary>
-		public static CacheItemList<CacheItems.DataItems.UserOfficeSetting, UserOfficeSetting> UserOfficeSettings = new CacheItemList<CacheItems.DataItems.UserOfficeSetting, UserOfficeSetting>(DataTypes.UserOfficeSetting, CacheLoadTypes.RequestAndIsRecent);
+		public static CacheItemList<CacheItems.DataItems.UserOfficeSetting, UserOfficeSetting> UserOfficeSettings = new CacheItemList<CacheItems.DataItems.UserOfficeSetting, UserOfficeSetting>(DataTypes.UserOfficeSettings, CacheLoadTypes.RequestAndIsRecent);
 		public static CacheItemList<CacheItems.SelectableItems.EconomicUnit1, EconomicUnit1> EconomicUnit1s = new CacheItemList<CacheItems.SelectableItems.EconomicUnit1, EconomicUnit1>(DataTypes.EconomicUnit1s);
 		public static CacheItemList<CacheItems.SelectableItems.EconomicUnit2, EconomicUnit2> EconomicUnit2s = new CacheItemList<CacheItems.SelectableItems.EconomicUnit2, EconomicUnit2>(DataTypes.EconomicUnit2s);
 		public static CacheItemList<CacheItems.SelectableItems.EconomicUnit3, EconomicUnit3> EconomicUnit3s = new CacheItemList<CacheItems.SelectableItems.EconomicUnit3, EconomicUnit3>(DataTypes.EconomicUnit3s);
@@ -221,7 +221,7 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.SupplierBillPeriod, SupplierBillPeriod> SupplierBillPeriods = new CacheItemList<CacheItems.SelectableItems.SupplierBillPeriod, SupplierBillPeriod>(DataTypes.SupplierBillPeriods);
 		public static CacheItemList<CacheItems.SelectableItems.EmployeeProgressiveTax, EmployeeProgressiveTax> EmployeeProgressiveTaxes = new CacheItemList<CacheItems.SelectableItems.EmployeeProgressiveTax, EmployeeProgressiveTax>(DataTypes.EmployeeProgressiveTaxes, CacheLoadTypes.RequestAndIsRecent);
 		public static CacheItemList<CacheItems.SelectableItems.InvoiceExport, InvoiceExport> InvoiceExports = new CacheItemList<CacheItems.SelectableItems.InvoiceExport, InvoiceExport>(DataTypes.InvoiceExports);
-		public static CacheItemList<CacheItems.SelectableItems.NotificationStatus, NotificationStatus> NotificationStatuses = new CacheItemList<CacheItems.SelectableItems.NotificationStatus, NotificationStatus>(DataTypes.NotificationStatuses);
+		public static CacheItemList<CacheItems.SelectableItems.NotificationStatus, NotificationStatus> NotificationStatuses = new CacheItemList<CacheItems.SelectableItems.NotificationStatus, NotificationStatus>(DataTypes.NotificationStatuss);
 		public static CacheItemList<CacheItems.SelectableItems.Terminology, Terminology> Terminologies = new CacheItemList<CacheItems.SelectableItems.Terminology, Terminology>(DataTypes.Terminologies);
 		public static CacheItemList<CacheItems.SelectableItems.BinaryDataProgram, BinaryDataProgram> BinaryDataPrograms = new CacheItemList<CacheItems.SelectableItems.BinaryDataProgram, BinaryDataProgram>(DataTypes.BinaryDataPrograms);
 		public static CacheItemList<CacheItems.SelectableItems.PodTypeSpawn, PodTypeSpawn> PodTypeSpawns = new CacheItemList<CacheItems.SelectableItems.PodTypeSpawn, PodTypeSpawn>(DataTypes.PodTypeSpawns);
@@ -231,7 +231,7 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.RouteOptimizerColumnControl, RouteOptimizerColumnControl> RouteOptimizerColumnControls = new CacheItemList<CacheItems.SelectableItems.RouteOptimizerColumnControl, RouteOptimizerColumnControl>(DataTypes.RouteOptimizerColumnControls);
 		public static CacheItemList<CacheItems.SelectableItems.RouteOptimizerSetting, RouteOptimizerSetting> RouteOptimizerSettings = new CacheItemList<CacheItems.SelectableItems.RouteOptimizerSetting, RouteOptimizerSetting>(DataTypes.RouteOptimizerSettings);
 		public static CacheItemList<CacheItems.SelectableItems.CustomerImportSetting, CustomerImportSetting> CustomerImportSettings = new CacheItemList<CacheItems.SelectableItems.CustomerImportSetting, CustomerImportSetting>(DataTypes.CustomerImportSettings);
-		public static CacheItemList<CacheItems.DataItems.PriceDiscount, PriceDiscount> PriceDiscounts = new CacheItemList<CacheItems.DataItems.PriceDiscount, PriceDiscount>(DataTypes.PriceDiscounts);
+		public static CacheItemList<CacheItems.DataItems.PriceDiscount, PriceDiscount> PriceDiscounts = new CacheItemList<CacheItems.DataItems.PriceDiscount, PriceDiscount>(DataTypes.PriceDiscount);
 		public static CacheItemList<CacheItems.SelectableItems.ColorType, ColorType> ColorTypes = new CacheItemList<CacheItems.SelectableItems.ColorType, ColorType>(DataTypes.ColorTypes);
 		public static CacheItemList<CacheItems.SelectableItems.FerryBooking, FerryBooking> FerryBookings = new CacheItemList<CacheItems.SelectableItems.FerryBooking, FerryBooking>(DataTypes.FerryBookings);
 		public static CacheItemList<CacheItems.SelectableItems.FerryDeparture, FerryDeparture> FerryDepartures = new CacheItemList<CacheItems.SelectableItems.FerryDeparture, FerryDeparture>(DataTypes.FerryDepartures);
@@ -250,12 +250,12 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.TimeType, TimeType> TimeTypes = new CacheItemList<CacheItems.SelectableItems.TimeType, TimeType>(DataTypes.TimeTypes);
 		public static CacheItemList<CacheItems.SelectableItems.CustomerExportSetting, CustomerExportSetting> CustomerExportSettings = new CacheItemList<CacheItems.SelectableItems.CustomerExportSetting, CustomerExportSetting>(DataTypes.CustomerExportSettings);
 		public static CacheItemList<CacheItems.SelectableItems.RouteOptimizerColumnControlSetting, RouteOptimizerColumnControlSetting> RouteOptimizerColumnControlSettings = new CacheItemList<CacheItems.SelectableItems.RouteOptimizerColumnControlSetting, RouteOptimizerColumnControlSetting>(DataTypes.RouteOptimizerColumnControlSettings, CacheLoadTypes.RequestAndIsRecent);
-		public static CacheItemList<CacheItems.SelectableItems.HomeDeliveryStatus, HomeDeliveryStatus> HomeDeliveryStatuses = new CacheItemList<CacheItems.SelectableItems.HomeDeliveryStatus, HomeDeliveryStatus>(DataTypes.HomeDeliveryStatuses);
+		public static CacheItemList<CacheItems.SelectableItems.HomeDeliveryStatus, HomeDeliveryStatus> HomeDeliveryStatuses = new CacheItemList<CacheItems.SelectableItems.HomeDeliveryStatus, HomeDeliveryStatus>(DataTypes.HomeDeliveryStatuss);
 		public static CacheItemList<CacheItems.SelectableItems.NotificationPreferenceSelection, NotificationPreferenceSelection> NotificationPreferenceSelections = new CacheItemList<CacheItems.SelectableItems.NotificationPreferenceSelection, NotificationPreferenceSelection>(DataTypes.NotificationPreferenceSelections, CacheLoadTypes.RequestAndIsRecent);
 		public static CacheItemList<CacheItems.SelectableItems.MaterialSite, MaterialSite> MaterialSites = new CacheItemList<CacheItems.SelectableItems.MaterialSite, MaterialSite>(DataTypes.MaterialSites);
 		public static CacheItemList<CacheItems.SelectableItems.FileStorageType, FileStorageType> FileStorageTypes = new CacheItemList<CacheItems.SelectableItems.FileStorageType, FileStorageType>(DataTypes.FileStorageTypes);
 		public static CacheItemList<CacheItems.SelectableItems.FileStorage, FileStorage> FileStorages = new CacheItemList<CacheItems.SelectableItems.FileStorage, FileStorage>(DataTypes.FileStorages);
-		public static CacheItemList<CacheItems.SelectableItems.SystemData, SystemData> Systems = new CacheItemList<CacheItems.SelectableItems.SystemData, SystemData>(DataTypes.Systems);
+		public static CacheItemList<CacheItems.SelectableItems.SystemData, SystemData> Systems = new CacheItemList<CacheItems.SelectableItems.SystemData, SystemData>(DataTypes.System);
 		public static CacheItemList<CacheItems.SelectableItems.NotificationReceiver, NotificationReceiver> NotificationReceivers = new CacheItemList<CacheItems.SelectableItems.NotificationReceiver, NotificationReceiver>(DataTypes.NotificationReceivers);
 		public static CacheItemList<CacheItems.SelectableItems.NotificationTrigger, NotificationTrigger> NotificationTriggers = new CacheItemList<CacheItems.SelectableItems.NotificationTrigger, NotificationTrigger>(DataTypes.NotificationTriggers);
 		/// <summary>
@@ -272,8 +272,8 @@ namespace Cyritia.Main.Common
 		/// the two-parameter lists above.
 		/// </summary>
 		public static CacheItemList<CacheItems.DataItems.CurrencyRate> CurrencyRates = new CacheItemList<CacheItems.DataItems.CurrencyRate>(DataTypes.Currencies, CacheItemList<CacheItems.DataItems.CurrencyRate>.CacheLoadTypes.ByParentKey);
-		public static CacheItemList<CacheItems.SelectableItems.TollAndEmissionVehicleType> TollAndEmissionVehicleTypes = new CacheItemList<CacheItems.SelectableItems.TollAndEmissionVehicleType>(DataTypes.TollAndEmissionVehicleTypes);
-		public static CacheItemList<CacheItems.SelectableItems.EmissionClass> EmissionClasses = new CacheItemList<CacheItems.SelectableItems.EmissionClass>(DataTypes.EmissionClasses);
+		public static CacheItemList<CacheItems.SelectableItems.TollAndEmissionVehicleType> TollAndEmissionVehicleTypes = new CacheItemList<CacheItems.SelectableItems.TollAndEmissionVehicleType>(DataTypes.TollAndEmissionVehicleType);
+		public static CacheItemList<CacheItems.SelectableItems.EmissionClass> EmissionClasses = new CacheItemList<CacheItems.SelectableItems.EmissionClass>(DataTypes.EmissionClass);
 
 		public static CacheItemList<CacheItems.SelectableItems.PriceMode> PriceModes = new CacheItemList<CacheItems.SelectableItems.PriceMode>(DataTypes.PriceModes);
 		public static CacheItemList<CacheItems.SelectableItems.ResourceCreditingUnitType> ResourceCreditingUnitTypes = new CacheItemList<CacheItems.SelectableItems.ResourceCreditingUnitType>(DataTypes.ResourceCreditingUnitTypes);
@@ -315,19 +315,19 @@ namespace Cyritia.Main.Common
 		/// </summary>
 		public static AccessRightCacheItemList<CacheItems.DataItems.AccessRight> AccessRights = new AccessRightCacheItemList<CacheItems.DataItems.AccessRight>(DataTypes.Logons, CacheItemList<CacheItems.DataItems.AccessRight>.CacheLoadTypes.ByParentKey);
 		/// <summary>
-		/// Uses the OfficeReportCacheItemList subclass over DataTypes.OfficeReports. It is separate
+		/// Uses the OfficeReportCacheItemList subclass over DataTypes.OfficeReport. It is separate
 		/// from Reports and ReportObjects.
 		/// </summary>
-		public static OfficeReportCacheItemList<CacheItems.DataItems.OfficeReport> OfficeReports = new OfficeReportCacheItemList<CacheItems.DataItems.OfficeReport>(DataTypes.OfficeReports);
+		public static OfficeReportCacheItemList<CacheItems.DataItems.OfficeReport> OfficeReports = new OfficeReportCacheItemList<CacheItems.DataItems.OfficeReport>(DataTypes.OfficeReport);
 		/// <summary>
 		/// Not a CacheItemList and given no data type. It is built with no arguments, unlike the
 		/// lists around it.
 		/// </summary>
 		public static ResourceLookup ResourceLookup = new ResourceLookup();
 		/// <summary>
-		/// Parent-key list using its own subclass, under DataTypes.AddressFormatElements.
+		/// Parent-key list using its own subclass, under DataTypes.AddressFormatElement.
 		/// </summary>
-		public static AddressFormatElementCacheItemList<CacheItems.DataItems.AddressFormatElement> AddressFormatElements = new AddressFormatElementCacheItemList<CacheItems.DataItems.AddressFormatElement>(DataTypes.AddressFormatElements, CacheItemList<CacheItems.DataItems.AddressFormatElement>.CacheLoadTypes.ByParentKey);
+		public static AddressFormatElementCacheItemList<CacheItems.DataItems.AddressFormatElement> AddressFormatElements = new AddressFormatElementCacheItemList<CacheItems.DataItems.AddressFormatElement>(DataTypes.AddressFormatElement, CacheItemList<CacheItems.DataItems.AddressFormatElement>.CacheLoadTypes.ByParentKey);
 		/// <summary>
 		/// Four child lists hang off DataTypes.Routes by parent key: RouteRouteGroups,
 		/// RouteServiceTypes, RouteStatusRules and AutoDispatchRules. They share that data type
@@ -391,7 +391,7 @@ namespace Cyritia.Main.Common
 		/// </summary>
 		internal static CacheItemList<CacheItems.DataItems.PriceCollectionMember> PriceCollectionMembers = new CacheItemList<CacheItems.DataItems.PriceCollectionMember>(DataTypes.PriceCollectionMembers, CacheItemList<CacheItems.DataItems.PriceCollectionMember>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.DataItems.PriceServiceTimeServiceType> PriceServiceTimesServiceType = new CacheItemList<CacheItems.DataItems.PriceServiceTimeServiceType>(DataTypes.PriceServiceTimes, CacheItemList<CacheItems.DataItems.PriceServiceTimeServiceType>.CacheLoadTypes.ByParentKey);
-		public static CacheItemList<CacheItems.DataItems.PriceServiceTimeTimeGroup> PriceServiceTimesTimeGroup = new CacheItemList<CacheItems.DataItems.PriceServiceTimeTimeGroup>(DataTypes.PriceServiceTimeTimeGroups, CacheItemList<CacheItems.DataItems.PriceServiceTimeTimeGroup>.CacheLoadTypes.ByParentKey);
+		public static CacheItemList<CacheItems.DataItems.PriceServiceTimeTimeGroup> PriceServiceTimesTimeGroup = new CacheItemList<CacheItems.DataItems.PriceServiceTimeTimeGroup>(DataTypes.PriceServiceTimesTimeGroup, CacheItemList<CacheItems.DataItems.PriceServiceTimeTimeGroup>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.DataItems.PriceCollectionServiceType> PriceCollectionServiceTypes = new CacheItemList<CacheItems.DataItems.PriceCollectionServiceType>(DataTypes.PriceCollectionServiceTypes, CacheItemList<CacheItems.DataItems.PriceCollectionServiceType>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.DataItems.PriceCollectionProduct> PriceCollectionProducts = new CacheItemList<CacheItems.DataItems.PriceCollectionProduct>(DataTypes.PriceCollectionProducts, CacheItemList<CacheItems.DataItems.PriceCollectionProduct>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.DataItems.PriceServiceVehicleType> PriceServiceVehicleTypes = new CacheItemList<CacheItems.DataItems.PriceServiceVehicleType>(DataTypes.PriceServiceVehicleTypes, CacheItemList<CacheItems.DataItems.PriceServiceVehicleType>.CacheLoadTypes.ByParentKey);
@@ -399,7 +399,7 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.DataItems.OfficeResourcePricing> OfficeResourcePricings = new CacheItemList<CacheItems.DataItems.OfficeResourcePricing>(DataTypes.OfficeResourcePricings, CacheItemList<CacheItems.DataItems.OfficeResourcePricing>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.DataItems.ResourcePriceServiceTypeFactor> ResourcePriceServiceTypeFactors = new CacheItemList<CacheItems.DataItems.ResourcePriceServiceTypeFactor>(DataTypes.ResourcePriceServiceTypeFactors, CacheItemList<CacheItems.DataItems.ResourcePriceServiceTypeFactor>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.DataItems.SubcontractorDeliveryOption> SubcontractorDeliveryOptions = new CacheItemList<CacheItems.DataItems.SubcontractorDeliveryOption>(DataTypes.SubcontractorDeliveryOptions);
-		public static CacheItemList<CacheItems.SelectableItems.ShipmentChangeElement> ShipmentChangeElements = new CacheItemList<CacheItems.SelectableItems.ShipmentChangeElement>(DataTypes.ShipmentChangeElements);
+		public static CacheItemList<CacheItems.SelectableItems.ShipmentChangeElement> ShipmentChangeElements = new CacheItemList<CacheItems.SelectableItems.ShipmentChangeElement>(DataTypes.ShipmentChangeElement);
 		public static CacheItemList<CacheItems.SelectableItems.ConsignmentType> ConsignmentTypes = new CacheItemList<CacheItems.SelectableItems.ConsignmentType>(DataTypes.ConsignmentTypes);
 		public static CacheItemList<CacheItems.SelectableItems.ConsignmentGroup> ConsignmentGroups = new CacheItemList<CacheItems.SelectableItems.ConsignmentGroup>(DataTypes.ConsignmentGroups);
 		public static CacheItemList<CacheItems.DataItems.ConsignmentGroupServiceType> ConsignmentGroupServiceTypes = new CacheItemList<CacheItems.DataItems.ConsignmentGroupServiceType>(DataTypes.ConsignmentGroups, CacheItemList<CacheItems.DataItems.ConsignmentGroupServiceType>.CacheLoadTypes.ByParentKey);
@@ -431,7 +431,7 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.ExternalDataFormat> ExternalDataFormats = new CacheItemList<CacheItems.SelectableItems.ExternalDataFormat>(DataTypes.ExternalDataFormats);
 		public static CacheItemList<CacheItems.SelectableItems.ExternalDataFixedFormat> ExternalDataFixedFormats = new CacheItemList<CacheItems.SelectableItems.ExternalDataFixedFormat>(DataTypes.ExternalDataFixedFormats);
 		public static CacheItemList<CacheItems.SelectableItems.ExternalDataFixedFormatType> ExternalDataFixedFormatTypes = new CacheItemList<CacheItems.SelectableItems.ExternalDataFixedFormatType>(DataTypes.ExternalDataFixedFormatTypes);
-		public static CacheItemList<CacheItems.SelectableItems.ExternalDataServicePoint> ExternalDataServicePoints = new CacheItemList<CacheItems.SelectableItems.ExternalDataServicePoint>(DataTypes.ExternalDataServicePoints);
+		public static CacheItemList<CacheItems.SelectableItems.ExternalDataServicePoint> ExternalDataServicePoints = new CacheItemList<CacheItems.SelectableItems.ExternalDataServicePoint>(DataTypes.ExternalDataServicePoint);
 		public static CacheItemList<CacheItems.SelectableItems.ExternalFileExtensionType> ExternalFileExtensionTypes = new CacheItemList<CacheItems.SelectableItems.ExternalFileExtensionType>(DataTypes.ExternalFileExtensionTypes);
 		public static CacheItemList<CacheItems.SelectableItems.ExternalDataTransport> ExternalDataTransports = new CacheItemList<CacheItems.SelectableItems.ExternalDataTransport>(DataTypes.ExternalDataTransports);
 		public static CacheItemList<CacheItems.SelectableItems.VehicleInsulation> VehicleInsulations = new CacheItemList<CacheItems.SelectableItems.VehicleInsulation>(DataTypes.VehicleInsulations);
@@ -483,7 +483,7 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.TripStatus> TripStatuses = new CacheItemList<CacheItems.SelectableItems.TripStatus>(DataTypes.TripStatuses);
 		public static CacheItemList<CacheItems.SelectableItems.ZipCodeSearchOption> ZipCodeSearchOptions = new CacheItemList<CacheItems.SelectableItems.ZipCodeSearchOption>(DataTypes.ZipCodeSearchOptions);
 		public static CacheItemList<CacheItems.SelectableItems.TariffCollection> TariffCollections = new CacheItemList<CacheItems.SelectableItems.TariffCollection>(DataTypes.TariffCollections);
-		public static CacheItemList<CacheItems.SelectableItems.RuralDistrict> RuralDistricts = new CacheItemList<CacheItems.SelectableItems.RuralDistrict>(DataTypes.RuralDistricts);
+		public static CacheItemList<CacheItems.SelectableItems.RuralDistrict> RuralDistricts = new CacheItemList<CacheItems.SelectableItems.RuralDistrict>(DataTypes.RuralDistrics);
 		public static CacheItemList<CacheItems.SelectableItems.RuralDistrictZipCode> RuralDistrictZipCodes = new CacheItemList<CacheItems.SelectableItems.RuralDistrictZipCode>(DataTypes.RuralDistrictZipCodes);
 		public static CacheItemList<CacheItems.SelectableItems.PriceZoneZipCode> PriceZoneZipCodes = new CacheItemList<CacheItems.SelectableItems.PriceZoneZipCode>(DataTypes.PriceZoneZipCodes);
 		public static CacheItemList<CacheItems.SelectableItems.GeoZoneZipCode> GeoZoneZipCodes = new CacheItemList<CacheItems.SelectableItems.GeoZoneZipCode>(DataTypes.GeoZoneZipCodes);
@@ -503,10 +503,10 @@ namespace Cyritia.Main.Common
 		public static CacheItemList<CacheItems.SelectableItems.OrderCheckAutoConsolidationColumnControlSetting> OrderCheckAutoConsolidationColumnControlSettings = new CacheItemList<CacheItems.SelectableItems.OrderCheckAutoConsolidationColumnControlSetting>(DataTypes.OrderCheckAutoConsolidationColumnControlSettings, CacheItemList<CacheItems.SelectableItems.OrderCheckAutoConsolidationColumnControlSetting>.CacheLoadTypes.ByParentKey);
 		/// <summary>
 		/// Loaded by parent key under DataTypes.WorkingSessionBreaks, not under
-		/// DataTypes.WorkingSessions.
+		/// DataTypes.WorkingSession.
 		/// </summary>
 		public static CacheItemList<CacheItems.SelectableItems.WorkingSessionBreak> WorkingSessionBreaks = new CacheItemList<CacheItems.SelectableItems.WorkingSessionBreak>(DataTypes.WorkingSessionBreaks, CacheItemList<CacheItems.SelectableItems.WorkingSessionBreak>.CacheLoadTypes.ByParentKey);
-		public static CacheItemList<CacheItems.SelectableItems.WorkingSession> WorkingSessions = new CacheItemList<CacheItems.SelectableItems.WorkingSession>(DataTypes.WorkingSessions);
+		public static CacheItemList<CacheItems.SelectableItems.WorkingSession> WorkingSessions = new CacheItemList<CacheItems.SelectableItems.WorkingSession>(DataTypes.WorkingSession);
 		public static CacheItemList<CacheItems.SelectableItems.InvoiceAttachmentMethod> InvoiceAttachmentMethods = new CacheItemList<CacheItems.SelectableItems.InvoiceAttachmentMethod>(DataTypes.InvoiceAttachmentMethods);
 		public static CacheItemList<CacheItems.SelectableItems.TerminalPrintingPlace> TerminalPrintingPlaces = new CacheItemList<CacheItems.SelectableItems.TerminalPrintingPlace>(DataTypes.TerminalPrintingPlaces, CacheItemList<CacheItems.SelectableItems.TerminalPrintingPlace>.CacheLoadTypes.ByParentKey);
 		public static CacheItemList<CacheItems.SelectableItems.WebLogonTimeGroup> WebLogonTimeGroups = new CacheItemList<CacheItems.SelectableItems.WebLogonTimeGroup>(DataTypes.WebLogonTimeGroups);
@@ -531,7 +531,7 @@ namespace Cyritia.Main.Common
 		/// <summary>
 		/// The data type name is singular (MobileDataSetting) while the field is plural.
 		/// </summary>
-		public static CacheItemList<CacheItems.SelectableItems.MobileDataSetting> MobileDataSettings = new CacheItemList<CacheItems.SelectableItems.MobileDataSetting>(DataTypes.MobileDataSetting);
+		public static CacheItemList<CacheItems.SelectableItems.MobileDataSetting> MobileDataSettings = new CacheItemList<CacheItems.SelectableItems.MobileDataSetting>(DataTypes.MobileDataSettings);
 		public static CacheItemList<CacheItems.SelectableItems.ResourceLoan> ResourceLoans = new CacheItemList<CacheItems.SelectableItems.ResourceLoan>(DataTypes.ResourceLoans);
 		public static CacheItemList<CacheItems.SelectableItems.InvoicePeriod> InvoicePeriods = new CacheItemList<CacheItems.SelectableItems.InvoicePeriod>(DataTypes.InvoicePeriods);
 		public static CacheItemList<CacheItems.SelectableItems.PaymentImportFormat> PaymentImportFormats = new CacheItemList<CacheItems.SelectableItems.PaymentImportFormat>(DataTypes.PaymentImportFormats);

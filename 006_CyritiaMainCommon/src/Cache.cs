@@ -200,22 +200,22 @@ namespace Cyritia.Main.Common
             var parentId = 0;
             switch (dataType)
             {
-                case DataTypes.CustomerReference:
+                case DataTypes.CustomerReferences:
                     parentId = CustomerReferences.GetSingle(OFF_Id, XXX_Id, true)?.ParentId ?? 0;
                     break;
-                case DataTypes.CustomerProject:
+                case DataTypes.CustomerProjects:
                     parentId = CustomerProjects.GetSingle(OFF_Id, XXX_Id, true)?.ParentId ?? 0;
                     break;
-                case DataTypes.ProjectNumber:
+                case DataTypes.ProjectNumbers:
                     parentId = ProjectNumbers.GetSingle(OFF_Id, XXX_Id, true)?.ParentId ?? 0;
                     break;
-                case DataTypes.NotificationPreference:
+                case DataTypes.NotificationPreferences:
                     parentId = NotificationPreferences.GetSingle(OFF_Id, XXX_Id, true)?.ParentId ?? 0;
                     break;
-                case DataTypes.TerminalPrintingPlace:
+                case DataTypes.TerminalPrintingPlaces:
                     parentId = TerminalPrintingPlaces.GetSingle(OFF_Id, XXX_Id, true)?.ParentId ?? 0;
                     break;
-                case DataTypes.ChatGroupMember:
+                case DataTypes.ChatGroupMembers:
                     parentId = ChatGroupMembers.GetSingle(OFF_Id, XXX_Id, true)?.ParentId ?? 0;
                     break;
             }

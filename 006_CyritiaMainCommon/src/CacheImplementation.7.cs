@@ -206,13 +206,13 @@ public partial class CacheImplementation : ICache
 
             // This notice names the report itself, so XXX_Id goes in the item position. The
             // Offices case above marks the same list for the whole office instead.
-            case RefreshDataMessage.DataTypes.OfficeReports:
+            case RefreshDataMessage.DataTypes.OfficeReport:
                 OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
             // A vehicle change marks only its child lists, by parent. It does not mark the vehicle
             // row.
-            case RefreshDataMessage.DataTypes.Vehicles:
+            case RefreshDataMessage.DataTypes.Vehicle:
                 VehicleDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 VehicleCapacities.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 break;
@@ -223,7 +223,7 @@ public partial class CacheImplementation : ICache
                 SubcontractorDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.AddressFormatElements:
+            case RefreshDataMessage.DataTypes.AddressFormatElement:
                 AddressFormatElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
                 break;
 
@@ -371,7 +371,7 @@ public partial class CacheImplementation : ICache
                 InternetOrderElementActives.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.ShipmentChangeElements:
+            case RefreshDataMessage.DataTypes.ShipmentChangeElement:
                 ShipmentChangeElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
@@ -468,7 +468,7 @@ public partial class CacheImplementation : ICache
                 ExternalDataFormats.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.ExternalDataServicePoints:
+            case RefreshDataMessage.DataTypes.ExternalDataServicePoint:
                 ExternalDataServicePoints.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
@@ -587,7 +587,7 @@ public partial class CacheImplementation : ICache
                 TariffCollections.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.RuralDistricts:
+            case RefreshDataMessage.DataTypes.RuralDistrics:
                 RuralDistricts.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
                 break;
 
@@ -804,7 +804,7 @@ public partial class CacheImplementation : ICache
             case RefreshDataMessage.DataTypes.ExternalDataResponseTypes:
                 ExternalDataResponseTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
-            case RefreshDataMessage.DataTypes.Systems:
+            case RefreshDataMessage.DataTypes.System:
                 Systems.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
                 break;
             case RefreshDataMessage.DataTypes.DispatchInputActions:

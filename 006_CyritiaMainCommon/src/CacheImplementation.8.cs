@@ -54,7 +54,7 @@ namespace Cyritia.Main.Common
                         PriceServiceVehicleTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceServiceVehicleType:
+                case RefreshDataMessage.DataTypes.PriceServiceVehicleTypes:
                     {
                         PriceServiceVehicleTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -100,17 +100,17 @@ namespace Cyritia.Main.Common
                         OrderSettings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceMode:
+                case RefreshDataMessage.DataTypes.PriceModes:
                     {
                         PriceModes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ResourceCreditingUnitType:
+                case RefreshDataMessage.DataTypes.ResourceCreditingUnitTypes:
                     {
                         ResourceCreditingUnitTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ResourceCreditingStatus:
+                case RefreshDataMessage.DataTypes.ResourceCreditingStatuses:
                     {
                         ResourceCreditingStatuses.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -125,7 +125,7 @@ namespace Cyritia.Main.Common
                         PricePriceTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceExpenseType:
+                case RefreshDataMessage.DataTypes.PriceExpenseTypes:
                     {
                         PriceExpenseTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -140,7 +140,7 @@ namespace Cyritia.Main.Common
                         CompactCustomers.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.Office:
+                case RefreshDataMessage.DataTypes.Offices:
                     {
                         Offices.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         OfficeReports.SetCacheUpdateInProgress(fdm.OFF_Id, true);
@@ -312,7 +312,7 @@ namespace Cyritia.Main.Common
                         DamageTypeEvents.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.DamageEvent:
+                case RefreshDataMessage.DataTypes.DamageEvents:
                     {
                         DamageTypeEvents.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         DamageEventReasons.SetCacheUpdateInProgress(fdm.OFF_Id, true);
@@ -394,7 +394,7 @@ namespace Cyritia.Main.Common
                     }
 
 
-                case RefreshDataMessage.DataTypes.PriceAccountingGroup:
+                case RefreshDataMessage.DataTypes.PriceAccountingGroups:
                     {
                         PriceAccountingGroups.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         PriceAccountingAccounts.SetCacheUpdateInProgress(fdm.OFF_Id, true);
@@ -469,13 +469,13 @@ namespace Cyritia.Main.Common
                         break;
                     }
 
-                case RefreshDataMessage.DataTypes.VehicleDeliveryOption:
+                case RefreshDataMessage.DataTypes.VehicleDeliveryOptions:
                     {
                         VehicleDeliveryOptions.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
 
-                case RefreshDataMessage.DataTypes.VehicleCapacity:
+                case RefreshDataMessage.DataTypes.VehicleCapacities:
                     {
                         VehicleCapacities.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -496,7 +496,7 @@ namespace Cyritia.Main.Common
                         ExternalDataServicePoints.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ExternalFileExtensionType:
+                case RefreshDataMessage.DataTypes.ExternalFileExtensionTypes:
                     {
                         ExternalFileExtensionTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -511,7 +511,7 @@ namespace Cyritia.Main.Common
                         VehicleInsulations.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.VehicleTempMonitoring:
+                case RefreshDataMessage.DataTypes.VehicleTempMonitorings:
                     {
                         VehicleTempMonitorings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -561,12 +561,12 @@ namespace Cyritia.Main.Common
                         AccountsReceivable.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ExternalDataMessageType:
+                case RefreshDataMessage.DataTypes.ExternalDataMessageTypes:
                     {
                         ExternalDataMessageTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.CheckDigitCalculation:
+                case RefreshDataMessage.DataTypes.CheckDigitCalculations:
                     {
                         CheckDigitCalculations.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -646,12 +646,12 @@ namespace Cyritia.Main.Common
                         RuralDistrictZipCodes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceZoneZipCode:
+                case RefreshDataMessage.DataTypes.PriceZoneZipCodes:
                     {
                         PriceZoneZipCodes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.GeoZoneZipCode:
+                case RefreshDataMessage.DataTypes.GeoZoneZipCodes:
                     {
                         GeoZoneZipCodes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -757,38 +757,38 @@ namespace Cyritia.Main.Common
                         ScheduleColumnControlSettings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.InvoiceReminderType:
+                case RefreshDataMessage.DataTypes.InvoiceReminderTypes:
                     {
                         InvoiceReminderTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceCollectionMemberCalculation:
+                case RefreshDataMessage.DataTypes.PriceCollectionMemberCalculations:
                     {
                         PriceCollectionMemberCalculations.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.DeliveryOptionPrice:
+                case RefreshDataMessage.DataTypes.DeliveryOptionPrices:
                     {
                         DeliveryOptionPrices.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceAddServicePrice:
+                case RefreshDataMessage.DataTypes.PriceAddServicePrices:
                     {
                         PriceAddServicePrices.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceCollection:
+                case RefreshDataMessage.DataTypes.PriceCollections:
                     {
                         PriceListServiceTypeProducts.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         PriceCollections.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceWeightDimension:
+                case RefreshDataMessage.DataTypes.PriceWeightDimensions:
                     {
                         PriceWeightDimensions.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PriceCalculationPossibility:
+                case RefreshDataMessage.DataTypes.PriceCalculationPossibilities:
                     {
                         PriceCalculationPossibilities.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -804,12 +804,12 @@ namespace Cyritia.Main.Common
                         ChatGroupMembers.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.MobileDeviceType:
+                case RefreshDataMessage.DataTypes.MobileDeviceTypes:
                     {
                         MobileDeviceTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.MobileDataSetting:
+                case RefreshDataMessage.DataTypes.MobileDataSettings:
                     {
                         MobileDataSettings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -897,12 +897,12 @@ namespace Cyritia.Main.Common
                         StateWindowPanes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.SupplierBillExport:
+                case RefreshDataMessage.DataTypes.SupplierBillExports:
                     {
                         SupplierBillExports.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ConsignmentTypeAutoConsignmentColumnControlSetting:
+                case RefreshDataMessage.DataTypes.ConsignmentTypeAutoConsignmentColumnControlSettings:
                     {
                         ConsignmentTypeAutoConsignmentColumnControlSetting.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -917,22 +917,22 @@ namespace Cyritia.Main.Common
                         DesignShipmentSettings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ExternalDataFixedFormat:
+                case RefreshDataMessage.DataTypes.ExternalDataFixedFormats:
                     {
                         ExternalDataFixedFormats.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ExternalDataFixedFormatType:
+                case RefreshDataMessage.DataTypes.ExternalDataFixedFormatTypes:
                     {
                         ExternalDataFixedFormatTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.PodEditorColumnControlSetting:
+                case RefreshDataMessage.DataTypes.PodEditorColumnControlSettings:
                     {
                         PodEditorColumnControlSettings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.ExternalDataResponseType:
+                case RefreshDataMessage.DataTypes.ExternalDataResponseTypes:
                     {
                         ExternalDataResponseTypes.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
@@ -942,7 +942,7 @@ namespace Cyritia.Main.Common
                         Systems.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;
                     }
-                case RefreshDataMessage.DataTypes.DispatchInputAction:
+                case RefreshDataMessage.DataTypes.DispatchInputActions:
                     {
                         DispatchInputActions.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         break;

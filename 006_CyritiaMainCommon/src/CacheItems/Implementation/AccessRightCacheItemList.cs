@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems.DataItems;

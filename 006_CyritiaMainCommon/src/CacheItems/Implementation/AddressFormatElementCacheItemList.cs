@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Cyritia.Main.Utility;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;

@@ -1,4 +1,5 @@
 using System;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.Data;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
 using Cyritia.Main.Utility;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Common.CacheItems;

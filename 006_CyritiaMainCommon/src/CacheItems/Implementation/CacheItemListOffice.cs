@@ -1,5 +1,6 @@
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Model;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using System.Collections.Concurrent;
 using System.Data;

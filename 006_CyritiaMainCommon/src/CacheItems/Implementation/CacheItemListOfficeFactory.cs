@@ -1,3 +1,4 @@
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation

@@ -1,3 +1,4 @@
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -1,3 +1,4 @@
+using static Cyritia.Main.Model.RefreshDataMessage;
 using System;
 using System.Collections.Generic;
 

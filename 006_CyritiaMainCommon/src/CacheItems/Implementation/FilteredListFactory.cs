@@ -1,4 +1,5 @@
 using System;
+using static Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation
 {

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using MTypes = Cyritia.Main.Model.Cache.ResultContainer;
 

@@ -2,6 +2,7 @@ using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using static Cyritia.Main.Model.Cache.ResultContainer;
 

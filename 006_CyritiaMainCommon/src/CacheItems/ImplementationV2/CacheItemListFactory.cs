@@ -1,5 +1,6 @@
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Server.Interfaces;
 using static Cyritia.Main.Model.Cache.ResultContainer;
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 using MTypes = Cyritia.Main.Model.Cache.ResultContainer;
 

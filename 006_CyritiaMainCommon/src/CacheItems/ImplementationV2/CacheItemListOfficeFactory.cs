@@ -1,6 +1,7 @@
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Cache;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;

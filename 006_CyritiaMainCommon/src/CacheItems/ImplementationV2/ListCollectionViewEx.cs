@@ -1,3 +1,4 @@
+using static Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 
