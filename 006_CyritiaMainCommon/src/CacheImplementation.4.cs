@@ -1,9 +1,6 @@
 using System.Collections.Concurrent;
 using Cyritia.Main.Common.CacheItems;
-using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using CacheVerificationData = Cyritia.Main.Model.Cache.CacheVerificationData;
 using ResultContainer = Cyritia.Main.Model.Cache.ResultContainer;
@@ -11,6 +8,10 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 namespace Cyritia.Main.Common;
+
+using Cyritia.Main.Common.CacheItems.DataItems;
+using Cyritia.Main.Common.CacheItems.ImplementationV2;
+using Cyritia.Main.Common.CacheItems.SelectableItems;
 
 public partial class CacheImplementation : ICache
 {
@@ -401,7 +402,7 @@ public partial class CacheImplementation : ICache
 
     /// <summary> Cache of File Storage. This cache contains the all
     /// FileStorage. The identifier of this cache is the integer Id</summary>
-    public ICacheItemList<FileStorage, Model.Cache.FileStorage> FileStorages { get; private set; }
+    public ICacheItemList<CacheItems.SelectableItems.FileStorage, Model.Cache.FileStorage> FileStorages { get; private set; }
 
     /// <summary>
     /// Cache of SelectableSystemData. This cache contains the all 
@@ -607,73 +608,73 @@ public partial class CacheImplementation : ICache
     /// Cache of CurrencyRates. This cache contains the all 
     /// CurrencyRate. The identifier of this cache is the integer sourceCurrencyId and destinationCurrencyId
     /// </summary>
-    public CacheItemList<CurrencyRate> CurrencyRates { get; private set; } = new() { EntityType = AOB_AccessObject.Common_CurrencyRate, ExtraOptions = AOB_AccessObject.Model_CurrencyRateTransformationPlan, DependencyAccessObject = AOB_AccessObject.Common_Currency };
+    public CacheItemList<CurrencyRate> CurrencyRates { get; private set; }
 
     /// <summary>
     /// Cache of Toll And Emission Vehicle Type. This cache contains the all 
     /// TollAndEmissionVehicleType. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<TollAndEmissionVehicleType> TollAndEmissionVehicleTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_TollAndEmissionVehicleType, ExtraOptions = AOB_AccessObject.Model_TollAndEmissionVehicleTypeLink };
+    public CacheItemList<TollAndEmissionVehicleType> TollAndEmissionVehicleTypes { get; private set; }
 
     /// <summary>
     /// Cache of Emission Class. This cache contains the all 
     /// EmissionClass. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<EmissionClass> EmissionClasses { get; private set; } = new() { EntityType = AOB_AccessObject.Common_EmissionClass };
+    public CacheItemList<EmissionClass> EmissionClasses { get; private set; }
 
     /// <summary>
     /// Cache of Price Mode. This cache contains the all 
     /// PriceMode. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<PriceMode> PriceModes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PriceMode, ExtraOptions = AOB_AccessObject.Model_PriceModeLink };
+    public CacheItemList<PriceMode> PriceModes { get; private set; }
 
     /// <summary>
     /// Cache of Resource Crediting Unit Type. This cache contains the all 
     /// ResourceCreditingUnitType. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<ResourceCreditingUnitType> ResourceCreditingUnitTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_ResourceCreditingUnitType, ExtraOptions = AOB_AccessObject.Common_ResourceCreditingUnitTypeMap };
+    public CacheItemList<ResourceCreditingUnitType> ResourceCreditingUnitTypes { get; private set; }
 
     /// <summary>
     /// Cache of Resource Crediting Status. This cache contains the all 
     /// ResourceCreditingStatus. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<ResourceCreditingStatus> ResourceCreditingStatuses { get; private set; } = new() { EntityType = AOB_AccessObject.Common_ResourceCreditingStatus, ExtraOptions = AOB_AccessObject.Common_ResourceCreditingStatusMap };
+    public CacheItemList<ResourceCreditingStatus> ResourceCreditingStatuses { get; private set; }
 
     /// <summary>
     /// Cache of Price Type. This cache contains the all 
     /// PriceType. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<PriceType> PriceTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PriceType };
+    public CacheItemList<PriceType> PriceTypes { get; private set; }
 
     /// <summary>
     /// Cache of Price Price Type. This cache contains the all 
     /// PricePriceType. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<PricePriceType> PricePriceTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PricePriceType };
+    public CacheItemList<PricePriceType> PricePriceTypes { get; private set; }
 
     /// <summary>
     /// Cache of Price Expense Type. This cache contains the all 
     /// PriceExpenseType. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<PriceExpenseType> PriceExpenseTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PriceExpenseType };
+    public CacheItemList<PriceExpenseType> PriceExpenseTypes { get; private set; }
 
     /// <summary>
     /// Cache of Offices. This cache contains the all 
     /// Office. The identifier of this cache is the integer Id
     /// </summary>
-    public IOfficeCacheItemList<IOffice, Office> Offices { get; private set; } = new() { EntityType = AOB_AccessObject.Common_ISelectableOffice, ExtraOptions = AOB_AccessObject.Common_IOfficeGeographyLookup };
+    public IOfficeCacheItemList<IOffice, Office> Offices { get; private set; }
 
     /// <summary>
     /// Cache of Price Countable Unit. This cache contains the all 
     /// PriceCountableUnit. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<PriceCountableUnit> PriceCountableUnits { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PriceCountableUnit };
+    public CacheItemList<PriceCountableUnit> PriceCountableUnits { get; private set; }
 
     /// <summary>
     /// Cache of HubOpeningHours. This cache contains the all 
     /// HubOpeningHours. The identifier of this cache is the integer Id
     /// </summary>
-    public CacheItemList<HubOpeningHours> HubOpeningHours { get; private set; } = new() { EntityType = AOB_AccessObject.Common_HubOpeningHours, ExtraOptions = AOB_AccessObject.Model_HubOpeningHours };
+    public CacheItemList<HubOpeningHours> HubOpeningHours { get; private set; }
 
     /// <summary>
     /// Cache of RoundingRuleSets. This cache contains the all 
@@ -685,7 +686,7 @@ public partial class CacheImplementation : ICache
     /// Cache of WeightRoundingRules. This cache contains the all 
     /// WeightRoundingRule. The identifier of this cache is the integer RoundingRuleSETId
     /// </summary>
-    public CacheItemList<WeightRoundingRule> WeightRoundingRules { get; private set; } = new() { EntityType = AOB_AccessObject.Common_WeightRoundingRule };
+    public CacheItemList<WeightRoundingRule> WeightRoundingRules { get; private set; }
 
     /// <summary>
     /// Cache of LengthRuleSets. This cache contains the all 
@@ -697,17 +698,17 @@ public partial class CacheImplementation : ICache
     /// Cache of LengthRules. This cache contains the all 
     /// LengthRule. The identifier of this cache is the integer RoundingRuleSETId
     /// </summary>
-    public CacheItemList<LengthRule> LengthRules { get; private set; } = new() { EntityType = AOB_AccessObject.Common_LengthRule };
+    public CacheItemList<LengthRule> LengthRules { get; private set; }
 
     /// <summary> Cache of AccessRights. This cache contains the all
     /// AccessRight. The Id of this cache is the integer RIG_Id</summary>
-    public AccessRightCacheItemList<AccessRight> AccessRights { get; private set; } = new() { EntityType = AOB_AccessObject.Security_AccessRight };
+    public AccessRightCacheItemList<AccessRight> AccessRights { get; private set; }
 
     /// <summary>
     /// Cache of OfficeReports. This cache contains the OfficeReports of the currently logged in user
     /// OfficeReport. The identifier of this cache is the integer Id
     /// </summary>
-    public OfficeReportCacheItemList<OfficeReport> OfficeReports { get; private set; } = new() { EntityType = AOB_AccessObject.Security_OfficeReport };
+    public OfficeReportCacheItemList<OfficeReport> OfficeReports { get; private set; }
 
     /// <summary> Cache of Resource Lookup. This cache contains the all
     /// ResourceLookup. The identifier of this cache is the integer Id</summary>
@@ -717,23 +718,23 @@ public partial class CacheImplementation : ICache
     /// Cache of Address Format Elements. This cache contains the all 
     /// AddressFormatElement. The identifier of this cache is the integer CountryId and AddressFormatElementMetaType
     /// </summary>
-    public AddressFormatElementCacheItemList<AddressFormatElement> AddressFormatElements { get; private set; } = new() { EntityType = AOB_AccessObject.Common_AddressFormatElement, ExtraOptions = AOB_AccessObject.Common_AddressFormatElementMap };
+    public AddressFormatElementCacheItemList<AddressFormatElement> AddressFormatElements { get; private set; }
 
     /// <summary> Cache of Route Route Group. This cache contains the all
     /// RouteRouteGroup. The identifier of this cache is the integer Id</summary>
-    public CacheItemList<RouteRouteGroup> RouteRouteGroups { get; private set; } = new() { EntityType = AOB_AccessObject.Common_RouteRouteGroup, ExtraOptions = AOB_AccessObject.Common_RouteRouteGroupGrouping };
+    public CacheItemList<RouteRouteGroup> RouteRouteGroups { get; private set; }
 
     /// <summary> Cache of Route Service Type. This cache contains the all
     /// RouteServiceType. The identifier of this cache is the integer Id</summary>
-    public CacheItemList<RouteServiceType> RouteServiceTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_RouteServiceType, ExtraOptions = AOB_AccessObject.Common_RouteServiceTypeGrouping };
+    public CacheItemList<RouteServiceType> RouteServiceTypes { get; private set; }
 
     /// <summary> Cache of Route Status Rule. This cache contains the all
     /// RouteStatusRule. The identifier of this cache is the integer Id</summary>
-    public CacheItemList<RouteStatusRule> RouteStatusRules { get; private set; } = new() { EntityType = AOB_AccessObject.Common_RouteStatusRule, ExtraOptions = AOB_AccessObject.Common_RouteStatusRuleMap };
+    public CacheItemList<RouteStatusRule> RouteStatusRules { get; private set; }
 
     /// <summary> Cache of Auto Trail Rule. This cache contains the all
     /// AutoTrailRule. The identifier of this cache is the integer Id</summary>
-    public CacheItemList<AutoTrailRule> AutoTrailRules { get; private set; } = new() { EntityType = AOB_AccessObject.Common_AutoTrailRule, ExtraOptions = AOB_AccessObject.Common_AutoTrailRuleMap };
+    public CacheItemList<AutoTrailRule> AutoTrailRules { get; private set; }
 
     /// <summary> Cache of Order Tab. This cache contains the all
     /// OrderTab. The Id of this cache is the integer Id</summary>
@@ -747,46 +748,46 @@ public partial class CacheImplementation : ICache
 
     /// <summary> Cache of Order Tab Item Setting. This cache contains the all
     /// OrderTabItemSetting. The Id of this cache is the integer Id</summary>
-    public CacheItemList<OrderTabItemSetting> OrderTabItemSettings { get; private set; } = new() { EntityType = AOB_AccessObject.Common_OrderTabItemSetting };
+    public CacheItemList<OrderTabItemSetting> OrderTabItemSettings { get; private set; }
 
     /// <summary> Cache of Form User Control. This cache contains the all
     /// FormUserControl. The Id of this cache is the integer Id</summary>
-    public CacheItemList<FormUserControl> FormUserControls { get; private set; } = new() { EntityType = AOB_AccessObject.Common_FormUserControl, ExtraOptions = AOB_AccessObject.Common_FormUserControlGrouping };
+    public CacheItemList<FormUserControl> FormUserControls { get; private set; }
 
     /// <summary> Cache of Package Column Control from OL1 V8.2. This cache contains the all
     /// PackageColumnControlOLD. The Id of this cache is the integer Id</summary>
-    public CacheItemList<PackageColumnControlOLD> PackageColumnControlsOLD { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PackageColumnControlOLD };
+    public CacheItemList<PackageColumnControlOLD> PackageColumnControlsOLD { get; private set; }
 
     /// <summary> Cache of Container Type. This cache contains the all
     /// ContainerType. The Id of this cache is the integer Id</summary>
-    public CacheItemList<ContainerType> ContainerTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_ContainerType };
+    public CacheItemList<ContainerType> ContainerTypes { get; private set; }
 
     /// <summary> Cache of Dangerous Goods Column Control Setting. This cache contains the all
     /// DangerousGoodsColumnControlSetting. The Id of this cache is the integer Id</summary>
-    public CacheItemList<DangerousGoodsColumnControlSetting> DangerousGoodsColumnControlSettings { get; private set; } = new() { EntityType = AOB_AccessObject.Common_DangerousGoodsColumnControlSetting, ExtraOptions = AOB_AccessObject.Common_DangerousGoodsColumnControlSettingMap };
+    public CacheItemList<DangerousGoodsColumnControlSetting> DangerousGoodsColumnControlSettings { get; private set; }
 
     /// <summary> Cache of Pod Column Control Setting. This cache contains the all
     /// PodColumnControlSetting. The Id of this cache is the integer Id</summary>
-    public CacheItemList<PodColumnControlSetting> PodColumnControlSettings { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PodColumnControlSetting };
+    public CacheItemList<PodColumnControlSetting> PodColumnControlSettings { get; private set; }
 
     /// <summary> Cache of Pod Editor Column Control. This cache contains the all
     /// PodEditorColumnControl. The Id of this cache is the integer Id</summary>
-    public CacheItemList<PodEditorColumnControl> PodEditorColumnControls { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PodEditorColumnControl };
+    public CacheItemList<PodEditorColumnControl> PodEditorColumnControls { get; private set; }
 
     /// <summary> Cache of Pod Editor Settings. This cache contains the all
     /// PodEditorSettings. The Id of this cache is the integer Id</summary>
-    public CacheItemList<PodEditorSettings> PodEditorSettings { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PodEditorSettings };
+    public CacheItemList<PodEditorSettings> PodEditorSettings { get; private set; }
 
     /// <summary> Cache of Pod Editor Column Control Setting. This cache contains the all
     /// PodEditorColumnControlSetting. The Id of this cache is the integer Id</summary>
-    public CacheItemList<PodEditorColumnControlSetting> PodEditorColumnControlSettings { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PodEditorColumnControlSetting, ExtraOptions = AOB_AccessObject.Common_PodEditorColumnControlSettingMap };
+    public CacheItemList<PodEditorColumnControlSetting> PodEditorColumnControlSettings { get; private set; }
 
     /// <summary> Cache of Notification Type. This cache contains the all
     /// NotificationType. The Id of this cache is the integer Id</summary>
-    public CacheItemList<NotificationType> NotificationTypes { get; private set; } = new() { EntityType = AOB_AccessObject.Common_NotificationType, ExtraOptions = AOB_AccessObject.Common_NotificationTypeMap };
+    public CacheItemList<NotificationType> NotificationTypes { get; private set; }
 
     /// <summary> Cache of Price Condition. This cache contains the all
     /// PriceCondition. The Id of this cache is the integer Id</summary>
-    public CacheItemList<PriceCondition> PriceConditions { get; private set; } = new() { EntityType = AOB_AccessObject.Common_PriceCondition };
+    public CacheItemList<PriceCondition> PriceConditions { get; private set; }
     #endregion
 }

@@ -12,7 +12,7 @@ using System.Collections.Frozen;
 namespace Cyritia.Main.Common
 {
     [DoNotCopy]
-    [ClassAccess(Tables.AOB_AccessObject.CacheImplementation)]
+    [ClassAccess(Model.Tables.AOB_AccessObject.CacheImplementation)]
     public partial class CacheImplementation : ICache
     {
         /// <summary>

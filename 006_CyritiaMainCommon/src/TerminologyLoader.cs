@@ -7,7 +7,7 @@ using Cyritia.Main.Utility.Terminology;
 
 namespace Cyritia.Main.Common
 {
-    [ClassAccess(Tables.AOB_AccessObject.RouteOptimizerSetting)]
+    [ClassAccess(Model.Tables.AOB_AccessObject.RouteOptimizerSetting)]
     public class TerminologyLoader : ITerminologyLoader
     {
         protected readonly Server.Interfaces.IDynamicTerminology _serverDynamicTerminology;

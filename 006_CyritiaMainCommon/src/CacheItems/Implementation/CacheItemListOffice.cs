@@ -14,7 +14,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
     /// _itemsLookup by Key, and through the list for its ParentKey. All three are changed together
     /// under _itemsLockObject.
     /// </summary>
-    [ClassAccess(Tables.AOB_AccessObject.AOB_Common_CacheItemOffice)]
+    [ClassAccess(Model.Tables.AOB_AccessObject.AOB_Common_CacheItemOffice)]
     public class CacheItemListOffice<T> where T : DataItem
     {
         protected readonly IItemListFactory _implementationItemListFactory;

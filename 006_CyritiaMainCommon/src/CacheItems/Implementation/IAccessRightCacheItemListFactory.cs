@@ -1,5 +1,6 @@
 using Cyritia.Main.Message.Server.Library;
 using WeakEvent;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

@@ -1,4 +1,5 @@
 using Cyritia.Main.Message.Server.Library;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

@@ -1,5 +1,6 @@
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Message.Server.Library;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

@@ -1,4 +1,5 @@
 namespace Cyritia.Main.Common.CacheItems.Implementation;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 /// <summary>
 /// Builds the cache part held for a single office.

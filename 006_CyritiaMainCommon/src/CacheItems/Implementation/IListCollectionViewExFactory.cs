@@ -1,4 +1,5 @@
 namespace Cyritia.Main.Common.CacheItems.Implementation;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 /// <summary>
 /// Wraps an observable list in a view. OFF_Id may be null.

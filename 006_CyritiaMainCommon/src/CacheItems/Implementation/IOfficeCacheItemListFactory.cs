@@ -1,5 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using Cyritia.Main.Message.Server.Library;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

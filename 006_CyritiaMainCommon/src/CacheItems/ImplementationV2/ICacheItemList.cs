@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Cyritia.Main.Model.Cache;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2
 {
