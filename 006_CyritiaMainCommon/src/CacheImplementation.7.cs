@@ -6,7 +6,6 @@ using Cyritia.Main.GisProvider;
 using Cyritia.Main.FileStorage.Retriever.Core;
 using Cyritia.Main.Model;
 using Cyritia.Main.Message.Server.Library;
-using static Cyritia.Main.Common.ControlAdapters.UITTasks.UserControlFactory;
 using Cyritia.Main.Server;
 using Cyritia.Main.ServerProxy;
 

@@ -3,6 +3,7 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using System.Collections.Concurrent;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
+using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
 using AsyncAwaitBestPractices.MVVM;
 
 namespace Cyritia.Main.Common

@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using APA = Cyritia.Main.Model.Tables.APA_AddressPositionAccuracy;
+using Vehicle = Cyritia.Main.GisProvider.Data.Vehicle;
 
 namespace Cyritia.Main.Common
 {

@@ -10,6 +10,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings;
 using Cyritia.Main.Utility;
+using DesignShipmentSetting = Cyritia.Main.Common.CacheItems.DataItems.DesignShipmentSetting;
 
 namespace Cyritia.Main.Common
 {

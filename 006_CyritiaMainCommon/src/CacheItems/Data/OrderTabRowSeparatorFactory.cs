@@ -1,3 +1,4 @@
+using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;

@@ -7,6 +7,20 @@ using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Tables;
+using ServiceTimeGroup = Cyritia.Main.Common.CacheItems.SelectableItems.ServiceTimeGroup;
+using Region = Cyritia.Main.Common.CacheItems.SelectableItems.Region;
+using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
+using ProjectNumber = Cyritia.Main.Common.CacheItems.SelectableItems.ProjectNumber;
+using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
+using OrderConsolidationType = Cyritia.Main.Common.CacheItems.SelectableItems.OrderConsolidationType;
+using MessageGroup = Cyritia.Main.Common.CacheItems.SelectableItems.MessageGroup;
+using InvoicePaymentCondition = Cyritia.Main.Common.CacheItems.SelectableItems.InvoicePaymentCondition;
+using InvoiceExportCollectionSetting = Cyritia.Main.Common.CacheItems.SelectableItems.InvoiceExportCollectionSetting;
+using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;
+using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
+using CustomerCostPool = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerCostPool;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using Country = Cyritia.Main.Common.CacheItems.SelectableItems.Country;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
 {
@@ -641,15 +655,15 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             {
                 switch (origin)
                 {
-                    case OrderReceptionRule.Origins.FromAddress:
+                    case OrderReceptionRule.Origins.StartAddress:
                         if (orule.ORU_CUS_Id_From_Trigger != 0 && orule.ORU_CUS_Id_From_Trigger == CUS_Id)
                             ret.Add(orule);
                         break;
-                    case OrderReceptionRule.Origins.ToAddress:
+                    case OrderReceptionRule.Origins.EndAddress:
                         if (orule.ORU_CUS_Id_To_Trigger != 0 && orule.ORU_CUS_Id_To_Trigger == CUS_Id)
                             ret.Add(orule);
                         break;
-                    case OrderReceptionRule.Origins.Reference:
+                    case OrderReceptionRule.Origins.ReferenceCustomer:
                         if (orule.ORU_CUS_Id_Reference_Trigger != 0 && orule.ORU_CUS_Id_Reference_Trigger == CUS_Id)
                             ret.Add(orule);
                         break;

@@ -5,7 +5,6 @@ using Cyritia.Main.Server.Interfaces;
 using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Additional = Cyritia.Main.Common.CacheItems.Additional;
 using CacheImpl = Cyritia.Main.Common.CacheItems.Implementation;
 using Cache = Cyritia.Main.Model.Cache;
 using SelectableItems = Cyritia.Main.Common.CacheItems.SelectableItems;

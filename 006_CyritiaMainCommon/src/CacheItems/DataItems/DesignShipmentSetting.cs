@@ -4,7 +4,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
 using CacheImpl = Cyritia.Main.Common.CacheItems.Implementation;
-using Additional = Cyritia.Main.Common.CacheItems.Additional;
 using SelectableItems = Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cache = Cyritia.Main.Model.Cache;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;

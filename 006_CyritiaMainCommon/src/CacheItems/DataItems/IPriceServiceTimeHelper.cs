@@ -1,3 +1,4 @@
+using Cyritia.Main.Model;
 using System.Collections.Generic;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems

@@ -2,7 +2,6 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.Data;
-using Gisp = Cyritia.Main.GisProvider.Library;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common.CacheItems.Implementation;
 

@@ -10,11 +10,11 @@ namespace Cyritia.Main.Common.CacheItems.Implementation;
 /// </summary>
 public interface IAccessRightCacheItemListFactory
 {
-    AccessRightCacheItemList<T> Create<T>(Server.Interfaces.ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType) where T : DataItem;
+    AccessRightCacheItemList<T> Create<T>(ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType) where T : DataItem;
 
     /// <summary>
     /// Same as the overload above, but the caller chooses the load type.
     /// </summary>
-    AccessRightCacheItemList<T> Create<T>(Server.Interfaces.ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType,
+    AccessRightCacheItemList<T> Create<T>(ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType,
         CacheLoadTypes cacheLoadTypes) where T : DataItem;
 }

@@ -9,11 +9,11 @@ namespace Cyritia.Main.Common.CacheItems.Implementation;
 /// </summary>
 public interface IAddressFormatElementCacheItemListFactory
 {
-    AddressFormatElementCacheItemList<T> Create<T>(Server.Interfaces.ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType) where T : DataItem;
+    AddressFormatElementCacheItemList<T> Create<T>(ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType) where T : DataItem;
 
     /// <summary>
     /// Lets the caller choose how address format elements are loaded.
     /// </summary>
-    AddressFormatElementCacheItemList<T> Create<T>(Server.Interfaces.ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType,
+    AddressFormatElementCacheItemList<T> Create<T>(ICache cache, IMessageServiceV2 messageService, RefreshDataMessage.DataTypes refreshDataType,
         CacheLoadTypes cacheLoadTypes) where T : DataItem;
 }

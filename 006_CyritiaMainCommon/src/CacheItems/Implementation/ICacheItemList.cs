@@ -1,6 +1,5 @@
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
-using ICache = Cyritia.Main.Server.Interfaces.ICache;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 

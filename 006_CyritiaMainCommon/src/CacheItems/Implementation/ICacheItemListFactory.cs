@@ -3,7 +3,6 @@ using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 
-using ICache = Server.Interfaces.ICache;
 
 /// <summary>
 /// Builds a plain cache list for one data type. Refresh messages go through the given message

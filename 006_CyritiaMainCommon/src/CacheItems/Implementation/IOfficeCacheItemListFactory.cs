@@ -4,7 +4,6 @@ using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 
-using ICache = Cyritia.Main.Server.Interfaces.ICache;
 using IMessageServiceV2 = Cyritia.Main.Message.Server.Library.IMessageServiceV2;
 
 /// <summary>

@@ -3,7 +3,6 @@ using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 
-using ICache = Server.Interfaces.ICache;
 
 /// <summary>
 /// Builds cache lists for office reports.

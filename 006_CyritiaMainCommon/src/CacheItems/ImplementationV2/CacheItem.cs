@@ -129,7 +129,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
             }
         }
 
-        public string Name
+        public virtual string Name
         {
             get { return _model.Name; }
 

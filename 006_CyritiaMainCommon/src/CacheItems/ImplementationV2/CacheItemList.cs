@@ -5,6 +5,7 @@ using Cyritia.Main.Model.Cache;
 using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using static Cyritia.Main.Model.Cache.ResultContainer;
+using CacheLoadTypes = Cyritia.Main.Model.Cache.ResultContainer.CacheLoadTypes;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 
@@ -48,7 +49,7 @@ public class CacheItemList<I, T, M> : ICacheItemList<I, M>, ICacheItemList where
 
     private readonly Lock _officeLockObject = new Lock();
     protected Dictionary<int, CacheItemListOffice<I, T, M>> _offices = new Dictionary<int, CacheItemListOffice<I, T, M>>();
-    private CacheLoadTypes _cacheLoadType = CacheLoadTypes.LoadSingleOnRequestIfNotLoaded;
+    private CacheLoadTypes _cacheLoadType = CacheLoadTypes.All;
 
     public CacheItemList(ICacheItemListOfficeFactory implementationV2CacheItemListOfficeFactory, ICache cache, IMessageServiceV2 messageService, DataTypes refreshDataType)
     {

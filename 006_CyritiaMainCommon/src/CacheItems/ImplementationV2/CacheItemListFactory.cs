@@ -28,7 +28,7 @@ public class CacheItemListFactory : ICacheItemListFactory
     }
     /// <summary>
     /// Same as the overload above, but sets the load strategy; the shorter overload leaves the list
-    /// on LoadSingleOnRequestIfNotLoaded.
+    /// on All.
     /// </summary>
     public CacheItemList<I, T, M> Create<I, T, M>(ICache cache, IMessageServiceV2 messageService, DataTypes refreshDataType, CacheLoadTypes cacheLoadTypes)
         where I : ICacheItem<M>

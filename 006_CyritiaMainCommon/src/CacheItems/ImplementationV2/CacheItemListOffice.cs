@@ -8,6 +8,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
 using static Cyritia.Main.Model.Cache.ResultContainer;
+using CacheLoadTypes = Cyritia.Main.Model.Cache.ResultContainer.CacheLoadTypes;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 
@@ -28,7 +29,7 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
     private readonly ConcurrentDictionary<int, ItemList<I, T, M>> _itemsGroupedByParentKey;
     private readonly ICache _cache;
     private bool _cacheUpdateInProgress;
-    private readonly CacheLoadTypes _cacheLoadTypes = CacheLoadTypes.LoadSingleOnRequestIfNotLoaded;
+    private readonly CacheLoadTypes _cacheLoadTypes = CacheLoadTypes.All;
 
 
     /// <summary>
@@ -168,18 +169,18 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
             }
 
 
-            // LoadMultiple fetches only the missing ids. LoadMultipleChildrenOnRequestIfNotLoaded
-            // loads everything when nothing specific is asked, else only the missing parents.
-            // LoadSingleOnRequestIfNotLoaded loads the whole set once.
+            // SingleEntities fetches only the missing ids. ByParentKey loads everything when
+            // nothing specific is asked, else only the missing parents. All loads the whole set
+            // once.
             switch (_cacheLoadTypes)
             {
-                case CacheLoadTypes.LoadMultiple:
+                case CacheLoadTypes.SingleEntities:
                     if (missingIds.Count > 0)
                     {
                         LoadItems(missingIds, null, true);
                     }
                     break;
-                case CacheLoadTypes.LoadMultipleChildrenOnRequestIfNotLoaded:
+                case CacheLoadTypes.ByParentKey:
                     if ((ids == null || ids.Count == 0) && (parentIds == null || parentIds.Count == 0))
                     {
                         if (_items.CacheState != ItemList<I, T, M>.CacheStates.AllDataLoaded)
@@ -193,7 +194,7 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                     }
 
                     break;
-                case CacheLoadTypes.LoadSingleOnRequestIfNotLoaded:
+                case CacheLoadTypes.All:
                     if (_items.CacheState != ItemList<I, T, M>.CacheStates.AllDataLoaded)
                     {
                         LoadItems(null, null, false);
@@ -203,7 +204,7 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
 
             //If we got requested for a specific ID, and it isn't cached, then,
             //the referenced data does not exist, so just cache it with LoadSingle.
-            if (_cacheLoadTypes != CacheLoadTypes.LoadMultiple)
+            if (_cacheLoadTypes != CacheLoadTypes.SingleEntities)
             {
                 // Missing ids are checked again after the bulk load, so only ids still absent
                 // trigger a single fetch. For example, asking for ids 5 and 9 after a full load

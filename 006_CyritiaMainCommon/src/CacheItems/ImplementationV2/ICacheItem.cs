@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using static Cyritia.Main.Model.MessageDecoder;
 using WeakEvent;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Model.Cache;
-using static Cyritia.Main.Model.MessageDecoder;
 using Cyritia.Main.Server.Interfaces;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2

@@ -1,7 +1,6 @@
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model.Cache;
-using static Cyritia.Main.Model.MessageDecoder;
 using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2

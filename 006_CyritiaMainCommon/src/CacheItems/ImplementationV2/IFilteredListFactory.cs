@@ -1,5 +1,4 @@
 using Cyritia.Main.Model.Cache;
-using static Cyritia.Main.Model.MessageDecoder;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 

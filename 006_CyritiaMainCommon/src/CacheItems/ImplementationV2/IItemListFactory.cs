@@ -1,6 +1,5 @@
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Model.Cache;
-using static Cyritia.Main.Model.MessageDecoder;
 
 namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 

@@ -4,6 +4,8 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using System.Collections.Generic;
+using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
+using Customer = Cyritia.Main.Common.CacheItems.DataItems.Customer;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 

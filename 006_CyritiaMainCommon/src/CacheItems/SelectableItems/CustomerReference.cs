@@ -5,6 +5,8 @@ using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using System;
 using System.Collections.Generic;
+using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
+using Customer = Cyritia.Main.Common.CacheItems.DataItems.Customer;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 

@@ -7,6 +7,7 @@ using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
+using DangerousGoodsColumnControlSetting = Cyritia.Main.Common.CacheItems.DataItems.DangerousGoodsColumnControlSetting;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 

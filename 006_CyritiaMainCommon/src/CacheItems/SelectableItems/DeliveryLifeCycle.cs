@@ -3,6 +3,7 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using System.Collections.Generic;
+using DeliveryStatusInformation = Cyritia.Main.Common.CacheItems.DataItems.DeliveryStatusInformation;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems {
     /// <summary>

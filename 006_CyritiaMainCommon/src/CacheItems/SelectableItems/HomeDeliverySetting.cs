@@ -4,6 +4,7 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
+using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems
 {

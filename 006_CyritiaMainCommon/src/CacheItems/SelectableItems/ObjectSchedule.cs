@@ -1,3 +1,4 @@
+using static Cyritia.Main.Model.Orders.ObjectSchedule;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Model;

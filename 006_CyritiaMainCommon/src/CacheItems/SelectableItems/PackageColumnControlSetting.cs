@@ -3,7 +3,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 /// <summary>
 /// Package List and Package Details column settings.
 /// </summary>
-[Model.ClassAccess(Model.Tables.AOB_AccessObject.PackageColumnControlSetting)]
+[Cyritia.Main.Model.ClassAccess(Cyritia.Main.Model.Tables.AOB_AccessObject.PackageColumnControlSetting)]
 public class PackageColumnControlSetting : ImplementationV2.CacheItem<Model.Cache.PackageColumnControlSetting>, Implementation.IColumnSizeHandler
 {
     #region Fields
@@ -146,14 +146,14 @@ public class PackageColumnControlSetting : ImplementationV2.CacheItem<Model.Cach
     /// Items with no office (OFF_Id of 0 or less) count as Hidden, so they never pass the write
     /// check in SaveColumnSetting.
     /// </summary>
-    public Model.Tables.ACL_AccessLevel AccessLevelSettings => (OFF_Id > 0) ? _cache.AccessRights.GetAccess(OFF_Id, Model.Tables.AOB_AccessObject.PackageColumnControlSetting) : Model.Tables.ACL_AccessLevel.Hidden;
+    public Cyritia.Main.Model.Tables.ACL_AccessLevel AccessLevelSettings => (OFF_Id > 0) ? _cache.AccessRights.GetAccess(OFF_Id, Cyritia.Main.Model.Tables.AOB_AccessObject.PackageColumnControlSetting) : Cyritia.Main.Model.Tables.ACL_AccessLevel.Hidden;
 
-    [Model.MethodAccess(Model.Tables.ACL_AccessLevel.Admin)]
+    [Cyritia.Main.Model.MethodAccess(Cyritia.Main.Model.Tables.ACL_AccessLevel.Admin)]
     private void SaveColumnSetting()
     {
         // Users at Read level or below only change the in-memory width or order. Nothing reaches
         // the server.
-        if (AccessLevelSettings <= Model.Tables.ACL_AccessLevel.Read)
+        if (AccessLevelSettings <= Cyritia.Main.Model.Tables.ACL_AccessLevel.Read)
             return;
 
         int outcome = _packageSettingDataSource.SaveColumn(

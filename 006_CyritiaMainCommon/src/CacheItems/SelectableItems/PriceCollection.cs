@@ -6,6 +6,7 @@ using Cyritia.Main.Server.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using PriceListServiceType = Cyritia.Main.Common.CacheItems.DataItems.PriceListServiceType;
 
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems

@@ -7,6 +7,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
+using PriceCollectionCalculationSubItem = Cyritia.Main.Common.CacheItems.DataItems.PriceCollectionCalculationSubItem;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 

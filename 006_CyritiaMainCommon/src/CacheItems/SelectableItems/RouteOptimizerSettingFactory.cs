@@ -2,15 +2,6 @@ using Cyritia.Main.Server.Interfaces;
 
 namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 
-/// <summary>
-/// Creates RouteOptimizerSetting instances bound to the shared cache without callers holding the
-/// cache themselves.
-/// </summary>
-public interface IRouteOptimizerSettingFactory
-{
-    RouteOptimizerSetting Create();
-}
-
 public class RouteOptimizerSettingFactory : IRouteOptimizerSettingFactory
 {
     private readonly ICache _cache;

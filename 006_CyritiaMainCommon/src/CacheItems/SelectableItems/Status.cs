@@ -378,7 +378,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         public Status(Model.Cache.Status model) : base(model) { }
 
         public override List<ResultContainer> GetData(
-            ICache cacheDataSource,
+            Server.Interfaces.ICache cacheDataSource,
             int OFF_Id,
             List<int> parentIds,
             List<int> ids

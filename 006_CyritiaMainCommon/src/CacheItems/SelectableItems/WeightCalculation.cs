@@ -1,4 +1,5 @@
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
+using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Server.Interfaces;
 using static Cyritia.Main.Common.CacheItems.SelectableItems.WeightCalculation;
 
