@@ -3,10 +3,7 @@ using Cyritia.Main;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 using Cyritia.Main.Common.CacheItems;
-using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.GisProvider;
@@ -18,6 +15,9 @@ using DataTypes = Cyritia.Main.Model.RefreshDataMessage.DataTypes;
 
 namespace Cyritia.Main.Common
 {
+    using Cyritia.Main.Common.CacheItems.DataItems;
+    using Cyritia.Main.Common.CacheItems.ImplementationV2;
+    using Cyritia.Main.Common.CacheItems.SelectableItems;
     public partial class CacheImplementation: ICache
     {
         /// <summary>
@@ -280,10 +280,10 @@ namespace Cyritia.Main.Common
             NotificationPreferenceSelections = _implementationV2CacheItemListFactory.Create<NotificationPreferenceSelection, NotificationPreferenceSelection, Model.Cache.NotificationPreferenceSelection>(this, messageService, DataTypes.NotificationPreferenceSelections, Model.Cache.ResultContainer.CacheLoadTypes.PerOffice);
             MaterialSites = _implementationV2CacheItemListFactory.Create<MaterialSite, MaterialSite, Model.Cache.MaterialSite>(this, messageService, DataTypes.MaterialSites);
             FileStorageTypes = _implementationV2CacheItemListFactory.Create<FileStorageType, FileStorageType, Model.Cache.FileStorageType>(this, messageService, DataTypes.FileStorageTypes);
-            FileStorages = _implementationV2CacheItemListFactory.Create<FileStorage, FileStorage, Model.Cache.FileStorage>(this, messageService, DataTypes.FileStorages);
+            FileStorages = _implementationV2CacheItemListFactory.Create<CacheItems.SelectableItems.FileStorage, CacheItems.SelectableItems.FileStorage, Model.Cache.FileStorage>(this, messageService, DataTypes.FileStorages);
             // Systems is exposed as ISelectableSystemData over SystemData and registered under
             // DataTypes.System. The data type name does not match the property name.
-            Systems = _implementationV2CacheItemListFactory.Create<ISelectableSystemData, SystemData, Model.Cache.SystemData>(this, messageService, DataTypes.System);
+            Systems = _implementationV2CacheItemListFactory.Create<ISelectableSystemData, CacheItems.SelectableItems.SystemData, Model.Cache.SystemData>(this, messageService, DataTypes.System);
             NotificationReceivers = _implementationV2CacheItemListFactory.Create<NotificationReceiver, NotificationReceiver, Model.Cache.NotificationReceiver>(this, messageService, DataTypes.NotificationReceivers);
             NotificationTriggers = _implementationV2CacheItemListFactory.Create<NotificationTrigger, NotificationTrigger, Model.Cache.NotificationTrigger>(this, messageService, DataTypes.NotificationTriggers);
             ApiObjects = _implementationV2CacheItemListFactory.Create<ApiObject, ApiObject, Model.Cache.ApiObject>(this, messageService, DataTypes.ApiObjects);

@@ -35,7 +35,7 @@ namespace Cyritia.Main.Common
                 // Each office gets the same handler, IncomingRefreshData, and the same data
                 // source, so a refresh for any office goes through one shared code path. The
                 // office identity travels only in the key string.
-                _messageService.Subscribe(item.OFF_Guid.ToString(), Message.Server.Library.MessageType.Client_Refresh_CacheData, IncomingRefreshData, _cacheDataSource);
+                _messageService.Subscribe(item.OFF_Guid.ToString(), Message.Server.Library.MessageType.RefreshData, IncomingRefreshData, _cacheDataSource);
             }
         }
 

@@ -712,7 +712,7 @@ public partial class CacheImplementation : ICache
 
     /// <summary> Cache of Resource Lookup. This cache contains the all
     /// ResourceLookup. The identifier of this cache is the integer Id</summary>
-    public ResourceLookup ResourceLookup { get; private set; } = new();
+    public ResourceLookup ResourceLookup { get; private set; }
 
     /// <summary>
     /// Cache of Address Format Elements. This cache contains the all 
@@ -738,13 +738,11 @@ public partial class CacheImplementation : ICache
 
     /// <summary> Cache of Order Tab. This cache contains the all
     /// OrderTab. The Id of this cache is the integer Id</summary>
-    public CacheItemList<OrderTab> OrderTabs { get; private set; } = new()
-    { EntityType = AOB_AccessObject.Common_OrderTab, ChildAccessObject = AOB_AccessObject.Common_OrderTabRow };
+    public CacheItemList<OrderTab> OrderTabs { get; private set; }
 
     /// <summary> Cache of Order Tab Row. This cache contains the all
     /// OrderTabRow. The Id of this cache is the integer Id</summary>
-    public CacheItemList<OrderTabRow> OrderTabRows { get; private set; } = new()
-    { EntityType = AOB_AccessObject.Common_OrderTabRow, ChildAccessObject = AOB_AccessObject.Common_OrderTabItemContextRow };
+    public CacheItemList<OrderTabRow> OrderTabRows { get; private set; }
 
     /// <summary> Cache of Order Tab Item Setting. This cache contains the all
     /// OrderTabItemSetting. The Id of this cache is the integer Id</summary>

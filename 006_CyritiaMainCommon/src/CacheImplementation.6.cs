@@ -8,6 +8,7 @@ using System.Collections.Concurrent;
 using System.Linq;
 using System.Threading;
 using static Cyritia.Main.Model.RefreshDataMessage;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 
 namespace Cyritia.Main.Common
 {

@@ -177,7 +177,7 @@ public partial class CacheImplementation : ICache
 
             // The cast selects the ICacheItemList overload of the marking call for Offices.
             case RefreshDataMessage.DataTypes.Offices:
-                ((ICacheItemList<IOffice, Office>)Offices).SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
+                ((CacheItems.Implementation.ICacheItemList<IOffice, CacheItems.SelectableItems.Office>)Offices).SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 // Reports and price dimensions are office-wide, so the whole office list is marked
                 // for both.
                 OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
@@ -780,10 +780,10 @@ public partial class CacheImplementation : ICache
             case RefreshDataMessage.DataTypes.PriceServiceAddServices:
                 PriceServiceAddServices.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
-            case RefreshDataMessage.DataTypes.DesignShipmentProperties:
+            case RefreshDataMessage.DataTypes.DesignShipmentProperty:
                 DesignShipmentProperties.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
-            case RefreshDataMessage.DataTypes.DesignShipmentSettings:
+            case RefreshDataMessage.DataTypes.DesignShipmentSetting:
                 DesignShipmentSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
             // Coordinates are cached in the office's geo service, not in a cache list. XXX_Id is

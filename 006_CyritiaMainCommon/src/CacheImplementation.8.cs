@@ -1,6 +1,7 @@
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
+using ServiceTimeGroup = Cyritia.Main.Common.CacheItems.SelectableItems.ServiceTimeGroup;
 
 
 namespace Cyritia.Main.Common

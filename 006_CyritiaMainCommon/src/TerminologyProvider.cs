@@ -163,12 +163,12 @@ public static class TerminologyProvider
     {
         return Terminology.DTT_Id switch
         {
-            (int)Model.Tables.DTT_Terminology.DTT_Finland => prefix + "fi" + suffix,
-            (int)Model.Tables.DTT_Terminology.DTT_Norway => prefix + "no" + suffix,
-            (int)Model.Tables.DTT_Terminology.DTT_Denmark => prefix + "da" + suffix,
-            (int)Model.Tables.DTT_Terminology.DTT_Estonia => prefix + "et" + suffix,
-            (int)Model.Tables.DTT_Terminology.DTT_English => prefix + "en" + suffix,
-            (int)Model.Tables.DTT_Terminology.DTT_Sweden => prefix + "sv" + suffix,
+            (int)Model.Tables.DTT_Terminology.Finnish => prefix + "fi" + suffix,
+            (int)Model.Tables.DTT_Terminology.Norwegian => prefix + "no" + suffix,
+            (int)Model.Tables.DTT_Terminology.Danish => prefix + "da" + suffix,
+            (int)Model.Tables.DTT_Terminology.Estonian => prefix + "et" + suffix,
+            (int)Model.Tables.DTT_Terminology.English => prefix + "en" + suffix,
+            (int)Model.Tables.DTT_Terminology.Swedish => prefix + "sv" + suffix,
             _ => prefix + defaultLocale + suffix
         };
     }

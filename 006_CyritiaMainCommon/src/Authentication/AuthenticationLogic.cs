@@ -127,7 +127,7 @@ namespace Cyritia.Main.Common.Authentication
                 _callerBase.SetUserInfoForApi(username, password, officeId);
                 // Password authentication and local hosting uses a different stored procedure than what Azure AD does
                 ICyritiaAccount? cyritiaAccount = GetAccountFromDataSet(() => _logonService.CheckLogin(officeId, username, password, !_connectionSettings.LocalCall),
-                    officeId, AuthenticationProvider.CyritiaPassword);
+                    officeId, AuthenticationProvider.Cyritia);
                 return cyritiaAccount;
             }
             catch (Exception ex)
@@ -216,7 +216,7 @@ namespace Cyritia.Main.Common.Authentication
             string information = string.Empty;
             if (Util.DataSetEmpty(ds))
             {
-                if (provider == AuthenticationProvider.AzureActiveDirectory)
+                if (provider == AuthenticationProvider.Microsoft)
                 {
                     information = _terminologyProvider.GetTerminology("LGN_TXT_IncorrectAzureADLogin");
                 }

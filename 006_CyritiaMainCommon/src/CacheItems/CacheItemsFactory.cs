@@ -224,8 +224,8 @@ public class CacheItemsFactory : ICacheItemsFactory
             return (T)(object)new FerryBookingStatus();
         if (type == typeof(FerryDeparture))
             return (T)(object)new FerryDeparture();
-        if (type == typeof(FileStorage))
-            return (T)(object)new FileStorage();
+        if (type == typeof(CacheItems.SelectableItems.FileStorage))
+            return (T)(object)new CacheItems.SelectableItems.FileStorage();
         if (type == typeof(FileStorageFileType))
             return (T)(object)new FileStorageFileType();
         if (type == typeof(FileStorageType))

@@ -73,12 +73,14 @@ namespace Cyritia.Main.Common.GridColumns
 
         public enum AggregateFunctionSourceFieldTypes
         {
+            AsIs = 0,
             Integer = 1,
 			Decimal = 2
         }
 
 		public enum AggregateFunctionTypes
         {
+            None = 0,
             Average = 1,
             Count = 2,
             First = 3,
@@ -180,7 +182,7 @@ namespace Cyritia.Main.Common.GridColumns
         {
             switch (GCC_Id)
             {
-                case GCC_GeneralColumnControlType.TextBox:
+                case GCC_GeneralColumnControlType.Textbox:
                     DisplayColumnType = ColumnTypes.TemplatedTextBlock;
                     EditColumnType = ColumnTypes.TemplatedTextBox;
                     DisplayValue = new ValueOrBinding<object>
@@ -211,7 +213,7 @@ namespace Cyritia.Main.Common.GridColumns
                     // before this call.
                     MaxLength = 50;
                     break;
-                case GCC_GeneralColumnControlType.ComboBox:
+                case GCC_GeneralColumnControlType.Combobox:
                     DisplayColumnType = ColumnTypes.TemplatedTextBlock;
                     EditColumnType = ColumnTypes.TemplatedCombobox;
                     // The display side binds to the selected item's name, while the edit side
@@ -238,7 +240,7 @@ namespace Cyritia.Main.Common.GridColumns
                     MajorStop = majorStop;
                     DisplayMemberPath = displayMemberPath;
                     break;
-                case GCC_GeneralColumnControlType.CheckBox:
+                case GCC_GeneralColumnControlType.Checkbox:
                     DisplayColumnType = ColumnTypes.TemplatedCheckBox;
                     EditColumnType = ColumnTypes.TemplatedCheckBox;
                     // Check boxes get no converter, even when one is passed.

@@ -105,7 +105,7 @@ namespace Cyritia.Main.Common.MockClasses
                         break;
                     // The Option cases only preselect the radio button and never return. The loop
                     // goes on, so the result comes from a later question or from DefaultAnswer.
-                    case UserQuestion.QuestionTypes.ConfirmSaveNoPriceOption:
+                    case UserQuestion.QuestionTypes.ConfirmSaveNoPrice:
                         if (ConfirmSaveNoPriceOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmSaveNoPriceOption;
@@ -237,67 +237,67 @@ namespace Cyritia.Main.Common.MockClasses
                         break;
                     // The change Option presets below only mark which radio button is chosen. They
                     // never decide the returned answer.
-                    case UserQuestion.QuestionTypes.ConfirmChangeValidOrderOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeValidOrder:
                         if (ConfirmChangeValidOrderOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeValidOrderOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicingOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicing:
                         if (ConfirmChangeReadyForInvoicingOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeReadyForInvoicingOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoicedOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoiced:
                         if (ConfirmChangeNotToBeInvoicedOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeNotToBeInvoicedOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeNotToBeCreditedOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeNotToBeCredited:
                         if (ConfirmChangeNotToBeCreditedOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeNotToBeCreditedOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatisticsOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatistics:
                         if (ConfirmChangeIncludeInStatisticsOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeIncludeInStatisticsOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeHideUntilScannedOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeHideUntilScanned:
                         if (ConfirmChangeHideUntilScannedOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeHideUntilScannedOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScanOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScan:
                         if (ConfirmChangeResetOrderDateOnFirstScanOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeResetOrderDateOnFirstScanOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDIOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDI:
                         if (ConfirmChangeNoTerminalEDIOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeNoTerminalEDIOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscanOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscan:
                         if (ConfirmChangeConsolidateOnInscanOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeConsolidateOnInscanOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPodOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPod:
                         if (ConfirmChangeDoNotExpectPodOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeDoNotExpectPodOption;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailureOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailure:
                         if (ConfirmChangeExludeFromTimeFailureOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeExludeFromTimeFailureOption;
@@ -310,7 +310,7 @@ namespace Cyritia.Main.Common.MockClasses
                             return (bool)ConfirmChangePriceItems;
                         }
                         break;
-                    case UserQuestion.QuestionTypes.ConfirmChangeDeliveryTimesOption:
+                    case UserQuestion.QuestionTypes.ConfirmChangeDeliveryTimes:
                         if (ConfirmChangeDeliveryTimesOption != null)
                         {
                             question.FirstRadioButtonSelected = (bool)ConfirmChangeDeliveryTimesOption;

@@ -295,29 +295,29 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
       }
     }
 
-    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id )
+    public override DataSet GetAll( int OFF_Id )
     {
-      return cacheDataSource.GetAutoDispatchRules( OFF_Id );
+      return _cacheDataSource.GetAutoDispatchRules( OFF_Id );
     }
 
     /// <summary>
     /// parentKey may list several route ids; all of them are fetched in one call.
     /// </summary>
-    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey )
+    public override DataSet GetAll( int OFF_Id, string parentKey )
     {
       List<int> ROU_Ids = Util.GetIdListFromKey( parentKey );
 
-      return cacheDataSource.GetAutoDispatchRules( OFF_Id, ROU_Ids );
+      return _cacheDataSource.GetAutoDispatchRules( OFF_Id, ROU_Ids );
     }
 
     /// <summary>
     /// The single id is wrapped in a list and passed as the rule id filter, with no route filter.
     /// </summary>
-    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id )
+    public override DataSet GetSingle( int OFF_Id, int id )
     {
       List<int> ids = Util.GetIdListFromId( id );
 
-      return cacheDataSource.GetAutoDispatchRules( OFF_Id, null, ids );
+      return _cacheDataSource.GetAutoDispatchRules( OFF_Id, null, ids );
     }
 
     public override void Load( DataRow dr )

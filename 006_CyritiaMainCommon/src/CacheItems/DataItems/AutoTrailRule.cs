@@ -46,13 +46,13 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
         public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
-            return cacheDataSource.GetAutoTrailRules(OFF_Id);
+            return cacheDataSource.GetAutoTrailRules(OFF_Id, null, null);
         }
 
         public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             var tra_Ids = Util.GetIdListFromKey(parentKey);
-            return cacheDataSource.GetAutoTrailRules(OFF_Id, tra_Ids);
+            return cacheDataSource.GetAutoTrailRules(OFF_Id, tra_Ids, null);
         }
 
         public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)

@@ -123,27 +123,27 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
       CGS_EndTime = dr[ "CGS_EndTime" ].CheckForNullLocalTime();
     }
 
-    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id )
+    public override DataSet GetAll( int OFF_Id )
     {
-      return cacheDataSource.GetConsignmentGroupServiceTypes( OFF_Id );
+      return _cacheDataSource.GetConsignmentGroupServiceTypes( OFF_Id );
     }
 
     /// <summary>
     /// Only one group id is read from parentKey, unlike the list read by the dispatch rules.
     /// </summary>
-    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey )
+    public override DataSet GetAll( int OFF_Id, string parentKey )
     {
       var CGR_Id = Util.GetIdFromKey( parentKey );
 
-      return cacheDataSource.GetConsignmentGroupServiceTypes( OFF_Id, CGR_Id );
+      return _cacheDataSource.GetConsignmentGroupServiceTypes( OFF_Id, CGR_Id );
     }
 
     /// <summary>
     /// The id goes to the third argument, with null in place of a group filter.
     /// </summary>
-    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id )
+    public override DataSet GetSingle( int OFF_Id, int id )
     {
-      return cacheDataSource.GetConsignmentGroupServiceTypes( OFF_Id, null, id );
+      return _cacheDataSource.GetConsignmentGroupServiceTypes( OFF_Id, null, id );
     }
   }
 }

@@ -42,7 +42,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
         public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
-            return cacheDataSource.GetCurrencyExtraRates(OFF_Id);
+            return cacheDataSource.GetCurrencyExtraRates(OFF_Id, 0, 0);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         public override System.Data.DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             var id = Util.GetIdFromKey(parentKey);
-            return cacheDataSource.GetCurrencyExtraRates(OFF_Id, id);
+            return cacheDataSource.GetCurrencyExtraRates(OFF_Id, id, 0);
         }
 
         public override System.Data.DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)

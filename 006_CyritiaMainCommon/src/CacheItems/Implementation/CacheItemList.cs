@@ -199,7 +199,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
             // Returns the first active item flagged as default; inactive defaults are skipped.
             foreach(T item in dbOffice.GetAll(false)){
                 SelectableItem selItem = item  as SelectableItem;
-                if(selItem != null && selItem.Type ==  SelectableItem.Types.Active && selItem.Default){
+                if(selItem != null && selItem.Type ==  SelectableItem.Types.Data && selItem.Default){
                     return item;
                 }
             }
@@ -225,7 +225,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
                     firstItem = item;
                 }
                 SelectableItem selItem = item  as SelectableItem;
-                if(selItem != null && selItem.Type == SelectableItem.Types.Active && selItem.Default){
+                if(selItem != null && selItem.Type == SelectableItem.Types.Data && selItem.Default){
                     return item;
                 }
             }

@@ -102,7 +102,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
 
         public virtual DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string key)
         {
-            var idKey = key.IntegerOrZero();
+            var idKey = Util.IntegerOrZero(key);
             return GetSingle(cacheDataSource, OFF_Id, idKey);
         }
         
@@ -119,7 +119,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
         /// Exceptions from subscribers are swallowed, so a failing handler cannot break a setter
         /// during loading.
         /// </summary>
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             try
             {

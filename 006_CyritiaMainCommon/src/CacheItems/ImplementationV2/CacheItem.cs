@@ -27,7 +27,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
         /// Plain subscribers are called first, then weak subscribers. An exception from any handler
         /// is swallowed, which means later handlers in the chain may be skipped without notice.
         /// </summary>
-        protected void OnPropertyChanged(string propertyName)
+        protected void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = null)
         {
             try
             {

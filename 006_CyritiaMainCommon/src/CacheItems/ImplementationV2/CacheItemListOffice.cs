@@ -588,6 +588,75 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
     }
 
     /// <summary>
+    /// Merges the models of a server result: a cached id is loaded again in place, a new one is
+    /// added, and each item is filed under its parent. The given parents, or without parents the
+    /// whole set of a full result, then count as loaded, and their items the result lacks are
+    /// dropped.
+    /// </summary>
+    public void LoadResults(ResultContainer result, List<int>? parentIds)
+    {
+        using (_itemsLockObject.EnterScope())
+        {
+            var loaded = new HashSet<int>();
+            foreach (var model in result.Items.OfType<M>())
+            {
+                if (_itemsLookup.TryGetValue(model.Id, out var itm))
+                {
+                    var oldParentId = itm.ParentId;
+                    itm.Load(model);
+                    itm.LastUpdateTime = Cyritia.Main.AdjustedTime.Time.Now;
+                    if (oldParentId != itm.ParentId)
+                    {
+                        RemoveItemFromParentIdList(oldParentId, itm);
+                    }
+                }
+                else
+                {
+                    itm = AddItem(model);
+                }
+
+                var grp = GetOrCreateListForParentId(itm.ParentId);
+                if (!grp.Items.Contains(itm))
+                {
+                    grp.Add(itm);
+                }
+                loaded.Add(itm.Id);
+            }
+
+            if (result.SubQuery)
+            {
+                return;
+            }
+
+            var stale = parentIds != null
+                ? parentIds.SelectMany(p => GetOrCreateListForParentId(p).Items.OfType<T>()).Where(i => !loaded.Contains(i.Id)).ToList()
+                : _items.Items.OfType<T>().Where(i => !loaded.Contains(i.Id)).ToList();
+            foreach (var itm in stale)
+            {
+                _items.Remove(itm);
+                _itemsLookup.TryRemove(itm.Id, out _);
+                RemoveItemFromParentIdList(itm.ParentId, itm);
+            }
+
+            if (parentIds != null)
+            {
+                foreach (var parentId in parentIds)
+                {
+                    GetOrCreateListForParentId(parentId).CacheState = ItemList<I, T, M>.CacheStates.AllDataLoaded;
+                }
+            }
+            else
+            {
+                _items.CacheState = ItemList<I, T, M>.CacheStates.AllDataLoaded;
+                foreach (var grp in _itemsGroupedByParentKey.Values)
+                {
+                    grp.CacheState = ItemList<I, T, M>.CacheStates.AllDataLoaded;
+                }
+            }
+        }
+    }
+
+    /// <summary>
     /// Expects that the Id of the model is already set
     /// </summary>
     private T AddItem(M model)

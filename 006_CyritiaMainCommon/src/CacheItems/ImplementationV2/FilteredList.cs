@@ -172,13 +172,13 @@ public class FilteredList<T, M> : ISelectedId where M : CacheItemModelBase
         }
 
         // All Headers
-        if (cacheItem.Type != SelectableItem.Types.NormalItem && _types.HasFlag(cacheItem.Type))
+        if (cacheItem.Type != SelectableItem.Types.Data && _types.HasFlag(cacheItem.Type))
         {
             return true;
         }
 
         // InstancyItems
-        if (cacheItem.Type == SelectableItem.Types.NormalItem)
+        if (cacheItem.Type == SelectableItem.Types.Data)
         {
             if (CacheFilterFilter != null && !CacheFilterFilter((T)item))
             {

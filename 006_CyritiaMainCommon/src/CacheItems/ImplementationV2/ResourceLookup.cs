@@ -125,7 +125,7 @@ public class ResourceLookup
         }
         // The office's master resource type decides whether the primary resource is a vehicle or
         // an employee. GetSecondaryResource returns the other kind.
-        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
         {
             if (VHC_Id != 0)
             {
@@ -149,7 +149,7 @@ public class ResourceLookup
             return null;
         }
 
-        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id != MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id != MRT_MasterResourceType.Vehicle)
         {
             if (VHC_Id != 0)
             {
@@ -255,7 +255,7 @@ public class ResourceLookup
 
         // The null-conditional means an unknown office falls through to the employee lookup, and
         // in GetSecondaryResourceForOffice to the vehicle lookup.
-        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id == MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
         {
             ICacheItemInterface resource = null;
             resource = GetVehicleByCode(OFF_Id, code);
@@ -283,7 +283,7 @@ public class ResourceLookup
             return null;
         }
 
-        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id != MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id != MRT_MasterResourceType.Vehicle)
         {
             ICacheItemInterface resource = null;
             resource = GetVehicleByCode(OFF_Id, code);

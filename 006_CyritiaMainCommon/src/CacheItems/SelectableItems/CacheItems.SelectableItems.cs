@@ -483,7 +483,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         {
             // An id of 0 is what separates the all-rows request from GetSingle, which passes the
             // real id. A record with id 0 therefore can't be fetched on its own through GetSingle.
-            return cacheDataSource.GetSupplierBillSummaryExports(OFF_Id, id: 0);
+            return cacheDataSource.GetSupplierBillSummaryExports(OFF_Id, 0);
         }
 
         public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)

@@ -242,7 +242,7 @@ public class ObjectSchedule : CacheItem<Cyritia.Main.Model.Cache.ObjectSchedule>
             List<int> res = new();
             // Empty or null options give an empty list; a non-numeric entry makes Convert.ToInt32
             // throw a FormatException on read.
-            if (OSC_Type != Cyritia.Main.Model.Orders.ObjectSchedule.ObjectScheduleTypes.Days && !string.IsNullOrEmpty(OSC_Options))
+            if (OSC_Type != Cyritia.Main.Model.Orders.ObjectSchedule.ObjectScheduleTypes.Daily && !string.IsNullOrEmpty(OSC_Options))
             {
                 string[] tmp = OSC_Options.Split(',');
                 foreach (string T in tmp)

@@ -117,20 +117,20 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
-            return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id);
+            return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id, 0, 0);
         }
         public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id, string parentKey)
         {
             // A parent key that is not a whole number becomes 0, so the lookup asks for order
             // check type 0 rather than failing.
             var OCT_Id = Utility.Util.IntegerOrZero(parentKey);
-            return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id, OCT_Id);
+            return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id, OCT_Id, 0);
         }
         public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
             // Passed by name so the id is not taken as the order check type argument of the
             // overload above.
-            return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id, id: id);
+            return cacheDataSource.GetOrderCheckAutoConsolidationColumnControlSettings(OFF_Id, 0, id);
         }
         /// <summary>
         /// Every column must be present and non-null; a DBNull value makes the cast throw and

@@ -249,7 +249,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         {
             // The check type is cast to int because the cache lookup takes the numeric type id;
             // changing the enum values changes which rows are returned.
-            return cacheDataSource.GetOrderCheckColumnControls(OFF_Id, (int)OCY_Id);
+            return cacheDataSource.GetOrderCheckColumnControls(OFF_Id, (int)OCY_Id, 0);
         }
         public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {

@@ -71,14 +71,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
       }
     }
 
-    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id )
+    public override DataSet GetAll( int OFF_Id )
     {
-      return cacheDataSource.GetPriceCollectionMemberCalculations( OFF_Id );
+      return _cacheDataSource.GetPriceCollectionMemberCalculations( OFF_Id );
     }
 
-    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id )
+    public override DataSet GetSingle( int OFF_Id, int id )
     {
-      return cacheDataSource.GetPriceCollectionMemberCalculations( OFF_Id, id );
+      return _cacheDataSource.GetPriceCollectionMemberCalculations( OFF_Id, id );
     }
 
     /// <summary>

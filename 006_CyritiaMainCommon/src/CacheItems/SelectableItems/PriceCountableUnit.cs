@@ -135,7 +135,7 @@ public class PriceCountableUnit : SelectableItem
 
     public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
-        return cacheDataSource.GetPriceCountableUnits(OFF_Id);
+        return cacheDataSource.GetPriceCountableUnits(OFF_Id, null);
     }
 
     public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)

@@ -93,7 +93,7 @@ public class PriceExpenseType : SelectableItem
 
     public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
-        return cacheDataSource.GetPriceExpenseTypes(OFF_Id);
+        return cacheDataSource.GetPriceExpenseTypes(OFF_Id, null);
     }
 
     public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)

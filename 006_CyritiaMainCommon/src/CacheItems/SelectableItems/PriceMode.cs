@@ -77,7 +77,7 @@ public class PriceMode : SelectableItem
 
     public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
     {
-        return cacheDataSource.GetPriceModes(OFF_Id);
+        return cacheDataSource.GetPriceModes(OFF_Id, null);
     }
 
     public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)

@@ -53,14 +53,14 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
       }
     }
 
-    public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id )
+    public override DataSet GetAll( int OFF_Id )
     {
-      return cacheDataSource.GetWebLogonTimeGroups( OFF_Id );
+      return _cacheDataSource.GetWebLogonTimeGroups( OFF_Id );
     }
 
-    public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id )
+    public override DataSet GetSingle( int OFF_Id, int id )
     {
-      return cacheDataSource.GetWebLogonTimeGroups( OFF_Id, id );
+      return _cacheDataSource.GetWebLogonTimeGroups( OFF_Id, id );
     }
 
     public override void Load( DataRow dr )
