@@ -13,7 +13,6 @@ using Telerik.Windows.Documents.Fixed.Model;
 using Telerik.Windows.Documents.Fixed.Model.Editing;
 using SkiaSharp;
 using Telerik.Documents.Fixed.FormatProviders.Image.Skia;
-using Telerik.Windows.Documents.Core.Imaging;
 
 namespace Cyritia.Main.Report
 {

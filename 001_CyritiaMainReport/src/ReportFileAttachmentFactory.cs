@@ -2,11 +2,6 @@ using Cyritia.Main.Common.FileStorage;
 
 namespace Cyritia.Main.Report;
 
-public interface IReportFileAttachmentFactory
-{
-    ReportFileAttachment Create();
-}
-
 /// <summary>
 /// Gives each attachment the file storage it needs, so callers need not resolve it themselves.
 /// </summary>

@@ -11,7 +11,6 @@ using System.Text;
 using Telerik.Documents.Core.Fonts;
 using Telerik.Documents.Primitives;
 using Telerik.Windows.Documents.Extensibility;
-using Telerik.Windows.Documents.Fixed.FormatProviders.Image;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Export;
 using Telerik.Windows.Documents.Fixed.Model;
@@ -27,10 +26,10 @@ using BarcodeStandard;
 using Telerik.Windows.Documents.Fixed.Model.Resources;
 using Telerik.Windows.Documents.Fixed.Exceptions;
 using Telerik.Documents.ImageUtils;
-using Telerik.Windows.Documents.Common.FormatProviders;
 using Size = Telerik.Documents.Primitives.Size;
 using Rect = Telerik.Documents.Primitives.Rect;
 using FontWeights = Telerik.Documents.Core.Fonts.FontWeights;
+using FontStyle = Telerik.Documents.Core.Fonts.FontStyle;
 
 namespace Cyritia.Main.Report.DocumentGenerators
 {

@@ -1,7 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Model.Helper;
 using NodaTime;
 using System;
 using System.Collections;

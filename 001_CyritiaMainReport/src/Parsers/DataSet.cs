@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Cyritia.Main.Report.Data;
 using Cyritia.Main.Report.Items;
 using Cyritia.Main.Report;
-using Cyritia.Main.Report.Query;
-using Document = Cyritia.Main.Report.Items.Document;
 using Microsoft.Maui.Graphics;
 
 namespace Cyritia.Main.Report.Parsers

@@ -1,6 +1,5 @@
 using System;
 using System.Xml;
-using Cyritia.Main.Model.Reports;
 using Cyritia.Main.Report.Parsers.Other;
 
 namespace Cyritia.Main.Report.Parsers

@@ -40,7 +40,7 @@ namespace Cyritia.Main.Report.Parsers
             return true;
         }
 
-        public override SizeF CreateReportItems(PointF offset, Items.ReportItemList itemList, Dictionary<string, object> blockSummaryKeyValues)
+        public override SizeF CreateReportItems(PointF offset, ReportItemList itemList, Dictionary<string, object> blockSummaryKeyValues)
         {
             SizeF maximumSize = new SizeF();
             maximumSize = base.CreateReportItems(offset, itemList, blockSummaryKeyValues);
@@ -51,7 +51,7 @@ namespace Cyritia.Main.Report.Parsers
 
             return new SizeF(0, 0);
         }
-        public override SizeF CreateReportItems(PointF offset, Items.ReportItemList itemList, object obj, Dictionary<string, object> blockSummaryKeyValues)
+        public override SizeF CreateReportItems(PointF offset, ReportItemList itemList, object obj, Dictionary<string, object> blockSummaryKeyValues)
         {
             SizeF maximumSize = new SizeF();
             maximumSize = base.CreateReportItems(offset, itemList, obj, blockSummaryKeyValues);

@@ -26,7 +26,7 @@ namespace Cyritia.Main.Report.Parsers
 		/// <summary>
 		/// Without a data object, null is passed so the text comes from no row.
 		/// </summary>
-		public override SizeF CreateReportItems(PointF offset, Items.ReportItemList itemList, System.Collections.Generic.Dictionary<string, object> blockSummaryKeyValues)
+		public override SizeF CreateReportItems(PointF offset, ReportItemList itemList, System.Collections.Generic.Dictionary<string, object> blockSummaryKeyValues)
 		{
             SizeF maximumSize = new SizeF();
 			maximumSize = base.CreateReportItems(offset, itemList, blockSummaryKeyValues);
@@ -37,7 +37,7 @@ namespace Cyritia.Main.Report.Parsers
             return MaximumSize(maximumSize, CreateReportTextItem(offset, itemList, null));
 		}
 
-		public override SizeF CreateReportItems(PointF offset, Items.ReportItemList itemList, object obj, System.Collections.Generic.Dictionary<string, object> blockSummaryKeyValues)
+		public override SizeF CreateReportItems(PointF offset, ReportItemList itemList, object obj, System.Collections.Generic.Dictionary<string, object> blockSummaryKeyValues)
 		{
             SizeF maximumSize = new SizeF();
 			maximumSize = base.CreateReportItems(offset, itemList, obj, blockSummaryKeyValues);
@@ -55,7 +55,7 @@ namespace Cyritia.Main.Report.Parsers
 			return new SizeF(0, 0);
 		}
 
-		 private SizeF CreateReportTextItem(PointF offset, Items.ReportItemList itemList, object obj)
+		 private SizeF CreateReportTextItem(PointF offset, ReportItemList itemList, object obj)
 		{
 			return CreateReportItemText(_name, offset, obj, itemList);
 		}
@@ -63,7 +63,7 @@ namespace Cyritia.Main.Report.Parsers
 		/// <summary>
 		/// Plain-text output path working in integer Point and Size instead of float.
 		/// </summary>
-		public override Microsoft.Maui.Graphics.Size CreateTextItems(Microsoft.Maui.Graphics.Point offset, Items.ReportItemList itemList, Dictionary<string, object> blockSummaryKeyValues)
+		public override Microsoft.Maui.Graphics.Size CreateTextItems(Microsoft.Maui.Graphics.Point offset, ReportItemList itemList, Dictionary<string, object> blockSummaryKeyValues)
 		{
             Microsoft.Maui.Graphics.Size maximumSize = new Microsoft.Maui.Graphics.Size();
 
@@ -74,7 +74,7 @@ namespace Cyritia.Main.Report.Parsers
             return MaximumSize(maximumSize, CreateTextTextItem(offset, itemList));
 		}
 
-		public override Size CreateTextItems(Microsoft.Maui.Graphics.Point offset, Items.ReportItemList itemList, object obj, Dictionary<string, object> blockSummaryKeyValues)
+		public override Size CreateTextItems(Microsoft.Maui.Graphics.Point offset, ReportItemList itemList, object obj, Dictionary<string, object> blockSummaryKeyValues)
 		{
             Size maximumSize = new Size();
 
@@ -92,7 +92,7 @@ namespace Cyritia.Main.Report.Parsers
 			return new Size(0, 0);
 		}
 
-		private Size CreateTextTextItem(Microsoft.Maui.Graphics.Point offset, Items.ReportItemList itemList)
+		private Size CreateTextTextItem(Microsoft.Maui.Graphics.Point offset, ReportItemList itemList)
 		{
 			return CreateTextItemText(_name, offset, itemList);
 		}

@@ -23,7 +23,7 @@ namespace Cyritia.Main.Report.Parsers
 		/// <summary>
 		/// Constructor
 		/// </summary>
-        public PageBreak(IDataItemBlockSummaryFactory dataItemBlockSummaryFactory, IDataItemSummaryFactory dataItemSummaryFactory, IDataItemHeaderFactory dataItemHeaderFactory, IQueryFactory parsersQueryFactory, IPageBreakFactory pageBreakFactory, IDataItemFactory dataItemFactory, IBarCodeFactory barCodeFactory, IBlockFactory blockFactory, IDataSetFactory dataSetFactory, IHeaderFactory parsersHeaderFactory, IDataFactory dataFactory, IImageFactory imageFactory, Cyritia.Main.Report.Parsers.Report report) 
+        public PageBreak(IDataItemBlockSummaryFactory dataItemBlockSummaryFactory, IDataItemSummaryFactory dataItemSummaryFactory, IDataItemHeaderFactory dataItemHeaderFactory, IQueryFactory parsersQueryFactory, IPageBreakFactory pageBreakFactory, IDataItemFactory dataItemFactory, IBarCodeFactory barCodeFactory, IBlockFactory blockFactory, IDataSetFactory dataSetFactory, IHeaderFactory parsersHeaderFactory, IDataFactory dataFactory, IImageFactory imageFactory, Cyritia.Main.Report.Report report) 
             : base(parsersHeaderFactory, dataSetFactory, blockFactory, barCodeFactory, dataItemFactory, pageBreakFactory, parsersQueryFactory, dataItemHeaderFactory, dataItemSummaryFactory, dataItemBlockSummaryFactory, imageFactory, dataFactory, report)
         {
         }
@@ -31,7 +31,7 @@ namespace Cyritia.Main.Report.Parsers
         /// <summary>
         /// Constructor
         /// </summary>
-        public PageBreak(IDataItemBlockSummaryFactory dataItemBlockSummaryFactory, IDataItemSummaryFactory dataItemSummaryFactory, IDataItemHeaderFactory dataItemHeaderFactory, IQueryFactory parsersQueryFactory, IPageBreakFactory pageBreakFactory, IDataItemFactory dataItemFactory, IBarCodeFactory barCodeFactory, IBlockFactory blockFactory, IDataSetFactory dataSetFactory, IHeaderFactory parsersHeaderFactory, IDataFactory dataFactory, IImageFactory imageFactory, Cyritia.Main.Report.Parsers.Report report, Base parseParent, XmlNode n) 
+        public PageBreak(IDataItemBlockSummaryFactory dataItemBlockSummaryFactory, IDataItemSummaryFactory dataItemSummaryFactory, IDataItemHeaderFactory dataItemHeaderFactory, IQueryFactory parsersQueryFactory, IPageBreakFactory pageBreakFactory, IDataItemFactory dataItemFactory, IBarCodeFactory barCodeFactory, IBlockFactory blockFactory, IDataSetFactory dataSetFactory, IHeaderFactory parsersHeaderFactory, IDataFactory dataFactory, IImageFactory imageFactory, Cyritia.Main.Report.Report report, Base parseParent, XmlNode n) 
             : this (dataItemBlockSummaryFactory, dataItemSummaryFactory, dataItemHeaderFactory, parsersQueryFactory, pageBreakFactory, dataItemFactory, barCodeFactory, blockFactory, dataSetFactory, parsersHeaderFactory, dataFactory, imageFactory, report)
         {
             // Parsing runs in the constructor, so the base constructor has already wired up the

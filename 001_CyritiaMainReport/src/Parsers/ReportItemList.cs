@@ -8,7 +8,7 @@ namespace Cyritia.Main.Report.Parsers
     /// </summary>
     public class ReportItemList : List<Cyritia.Main.Report.Items.ReportItem>
     {
-        public Cyritia.Main.Report.Parsers.Report Report { get; set; }
+        public Cyritia.Main.Report.Report Report { get; set; }
 
 		public Cyritia.Main.Report.Items.ReportPage ReportPage { get; set; }
 
