@@ -32,7 +32,7 @@ namespace Cyritia.Main.Report
         /// <summary>
         /// PDFデータをかきだす
         /// </summary>
-        public byte[] GetPDFReport(DocumentGeneratorBase.Targets target, DocumentGeneratorBase.Contents content = DocumentGeneratorBase.Contents.All)
+        public byte[] GetPDFReport(DocumentGeneratorBase.Targets target = DocumentGeneratorBase.Targets.PDF, DocumentGeneratorBase.Contents content = DocumentGeneratorBase.Contents.All)
         {
             // Null when generation failed, since CreatePDFReport logs and swallows the exception,
             // so GetResult then throws a NullReferenceException.
@@ -81,8 +81,8 @@ namespace Cyritia.Main.Report
             {
                 docGenerator.AddReport(_report);
             }
-            // The Users target never gets attachments, whatever content asks for.
-            if (target != DocumentGeneratorBase.Targets.Users)
+            // The Preview target never gets attachments, whatever content asks for.
+            if (target != DocumentGeneratorBase.Targets.Preview)
             {
                 if (content == DocumentGeneratorBase.Contents.All || content == DocumentGeneratorBase.Contents.Attachments)
                 {

@@ -376,9 +376,9 @@ namespace Cyritia.Main.Report.DocumentGenerators
         {
             ReportItemText ri = reportItem as ReportItemText;
             int orderLinkId = ri.OrderLinkId;
-            // Order-link annotations are only added for the Report target. Every other target gets
+            // Order-link annotations are only added for the Preview target. Every other target gets
             // plain text.
-            if (target != Targets.Report)
+            if (target != Targets.Preview)
                 orderLinkId = 0;
 
             AddTextPDFTelerik(page, editor, ri, orderLinkId);
@@ -609,7 +609,7 @@ namespace Cyritia.Main.Report.DocumentGenerators
                         c[fontFamilyKey] = f;
                     }
 
-                    f.Files.Add(new MyFont { Name = font.FamilyName, Weight = font.FontWeight, StyleType = font.FontStyle.Slant, Path = fontFile });
+                    f.Files.Add(new MyFont { Name = font.FamilyName, Weight = font.FontWeight, StyleType = (FontStyleType)font.FontStyle.Slant, Path = fontFile });
                 }
             }
 

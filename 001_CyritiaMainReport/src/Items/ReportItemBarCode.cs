@@ -86,7 +86,7 @@ namespace Cyritia.Main.Report.Items
         /// </summary>
         public string GetUriForQR(string content, string baseUri, string dirUri, string extUri)
         {
-            Office office = _cache.Offices.GetDefault();
+            IOffice office = _cache.Offices.GetDefault();
             string encryptStringAES = System.Uri.EscapeDataString(Encryption.EncryptStringAES(content, office.SYS_Guid.ToString(), office.OFF_Guid.ToByteArray()));
 
             // Only a non-empty directory gets a trailing slash, so an empty directory yields

@@ -311,14 +311,14 @@ public abstract class Base(Report report)
                     value = condition[(condition.IndexOf(">=") + 2)..].Trim();
                     // For strings, >= means an exact text match or a strictly greater number;
                     // "abc" >= "abc" passes on text alone.
-                    if (Convert.ToString(s) == value || s.IsNumeric() && Convert.ToDecimal(s) > Util.NumericOrZeroEnUS(value))
+                    if (Convert.ToString(s) == value || Util.IsNumeric(s) && Convert.ToDecimal(s) > Util.NumericOrZeroEnUS(value))
                         return !reverseCondition;
                     return reverseCondition;
                 }
                 else if (condition.Contains("<="))
                 {
                     value = condition[(condition.IndexOf("<=") + 2)..].Trim();
-                    if (Convert.ToString(s) == value || s.IsNumeric() && Convert.ToDecimal(s) < Util.NumericOrZeroEnUS(value))
+                    if (Convert.ToString(s) == value || Util.IsNumeric(s) && Convert.ToDecimal(s) < Util.NumericOrZeroEnUS(value))
                         return !reverseCondition;
                     return reverseCondition;
                 }
@@ -327,7 +327,7 @@ public abstract class Base(Report report)
                     value = condition[(condition.IndexOf("!=") + 2)..].Trim();
                     // Passes when the text differs, so "5.0" != "5" is true even though the
                     // numbers are equal.
-                    if (Convert.ToString(s) != value || s.IsNumeric() && Convert.ToDecimal(s) != Util.NumericOrZeroEnUS(value))
+                    if (Convert.ToString(s) != value || Util.IsNumeric(s) && Convert.ToDecimal(s) != Util.NumericOrZeroEnUS(value))
                         return !reverseCondition;
                     return reverseCondition;
                 }
@@ -342,14 +342,14 @@ public abstract class Base(Report report)
                 else if (condition.Contains('>'))
                 {
                     value = condition.Substring(condition.IndexOf('>') + 1, condition.Length - condition.IndexOf('>') - 1).Trim();
-                    if (s.IsNumeric() && Convert.ToDecimal(o) > Util.NumericOrZeroEnUS(value))
+                    if (Util.IsNumeric(s) && Convert.ToDecimal(o) > Util.NumericOrZeroEnUS(value))
                         return !reverseCondition;
                     return reverseCondition;
                 }
                 else if (condition.Contains('<'))
                 {
                     value = condition.Substring(condition.IndexOf('<') + 1, condition.Length - condition.IndexOf('<') - 1).Trim();
-                    if (s.IsNumeric() && Convert.ToDecimal(s) < Util.NumericOrZeroEnUS(value))
+                    if (Util.IsNumeric(s) && Convert.ToDecimal(s) < Util.NumericOrZeroEnUS(value))
                         return !reverseCondition;
                     return reverseCondition;
                 }
@@ -420,7 +420,7 @@ public abstract class Base(Report report)
                 return !reverseCondition;
 
             default:
-                if (o is not byte[] && !o.IsNumeric())
+                if (o is not byte[] && !Util.IsNumeric(o))
                     return reverseCondition;
                 else if (o is byte[])
                 {
@@ -428,7 +428,7 @@ public abstract class Base(Report report)
                     // here.
                     return o != null && ((byte[])o).Length != 0;
                 }
-                else if (o.IsNumeric())
+                else if (Util.IsNumeric(o))
                 {
                     if (condition.Contains(">="))
                     {
@@ -489,7 +489,7 @@ public abstract class Base(Report report)
     /// comma-separated list and the entry at that index is used; an index out of range falls back
     /// to the whole string.
     /// </summary>
-    public bool CheckCondition(object obj, int? index)
+    public bool CheckCondition(object obj, int? index = null)
     {
         if (_condition == "")
             return true;

@@ -246,11 +246,11 @@ public class DataItem : QueryContainer
         // against it.
         if (Command == "")
         {
-            res = Object;
+            res = _object;
         }
         else
         {
-            res = ReflectionUtil.GetObjectData(Object, Command);
+            res = ReflectionUtil.GetObjectData(_object, Command);
         }
 
         if (res is IEnumerable enumerable)
@@ -514,11 +514,11 @@ public class DataItem : QueryContainer
 
         if (Command == "")
         {
-            res = Object;
+            res = _object;
         }
         else
         {
-            res = ReflectionUtil.GetObjectData(Object, Command);
+            res = ReflectionUtil.GetObjectData(_object, Command);
         }
 
         if (res is IEnumerable enumerable)

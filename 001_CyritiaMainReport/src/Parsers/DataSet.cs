@@ -272,7 +272,7 @@ namespace Cyritia.Main.Report.Parsers
 				nextRow = (DataSetRow)data.Rows[itemId];
 				// The chain stops at the first row that is neither bottom-aligned nor a new-page
 				// row.
-				if ( ( nextRow.Align != Items.AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
+				if ( ( nextRow.Align != AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
 				{
 					return height;
 				}
@@ -808,7 +808,7 @@ namespace Cyritia.Main.Report.Parsers
 			for ( itemId = data.Index +1; itemId < data.Rows.Count; itemId ++)
 			{
 				nextRow = (DataSetRow)data.Rows[itemId];
-				if ( ( nextRow.Align != Items.AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
+				if ( ( nextRow.Align != AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
 				{
 					return height;
 				}

@@ -227,7 +227,7 @@ namespace Cyritia.Main.Report.Parsers
         /// When size is null, the parsed _size is used. The return value is always _size, never the
         /// size that was drawn.
         /// </summary>
-        protected SizeF CreateReportItemBorder(PointF location, ReportItemList itemList, SizeF? size)
+        protected SizeF CreateReportItemBorder(PointF location, ReportItemList itemList, SizeF? size = null)
         {
             ReportItemBorder ritem = new ReportItemBorder();
             ritem.Location = location;

@@ -111,7 +111,7 @@ namespace Cyritia.Main.Report.Parsers
 
                 if (CombinedOrderByFields != "")
                 {
-                    System.Collections.IEnumerable enumerator = GetSortedList(data);
+                    System.Collections.IEnumerable enumerator = (System.Collections.IEnumerable)GetSortedList(data);
 
                     data = enumerator;
                 }
@@ -243,7 +243,7 @@ namespace Cyritia.Main.Report.Parsers
 
                 if (CombinedOrderByFields != "")
                 {
-                    System.Collections.IEnumerable enumerator = GetSortedList(data);
+                    System.Collections.IEnumerable enumerator = (System.Collections.IEnumerable)GetSortedList(data);
 
                     data = enumerator;
                 }

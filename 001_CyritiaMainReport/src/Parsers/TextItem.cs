@@ -210,11 +210,11 @@ namespace Cyritia.Main.Report.Parsers
             // Flags combine, e.g. bold plus underline gives Regular | Bold | Underline.
             if (!fontstyle.HasValue)
             {
-                fontstyle = FontStyle.Regular;
-                if ((bool)fontbold) fontstyle = fontstyle | FontStyle.Bold;
-                if ((bool)fontitalic) fontstyle = fontstyle | FontStyle.Italic;
-                if ((bool)fontunderline) fontstyle = fontstyle | FontStyle.Underline;
-                if ((bool)fontstrike) fontstyle = fontstyle | FontStyle.Strikeout;
+                fontstyle = Cyritia.Drawing.FontStyle.Regular;
+                if ((bool)fontbold) fontstyle = fontstyle | Cyritia.Drawing.FontStyle.Bold;
+                if ((bool)fontitalic) fontstyle = fontstyle | Cyritia.Drawing.FontStyle.Italic;
+                if ((bool)fontunderline) fontstyle = fontstyle | Cyritia.Drawing.FontStyle.Underline;
+                if ((bool)fontstrike) fontstyle = fontstyle | Cyritia.Drawing.FontStyle.Strikeout;
             }
 
             if (!textalignment.HasValue) textalignment = StringAlignment.Near;
@@ -222,7 +222,7 @@ namespace Cyritia.Main.Report.Parsers
             int weight = (bool)fontbold ? FontWeights.Bold : FontWeights.Regular;
             // Only a style exactly equal to Italic yields an italic font, so Bold | Italic maps to
             // FontStyleType.Normal. Weight carries the bold part separately.
-            _calculatedFont = new Font((string)fontname!, weight, (fontstyle == FontStyle.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
+            _calculatedFont = new Font((string)fontname!, weight, (fontstyle == Cyritia.Drawing.FontStyle.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
             _calculatedTextAlignment = (StringAlignment)textalignment;
             _calculatedFontSize = (float)fontsize;
             _calculatedFontStyle = fontstyle;
@@ -398,7 +398,7 @@ namespace Cyritia.Main.Report.Parsers
             // Bold is inferred from the font weight, so anything above SemiBold counts as bold.
             reportItemText.FontBold = _calculatedFont.Weight > FontWeights.SemiBold;
             reportItemText.FontItalic = _calculatedFont.StyleType == FontStyleType.Italic;
-            reportItemText.FontUnderline = _calculatedFontStyle != null && ((FontStyle)_calculatedFontStyle).HasFlag(FontStyle.Underline);
+            reportItemText.FontUnderline = _calculatedFontStyle != null && ((FontStyle)_calculatedFontStyle).HasFlag(Cyritia.Drawing.FontStyle.Underline);
 
             // Text
             reportItemText.Name = name;
