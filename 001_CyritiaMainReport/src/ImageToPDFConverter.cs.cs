@@ -47,9 +47,12 @@ namespace Cyritia.Main.Report
             try
             {
                 using var bitmap = imageData.ToImage(ImageFormat.Tiff);
+                // The decoded image holds the first frame only, so frames are counted and taken
+                // from the TIFF data itself.
+                using var tiffStream = new MemoryStream(imageData);
                 var document = new RadFixedDocument();
                 var tiffImageSplitter = _tiffImageSplitterFactory.Create();
-                var pageCount = tiffImageSplitter.GetPageCount(bitmap);
+                var pageCount = tiffImageSplitter.GetPageCount(tiffStream);
 
                 for (var pageIndex = 0; pageIndex < pageCount; pageIndex++)
                 {
@@ -59,7 +62,7 @@ namespace Cyritia.Main.Report
                     page.Size = new Telerik.Documents.Primitives.Size(bitmap.Width, bitmap.Height);
 
                     var editor = new FixedContentEditor(page);
-                    using var frame = tiffImageSplitter.GetTiffImage(bitmap, pageIndex);
+                    using var frame = tiffImageSplitter.GetTiffImage(tiffStream, pageIndex);
                     
                     using var stream = new MemoryStream();
                     

@@ -134,10 +134,13 @@ namespace Cyritia.Main.Report.DocumentGenerators
                     TiffImageSplitter splitter = _tiffImageSplitterFactory.Create();
                     using (IImage img = data.ToImage(ImageFormat.Tiff))
                     {
-                        int pages = splitter.GetPageCount(img);
+                        // The decoded image holds the first frame only, so frames are counted and
+                        // taken from the TIFF data itself.
+                        data.Position = 0;
+                        int pages = splitter.GetPageCount(data);
                         for (int i = 0; i < pages; i++)
                         {
-                            using (IImage singleTiffImage = splitter.GetTiffImage(img, i))
+                            using (IImage singleTiffImage = splitter.GetTiffImage(data, i))
                             {
                                 CreatePageAndAddImage(singleTiffImage, pageSize, center, header);
                             }
@@ -194,10 +197,11 @@ namespace Cyritia.Main.Report.DocumentGenerators
                     TiffImageSplitter splitter = _tiffImageSplitterFactory.Create();
                     using (IImage img = ms.ToImage(ImageFormat.Tiff))
                     {
-                        int pages = splitter.GetPageCount(img);
+                        // As above: frames come from the TIFF data, not the decoded first frame.
+                        int pages = splitter.GetPageCount(new MemoryStream(data));
                         for (int i = 0; i < pages; i++)
                         {
-                            using (IImage singleTiffImage = splitter.GetTiffImage(img, i))
+                            using (IImage singleTiffImage = splitter.GetTiffImage(ms, i))
                             {
                                 CreatePageAndAddImage(singleTiffImage, pageSize, center, header);
                             }
