@@ -1,5 +1,4 @@
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.Data.BaseClasses;
 
 namespace Cyritia.Main.Order
 {

@@ -1,6 +1,5 @@
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.Data.BaseClasses;
 
 namespace Cyritia.Main.Order
 {

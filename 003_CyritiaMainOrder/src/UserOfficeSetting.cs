@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Cache;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.ServerProxy;

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Common.CacheItems.Parser;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;

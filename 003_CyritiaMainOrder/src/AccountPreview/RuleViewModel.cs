@@ -141,7 +141,7 @@ namespace Cyritia.Main.Order.AccountPreview
                     case RuleSource.CurrencyDiff: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_CurrencyExtra)); break;
                     case RuleSource.CurrencyExtra_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_CurrencyExtraInternal)); break;
                     case RuleSource.DriverDirectExpense_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_DirectExpense)); break;
-                    case RuleSource.Internal_Reverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_InternalReverse)); break;
+                    case RuleSource.InternalReverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_InternalReverse)); break;
                     case RuleSource.FuelDiff_Internal:
                     case RuleSource.FuelDiff_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Diff)); break;
                     case RuleSource.Diff_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_DiffInternal)); break;
@@ -178,7 +178,7 @@ namespace Cyritia.Main.Order.AccountPreview
                         Model.Tables.PAE_PriceAccountingType.Employee => _cache.Employees.GetSingle(_model.ACR_OFF_Id_Resource, _model.ACR_EMP_Id).CodeAndName,
                         Model.Tables.PAE_PriceAccountingType.Subcontractor => _cache.Subcontractors.GetSingle(_model.ACR_OFF_Id_Resource, _model.ACR_SCO_Id).CodeAndName,
                         Model.Tables.PAE_PriceAccountingType.Container => CON_Name,
-                        Model.Tables.PAE_PriceAccountingType.PriceList => PLI_Name,
+                        Model.Tables.PAE_PriceAccountingType.Pricelist => PLI_Name,
                         Model.Tables.PAE_PriceAccountingType.PriceAddServiceType => PAT_Name,
                         Model.Tables.PAE_PriceAccountingType.PriceExpenseType => PET_Name,
                         Model.Tables.PAE_PriceAccountingType.AccountingScheme => ASC_Name,
@@ -246,7 +246,7 @@ namespace Cyritia.Main.Order.AccountPreview
             if (_model.ACR_EMP_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.Employee, _cache.Employees.GetSingle(_model.ACR_OFF_Id_Resource, _model.ACR_EMP_Id).CodeAndName);
             if (_model.ACR_SCO_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.Subcontractor, _cache.Subcontractors.GetSingle(_model.ACR_OFF_Id_Resource, _model.ACR_SCO_Id).CodeAndName);
             if (_model.ACR_CON_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.Container, CON_Name);
-            if (_model.ACR_PLI_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.PriceList, PLI_Name);
+            if (_model.ACR_PLI_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.Pricelist, PLI_Name);
             if (_model.ACR_PAT_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.PriceAddServiceType, PAT_Name);
             if (_model.ACR_PET_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.PriceExpenseType, PET_Name);
             if (_model.ACR_ASC_Id > 0) AddCondition(sb, Model.Tables.PAE_PriceAccountingType.AccountingScheme, ASC_Name);

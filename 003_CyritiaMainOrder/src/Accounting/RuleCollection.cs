@@ -315,7 +315,7 @@ namespace Cyritia.Main.Order.Accounting
 					return u.SCO_Id.GetValueOrDefault();
 				case Model.Tables.PAE_PriceAccountingType.Contract:
 					return u.CON_Id.GetValueOrDefault();
-				case Model.Tables.PAE_PriceAccountingType.PriceListe:
+				case Model.Tables.PAE_PriceAccountingType.Pricelist:
 					return u.PLI_Id.GetValueOrDefault();
 				case Model.Tables.PAE_PriceAccountingType.ActionPatient:
 					return u.PAT_Id.GetValueOrDefault();
@@ -375,7 +375,7 @@ namespace Cyritia.Main.Order.Accounting
 					return acr.ACR_SCO_Id.GetValueOrDefault();
 				case Model.Tables.PAE_PriceAccountingType.Contract:
 					return acr.ACR_CON_Id.GetValueOrDefault();
-				case Model.Tables.PAE_PriceAccountingType.PriceListe:
+				case Model.Tables.PAE_PriceAccountingType.Pricelist:
 					return acr.ACR_PLI_Id.GetValueOrDefault();
 				case Model.Tables.PAE_PriceAccountingType.ActionPatient:
 					return acr.ACR_PAT_Id.GetValueOrDefault();

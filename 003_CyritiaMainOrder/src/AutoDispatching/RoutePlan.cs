@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Data;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common.CacheItems.SelectableItems;

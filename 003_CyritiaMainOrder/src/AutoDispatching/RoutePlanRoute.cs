@@ -5,7 +5,6 @@ using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Data;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.AdjustedTime;

@@ -5,7 +5,6 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Common.CacheItems.Other;
 
 namespace Cyritia.Main.Order.CalculateWeights
 {

@@ -8,18 +8,14 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Properties;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data.AutoComplete;
-using Cyritia.Main.Order.Data.FERRY;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.Exchange.Info;
 using Cyritia.Main.Server.Interfaces.Addresses;
-using Cyritia.Main.Server.Interfaces.Tracking;
 using Cyritia.Main.Utility;
 using System;
 using System.Collections.Concurrent;
@@ -2127,7 +2123,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                return TTY_Id_EarliestDate == TTY_TimeType.Manual;
+                return TTY_Id_EarliestDate == TTY_TimeType.ManualEdit;
             }
         }
 
@@ -2135,7 +2131,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                return TTY_Id_EarliestTime == TTY_TimeType.Manual;
+                return TTY_Id_EarliestTime == TTY_TimeType.ManualEdit;
             }
         }
 
@@ -2143,7 +2139,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                return TTY_Id_LatestDate == TTY_TimeType.Manual;
+                return TTY_Id_LatestDate == TTY_TimeType.ManualEdit;
             }
         }
 
@@ -2151,7 +2147,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                return TTY_Id_LatestTime == TTY_TimeType.Manual;
+                return TTY_Id_LatestTime == TTY_TimeType.ManualEdit;
             }
         }
 

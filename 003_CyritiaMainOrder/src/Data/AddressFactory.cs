@@ -1,6 +1,5 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Common;
-using Cyritia.Main.Order.AutoComplete;
 using Cyritia.Main.Order.Data.AutoComplete;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Server.Interfaces.Addresses;

@@ -19,7 +19,7 @@ namespace Cyritia.Main.Order.Data
     /// Delivery attachment whose file content lives in file storage and whose row lives in the
     /// attachment table.
     /// </summary>
-    [ClassAccess(AOB_AccessObject.ORD_Attachment)]
+    [ClassAccess(AOB_AccessObject.Attachment)]
     public class Attachment : OrderDataItem<DeliveryAttachment>
     {
         protected readonly IAttachmentHelperFactory _attachmentHelperFactory;

@@ -8,7 +8,7 @@ namespace Cyritia.Main.Order.Data;
 /// <summary>
 /// ConsignmentAddress - This class is created when a consignment is created based on the selections made on a bundle shipment
 /// </summary>
-[ClassAccess(Model.Tables.AOB_AccessObject.Order_Shipment)]
+[ClassAccess(Main.Model.Tables.AOB_AccessObject.Order_Shipment)]
 public class ConsignmentAddress : OrderDataItem<Model.Order.ConsignmentAddress>
 {
     /// <summary>

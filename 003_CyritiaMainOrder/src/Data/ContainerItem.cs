@@ -4,10 +4,6 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Order.DispatchV2.Action.Common;
-using Cyritia.Main.Order.Search;
-using Cyritia.Main.Report.Report2.IO;
-using Cyritia.Main.Report.Report2.IO.Documents;
 using Cyritia.Main.Utility;
 using PropertyChanged;
 using System;
@@ -18,7 +14,7 @@ namespace Cyritia.Main.Order.Data;
 /// ContainerItem - This class is created for each container on a consignment, the delivery object keaps them in a list - called Containers.
 /// The elements of this list are meant to be updated by changes made on the ShipmentPackage objects.
 /// </summary>
-[ClassAccess(Model.Tables.AOB_AccessObject.Order_Shipment)]
+[ClassAccess(Main.Model.Tables.AOB_AccessObject.Order_Shipment)]
 public class ContainerItem : OrderDataItem<Model.Order.ContainerItem>
 {
     protected readonly IFilteredListFactory _implementationV2FilteredListFactory;

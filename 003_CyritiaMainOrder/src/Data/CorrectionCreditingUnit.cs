@@ -6,7 +6,7 @@ using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.Data
 {
-    [ClassAccess(Model.Tables.AOB_AccessObject.CorrectionCreditingUnit)]
+    [ClassAccess(Main.Model.Tables.AOB_AccessObject.CorrectionCreditingUnit)]
     public class CorrectionCreditingUnit : OrderDataItem<Model.Order.CorrectionCreditingUnit>, IComparable<CorrectionCreditingUnit>
     {
         protected readonly ICorrectionCreditingUnitFactory _correctionCreditingUnitFactory;

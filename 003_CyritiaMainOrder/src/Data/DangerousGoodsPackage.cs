@@ -6,7 +6,6 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Exceptions;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -74,7 +74,7 @@ namespace Cyritia.Main.Order.Data
                         consignmentDeliveryData.DEL_OrderDate = shi.Delivery.DEL_OrderDate;
                     }
 
-                    if (DCT_Id == DCT_DeliveryCreateType.Edi)
+                    if (DCT_Id == DCT_DeliveryCreateType.EDI)
                     {
                         consignmentDeliveryData.DEL_EDT_Id_EdiImport = EDT_Id_EdiImport;
                     }

@@ -6,19 +6,17 @@ using System.Text;
 using System.Data.SqlTypes;
 using System.Transactions;
 using NodaTime;
-using Cyritia.Main.DataLayer;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Common;
 using Cyritia.Main.Logic;
-using Cyritia.Main.Web.Interfaces;
 
 //==============================================================================
 // Data-klassen for Delivery
 
 namespace Cyritia.Main.Order.Data
 {
-	[ClassAccess(AOB_AccessObject.ORDERS)]
+	[ClassAccess(AOB_AccessObject.Order)]
 	public partial class Delivery: OrderDataItem<Model.Order.Delivery>, IDisposable
 	{
         public Lists.ListBase<QueryReply> QueryReplies
@@ -200,7 +198,7 @@ namespace Cyritia.Main.Order.Data
 				{
 					// Create a new non-shipment related address
 					__consignorAddress = _dataAddressFactory.Create(this, null, null, null);
-					__consignorAddress.ADR_ADT_Id = ADT_AddressType.CONSIGNOR;
+					__consignorAddress.ADR_ADT_Id = ADT_AddressType.Consignor;
 					__consignorAddress.OFF_Id = OFF_Id;
 					var setPriceDataChanged = DisableSetPriceDataChanged;
 					DisableSetPriceDataChanged = true;
@@ -233,7 +231,7 @@ namespace Cyritia.Main.Order.Data
 					// A replacement must already have the consignor type and no shipment link;
 					// null passes the check and clears the address, and the next read creates a
 					// fresh placeholder.
-					CheckInformationalAddress(value, ADT_AddressType.CONSIGNOR);
+					CheckInformationalAddress(value, ADT_AddressType.Consignor);
 					__consignorAddress = value;
 					OnPropertyChanged("ConsignorAddress");
 				}
@@ -248,7 +246,7 @@ namespace Cyritia.Main.Order.Data
 				{
 					// Create a new non-shipment related address
 					__consigneeAddress = _dataAddressFactory.Create(this, null, null, null);
-					__consigneeAddress.ADR_ADT_Id = ADT_AddressType.CONSIGNEE;
+					__consigneeAddress.ADR_ADT_Id = ADT_AddressType.Consignee;
 					__consigneeAddress.OFF_Id = OFF_Id;
 					var setPriceDataChanged = DisableSetPriceDataChanged;
 					DisableSetPriceDataChanged = true;
@@ -279,7 +277,7 @@ namespace Cyritia.Main.Order.Data
 					// A replacement must already have the consignee type and no shipment link;
 					// null passes the check and clears the address, and the next read creates a
 					// fresh placeholder.
-					CheckInformationalAddress(value, ADT_AddressType.CONSIGNEE);
+					CheckInformationalAddress(value, ADT_AddressType.Consignee);
 					__consigneeAddress = value;
 					OnPropertyChanged("ConsigneeAddress");
 				}

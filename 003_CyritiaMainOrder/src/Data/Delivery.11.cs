@@ -7,9 +7,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Server.Server.Log;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Logic.Prices;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,7 +57,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                return DEL_Id != 0 && _origDEL_DIS_Id == DIS_DeliveryInvoiceStatus.Invoice && Receipts.Count == 0;
+                return DEL_Id != 0 && _origDEL_DIS_Id == DIS_DeliveryInvoiceStatus.Invoiced && Receipts.Count == 0;
             }
         }
 
@@ -82,7 +80,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                return DEL_Id != 0 && _origDEL_DIS_Id != DIS_DeliveryInvoiceStatus.Invoice && Receipts.Count == 0;
+                return DEL_Id != 0 && _origDEL_DIS_Id != DIS_DeliveryInvoiceStatus.Invoiced && Receipts.Count == 0;
             }
         }
 

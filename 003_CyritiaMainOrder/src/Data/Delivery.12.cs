@@ -1,13 +1,9 @@
 using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Common.CacheItems.ImplementationV2.CacheTables;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Product;
-using Cyritia.Main.Model.Report;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Web.Interfaces.DataTransferObjects;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -6,7 +6,6 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Data.Server;
 using Cyritia.Main.FileStorage.Retriever.Core;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model;
-using Cyritia.Main.Utility.DBTools.Helpers;
-using Cyritia.Main.Utility.DBTools.Job;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Interfaces.Login;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -4,8 +4,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Extensions;
-using Cyritia.Main.Utility.Threading;
 using System.Diagnostics;
 using System.Text.Json;
 using AOB = Cyritia.Main.Model.Tables;
@@ -429,7 +427,7 @@ namespace Cyritia.Main.Order.Data
     /// Resources done via RCT_RCS2 will be only done by the sub-Shipment.
     /// </summary>
     /// <remarks>This method will only work when run as part of a CopyMode.ScanSpawn or CopyMode.PODSpawn operation.</remarks>
-    [MethodAccess(ACL_AccessLevel.ACL_Write)]
+    [MethodAccess(ACL_AccessLevel.Write)]
     internal ResourceCreditingUnit? CreateMainShipmentDeduction(ResourceCreditingUnit rcuOriginal, decimal deductionFactor)
     {
       // Returns null and changes nothing when the unit has no shipment, is itself a deduction, or
@@ -440,7 +438,7 @@ namespace Cyritia.Main.Order.Data
       if (rcuOriginal.MainShipmentDeductionOriginalCreditingUnit != null)
         return null;
 
-      if (rcuOriginal.RCU_RCT_Id != (int)RCT_ResourceCreditingType.RCT_RCS1)
+      if (rcuOriginal.RCU_RCT_Id != (int)RCT_ResourceCreditingUnitType.RCT_RCS1)
         return null;
 
       Shipment? mainShipment = null;
@@ -497,8 +495,8 @@ namespace Cyritia.Main.Order.Data
           rcuDeduction.RCU_PAS_Id = rcuOriginal.RCU_PAS_Id;
           rcuDeduction.RCU_PIT_Id = rcuOriginal.RCU_PIT_Id;
           rcuDeduction.RCU_RCU_Id_MainShipmentDeductionOriginal = rcuOriginal.RCU_Id;
-          rcuDeduction.RCU_RCT_Id = (int)RCT_ResourceCreditingType.RCT_RCS2_SHI_Deduction;
-          rcuDeduction.RCU_RCS_Id = (int)RCS_ResourceCalculationStatus.RCS2_Supplier;
+          rcuDeduction.RCU_RCT_Id = (int)RCT_ResourceCreditingUnitType.RCT_RCS2_SHI_Deduction;
+          rcuDeduction.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.RCS2_Supplier;
           rcuDeduction.MainShipmentDeductionOriginalCreditingUnit = rcuOriginal;
           rcuOriginal.Shipment.ResourceCreditingUnits.Add(rcuDeduction, false);
         }
@@ -566,10 +564,10 @@ namespace Cyritia.Main.Order.Data
 
       // Only supplier, removed-from-total and automatic-cost statuses are handled, and only while
       // the item has no contractor invoice yet. An invoiced item is left as it is.
-      if ((rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS2_Supplier ||
-          rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS1_SupplierToBeCredited ||
-          rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS6_RemovedFromTotal ||
-          rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS8_AutomaticCost) &&
+      if ((rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS2_Supplier ||
+          rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS1_SupplierToBeCredited ||
+          rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS6_RemovedFromTotal ||
+          rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS8_AutomaticCost) &&
           (pit == null || (pit.PIT_ContractorInvoiceDone == false && pit.PIT_ContractorInvoiceNo == "")))
       {
         bool createPriceItem = false;
@@ -593,7 +591,7 @@ namespace Cyritia.Main.Order.Data
           createPriceItem = false;
         }
 
-        if (rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS1_SupplierToBeCredited || rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS6_RemovedFromTotal)
+        if (rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS1_SupplierToBeCredited || rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS6_RemovedFromTotal)
           createPriceItem = false;
 
         if (isRemovingParent)
@@ -667,7 +665,7 @@ namespace Cyritia.Main.Order.Data
 
             int oldCreditStatus = rcu.RCU_RCS_Id;
             // A unit that has an automatic cost item is always marked RCS8_AutomaticCost.
-            rcu.RCU_RCS_Id = (int)RCS_ResourceCalculationStatus.RCS8_AutomaticCost;
+            rcu.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.RCS8_AutomaticCost;
 
             // The currency follows the price list only while currency, fixed price and unit price
             // have not been edited by hand.
@@ -704,12 +702,12 @@ namespace Cyritia.Main.Order.Data
           }
 
           // Status wiederherstellen
-          if (rcu.RCU_RCS_Id == (int)RCS_ResourceCalculationStatus.RCS8_AutomaticCost)
+          if (rcu.RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.RCS8_AutomaticCost)
           {
             if (DEL_DIS_Id == DIS_DeliveryInvoiceStatus.DEL1_Open || DEL_NotToBeCredited)
-              rcu.RCU_RCS_Id = (int)RCS_ResourceCalculationStatus.RCS1_SupplierToBeCredited;
+              rcu.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.RCS1_SupplierToBeCredited;
             else
-              rcu.RCU_RCS_Id = (int)RCS_ResourceCalculationStatus.RCS2_Supplier;
+              rcu.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.RCS2_Supplier;
           }
         }
       }

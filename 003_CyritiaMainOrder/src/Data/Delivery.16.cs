@@ -9,36 +9,17 @@ using Newtonsoft.Json;
 using Cyritia.Main.Model;
 using Cyritia.Main.Order;
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.LargeFile;
 using Cyritia.Main.Order.DispatchV2.Notification;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.Logic;
-using Cyritia.Main.FreightCost;
-using Cyritia.Main.FreightCost.Settings;
-using Cyritia.Main.Order.Settings;
-using Cyritia.Main.Order.Data.PriceLists;
-using Cyritia.Main.Order.PriceLists;
 using Cyritia.Main.Server;
-using Cyritia.Main.Web.External.Bring.Classes;
-using Cyritia.Main.Web.External.PostNord.Responses;
-using Cyritia.Main.Web.External.Bring;
-using Cyritia.Main.Web.External.PostNord;
-using Cyritia.Main.Web.Interfaces;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Grid;
-using Cyritia.Main.Common.Reports;
-using Cyritia.Main.Logic.Reports;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Data.PriceLists;
 using Cyritia.Main.Server.Settings;
 using static Cyritia.Main.Model.Versions;
-using Cyritia.Main.Messages.Server.Library;
-using Cyritia.Main.Order.Data.DeliveryProducts;
-using Cyritia.Main.Order.Data.Addresses.Blocks;
-using Cyritia.Main.Order.Grids;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Message.Server.Library;
@@ -239,14 +220,14 @@ namespace Cyritia.Main.Order.Data
           for(int j = 0;j < currentShipment.ResourceCreditingUnits.Count;j++)
           {
             var currentRCU = currentShipment.ResourceCreditingUnits[j];
-            if(currentRCU.RCU_RCT_Id != (int)RCU_RCT.Discount)
+            if(currentRCU.RCU_RCT_Id != (int)RCT_ResourceCreditingUnitType.Discount)
             {
               currentRCU.OFF_Id = currentShipment.OFF_Id;
               currentRCU.RCU_DEL_Id = currentShipment.SHI_DEL_Id;
               currentRCU.RCU_SHI_Id = currentShipment.SHI_Id;
 
               currentRCU.SaveToDB();
-              if(currentRCU.RCU_RCT_Id == (int)RCU_RCT.Transport && currentRCU.RCU_HasValidPrice)
+              if(currentRCU.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.Transport && currentRCU.RCU_HasValidPrice)
               {
                 currentRCU.ResourcePrice.SavePrices(currentRCU.OFF_Id, currentRCU.RCU_DEL_Id);
               }
@@ -256,7 +237,7 @@ namespace Cyritia.Main.Order.Data
           for(int j = 0;j < currentShipment.ResourceCreditingUnits.Count;j++)
           {
             var currentRCU = currentShipment.ResourceCreditingUnits[j];
-            if(currentRCU.RCU_RCT_Id == (int)RCU_RCT.Discount)
+            if(currentRCU.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.Discount)
             {
               currentRCU.OFF_Id = currentShipment.OFF_Id;
               currentRCU.RCU_DEL_Id = currentShipment.SHI_DEL_Id;
@@ -839,7 +820,7 @@ namespace Cyritia.Main.Order.Data
               // Work around for checbox on PriceItem page without setting
               priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.Postpaid && orderConsolidationType.OCT_CopyPriceItems
               // Copy Add Service Pis
-              || orderConsolidationType.OCT_CopyAddServices && priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.Add_Service
+              || orderConsolidationType.OCT_CopyAddServices && priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.AddService
               // Copy Option items last
               || orderConsolidationType.OCT_CopyOptions && priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.Option && priceItem.PIT_DCO_Id == 0)
             {

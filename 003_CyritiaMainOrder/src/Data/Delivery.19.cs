@@ -13,14 +13,9 @@ using Cyritia.Main.Logic;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Web.Interfaces.Messages;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Order.Synchronization;
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.Interfaces.Messages;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Servers;
-using Cyritia.Main.Server.Servers.Messages;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.DependencyInjection;
 using static Cyritia.Main.Order.CBO;
@@ -29,6 +24,7 @@ using CostMoneyPriceItem = Cyritia.Main.Server.Interfaces.Orders.CostMoneyPriceI
 using CostPriceItem = Cyritia.Main.Server.Interfaces.Orders.CostPriceItem;
 using Delivery = Cyritia.Main.Model.Order.Delivery;
 using WebMessageServerDependencies = Cyritia.Main.Server.Interfaces.Messages.WebMessageServerDependencies;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -361,7 +357,7 @@ namespace Cyritia.Main.Order.Data
                                 _REP_Id_FreightBillChecklist = (int)row["REP_Id"];
                                 break;
                             //Package text report
-                            case Tables.MET_MessageType.Package_label:
+                            case Tables.MET_MessageType.PackageLabel:
                                 _REP_Id_PackageLabel = (int)row["REP_Id"];
                                 break;
                         }

@@ -10,28 +10,15 @@ using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Helpers.Plugin;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.GIS;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Order.Data.AutomationBuilders.HaulageHandler;
-using Cyritia.Main.Order.Data.AutomationBuilders.Routing;
-using Cyritia.Main.Order.Data.AutomationBuilders.Routing.JsonAutomationBuilders;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Order.Price.PriceContainers;
-using Cyritia.Main.Order.Services;
-using Cyritia.Main.Order.Util;
 using Cyritia.Main.Server;
-using Cyritia.Main.Shared.Plugin;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.Helpers;
 using IStatusHandler = Cyritia.Main.Server.IStatusHandler;
 using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
-using Cyritia.Main.Communication.Interfaces.OnlineHaulage;
-using Cyritia.Main.Communication.Interfaces;
-using Cyritia.Main.Common.Helpers.ExternalDataTransferPlugin.OCR;
-using Cyritia.Main.Communication.Interfaces.GIS;
 
 namespace Cyritia.Main.Order.Data;
 

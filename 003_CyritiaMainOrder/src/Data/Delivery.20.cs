@@ -12,18 +12,12 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Utility;
 using Cyritia.Main.Order.AutoDispatching;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Order.Price;
-using Cyritia.Main.Order.ServiceLine;
-using Cyritia.Main.Order.ServiceLine.Handlers.ExecutionResults;
-using Cyritia.Main.Report.Interfaces;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Web.Interfaces.AdjustedTimes;
-using Cyritia.Main.Web.Interfaces.AdjustedTimes.Input;
 
 namespace Cyritia.Main.Order.Data {
     public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>, IDisposable {

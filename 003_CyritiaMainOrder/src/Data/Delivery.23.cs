@@ -9,17 +9,9 @@ using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.AutoDispatching;
-using Cyritia.Main.Order.Container;
 using Cyritia.Main.Order.Price;
-using Cyritia.Main.Order.ResourceCalc;
-using Cyritia.Main.Order.ShipmentDataRetrieval;
-using Cyritia.Main.Order.StopWatch;
-using Cyritia.Main.Report.Factory;
 using Cyritia.Main.Server.Web;
-using Cyritia.Main.Server.Web.Request;
-using Cyritia.Main.Server.Web.Response;
 using Cyritia.Main.Utility;
-using Cyritia.Tools.Logging;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -5,7 +5,7 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.RefreshDataMessage;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Model.Tables;
 using Implementation = Cyritia.Main.Common.CacheItems.Implementation;
 using SelectableItem = Cyritia.Main.Common.CacheItems.Implementation.SelectableItem;
@@ -102,7 +102,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_resourcePricingSettings == null)
             {
-                _resourcePricingSettings = _implementationFilteredListFactory.Create<ResourcePricingSetting>(OFF_Id, DataTypes.ResourcePricingSetting);
+                _resourcePricingSettings = _implementationFilteredListFactory.Create<ResourcePricingSetting>(OFF_Id, DataTypes.ResourcePricingSettings);
                 _cache.ResourcePricingSettings.LoadSelectableItems(OFF_Id, SelectableItem.Types.Translated, _resourcePricingSettings);
             }
             return _resourcePricingSettings.View;
@@ -145,7 +145,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_priceCountableUnits == null)
             {
-                _priceCountableUnits = _implementationFilteredListFactory.Create<PriceCountableUnit>(OFF_Id, DataTypes.PriceCountableUnit);
+                _priceCountableUnits = _implementationFilteredListFactory.Create<PriceCountableUnit>(OFF_Id, DataTypes.PriceCountableUnits);
                 _cache.PriceCountableUnits.LoadSelectableItems(OFF_Id, SelectableItem.Types.Main, _priceCountableUnits);
             }
             return _priceCountableUnits.View;
@@ -159,7 +159,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_priceItemTypes == null)
             {
-                _priceItemTypes = _implementationFilteredListFactory.Create<PriceItemType>(OFF_Id, DataTypes.PriceItemType);
+                _priceItemTypes = _implementationFilteredListFactory.Create<PriceItemType>(OFF_Id, DataTypes.PriceItemTypes);
                 _cache.PriceItemTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _priceItemTypes);
             }
             return _priceItemTypes.View;
@@ -173,7 +173,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_resourcePriceCopyModes == null)
             {
-                _resourcePriceCopyModes = _implementationFilteredListFactory.Create<ResourcePriceCopyMode>(OFF_Id, DataTypes.ResourcePriceCopyMode);
+                _resourcePriceCopyModes = _implementationFilteredListFactory.Create<ResourcePriceCopyMode>(OFF_Id, DataTypes.ResourcePriceCopyModes);
                 _cache.ResourcePriceCopyModes.LoadSelectableItems(OFF_Id, SelectableItem.Types.Translated, _resourcePriceCopyModes);
             }
             return _resourcePriceCopyModes.View;
@@ -187,7 +187,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_priceAccountingGroups == null)
             {
-                _priceAccountingGroups = _implementationFilteredListFactory.Create<PriceAccountingGroup>(OFF_Id, DataTypes.PriceAccountingGroup);
+                _priceAccountingGroups = _implementationFilteredListFactory.Create<PriceAccountingGroup>(OFF_Id, DataTypes.PriceAccountingGroups);
                 _cache.PriceAccountingGroups.LoadSelectableItems(OFF_Id, SelectableItem.Types.Translated, _priceAccountingGroups);
             }
             return _priceAccountingGroups.View;
@@ -275,7 +275,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_tripCostGroups == null)
             {
-                _tripCostGroups = _implementationFilteredListFactory.Create<TripCostGroup>(OFF_Id, DataTypes.TripCostGroup);
+                _tripCostGroups = _implementationFilteredListFactory.Create<TripCostGroup>(OFF_Id, DataTypes.TripCostGroups);
                 _cache.TripCostGroups.LoadSelectableItems(OFF_Id, SelectableItem.Types.Main, _tripCostGroups);
             }
             return _tripCostGroups.View;
@@ -289,7 +289,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_tripStatuses == null)
             {
-                _tripStatuses = _implementationFilteredListFactory.Create<TripStatus>(OFF_Id, DataTypes.TripStatus);
+                _tripStatuses = _implementationFilteredListFactory.Create<TripStatus>(OFF_Id, DataTypes.TripStatuses);
                 _cache.TripStatuses.LoadSelectableItems(OFF_Id, SelectableItem.Types.Main, _tripStatuses);
             }
 
@@ -332,7 +332,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_timeFailureReasons == null)
             {
-                _timeFailureReasons = _implementationFilteredListFactory.Create<TimeFailureReason>(OFF_Id, DataTypes.TimeFailureReason);
+                _timeFailureReasons = _implementationFilteredListFactory.Create<TimeFailureReason>(OFF_Id, DataTypes.TimeFailureReasons);
                 _cache.TimeFailureReasons.LoadSelectableItems(OFF_Id, SelectableItem.Types.Main, _timeFailureReasons);
             }
             return _timeFailureReasons.View;
@@ -402,7 +402,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if(_notificationTypes is null)
             {
-                _notificationTypes = _implementationFilteredListFactory.Create<NotificationType>(OFF_Id, DataTypes.NotificationType);
+                _notificationTypes = _implementationFilteredListFactory.Create<NotificationType>(OFF_Id, DataTypes.NotificationTypes);
                 _cache.NotificationTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _notificationTypes);
             }
             return _notificationTypes.View;

@@ -75,7 +75,7 @@ namespace Cyritia.Main.Order.Data
             {
                 if (_consignmentTypes == null)
                 {
-                    _consignmentTypes = _implementationFilteredListFactory.Create<ConsignmentType>(OFF_Id, RefreshDataMessage.DataTypes.ConsignmentType | RefreshDataMessage.DataTypes.CustomerConsignmentTypePreference | RefreshDataMessage.DataTypes.CustomerConsignmentTypePreferenceDeleted);
+                    _consignmentTypes = _implementationFilteredListFactory.Create<ConsignmentType>(OFF_Id, RefreshDataMessage.DataTypes.ConsignmentTypes | RefreshDataMessage.DataTypes.CustomerConsignmentTypePreference | RefreshDataMessage.DataTypes.CustomerConsignmentTypePreferenceDeleted);
 
                     _cache.ConsignmentTypes.LoadSelectableItems(OFF_Id, IsConsignment ? SelectableItem.Types.InConsignment : SelectableItem.Types.OutConsignment, _consignmentTypes);
                 }

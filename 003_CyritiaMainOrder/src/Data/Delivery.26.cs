@@ -1,23 +1,13 @@
 using NodaTime;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Caching;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.DataAccessLayer.Interfaces;
-using Cyritia.Main.Model.DataAccessLayer.V3;
-using Cyritia.Main.Model.Global;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.User;
-using Cyritia.Main.Model.User.ListKeys;
-using Cyritia.Main.Model.User.ViewKeys;
-using Cyritia.Main.Order.AddressZone;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Order.WebService;
-using Cyritia.Main.Order.WorkerWrapper;
 using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
@@ -186,7 +176,7 @@ namespace Cyritia.Main.Order.Data
                 // Each date or time is overwritten only where CanReplaceDateOrTime allows the
                 // current time type to be replaced by service-type times. A missing suggested time
                 // marks the whole earliest or latest pair for clearing.
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.EarliestPickup.Time != null)
                     {
@@ -195,14 +185,14 @@ namespace Cyritia.Main.Order.Data
                         // manual changes.
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         StartAddress.EarliestTime = times.EarliestPickup.Time;
-                        StartAddress.TTY_Id_EarliestTime = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.TTY_Id_EarliestTime = TTY_TimeType.ServiceTypeTime;
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
                         revertStartEarliestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTime, false))
                 {
                     // The date is taken only when the suggestion also has a time, so a date is
                     // never set without its time.
@@ -210,84 +200,84 @@ namespace Cyritia.Main.Order.Data
                     {
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         StartAddress.EarliestDate = times.EarliestPickup.Date;
-                        StartAddress.TTY_Id_EarliestDate = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.TTY_Id_EarliestDate = TTY_TimeType.ServiceTypeTime;
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
                         revertStartEarliestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.LatestPickup.Time != null)
                     {
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         StartAddress.LatestTime = times.LatestPickup.Time;
-                        StartAddress.TTY_Id_LatestTime = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.TTY_Id_LatestTime = TTY_TimeType.ServiceTypeTime;
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
                         revertStartLatestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.LatestPickup.Time != null)
                     {
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         StartAddress.LatestDate = times.LatestPickup.Date;
-                        StartAddress.TTY_Id_LatestDate = TTY_TimeType.ServiceTypeTimes;
+                        StartAddress.TTY_Id_LatestDate = TTY_TimeType.ServiceTypeTime;
                         StartAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
                         revertStartLatestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.EarliestDelivery.Time != null)
                     {
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         EndAddress.EarliestTime = times.EarliestDelivery.Time;
-                        EndAddress.TTY_Id_EarliestTime = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.TTY_Id_EarliestTime = TTY_TimeType.ServiceTypeTime;
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
                         revertEndEarliestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.EarliestDelivery.Time != null)
                     {
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         EndAddress.EarliestDate = times.EarliestDelivery.Date;
-                        EndAddress.TTY_Id_EarliestDate = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.TTY_Id_EarliestDate = TTY_TimeType.ServiceTypeTime;
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else revertEndEarliestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.LatestDelivery.Time != null)
                     {
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         EndAddress.LatestTime = times.LatestDelivery.Time;
-                        EndAddress.TTY_Id_LatestTime = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.TTY_Id_LatestTime = TTY_TimeType.ServiceTypeTime;
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
                         revertEndLatestDateTime = true;
                 }
 
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, false))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTime, false))
                 {
                     if (times.LatestDelivery.Time != null)
                     {
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.ServiceTypeTimes;
                         EndAddress.LatestDate = times.LatestDelivery.Date;
-                        EndAddress.TTY_Id_LatestDate = TTY_TimeType.ServiceTypeTimes;
+                        EndAddress.TTY_Id_LatestDate = TTY_TimeType.ServiceTypeTime;
                         EndAddress.ApplyTimeTypeMode = Shipment.ApplyTimeTypeModes.SetManualChange;
                     }
                     else
@@ -314,12 +304,12 @@ namespace Cyritia.Main.Order.Data
             {
                 // Clearing passes true to CanReplaceDateOrTime, unlike the assignments above, so
                 // it can use its own rule for which time types may be reset to Unspecified.
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTime, true))
                 {
                     StartAddress.EarliestDate = null;
                     StartAddress.TTY_Id_EarliestDate = TTY_TimeType.Unspecified;
                 }
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTime, true))
                 {
                     StartAddress.EarliestTime = null;
                     StartAddress.TTY_Id_EarliestTime = TTY_TimeType.Unspecified;
@@ -327,12 +317,12 @@ namespace Cyritia.Main.Order.Data
             }
             if (revertStartLatestDateTime)
             {
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTime, true))
                 {
                     StartAddress.LatestDate = null;
                     StartAddress.TTY_Id_LatestDate = TTY_TimeType.Unspecified;
                 }
-                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(StartAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTime, true))
                 {
                     StartAddress.LatestTime = null;
                     StartAddress.TTY_Id_LatestTime = TTY_TimeType.Unspecified;
@@ -340,12 +330,12 @@ namespace Cyritia.Main.Order.Data
             }
             if (revertEndEarliestDateTime)
             {
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestDate, TTY_TimeType.ServiceTypeTime, true))
                 {
                     EndAddress.EarliestDate = null;
                     EndAddress.TTY_Id_EarliestDate = TTY_TimeType.Unspecified;
                 }
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_EarliestTime, TTY_TimeType.ServiceTypeTime, true))
                 {
                     EndAddress.EarliestTime = null;
                     EndAddress.TTY_Id_EarliestTime = TTY_TimeType.Unspecified;
@@ -353,12 +343,12 @@ namespace Cyritia.Main.Order.Data
             }
             if (revertEndLatestDateTime)
             {
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestDate, TTY_TimeType.ServiceTypeTime, true))
                 {
                     EndAddress.LatestDate = null;
                     EndAddress.TTY_Id_LatestDate = TTY_TimeType.Unspecified;
                 }
-                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTimes, true))
+                if (CanReplaceDateOrTime(EndAddress.TTY_Id_LatestTime, TTY_TimeType.ServiceTypeTime, true))
                 {
                     EndAddress.LatestTime = null;
                     EndAddress.TTY_Id_LatestTime = TTY_TimeType.Unspecified;

@@ -5,18 +5,13 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Protection;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Values;
 using Cyritia.Main.Order.Price;
-using Cyritia.Main.Order.Price.Exceptions;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.UI;
-using Cyritia.Main.Web.Interfaces;
 using WeakEvent;
 using Time = Cyritia.Main.AdjustedTime.Time;
 
@@ -34,10 +29,10 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     private TimeResults GetTimes(PriceServiceTime psm, LocalDate baseDate, Address startAddress, Address endAddress)
     {
         TimeResults result = new();
-        result.EarliestPickup = GetTime(startAddress.TTY_Id_EarliestDate != TTY_TimeType.FIXED ? baseDate : startAddress.EarliestDate.Value, psm.PSM_PickupEarliestFixedTime, psm.PSM_PickupEarliestMinutes, null, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
-        result.LatestPickup = GetTime(startAddress.TTY_Id_LatestDate != TTY_TimeType.FIXED ? baseDate : startAddress.LatestDate.Value, psm.PSM_PickupLatestFixedTime, psm.PSM_PickupLatestMinutes, null, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
-        result.EarliestDelivery = GetTime(endAddress.TTY_Id_EarliestDate != TTY_TimeType.FIXED ? baseDate : endAddress.EarliestDate.Value, psm.PSM_DeliveryEarliestFixedTime, psm.PSM_DeliveryEarliestMinutes, psm.PSM_DeliveryEarliestDrivingTimeFactor, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
-        result.LatestDelivery = GetTime(endAddress.TTY_Id_LatestDate != TTY_TimeType.FIXED ? baseDate : endAddress.LatestDate.Value, psm.PSM_DeliveryLatestFixedTime, psm.PSM_DeliveryLatestMinutes, psm.PSM_DeliveryLatestDrivingTimeFactor, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
+        result.EarliestPickup = GetTime(startAddress.TTY_Id_EarliestDate != TTY_TimeType.Fixed ? baseDate : startAddress.EarliestDate.Value, psm.PSM_PickupEarliestFixedTime, psm.PSM_PickupEarliestMinutes, null, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
+        result.LatestPickup = GetTime(startAddress.TTY_Id_LatestDate != TTY_TimeType.Fixed ? baseDate : startAddress.LatestDate.Value, psm.PSM_PickupLatestFixedTime, psm.PSM_PickupLatestMinutes, null, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
+        result.EarliestDelivery = GetTime(endAddress.TTY_Id_EarliestDate != TTY_TimeType.Fixed ? baseDate : endAddress.EarliestDate.Value, psm.PSM_DeliveryEarliestFixedTime, psm.PSM_DeliveryEarliestMinutes, psm.PSM_DeliveryEarliestDrivingTimeFactor, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
+        result.LatestDelivery = GetTime(endAddress.TTY_Id_LatestDate != TTY_TimeType.Fixed ? baseDate : endAddress.LatestDate.Value, psm.PSM_DeliveryLatestFixedTime, psm.PSM_DeliveryLatestMinutes, psm.PSM_DeliveryLatestDrivingTimeFactor, psm.PSM_IsSaturdayWorkingDay, psm.PSM_IsSundayWorkingDay);
         //Offsets in minutes
         int? pickupEarliestMinutes = null;
         int? pickupLatestMinutes = null;

@@ -1,14 +1,10 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Model.Assets;
-using Cyritia.Main.Model.Customers;
 using NodaTime;
-using Cyritia.Main.CommonHelper;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Report;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Model.Customs;
 using Cyritia.Main.Order.AutoDispatching;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.Model.Order;

@@ -49,21 +49,21 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ChangeSaveInvoicedOrderNotAllowed:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationSaveInvoicedOrderAccessRights");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationSaveInvoicedOrderAccessRights");
-                    type = Model.UserQuestion.Types.Info;
+                    type = Model.UserQuestion.Types.Information;
                     responseType = Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ValidationResourceMandatory:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationResourceMandatory");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationResourceMandatory");
-                    type = Model.UserQuestion.Types.Info;
+                    type = Model.UserQuestion.Types.Information;
                     responseType = Model.UserQuestion.ReponseTypes.Ok;
                     order = 2;
                     break;
                 case UserQuestion.QuestionTypes.PriceItemResourceMissing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationPriceItemResourceMissing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationPriceItemResourceMissing");
-                    type = Model.UserQuestion.Types.Info;
+                    type = Model.UserQuestion.Types.Information;
                     responseType = Model.UserQuestion.ReponseTypes.Ok;
                     order = 3;
                     break;
@@ -72,7 +72,7 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.CannotDeletePackageException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_CannotDeletePackageWithPodClearPodFirst");
                     message = TerminologyProvider.GetTerminology("ORD_VAL_CannotDeletePackageWithPodClearPodFirst");
-                    type = Model.UserQuestion.Types.Info;
+                    type = Model.UserQuestion.Types.Information;
                     responseType = Model.UserQuestion.ReponseTypes.Ok;
                     order = 4;
                     break;

@@ -1,16 +1,12 @@
 using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
-using Cyritia.Main.Common.Web;
-using Cyritia.Main.GisProvider.Highway;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Model.Dispatch.Routes;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data.AutoComplete;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.UnknownExceptions;
 using NodaTime;
 
 #pragma warning disable IDE0059

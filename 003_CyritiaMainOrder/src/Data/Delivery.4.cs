@@ -1,47 +1,18 @@
 using System.Diagnostics;
 using Cyritia.Main.Common;
 using Cyritia.Main.Order.AutoDispatching;
-using Cyritia.Main.Order.Cost;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
-using Cyritia.Main.Order.Access;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.CacheItems.TableItems;
-using Cyritia.Main.Common.CacheItems.TreeItems;
-using Cyritia.Main.GisProvider.Client;
-using Cyritia.Main.GisProvider.Client.Data;
-using Cyritia.Main.Logic.ExternalSystem.Dravanor;
-using Cyritia.Main.Logic.ExternalSystem.Dravanor.Data.Response;
-using Cyritia.Main.Logic.ExternalSystem.UnifaunParcal;
-using Cyritia.Main.Model.Collections;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.UserQuestion;
-using Cyritia.Main.Order.AdjustTimes;
+using static Cyritia.Main.Model.UserQuestion;
 
-using Cyritia.Main.Report.Data.Input.Cmr;
-using Cyritia.Main.Report.Data.Input.NutritionSheet;
-using Cyritia.Main.Order.FreightInvoice;
-using Cyritia.Main.Utility.ActionLog;
-using Cyritia.Main.Model.ExternalSystem;
-using Cyritia.Main.Model.Labeling;
-using Cyritia.Main.Model.Requests;
 using Cyritia.Main.Model.Web;
 using Cyritia.Main.Logic;
-using Cyritia.Main.Logic.Message;
-using Cyritia.Main.Logic.WorkOrder.Data;
-using Cyritia.Main.Logic.WorkOrder.Data.DataTransferObject;
-using Cyritia.Main.Logic.WorkOrder.DataTransferObject;
-using Cyritia.Main.Logic.WorkOrder.Enum;
-using Cyritia.Main.Model.WorkOrders;
-using Cyritia.Main.Order.Attachments;
-using Cyritia.Main.Order.Common;
 using Cyritia.Main.Order.Price.PriceContainers;
-using Cyritia.Main.Order.Text;
-using Cyritia.Main.Order.Utilities.Companion;
-using Cyritia.Main.Utility.Extensions;
 
 namespace Cyritia.Main.Order.Data
 {

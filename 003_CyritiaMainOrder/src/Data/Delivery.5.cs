@@ -1,17 +1,11 @@
 using NodaTime;
 using Microsoft.Extensions.DependencyInjection;
-using Cyritia.Common.MVVM;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Common;
-using Cyritia.Main.Model.Import.EDI;
-using Cyritia.Main.Model.Planning;
-using Cyritia.Main.Model.PriceList;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.UserQuestion;
+using static Cyritia.Main.Model.UserQuestion;
 using Cyritia.Main.Utility;
-using Cyritia.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,20 +1,15 @@
 using Cyritia.Main.Common.CacheItems;
 using System;
-using Cyritia.Main.Common.CacheItems.Interfaces;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using System.Collections.Generic;
 using NodaTime;
-using Cyritia.Main.WebMessageCenter.Server;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Model.Tables;
 using System.Linq;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Utility;
-using Cyritia.Main.MessageCenter.Server;
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Query;
-using Cyritia.Main.Model.Master;
 using System.Runtime.CompilerServices;
 
 namespace Cyritia.Main.Order.Data;

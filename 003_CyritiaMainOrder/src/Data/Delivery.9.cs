@@ -3,14 +3,11 @@ using NodaTime;
 using System.Linq;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Utility.Extensions;
 using System.Collections.Generic;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Server.Serialization;
 using Cyritia.Main.Model;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
-using Cyritia.Main.Model.Identity;
 using Cyritia.Main.Server;
 
 namespace Cyritia.Main.Order.Data

@@ -17,54 +17,29 @@ using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Tables.Extensions;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Order.CalculateWeights;
-using Cyritia.Main.Order.Consignment;
 using Cyritia.Main.Order.Data.AutoComplete;
 using Cyritia.Main.Order.DispatchV2;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Order.Price.PriceContainers;
-using Cyritia.Main.Order.QueryReply;
-using Cyritia.Main.Order.Report;
-using Cyritia.Main.Order.Report.CreditReportModels;
-using Cyritia.Main.Order.Report.CreditReportModels.SubModels;
-using Cyritia.Main.Order.Report.RouteOptReport;
-using Cyritia.Main.Order.Report.Statistics;
-using Cyritia.Main.Order.Scheduling.Mutators;
 using Cyritia.Main.Order.ScheduledObjects;
 using Cyritia.Main.Report;
-using Cyritia.Main.Report.CreditReport;
 using Cyritia.Main.Server.Interfaces.Addresses;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Interfaces.Orders.Data;
-using Cyritia.Main.Server.Interfaces.Printing;
 using Cyritia.Main.Server.Interfaces.Registers;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.StatusManager;
-using Cyritia.Main.Web.Interfaces;
 using NodaTime;
-using Cyritia.Main.Order.CreditProvider;
-using Cyritia.Main.Order.EconomyMain;
-using Cyritia.Main.Order.Scheduling;
-using Cyritia.Main.Web.Connection;
-using Cyritia.Main.Web.Interfaces.Models;
 using Cyritia.Main.Order.DispatchV2.Notification;
-using Cyritia.Main.Order.DispatchV2.Action.Definitions;
 using Cyritia.Main.Logic;
-using Cyritia.Main.Order.DispatchV2.Helpers;
 using Microsoft.Maui.Graphics;
-using Cyritia.Main.Order.DispatchV2.Action.InformTool;
-using Cyritia.Main.Order.Lists.AdjustmentSearch;
-using Cyritia.Main.Order.Lists.CollapsableSums;
-using Cyritia.Main.Order.Print;
 
 namespace Cyritia.Main.Order.Data
 {
-    [ClassAccess(Model.Tables.AOB_AccessObject.DEL_Delivery)]
+    [ClassAccess(Main.Model.Tables.AOB_AccessObject.Delivery)]
     public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     {
         #region DataSources Properties
@@ -818,43 +793,10 @@ namespace Cyritia.Main.Order.Data
         #region ListProperties
 
         #region SelectableItems (readonly)
-        private FilteredList<CorrectionCommentType, Model.Cache.CorrectionCommentType> _correctionCommentTypes;
-        private FilteredList<Region, Model.Cache.Region> _regions;
-        private FilteredList<TripCostGroup> _tripCostGroups;
-        private FilteredList<TripStatus> _tripStatuses;
-        private FilteredList<TaxRate, Model.Cache.TaxRate> _taxrates;
-        private FilteredList<Currency, Model.Cache.Currency> _currencies;
-        private FilteredList<Payer, Model.Cache.Payer> _payers;
-        private FilteredList<Trail, Model.Cache.Trail> _trails;
-        private FilteredList<QuerySet, Model.Cache.QuerySet> _querySets;
-        private FilteredList<PodType, Model.Cache.PodType> _mainPodTypes;
-        private FilteredList<OrderConsolidationType, Model.Cache.OrderConsolidationType> _orderConsolidationTypes;
-        private FilteredList<CustomerReference, Model.Cache.CustomerReference> _customerReferences;
         private FilteredList<CustomerProject, Model.Cache.CustomerProject> _customerProjects;
         private FilteredList<AccountingProject, Model.Cache.AccountingProject> _accountingProjects;
-        private FilteredList<NotificationType> _notificationTypes;
-        private FilteredList<NotificationReceiver, Model.Cache.NotificationReceiver> _notificationReceivers;
-        private FilteredList<NotificationTrigger, Model.Cache.NotificationTrigger> _notificationTriggers;
-        private FilteredList<FileStorageFileType, Model.Cache.FileStorageFileType> _fileStorageFilesTypes;
-        private FilteredList<DamageType, Model.Cache.DamageType> _damageTypes;
-        private FilteredList<DamageEvent, Model.Cache.DamageEvent> _damageEvents;
-        private FilteredList<DamageReason, Model.Cache.DamageReason> _damageReasons;
-        private FilteredList<ISelectableHub, Model.Cache.Hub> _hubs;
-        private FilteredList<BankAccount, Model.Cache.BankAccount> _bankAccounts;
-        private FilteredList<TimeFailureReason> _timeFailureReasons;
         private FilteredList<ConsignmentType> _consignmentTypes;
-        private FilteredList<ProductGroup> _productGroups;
-        private FilteredList<ResourcePricingSetting> _resourcePricingSettings;
-        private FilteredList<DeliveryInvoiceStatus, Model.Cache.DeliveryInvoiceStatus> _deliveryInvoiceStatuses;
-        private FilteredList<MaterialSite, Model.Cache.MaterialSite> _materialSites;
-        private FilteredList<PriceCountableUnit> _priceCountableUnits;
-        private FilteredList<PriceItemType> _priceItemTypes;
-        private FilteredList<ResourcePriceCopyMode> _resourcePriceCopyModes;
-        private FilteredList<PriceAccountingGroup> _priceAccountingGroups;
-        private ManualAccountingRulesFilteredList _accountingRules;
         private FilteredList<ProjectNumber, Model.Cache.ProjectNumber> _projectNumbers;
-        private Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<PriceCollectionCalculation> _priceCollectionCalculationsCost;
-        private ObservableCollectionEx<Status> _notificationStatuses;
 
 
         #endregion SelectableItems

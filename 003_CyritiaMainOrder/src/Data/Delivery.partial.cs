@@ -3,84 +3,13 @@ using NodaTime;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.DataStructures.Helpers;
-using Cyritia.Main.Logic.Order.Enums;
-using Cyritia.Main.Logic.ServerQuery;
-using Cyritia.Main.Logic.Ware;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Customers;
-using Cyritia.Main.Model.EDI;
-using Cyritia.Main.Model.Finance.PriceItems;
-using Cyritia.Main.Model.General;
-using Cyritia.Main.Model.Misc;
-using Cyritia.Main.Model.Notifications;
 using Cyritia.Main.Model.Orders;
-using Cyritia.Main.Model.PackageRules;
-using Cyritia.Main.Model.PriceCollectionCalculations;
-using Cyritia.Main.Model.Response;
-using Cyritia.Main.Model.Routing;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Terminal;
 using Cyritia.Main.Model.Web;
-using Cyritia.Main.Model.Web.Booking;
-using Cyritia.Main.Model.Work;
-using Cyritia.Main.Order.Data.Actions;
-using Cyritia.Main.Order.Data.AddServices;
-using Cyritia.Main.Order.Data.Attachments;
-using Cyritia.Main.Order.Data.CustomerProject;
-using Cyritia.Main.Order.Data.CustomerReferences;
-using Cyritia.Main.Order.Data.Damages;
-using Cyritia.Main.Order.Data.DataSource.Address;
-using Cyritia.Main.Order.Data.DataSource.CustomSubOrder;
-using Cyritia.Main.Order.Data.DataSource.Order;
-using Cyritia.Main.Order.Data.Factory.Address;
-using Cyritia.Main.Order.Data.Factory.CustomerProject;
-using Cyritia.Main.Order.Data.Factory.CustomSubOrder;
-using Cyritia.Main.Order.Data.Factory.OrderDataStructure;
-using Cyritia.Main.Order.Data.HideUntilScanned.Actions.HideUntilScanned;
-using Cyritia.Main.Order.Data.Packages;
-using Cyritia.Main.Order.Data.POD;
-using Cyritia.Main.Order.Data.PriceItem;
-using Cyritia.Main.Order.Data.QueryReply;
-using Cyritia.Main.Order.Data.ResourceCreditingUnit;
-using Cyritia.Main.Order.Data.Shipments;
-using Cyritia.Main.Order.DispatchV2.Notification.Actions;
-using Cyritia.Main.Order.DispatchV2.Notification.Command.TargetOfficeType;
-using Cyritia.Main.Order.Exceptions;
-using Cyritia.Main.Order.Logic.CustomSubOrder.Actions;
-using Cyritia.Main.Order.Logic.Location;
-using Cyritia.Main.Order.Logic.Validator.BrokerageFee;
-using Cyritia.Main.Order.Models;
-using Cyritia.Main.Order.Models.SMG;
-using Cyritia.Main.Order.Models.SMG.Request;
-using Cyritia.Main.Order.Services.Resource.AutoRouting;
-using Cyritia.Main.Order.Services.Resource.AutoRouting.Helper;
-using Cyritia.Main.Order.ViewModels.Home;
-using Cyritia.Main.Order.ViewModels.SubOrder;
-using Cyritia.Main.Order.ViewModels.Tab.InvolvedResources;
-using Cyritia.Main.Order.ViewModels.Tab.Invoice;
-using Cyritia.Main.Order.ViewModels.Tab.OrderSum;
-using Cyritia.Main.Order.ViewModels.Tab.POD;
-using Cyritia.Main.Order.ViewModels.Tab.QueryReply;
-using Cyritia.Main.Order.ViewModels.Tab.Shipments;
-using Cyritia.Main.Order.ViewModels.Tab.Status;
-using Cyritia.Main.Order.ViewModels.Tab.Status.Selectables;
-using Cyritia.Main.Order.ViewModels.Tab.Status.StatusAndDate;
-using Cyritia.Main.Order.ViewModels.UserControls;
-using Cyritia.Main.Order.ViewModels.Tab.Password;
-using Cyritia.Main.Order.Work.WorkPlan.ManualWork;
-using Cyritia.Main.Report.Utility;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Utility.DataSets;
-using Cyritia.Main.Utility.Exception;
-using Cyritia.Main.Utility.Model.Sort;
-using Cyritia.Main.Web.Interfaces;
-using Cyritia.Main.Web.Interfaces.FTP;
-using Cyritia.Main.Web.ViewModels;
-using Cyritia.Main.Web.ViewModels.QuickOrder.QuickTab;
-using Cyritia.Main.Web.ViewModels.Validation;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -93,7 +22,7 @@ namespace Cyritia.Main.Order.Data
 {
     using SortInfo = BindingSortDescription;
 
-    [ClassAccess(Model.Tables.AOB_AccessObject.Delivery)]
+    [ClassAccess(Main.Model.Tables.AOB_AccessObject.Delivery)]
     public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     {
         /// <summary>
@@ -584,7 +513,7 @@ namespace Cyritia.Main.Order.Data
             // recognise and ignore its own message.
             string sendTo = offices.FirstOrDefault(o => o.OFF_Id == OFF_Id).OFF_Guid.ToString();
 
-            _messageServer.Send(sendTo, Cyritia.Main.Message.Server.Library.MessageType.OrderInUseOrModified, new Model.Orders.OrderInUseOrModified()
+            _messageServer.Send(sendTo, Cyritia.Main.Message.Server.Library.MessageType.OrderInUseOrModifiedByUser, new Model.Orders.OrderInUseOrModified()
             {
                 TimeStamp = Time.CyritiaToUniversalTime(Time.Now),
                 Username = username,
@@ -742,7 +671,7 @@ namespace Cyritia.Main.Order.Data
             {
                 // Crediting units set by hand are skipped even if changed, except
                 // ManualByUserFixedResourceAndPartner, which is always written.
-                if ((rcu.DataChanged && rcu.RCU_RCS_Id_Original != (int)RCS_ResourceCreditingStrategy.ManualByUser && rcu.RCU_RCS_Id_Original != (int)RCS_ResourceCreditingStrategy.ManualByUserFixedResource) || rcu.RCU_RCS_Id_Original == (int)RCS_ResourceCreditingStrategy.ManualByUserFixedResourceAndPartner)
+                if ((rcu.DataChanged && rcu.RCU_RCS_Id_Original != (int)RCS_ResourceCreditingStatus.ManualByUser && rcu.RCU_RCS_Id_Original != (int)RCS_ResourceCreditingStatus.ManualByUserFixedResource) || rcu.RCU_RCS_Id_Original == (int)RCS_ResourceCreditingStatus.ManualByUserFixedResourceAndPartner)
                 {
                     if (!_orderDataStructureDataSource.UpdateResourceCreditingUnit(rcu.OFF_Id, rcu.RCU_Id, rcu.RCU_RCS_Id,
                         rcu.RCU_OFF_Id_Resource, rcu.RCU_EMP_Id, rcu.RCU_SCO_Id, rcu.RCU_VHC_Id, rcu.RCU_WSE_Id, rcu.RCU_CreditPart, rcu.RCU_ManualEditResource, rcu.RCU_ManualEditCreditPart))

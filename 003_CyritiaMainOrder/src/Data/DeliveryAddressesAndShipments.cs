@@ -1,14 +1,12 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.DateTimeFunctions;
-using Cyritia.Main.Common.Filtering;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.FileStorage;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.UserQuestion;
+using static Cyritia.Main.Model.UserQuestion;
 using Cyritia.Main.Order.AutoDispatching;
 using Cyritia.Main.Utility;
 using System;
@@ -1082,7 +1080,7 @@ namespace Cyritia.Main.Order.Data
             }
         }
 
-        [MethodAccess(ACL_AccessLevel.FullAccess)]
+        [MethodAccess(ACL_AccessLevel.Full)]
         private void SendTerminalNotification(
             MET_MessageType MET_Id,
             Shipment shi,

@@ -6,7 +6,6 @@ using Cyritia.Main.Server;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Orders;
 using Cyritia.Main.Utility;
-using Prices.Main.PriceAlgorithm;
 using System.Data;
 
 namespace Cyritia.Main.Order.Data

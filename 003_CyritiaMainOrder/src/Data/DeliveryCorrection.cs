@@ -4,13 +4,11 @@ using System.Xml.Serialization;
 using System.ServiceModel;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.FormsDataBinding;
-using Cyritia.Main.Common.ExtensionMethods;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 
 namespace Cyritia.Main.Order.Data
 {
-    [Model.ClassAccess(Model.Tables.AOB_AccessObject.Application_Controller)]
+    [Main.Model.ClassAccess(Main.Model.Tables.AOB_AccessObject.Application_Controller)]
     public class DeliveryCorrection : OrderDataItem<Model.Order.DeliveryCorrection>
     {
         protected readonly Cyritia.Main.Order.Price.IResourcePriceFactory _priceResourcePriceFactory;
@@ -1061,12 +1059,12 @@ namespace Cyritia.Main.Order.Data
             copyRCU = rcu.Copy(Delivery, CopyMode.Exact);
             // An id of 0 makes the copy save as a new row.
             copyRCU.RCU_Id = 0;
-            copyRCU.RCU_RCT_Id = (int)Cyritia.Main.Model.Tables.RCT_ResourceCreditingType.Correction;
+            copyRCU.RCU_RCT_Id = (int)Cyritia.Main.Model.Tables.RCT_ResourceCreditingUnitType.Correction;
             // Ready-type statuses collapse to Ready. Every other status becomes NotReady.
             switch ((Model.Tables.RCS_ResourceCreditingStatus)rcu.RCU_RCS_Id)
             {
                 case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.Ready:
-                case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DBK_Ready:
+                case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.Ready:
                 case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DBO:
                     copyRCU.RCU_RCS_Id = (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.Ready;
                     break;

@@ -1,5 +1,4 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Accounting;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Server.Interfaces.Orders;

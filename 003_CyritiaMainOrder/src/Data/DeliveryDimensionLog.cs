@@ -1,9 +1,6 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Accounting;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Message.Server.Library.Interfaces;
-using Cyritia.Main.Server.Exceptions;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model;
 
@@ -12,7 +9,7 @@ namespace Cyritia.Main.Order.Data;
 /// One logged set of measured dimensions for a delivery. Every measure is nullable, so null means
 /// not recorded rather than zero.
 /// </summary>
-[ClassAccess(Model.Tables.AOB_AccessObject.Delivery)]
+[ClassAccess(Main.Model.Tables.AOB_AccessObject.Delivery)]
 public class DeliveryDimensionLog: OrderDataItem<Model.Order.DeliveryDimensionLog>
 {
     /// <summary>

@@ -1,9 +1,9 @@
 using System;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Interfaces;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data;
 

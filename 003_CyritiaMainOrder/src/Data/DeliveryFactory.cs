@@ -20,7 +20,6 @@ using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Logic;
-using Cyritia.Main.Order.Data.AccountLink;
 using Cyritia.Main.Common.MessageSenders;
 using Cyritia.Main.Order.CalculateWeights;
 using Cyritia.Main.Order.AutoDispatching;

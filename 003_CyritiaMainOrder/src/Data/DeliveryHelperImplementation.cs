@@ -5,14 +5,11 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using NodaTime;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Access;
 using Cyritia.Main.AdjustedTime;
-using Cyritia.Main.Logic.Utilities;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Specialized;
-using Cyritia.Main.Model.Misc;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Order;
 using Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper;
@@ -23,8 +20,6 @@ using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using static Cyritia.Main.Server.Interfaces.Orders.DeliveryLists;
 using static Cyritia.Main.Common.CacheItems.Implementation.PriceServiceType;
-using Cyritia.Main.Common.Expressions;
-using Cyritia.Main.Logic.PriceListHelper;
 
 namespace Cyritia.Main.Order.Data
 {

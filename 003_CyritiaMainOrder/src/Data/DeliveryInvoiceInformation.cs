@@ -6,7 +6,7 @@ using System.ComponentModel;
 
 namespace Cyritia.Main.Order.Data
 {
-    [ClassAccess(AOB_AccessObject.ORDER)]
+    [ClassAccess(AOB_AccessObject.Order)]
     public class DeliveryInvoiceInformation : ModelWrapperWithParent<Model.Order.DeliveryInvoiceInformation>, INotifyPropertyChanged
     {
         protected readonly Common.ICache _cache;

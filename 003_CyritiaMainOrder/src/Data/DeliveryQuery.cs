@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Server.Interfaces.Sessions;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Base;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Server.Interfaces.Orders;
 using System.Data;
-using Cyritia.Main.Model.Access;
 using Cyritia.Main.Model.Tables;
 using NodaTime;
 

@@ -5,7 +5,6 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Access;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;

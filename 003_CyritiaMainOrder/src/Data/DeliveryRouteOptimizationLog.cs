@@ -5,7 +5,6 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Access;
 using Cyritia.Main.Model.Tables;
 
 #pragma warning disable

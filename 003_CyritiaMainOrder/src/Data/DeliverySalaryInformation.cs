@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using Cyritia.Main.Common.ClientUtil;
-using Cyritia.Main.Model.Access;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;

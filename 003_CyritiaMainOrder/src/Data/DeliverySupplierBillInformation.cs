@@ -4,7 +4,6 @@ using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Access;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;

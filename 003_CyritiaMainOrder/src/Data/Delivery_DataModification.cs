@@ -2,7 +2,6 @@ using System;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Order.Lists;
 using System.Collections.Generic;
-using Cyritia.Main.Server.Data;
 using System.Data;
 using System.IO;
 using Cyritia.Main.Utility;
@@ -10,11 +9,7 @@ using System.Collections.Concurrent;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Model.Tables;
 using NodaTime;
-using Cyritia.Main.Messages.PackageScan;
-using Cyritia.Main.Messages.PackagePOD;
-using Cyritia.Main.Messages.PackageWeightCorrection;
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.Server;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -7,93 +7,22 @@ using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.Reporting;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Data;
-using Cyritia.Main.Common.GlobalData;
-using Cyritia.Main.Common.InputAdvisorList;
 using Cyritia.Main.Common.MessageBox;
-using Cyritia.Main.ElectronicTransfer;
-using Cyritia.Main.Error;
-using Cyritia.Main.Exceptions;
-using Cyritia.Main.Exceptions.Forwarder;
 using Cyritia.Main.FileStorage.Retriever.Core;
-using Cyritia.Main.FileStorage.Wrapper;
-using Cyritia.Main.FileStorage.Wrapper.Enums;
 using Cyritia.Main.GisProvider;
-using Cyritia.Main.License;
-using Cyritia.Main.Localization;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Message.Server.Library.Extensions;
-using Cyritia.Main.Message.Server.Library.Tables;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Constants;
-using Cyritia.Main.Model.Constants.Extensions;
-using Cyritia.Main.Model.DeliveryItemDataAdapt;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Model.Enums;
-using Cyritia.Main.Model.Forwarder;
-using Cyritia.Main.Model.Forwarder.Unifaun;
-using Cyritia.Main.Model.Invoicing;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Order.Extensions;
-using Cyritia.Main.Model.OrderList;
-using Cyritia.Main.Model.Serialization;
-using Cyritia.Main.Model.Server;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Models.CorrectlyUpdatableSortIndex;
-using Cyritia.Main.Models.CorrectlyUpdatableSortIndex.Exceptions;
-using Cyritia.Main.Models.Interfaces;
-using Cyritia.Main.Order.CallLogging;
-using Cyritia.Main.Order.CapacityPlanForwarder;
-using Cyritia.Main.Order.Cost;
-using Cyritia.Main.Order.Data.Adapter;
-using Cyritia.Main.Order.Data.Cache;
-using Cyritia.Main.Order.Data.Handheld;
-using Cyritia.Main.Order.Enums;
-using Cyritia.Main.Order.Event;
-using Cyritia.Main.Order.Extensions;
-using Cyritia.Main.Order.Forwarder.Calendar.TeltavelDem;
-using Cyritia.Main.Order.InternetOrder;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Order.Lists.AttachmentList;
-using Cyritia.Main.Order.Lists.DataAdapt;
-using Cyritia.Main.Order.Lists.Extensions;
-using Cyritia.Main.Order.Misc;
-using Cyritia.Main.Order.Model;
-using Cyritia.Main.Order.Premium;
 using Cyritia.Main.Order.Price;
-using Cyritia.Main.Order.RelatedDelivery;
-using Cyritia.Main.Order.ResourceCreditingRule;
-using Cyritia.Main.Order.ResourceCreditingRule.Conditions;
-using Cyritia.Main.PartialInvoice;
-using Cyritia.Main.PdfGeneratorService;
-using Cyritia.Main.PostalCodes;
-using Cyritia.Main.PriceSystem;
-using Cyritia.Main.Projects;
 using Cyritia.Main.Report;
-using Cyritia.Main.Resources.Move;
-using Cyritia.Main.Resources.Move.Enums;
-using Cyritia.Main.Sender;
 using Cyritia.Main.Server;
-using Cyritia.Main.ServicePromise;
-using Cyritia.Main.Stock;
-using Cyritia.Main.Stock.Model;
-using Cyritia.Main.System;
-using Cyritia.Main.TimePricing;
-using Cyritia.Main.Tracking;
-using Cyritia.Main.TransportManager;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Validation.Framework;
-using Cyritia.Main.Web.Interfaces;
-using Cyritia.Main.Web.WebServices;
-using Cyritia.Main.WholeNumberTimePricing;
-using Cyritia.Main.Zone.Cost;
-using Cyritia.Main.Zone.InvoicePrice;
-using Cyritia.Main.Zone.Price;
 using Newtonsoft.Json;
-using Cyritia.Main.Sender.Api.Models;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -138,73 +67,73 @@ namespace Cyritia.Main.Order.Data
                 // invoicing flag above.
                 switch ((SCE_ShipmentChangeElement)shipmentChangeValue.SCV_SCE_Id)
                 {
-                    case SCE_ShipmentChangeElement.SCE_ADR_AddrLine1:
+                    case SCE_ShipmentChangeElement.ADR_AddrLine1:
                         if (changesAddress != null) { changesAddress.ADR_AddrLine1 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_AddrLine2:
+                    case SCE_ShipmentChangeElement.ADR_AddrLine2:
                         if (changesAddress != null) { changesAddress.ADR_AddrLine2 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_AddrLine3:
+                    case SCE_ShipmentChangeElement.ADR_AddrLine3:
                         if (changesAddress != null) { changesAddress.ADR_AddrLine3 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_Company:
+                    case SCE_ShipmentChangeElement.ADR_Company:
                         if (changesAddress != null) { changesAddress.ADR_Company = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_Street:
+                    case SCE_ShipmentChangeElement.ADR_Street:
                         if (changesAddress != null) { changesAddress.ADR_Street = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_StreetNo:
+                    case SCE_ShipmentChangeElement.ADR_StreetNo:
                         if (changesAddress != null) { changesAddress.ADR_StreetNo = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_ZipCode:
+                    case SCE_ShipmentChangeElement.ADR_ZipCode:
                         if (changesAddress != null) { changesAddress.ADR_ZipCode = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_City:
+                    case SCE_ShipmentChangeElement.ADR_City:
                         if (changesAddress != null) { changesAddress.ADR_City = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_State:
+                    case SCE_ShipmentChangeElement.ADR_State:
                         if (changesAddress != null) { changesAddress.ADR_State = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_EntreCode:
+                    case SCE_ShipmentChangeElement.ADR_EntreCode:
                         if (changesAddress != null) { changesAddress.ADR_EntreCode = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_Phone:
+                    case SCE_ShipmentChangeElement.ADR_Phone:
                         if (changesAddress != null) { changesAddress.ADR_Phone = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_Fax:
+                    case SCE_ShipmentChangeElement.ADR_Fax:
                         if (changesAddress != null) { changesAddress.ADR_Fax = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_EMailAddress:
+                    case SCE_ShipmentChangeElement.ADR_EmailAddress:
                         if (changesAddress != null) { changesAddress.ADR_EmailAddress = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_ADR_Info:
+                    case SCE_ShipmentChangeElement.ADR_Info:
                         if (changesAddress != null) { changesAddress.ADR_Info = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_OrderDate:
+                    case SCE_ShipmentChangeElement.DEL_OrderDate:
                         // The value may arrive as a DateTime or as text. Text is parsed with
                         // DateTime.Parse under the current culture. Only the date part is kept
                         // after conversion to a NodaTime LocalDate.
                         DEL_OrderDate = (shipmentChangeValue.SCV_Value is DateTime ? (DateTime)shipmentChangeValue.SCV_Value : DateTime.Parse(shipmentChangeValue.SCV_Value.ToString()!)).ToNodaLocalDate();
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_FreightBill:
+                    case SCE_ShipmentChangeElement.DEL_FreightBill:
                         DEL_FreightBill = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ProjectNumber:
+                    case SCE_ShipmentChangeElement.DEL_ProjectNumber:
                         DEL_ProjectNumber = (string)shipmentChangeValue.SCV_Value;
                         break;
                     case SCE_ShipmentChangeElement.SCE_DEL_ProjectName:
                         CustomerProjectName = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_GoodsType:
+                    case SCE_ShipmentChangeElement.DEL_GoodsType:
                         DEL_GoodsType = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_SenderReference:
+                    case SCE_ShipmentChangeElement.DEL_SenderReference:
                         DEL_SenderReference = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ReceiverReference:
+                    case SCE_ShipmentChangeElement.DEL_ReceiverReference:
                         DEL_ReceiverReference = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_DistanceKM:
+                    case SCE_ShipmentChangeElement.DEL_DistanceKm:
                         // Distance is stored on the shipment when PST_PDS_Id is 2, or when this is
                         // a consignment and PST_PDS_Id is not 0. Otherwise it goes on the
                         // delivery. On the shipment, the driven and customer distances both get
@@ -219,7 +148,7 @@ namespace Cyritia.Main.Order.Data
                             DEL_DistanceKM = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_TimeMinutes:
+                    case SCE_ShipmentChangeElement.DEL_TimeMinutes:
                         // Time goes on the shipment only when PST_PTS_Id is 2. Unlike distance,
                         // there is no separate rule for consignments.
                         if ((int)PriceServiceType.PST_PTS_Id == 2)
@@ -232,61 +161,61 @@ namespace Cyritia.Main.Order.Data
                             DEL_TimeMinutes = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_Volume:
+                    case SCE_ShipmentChangeElement.DEL_Volume:
                         DEL_Volume = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_Area:
+                    case SCE_ShipmentChangeElement.DEL_Area:
                         DEL_Area = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_LoadMeter:
+                    case SCE_ShipmentChangeElement.DEL_LoadMeter:
                         DEL_LoadMeter = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_Weight:
+                    case SCE_ShipmentChangeElement.DEL_Weight:
                         DEL_Weight = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraDimension1:
+                    case SCE_ShipmentChangeElement.DEL_ExtraDimension1:
                         DEL_ExtraDimension1 = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraDimension2:
+                    case SCE_ShipmentChangeElement.DEL_ExtraDimension2:
                         DEL_ExtraDimension2 = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraDimension3:
+                    case SCE_ShipmentChangeElement.DEL_ExtraDimension3:
                         DEL_ExtraDimension3 = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraDimension4:
+                    case SCE_ShipmentChangeElement.DEL_ExtraDimension4:
                         DEL_ExtraDimension4 = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraDimension5:
+                    case SCE_ShipmentChangeElement.DEL_ExtraDimension5:
                         DEL_ExtraDimension5 = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_Packages:
+                    case SCE_ShipmentChangeElement.DEL_Packages:
                         DEL_Packages = Convert.ToInt32(shipmentChangeValue.SCV_Value);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExternalMessage:
+                    case SCE_ShipmentChangeElement.DEL_ExternalMessage:
                         DEL_ExternalMessage = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraId1:
+                    case SCE_ShipmentChangeElement.DEL_ExtraId1:
                         DEL_ExtraId1 = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraId2:
+                    case SCE_ShipmentChangeElement.DEL_ExtraId2:
                         DEL_ExtraId2 = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraId3:
+                    case SCE_ShipmentChangeElement.DEL_ExtraId3:
                         DEL_ExtraId3 = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraId4:
+                    case SCE_ShipmentChangeElement.DEL_ExtraId4:
                         DEL_ExtraId4 = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraId5:
+                    case SCE_ShipmentChangeElement.DEL_ExtraId5:
                         DEL_ExtraId5 = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_Text:
+                    case SCE_ShipmentChangeElement.DEL_Text:
                         DEL_Text = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_SenderInstruction:
+                    case SCE_ShipmentChangeElement.DEL_SenderInstruction:
                         DEL_SenderInstruction = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DEL_ExtraText:
+                    case SCE_ShipmentChangeElement.DEL_ExtraText:
                         DEL_ExtraText = (string)shipmentChangeValue.SCV_Value;
                         break;
                     case SCE_ShipmentChangeElement.SCE_DEL_TFR_Id:
@@ -295,48 +224,48 @@ namespace Cyritia.Main.Order.Data
                     case SCE_ShipmentChangeElement.SCE_DEL_TimeFailureComment:
                         DEL_TimeFailureComment = (string)shipmentChangeValue.SCV_Value;
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_Quantity:
+                    case SCE_ShipmentChangeElement.PIT_Quantity:
                         // Quantities from dispatch are written to the manual-edit values rather
                         // than the quantity fields themselves.
                         if (changesPriceItem != null) { changesPriceItem.PIT_QuantityManualEditValue = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_Unit1Quantity:
+                    case SCE_ShipmentChangeElement.PIT_Unit1Quantity:
                         if (changesPriceItem != null) { changesPriceItem.PIT_Unit1QuantityManualEditValue = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_Unit2Quantity:
+                    case SCE_ShipmentChangeElement.PIT_Unit2Quantity:
                         if (changesPriceItem != null) { changesPriceItem.PIT_Unit2QuantityManualEditValue = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId1:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId1:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId1 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId2:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId2:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId2 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId3:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId3:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId3 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId4:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId4:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId4 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId5:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId5:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId5 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId6:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId6:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId6 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId7:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId7:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId7 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_ExtraId8:
+                    case SCE_ShipmentChangeElement.PIT_ExtraId8:
                         if (changesPriceItem != null) { changesPriceItem.PIT_ExtraId8 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_Descr:
+                    case SCE_ShipmentChangeElement.PIT_Descr:
                         if (changesPriceItem != null) { changesPriceItem.PIT_Descr = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_PCC_Id:
+                    case SCE_ShipmentChangeElement.PIT_PCC_Id:
                         if (changesPriceItem != null) { changesPriceItem.PIT_PCC_Id = (int)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PIT_MAS_Id:
+                    case SCE_ShipmentChangeElement.PIT_MAS_Id:
                         if (changesPriceItem != null) { changesPriceItem.PIT_MAS_Id = Convert.ToInt32(shipmentChangeValue.SCV_Value); }
                         break;
                     case SCE_ShipmentChangeElement.SCE_PIT_Delete:
@@ -344,96 +273,96 @@ namespace Cyritia.Main.Order.Data
                         if (changesPriceItem != null) { changesPriceItem.Delete = true; }
                         break;
 
-                    case SCE_ShipmentChangeElement.SCE_PAC_Quantity:
+                    case SCE_ShipmentChangeElement.PAC_Quantity:
                         if (changesPackage != null) { changesPackage.PAC_Quantity = Convert.ToInt32(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Weight:
+                    case SCE_ShipmentChangeElement.PAC_Weight:
                         if (changesPackage != null) { changesPackage.PAC_Weight = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Volume:
+                    case SCE_ShipmentChangeElement.PAC_Volume:
                         if (changesPackage != null) { changesPackage.PAC_Volume = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_LoadMeter:
+                    case SCE_ShipmentChangeElement.PAC_LoadMeter:
                         if (changesPackage != null) { changesPackage.PAC_LoadMeter = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Width:
+                    case SCE_ShipmentChangeElement.PAC_Width:
                         if (changesPackage != null) { changesPackage.PAC_Width = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Height:
+                    case SCE_ShipmentChangeElement.PAC_Height:
                         if (changesPackage != null) { changesPackage.PAC_Height = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Depth:
+                    case SCE_ShipmentChangeElement.PAC_Depth:
                         if (changesPackage != null) { changesPackage.PAC_Depth = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraDimension1:
+                    case SCE_ShipmentChangeElement.PAC_ExtraDimension1:
                         if (changesPackage != null) { changesPackage.PAC_ExtraDimension1 = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraDimension2:
+                    case SCE_ShipmentChangeElement.PAC_ExtraDimension2:
                         if (changesPackage != null) { changesPackage.PAC_ExtraDimension2 = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraDimension3:
+                    case SCE_ShipmentChangeElement.PAC_ExtraDimension3:
                         if (changesPackage != null) { changesPackage.PAC_ExtraDimension3 = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraDimension4:
+                    case SCE_ShipmentChangeElement.PAC_ExtraDimension4:
                         if (changesPackage != null) { changesPackage.PAC_ExtraDimension4 = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraDimension5:
+                    case SCE_ShipmentChangeElement.PAC_ExtraDimension5:
                         if (changesPackage != null) { changesPackage.PAC_ExtraDimension5 = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Area:
+                    case SCE_ShipmentChangeElement.PAC_Area:
                         if (changesPackage != null) { changesPackage.PAC_Area = Convert.ToDecimal(shipmentChangeValue.SCV_Value); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_Text:
+                    case SCE_ShipmentChangeElement.PAC_Text:
                         if (changesPackage != null) { changesPackage.PAC_Text = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_PackageType:
+                    case SCE_ShipmentChangeElement.PAC_PackageType:
                         if (changesPackage != null) { changesPackage.PAC_PackageType = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_GoodsType:
+                    case SCE_ShipmentChangeElement.PAC_GoodsType:
                         if (changesPackage != null) { changesPackage.PAC_GoodsType = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_PackageId:
+                    case SCE_ShipmentChangeElement.PAC_PackageId:
                         if (changesPackage != null) { changesPackage.PAC_PackageId = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraId1:
+                    case SCE_ShipmentChangeElement.PAC_ExtraId1:
                         if (changesPackage != null) { changesPackage.PAC_ExtraId1 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraId2:
+                    case SCE_ShipmentChangeElement.PAC_ExtraId2:
                         if (changesPackage != null) { changesPackage.PAC_ExtraId2 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraId3:
+                    case SCE_ShipmentChangeElement.PAC_ExtraId3:
                         if (changesPackage != null) { changesPackage.PAC_ExtraId3 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraId4:
+                    case SCE_ShipmentChangeElement.PAC_ExtraId4:
                         if (changesPackage != null) { changesPackage.PAC_ExtraId4 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_PAC_ExtraId5:
+                    case SCE_ShipmentChangeElement.PAC_ExtraId5:
                         if (changesPackage != null) { changesPackage.PAC_ExtraId5 = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DAM_DAT_Id:
+                    case SCE_ShipmentChangeElement.DAM_DAT_Id:
                         if (changesDamage != null) { changesDamage.DAM_DAT_Id = (int)shipmentChangeValue.SCV_Value; }
                         break;
 
-                    case SCE_ShipmentChangeElement.SCE_DAM_Comment:
+                    case SCE_ShipmentChangeElement.DAM_Comment:
                         if (changesDamage != null) { changesDamage.DAM_Comment = (string)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DLB_LIT_Id:
+                    case SCE_ShipmentChangeElement.DLB_LIT_Id:
                         if (changesDeliveryLooseItemBalance != null) { changesDeliveryLooseItemBalance.DLB_LIT_Id = (int)shipmentChangeValue.SCV_Value; }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DLB_StartingQuantity:
+                    case SCE_ShipmentChangeElement.DLB_StartingQuantity:
                         // Non-numeric input falls back to 0.
                         if (changesDeliveryLooseItemBalance != null) { changesDeliveryLooseItemBalance.DLB_StartingQuantity = Util.NumericOrDefault(shipmentChangeValue.SCV_Value, 0); }
                         break;
-                    case SCE_ShipmentChangeElement.SCE_DLB_EndingQuantity:
+                    case SCE_ShipmentChangeElement.DLB_EndingQuantitiy:
                         if (changesDeliveryLooseItemBalance != null) { changesDeliveryLooseItemBalance.DLB_EndingQuantity = Util.NumericOrDefault(shipmentChangeValue.SCV_Value, 0); }
                         break;
 
-                    case SCE_ShipmentChangeElement.SCE_SHI_AddressIndexFrom:
+                    case SCE_ShipmentChangeElement.SHI_AddressIndexFrom:
                         // Non-numeric input clears the index to null rather than keeping the old
                         // value.
                         shipment.SHI_AddressIndexFrom = Util.NumericOrDefault(shipmentChangeValue.SCV_Value, (int?)null);
                         break;
-                    case SCE_ShipmentChangeElement.SCE_SHI_AddressIndexTo:
+                    case SCE_ShipmentChangeElement.SHI_AddressIndexTo:
                         shipment.SHI_AddressIndexTo = Util.NumericOrDefault(shipmentChangeValue.SCV_Value, (int?)null);
                         break;
                 }

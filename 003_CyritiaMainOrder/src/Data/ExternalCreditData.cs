@@ -1,7 +1,5 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Extentions;
-using Cyritia.Main.Common.QeueProcessing.OrderActions;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
@@ -9,11 +7,6 @@ using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.Data;
 
-public interface IExternalCreditDataFactory
-{
-    public ExternalCreditData Create();
-    public ExternalCreditData Create(Delivery parent, Model.Order.ExternalCreditData? model = default);
-}
 public class ExternalCreditDataFactory : IExternalCreditDataFactory
 {
     private readonly IOrderDataStructure _orderDataStructureDataSource;

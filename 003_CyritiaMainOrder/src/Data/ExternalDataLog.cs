@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Common.FileStorage;
-using Cyritia.Main.Common.Identifications;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
@@ -15,10 +14,6 @@ using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.Data;
 
-public interface IExternalDataLogFactory
-{
-    public ExternalDataLog Create(Delivery parent, Model.Order.ExternalDataLog? model = default);
-}
 public class ExternalDataLogFactory : IExternalDataLogFactory
 {
     private readonly ICyritiaLogger _cyritiaLogger;

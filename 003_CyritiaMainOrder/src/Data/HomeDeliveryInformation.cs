@@ -8,7 +8,6 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common;
 using Cyritia.Main.Model.Message.Client.Params.Orders;
-using Cyritia.Main.Server.Interfaces.Order.UpdateClientRequest.Request;
 
 
 namespace Cyritia.Main.Order.Data
@@ -17,7 +16,7 @@ namespace Cyritia.Main.Order.Data
     /// Wraps a stored home-delivery status entry; setters mark DataChanged only when the value
     /// actually differs, so assigning the same value leaves the entity clean.
     /// </summary>
-    [ClassAccess(AOB_AccessObject.ORDER)]
+    [ClassAccess(AOB_AccessObject.Order)]
     public class HomeDeliveryInformation : OrderDataItem<Model.Order.HomeDeliveryInformation>
     {
         /// <summary>

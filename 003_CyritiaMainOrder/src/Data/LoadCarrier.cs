@@ -13,7 +13,7 @@ namespace Cyritia.Main.Order.Data
     /// Wraps a load carrier that belongs to a delivery; its packages are found through the
     /// delivery, not stored here.
     /// </summary>
-    [ClassAccess(AOB_AccessObject.ORDER)]
+    [ClassAccess(AOB_AccessObject.Order)]
     public class LoadCarrier : OrderDataItem<Model.Order.LoadCarrier>
     {
         /// <summary>

@@ -11,7 +11,7 @@ namespace Cyritia.Main.Order.Data;
 /// <summary>
 /// Wraps a delivery lock and its app access parameters. Instances sort by creation date.
 /// </summary>
-[ClassAccess(AOB_AccessObject.ORDER)]
+[ClassAccess(AOB_AccessObject.Order)]
 public class Lock : OrderDataItem<Model.Order.Lock>, IComparable<Lock>
 {
     /// <summary>
@@ -365,7 +365,7 @@ public class Lock : OrderDataItem<Model.Order.Lock>, IComparable<Lock>
     /// <summary>
     /// Saves the lock to the database
     /// </summary>
-    [MethodAccess(ACL_AccessLevel.CHANGE)]
+    [MethodAccess(ACL_AccessLevel.Change)]
     internal void SaveToDB()
     {
         // Saves the model and takes the office id, lock id and creation date back from the first
@@ -397,7 +397,7 @@ public class Lock : OrderDataItem<Model.Order.Lock>, IComparable<Lock>
     /// <summary>
     /// Deletes the lock from the DB
     /// </summary>
-    [MethodAccess(ACL_AccessLevel.DELETE)]
+    [MethodAccess(ACL_AccessLevel.Delete)]
     public void DeleteFromDB()
     {
         //Only delete it from DB if it alreay exists in the DB

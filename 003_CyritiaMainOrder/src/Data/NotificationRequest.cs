@@ -6,20 +6,14 @@ using AsyncAwaitBestPractices;
 using NodaTime.Text;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
-using Cyritia.Main.Common.CacheItems.DataChangesItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.TerminologyProvider;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.MetaData;
-using Cyritia.Main.Model.MetaData.Attributes;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Model.Reflection;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Order.Validators.Order;
 using Cyritia.Main.Server.Interfaces.Settings.Messages;
 using Cyritia.Main.Utility;
 
@@ -711,7 +705,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
         {
             if (_messageTypes == null)
             {
-                _messageTypes = _implementationFilteredListFactory.Create<MessageType>(OFF_Id, RefreshDataMessage.DataTypes.MessageType);
+                _messageTypes = _implementationFilteredListFactory.Create<MessageType>(OFF_Id, RefreshDataMessage.DataTypes.MessageTypes);
                 _messageTypes.Filter = FilterMessageTypes;
                 _cache.MessageTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.None, _messageTypes);
             }
@@ -1224,7 +1218,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
         }
 
         NOR_NOT_Id = _cache.NotificationTypes.GetDefault(Delivery.OFF_Id)?.NOT_Id ?? 0;
-        NOR_NOE_Id = (int)NOE_NotificationReceiverType.Manually;
+        NOR_NOE_Id = (int)NOE_NotificationReceiver.Manual;
         NOR_NOG_Id = (int)NOG_NotificationTrigger.StatusChange;
     }
 
@@ -1250,19 +1244,19 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
         // The receiver set on NOR_NOE_Id is tried before the request Type, so an explicit receiver
         // always wins over the Type; the first branch that matches decides and the rest are
         // skipped.
-        if (NOR_NOE_Id == (int)NOE_NotificationReceiverType.DeliveryAddress)
+        if (NOR_NOE_Id == (int)NOE_NotificationReceiver.DeliveryAddress)
         {
             (emailAddress, phoneNumber) = GetEmailAndPhoneData(Delivery.EndAddress);
         }
-        else if (NOR_NOE_Id == (int)NOE_NotificationReceiverType.PickupAddress)
+        else if (NOR_NOE_Id == (int)NOE_NotificationReceiver.PickupAddress)
         {
             (emailAddress, phoneNumber) = GetEmailAndPhoneData(Delivery.StartAddress);
         }
-        else if (NOR_NOE_Id == (int)NOE_NotificationReceiverType.Customer && Delivery.DEL_CUS_Id != 0)
+        else if (NOR_NOE_Id == (int)NOE_NotificationReceiver.Customer && Delivery.DEL_CUS_Id != 0)
         {
             (emailAddress, phoneNumber) = GetEmailAndPhoneData(Delivery.Customer);
         }
-        else if (NOR_NOE_Id == (int)NOE_NotificationReceiverType.CustomerReference && Delivery.DEL_CRE_Id != 0)
+        else if (NOR_NOE_Id == (int)NOE_NotificationReceiver.CustomerReference && Delivery.DEL_CRE_Id != 0)
         {
             (emailAddress, phoneNumber) = GetEmailAndPhoneData(Delivery.CustomerReference);
         }

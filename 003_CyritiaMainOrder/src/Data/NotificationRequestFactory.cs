@@ -1,8 +1,6 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Message.Server.Interfaces;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Server.Interfaces.GeoSituation;
 using Cyritia.Main.Server.Interfaces.Settings.Messages;
 using Cyritia.Main.Utility;
 using System;

@@ -10,7 +10,7 @@ namespace Cyritia.Main.Order.Data
     /// <summary>
     /// Access to this class is tied to the workstation-configuration access object.
     /// </summary>
-    [Model.ClassAccess(Model.Tables.AOB_AccessObject.WSC_WorkStationConfiguration)]
+    [Main.Model.ClassAccess(Main.Model.Tables.AOB_AccessObject.WSC_WorkStationConfiguration)]
     public class NotificationRequestSelection : OrderDataItem<Model.Order.NotificationRequestSelection>
     {
         protected readonly INotificationRequestSelectionFactory _notificationRequestSelectionFactory;
@@ -345,7 +345,7 @@ namespace Cyritia.Main.Order.Data
         /// <summary>
         /// Requires the change-records access level.
         /// </summary>
-        [Model.MethodAccess(Model.Tables.ACL_AccessLevel.ChangeRecords)]
+        [Main.Model.MethodAccess(Main.Model.Tables.ACL_AccessLevel.ChangeRecords)]
         internal void SaveToDB()
         {
             DataSet result = _orderDataStructureDataSource.SaveNotificationRequestSelection(

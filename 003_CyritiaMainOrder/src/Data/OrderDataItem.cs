@@ -2,13 +2,6 @@ using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.FileStorage.Retriever.Core;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Enums;
-using Cyritia.Main.Model.GlobalContent;
-using Cyritia.Main.Model.SerializeUtils;
-using Cyritia.Main.Model.SystemContent;
-using Cyritia.Main.Model.Utils;
-using Cyritia.Main.Order.Data.Calculations;
-using Cyritia.Main.Order.Data.Calculations.Settings;
 using Cyritia.Main.Server;
 using Cyritia.Main.Utility;
 using System.Collections.Concurrent;
@@ -19,7 +12,6 @@ using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
 using WeakEvent;
-using Cyritia.Main.Web.Interfaces;
 
 namespace Cyritia.Main.Order.Data
 {

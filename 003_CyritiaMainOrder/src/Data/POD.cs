@@ -28,7 +28,7 @@ namespace Cyritia.Main.Order.Data
     /// shipment statuses, spawn follow-up orders, copy the POD to consigned shipments and send
     /// notifications; an existing POD only writes its own rows.
     /// </summary>
-    [ClassAccess(AOB_AccessObject.Orders)]
+    [ClassAccess(AOB_AccessObject.Order)]
     public class POD : OrderDataItem<Model.Order.ProofOfDelivery>
     {
         protected readonly IPackagePODListFactory _packagePODListFactory;

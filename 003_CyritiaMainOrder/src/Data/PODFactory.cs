@@ -1,26 +1,15 @@
 using System;
-using Cyritia.Main.Components;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Server;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Web.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Message.Server.Library.MessageConnect;
-using Cyritia.Main.Web.Interfaces.Location;
 using Cyritia.Main.Order.DispatchV2.Action;
-using Cyritia.Main.Logic.DispatchV2.OrderRemoval;
-using Cyritia.Main.Order.DispatchV2.AdHoc;
-using Cyritia.Main.Order.DispatchV2.Validation.ConflictAnalysis;
 using Cyritia.Main.Model;
 using Cyritia.Main.Common;
-using Cyritia.Main.Web.Interfaces.Endpoints;
-using Cyritia.Main.Order.DispatchV2.Archiving;
 using Cyritia.Main.Common.FileStorage;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.FileStorage.Retriever.Core;
-using Cyritia.Main.Web.Interfaces.Users;
-using Cyritia.Main.Web.Interfaces.Utility;
 using Cyritia.Main.Order.DispatchV2.Notification;
 
 namespace Cyritia.Main.Order.Data

@@ -1,7 +1,6 @@
 using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
-using Cyritia.Main.Common.CacheItems.Filter;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
@@ -20,7 +19,7 @@ using System.Text;
 
 namespace Cyritia.Main.Order.Data
 {
-    [ClassAccess(AOB_AccessObject.ORDER)]
+    [ClassAccess(AOB_AccessObject.Order)]
     public class Package : OrderDataItem<Cyritia.Main.Model.Order.Package>
     {
         protected readonly IPackageScanListFactory _packageScanListFactory;
@@ -1688,7 +1687,7 @@ namespace Cyritia.Main.Order.Data
                 throw new ErrorSavingException(true, "SavePackage");
             }
         }
-        [MethodAccess(ACL_AccessLevel.ACL_DELETE)]
+        [MethodAccess(ACL_AccessLevel.Delete)]
         public void DeleteFromDB(int EDT_Id = 0)
         {
             // A package without both ids was never stored, so there is nothing to delete and no

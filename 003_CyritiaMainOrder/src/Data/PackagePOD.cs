@@ -1,11 +1,11 @@
 using System;
 using System.Linq;
-using Cyritia.Main.Logic.Sync;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using PackageProofOfDelivery = Cyritia.Main.Model.Order.PackageProofOfDelivery;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data;
 

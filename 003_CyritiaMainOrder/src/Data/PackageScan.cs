@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.CacheItems.EntityTables;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;

@@ -5,6 +5,7 @@ using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Orders;
 using System.Data;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -7,6 +7,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Orders;
 using System.Data;
 using System.Text;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data;
 

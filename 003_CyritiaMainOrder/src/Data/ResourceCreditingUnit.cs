@@ -1,5 +1,4 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.CacheItems.Enums;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
@@ -776,7 +775,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                if ((RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatusType.Ready) && SBP_Closed)
+                if ((RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatus.Ready) && SBP_Closed)
                 {
                     return true;
                 }
@@ -792,7 +791,7 @@ namespace Cyritia.Main.Order.Data
                     }
                 }
 
-                if (RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatusType.Exportable && SAP_Locked)
+                if (RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatus.Exportable && SAP_Locked)
                     return true;
 
                 return false;
@@ -1357,8 +1356,8 @@ namespace Cyritia.Main.Order.Data
         {
             // Saving an exported unit puts it back to InPreparation, so a changed unit is exported
             // again. This setter marks the unit as changed.
-            if (RCU_RCS_Id == (int)RCS_ResourceCreditingStatusType.Exported)
-                RCU_RCS_Id = (int)RCS_ResourceCreditingStatusType.InPreparation;
+            if (RCU_RCS_Id == (int)RCS_ResourceCreditingStatus.Exported)
+                RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.InPreparation;
 
             _orderDataStructureDataSource.SaveResourceCreditingUnit(OFF_Id, Model);
 
@@ -1421,7 +1420,7 @@ namespace Cyritia.Main.Order.Data
                 y.RCU_PAS_Id = 0;
                 y.RCU_PIT_Id = 0;
                 y.RCU_ADR_Id = 0;
-                y.RCU_RCS_Id = (int)Model.Tables.RCS_ResourceCreditingStatusType.InPreparation;
+                y.RCU_RCS_Id = (int)Model.Tables.RCS_ResourceCreditingStatus.InPreparation;
             }
 
             y.OFF_Id = x.OFF_Id;

@@ -6,7 +6,6 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
-using Cyritia.Main.Common.CacheItems.ConfigurationV2;
 
 namespace Cyritia.Main.Order.Data;
 

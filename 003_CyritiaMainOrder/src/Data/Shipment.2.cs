@@ -1,18 +1,9 @@
 using NodaTime;
-using Cyritia.Main.Model.Order.Base;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.CacheItems.System;
-using Cyritia.Main.Common.Communication;
-using Cyritia.Main.Common.Events;
-using Cyritia.Main.Common.Rules;
 using Cyritia.Main.Logic;
-using Cyritia.Main.Common.Custom;
-using Cyritia.Main.Common.Extensions;
-using Cyritia.Main.Common.Requests;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Report.FreightDocument;
 
 namespace Cyritia.Main.Order.Data;
 

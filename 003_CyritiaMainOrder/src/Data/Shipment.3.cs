@@ -1,28 +1,18 @@
-using Cyritia.Main.Cache;
-using Cyritia.Main.Cache.LegacyCacheProviders;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Navigation;
-using Cyritia.Main.Delivery;
-using Cyritia.Main.Exceptions;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.GisProvider.Interfaces;
-using Cyritia.Main.GisProviderUtility;
 using Cyritia.Main.Logic;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Common;
-using Cyritia.Main.Model.DataStructures.OrderDataStructure;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Lists;
-using Cyritia.Main.Order.Reports;
 using Cyritia.Main.Order.ResourceCrediting;
 using Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper;
-using Cyritia.Main.Report.Reporting;
 using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
@@ -30,6 +20,7 @@ using System.Data;
 using System.Diagnostics;
 using System.Linq;
 using Single = Cyritia.Main.Model.Order.Single;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data;
 

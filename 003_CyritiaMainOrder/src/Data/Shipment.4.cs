@@ -8,7 +8,6 @@ using Cyritia.Main.Common;
 using System.Data;
 using Cyritia.Main.Message.Server;
 using Cyritia.Main.Model;
-using Cyritia.Main.Web.Interfaces;
 using Cyritia.Main.Logic;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Order.ResourceCrediting;

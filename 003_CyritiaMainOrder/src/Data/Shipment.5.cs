@@ -105,7 +105,7 @@ namespace Cyritia.Main.Order.Data
                 // Units that were edited by hand, are deleted, are locked or are not internal
                 // resources keep their own resource.
                 if (!resCreditUnit.RCU_ManualEditResource && !resCreditUnit.Delete && !resCreditUnit.Locked &&
-                    resCreditUnit.RCU_RCT_Id == (int)RCT_ResourceCreditingType.InternalResource)
+                    resCreditUnit.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.InternalResource)
                 {
                     resCreditUnit.SetResource(SHI_OFF_Id_Resource, SHI_EMP_Id, SHI_VHC_Id, SHI_SCO_Id, SHI_WSE_Id);
                 }
@@ -575,7 +575,7 @@ namespace Cyritia.Main.Order.Data
             // part.
             foreach (var credit in ResourceCreditingUnits.ToArray())
             {
-                if (credit.RCU_RCT_Id == (int)RCT_ResourceCreditingType.InternalResource)
+                if (credit.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.InternalResource)
                 {
                     credit.RCU_IndirectIncome = SHI_IndirectIncome * credit.RCU_CreditPart;
                     credit.RCU_IndirectCost = SHI_IndirectCost * credit.RCU_CreditPart;
@@ -627,7 +627,7 @@ namespace Cyritia.Main.Order.Data
 
             switch (_consignmentEmission.CCS_Id_Emission)
             {
-                case (int)CCS_ConsignmentCostSplit.PricingWeight:
+                case (int)CCS_ConsignmentCostSplit.ByPricingWeight:
                     calcMethod = TerminologyProvider.GetTerminology("ORD_TTT_ConsignmentEmission_ByPricingWeight");
                     unit = "kg";
                     break;
@@ -675,7 +675,7 @@ namespace Cyritia.Main.Order.Data
         {
             switch (CSS_Id)
             {
-                case (int)CCS_ConsignmentCostSplit.PricingWeight:
+                case (int)CCS_ConsignmentCostSplit.ByPricingWeight:
                     return Delivery.DEL_PricingWeight ?? 0M;
 
                 // If either the pricing weight or the calculated distance is null, the product is

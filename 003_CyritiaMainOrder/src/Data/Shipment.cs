@@ -8,36 +8,26 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Logic;
-using Cyritia.Main.Message.Server.Library.Message;
 using Cyritia.Main.Order.DispatchV2.Action;
-using Cyritia.Main.Order.HashCalculation;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Order.Price;
-using Cyritia.Main.Order.Price.Container;
 using Cyritia.Main.Order.Price.PriceContainers;
 using Cyritia.Main.Order.ResourceCrediting;
 using Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper;
-using Cyritia.Main.Order.Shipments.Action;
-using Cyritia.Main.Order.Utility;
-using Cyritia.Main.Order.WorkingSession.EmployeeRequest;
 using Cyritia.Main.Report.Items;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Interfaces.Prices;
-using Cyritia.Main.Server.Interfaces.Shipments;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Errors;
-using Cyritia.Main.Model.Transfer;
 using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
-using Cyritia.Main.Web.Interfaces;
 using System.Windows.Input;
 using Microsoft.Maui.Graphics;
 
 namespace Cyritia.Main.Order.Data
 {
 	[System.Diagnostics.DebuggerDisplay("OFF_Id: {OFF_Id}, XXX_Id: {XXX_Id}, DataChanged: {DataChanged}, {AddressFrom.Header}=>{AddressTo.Header}")]
-	[ClassAccess(Model.Tables.AOB_AccessObject.ORD)]
+	[ClassAccess(Main.Model.Tables.AOB_AccessObject.ORD)]
 	public partial class Shipment : OrderDataItem<Cyritia.Main.Model.Order.Shipment>, IComparable, IComparable<Shipment>
 	{
 		protected readonly IResourceCreditingUnitListFactory _resourceCreditingUnitListFactory;

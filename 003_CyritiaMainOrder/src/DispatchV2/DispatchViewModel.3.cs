@@ -2,25 +2,15 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.ExtensionMethods;
-using Cyritia.Main.Common.Log;
 using Cyritia.Main.Common.ViewModel;
-using Cyritia.Main.GisProvider.Maps;
-using Cyritia.Main.GisProvider.Routes;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.ExtensionMethods;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Order.CreateDelivery;
-using Cyritia.Main.Order.CreateDelivery.ShipmentAddresses;
 using Cyritia.Main.Order.DispatchV2.CacheData;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Order.DispatchV2.DeliveryData;
 using Cyritia.Main.Order.DispatchV2.ShipmentsView;
 using Cyritia.Main.Order.DispatchV2.Suggestions;
-using Cyritia.Main.Order.Helpers.States;
-using Cyritia.Main.Order.StateWindow;
 using Cyritia.Main.Server;
-using Cyritia.Main.Server.Model;
 using System.ComponentModel;
 using Cyritia.Main.AdjustedTime;
 using Newtonsoft.Json;
@@ -226,7 +216,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
 
             // The office's master resource type picks the list. Any value other than Vehicles
             // falls back to Employees.
-            if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Vehicles)
+            if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
             {
                 response = Vehicles;
             }
@@ -747,7 +737,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
         // office.
         if ((sca.SCA_PIT_Id != 0) || (sca.SCA_PAT_Id != 0))
         {
-            if (_cache.AccessRights.GetAccess(sca.OFF_Id, AOB_AccessObject.State_Window_View_Pirate_changes) < AOA_AccessType.ReadWrite)
+            if (_cache.AccessRights.GetAccess(sca.OFF_Id, AOB_AccessObject.State_Window_View_Pirate_changes) < ACL_AccessLevel.ReadWrite)
             {
                 return false;
             }

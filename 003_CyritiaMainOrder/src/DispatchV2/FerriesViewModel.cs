@@ -8,15 +8,11 @@ using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Common.MessageBox;
-using Cyritia.Main.Common.Themes.ColorTheme;
 using Cyritia.Main.Logic;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Model.MessageResponses.Dispatch;
-using Cyritia.Main.Model.MessageResponses.Et2;
-using Cyritia.Main.Model.MessageResponses.GPS;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
@@ -30,6 +26,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

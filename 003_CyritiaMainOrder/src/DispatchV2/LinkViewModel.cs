@@ -132,7 +132,7 @@ namespace Cyritia.Main.Order.DispatchV2
                             continue;
                         }
 
-                        if (partnership.Status != PartnershipStatus.Completed
+                        if (partnership.Status != PartnershipStatus.Complete
                             && !partnership.RevokedTime.HasValue && partnership.Status == PartnershipStatus.Editable)
                         {
                             pendingPartnershipsCount++;

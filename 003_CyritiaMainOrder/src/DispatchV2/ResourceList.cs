@@ -1,12 +1,10 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.CacheItems.Implementation.Helpers;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Model.ItemNames;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.DispatchV2.CacheData;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;

@@ -4,7 +4,6 @@ using System.Linq;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.DragDrop;
 using Cyritia.Main.Common.Helpers;
-using Cyritia.Main.Message.Server.Library.Contracts.Enumerations;
 using Cyritia.Main.Order.DispatchV2;
 using Cyritia.Main.Order.DispatchV2.CacheData;
 using Cyritia.Main.Order.DispatchV2.Filter;

@@ -1,6 +1,5 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.ClientUtil;
-using Cyritia.Main.Common.DataStructure;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.DispatchV2.CacheData;
 using System;

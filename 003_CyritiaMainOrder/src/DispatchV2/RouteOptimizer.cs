@@ -4,7 +4,6 @@ using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.RoutingAttributesCacheImplementation;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model;

@@ -1,6 +1,5 @@
 using System.Text;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Enumerations.Booking;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

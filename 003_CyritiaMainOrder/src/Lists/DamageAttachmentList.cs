@@ -1,10 +1,8 @@
 using System.Net.NetworkInformation;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Exceptions;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Addresses;
-using Cyritia.Main.Server.Interfaces.Packages;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.Lists;

@@ -1,6 +1,5 @@
 using System.Linq;
 using Cyritia.Main.Common;
-using Cyritia.Main.Message.Server.Library.Models.ResourceCreditingUnit;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Order;

@@ -1000,7 +1000,7 @@ namespace Cyritia.Main.Order.Price
             {
                 if (po.PRI_PPT_Id != PPT_PricePriceType.Remove &&
                     po.PRI_PPT_Id != PPT_PricePriceType.Extra &&
-                    po.PRI_PPT_Id != PPT_PricePriceType.Addservice &&
+                    po.PRI_PPT_Id != PPT_PricePriceType.AddService &&
                     po.PRI_PPT_Id != PPT_PricePriceType.Corrections)
                 {
                     // Objects without a calculation count toward the total.
@@ -2199,7 +2199,7 @@ namespace Cyritia.Main.Order.Price
                 if (d.PDI_PAT_Id == 0 || d.PDI_PAT_Id == pas.PAS_PAT_Id)
                 {
                     // Add service discounts are multiplied by the service quantity.
-                    if (TryApplyDiscount(PPT_PricePriceType.Addservice, 0, pas.tmpGuid.ToString(), d, pas.Delivery, null, prices, pas.PAS_Quantity))
+                    if (TryApplyDiscount(PPT_PricePriceType.AddService, 0, pas.tmpGuid.ToString(), d, pas.Delivery, null, prices, pas.PAS_Quantity))
                     {
                         break;
                     }

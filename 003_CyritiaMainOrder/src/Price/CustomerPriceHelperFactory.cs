@@ -1,5 +1,4 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Fiscal;
 
 namespace Cyritia.Main.Order.Price
 {

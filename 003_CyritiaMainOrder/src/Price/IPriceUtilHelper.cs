@@ -3,7 +3,6 @@ using Cyritia.Main.GisProvider;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.Price.PriceMode.IntervalPriceMode;
 using System.Collections.Generic;
 
 namespace Cyritia.Main.Order.Price

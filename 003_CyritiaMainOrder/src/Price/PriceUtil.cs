@@ -5,13 +5,10 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.RoutingAttributesCacheImplementation;
-using Cyritia.Main.Common.TraceLogging;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.GisProvider.Provider.MapNGuide.API;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Exception;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server;
@@ -27,6 +24,7 @@ using System.Threading;
 using static Cyritia.Main.GisProvider.Data.Toll;
 using Address = Cyritia.Main.Order.Data.Address;
 using Common = Cyritia.Main.Common;
+using Coordinate = Cyritia.Main.GisProvider.Data.Coordinate;
 
 namespace Cyritia.Main.Order.Price
 {
@@ -408,13 +406,13 @@ namespace Cyritia.Main.Order.Price
         {
             return tollRoadType switch
             {
-                TollRoadType.Ferry => TollTypes.Ferry,
-                TollRoadType.Highway => TollTypes.Highway,
-                TollRoadType.Bridge => TollTypes.Bridge,
-                TollRoadType.Tunnel => TollTypes.Tunnel,
-                TollRoadType.SpecialRoad => TollTypes.SpecialRoad,
-                TollRoadType.Congestion => TollTypes.Congestion,
-                _ => TollTypes.Normal
+                TollRoadType.GENERAL => TollTypes.NATIONALNAMEDTOLL,
+                TollRoadType.CITY => TollTypes.CITYTOLL,
+                TollRoadType.BRIDGE => TollTypes.SPECIALCHARGEBRIDGE,
+                TollRoadType.TUNNEL => TollTypes.SPECIALCHARGETUNNEL,
+                TollRoadType.FERRY => TollTypes.SPECIALCHARGEFERRY,
+                TollRoadType.MOUNTAIN_PASS => TollTypes.SPECIALCHARGEMOUNTAINPASS,
+                _ => TollTypes.NONE
             };
         }
 
@@ -632,7 +630,7 @@ namespace Cyritia.Main.Order.Price
                     {
                         GroupToll(type, groupedTolls, item);
                     }
-                    else if (countryTollGrouping.TryGetValue(TollTypes.Default, out type)) //No specific country and toll type was found, so use the default value of the toll type for all countries
+                    else if (countryTollGrouping.TryGetValue(TollTypes.ANY, out type)) //No specific country and toll type was found, so use the default value of the toll type for all countries
                     {
                         GroupToll(type, groupedTolls, item);
                     }
@@ -711,7 +709,7 @@ namespace Cyritia.Main.Order.Price
                     break;
 
                 default://Default Setting:
-                    if (row.Toll.TollType.Equals(TollTypes.Congestion)) //Default for congestion tolls is to group them
+                    if (row.Toll.TollType.Equals(TollTypes.CITYTOLL)) //Default for congestion tolls is to group them
                     {
                         AddTollToGroup(shipmentTollLookup, row);
                     }
@@ -1145,7 +1143,7 @@ namespace Cyritia.Main.Order.Price
                 FEG_Id = Util.CheckForNullInteger(_cache.Subcontractors.GetSingle(OFF_Id_Resource, SCO_Id, true).SCO_FEG_Id);
                 NoFuelExtra = _cache.Subcontractors.GetSingle(OFF_Id_Resource, SCO_Id, true).SCO_NoFuelExtra;
             }
-            else if (_cache.Offices.GetSingle(OFF_Id_Resource).OFF_MRT_Id == MRT_MasterResourceType.Employees && EMP_Id != 0)
+            else if (_cache.Offices.GetSingle(OFF_Id_Resource).OFF_MRT_Id == MRT_MasterResourceType.Employee && EMP_Id != 0)
             {
                 Employee emp = _cache.Employees.GetSingle(OFF_Id_Resource, EMP_Id, true);
                 FEG_Id = emp.EMP_FEG_Id;
@@ -1294,7 +1292,7 @@ namespace Cyritia.Main.Order.Price
                 CEG_Id = Util.CheckForNullInteger(_cache.Subcontractors.GetSingle(OFF_Id_Resource, SCO_Id, true).SCO_CEG_Id);
                 NoCurrencyExtra = _cache.Subcontractors.GetSingle(OFF_Id_Resource, SCO_Id, true).SCO_NoCurrencyExtra;
             }
-            else if (_cache.Offices.GetSingle(OFF_Id_Resource).OFF_MRT_Id == MRT_MasterResourceType.Employees && EMP_Id != 0)
+            else if (_cache.Offices.GetSingle(OFF_Id_Resource).OFF_MRT_Id == MRT_MasterResourceType.Employee && EMP_Id != 0)
             {
                 Employee emp = _cache.Employees.GetSingle(OFF_Id_Resource, EMP_Id, true);
                 CEG_Id = emp.EMP_CEG_Id;
@@ -1380,7 +1378,7 @@ namespace Cyritia.Main.Order.Price
 
                 if (roadType == "")
                 {
-                    parsedSetting.Add((TollTypes.Default, grouping));
+                    parsedSetting.Add((TollTypes.ANY, grouping));
                 }
                 else if (Enum.TryParse<TollRoadType>(roadType, true, out var tollRoadType))
                 {

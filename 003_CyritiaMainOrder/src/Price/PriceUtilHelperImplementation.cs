@@ -7,8 +7,6 @@ using Cyritia.Main.GisProvider;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.CalculateWeights;
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.DistancePricing;
-using Cyritia.Main.Order.Price.PriceMode.IntervalPriceMode;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.Price;
@@ -387,7 +385,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
                 return new IntervalValue(del.DEL_CalculatedArea);
             case PWD_PriceWeightDimension.LoadMeter:
                 return new IntervalValue(del.DEL_CalculatedLoadMeter);
-            case PWD_PriceWeightDimension.Package:
+            case PWD_PriceWeightDimension.Packages:
                 // Packages are passed as the second argument, apart from the decimal dimensions.
                 return new IntervalValue(null,del.DEL_CalculatedPackages);
             default:

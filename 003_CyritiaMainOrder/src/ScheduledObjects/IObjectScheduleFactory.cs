@@ -1,4 +1,3 @@
-using Cyritia.Main.Model.Shared;
 
 namespace Cyritia.Main.Order.ScheduledObjects
 {

@@ -1,6 +1,5 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.Signature;
-using Cyritia.Main.Common.TerminologyProvider;
 using Cyritia.Main.Model;
 using System;
 

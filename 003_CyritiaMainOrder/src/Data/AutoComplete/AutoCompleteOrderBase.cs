@@ -6,9 +6,7 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Common.AutoComplete;
 using Cyritia.Main.Common.CacheItems.DataItems;
-using Cyritia.Main.Common.Terminology;
 using Cyritia.Main.Server;
-using Cyritia.Main.Web.Interfaces;
 
 namespace Cyritia.Main.Order.Data.AutoComplete;
 
@@ -222,7 +220,7 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
                         };
                         columns.Add(colPhone);
                         break;
-                    case AET_AddressElementType.EMail:
+                    case AET_AddressElementType.Email:
                         AddAdressPositionColumnIfNotExists(columns);
                         ColumnInformation colEmail = new()
                         {
@@ -365,11 +363,11 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
             AET_AddressElementType.Country => "COU_Name",
             AET_AddressElementType.ZipCodeGroup1 => "GZO_Name",
             AET_AddressElementType.ZipCodeGroup2 => "PZO_Name",
-            AET_AddressElementType.ADX_EarliestDate => "EarliestDate",
-            AET_AddressElementType.ADX_LatestDate => "LatestDate",
-            AET_AddressElementType.ADX_EarliestTime => "EarliestTime",
-            AET_AddressElementType.ADX_LatestTime => "LatestTime",
-            AET_AddressElementType.EMail => "ADR_EmailAddress",
+            AET_AddressElementType.EarliestDate => "EarliestDate",
+            AET_AddressElementType.LatestDate => "LatestDate",
+            AET_AddressElementType.EarliestTime => "EarliestTime",
+            AET_AddressElementType.LatestTime => "LatestTime",
+            AET_AddressElementType.Email => "ADR_EmailAddress",
             AET_AddressElementType.Info => "ADR_Info",
             AET_AddressElementType.Hub => "ADR_HUB_Id",
             AET_AddressElementType.ServiceTimeFirstStopSeconds => "ADR_ServiceTimeFirstStopSeconds",
@@ -404,10 +402,10 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
             AET_AddressElementType.Country or
             AET_AddressElementType.ZipCodeGroup1 or
             AET_AddressElementType.EntranceCode or
-            AET_AddressElementType.ADX_LatestDate or
-            AET_AddressElementType.ADX_LatestTime or
-            AET_AddressElementType.ADX_EarliestTime or
-            AET_AddressElementType.EMail or
+            AET_AddressElementType.LatestDate or
+            AET_AddressElementType.LatestTime or
+            AET_AddressElementType.EarliestTime or
+            AET_AddressElementType.Email or
             AET_AddressElementType.Info => "",
             _ => "",
         };

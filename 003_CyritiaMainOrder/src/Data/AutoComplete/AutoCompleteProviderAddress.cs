@@ -267,7 +267,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
                         adr.COU_Id = null;
                         break;
 
-                    case AET_AddressElementType.EntryCode:
+                    case AET_AddressElementType.EntreCode:
                         adr.ADR_EntreCode = null;
                         break;
 

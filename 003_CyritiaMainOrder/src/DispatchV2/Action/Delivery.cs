@@ -1,7 +1,6 @@
 using System;
 using Cyritia.Main.ServerProxy.Interfaces.Dispatching;
 using Cyritia.Main.ServerProxy;
-using Cyritia.Main.Order.DispatchV2.Event.Stocks;
 using Cyritia.Main.Utility;
 using WeakEvent;
 using static Cyritia.Main.Order.DispatchV2.Action.Messaging;

@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Message.Server.Library.Implementation;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.Notification;

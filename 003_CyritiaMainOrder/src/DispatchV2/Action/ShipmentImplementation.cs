@@ -1,10 +1,7 @@
-using MessageServerLibrary;
 using Cyritia.Main.Common;
 using Cyritia.Main.Model;
-using Cyritia.Main.Model.Communication.NotificationRequestQueue;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Order.Dispatch.DispatchWindow;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Utility;

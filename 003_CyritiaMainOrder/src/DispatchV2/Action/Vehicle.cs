@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using Cyritia.Main.Logging;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.ServerProxy.Interfaces.Dispatching;

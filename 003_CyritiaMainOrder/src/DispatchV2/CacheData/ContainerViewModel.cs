@@ -1,8 +1,4 @@
-using Cyritia.Main.Common.CacheItems.GenericItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Controls.Grids.QuickFilter;
-using Cyritia.Main.Common.Extensions;
-using Cyritia.Main.Common.Languages.LanguageProviders;
 using System.Collections;
 using System.ComponentModel;
 

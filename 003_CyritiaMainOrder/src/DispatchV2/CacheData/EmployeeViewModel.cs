@@ -1,11 +1,6 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.Controls;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.Converters;
-using Cyritia.Main.Common.Messaging;
-using Cyritia.Main.Common.UI.Resources;
-using Cyritia.Main.Common.UI.ViewModels;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;

@@ -1,7 +1,6 @@
 using Microsoft.Maui.Graphics;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.UI.Resources;
 using System.Collections;
 using System.ComponentModel;
 

@@ -1,6 +1,5 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.UI.Resources;
 using Cyritia.Main.GisProvider;
 using System.Collections;
 using System.ComponentModel;

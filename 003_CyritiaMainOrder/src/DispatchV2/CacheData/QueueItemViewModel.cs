@@ -1,8 +1,5 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.UI.Map;
-using Cyritia.Main.Common.UI.Resources;
 using Cyritia.Main.GisProvider;
-using Cyritia.Main.Resources;
 using Cyritia.Main.Utility;
 using System.Collections.Specialized;
 

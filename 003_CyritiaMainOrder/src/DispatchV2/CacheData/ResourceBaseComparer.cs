@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.UI.Resources;
 using System.Collections;
 using static Cyritia.Main.Common.UI.Resources.ResourceList;
 

@@ -5,7 +5,6 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Order.DispatchV2.IViewModel;
 using Cyritia.Main.Server;
 using Logic = Cyritia.Main.Logic;
 

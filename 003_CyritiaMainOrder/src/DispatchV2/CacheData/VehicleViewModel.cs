@@ -2,7 +2,6 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.GeographicalInformation;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
@@ -10,7 +9,6 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Cyritia.Main.Message.Server.Library.Resources;
 
 namespace Cyritia.Main.Order.DispatchV2.CacheData;
 

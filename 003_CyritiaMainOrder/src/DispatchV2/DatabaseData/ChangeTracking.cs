@@ -1,6 +1,5 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
-using Cyritia.Main.Order.DispatchV2.Interfaces;
 using Cyritia.Main.Utility;
 using System;
  

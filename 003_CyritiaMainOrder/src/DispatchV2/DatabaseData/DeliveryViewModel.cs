@@ -6,7 +6,6 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Order.DispatchV2.Orders;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;

@@ -7,6 +7,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Utility;
+using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

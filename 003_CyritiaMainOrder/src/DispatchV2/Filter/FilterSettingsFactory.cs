@@ -1,5 +1,4 @@
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.PlannerSettings;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 

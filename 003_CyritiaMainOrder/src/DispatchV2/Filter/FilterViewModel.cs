@@ -9,7 +9,6 @@ using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ViewModel;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Extensions;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server;
 using Cyritia.Main.Server.Interfaces.Dispatching;

@@ -2,7 +2,6 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.MessageSenders;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.Data.QueryModel;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Report;
 using Cyritia.Main.Server.Interfaces.Dispatching;
@@ -61,7 +60,7 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
 
             // The recipient string may hold several addresses; each is sent separately with no
             // message group or report id attached.
-            var addresses = ParseAddresses(recipients, (int)METK_MessageTypeKind.EMail);
+            var addresses = ParseAddresses(recipients, (int)MET_MessageType.EMail);
             foreach (var addr in addresses)
             {
                 // Not awaited, so sending runs in the background and failures do not reach this

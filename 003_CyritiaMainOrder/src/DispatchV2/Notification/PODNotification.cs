@@ -20,7 +20,7 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
         public bool HandleNotificationsByPod(int OFF_Id, int POD_Id)
         {
             // The POD id goes in the slot the status path uses for STS_Id, with delivery id 0.
-            return HandleNotifications(OFF_Id, 0, POD_Id, NOG_NotificationTrigger.Pod);
+            return HandleNotifications(OFF_Id, 0, POD_Id, NOG_NotificationTrigger.POD);
         }
 
         /// <summary>

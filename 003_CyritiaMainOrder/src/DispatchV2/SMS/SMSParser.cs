@@ -1,9 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Common;
-using Cyritia.Main.Common.BrowserTools;
 using Cyritia.Main.Common.MessageSenders;
-using Cyritia.Main.Common.MobileData;
-using Cyritia.Main.Model.NoCache;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Utility;
 using System;

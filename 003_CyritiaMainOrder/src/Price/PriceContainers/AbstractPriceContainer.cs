@@ -3,7 +3,6 @@ using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Model;
 using Cyritia.Main.Utility;
 using System.ComponentModel;
 using System.Data;
@@ -202,7 +201,7 @@ namespace Cyritia.Main.Order.Price.PriceContainers
                         }
                             // Every row that is saved is stored as PRICE, including rows that were
                             // COST_PRICE.
-                            priceObject.PRI_PTY_Id = PTY_PriceType.PRICE;
+                            priceObject.PRI_PTY_Id = PTY_PriceType.Price;
                             priceModelsToSave.Add(priceObject.Model);
                     }
                 }

@@ -1,6 +1,5 @@
 using System;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Interfaces.Orders.Price;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
 

@@ -1,10 +1,7 @@
 using System.Collections.Generic;
 using Cyritia.Main.Common;
-using Cyritia.Main.Model.Enums;
-using Cyritia.Main.Model.Prices;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Orders;
-using Cyritia.Main.Server.Interfaces.Orders.Price;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
 

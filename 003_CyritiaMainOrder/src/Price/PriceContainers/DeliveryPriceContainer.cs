@@ -1,7 +1,6 @@
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Order.Price.Abstraction;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;

@@ -46,7 +46,7 @@ public class DirectExpensePriceContainer : AbstractPriceContainer
     {
         // The delivery slot is passed as 0 here, even though archiving passes DEX_DEL_Id. The
         // lookup therefore depends on the offer id and DEX_Id only.
-        return _priceDataSource.GetPrices(DirectExpense.OFF_Id, 0, 0, 0, DirectExpense.DEX_Id, 0, -1, (int)IPC_PriceType.None);
+        return _priceDataSource.GetPrices(DirectExpense.OFF_Id, 0, 0, 0, DirectExpense.DEX_Id, 0, -1, (int)PTY_PriceType.None);
     }
 
     public DirectExpensePriceContainer(

@@ -56,7 +56,7 @@ public class ExpensePriceContainer : AbstractPriceContainer
     protected override List<Model.Order.Price> GetPricesFromDatabase()
     {
         // The delivery slot is passed as 0, so the load matches on the offer id and PEX_Id.
-        return _priceDataSource.GetPrices(Expense.OFF_Id, 0, 0, Expense.PEX_Id, 0, 0, -1, (int)IPC_PriceType.None);
+        return _priceDataSource.GetPrices(Expense.OFF_Id, 0, 0, Expense.PEX_Id, 0, 0, -1, (int)PTY_PriceType.None);
     }
     /// <summary>
     /// The price sums are called with false as their second argument, while the tax sums take only

@@ -34,7 +34,7 @@ public class PriceItemPriceContainer : AbstractPriceContainer
     {
         // Unlike the expense containers, this load passes the delivery id as well as the offer id
         // and PIT_Id.
-        return _serverPrice.GetPrices(PriceItem.OFF_Id, PriceItem.PIT_DEL_Id, 0, 0, 0, PriceItem.PIT_Id, -1, (int)IPC_PriceType.None);
+        return _serverPrice.GetPrices(PriceItem.OFF_Id, PriceItem.PIT_DEL_Id, 0, 0, 0, PriceItem.PIT_Id, -1, (int)PTY_PriceType.None);
     }
 
     /// <summary>

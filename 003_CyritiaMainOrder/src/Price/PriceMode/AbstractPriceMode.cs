@@ -1,7 +1,5 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Order.Price.TimeZone;
-using Cyritia.Main.Order.Price.WorkingHour;
 
 namespace Cyritia.Main.Order.Price.PriceMode;
 

@@ -1,6 +1,5 @@
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Model.Data;
 
 namespace Cyritia.Main.Order.Price.PriceMode
 {

@@ -1,4 +1,3 @@
-using Cyritia.Main.Utility.ActionLog;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -52,7 +52,7 @@ namespace Cyritia.Main.Order.Price.PricePriceType
                 PriceObject priceObject = _pricePriceObjectFactory.Create();
                 if (_deliveryCorrection.DCO_ManualPrice != null)
                 {
-                    priceObject.PRI_PPT_Id = PPT_PricePriceType.Correction;
+                    priceObject.PRI_PPT_Id = PPT_PricePriceType.Corrections;
                     priceObject.PRI_PMO_Id = PMO_PriceMode.ManualPricing;
                     priceObject.PRI_RPC_Id = RPC_ResourcePriceCopyMode.OwnAmounts;
                     priceObject.PRI_PCC_Id = 0;
@@ -109,7 +109,7 @@ namespace Cyritia.Main.Order.Price.PricePriceType
                     {
                         // Correction rows, correction fuel extras and refund offsets are never
                         // corrected again.
-                        if (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.Correction)
+                        if (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.Corrections)
                         {
                             if ((priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.CorrectionFuelExtra) && (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.RefundOffset)
                                 )
@@ -149,7 +149,7 @@ namespace Cyritia.Main.Order.Price.PricePriceType
                                     }
                                     else
                                     {
-                                        priceObject.PRI_PPT_Id = PPT_PricePriceType.Correction;
+                                        priceObject.PRI_PPT_Id = PPT_PricePriceType.Corrections;
                                     }
                                     priceObject.PRI_DCO_Id = _deliveryCorrection.DCO_Id;
 

@@ -197,7 +197,7 @@ public class AssignmentList
         : [];
 
     public List<Shipment> ShipmentsLineHaul => STS_LineHaul
-        ? GetShipmentsList(STY_ShipmentType.Linehaul)
+        ? GetShipmentsList(STY_ShipmentType.LineHaul)
         : [];
 
     public List<Shipment> ShipmentsPointToPoint => STS_PointToPoint
@@ -225,9 +225,9 @@ public class AssignmentList
                     .Where(s => s.SHI_STY_Id == STY_ShipmentType.Delivery && s.AddressFrom.ADR_HUB_Id != 0 && s.AddressTo.ADR_HUB_Id == 0)
                     .ToList();
                 break;
-            case STY_ShipmentType.Linehaul:
+            case STY_ShipmentType.LineHaul:
                 resList = Shipments
-                    .Where(s => s.SHI_STY_Id == STY_ShipmentType.Linehaul && s.AddressFrom.ADR_HUB_Id != 0 && s.AddressTo.ADR_HUB_Id != 0)
+                    .Where(s => s.SHI_STY_Id == STY_ShipmentType.LineHaul && s.AddressFrom.ADR_HUB_Id != 0 && s.AddressTo.ADR_HUB_Id != 0)
                     .ToList();
                 break;
             case STY_ShipmentType.PointToPoint:
@@ -240,7 +240,7 @@ public class AssignmentList
                     .Where(s =>
                         (s.SHI_STY_Id == STY_ShipmentType.Pickup && STS_Pickup) ||
                         (s.SHI_STY_Id == STY_ShipmentType.Delivery && STS_Delivery) ||
-                        (s.SHI_STY_Id == STY_ShipmentType.Linehaul && STS_LineHaul) ||
+                        (s.SHI_STY_Id == STY_ShipmentType.LineHaul && STS_LineHaul) ||
                         (s.SHI_STY_Id == STY_ShipmentType.PointToPoint && STS_PointToPoint))
                     .ToList();
                 break;

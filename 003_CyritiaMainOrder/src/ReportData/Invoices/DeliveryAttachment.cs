@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Attachments;
 using Cyritia.Main.Common.FileStorage;
 using Cyritia.Main.Model.ReportData.Invoices;
 using Cyritia.Main.Common;

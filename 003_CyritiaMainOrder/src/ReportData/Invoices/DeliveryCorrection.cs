@@ -1,13 +1,8 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
-using Cyritia.Main.Common.CacheItems.Cache;
-using Cyritia.Main.Common.CacheItems.Core;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
-using Cyritia.Main.Common.CacheItems.Interface;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Model.ActiveRecords.Deliveries;
 using Cyritia.Main.Model.Cache;
-using Cyritia.Main.Model.Request;
 using Cyritia.Main.Model.ReportData.Invoices;
 
 namespace Cyritia.Main.Order.ReportData.Invoices;

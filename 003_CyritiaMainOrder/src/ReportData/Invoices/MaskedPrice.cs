@@ -160,38 +160,38 @@ public class MaskedPrice
             // Each case adds exactly one bit, so += behaves the same as |= here. Price types with
             // no case contribute no bit, which means only the mode bit has to be in the mask for
             // them.
-            case PPT_PricePriceType.PPT_Address:
+            case PPT_PricePriceType.Address:
                 priceParts += (int)IncludedPriceParts.PPT_Address;
                 break;
-            case PPT_PricePriceType.PPT_Correction:
+            case PPT_PricePriceType.Corrections:
                 priceParts += (int)IncludedPriceParts.PPT_Correction;
                 break;
-            case PPT_PricePriceType.PPT_Delivery:
+            case PPT_PricePriceType.Delivery:
                 priceParts += (int)IncludedPriceParts.PPT_Delivery;
                 break;
-            case PPT_PricePriceType.PPT_DeliveryOption:
+            case PPT_PricePriceType.DeliveryOption:
                 priceParts += (int)IncludedPriceParts.PPT_DeliveryOption;
                 break;
-            case PPT_PricePriceType.PPT_Expense:
+            case PPT_PricePriceType.Expense:
                 priceParts += (int)IncludedPriceParts.PPT_Expense;
                 break;
-            case PPT_PricePriceType.PPT_DirectExpense:
+            case PPT_PricePriceType.DirectExpense:
                 priceParts += (int)IncludedPriceParts.PPT_DirectExpense;
                 break;
             // The extra service price type maps to the AddService bit.
             case PPT_PricePriceType.PPT_ExtraService:
                 priceParts += (int)IncludedPriceParts.PPT_AddService;
                 break;
-            case PPT_PricePriceType.PPT_FuelExtra:
+            case PPT_PricePriceType.FuelExtra:
                 priceParts += (int)IncludedPriceParts.PPT_FuelExtra;
                 break;
-            case PPT_PricePriceType.PPT_CorrectionFuelExtra:
+            case PPT_PricePriceType.CorrectionFuelExtra:
                 priceParts += (int)IncludedPriceParts.PPT_CorrectionFuelExtra;
                 break;
-            case PPT_PricePriceType.PPT_PriceItem:
+            case PPT_PricePriceType.PriceItem:
                 priceParts += (int)IncludedPriceParts.PPT_PriceItem;
                 break;
-            case PPT_PricePriceType.PPT_Shipment:
+            case PPT_PricePriceType.Shipment:
                 priceParts += (int)IncludedPriceParts.PPT_Shipment;
                 break;
             case PPT_PricePriceType.PPT_Terminal:
@@ -201,16 +201,16 @@ public class MaskedPrice
 
         switch (pri.PRI_PMO_Id)
         {
-            case PMO_PriceMode.PMO_Charity:
+            case PMO_PriceMode.Charity:
                 priceParts += (int)IncludedPriceParts.PMO_Charity;
                 break;
-            case PMO_PriceMode.PMO_Discount:
+            case PMO_PriceMode.Discount:
                 priceParts += (int)IncludedPriceParts.PMO_Discount;
                 break;
             case PMO_PriceMode.PMO_FixedTariff:
                 priceParts += (int)IncludedPriceParts.PMO_FixedTariff;
                 break;
-            case PMO_PriceMode.PMO_Fixed:
+            case PMO_PriceMode.Fixed:
                 priceParts += (int)IncludedPriceParts.PMO_Fixed;
                 break;
             case PMO_PriceMode.PMO_Kilometer:
@@ -219,7 +219,7 @@ public class MaskedPrice
             case PMO_PriceMode.PMO_KilometerKilogram:
                 priceParts += (int)IncludedPriceParts.PMO_KmKg;
                 break;
-            case PMO_PriceMode.PMO_Manual:
+            case PMO_PriceMode.Manual:
                 priceParts += (int)IncludedPriceParts.PMO_Manual;
                 break;
             case PMO_PriceMode.PMO_Matrix:
@@ -231,32 +231,32 @@ public class MaskedPrice
             case PMO_PriceMode.PMO_Product:
                 priceParts += (int)IncludedPriceParts.PMO_Product;
                 break;
-            case PMO_PriceMode.PMO_RuralDistrict:
+            case PMO_PriceMode.RuralDistrict:
                 priceParts += (int)IncludedPriceParts.PMO_RuralDistrict;
                 break;
-            case PMO_PriceMode.PMO_RuralDistrictWeight:
+            case PMO_PriceMode.RuralDistrictWeight:
                 priceParts += (int)IncludedPriceParts.PMO_RuralDistrictWeight;
                 break;
-            case PMO_PriceMode.PMO_Specific:
+            case PMO_PriceMode.Specific:
                 priceParts += (int)IncludedPriceParts.PMO_Specific;
                 break;
             case PMO_PriceMode.PMO_Time:
                 priceParts += (int)IncludedPriceParts.PMO_Time;
                 break;
-            case PMO_PriceMode.PMO_Trash:
+            case PMO_PriceMode.Trash:
                 priceParts += (int)IncludedPriceParts.PMO_Trash;
                 break;
-            case PMO_PriceMode.PMO_TariffWeight:
+            case PMO_PriceMode.TariffWeight:
                 priceParts += (int)IncludedPriceParts.PMO_TariffWeight;
                 break;
             // The weight price mode maps to the ZoneWeight bit, not to a bit of its own name.
             case PMO_PriceMode.PMO_Weight:
                 priceParts += (int)IncludedPriceParts.PMO_ZoneWeight;
                 break;
-            case PMO_PriceMode.PMO_Zone:
+            case PMO_PriceMode.Zone:
                 priceParts += (int)IncludedPriceParts.PMO_Zone;
                 break;
-            case PMO_PriceMode.PMO_ZoneProduct:
+            case PMO_PriceMode.ZoneProduct:
                 priceParts += (int)IncludedPriceParts.PMO_ZoneProduct;
                 break;
         }

@@ -4,7 +4,6 @@ using System.Data;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Server.Concrete;
 using Cyritia.Main.Server.Interfaces.Economy.Salaries;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Order.ReportData.SalaryAgreements;

@@ -1,6 +1,5 @@
 using Cyritia.Main.Order.ReportData.SalaryAgreements;
 using Cyritia.Main.Model;
-using Cyritia.Main.Server.Implementations;
 using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Utility;
 

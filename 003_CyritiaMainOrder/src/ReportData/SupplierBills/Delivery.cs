@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Cyritia.Main.Common;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Utility;
-using Cyritia.Main.Order.Cache.Item;
 using Cyritia.Main.Order.ReportData.SupplierBills.Lists;
 
 using Country = Cyritia.Main.Common.CacheItems.SelectableItems.Country;

@@ -1,7 +1,6 @@
 using NodaTime;
 using Cyritia.Main.Order.ReportData.SupplierBills.Lists;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Utilities;
 using System.ComponentModel.DataAnnotations;
 using Cyritia.Main.Model.ReportData.SupplierBills;
 

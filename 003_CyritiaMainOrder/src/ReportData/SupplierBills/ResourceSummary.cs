@@ -1,5 +1,4 @@
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Utilities;
 
 namespace Cyritia.Main.Order.ReportData.SupplierBills;
 

@@ -2,7 +2,6 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Model.ReportData.SupplierBills;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.ReportData.SupplierBills.Lists;
-using Cyritia.Main.Report.Localization;
 using Cyritia.Main.Utility;
 using System.Collections.Generic;
 using System.Linq;

@@ -480,7 +480,7 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
         /// Returns the new or existing correction id, or 0 on failure. The take amount is saved
         /// negated: a take of 150 is stored as -150 and a give of 150 as 150.
         /// </summary>
-        [MethodAccess(ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(ACL_AccessLevel.Write)]
         public int Save()
         {
             int ret = 0;
@@ -564,7 +564,7 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
         /// subcontractor is set, or the resource has no pricing settings. In those cases a
         /// previously saved unit is deleted, so editing an amount to zero removes its unit.
         /// </summary>
-        [MethodAccess(ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(ACL_AccessLevel.Write)]
         private int SaveCreditingUnit(ResourceCreditingUnit rcu, decimal amount)
         {
             var PriceObj = _pricePriceObjectFactory.Create();

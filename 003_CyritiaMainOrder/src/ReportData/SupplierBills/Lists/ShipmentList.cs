@@ -1,4 +1,3 @@
-using Cyritia.Main.Order.ReportData.SupplierBills.Dictionaries;
 
 namespace Cyritia.Main.Order.ReportData.SupplierBills.Lists;
 
