@@ -282,10 +282,31 @@ namespace Cyritia.Main.Order.Data
                 {
                     ResumeWorkerTimerTasks();
                 }
+
             }
 
 
 
+        }
+        /// <summary>
+        /// Id of the AI training entry (ATD_Id) the e-mail order import built this delivery from;
+        /// null for any other delivery.
+        /// </summary>
+        public int? FAQ_ATD_Id { get; set; }
+
+        /// <summary>
+        /// After the first save of a delivery built from an analysed e-mail, sends the saved order
+        /// to the training entry as its end result. A failure is only logged.
+        /// </summary>
+        private void LogEmailOrderTrainingDataIfAny()
+        {
+            if (FAQ_ATD_Id is not int ATD_Id)
+            {
+                return;
+            }
+            FAQ_ATD_Id = null;
+            _logicClient.UpdateTrainingDataEndResultAsync(ATD_Id, _globalData.WSE_Id.ToString(), JsonConvert.SerializeObject(Model))
+                .ContinueWith(t => _cyritiaLogger.LogError(t.Exception, ""), TaskContinuationOptions.OnlyOnFaulted);
         }
         /// <summary>
         /// Sends income, cost and resource values for the order's own crediting units and
