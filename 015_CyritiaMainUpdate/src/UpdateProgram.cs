@@ -14,17 +14,14 @@ using System.Resources;
 using Cyritia.Main.Common;
 using Cyritia.Main.Update.UpdateService;
 using Cyritia.Main.Update.UpdateService.UpdateServerApi;
-using O = Cyritia.Main.Model.Objects;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Common.MockClasses;
 using System.ServiceProcess;
 using System.Diagnostics.CodeAnalysis;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ProgressBar;
-using Cyritia.Main.Common.Utilities;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Update.Tools;
-using Cyritia.Main.Update.Tools.CheckWebServerUpdate;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Update

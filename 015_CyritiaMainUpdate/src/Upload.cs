@@ -2,14 +2,11 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
-using O = Cyritia.Main.Model.Objects;
-using M = Cyritia.Main.Model.Columns;
 using Cyritia.Main.Model;
 using Cyritia.Main.ServerProxy.Update;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Objects;
 
 namespace Cyritia.Main.Update
 {

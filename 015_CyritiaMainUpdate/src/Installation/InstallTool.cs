@@ -1,11 +1,10 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Order.Dispositions;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.ServerProxy.Update;
 using Cyritia.Main.Update.Installation.InstallPrograms;
+using Office = Cyritia.Main.Update.Installation.InstallPrograms.Office;
 using Cyritia.Main.Update.Tools;
-using Cyritia.Main.Update.Validation;
 using Cyritia.Main.Update.XMLImport;
 using Cyritia.Main.Utility;
 using System;
