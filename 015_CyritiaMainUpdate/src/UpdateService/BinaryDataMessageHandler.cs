@@ -27,7 +27,7 @@ namespace Cyritia.Main.Update.UpdateService
 
         public bool SendKeepAlive(int OFF_Id, MainService access)
         {
-            DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.KEEP_ALIVE);
+            DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.KeepAlive);
             if (Utility.Util.DataSetNothing(ds))
                 return false;
 
@@ -42,12 +42,12 @@ namespace Cyritia.Main.Update.UpdateService
 
                 // A returned id of 0 means the message was not created; the method stops there,
                 // and rows already handled stay in the list.
-                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KEEP_ALIVE);
+                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KeepAlive);
 
                 if (BDM_Id == 0)
                     return false;
 
-                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KEEP_ALIVE, BPI_ComputerName, BDP_Name, BDP_Id);
+                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KeepAlive, BPI_ComputerName, BDP_Name, BDP_Id);
                 _messages.Add(message);
             }
             return true;
@@ -89,12 +89,12 @@ namespace Cyritia.Main.Update.UpdateService
                 int BPI_Id_Destination = (int)dr["BPI_Id"];
                 string BPI_ComputerName = (string)dr["BPI_ComputerName"];
 
-                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, null, BMT_BinaryDataMessageType.PING);
+                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, null, BMT_BinaryDataMessageType.Ping);
 
                 if (BDM_Id == 0)
                     return false;
 
-                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Destination, null, BMT_BinaryDataMessageType.PING, BPI_ComputerName, "", 0);
+                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Destination, null, BMT_BinaryDataMessageType.Ping, BPI_ComputerName, "", 0);
                 _log?.AddLog("Sent PING to " + BPI_ComputerName, false, null);
                 _messages.Add(message);
             }
@@ -134,7 +134,7 @@ namespace Cyritia.Main.Update.UpdateService
             {
                 BinaryProgramInstallation bpi = new BinaryProgramInstallation(dr);
 
-                if (BMT_Id == BMT_BinaryDataMessageType.START || BMT_Id == BMT_BinaryDataMessageType.STOP)
+                if (BMT_Id == BMT_BinaryDataMessageType.Start || BMT_Id == BMT_BinaryDataMessageType.Stop)
                 {
                     #region if order grouping (only for start and stop)
                     // A new group starts only when the order changes from the previous row; the
@@ -190,10 +190,10 @@ namespace Cyritia.Main.Update.UpdateService
 
                 switch (BMT_Id)
                 {
-                    case BMT_BinaryDataMessageType.PING: _log?.AddLog("Sent PING to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
-                    case BMT_BinaryDataMessageType.START: _log?.AddLog("Sent START to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
-                    case BMT_BinaryDataMessageType.STOP: _log?.AddLog("Sent STOP to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
-                    case BMT_BinaryDataMessageType.UPDATE: _log?.AddLog("Sent UPDATE to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Ping: _log?.AddLog("Sent PING to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Start: _log?.AddLog("Sent START to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Stop: _log?.AddLog("Sent STOP to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Update: _log?.AddLog("Sent UPDATE to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
                 }
 
 
@@ -213,7 +213,7 @@ namespace Cyritia.Main.Update.UpdateService
             {
                 Dictionary<string, bool> result = new Dictionary<string, bool>();
 
-                DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.UPDATE);
+                DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.Update);
 
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
