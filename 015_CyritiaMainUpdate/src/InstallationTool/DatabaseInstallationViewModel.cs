@@ -12,6 +12,7 @@ using Cyritia.Main.Update.CreateDatabase;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Update.SevenZip;
 using Cyritia.Main.Update.Installation;
+using Cyritia.Main.Update.UpdateService.UpdateServerApi;
 
 namespace Cyritia.Main.Update.InstallationTool
 {
@@ -69,8 +70,8 @@ namespace Cyritia.Main.Update.InstallationTool
         {
 
             new InstallTool();
-            UpdateServerApiClient client = new UpdateServerApiClient("none");
-            Version = client.GetInstallationVersion();
+            UpdateClient client = new UpdateClient(null, "none");
+            Version = client.GetTargetVersion();
 
             FileServer = Environment.MachineName;
             FileServerPort = "8000";
@@ -823,8 +824,8 @@ namespace Cyritia.Main.Update.InstallationTool
         private bool VerifyLicenseKey()
         {
             LogStatus("Verifying license number");
-            var client = new UpdateServerApiClient(LicenseKey.Trim());
-            var v = client.GetInstallationVersion();
+            var client = new UpdateClient(null, LicenseKey.Trim());
+            var v = client.GetTargetVersion();
             if (string.IsNullOrEmpty(v))
             {
                 LogStatus("Incorret license number");
@@ -1030,13 +1031,13 @@ namespace Cyritia.Main.Update.InstallationTool
         /// <param name="fileType">What type of file, see update server for file types</param>
         /// <param name="downloadFolder">Folder were the file is downloaded</param>
         /// <returns></returns>
-        public bool DownloadFile(string version, UpdateServerApiClient.FileTypes fileType, string downloadFolder)
+        public bool DownloadFile(string version, UpdateClient.FileTypes fileType, string downloadFolder)
         {
             string downloadUrl;
             try
             {
                 LogStatus($"Downloading {fileType}");
-                var client = new UpdateServerApiClient(LicenseKey.Trim());
+                var client = new UpdateClient(null, LicenseKey.Trim());
                 downloadUrl = client.GetDownloadLink(version, fileType);
                 if (!Directory.Exists(downloadFolder))
                 {
@@ -1047,28 +1048,28 @@ namespace Cyritia.Main.Update.InstallationTool
                 var compressedFileSuffix = "7z";
                 switch (fileType)
                 {
-                    case UpdateServerApiClient.FileTypes.BCPZip:
+                    case UpdateClient.FileTypes.BCPZip:
                         {
                             isZipFile = true;
                             compressedFileSuffix = "zip";
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.DatabaseToolZip:
+                    case UpdateClient.FileTypes.DatabaseToolZip:
                         {
                             isZipFile = true;
                             compressedFileSuffix = "zip";
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.DatabaseZip:
+                    case UpdateClient.FileTypes.DatabaseZip:
                         {
                             isZipFile = true;
                             compressedFileSuffix = "zip";
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.DataZip:
+                    case UpdateClient.FileTypes.DataZip:
                         {
                             isZipFile = true;
                             compressedFileSuffix = "zip";
@@ -1078,8 +1079,8 @@ namespace Cyritia.Main.Update.InstallationTool
 
                 switch (fileType)
                 {
-                    case UpdateServerApiClient.FileTypes.BCPZip:
-                    case UpdateServerApiClient.FileTypes.BCP:
+                    case UpdateClient.FileTypes.BCPZip:
+                    case UpdateClient.FileTypes.BCP:
                         {
                             var bcpFilePath = Path.Combine(downloadFolder, $"BCP.{compressedFileSuffix}");
                             Util.Retry(() => webClient.DownloadFile(downloadUrl, bcpFilePath), 3, 100);
@@ -1096,8 +1097,8 @@ namespace Cyritia.Main.Update.InstallationTool
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.DatabaseToolZip:
-                    case UpdateServerApiClient.FileTypes.DatabaseTool:
+                    case UpdateClient.FileTypes.DatabaseToolZip:
+                    case UpdateClient.FileTypes.DatabaseTool:
                         {
                             var databaseToolFilePath = Path.Combine(downloadFolder, $"databasetool.{compressedFileSuffix}");
                             if (!String.IsNullOrEmpty(downloadUrl))
@@ -1119,7 +1120,7 @@ namespace Cyritia.Main.Update.InstallationTool
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.Binaries:
+                    case UpdateClient.FileTypes.Binaries:
                         {
                             var binariesFilePath = Path.Combine(downloadFolder, $"binaries.7z");
                             Util.Retry(() => webClient.DownloadFile(downloadUrl, binariesFilePath), 3, 100);
@@ -1131,8 +1132,8 @@ namespace Cyritia.Main.Update.InstallationTool
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.Database:
-                    case UpdateServerApiClient.FileTypes.DatabaseZip:
+                    case UpdateClient.FileTypes.Database:
+                    case UpdateClient.FileTypes.DatabaseZip:
                         {
                             var datbaseFilePath = Path.Combine(downloadFolder, $"database.{compressedFileSuffix}");
                             Util.Retry(() => webClient.DownloadFile(downloadUrl, datbaseFilePath), 3, 100);
@@ -1144,20 +1145,20 @@ namespace Cyritia.Main.Update.InstallationTool
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.Terminology:
+                    case UpdateClient.FileTypes.Terminology:
                         {
                             Util.Retry(() => webClient.DownloadFile(downloadUrl, Path.Combine(downloadFolder, "terminology.sql")), 3, 100);
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.Snapshot:
+                    case UpdateClient.FileTypes.Snapshot:
                         {
                             Util.Retry(() => webClient.DownloadFile(downloadUrl, Path.Combine(downloadFolder, "db.dacpac")), 3, 100);
                         }
                         break;
 
-                    case UpdateServerApiClient.FileTypes.DataZip:
-                    case UpdateServerApiClient.FileTypes.Data:
+                    case UpdateClient.FileTypes.DataZip:
+                    case UpdateClient.FileTypes.Data:
                         {
                             var dataFilePath = Path.Combine(downloadFolder, $"data.{compressedFileSuffix}");
                             Util.Retry(() => webClient.DownloadFile(downloadUrl, dataFilePath), 3, 100);
@@ -1239,13 +1240,13 @@ namespace Cyritia.Main.Update.InstallationTool
         private void RunInstallationTasks()
         {
             ApplyConnectionString();
-            UpdateServerApiClient client = new UpdateServerApiClient(LicenseKey.Trim());
+            UpdateClient client = new UpdateClient(null, LicenseKey.Trim());
 
             string downloadFolder = DownloadFolder;
             string basicDataFolder = Util.AdjustedPathForOs(Path.Combine(downloadFolder, @"InstallationTool\Data\"));
 
             if (String.IsNullOrEmpty(Version))
-                Version = client.GetInstallationVersion();
+                Version = client.GetTargetVersion();
 
             if (OFF_Id == 0)
                 OFF_Id = 1;
@@ -1261,7 +1262,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 }
 
                 LogStatus("Downloading binaries");
-                if (!DownloadFile(Version, UpdateServerApiClient.FileTypes.Binaries, downloadFolder))
+                if (!DownloadFile(Version, UpdateClient.FileTypes.Binaries, downloadFolder))
                 {
                     LogStatus("Error downloading binaries");
                     return;
@@ -1269,7 +1270,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 LogStatus("Binaries downloaded");
 
                 LogStatus("Downloading address data");
-                if (!DownloadFile(Version, UpdateServerApiClient.FileTypes.BCP, downloadFolder))
+                if (!DownloadFile(Version, UpdateClient.FileTypes.BCP, downloadFolder))
                 {
                     LogStatus("Error downloading address data");
                     return;
@@ -1277,7 +1278,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 LogStatus("Address data downloaded");
 
                 LogStatus("Downloading database tool");
-                if (!DownloadFile(Version, UpdateServerApiClient.FileTypes.DatabaseTool, downloadFolder))
+                if (!DownloadFile(Version, UpdateClient.FileTypes.DatabaseTool, downloadFolder))
                 {
                     LogStatus("Error downloading database tool");
                     return;
@@ -1285,7 +1286,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 LogStatus("Database tool downloaded");
 
                 LogStatus("Downloading terminology");
-                if (!DownloadFile(Version, UpdateServerApiClient.FileTypes.Terminology, downloadFolder) )
+                if (!DownloadFile(Version, UpdateClient.FileTypes.Terminology, downloadFolder) )
                 {
                     LogStatus("Error downloading terminology");
                     return;
@@ -1293,7 +1294,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 LogStatus("Terminology downloaded");
 
                 LogStatus("Downloading database scripts");
-                if (!DownloadFile(Version, UpdateServerApiClient.FileTypes.Database, downloadFolder))
+                if (!DownloadFile(Version, UpdateClient.FileTypes.Database, downloadFolder))
                 {
                     LogStatus("Error downloading database scripts");
                     return;

@@ -1,4 +1,5 @@
 using Cyritia.Main.Common;
+using Cyritia.Main.Common.ViewModel;
 using Cyritia.Main.Common.Cursor;
 using Cyritia.Main.Model;
 using Cyritia.Main.ServerProxy;

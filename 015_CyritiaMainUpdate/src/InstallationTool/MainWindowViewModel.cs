@@ -1,4 +1,5 @@
 using Cyritia.Main.Common;
+using Cyritia.Main.Common.ViewModel;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Update.Installation;

@@ -831,7 +831,7 @@ namespace Cyritia.Main.Update.UpdateService
         {
             this.OFF_Id = OFF_Id;
             // Looks up Offices by OFF_Id, which assumes the collection is indexed by that id.
-            Description = $"{MainService.DatabaseNameFromConnectionString}:{GlobalData.Offices[OFF_Id].OFF_Name}";
+            Description = $"{ServerProxy.CallerBase.DatabaseNameFromConnectionString}:{GlobalData.Offices[OFF_Id].OFF_Name}";
         }
 
         public int OFF_Id { get; set; }
