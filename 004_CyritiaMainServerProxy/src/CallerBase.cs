@@ -113,6 +113,11 @@ public class CallerBase : ICallerBase
     private SqlTransaction _transaction;
 
     /// <summary>
+    /// The transaction BeginTransaction opened, for the local calls that run inside it.
+    /// </summary>
+    protected SqlTransaction Transaction => _transaction;
+
+    /// <summary>
     /// The server class a local call goes to, created on first use.
     /// </summary>
     public object UntypedServerReference => _untypedServerReference ??= CreateServerReferenceInstance();

@@ -987,18 +987,18 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsPriceAddServiceType ?? new Economy.PriceLists.PriceAddServiceType();
         }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceCollection MockEconomyPriceListsPriceCollection { get; set; }
+        public static Interfaces.Economy.PriceLists.IPriceCollection MockEconomyPriceListsPriceCollection { get; set; }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceCollection CreateEconomyPriceListsPriceCollectionObject()
+        public static Interfaces.Economy.PriceLists.IPriceCollection CreateEconomyPriceListsPriceCollectionObject()
         {
-            return MockEconomyPriceListsPriceCollection ?? new Economy.PriceLists.PriceCollection(Caller);
+            return MockEconomyPriceListsPriceCollection ?? new Economy.PriceLists.PriceCollection();
         }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceCollectionCalculation MockEconomyPriceListsPriceCollectionCalculation { get; set; }
+        public static Interfaces.Economy.PriceLists.IPriceCollectionCalculation MockEconomyPriceListsPriceCollectionCalculation { get; set; }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceCollectionCalculation CreateEconomyPriceListsPriceCollectionCalculationObject()
+        public static Interfaces.Economy.PriceLists.IPriceCollectionCalculation CreateEconomyPriceListsPriceCollectionCalculationObject()
         {
-            return MockEconomyPriceListsPriceCollectionCalculation ?? new Economy.PriceLists.PriceCollectionCalculation(Caller);
+            return MockEconomyPriceListsPriceCollectionCalculation ?? new Economy.PriceLists.PriceCollectionCalculation();
         }
 
         public static Interfaces.Economy.PriceLists.IPriceCountableUnit MockEconomyPriceListsPriceCountableUnit { get; set; }
@@ -1043,18 +1043,18 @@ namespace Cyritia.Main.ServerProxy
             return MockEconomyPriceListsPriceDiscountSearchGroups ?? new Economy.PriceLists.PriceDiscountSearchGroups();
         }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceExpenseType MockEconomyPriceListsPriceExpenseType { get; set; }
+        public static Interfaces.Economy.PriceLists.IPriceExpenseType MockEconomyPriceListsPriceExpenseType { get; set; }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceExpenseType CreateEconomyPriceListsPriceExpenseTypeObject()
+        public static Interfaces.Economy.PriceLists.IPriceExpenseType CreateEconomyPriceListsPriceExpenseTypeObject()
         {
-            return MockEconomyPriceListsPriceExpenseType ?? new Economy.PriceLists.PriceExpenseType(Caller);
+            return MockEconomyPriceListsPriceExpenseType ?? new Economy.PriceLists.PriceExpenseType();
         }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceItem MockEconomyPriceListsPriceItem { get; set; }
+        public static Interfaces.Economy.PriceLists.IPriceItem MockEconomyPriceListsPriceItem { get; set; }
 
-        public static Server.Interfaces.Economy.PriceLists.IPriceItem CreateEconomyPriceListsPriceItemObject()
+        public static Interfaces.Economy.PriceLists.IPriceItem CreateEconomyPriceListsPriceItemObject()
         {
-            return MockEconomyPriceListsPriceItem ?? new Economy.PriceLists.PriceItem(Caller);
+            return MockEconomyPriceListsPriceItem ?? new Economy.PriceLists.PriceItem();
         }
 
         public static Server.Interfaces.Economy.PriceLists.IPriceList MockEconomyPriceListsPriceList { get; set; }

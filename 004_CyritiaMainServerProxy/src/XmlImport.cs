@@ -21,7 +21,7 @@ namespace Cyritia.Main.ServerProxy
         {
             if (LocalCall)
             {
-                return ServerReference.RunSqlDataset(sql);
+                return ServerReference.RunSqlDataset(sql, Transaction);
             }
             else
             {
@@ -37,7 +37,7 @@ namespace Cyritia.Main.ServerProxy
         {
             if (LocalCall)
             {
-                return ServerReference.RunSqlScalar(sql);
+                return ServerReference.RunSqlScalar(sql, Transaction);
             }
             else
             {
@@ -53,7 +53,7 @@ namespace Cyritia.Main.ServerProxy
         {
             if (LocalCall)
             {
-                return ServerReference.RunSqlNoResult(sql);
+                return ServerReference.RunSqlNoResult(sql, Transaction);
             }
             else
             {
