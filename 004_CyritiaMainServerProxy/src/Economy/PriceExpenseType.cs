@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
@@ -28,7 +28,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.PriceExpenseType GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.PriceExpenseType>("/EconomyPriceExpenseType/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.PriceExpenseType>("/EconomyPriceExpenseType/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         /// <summary>
@@ -37,12 +37,12 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceExpenseType> SetDefault(int OFF_Id, int PET_Id)
         {
-            return _callerBase.RestCall<List<Model.PriceExpenseType>>("/EconomyPriceExpenseType/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeSetDefaultParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
+            return _callerBase.RestCall<List<Model.PriceExpenseType>>("/EconomyPriceExpenseType/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeSetDefaultParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
         }
 
         public bool SetActive(int OFF_Id, int PET_Id, bool PET_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeSetActiveParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id, PET_Active = PET_Active });
+            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeSetActiveParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id, PET_Active = PET_Active });
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrder(int OFF_Id, int PET_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeChangeOrderParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeChangeOrderParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id, Up = Up });
         }
 
         /// <summary>
@@ -59,29 +59,29 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
         /// <summary>
         /// Asks the server whether Delete would be allowed, without deleting anything.
         /// </summary>
         public bool CheckDelete(int OFF_Id, int PET_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeCheckDeleteParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeCheckDeleteParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
         }
 
         public bool Delete(int OFF_Id, int PET_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeDeleteParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceExpenseType/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeDeleteParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
         }
 
         public List<Model.PriceExpenseType> Search(int OFF_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.PriceExpenseType>>("/EconomyPriceExpenseType/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.PriceExpenseType>>("/EconomyPriceExpenseType/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
         }
 
         public Model.PriceExpenseType GetSingle(int OFF_Id, int PET_Id)
         {
-            return _callerBase.RestCall<Model.PriceExpenseType>("/EconomyPriceExpenseType/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeGetSingleParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
+            return _callerBase.RestCall<Model.PriceExpenseType>("/EconomyPriceExpenseType/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeGetSingleParameter() { OFF_Id = OFF_Id, PET_Id = PET_Id });
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void Save(Model.PriceExpenseType mod)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceExpenseType/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceExpenseTypeSaveParameter() { mod = mod });
+            _callerBase.RestCall<NoResult>("/EconomyPriceExpenseType/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceExpenseTypeSaveParameter() { mod = mod });
         }
 
 

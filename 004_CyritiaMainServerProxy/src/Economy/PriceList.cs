@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
@@ -26,12 +26,12 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.PriceList GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.PriceList>("/EconomyPriceList/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.PriceList>("/EconomyPriceList/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         public bool SetActive(int OFF_Id, int PLI_Id, bool PLI_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListSetActiveParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id, PLI_Active = PLI_Active });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListSetActiveParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id, PLI_Active = PLI_Active });
         }
 
         /// <summary>
@@ -39,32 +39,32 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool CheckDelete(int OFF_Id, int PLI_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListCheckDeleteParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListCheckDeleteParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
         }
 
         public bool Delete(int OFF_Id, int PLI_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListDeleteParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListDeleteParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
         }
 
         public bool ChangeOrder(int OFF_Id, int PLI_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListChangeOrderParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListChangeOrderParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id, Up = Up });
         }
 
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
 
         public List<Model.PriceList> Search(int OFF_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.PriceList>>("/EconomyPriceList/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.PriceList>>("/EconomyPriceList/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
         }
 
         public Model.PriceList GetSingle(int OFF_Id, int PLI_Id)
         {
-            return _callerBase.RestCall<Model.PriceList>("/EconomyPriceList/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListGetSingleParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
+            return _callerBase.RestCall<Model.PriceList>("/EconomyPriceList/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListGetSingleParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
         }
         /// <summary>
         /// Returns a map of ints from the server; its meaning is set by the server, so callers must
@@ -72,7 +72,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public Dictionary<int, int> Save(Model.PriceList mod)
         {
-            return _callerBase.RestCall<Dictionary<int, int>>("/EconomyPriceList/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListSaveParameter() { mod = mod });
+            return _callerBase.RestCall<Dictionary<int, int>>("/EconomyPriceList/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListSaveParameter() { mod = mod });
         }
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool CopySinglePriceCollectionCalculation(int OFF_Id, int PCC_Id, int PLI_Id_New)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/CopySinglePriceCollectionCalculation/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListCopySinglePriceCollectionCalculationParameter() { OFF_Id = OFF_Id, PCC_Id = PCC_Id, PLI_Id_New = PLI_Id_New });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/CopySinglePriceCollectionCalculation/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListCopySinglePriceCollectionCalculationParameter() { OFF_Id = OFF_Id, PCC_Id = PCC_Id, PLI_Id_New = PLI_Id_New });
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void SetDefault(int OFF_Id, int PLI_Id)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceList/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListSetDefaultParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
+            _callerBase.RestCall<NoResult>("/EconomyPriceList/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListSetDefaultParameter() { OFF_Id = OFF_Id, PLI_Id = PLI_Id });
         }
 
         /// <summary>
@@ -99,7 +99,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderDragDrop(int OFF_Id, int PLI_Id_Move, int PLI_Id_Target)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceList/ChangeOrderDragDrop/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceListChangeOrderDragDropParameter() { OFF_Id = OFF_Id, PLI_Id_Move = PLI_Id_Move, PLI_Id_Target = PLI_Id_Target });
+            return _callerBase.RestCall<bool>("/EconomyPriceList/ChangeOrderDragDrop/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceListChangeOrderDragDropParameter() { OFF_Id = OFF_Id, PLI_Id_Move = PLI_Id_Move, PLI_Id_Target = PLI_Id_Target });
         }
 
 

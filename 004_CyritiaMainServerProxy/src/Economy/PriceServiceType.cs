@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.PriceServiceType GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.PriceServiceType>("/EconomyPriceServiceType/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.PriceServiceType>("/EconomyPriceServiceType/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         /// <summary>
@@ -35,12 +35,12 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceServiceType> SetDefault(int OFF_Id, int PST_Id)
         {
-            return _callerBase.RestCall<List<Model.PriceServiceType>>("/EconomyPriceServiceType/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeSetDefaultParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
+            return _callerBase.RestCall<List<Model.PriceServiceType>>("/EconomyPriceServiceType/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeSetDefaultParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
         }
 
         public bool SetActive(int OFF_Id, int PST_Id, bool PST_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeSetActiveParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id, PST_Active = PST_Active });
+            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeSetActiveParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id, PST_Active = PST_Active });
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrder(int OFF_Id, int PST_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeChangeOrderParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeChangeOrderParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id, Up = Up });
         }
 
         /// <summary>
@@ -57,34 +57,34 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
         /// <summary>
         /// Asks the server whether Delete would be allowed, without deleting anything.
         /// </summary>
         public bool CheckDelete(int OFF_Id, int PST_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeCheckDeleteParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeCheckDeleteParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
         }
 
         public bool Delete(int OFF_Id, int PST_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeDeleteParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceServiceType/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeDeleteParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
         }
 
         public List<Model.PriceServiceType> Search(int OFF_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.PriceServiceType>>("/EconomyPriceServiceType/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.PriceServiceType>>("/EconomyPriceServiceType/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
         }
 
         public Model.PriceServiceType GetSingle(int OFF_Id, int PST_Id)
         {
-            return _callerBase.RestCall<Model.PriceServiceType>("/EconomyPriceServiceType/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeGetSingleParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
+            return _callerBase.RestCall<Model.PriceServiceType>("/EconomyPriceServiceType/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeGetSingleParameter() { OFF_Id = OFF_Id, PST_Id = PST_Id });
         }
 
         public void Save(Model.PriceServiceType mod)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceServiceType/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeSaveParameter() { mod = mod });
+            _callerBase.RestCall<NoResult>("/EconomyPriceServiceType/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeSaveParameter() { mod = mod });
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void SavePriceServiceTime(Model.PriceServiceTime model)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceServiceType/SavePriceServiceTime/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeSavePriceServiceTimeParameter() { model = model });
+            _callerBase.RestCall<NoResult>("/EconomyPriceServiceType/SavePriceServiceTime/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeSavePriceServiceTimeParameter() { model = model });
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceServiceTime> GetPriceServiceTimes(int OFF_Id, int STG_Id, int PST_Id)
         {
-            return _callerBase.RestCall<List<Model.PriceServiceTime>>("/EconomyPriceServiceType/GetPriceServiceTimes/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceServiceTypeGetPriceServiceTimesParameter() { OFF_Id = OFF_Id, STG_Id = STG_Id, PST_Id = PST_Id });
+            return _callerBase.RestCall<List<Model.PriceServiceTime>>("/EconomyPriceServiceType/GetPriceServiceTimes/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceServiceTypeGetPriceServiceTimesParameter() { OFF_Id = OFF_Id, STG_Id = STG_Id, PST_Id = PST_Id });
         }
 
 

@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.PriceVehicleType GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.PriceVehicleType>("/EconomyPriceVehicleType/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.PriceVehicleType>("/EconomyPriceVehicleType/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         /// <summary>
@@ -35,12 +35,12 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceVehicleType> SetDefault(int OFF_Id, int PVT_Id)
         {
-            return _callerBase.RestCall<List<Model.PriceVehicleType>>("/EconomyPriceVehicleType/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeSetDefaultParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
+            return _callerBase.RestCall<List<Model.PriceVehicleType>>("/EconomyPriceVehicleType/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeSetDefaultParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
         }
 
         public bool SetActive(int OFF_Id, int PVT_Id, bool PVT_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeSetActiveParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id, PVT_Active = PVT_Active });
+            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeSetActiveParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id, PVT_Active = PVT_Active });
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrder(int OFF_Id, int PVT_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeChangeOrderParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeChangeOrderParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id, Up = Up });
         }
 
         /// <summary>
@@ -57,29 +57,29 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
         /// <summary>
         /// Asks the server whether Delete would be allowed, without deleting anything.
         /// </summary>
         public bool CheckDelete(int OFF_Id, int PVT_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeCheckDeleteParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeCheckDeleteParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
         }
 
         public bool Delete(int OFF_Id, int PVT_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeDeleteParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceVehicleType/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeDeleteParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
         }
 
         public List<Model.PriceVehicleType> Search(int OFF_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.PriceVehicleType>>("/EconomyPriceVehicleType/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.PriceVehicleType>>("/EconomyPriceVehicleType/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
         }
 
         public Model.PriceVehicleType GetSingle(int OFF_Id, int PVT_Id)
         {
-            return _callerBase.RestCall<Model.PriceVehicleType>("/EconomyPriceVehicleType/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeGetSingleParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
+            return _callerBase.RestCall<Model.PriceVehicleType>("/EconomyPriceVehicleType/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeGetSingleParameter() { OFF_Id = OFF_Id, PVT_Id = PVT_Id });
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void Save(Model.PriceVehicleType mod)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceVehicleType/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceVehicleTypeSaveParameter() { mod = mod });
+            _callerBase.RestCall<NoResult>("/EconomyPriceVehicleType/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceVehicleTypeSaveParameter() { mod = mod });
         }
 
 

@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.PriceZone GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.PriceZone>("/EconomyPriceZone/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.PriceZone>("/EconomyPriceZone/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         /// <summary>
@@ -35,17 +35,17 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceZone> SetDefault(int OFF_Id, int PZO_Id)
         {
-            return _callerBase.RestCall<List<Model.PriceZone>>("/EconomyPriceZone/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneSetDefaultParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
+            return _callerBase.RestCall<List<Model.PriceZone>>("/EconomyPriceZone/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneSetDefaultParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
         }
 
         public bool SetActive(int OFF_Id, int PZO_Id, bool PZO_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZone/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneSetActiveParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id, PZO_Active = PZO_Active });
+            return _callerBase.RestCall<bool>("/EconomyPriceZone/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneSetActiveParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id, PZO_Active = PZO_Active });
         }
 
         public bool ChangeOrder(int OFF_Id, int PZO_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZone/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneChangeOrderParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyPriceZone/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneChangeOrderParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id, Up = Up });
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZone/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyPriceZone/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
 
         /// <summary>
@@ -62,17 +62,17 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlphaTree(int OFF_Id, int PZC_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZone/ChangeOrderAlphaTree/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneChangeOrderAlphaTreeParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceZone/ChangeOrderAlphaTree/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneChangeOrderAlphaTreeParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
         }
 
         public bool CheckDelete(int OFF_Id, int PZO_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZone/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCheckDeleteParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceZone/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCheckDeleteParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
         }
 
         public bool Delete(int OFF_Id, int PZO_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZone/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneDeleteParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceZone/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneDeleteParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
         }
 
         /// <summary>
@@ -81,12 +81,12 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceZone> Search(int OFF_Id, int PZC_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.PriceZone>>("/EconomyPriceZone/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneSearchParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.PriceZone>>("/EconomyPriceZone/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneSearchParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, activeOnly = activeOnly });
         }
 
         public Model.PriceZone GetSingle(int OFF_Id, int PZO_Id)
         {
-            return _callerBase.RestCall<Model.PriceZone>("/EconomyPriceZone/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneGetSingleParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
+            return _callerBase.RestCall<Model.PriceZone>("/EconomyPriceZone/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneGetSingleParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id });
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceZoneZipCode> GetAllZipCodes(int OFF_Id, int PZO_Id, int PZO_PZC_Id, int COU_Id, string KeyWord, string SearchMode)
         {
-            return _callerBase.RestCall<List<Model.PriceZoneZipCode>>("/EconomyPriceZone/GetAllZipCodes/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneGetAllZipCodesParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id, PZO_PZC_Id = PZO_PZC_Id, COU_Id = COU_Id, KeyWord = KeyWord, SearchMode = SearchMode });
+            return _callerBase.RestCall<List<Model.PriceZoneZipCode>>("/EconomyPriceZone/GetAllZipCodes/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneGetAllZipCodesParameter() { OFF_Id = OFF_Id, PZO_Id = PZO_Id, PZO_PZC_Id = PZO_PZC_Id, COU_Id = COU_Id, KeyWord = KeyWord, SearchMode = SearchMode });
         }
 
         /// <summary>
@@ -104,7 +104,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void Save(Model.PriceZone mod)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceZone/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneSaveParameter() { mod = mod });
+            _callerBase.RestCall<NoResult>("/EconomyPriceZone/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneSaveParameter() { mod = mod });
         }
 
 

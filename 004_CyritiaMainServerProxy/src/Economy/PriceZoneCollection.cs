@@ -1,6 +1,6 @@
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
@@ -26,7 +26,7 @@ namespace Cyritia.Main.ServerProxy.Economy
 
         public Model.PriceZoneCollection GetNew(int OFF_Id)
         {
-            return _callerBase.RestCall<Model.PriceZoneCollection>("/EconomyPriceZoneCollection/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionGetNewParameter() { OFF_Id = OFF_Id });
+            return _callerBase.RestCall<Model.PriceZoneCollection>("/EconomyPriceZoneCollection/GetNew/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionGetNewParameter() { OFF_Id = OFF_Id });
         }
 
         /// <summary>
@@ -35,12 +35,12 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public List<Model.PriceZoneCollection> SetDefault(int OFF_Id, int PZC_Id)
         {
-            return _callerBase.RestCall<List<Model.PriceZoneCollection>>("/EconomyPriceZoneCollection/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionSetDefaultParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
+            return _callerBase.RestCall<List<Model.PriceZoneCollection>>("/EconomyPriceZoneCollection/SetDefault/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionSetDefaultParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
         }
 
         public bool SetActive(int OFF_Id, int PZC_Id, bool PZC_Active)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionSetActiveParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, PZC_Active = PZC_Active });
+            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/SetActive/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionSetActiveParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, PZC_Active = PZC_Active });
         }
 
         /// <summary>
@@ -49,7 +49,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrder(int OFF_Id, int PZC_Id, bool Up)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionChangeOrderParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, Up = Up });
+            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/ChangeOrder/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionChangeOrderParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, Up = Up });
         }
 
         /// <summary>
@@ -57,29 +57,29 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
+            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/ChangeOrderAlpha/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionChangeOrderAlphaParameter() { OFF_Id = OFF_Id, falling = falling });
         }
         /// <summary>
         /// Asks the server whether Delete would be allowed, without deleting anything.
         /// </summary>
         public bool CheckDelete(int OFF_Id, int PZC_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionCheckDeleteParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/CheckDelete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionCheckDeleteParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
         }
 
         public bool Delete(int OFF_Id, int PZC_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionDeleteParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/Delete/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionDeleteParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
         }
 
         public List<Model.PriceZoneCollection> Search(int OFF_Id, bool activeOnly)
         {
-            return _callerBase.RestCall<List<Model.PriceZoneCollection>>("/EconomyPriceZoneCollection/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
+            return _callerBase.RestCall<List<Model.PriceZoneCollection>>("/EconomyPriceZoneCollection/Search/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionSearchParameter() { OFF_Id = OFF_Id, activeOnly = activeOnly });
         }
 
         public Model.PriceZoneCollection GetSingle(int OFF_Id, int PZC_Id)
         {
-            return _callerBase.RestCall<Model.PriceZoneCollection>("/EconomyPriceZoneCollection/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionGetSingleParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
+            return _callerBase.RestCall<Model.PriceZoneCollection>("/EconomyPriceZoneCollection/GetSingle/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionGetSingleParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id });
         }
 
         /// <summary>
@@ -88,7 +88,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public bool SyncGeoZones(int OFF_Id, int PZC_Id, int GZC_Id)
         {
-            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/SyncGeoZones/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionSyncGeoZonesParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, GZC_Id = GZC_Id });
+            return _callerBase.RestCall<bool>("/EconomyPriceZoneCollection/SyncGeoZones/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionSyncGeoZonesParameter() { OFF_Id = OFF_Id, PZC_Id = PZC_Id, GZC_Id = GZC_Id });
         }
 
         /// <summary>
@@ -97,7 +97,7 @@ namespace Cyritia.Main.ServerProxy.Economy
         /// </summary>
         public void Save(Model.PriceZoneCollection mod)
         {
-            _callerBase.RestCall<NoResult>("/EconomyPriceZoneCollection/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceZoneCollectionSaveParameter() { mod = mod });
+            _callerBase.RestCall<NoResult>("/EconomyPriceZoneCollection/Save/", new Cyritia.Main.Api.Model.Parameters.Economy.PriceLists.PriceZoneCollectionSaveParameter() { mod = mod });
         }
 
 

@@ -1,5 +1,5 @@
 using Cyritia.Main.Api.Model.Models;
-using Cyritia.Main.Api.Model.Parameters.Economy;
+using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.Server.Interfaces.Economy;
 using System.Collections.Generic;
 
