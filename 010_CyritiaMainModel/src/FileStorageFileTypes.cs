@@ -22,5 +22,4 @@ public enum FileStorageFileTypes
     DeliveryAttachment = 15,
     TransportAttachment = 16,
     OrderAttachment = 17,
-    pod = 18,
 }

@@ -91,7 +91,7 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers
                     for (int i = 1; i <= pages; i++)
                     {
                         string zeros;
-                        if ((docType == FFT_FileStorageFileType.ProofOfDelivery || docType == FFT_FileStorageFileType.Other)
+                        if ((docType == FFT_FileStorageFileType.POD || docType == FFT_FileStorageFileType.Other)
                                 && !string.IsNullOrEmpty(docName2))
                         {
                             zeros = "00000";

@@ -32,11 +32,11 @@ public abstract class PollerBase
     public SaveFileStorageFileResult SaveFile(int OFF_Id, string originalFileName, byte[] data, FileStorageFileTypes fileType, int FST_Id = 0, int FTT_Id = 0, int FFT_Id = 0, string path = null)
     {
         // Runs the async save on the thread pool and blocks for the result, so callers stay
-        // synchronous. The save is made without an audit trail entry.
+        // synchronous.
         var result = Task.Run(() =>
         {
             return _fileStorageAccess.SaveFileAsync(OFF_Id, originalFileName, data, fileType, FST_Id, FTT_Id,
-                FFT_Id, path, addAuditTrail: false);
+                FFT_Id, path);
         }).GetAwaiter()
           .GetResult();
         return result;
@@ -58,7 +58,7 @@ public abstract class PollerBase
     {
         try
         {
-            var fsf_id = SaveFile(OFF_Id, fileName, data, FileStorageFileTypes.pod, FFT_Id: _model.FST_FFT_Id)?.FSF_Id ?? 0;
+            var fsf_id = SaveFile(OFF_Id, fileName, data, FileStorageFileTypes.AttachmentPoller, FFT_Id: _model.FST_FFT_Id)?.FSF_Id ?? 0;
             var dea_id = 0;
             // Assignment list files are only registered against the list id and never get a
             // delivery attachment, so DEA_Id stays 0 for them.
@@ -105,7 +105,7 @@ public abstract class PollerBase
 
             // For assignment list sources the whole base name is the list id and no order lookup
             // is done.
-            if (FFT_Id == FFT_FileStorageFileType.asl)
+            if (FFT_Id == FFT_FileStorageFileType.AssignmentList)
                 return new ParseIdResult { AssignmentListId = fileName, FreightBill = string.Empty, DEL_Id = 0 };
             string[] splittedString = null;
             var DEL_Id = 0;

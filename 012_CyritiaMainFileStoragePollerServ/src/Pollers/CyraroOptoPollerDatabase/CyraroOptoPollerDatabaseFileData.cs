@@ -31,16 +31,16 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers.CyraroOptoPollerDatabas
 
         /// <summary>
         /// Maps a raw type number to a known file type. Zero and any number not listed become
-        /// undefined, so new archive types are never cast blindly into the enum.
+        /// None, so new archive types are never cast blindly into the enum.
         /// </summary>
         public static FFT_FileStorageFileType GetDocumentType(int id)
         {
             switch (id)
             {
                 case 0:
-                    return FFT_FileStorageFileType.undefined;
-                case (int)FFT_FileStorageFileType.pod:
-                    return FFT_FileStorageFileType.pod;
+                    return FFT_FileStorageFileType.None;
+                case (int)FFT_FileStorageFileType.POD:
+                    return FFT_FileStorageFileType.POD;
                 case (int)FFT_FileStorageFileType.pdf:
                     return FFT_FileStorageFileType.pdf;
                 case (int)FFT_FileStorageFileType.tachograph:
@@ -51,16 +51,16 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers.CyraroOptoPollerDatabas
                     return FFT_FileStorageFileType.jpg;
                 case (int)FFT_FileStorageFileType.imageOfficeDocument:
                     return FFT_FileStorageFileType.imageOfficeDocument;
-                case (int)FFT_FileStorageFileType.cmr:
-                    return FFT_FileStorageFileType.cmr;
-                case (int)FFT_FileStorageFileType.asl:
-                    return FFT_FileStorageFileType.asl;
+                case (int)FFT_FileStorageFileType.CMR:
+                    return FFT_FileStorageFileType.CMR;
+                case (int)FFT_FileStorageFileType.AssignmentList:
+                    return FFT_FileStorageFileType.AssignmentList;
                 case (int)FFT_FileStorageFileType.npod:
                     return FFT_FileStorageFileType.npod;
                 case (int)FFT_FileStorageFileType.rfv:
                     return FFT_FileStorageFileType.rfv;
                 default:
-                    return FFT_FileStorageFileType.undefined;
+                    return FFT_FileStorageFileType.None;
             }
         }
     }
