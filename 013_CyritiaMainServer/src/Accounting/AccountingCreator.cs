@@ -981,7 +981,7 @@ namespace Cyritia.Main.Server.Accounting
         {
             if (accounting.ACC_Id_Sales == 0)
             {
-                accounting.SetACC_Id_Sales(taxrate.TAX_ACC_Id_Sales, RuleSource.TaxLevel);
+                accounting.SetACC_Id_Sales(taxrate.TAX_ACC_Id_Sales, RuleSource.VirtualTaxSales);
             }
 
             if (accounting.ACC_Id_Sales_Reverse == 0)
@@ -991,7 +991,7 @@ namespace Cyritia.Main.Server.Accounting
 
             if (accounting.ACC_Id_Diff == 0)
             {
-                accounting.SetACC_Id_Diff(taxrate.TAX_ACC_Id_Diff, RuleSource.TaxLevel2);
+                accounting.SetACC_Id_Diff(taxrate.TAX_ACC_Id_Diff, RuleSource.VirtualTaxDiff);
             }
 
             if (accounting.ACC_Id_Diff_Reverse == 0)
@@ -1001,14 +1001,14 @@ namespace Cyritia.Main.Server.Accounting
 
             if (accounting.ACC_Id_Cost == 0)
             {
-                accounting.SetACC_Id_Cost(taxrate.TAX_ACC_Id_Cost, RuleSource.TaxLevel3);
+                accounting.SetACC_Id_Cost(taxrate.TAX_ACC_Id_Cost, RuleSource.VirtualTaxCost);
             }
 
             if (!accounting.NoCommissionAccounting)
             {
                 if (accounting.ACC_Id_Commission == 0)
                 {
-                    accounting.SetACC_Id_Commission(taxrate.TAX_ACC_Id_Commission, RuleSource.TaxLevel4);
+                    accounting.SetACC_Id_Commission(taxrate.TAX_ACC_Id_Commission, RuleSource.VirtualTaxCommission);
                 }
 
                 accounting.SetACC_Id_Tax_Cost(taxrate.TAX_ACC_Id_Tax_Cost);
