@@ -635,7 +635,7 @@ namespace Cyritia.Main.Server
                             case RefreshDataMessage.DataTypes.TimeTypes:
                                 result.Items.Add(new Model.Cache.TimeType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ResourcePositionSchedule:
+                            case RefreshDataMessage.DataTypes.ResourcePositionSchedules:
                                 result.Items.Add(new Model.Cache.ResourcePositionSchedule(row));
                                 break;
                             case RefreshDataMessage.DataTypes.CustomerExportSettings:

@@ -46,7 +46,7 @@ namespace Cyritia.Main.Server
                 // without error.
                 switch (model.SaveAction)
                 {
-                    case ModelBase.SaveActions.Update:
+                    case ModelBase.SaveActions.Save:
                         // The id returned by k2_rat_save is written back onto the model, so a
                         // caller's list holds the stored ids after Save. A null result from the
                         // procedure would throw on the int cast.

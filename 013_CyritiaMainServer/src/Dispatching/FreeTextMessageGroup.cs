@@ -74,7 +74,7 @@ namespace Cyritia.Main.Server.Dispatching
                 // are left as they are.
                 switch (subMod.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         // An inserted resource gets its new id written back so the model matches
                         // the stored row.
                         subMod.FMR_Id = (int)_databaseAccess.ExecuteScalar("k2_fmg_save_resource",

@@ -173,7 +173,7 @@ namespace Cyritia.Main.Server.Economy
         {
             // Only Insert writes the group row; other save actions skip this call. The automatic
             // flag is always sent as true here, whatever the model holds.
-            if (pag.SaveAction == ModelBase.SaveActions.Insert)
+            if (pag.SaveAction == ModelBase.SaveActions.Save)
             {
                 pag.PAG_Id = Save(pag.OFF_Id, pag.PAG_Id, pag.PAG_Name, pag.PAG_Descr, 
                     true);
@@ -184,7 +184,7 @@ namespace Cyritia.Main.Server.Economy
             {
                 // OFF_Id and the group id are copied onto the row before saving. Rows with any
                 // other save action are left untouched.
-                if (priceAccountingAccount.SaveAction == ModelBase.SaveActions.Insert)
+                if (priceAccountingAccount.SaveAction == ModelBase.SaveActions.Save)
                 {
                     priceAccountingAccount.OFF_Id = pag.OFF_Id;
                     priceAccountingAccount.PAA_PAG_Id = pag.PAG_Id;

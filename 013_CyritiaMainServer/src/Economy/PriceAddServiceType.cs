@@ -177,7 +177,7 @@ namespace Cyritia.Main.Server.Economy
                 // untouched in the database.
                 switch (modItem.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         modItem.PSA_Id = (int)_databaseAccess.ExecuteScalar(
                                             "k2_pat_save_price_service_add_services", 
                                             "OFF_Id", modItem.OFF_Id,

@@ -207,7 +207,7 @@ namespace Cyritia.Main.Server.Economy
             {
                 switch (modItem.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         modItem.PCI_Id = (int)_databaseAccess.ExecuteScalar(
                                             "k2_pcc_save_price_collection_calculation_sub_item", 
                                             "OFF_Id", modItem.OFF_Id,

@@ -279,7 +279,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             Model.ModelBase.SaveActions saveAction = pcc.SaveAction;
             switch (saveAction)
             {
-                case Model.ModelBase.SaveActions.save:
+                case Model.ModelBase.SaveActions.Save:
                     if (mod.PLI_Id_CopyOf != 0)
                     {
                         // When copying, a calculation is kept only if the copy produced a new id
@@ -295,7 +295,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                         "PCC_ServiceTimeFirstStopSeconds", pcc.PCC_ServiceTimeFirstStopSeconds,
                         "PCC_ServiceTimeAdditionalStopSeconds", pcc.PCC_ServiceTimeAdditionalStopSeconds
                     );
-                    pcc.SaveAction = Model.ModelBase.SaveActions.none;
+                    pcc.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
             }
 
@@ -306,7 +306,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                 Model.ModelBase.SaveActions subItemSaveAction = sub.SaveAction;
                 switch (subItemSaveAction)
                 {
-                    case Model.ModelBase.SaveActions.save:
+                    case Model.ModelBase.SaveActions.Save:
                         if (mod.PLI_Id_CopyOf != 0)
                         {
                             // The break leaves only the switch, not the loop. The sub item is left
@@ -323,13 +323,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                         sub.PCI_PCC_Id = pcc.PCC_Id;
                         sub.PCI_Id = (int)_databaseAccess.ExecuteScalar("k2_pcc_save_price_collection_calculation_sub_item", "OFF_Id", sub.OFF_Id, "PCI_Id", sub.PCI_Id, "PCI_PCC_Id", sub.PCI_PCC_Id, "PCI_PCC_Id_SubItem", sub.PCI_PCC_Id_SubItem, "PCI_Order", sub.PCI_Order
                             );
-                        sub.SaveAction = Model.ModelBase.SaveActions.none;
+                        sub.SaveAction = Model.ModelBase.SaveActions.Nothing;
                         break;
-                    case Model.ModelBase.SaveActions.delete:
+                    case Model.ModelBase.SaveActions.Delete:
                         _databaseAccess.ExecuteNonQuery("k2_pcc_delete_price_collection_calculation_sub_item", "OFF_Id", sub.OFF_Id, "PCI_Id", sub.PCI_Id
                             );
                         sub.PCI_Id = 0;
-                        sub.SaveAction = Model.ModelBase.SaveActions.none;
+                        sub.SaveAction = Model.ModelBase.SaveActions.Nothing;
                         break;
                     default:
                         break;
@@ -357,7 +357,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             Model.ModelBase.SaveActions saveAction = dop.SaveAction;
             switch (saveAction)
             {
-                case Model.ModelBase.SaveActions.save:
+                case Model.ModelBase.SaveActions.Save:
                     // Quick fix for when copying the price lists
                     // Check if the dop is not in the same pricelist also clones the primary key. If so null it.
                     if (dop.DOP_PLI_Id != mod.PLI_Id)
@@ -367,9 +367,9 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                     dop.DOP_PLI_Id = mod.PLI_Id;
                     dop.DOP_Id = (int)_databaseAccess.ExecuteScalar("k2_pli_save_delivery_option_price", "OFF_Id", mod.OFF_Id, "DOP_Id", dop.DOP_Id, "DOP_PLI_Id", dop.DOP_PLI_Id, "DOP_DEO_Id", dop.DOP_DEO_Id, "DOP_PCC_Id", dop.DOP_PCC_Id, "DOP_Active", dop.DOP_Active
                         );
-                    dop.SaveAction = Model.ModelBase.SaveActions.none;
+                    dop.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
-                case Model.ModelBase.SaveActions.delete:
+                case Model.ModelBase.SaveActions.Delete:
                     // The delete procedure is called only with OFF_Id and DOP_Id. Without this
                     // check, a row owned by another price list could be removed from here.
                     if (dop.DOP_PLI_Id != mod.PLI_Id)
@@ -379,7 +379,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                     _databaseAccess.ExecuteNonQuery("k2_pli_delete_delivery_option_price", "OFF_Id", dop.OFF_Id, "DOP_Id", dop.DOP_Id
                         );
                     dop.DOP_Id = 0;
-                    dop.SaveAction = Model.ModelBase.SaveActions.none;
+                    dop.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
                 default:
                     break;
@@ -393,13 +393,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             // normal save action.
             if (!pas.PAP_Price.HasValue && pas.PAP_Id != 0 && pas.PAP_PLI_Id == mod.PLI_Id)
             {
-                pas.SaveAction = Model.ModelBase.SaveActions.delete;
+                pas.SaveAction = Model.ModelBase.SaveActions.Delete;
             }
 
             Model.ModelBase.SaveActions saveAction = pas.SaveAction;
             switch (saveAction)
             {
-                case Model.ModelBase.SaveActions.save:
+                case Model.ModelBase.SaveActions.Save:
                     // The same key clearing as for delivery option prices, so rows coming from
                     // another list are inserted as new rows.
                     if (pas.PAP_PLI_Id != mod.PLI_Id)
@@ -409,13 +409,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                     pas.PAP_PLI_Id = mod.PLI_Id;
                     pas.PAP_Id = (int)_databaseAccess.ExecuteScalar("k2_pli_save_price_add_service_price", "OFF_Id", mod.OFF_Id, "PAP_Id", pas.PAP_Id, "PAP_PLI_Id", pas.PAP_PLI_Id, "PAP_PAT_Id", pas.PAP_PAT_Id, "PAP_RPC_Id", pas.PAP_RPC_Id, "PAP_Price", pas.PAP_Price, "PAP_IncludedQuantity", pas.PAP_IncludedQuantity, "PAP_NoFuelExtra", pas.PAP_NoFuelExtra, "PAP_NoCurrencyExtra", pas.PAP_NoCurrencyExtra, "PAP_ExemptFromDiscount", pas.PAP_ExemptFromDiscount, "PAP_Active", pas.PAP_Active
                         );
-                    pas.SaveAction = Model.ModelBase.SaveActions.none;
+                    pas.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
-                case Model.ModelBase.SaveActions.delete:
+                case Model.ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_pli_delete_price_add_service_price", "OFF_Id", pas.OFF_Id, "PAP_Id", pas.PAP_Id
                         );
                     pas.PAP_Id = 0;
-                    pas.SaveAction = Model.ModelBase.SaveActions.none;
+                    pas.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
                 default:
                     break;
@@ -426,7 +426,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
             Model.ModelBase.SaveActions saveAction = pst.SaveAction;
             switch (saveAction)
             {
-                case Model.ModelBase.SaveActions.save:
+                case Model.ModelBase.SaveActions.Save:
                     if (pst.PLT_PLI_Id != mod.PLI_Id)
                     {
                         pst.PLT_Id = 0;
@@ -434,16 +434,16 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                     pst.PLT_PLI_Id = mod.PLI_Id;
                     pst.PLT_Id = (int)_databaseAccess.ExecuteScalar("k2_pli_save_price_list_service_type", "OFF_Id", mod.OFF_Id, "PLT_Id", pst.PLT_Id, "PLT_PLI_Id", pst.PLT_PLI_Id, "PLT_PST_Id", pst.PLT_PST_Id, "PLT_PZC_Id", pst.PLT_PZC_Id, "PLT_TrashPrice", pst.PLT_TrashPrice, "PLT_MissedPriceFactor", pst.PLT_MissedPriceFactor, "PLT_AvailableOnInternet", pst.PLT_AvailableOnInternet, "PLT_Active", pst.PLT_Active
                         );
-                    pst.SaveAction = Model.ModelBase.SaveActions.none;
+                    pst.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
-                case Model.ModelBase.SaveActions.delete:
+                case Model.ModelBase.SaveActions.Delete:
                     // For service types, delete calls an inactivate procedure. Afterwards the id
                     // is zeroed, which stops the products and collections below from being
                     // processed.
                     _databaseAccess.ExecuteNonQuery("k2_pli_inactivate_price_list_service_type", "OFF_Id", pst.OFF_Id, "PLT_Id", pst.PLT_Id
                         );
                     pst.PLT_Id = 0;
-                    pst.SaveAction = Model.ModelBase.SaveActions.none;
+                    pst.SaveAction = Model.ModelBase.SaveActions.Nothing;
                     break;
                 default:
                     break;
@@ -456,7 +456,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                 {
                     switch (plp.SaveAction)
                     {
-                        case Model.ModelBase.SaveActions.save:
+                        case Model.ModelBase.SaveActions.Save:
                             // A product with a different parent id came from another service type.
                             // It is inserted fresh under this one.
                             if (plp.PLP_PLT_Id != pst.PLT_Id)
@@ -466,13 +466,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                             plp.PLP_PLT_Id = pst.PLT_Id;
                             plp.PLP_Id = (int)_databaseAccess.ExecuteScalar("k2_pli_save_price_list_service_type_product", "OFF_Id", mod.OFF_Id, "PLP_Id", plp.PLP_Id, "PLP_PLT_Id", plp.PLP_PLT_Id, "PLP_PRO_Id", plp.PLP_PRO_Id, "PLP_UseAsProduct", plp.PLP_UseAsProduct, "PLP_UseAsPackageType", plp.PLP_UseAsPackageType, "PLP_Mandatory", plp.PLP_Mandatory
                                 );
-                            plp.SaveAction = Model.ModelBase.SaveActions.none;
+                            plp.SaveAction = Model.ModelBase.SaveActions.Nothing;
                             break;
-                        case Model.ModelBase.SaveActions.delete:
+                        case Model.ModelBase.SaveActions.Delete:
                             _databaseAccess.ExecuteNonQuery("k2_pli_delete_price_list_service_type_product", "OFF_Id", plp.OFF_Id, "PLP_Id", plp.PLP_Id
                                 );
                             plp.PLP_Id = 0;
-                            plp.SaveAction = Model.ModelBase.SaveActions.none;
+                            plp.SaveAction = Model.ModelBase.SaveActions.Nothing;
                             break;
                         default:
                             break;
@@ -483,7 +483,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                 {
                     switch (pco.SaveAction)
                     {
-                        case Model.ModelBase.SaveActions.save:
+                        case Model.ModelBase.SaveActions.Save:
                             if (pco.PCO_PLT_Id != pst.PLT_Id)
                             {
                                 pco.PCO_Id = 0;
@@ -491,13 +491,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                             pco.PCO_PLT_Id = pst.PLT_Id;
                             pco.PCO_Id = (int)_databaseAccess.ExecuteScalar("k2_pli_save_price_collection", "OFF_Id", mod.OFF_Id, "PCO_Id", pco.PCO_Id, "PCO_PLT_Id", pco.PCO_PLT_Id, "PCO_PCO_Id_Parent", pco.PCO_PCO_Id_Parent, "PCO_PZO_Id_From", pco.PCO_PZO_Id_From, "PCO_PZO_Id_To", pco.PCO_PZO_Id_To, "PCO_Order", pco.PCO_Order, "PCO_Name", pco.PCO_Name, "PCO_MinimumWeight", pco.PCO_MinimumWeight, "PCO_MaximumWeight", pco.PCO_MaximumWeight, "PCO_MinimumDistance", pco.PCO_MinimumDistance, "PCO_MaximumDistance", pco.PCO_MaximumDistance
                                 );
-                            pco.SaveAction = Model.ModelBase.SaveActions.none;
+                            pco.SaveAction = Model.ModelBase.SaveActions.Nothing;
                             break;
-                        case Model.ModelBase.SaveActions.delete:
+                        case Model.ModelBase.SaveActions.Delete:
                             _databaseAccess.ExecuteNonQuery("k2_pli_delete_price_collection", "OFF_Id", pco.OFF_Id, "PCO_Id", pco.PCO_Id
                                 );
                             pco.PCO_Id = 0;
-                            pco.SaveAction = Model.ModelBase.SaveActions.none;
+                            pco.SaveAction = Model.ModelBase.SaveActions.Nothing;
                             break;
                         default:
                             break;
@@ -510,7 +510,7 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                         {
                             switch (pcm.SaveAction)
                             {
-                                case Model.ModelBase.SaveActions.save:
+                                case Model.ModelBase.SaveActions.Save:
                                     if (pcm.PCM_PCO_Id != pco.PCO_Id)
                                     {
                                         pcm.PCM_Id = 0;
@@ -532,13 +532,13 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                                     pcm.PCM_PCO_Id = pco.PCO_Id;
                                     pcm.PCM_Id = (int)_databaseAccess.ExecuteScalar("k2_pli_save_price_collection_member_calculation", "OFF_Id", mod.OFF_Id, "PCM_Id", pcm.PCM_Id, "PCM_PCO_Id", pcm.PCM_PCO_Id, "PCM_PCC_Id", pcm.PCM_PCC_Id
                                         );
-                                    pcm.SaveAction = Model.ModelBase.SaveActions.none;
+                                    pcm.SaveAction = Model.ModelBase.SaveActions.Nothing;
                                     break;
-                                case Model.ModelBase.SaveActions.delete:
+                                case Model.ModelBase.SaveActions.Delete:
                                     _databaseAccess.ExecuteNonQuery("k2_pli_delete_price_list_member_calculation", "OFF_Id", pcm.OFF_Id, "PCM_Id", pcm.PCM_Id
                                         );
                                     pcm.PCM_Id = 0;
-                                    pcm.SaveAction = Model.ModelBase.SaveActions.none;
+                                    pcm.SaveAction = Model.ModelBase.SaveActions.Nothing;
                                     break;
                                 default:
                                     break;

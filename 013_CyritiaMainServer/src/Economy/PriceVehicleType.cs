@@ -200,7 +200,7 @@ public class PriceVehicleType : IEditorDataAccess, IPriceVehicleType, IDatabaseA
             // left untouched.
             switch (psv.SaveAction)
             {
-                case Cyritia.Main.Model.ModelBase.SaveActions.AddNew:
+                case Cyritia.Main.Model.ModelBase.SaveActions.Save:
                     psv.PSV_Id = (int)this._databaseAccess.ExecuteScalar("k2_pvt_save_price_service_vehicle", "OFF_Id", psv.OFF_Id, "PSV_Id", psv.PSV_Id, "PSV_PVT_Id", psv.PSV_PVT_Id, "PSV_PST_Id", psv.PSV_PST_Id);
                     break;
                 case Cyritia.Main.Model.ModelBase.SaveActions.Delete:

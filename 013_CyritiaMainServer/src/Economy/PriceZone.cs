@@ -189,7 +189,7 @@ public class PriceZone : IEditorDataAccess, IPriceZone, IDatabaseAccesssProperty
             // Only AddNew and Delete are written. Other save actions leave the entry as it is.
             switch (pzg.SaveAction)
             {
-                case ModelBase.SaveActions.AddNew:
+                case ModelBase.SaveActions.Save:
                     pzg.PZG_Id = (int)this._databaseAccess.ExecuteScalar("k2_pzo_save_price_zone_geo_zones", "OFF_Id", pzg.OFF_Id, "PZG_Id", pzg.PZG_Id, "PZG_PZO_Id", pzg.PZG_PZO_Id, "PZG_GZO_Id", pzg.PZG_GZO_Id);
                     break;
                 case ModelBase.SaveActions.Delete:
@@ -210,7 +210,7 @@ public class PriceZone : IEditorDataAccess, IPriceZone, IDatabaseAccesssProperty
 
             switch (pzzip.SaveAction)
             {
-                case ModelBase.SaveActions.AddNew:
+                case ModelBase.SaveActions.Save:
                     pzzip.PZZ_Id = (int)this._databaseAccess.ExecuteScalar("k2_pzo_save_price_zone_zip_codes", "OFF_Id", pzzip.OFF_Id, "PZZ_Id", pzzip.PZZ_Id, "PZZ_PZO_Id", pzzip.PZZ_PZO_Id, "PZZ_COU_Id", pzzip.PZZ_COU_Id, "PZZ_Like", pzzip.PZZ_Like, "PZZ_Start", pzzip.PZZ_Start, "PZZ_Stop", pzzip.PZZ_Stop, "PZZ_ZipCity", pzzip.PZZ_ZipCity);
                     break;
                 case ModelBase.SaveActions.Delete:

@@ -166,7 +166,7 @@ public class RuralDistrict(IDatabaseAccess databaseAccess) : IEditorDataAccess, 
             // written.
             switch (m.SaveAction)
             {
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     // The child's own OFF_Id is sent, not the district's, so it must already be
                     // set on each new link.
                     m.RDG_Id = (int)_databaseAccess.ExecuteScalar("k2_rdi_save_rural_district_geo_zones", [
@@ -190,7 +190,7 @@ public class RuralDistrict(IDatabaseAccess databaseAccess) : IEditorDataAccess, 
             m.RDZ_RDI_Id = mod.RDI_Id;
             switch (m.SaveAction)
             {
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     m.RDZ_Id = (int)_databaseAccess.ExecuteScalar("k2_rdi_save_rural_district_zip_codes", [
                         "OFF_Id", m.OFF_Id,
                         "RDZ_Id", m.RDZ_Id,

@@ -138,7 +138,7 @@ public class TariffCollection(IDatabaseAccess databaseAccess) : IEditorDataAcces
         {
             switch (tzc.SaveAction)
             {
-                case ModelBase.SaveActions.New:
+                case ModelBase.SaveActions.Save:
                     SaveCombination(mod, tzc);
                     break;
                 case ModelBase.SaveActions.Delete:
@@ -151,7 +151,7 @@ public class TariffCollection(IDatabaseAccess databaseAccess) : IEditorDataAcces
         {
             switch (tzc.SaveAction)
             {
-                case ModelBase.SaveActions.New:
+                case ModelBase.SaveActions.Save:
                     SaveCombination(mod, tzc);
                     break;
                 case ModelBase.SaveActions.Delete:

@@ -239,7 +239,7 @@ namespace Cyritia.Main.Server.Orders
 				);
 			// Marking the price as saved happens only after the insert returns; on rollback the
 			// object keeps SaveNothing and its new id although nothing was stored.
-			price.SaveAction = Price.SaveActions.SaveNothing;
+			price.SaveAction = Price.SaveActions.Nothing;
 		}
 
 		[MethodAccess(AOB_AccessObject.Delivery, ACL_AccessLevel.Edit)]

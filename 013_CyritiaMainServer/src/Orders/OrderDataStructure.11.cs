@@ -514,7 +514,7 @@ namespace Cyritia.Main.Server.Orders
                 "ECD_Date", externalCreditData.ECD_Date,
                 "ECD_Amount", externalCreditData.ECD_Amount);
 
-            externalCreditData.SaveAction = ExternalCreditData.SaveActions.Read;
+            externalCreditData.SaveAction = ExternalCreditData.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Save)]

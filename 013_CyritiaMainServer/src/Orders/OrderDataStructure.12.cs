@@ -161,7 +161,7 @@ namespace Cyritia.Main.Server.Orders
                 ]);
             // After the insert the model holds its database id, so marking it Update keeps a later
             // save from inserting it a second time.
-            homeDeliveryInformationLog.SaveAction = ModelBase.SaveActions.Update;
+            homeDeliveryInformationLog.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         private void InnerSaveDeliveryCustomsInformation(DeliveryCustomsInformation customsInfo, SqlTransaction transaction)
@@ -188,7 +188,7 @@ namespace Cyritia.Main.Server.Orders
                     "DCI_DriverName", customsInfo.DCI_DriverName,
                 ]);
             // Same rule as for home delivery logs: once the id is known, later saves must update.
-            customsInfo.SaveAction = ModelBase.SaveActions.Update;
+            customsInfo.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.otAccessRole, ACL_AccessLevel.Read)]

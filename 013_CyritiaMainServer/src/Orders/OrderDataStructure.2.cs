@@ -125,7 +125,7 @@ namespace Cyritia.Main.Server.Orders
                     {
                         // A shipment with no id is always written, even if nobody marked it for
                         // saving.
-                        if (item.SHI_Id == 0 && item.SaveAction == SaveActions.NONE)
+                        if (item.SHI_Id == 0 && item.SaveAction == SaveActions.Nothing)
                         {
                             item.SaveAction = SaveActions.Save;
                         }

@@ -220,7 +220,7 @@ namespace Cyritia.Main.Server.Orders
             // The delivery is marked as saved only after every returned value has been applied. If
             // the call or a cast throws, the pending SaveAction stays in place and a retry saves
             // it again.
-            delivery.SaveAction = Model.Order.Delivery.SaveActions.None;
+            delivery.SaveAction = Model.Order.Delivery.SaveActions.Nothing;
         }
 
         /// <summary>
@@ -241,7 +241,7 @@ namespace Cyritia.Main.Server.Orders
 
             // The SaveActions enum is read from the Delivery type here, as in the lock and address
             // savers. Only after a successful call is the item treated as saved.
-            consignmentAddress.SaveAction = Model.Order.Delivery.SaveActions.None;
+            consignmentAddress.SaveAction = Model.Order.Delivery.SaveActions.Nothing;
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace Cyritia.Main.Server.Orders
                 "LOC_Param3", loc.LOC_Param3,
                 "LOC_Value3", loc.LOC_Value3);
 
-            loc.SaveAction = Model.Order.Delivery.SaveActions.None;
+            loc.SaveAction = Model.Order.Delivery.SaveActions.Nothing;
         }
 
         /// <summary>
@@ -337,7 +337,7 @@ namespace Cyritia.Main.Server.Orders
                     "ADR_CalculatedServiceTimeAdditionalStopSeconds", address.ADR_CalculatedServiceTimeAdditionalStopSeconds);
 
             // Marked as saved only after ADR_Id has been assigned from a successful call.
-            address.SaveAction = Model.Order.Delivery.SaveActions.None;
+            address.SaveAction = Model.Order.Delivery.SaveActions.Nothing;
         }
 
         /// <summary>
@@ -404,7 +404,7 @@ namespace Cyritia.Main.Server.Orders
                 "PAC_StackableManualChange", package.PAC_StackableManualChange,
                 "EDT_Id", EDT_Id);
 
-            package.SaveAction = Model.Order.Package.SaveActions.None;
+            package.SaveAction = Model.Order.Package.SaveActions.Nothing;
         }
 
         #endregion privates

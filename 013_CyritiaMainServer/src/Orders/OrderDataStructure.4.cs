@@ -31,7 +31,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 			"PEX_ExpenseTax", priceExpense.PEX_ExpenseTax,
 			"PEX_ChargeCustomer", priceExpense.PEX_ChargeCustomer);
 		// Reset only on success; a failed call leaves the expense pending for the next save pass.
-		priceExpense.SaveAction = ModelBase.SaveActions.None;
+		priceExpense.SaveAction = ModelBase.SaveActions.Nothing;
 	}
 
 	/// <summary>
@@ -73,7 +73,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 			"DEX_Descr", directExpense.DEX_Descr,
 			"DEX_Amount", directExpense.DEX_Amount);
 		// Reset only after the procedure has returned an id.
-		directExpense.SaveAction = ModelBase.SaveActions.None;
+		directExpense.SaveAction = ModelBase.SaveActions.Nothing;
 	}
 
 	[MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.ReadWrite)]
@@ -188,7 +188,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 		priceItem.ForceNewState = false;
 		// The item is marked as having nothing pending only after a successful write. An exception
 		// leaves SaveAction as it was, so a later save pass picks the item up again.
-		priceItem.SaveAction = ModelBase.SaveActions.None;
+		priceItem.SaveAction = ModelBase.SaveActions.Nothing;
 	}
 
 	/// <summary>
@@ -354,7 +354,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 			"PAS_ClientTickCountDebug", Environment.TickCount,
 			"PAS_StackTrace=Text", new System.Diagnostics.StackTrace().ToString());
 		// Marks the service as saved only after the procedure has returned its id.
-		priceAddService.SaveAction = ModelBase.SaveActions.None;
+		priceAddService.SaveAction = ModelBase.SaveActions.Nothing;
 	}
 
 	/// <summary>

@@ -227,7 +227,7 @@ namespace Cyritia.Main.Server.Orders
             damage.DAM_CreateDate = (DateTime)row["DAM_CreateDate"];
             // ReloadAll marks the object so that its state is reloaded after saving, since the
             // procedure may have changed values.
-            damage.SaveAction = ModelBase.SaveActions.ReloadAll;
+            damage.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.DeliveriesLookupSection, ACL_AccessLevel.Edit)]
@@ -315,7 +315,7 @@ namespace Cyritia.Main.Server.Orders
             DataRow row = ds.Tables[0].Rows[0];
 
             goodsItem.GOI_Id = (int)row["GOI_Id"];
-            goodsItem.SaveAction = ModelBase.SaveActions.ReloadAll;
+            goodsItem.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.DeliveriesLookupSection, ACL_AccessLevel.Edit)]
@@ -425,7 +425,7 @@ namespace Cyritia.Main.Server.Orders
                 "SER_WSE_Id", _databaseAccess.NullIfZeroOrEmpty(shipmentExtraResource.SER_WSE_Id),
                 "SER_SCO_Id", _databaseAccess.NullIfZeroOrEmpty(shipmentExtraResource.SER_SCO_Id)
             );
-            shipmentExtraResource.SaveAction = ModelBase.SaveActions.ReloadAll;
+            shipmentExtraResource.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.DeliveriesLookupSection, ACL_AccessLevel.Edit)]
@@ -499,7 +499,7 @@ namespace Cyritia.Main.Server.Orders
                 "DEI_ExternalId", mergedExternalId.DEI_ExternalId,
                 "DEI_ExternalSubId", mergedExternalId.DEI_ExternalSubId
             );
-            mergedExternalId.SaveAction = ModelBase.SaveActions.ReloadAll;
+            mergedExternalId.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         /// <summary>
@@ -522,7 +522,7 @@ namespace Cyritia.Main.Server.Orders
                 "DEF_Name", externalField.DEF_Name,
                 "DEF_Value", externalField.DEF_Value
             );
-            externalField.SaveAction = ModelBase.SaveActions.ReloadAll;
+            externalField.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.DeliveriesLookupSection, ACL_AccessLevel.Edit)]
@@ -668,7 +668,7 @@ namespace Cyritia.Main.Server.Orders
                 "RCU_HasValidPrice", resourceCreditingUnit.RCU_HasValidPrice,
                 "RCU_Active", resourceCreditingUnit.RCU_Active
             )!;
-            resourceCreditingUnit.SaveAction = ModelBase.SaveActions.ReloadAll;
+            resourceCreditingUnit.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         [MethodAccess(AOB_AccessObject.DeliveriesLookupSection, ACL_AccessLevel.Edit)]

@@ -140,7 +140,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 
         // Marking the model as Read only after the id is written back means it is not saved again
         // as a new row. If the call above throws, SaveAction keeps its earlier value.
-        proofOfDelivery.SaveAction = ModelBase.SaveActions.Read;
+        proofOfDelivery.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
             "DGO_PackageCount", dangerousGoods.DGO_PackageCount);
 
         // Reset to Read only after the id is known, so the object is not inserted twice.
-        dangerousGoods.SaveAction = ModelBase.SaveActions.Read;
+        dangerousGoods.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     /// <summary>
@@ -346,7 +346,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
             "COI_COT_Id", _databaseAccess.NullIfZeroOrEmpty(containerItem.COI_COT_Id));
 
         // Set to Read after the id is written back, as in the other inner saves.
-        containerItem.SaveAction = ModelBase.SaveActions.Read;
+        containerItem.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     /// <summary>
@@ -375,7 +375,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
             "QUR_CreateDate", queryReply.QUR_CreateDate);
 
         // Set to Read once the id is stored back in QUR_Id.
-        queryReply.SaveAction = ModelBase.SaveActions.Read;
+        queryReply.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Write)]
@@ -418,7 +418,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
             "DQU_ExternalId", deliveryQuery.DQU_ExternalId);
 
         // Set to Read once the id is known, so the query is not saved again as new.
-        deliveryQuery.SaveAction = ModelBase.SaveActions.Read;
+        deliveryQuery.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Write)]

@@ -129,7 +129,7 @@ namespace Cyritia.Main.Server.Orders
             // This runs only after the scalar call has succeeded. If the call throws, the shipment
             // keeps its pending save action, so a retry still writes it. Moving this line above
             // the call would lose that.
-            shipment.SaveAction = ModelBase.SaveActions.msaNone;
+            shipment.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
 
@@ -271,7 +271,7 @@ namespace Cyritia.Main.Server.Orders
             );
             // The request is marked as unchanged only after the id has come back. A failing call
             // leaves it pending for the next attempt.
-            notificationRequest.SaveAction = ModelBase.SaveActions.msaNone;
+            notificationRequest.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         private void InnerSaveNotificationRequestSelection(NotificationRequestSelection notificationRequestSelection, SqlTransaction transaction)
@@ -289,7 +289,7 @@ namespace Cyritia.Main.Server.Orders
             );
             // This is reached only when the scalar call did not throw, so a failed save keeps the
             // selection pending.
-            notificationRequestSelection.SaveAction = ModelBase.SaveActions.msaNone;
+            notificationRequestSelection.SaveAction = ModelBase.SaveActions.Nothing;
         }
 
         #region SaveNotificationRequestSelection
@@ -380,7 +380,7 @@ namespace Cyritia.Main.Server.Orders
             );
             // The damage attachment is marked as unchanged only after the returned id has been
             // stored.
-            damageAttachment.SaveAction = ModelBase.SaveActions.msaNone;
+            damageAttachment.SaveAction = ModelBase.SaveActions.Nothing;
         }
     }
 }

@@ -27,7 +27,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
 
         // This is reset only after the procedure call succeeds. If the call throws, the attachment
         // keeps its pending save action and is saved again on the next pass.
-        proofOfDeliveryAttachment.SaveAction = ModelBase.SaveActions.None;
+        proofOfDeliveryAttachment.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
@@ -58,7 +58,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         
         // This marks the damage package as persisted so a later save pass skips it. It is reached
         // only if the procedure call above did not throw.
-        damagePackage.SaveAction = ModelBase.SaveActions.None;
+        damagePackage.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
@@ -89,7 +89,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         
         // This is reset only after a successful call, so a failed call leaves the package proof of
         // delivery pending for another attempt.
-        packageProofOfDelivery.SaveAction = ModelBase.SaveActions.None;
+        packageProofOfDelivery.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
@@ -153,7 +153,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
 
         // This marks the dangerous goods package as persisted once its id has been written back.
-        dangerousGoodsPackage.SaveAction = ModelBase.SaveActions.None;
+        dangerousGoodsPackage.SaveAction = ModelBase.SaveActions.Nothing;
     }
 
     [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]

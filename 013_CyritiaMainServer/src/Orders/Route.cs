@@ -332,7 +332,7 @@ namespace Cyritia.Main.Server.Orders
                 // loops below.
                 switch (rule.SaveAction)
                 {
-                    case ModelBase.SaveActions.kInsert:
+                    case ModelBase.SaveActions.Save:
                         // AUD_Id is passed in and replaced by the returned id. Optional address
                         // filters go through NullIfZeroOrEmpty, so zero or empty values are sent
                         // as NULL. The times, day offsets and weekday flags are sent as they are.
@@ -366,7 +366,7 @@ namespace Cyritia.Main.Server.Orders
                                 "AUD_Sunday", rule.AUD_Sunday
                             );
                         break;
-                    case ModelBase.SaveActions.kDelete:
+                    case ModelBase.SaveActions.Delete:
                         _databaseAccess.ExecuteNonQuery(
                                 "k2_rou_delete_auto_dispatch_rule", 
                                 "OFF_Id", rule.OFF_Id, 
@@ -385,7 +385,7 @@ namespace Cyritia.Main.Server.Orders
                 rule.RRG_ROU_Id = mod.ROU_Id;
                 switch (rule.SaveAction)
                 {
-                    case ModelBase.SaveActions.kInsert:
+                    case ModelBase.SaveActions.Save:
                         rule.RRG_Id = (int)_databaseAccess.ExecuteScalar(
                             "k2_rrg_save_route_route_groups", 
                             "OFF_Id", rule.OFF_Id,
@@ -394,7 +394,7 @@ namespace Cyritia.Main.Server.Orders
                             "RRG_ROG_Id", rule.RRG_ROG_Id
                             );
                         break;
-                    case ModelBase.SaveActions.kDelete:
+                    case ModelBase.SaveActions.Delete:
                         // A route group that was never stored (RRG_Id 0) is not sent to the delete
                         // procedure but still gets its id reset. This lets a group added and
                         // removed in one edit be dropped without a database call.
@@ -417,7 +417,7 @@ namespace Cyritia.Main.Server.Orders
 
                 switch (rule.SaveAction)
                 {
-                    case ModelBase.SaveActions.kInsert:
+                    case ModelBase.SaveActions.Save:
                         // Each optional hub and status id goes through NullIfZeroOrEmpty, so 0 is
                         // stored as NULL. For example, RSR_STS_Id_LineHaul = 0 means no line-haul
                         // status is set.
@@ -432,7 +432,7 @@ namespace Cyritia.Main.Server.Orders
                                 "RSR_STS_Id_Delivery", _databaseAccess.NullIfZeroOrEmpty(rule.RSR_STS_Id_Delivery)
                             );
                         break;
-                    case ModelBase.SaveActions.kDelete:
+                    case ModelBase.SaveActions.Delete:
                         _databaseAccess.ExecuteNonQuery(
                                 "k2_rou_delete_route_status_rule", 
                                 "OFF_Id", rule.OFF_Id, 
@@ -450,7 +450,7 @@ namespace Cyritia.Main.Server.Orders
 
                 switch (deliveryOption.SaveAction)
                 {
-                    case ModelBase.SaveActions.kInsert:
+                    case ModelBase.SaveActions.Save:
                         deliveryOption.RDO_Id = (int)_databaseAccess.ExecuteScalar(
                             "k2_rou_save_route_delivery_option",
                             "OFF_Id", deliveryOption.OFF_Id,
@@ -459,7 +459,7 @@ namespace Cyritia.Main.Server.Orders
                             "RDO_DEO_Id", deliveryOption.RDO_DEO_Id
                         );
                         break;
-                    case ModelBase.SaveActions.kDelete:
+                    case ModelBase.SaveActions.Delete:
                         // As with route groups, an option never stored (RDO_Id 0) skips the delete
                         // call and only has its id cleared.
                         if (deliveryOption.RDO_Id != 0)

@@ -157,7 +157,7 @@ namespace Cyritia.Main.Server.Orders
 
                 switch (routerouteGroup.SaveAction)
                 {
-                    case Model.ModelBase.SaveActions.Add:
+                    case Model.ModelBase.SaveActions.Save:
 
                         // Only members marked Add or Delete touch the database; any other
                         // SaveAction is skipped.
@@ -166,7 +166,7 @@ namespace Cyritia.Main.Server.Orders
 
                         // Resetting the action keeps a second Save from inserting the same member
                         // twice.
-                        routerouteGroup.SaveAction = Model.ModelBase.SaveActions.None;
+                        routerouteGroup.SaveAction = Model.ModelBase.SaveActions.Nothing;
                         break;
 
                     case Model.ModelBase.SaveActions.Delete:
@@ -176,7 +176,7 @@ namespace Cyritia.Main.Server.Orders
 
                         // Clearing the id marks the member as no longer stored.
                         routerouteGroup.RRG_Id = 0;
-                        routerouteGroup.SaveAction = Model.ModelBase.SaveActions.None;
+                        routerouteGroup.SaveAction = Model.ModelBase.SaveActions.Nothing;
                         break;
                 }
             }

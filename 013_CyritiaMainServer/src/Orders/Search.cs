@@ -51,13 +51,13 @@ namespace Cyritia.Main.Server.Orders
 			// this null, and null is what gets sent as SearchMode.
 			string SearchModeString = null;
 			switch (SearchMode) {
-				case EmployeeSearchModes.NAME:
+				case EmployeeSearchModes.Name:
 					SearchModeString = "NAME";
 					break;
-				case EmployeeSearchModes.FIRSTNAME:
+				case EmployeeSearchModes.FirstName:
 					SearchModeString = "FIRSTNAME";
 					break;
-				case EmployeeSearchModes.LASTNAME:
+				case EmployeeSearchModes.LastName:
 					SearchModeString = "LASTNAME";
 					break;
 			}
@@ -77,7 +77,7 @@ namespace Cyritia.Main.Server.Orders
 		{
 			// NAME is the only mode mapped here; any other value sends a null SearchMode.
 			string SearchModeString = null;
-			if (SearchMode == ServiceCompanySearchModes.NAME){
+			if (SearchMode == ServiceCompanySearchModes.Name){
 				SearchModeString = "NAME";
 			}
 			return _databaseAccess.ExecuteDataSet(
@@ -108,120 +108,120 @@ namespace Cyritia.Main.Server.Orders
 			// the EXTRAID cases and AUTO are handled only in SearchDeliveries.
 			string SearchModeString = null;
 			switch (SearchMode) {
-				case DeliverySearchModes.CUSTOMERID:
+				case DeliverySearchModes.CustomerId:
 					SearchModeString = "CUSTOMERID";
 					break;
 
-				case DeliverySearchModes.DELIVERYID:
+				case DeliverySearchModes.DeliveryId:
 					SearchModeString = "DELIVERYID";
 					break;
 
-				case DeliverySearchModes.SHIPMENTID:
+				case DeliverySearchModes.ShipmentId:
 					SearchModeString = "SHIPMENTID";
 					break;
 
-				case DeliverySearchModes.PACKAGEID:
+				case DeliverySearchModes.PackageId:
 					SearchModeString = "PACKAGEID";
 					break;
 
-				case DeliverySearchModes.FREIGHTBILL:
+				case DeliverySearchModes.FreightBill:
 					SearchModeString = "FREIGHTBILL";
 					break;
 
-				case DeliverySearchModes.SERVICECOMPANYID:
+				case DeliverySearchModes.ServiceCompanyId:
 					SearchModeString = "SERVICECOMPANYID";
 					break;
 
-				case DeliverySearchModes.RECEIVEDBYEMPLOYEEID:
+				case DeliverySearchModes.ReceivedByEmployeeId:
 					SearchModeString = "RECEIVEDBYEMPLOYEEID";
 					break;
 
-				case DeliverySearchModes.DISPATCHEDBYEMPLOYEEID:
+				case DeliverySearchModes.DispatchedByEmployeeId:
 					SearchModeString = "DISPATCHEDBYEMPLOYEEID";
 					break;
 
-				case DeliverySearchModes.SCHEDULEDDELIVERIESBYCUSTOMERID:
+				case DeliverySearchModes.ScheduledDeliveriesByCustomerId:
 					SearchModeString = "SCHEDULEDDELIVERIESBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.SCHEDULEDDELIVERIESALL:
+				case DeliverySearchModes.ScheduledDeliveriesAll:
 					SearchModeString = "SCHEDULEDDELIVERIESALL";
 					break;
 
-				case DeliverySearchModes.SCHEDULEDDELIVERIESCHILDREN:
+				case DeliverySearchModes.ScheduledDeliveriesChildren:
 					SearchModeString = "SCHEDULEDDELIVERIESCHILDREN";
 					break;
 
-				case DeliverySearchModes.PROJECTNUMBER:
+				case DeliverySearchModes.ProjectNumber:
 					SearchModeString = "PROJECTNUMBER";
 					break;
-				case DeliverySearchModes.CUSTOMERPROJECT:
+				case DeliverySearchModes.CustomerProject:
 					SearchModeString = "CUSTOMERPROJECT";
 					break;
 				
-				case DeliverySearchModes.DRIVERNUMBER:
+				case DeliverySearchModes.DriverNumber:
 					SearchModeString = "DRIVERNUMBER";
 					break;
-				case DeliverySearchModes.DRIVERID:
+				case DeliverySearchModes.DriverId:
 					SearchModeString = "DRIVERID";
 					break;
 
-				case DeliverySearchModes.VEHICLENUMBER:
+				case DeliverySearchModes.VehicleNumber:
 					SearchModeString = "VEHICLENUMBER";
 					break;
-				case DeliverySearchModes.VEHICLEID:
+				case DeliverySearchModes.VehicleId:
 					SearchModeString = "VEHICLEID";
 					break;
 
-				case DeliverySearchModes.WITHOUTRESOURCE:
+				case DeliverySearchModes.WithoutResource:
 					SearchModeString = "WITHOUTRESOURCE";
 					break;
 
 
-				case DeliverySearchModes.TOBEINVOICEDBYCUSTOMERID:
+				case DeliverySearchModes.ToBeInvoicedByCustomerId:
 					SearchModeString = "TOBEINVOICEDBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.TOBEINVOICEDALL:
+				case DeliverySearchModes.ToBeInvoicedAll:
 					SearchModeString = "TOBEINVOICEDALL";
 					break;
 
-				case DeliverySearchModes.INVOICENUMBER:
+				case DeliverySearchModes.InvoiceNumber:
 					SearchModeString = "INVOICENUMBER";
 					break;
 
-				case DeliverySearchModes.CORRECTIONSUGGESTIONS:
+				case DeliverySearchModes.CorrectionSuggestions:
 					SearchModeString = "CORRECTIONSUGGESTIONS";
 					break;
 
-				case DeliverySearchModes.ZEROPRICETOBEINVOICED:
+				case DeliverySearchModes.ZeroPriceToBeInvoiced:
 					SearchModeString = "ZEROPRICETOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.KILOMETERPRICETOBEINVOICED:
+				case DeliverySearchModes.KilometerPriceToBeInvoiced:
 					SearchModeString = "KILOMETERPRICETOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.NOTTOBEINVOICED:
+				case DeliverySearchModes.NotToBeInvoiced:
 					SearchModeString = "NOTTOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.FROMADDRESSBYCUSTOMERID:
+				case DeliverySearchModes.FromAddressByCustomerId:
 					SearchModeString = "FROMADDRESSBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.TOADDRESSBYCUSTOMERID:
+				case DeliverySearchModes.ToAddressByCustomerId:
 					SearchModeString = "TOADDRESSBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.FROMADDRESS:
+				case DeliverySearchModes.FromAddress:
 					SearchModeString = "FROMADDRESS";
 					break;
 
 				// A range is split at the first '-'. For "1000-1999%", ZipCodeFrom is "1000" and
 				// ZipCodeTo is "1999", with trailing '%' removed. Without a '-', both bounds stay
 				// empty and KeyWord is sent as it is.
-				case DeliverySearchModes.FROMZIPCODE:
+				case DeliverySearchModes.FromAddressZipCode:
 					// KeyWord is dereferenced here before the null check that happens further
 					// down, so a null KeyWord in this mode throws.
 					if (KeyWord.Contains('-')) {
@@ -234,17 +234,17 @@ namespace Cyritia.Main.Server.Orders
 					SearchModeString = "FROMZIPCODE";
 					break;
 
-				case DeliverySearchModes.FROMCITY:
+				case DeliverySearchModes.FromAddressCity:
 					SearchModeString = "FROMCITY";
 					break;
 
-				case DeliverySearchModes.TOADDRESS:
+				case DeliverySearchModes.ToAddress:
 					SearchModeString = "TOADDRESS";
 					break;
 
 				// This splits the range the same way as FROMZIPCODE. The mode string alone tells
 				// the procedure whether the bounds apply to the sender or the receiver address.
-				case DeliverySearchModes.TOZIPCODE:
+				case DeliverySearchModes.ToAddressZipCode:
 					if (KeyWord.Contains('-')) {
 						ZipCodeFrom = KeyWord.Substring(0, KeyWord.IndexOf('-'));
 						ZipCodeTo = KeyWord.Substring(KeyWord.IndexOf('-') + 1, KeyWord.Length - ZipCodeFrom.Length - 1).TrimEnd('%');
@@ -252,109 +252,109 @@ namespace Cyritia.Main.Server.Orders
 					SearchModeString = "TOZIPCODE";
 					break;
 
-				case DeliverySearchModes.TOCITY:
+				case DeliverySearchModes.ToAddressCity:
 					SearchModeString = "TOCITY";
 					break;
 
-				case DeliverySearchModes.ALLDELIVERIES:
+				case DeliverySearchModes.AllDeliveries:
 					SearchModeString = "ALLDELIVERIES";
 					break;
 
-				case DeliverySearchModes.NOPRICETOBEINVOICED:
+				case DeliverySearchModes.NoPriceToBeInvoiced:
 					SearchModeString = "NOPRICETOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.SENDERSREFERENCENUMBER:
+				case DeliverySearchModes.SendersReferenceNumber:
 					SearchModeString = "SENDERSREFERENCENUMBER";
 					break;
 
-				case DeliverySearchModes.RECEIVERSREFERENCENUMBER:
+				case DeliverySearchModes.ReceiversReferenceNumber:
 					SearchModeString = "RECEIVERSREFERENCENUMBER";
 					break;
 
-				case DeliverySearchModes.COLLECTIONFREIGHT:
+				case DeliverySearchModes.CollectionFreight:
 					SearchModeString = "COLLECTIONFREIGHT";
 					break;
 
-				case DeliverySearchModes.NOPOD:
+				case DeliverySearchModes.NoPOD:
 					SearchModeString = "NOPOD";
 					break;
 
-				case DeliverySearchModes.COLLECTIONFREIGHTCHILDREN:
+				case DeliverySearchModes.CollectionFreightChildren:
 					SearchModeString = "COLLECTIONFREIGHTCHILDREN";
 					break;
 
-				case DeliverySearchModes.CONTAINERID:
+				case DeliverySearchModes.ContainerId:
 					SearchModeString = "CONTAINERID";
 					break;
 
-				case DeliverySearchModes.CONSIGNMENTS:
+				case DeliverySearchModes.Consignments:
 					SearchModeString = "CONSIGNMENTS";
 					break;
 
-				case DeliverySearchModes.CONSIGNMENTCHILDREN:
+				case DeliverySearchModes.ConsignmentChildren:
 					SearchModeString = "CONSIGNMENTCHILDREN";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGES:
+				case DeliverySearchModes.MissedPackages:
 					SearchModeString = "MISSEDPACKAGES";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGESCUSTOMERID:
+				case DeliverySearchModes.MissedPackagesCustomerId:
 					SearchModeString = "MISSEDPACKAGESCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGESPACKAGEID:
+				case DeliverySearchModes.MissedPackagesPackageId:
 					SearchModeString = "MISSEDPACKAGESPACKAGEID";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGESFREIGHTBILL:
+				case DeliverySearchModes.MissedPackagesFreightBill:
 					SearchModeString = "MISSEDPACKAGESFREIGHTBILL";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSCODE:
+				case DeliverySearchModes.PriceItemsCode:
 					SearchModeString = "PRICEITEMSCODE";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID1:
+				case DeliverySearchModes.PriceItemsExtraId1:
 					SearchModeString = "PRICEITEMSEXTRAID1";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID2:
+				case DeliverySearchModes.PriceItemsExtraId2:
 					SearchModeString = "PRICEITEMSEXTRAID2";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID3:
+				case DeliverySearchModes.PriceItemsExtraId3:
 					SearchModeString = "PRICEITEMSEXTRAID3";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID4:
+				case DeliverySearchModes.PriceItemsExtraId4:
 					SearchModeString = "PRICEITEMSEXTRAID4";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID5:
+				case DeliverySearchModes.PriceItemsExtraId5:
 					SearchModeString = "PRICEITEMSEXTRAID5";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID6:
+				case DeliverySearchModes.PriceItemsExtraId6:
 					SearchModeString = "PRICEITEMSEXTRAID6";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID7:
+				case DeliverySearchModes.PriceItemsExtraId7:
 					SearchModeString = "PRICEITEMSEXTRAID7";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID8:
+				case DeliverySearchModes.PriceItemsExtraId8:
 					SearchModeString = "PRICEITEMSEXTRAID8";
 					break;
 
-				case DeliverySearchModes.EXTERNALID:
+				case DeliverySearchModes.ExternalId:
 					SearchModeString = "EXTERNALID";
 					break;
-                case DeliverySearchModes.TRAIL:
+                case DeliverySearchModes.Trail:
                     SearchModeString = "TRAIL";
 	    		    break;
-                case DeliverySearchModes.COMPLETEDCORRECTIONS:
+                case DeliverySearchModes.CompletedCorrections:
                     SearchModeString = "COMPLETEDCORRECTIONS";
                     break;
 			}
@@ -394,122 +394,122 @@ namespace Cyritia.Main.Server.Orders
 			// Any DeliverySearchModes member without a case below sends a null mode.
 			string SearchModeString = null;
 			switch (SearchMode) {
-				case DeliverySearchModes.CUSTOMERID:
+				case DeliverySearchModes.CustomerId:
 					SearchModeString = "CUSTOMERID";
 					break;
 
-				case DeliverySearchModes.DELIVERYID:
+				case DeliverySearchModes.DeliveryId:
 					SearchModeString = "DELIVERYID";
 					break;
 
-				case DeliverySearchModes.SHIPMENTID:
+				case DeliverySearchModes.ShipmentId:
 					SearchModeString = "SHIPMENTID";
 					break;
 
-				case DeliverySearchModes.PACKAGEID:
+				case DeliverySearchModes.PackageId:
 					SearchModeString = "PACKAGEID";
 					break;
 
-				case DeliverySearchModes.FREIGHTBILL:
+				case DeliverySearchModes.FreightBill:
 					SearchModeString = "FREIGHTBILL";
 					break;
 
-				case DeliverySearchModes.SERVICECOMPANYID:
+				case DeliverySearchModes.ServiceCompanyId:
 					SearchModeString = "SERVICECOMPANYID";
 					break;
 
-				case DeliverySearchModes.CUSTOMERSTATISTICALGROUPID:
+				case DeliverySearchModes.CustomerStatisticalGroupId:
 					SearchModeString = "CUSTOMERSTATISTICALGROUPID";
 					break;
 
-				case DeliverySearchModes.RECEIVEDBYEMPLOYEEID:
+				case DeliverySearchModes.ReceivedByEmployeeId:
 					SearchModeString = "RECEIVEDBYEMPLOYEEID";
 					break;
 
-				case DeliverySearchModes.DISPATCHEDBYEMPLOYEEID:
+				case DeliverySearchModes.DispatchedByEmployeeId:
 					SearchModeString = "DISPATCHEDBYEMPLOYEEID";
 					break;
 
-				case DeliverySearchModes.SCHEDULEDDELIVERIESBYCUSTOMERID:
+				case DeliverySearchModes.ScheduledDeliveriesByCustomerId:
 					SearchModeString = "SCHEDULEDDELIVERIESBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.SCHEDULEDDELIVERIESALL:
+				case DeliverySearchModes.ScheduledDeliveriesAll:
 					SearchModeString = "SCHEDULEDDELIVERIESALL";
 					break;
 
-				case DeliverySearchModes.SCHEDULEDDELIVERIESCHILDREN:
+				case DeliverySearchModes.ScheduledDeliveriesChildren:
 					SearchModeString = "SCHEDULEDDELIVERIESCHILDREN";
 					break;
 
-				case DeliverySearchModes.PROJECTNUMBER:
+				case DeliverySearchModes.ProjectNumber:
 					SearchModeString = "PROJECTNUMBER";
 					break;
-				case DeliverySearchModes.CUSTOMERPROJECT:
+				case DeliverySearchModes.CustomerProject:
 					SearchModeString = "CUSTOMERPROJECT";
 					break;
 				
-				case DeliverySearchModes.DRIVERNUMBER:
+				case DeliverySearchModes.DriverNumber:
 					SearchModeString = "DRIVERNUMBER";
 					break;
-				case DeliverySearchModes.DRIVERID:
+				case DeliverySearchModes.DriverId:
 					SearchModeString = "DRIVERID";
 					break;
 
-				case DeliverySearchModes.VEHICLENUMBER:
+				case DeliverySearchModes.VehicleNumber:
 					SearchModeString = "VEHICLENUMBER";
 					break;
-				case DeliverySearchModes.VEHICLEID:
+				case DeliverySearchModes.VehicleId:
 					SearchModeString = "VEHICLEID";
 					break;
 
-				case DeliverySearchModes.WITHOUTRESOURCE:
+				case DeliverySearchModes.WithoutResource:
 					SearchModeString = "WITHOUTRESOURCE";
 					break;
 
-				case DeliverySearchModes.TOBEINVOICEDBYCUSTOMERID:
+				case DeliverySearchModes.ToBeInvoicedByCustomerId:
 					SearchModeString = "TOBEINVOICEDBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.TOBEINVOICEDALL:
+				case DeliverySearchModes.ToBeInvoicedAll:
 					SearchModeString = "TOBEINVOICEDALL";
 					break;
 
-				case DeliverySearchModes.INVOICENUMBER:
+				case DeliverySearchModes.InvoiceNumber:
 					SearchModeString = "INVOICENUMBER";
 					break;
 
-				case DeliverySearchModes.CORRECTIONSUGGESTIONS:
+				case DeliverySearchModes.CorrectionSuggestions:
 					SearchModeString = "CORRECTIONSUGGESTIONS";
 					break;
 
-				case DeliverySearchModes.ZEROPRICETOBEINVOICED:
+				case DeliverySearchModes.ZeroPriceToBeInvoiced:
 					SearchModeString = "ZEROPRICETOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.KILOMETERPRICETOBEINVOICED:
+				case DeliverySearchModes.KilometerPriceToBeInvoiced:
 					SearchModeString = "KILOMETERPRICETOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.NOTTOBEINVOICED:
+				case DeliverySearchModes.NotToBeInvoiced:
 					SearchModeString = "NOTTOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.FROMADDRESSBYCUSTOMERID:
+				case DeliverySearchModes.FromAddressByCustomerId:
 					SearchModeString = "FROMADDRESSBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.TOADDRESSBYCUSTOMERID:
+				case DeliverySearchModes.ToAddressByCustomerId:
 					SearchModeString = "TOADDRESSBYCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.FROMADDRESS:
+				case DeliverySearchModes.FromAddress:
 					SearchModeString = "FROMADDRESS";
 					break;
 
 				// This is the same '-' split as in SearchOrderDataStructure, so a null KeyWord
 				// also throws here.
-				case DeliverySearchModes.FROMZIPCODE:
+				case DeliverySearchModes.FromAddressZipCode:
 					if (KeyWord.Contains('-')) {
 						ZipCodeFrom = KeyWord.Substring(0, KeyWord.IndexOf('-'));
 						ZipCodeTo = KeyWord.Substring(KeyWord.IndexOf('-') + 1, KeyWord.Length - ZipCodeFrom.Length - 1).TrimEnd('%');
@@ -517,15 +517,15 @@ namespace Cyritia.Main.Server.Orders
 					SearchModeString = "FROMZIPCODE";
 					break;
 
-				case DeliverySearchModes.FROMCITY:
+				case DeliverySearchModes.FromAddressCity:
 					SearchModeString = "FROMCITY";
 					break;
 
-				case DeliverySearchModes.TOADDRESS:
+				case DeliverySearchModes.ToAddress:
 					SearchModeString = "TOADDRESS";
 					break;
 
-				case DeliverySearchModes.TOZIPCODE:
+				case DeliverySearchModes.ToAddressZipCode:
 					if (KeyWord.Contains('-')) {
 						ZipCodeFrom = KeyWord.Substring(0, KeyWord.IndexOf('-'));
 						ZipCodeTo = KeyWord.Substring(KeyWord.IndexOf('-') + 1, KeyWord.Length - ZipCodeFrom.Length - 1).TrimEnd('%');
@@ -533,151 +533,151 @@ namespace Cyritia.Main.Server.Orders
 					SearchModeString = "TOZIPCODE";
 					break;
 
-				case DeliverySearchModes.TOCITY:
+				case DeliverySearchModes.ToAddressCity:
 					SearchModeString = "TOCITY";
 					break;
 
-				case DeliverySearchModes.ALLDELIVERIES:
+				case DeliverySearchModes.AllDeliveries:
 					SearchModeString = "ALLDELIVERIES";
 					break;
 
-				case DeliverySearchModes.NOPRICETOBEINVOICED:
+				case DeliverySearchModes.NoPriceToBeInvoiced:
 					SearchModeString = "NOPRICETOBEINVOICED";
 					break;
 
-				case DeliverySearchModes.SENDERSREFERENCENUMBER:
+				case DeliverySearchModes.SendersReferenceNumber:
 					SearchModeString = "SENDERSREFERENCENUMBER";
 					break;
 
-				case DeliverySearchModes.RECEIVERSREFERENCENUMBER:
+				case DeliverySearchModes.ReceiversReferenceNumber:
 					SearchModeString = "RECEIVERSREFERENCENUMBER";
 					break;
 
-				case DeliverySearchModes.COLLECTIONFREIGHT:
+				case DeliverySearchModes.CollectionFreight:
 					SearchModeString = "COLLECTIONFREIGHT";
 					break;
 
-				case DeliverySearchModes.NOPOD:
+				case DeliverySearchModes.NoPOD:
 					SearchModeString = "NOPOD";
 					break;
 
-				case DeliverySearchModes.COLLECTIONFREIGHTCHILDREN:
+				case DeliverySearchModes.CollectionFreightChildren:
 					SearchModeString = "COLLECTIONFREIGHTCHILDREN";
 					break;
 
-				case DeliverySearchModes.CONTAINERID:
+				case DeliverySearchModes.ContainerId:
 					SearchModeString = "CONTAINERID";
 					break;
 
-				case DeliverySearchModes.CONSIGNMENTS:
+				case DeliverySearchModes.Consignments:
 					SearchModeString = "CONSIGNMENTS";
 					break;
 
-				case DeliverySearchModes.CONSIGNMENTCHILDREN:
+				case DeliverySearchModes.ConsignmentChildren:
 					SearchModeString = "CONSIGNMENTCHILDREN";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGES:
+				case DeliverySearchModes.MissedPackages:
 					SearchModeString = "MISSEDPACKAGES";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGESCUSTOMERID:
+				case DeliverySearchModes.MissedPackagesCustomerId:
 					SearchModeString = "MISSEDPACKAGESCUSTOMERID";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGESPACKAGEID:
+				case DeliverySearchModes.MissedPackagesPackageId:
 					SearchModeString = "MISSEDPACKAGESPACKAGEID";
 					break;
 
-				case DeliverySearchModes.MISSEDPACKAGESFREIGHTBILL:
+				case DeliverySearchModes.MissedPackagesFreightBill:
 					SearchModeString = "MISSEDPACKAGESFREIGHTBILL";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSCODE:
+				case DeliverySearchModes.PriceItemsCode:
 					SearchModeString = "PRICEITEMSCODE";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID1:
+				case DeliverySearchModes.PriceItemsExtraId1:
 					SearchModeString = "PRICEITEMSEXTRAID1";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID2:
+				case DeliverySearchModes.PriceItemsExtraId2:
 					SearchModeString = "PRICEITEMSEXTRAID2";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID3:
+				case DeliverySearchModes.PriceItemsExtraId3:
 					SearchModeString = "PRICEITEMSEXTRAID3";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID4:
+				case DeliverySearchModes.PriceItemsExtraId4:
 					SearchModeString = "PRICEITEMSEXTRAID4";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID5:
+				case DeliverySearchModes.PriceItemsExtraId5:
 					SearchModeString = "PRICEITEMSEXTRAID5";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID6:
+				case DeliverySearchModes.PriceItemsExtraId6:
 					SearchModeString = "PRICEITEMSEXTRAID6";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID7:
+				case DeliverySearchModes.PriceItemsExtraId7:
 					SearchModeString = "PRICEITEMSEXTRAID7";
 					break;
 
-				case DeliverySearchModes.PRICEITEMSEXTRAID8:
+				case DeliverySearchModes.PriceItemsExtraId8:
 					SearchModeString = "PRICEITEMSEXTRAID8";
 					break;
 
-				case DeliverySearchModes.EXTERNALID:
+				case DeliverySearchModes.ExternalId:
 					SearchModeString = "EXTERNALID";
 					break;
 				
-				case DeliverySearchModes.TRAIL:
+				case DeliverySearchModes.Trail:
                     SearchModeString = "TRAIL";
                     break;
 				
-				case DeliverySearchModes.SERVICETYPE:
+				case DeliverySearchModes.ServiceType:
                     SearchModeString = "SERVICETYPE";
                     break;
 				
-				case DeliverySearchModes.OPTION:
+				case DeliverySearchModes.Option:
                     SearchModeString = "OPTION";
                     break;
 
-				case DeliverySearchModes.EXTRASEXISTS:
+				case DeliverySearchModes.ExtrasExists:
                     SearchModeString = "EXTRASEXISTS";
                     break;
 
-				case DeliverySearchModes.DIRECTEXPENSESEXISTS:
+				case DeliverySearchModes.DirectExpensesExists:
                     SearchModeString = "DIRECTEXPENSESEXISTS";
                     break;
 					
-				case DeliverySearchModes.COMPLETEDCORRECTIONS:
+				case DeliverySearchModes.CompletedCorrections:
                     SearchModeString = "COMPLETEDCORRECTIONS";
                     break;
 				
-				case DeliverySearchModes.EXTRAID1:
+				case DeliverySearchModes.ExtraId1:
                     SearchModeString = "EXTRAID1";
                     break;
 				
-				case DeliverySearchModes.EXTRAID2:
+				case DeliverySearchModes.ExtraId2:
                     SearchModeString = "EXTRAID2";
                     break;
 					
-				case DeliverySearchModes.EXTRAID3:
+				case DeliverySearchModes.ExtraId3:
                     SearchModeString = "EXTRAID3";
                     break;
 					
-				case DeliverySearchModes.EXTRAID4:
+				case DeliverySearchModes.ExtraId4:
                     SearchModeString = "EXTRAID4";
                     break;
 					
-				case DeliverySearchModes.EXTRAID5:
+				case DeliverySearchModes.ExtraId5:
                     SearchModeString = "EXTRAID5";
                     break;
 
-				case DeliverySearchModes.AUTO:
+				case DeliverySearchModes.Auto:
 					SearchModeString = "AUTO";
 					break;
 			}

@@ -150,7 +150,7 @@ namespace Cyritia.Main.Server.Registers
         {
             // Empty means no number is given, and an empty number never conflicts with another
             // customer.
-            if (CUS_CustomerNumber.Equals(String.Empty)) return CustomerNumberResults.ok;
+            if (CUS_CustomerNumber.Equals(String.Empty)) return CustomerNumberResults.FreeToUse;
 
             return (CustomerNumberResults)Util.CheckForNullInteger(
                 _databaseAccess.ExecuteNonQueryParameterResult("k2_cus_check_customer_number",
@@ -632,7 +632,7 @@ namespace Cyritia.Main.Server.Registers
             }
             // The attachment saver is created and called only when at least one attachment has a
             // pending action. This spares a database round trip on an ordinary save.
-            if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+            if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
             {
                 RegisterAttachment att = new RegisterAttachment(_databaseAccess);
                 // The parent id is set on all attachments before saving, so new attachments of a

@@ -311,7 +311,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
             // unchanged.
             switch (workingSession.SaveAction)
             {
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     workingSession.WSE_Id = (int)_databaseAccess.ExecuteScalar(
                         "k2_emp_save_working_session",
                         "OFF_Id", workingSession.OFF_Id,
@@ -356,7 +356,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
             // device's own ACD_EMP_Id is what gets saved.
             switch (activeDevice.SaveAction)
             {
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     activeDevice.ACD_Id = (int)_databaseAccess.ExecuteScalar(
                         "k2_acd_save",
                         "OFF_Id", activeDevice.OFF_Id,
@@ -397,7 +397,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
         //  --------------------
         //  Secondary register: attachment (Default file)
 
-        if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+        if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
         {
             RegisterAttachment defaultFile = new(_databaseAccess);
             mod.RegisterAttachments.ForEach(x => x.REA_EMP_Id = mod.EMP_Id);

@@ -239,14 +239,14 @@ namespace Cyritia.Main.Server.Registers
                         );
                         h.HOH_Id = 0;
                         break;
-                    case ModelBase.SaveActions.Unknown:
+                    case ModelBase.SaveActions.Nothing:
                         break;
                     default:
                         throw new ArgumentOutOfRangeException();
                 }
             }
 
-            if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Unknown))
+            if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
             {
                 var rO = new RegisterAttachment(_databaseAccess);
 

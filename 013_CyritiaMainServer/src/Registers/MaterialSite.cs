@@ -173,14 +173,14 @@ namespace Cyritia.Main.Server.Registers
                 if (mas.MAP_MAS_Id == 0 || mas.MAP_PCC_Id == 0)
                 {
                     mas.SaveAction = mas.MAP_Id == 0
-                        ? ModelBase.SaveActions.None
+                        ? ModelBase.SaveActions.Nothing
                         : ModelBase.SaveActions.Delete;
                 }
 
                 // Only Insert and Delete write; any other save action leaves the link unchanged.
                 switch (mas.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
 
                         mas.MAP_Id = (int) _databaseAccess.ExecuteScalar("k2_map_save",
                             "OFF_Id", mas.OFF_Id,

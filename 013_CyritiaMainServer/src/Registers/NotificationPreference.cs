@@ -187,7 +187,7 @@ namespace Cyritia.Main.Server.Registers
 		        nps.NPS_NOP_Id = mod.NOP_Id;
 		        switch (nps.SaveAction)
 		        {
-			        case ModelBase.SaveActions.Insert:
+			        case ModelBase.SaveActions.Save:
 				        nps.NPS_Id = (int) _databaseAccess.ExecuteScalar("k2_nop_save_selection",
 					        "OFF_Id", nps.OFF_Id,
 					        "NPS_Id", nps.NPS_Id,

@@ -35,7 +35,7 @@ namespace Cyritia.Main.Server.Registers
             {
                 switch (model.SaveAction)
                 {
-                    case ModelBase.SaveActions.CreateOrUpdate:
+                    case ModelBase.SaveActions.Save:
                         model.REA_Id = (int)_databaseAccess.ExecuteScalar("k2_rea_save", "OFF_Id",
                             model.OFF_Id,
                             "REA_Id", model.REA_Id,

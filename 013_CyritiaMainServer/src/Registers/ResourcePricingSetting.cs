@@ -168,7 +168,7 @@ namespace Cyritia.Main.Server.Registers
 
                 switch (ORP.SaveAction)
                 {
-                    case ModelBase.SaveActions.CreateOrUpdate:
+                    case ModelBase.SaveActions.Save:
 
                         ORP.ORP_Id = (int)_databaseAccess.ExecuteScalar("k2_rps_save_office_resource_pricing",
                             "OFF_Id", ORP.OFF_Id,
@@ -195,7 +195,7 @@ namespace Cyritia.Main.Server.Registers
 
                     switch (RPF.SaveAction)
                     {
-                        case ModelBase.SaveActions.CreateOrUpdate:
+                        case ModelBase.SaveActions.Save:
 
                             RPF.RPF_Id = (int)_databaseAccess.ExecuteScalar("k2_rps_save_service_type_factor",
                                 "OFF_Id", ORP.OFF_Id,

@@ -23,7 +23,7 @@ public class RoadTollGrouping : IRoadTollGrouping, IDatabaseAccesssProperty
         {
             switch (model.SaveAction)
             {
-                case ModelBase.SaveActions.CreateOrUpdate:
+                case ModelBase.SaveActions.Save:
                     model.RTG_Id = (int)_databaseAccess.ExecuteScalar("k2_rtg_save",
                         "OFF_Id", model.OFF_Id,
                         "RTG_Id", model.RTG_Id,

@@ -286,7 +286,7 @@ public class Subcontractor : IEditorDataAccess, ISubcontractor, IDatabaseAccesss
             {
                 // Only Insert and Delete are handled here; any other save action leaves the option
                 // untouched in the database.
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     sdo.SDO_Id = (int)_databaseAccess.ExecuteScalar("k2_sco_save_subcontractor_delivery_option",
                         "OFF_Id", sdo.OFF_Id,
                         "SDO_Id", sdo.SDO_Id,
@@ -305,7 +305,7 @@ public class Subcontractor : IEditorDataAccess, ISubcontractor, IDatabaseAccesss
 
         // The attachment accessor is only created and called when at least one attachment has a
         // pending action.
-        if(mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.NoAction))
+        if(mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
         {
             RegisterAttachment rattAccessor = new RegisterAttachment(_databaseAccess);
             mod.RegisterAttachments.ForEach(x => x.REA_SCO_Id = mod.SCO_Id);

@@ -206,7 +206,7 @@ public class Supplier(IDatabaseAccess databaseAccess) : IEditorDataAccess, ISupp
 
         // Attachments are saved only when at least one of them carries a save action. A supplier
         // saved with unchanged attachments makes no attachment call.
-        if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+        if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
         {
             var registerAttachment = new RegisterAttachment(_databaseAccess);
             // Every attachment is stamped with the id, not just the changed ones, so newly added

@@ -483,7 +483,7 @@ namespace Cyritia.Main.Server.Registers
 
       // Attachments are only touched when at least one has a pending action. With an empty list,
       // or with no changes, no attachment access object is created.
-      if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+      if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
       {
         var registerAttachmentAccess = new RegisterAttachment(dba);
         mod.RegisterAttachments.ForEach(x => x.REA_VHC_Id = mod.VHC_Id);

@@ -101,7 +101,7 @@ namespace Cyritia.Main.Server.Settings
 				// group id. A deleted row has its id reset to 0.
 				switch (cgs.SaveAction)
 				{
-					case ModelBase.SaveActions.New:
+					case ModelBase.SaveActions.Save:
 						cgs.CGS_Id = (int)ExecuteScalar("k2_cgr_save_consignment_group_service_type", "OFF_Id", cgs.OFF_Id, "CGS_Id", cgs.CGS_Id, "CGS_CGR_Id", cgs.CGS_CGR_Id, "CGS_PST_Id", cgs.CGS_PST_Id, "CGS_StartTime", cgs.CGS_StartTime, "CGS_EndTime", cgs.CGS_EndTime, "CGS_Order", cgs.CGS_Order);
 						break;
 					case ModelBase.SaveActions.Delete:

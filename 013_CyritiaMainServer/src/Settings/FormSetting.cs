@@ -110,7 +110,7 @@ public class FormSetting(IDatabaseAccess databaseAccess) : IFormSetting, IDataba
             switch (uc.SaveAction)
             {
 
-                case ModelBase.SaveActions.Update:
+                case ModelBase.SaveActions.Save:
 
                     // The scalar returned by the save is written to FOC_Id, not FUC_Id.
                     uc.FOC_Id = (int)_databaseAccess.ExecuteScalar("k2_fuc_save",
@@ -127,7 +127,7 @@ public class FormSetting(IDatabaseAccess databaseAccess) : IFormSetting, IDataba
 
                     // Marked as saved, so saving this model again does not write the control a
                     // second time.
-                    uc.SaveAction = ModelBase.SaveActions.NoSave;
+                    uc.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                     
                 case ModelBase.SaveActions.Delete:

@@ -361,7 +361,7 @@ namespace Cyritia.Main.Server.Settings
                                 "ISS_Order", iss.ISS_Order
                             );
                         break;
-                    case ModelBase.SaveActions.Remove:
+                    case ModelBase.SaveActions.Delete:
                         DatabaseAccess.ExecuteNonQuery(
                                 "k2_ios_delete_iss",
                                 "OFF_Id", iss.OFF_Id,
@@ -390,7 +390,7 @@ namespace Cyritia.Main.Server.Settings
                                 "IOA_Mandatory", ioa.IOA_Mandatory
                             );
                         break;
-                    case ModelBase.SaveActions.Remove:
+                    case ModelBase.SaveActions.Delete:
                         DatabaseAccess.ExecuteNonQuery(
                                 "k2_ios_delete_ioa",
                                 "OFF_Id", ioa.OFF_Id,
@@ -419,7 +419,7 @@ namespace Cyritia.Main.Server.Settings
                                 "IEM_Url", iem.IEM_Url
                             );
                         break;
-                    case ModelBase.SaveActions.Remove:
+                    case ModelBase.SaveActions.Delete:
                         DatabaseAccess.ExecuteNonQuery(
                                 "k2_ios_delete_iem",
                                 "OFF_Id", iem.OFF_Id,

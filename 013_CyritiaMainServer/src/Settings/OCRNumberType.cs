@@ -99,7 +99,7 @@ public class OCRNumberType : IEditorDataAccess, IOCRNumberType, IDatabaseAccesss
         _databaseAccess.ExecuteDataSet("k2_ocr_delete_otc", ["OFF_Id", mod.OFF_Id, "OTC_OCR_Id", mod.OCR_Id]);
 
         foreach (var otc in mod.OcrNumberTypeContents)
-            if (otc.SaveAction != ModelBase.SaveActions.NoSave)
+            if (otc.SaveAction != ModelBase.SaveActions.Nothing)
                 _databaseAccess.ExecuteDataSet("k2_ocr_save_otc",
                     ["OFF_Id", mod.OFF_Id, "OTC_OCR_Id", mod.OCR_Id, "OTC_Order", otc.OTC_Order,
                         "OTC_Type", otc.OTC_Type, "OTC_Data", otc.OTC_Data, "OTC_Length", otc.OTC_Length,

@@ -790,7 +790,7 @@ namespace Cyritia.Main.Server.Settings
                 // Only reports marked with a save action reach the database; NoAction items are
                 // skipped. Each call passes the report's own OFF_Id, not mod.OFF_Id, so the
                 // report's id must already be set by whoever added it.
-                if (item.SaveAction != Model.ModelBase.SaveActions.NoAction)
+                if (item.SaveAction != Model.ModelBase.SaveActions.Nothing)
                 {
                     _databaseAccess.ExecuteNonQuery("k2_off_officereport_save",
                         "OFF_Id",
@@ -826,7 +826,7 @@ namespace Cyritia.Main.Server.Settings
                 // before rtgr.Save, since that call reads the SaveAction values set in this loop.
                 if (itemrt.RTG_GroupType == 0)
                 {
-                    itemrt.SaveAction = Model.ModelBase.SaveActions.NoAction;
+                    itemrt.SaveAction = Model.ModelBase.SaveActions.Nothing;
                 }
             }
             rtgr.Save(mod.RoadTollGroupings);

@@ -219,7 +219,7 @@ namespace Cyritia.Main.Server.Settings
                 setting.OCO_OCS_Id = mod.OCS_Id;
                 switch (setting.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         // The returned id replaces OCO_Id, so the model holds the database id
                         // after the insert.
                         setting.OCO_Id = (int)_databaseAccess.ExecuteScalar("k2_ocs_save_column",
@@ -251,7 +251,7 @@ namespace Cyritia.Main.Server.Settings
                 setting.OCO_OCS_Id = mod.OCS_Id;
                 switch (setting.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         setting.OCO_Id = (int)_databaseAccess.ExecuteScalar("k2_ocs_save_column",
                             "OFF_Id", mod.OFF_Id,
                             "OCO_Id", setting.OCO_Id,

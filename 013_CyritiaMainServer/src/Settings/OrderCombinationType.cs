@@ -208,7 +208,7 @@ namespace Cyritia.Main.Server.Settings
                 setting.OCA_OCT_Id = mod.OCT_Id;
                 switch (setting.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         setting.OCA_Id = (int)_databaseAccess.ExecuteScalar("k2_oct_save_column",
                             "OFF_Id", mod.OFF_Id,
                             "OCA_Id", setting.OCA_Id,

@@ -211,7 +211,7 @@ namespace Cyritia.Main.Server.Settings
                 mod2.POX_POT_Id = mod.POT_Id;
                 switch (mod2.SaveAction)
                 {
-                    case ModelBase.SaveActions.New:
+                    case ModelBase.SaveActions.Save:
                         mod2.POX_Id = (int)_databaseAccess.ExecuteScalar("k2_pox_save",
                             "OFF_Id", mod.OFF_Id,
                             "POX_Id", mod2.POX_Id,

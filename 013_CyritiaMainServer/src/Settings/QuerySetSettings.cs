@@ -149,7 +149,7 @@ namespace Cyritia.Main.Server.Settings
                 mod2.QSQ_QUS_Id = mod.QUS_Id;
                 switch (mod2.SaveAction)
                 {
-                    case ModelBase.SaveActions.New:
+                    case ModelBase.SaveActions.Save:
                         mod2.QSQ_Id = (int)_databaseAccess.ExecuteScalar("k2_qsq_save",
                             "OFF_Id", mod.OFF_Id,
                             "QSQ_Id", mod2.QSQ_Id,

@@ -197,7 +197,7 @@ public class RouteOptimizerSetting(IDatabaseAccess databaseAccess) : IEditorData
             // column unchanged.
             switch (colCtr.SaveAction)
             {
-                case ModelBase.SaveActions.SaveNormal:
+                case ModelBase.SaveActions.Save:
                     // The returned id is written back so a newly inserted column is updated, not
                     // inserted again, on the next save.
                     colCtr.ROO_Id = (int)_databaseAccess.ExecuteScalar("k2_ros_save_column",

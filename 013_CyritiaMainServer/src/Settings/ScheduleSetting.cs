@@ -123,7 +123,7 @@ public class ScheduleSetting(IDatabaseAccess databaseAccess) : IEditorDataAccess
             colCtr.SHO_SHS_Id = mod.SHS_Id;
             switch (colCtr.SaveAction)
             {
-                case ModelBase.SaveActions.SaveNormal:
+                case ModelBase.SaveActions.Save:
                     // Uses the parent's office id, while the delete below uses the column's own
                     // office id.
                     colCtr.SHO_Id = (int)_databaseAccess.ExecuteScalar("k2_shs_save_column",

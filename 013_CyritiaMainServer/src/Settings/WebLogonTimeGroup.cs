@@ -103,7 +103,7 @@ namespace Cyritia.Main.Server.Settings
 				// group id. A deleted time has its id reset to 0.
 				switch (wlt.SaveAction)
 				{
-					case ModelBase.SaveActions.New:
+					case ModelBase.SaveActions.Save:
 						wlt.WLT_Id = (int)ExecuteScalar("k2_wlt_save", "OFF_Id", wlt.OFF_Id, "WLT_Id", wlt.WLT_Id, "WLT_WLG_Id", wlt.WLT_WLG_Id, "WLT_WDY_Id", wlt.WLT_WDY_Id, "WLT_TimeFrom", wlt.WLT_TimeFrom, "WLT_TimeTo", wlt.WLT_TimeTo);
 						break;
 					case ModelBase.SaveActions.Delete:

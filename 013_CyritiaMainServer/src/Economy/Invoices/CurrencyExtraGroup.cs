@@ -174,7 +174,7 @@ public class CurrencyExtraGroup(IDatabaseAccess databaseAccess) : IEditorDataAcc
             // though its rules still are.
             switch (rateSetting.SaveAction)
             {
-                case Model.ModelBase.SaveActions.Insert:
+                case Model.ModelBase.SaveActions.Save:
                     // The returned id replaces the rate's id; a null result makes the cast throw.
                     rateSetting.CER_Id = (int)_databaseAccess.ExecuteScalar("k2_ceg_save_rate", "OFF_Id", mod.OFF_Id, "CER_Id", rateSetting.CER_Id, "CER_ceg_Id", rateSetting.CER_CEG_Id, "CER_DateFrom", rateSetting.CER_DateFrom, "CER_Rate", rateSetting.CER_Rate);
                     break;
@@ -191,7 +191,7 @@ public class CurrencyExtraGroup(IDatabaseAccess databaseAccess) : IEditorDataAcc
                 rule.CRR_CER_Id = rateSetting.CER_Id;
                 switch (rule.SaveAction)
                 {
-                    case Model.ModelBase.SaveActions.Insert:
+                    case Model.ModelBase.SaveActions.Save:
                         rule.CRR_Id = (int)_databaseAccess.ExecuteScalar("k2_ceg_save_rate_rule", "OFF_Id", mod.OFF_Id, "CRR_Id", rule.CRR_Id, "CRR_CER_Id", rule.CRR_CER_Id, "CRR_PLI_Id", rule.CRR_PLI_Id, "CRR_PST_Id", rule.CRR_PST_Id, "CRR_PVT_Id", rule.CRR_PVT_Id, "CRR_PCC_Id", rule.CRR_PCC_Id, "CRR_COU_Id_Sender", rule.CRR_COU_Id_Sender, "CRR_COU_Id_Receiver", rule.CRR_COU_Id_Receiver, "CRR_CUS_Id", rule.CRR_CUS_Id, "CRR_Rate", rule.CRR_Rate);
                         break;
                     case Model.ModelBase.SaveActions.Delete:

@@ -137,7 +137,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 fer.FER_FEG_Id = mod.FEG_Id;
                 switch (fer.SaveAction)
                 {
-                    case ModelBase.SaveActions.New:
+                    case ModelBase.SaveActions.Save:
                         fer.FER_Id = (int)_databaseAccess.ExecuteScalar("k2_feg_save_rate",
                             new object[] {"OFF_Id", mod.OFF_Id, "FER_Id", fer.FER_Id, "FER_FEG_Id", 
                         fer.FER_FEG_Id, "FER_DateFrom", fer.FER_DateFrom, "FER_Rate", fer.FER_Rate });
@@ -154,7 +154,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                     frr.FRR_FER_Id = fer.FER_Id;
                     switch(frr.SaveAction)
                     {
-                        case ModelBase.SaveActions.New:
+                        case ModelBase.SaveActions.Save:
                             frr.FRR_Id = (int)_databaseAccess.ExecuteScalar("k2_feg_save_rate_rule",
                                 new object[] {"OFF_Id", mod.OFF_Id, "FRR_Id", frr.FRR_Id, 
                                     "FRR_FER_Id", frr.FRR_FER_Id, "FRR_PLI_Id", frr.FRR_PLI_Id, 

@@ -98,7 +98,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             foreach (InvoiceTypeRegionNumberSeries item in mod.InvoiceTypeRegionNumberSeries)
             {
                 item.RIS_IPT_Id = mod.IPT_Id;
-                if (item.SaveAction == ModelBase.SaveActions.New)
+                if (item.SaveAction == ModelBase.SaveActions.Save)
                 {
                     SaveInvoiceTypeRegionNumberSeries(item);
                 }

@@ -129,7 +129,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
 
             // Resetting the flag keeps a second Save of the same model from writing the template
             // again.
-            mod.SaveAction = ModelBase.SaveActions.None;
+            mod.SaveAction = ModelBase.SaveActions.Nothing;
             return true;
         }
 

@@ -69,7 +69,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
             {
                 switch (priceCalculationCollectionCondition.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         priceCalculationCollectionCondition.APC_Id = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(
                             "k2_pgp_save_condition_new",
                             "OFF_Id", priceCalculationCollectionCondition.OFF_Id,
@@ -159,7 +159,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
                 row["PGP_MinimumResourceValue"] = _databaseAccess.DBNullIfNull(model.PGP_MinimumResourceValue);
                 row["PGP_MaximumResourceValue"] = _databaseAccess.DBNullIfNull(model.PGP_MaximumResourceValue);
                 row["PGP_Scale"] = model.PGP_Scale;
-                row["PGP_Save"] = model.SaveAction == ModelBase.SaveActions.Insert;
+                row["PGP_Save"] = model.SaveAction == ModelBase.SaveActions.Save;
                 table.Rows.Add(row);
             }
 

@@ -32,7 +32,7 @@ namespace Cyritia.Main.Server.Economy.PriceLists
             {
                 switch (priceDiscount.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         priceDiscount.PDI_Id = (int)_databaseAccess.ExecuteScalar(
                             "k2_pdi_save_new",
                             "OFF_Id", priceDiscount.OFF_Id,

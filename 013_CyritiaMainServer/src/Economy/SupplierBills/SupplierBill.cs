@@ -117,7 +117,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
             SearchModes.PeriodId => "PERIODID",
             SearchModes.BillNumber => "BILLNUMBER",
             SearchModes.SupplierName => "SUPPLIERNAME",
-            SearchModes.SubContractorName => "SUBCONTRACTORNAME",
+            SearchModes.SubcontractorName => "SUBCONTRACTORNAME",
             _ => string.Empty,
         };
 

@@ -270,7 +270,7 @@ namespace Cyritia.Main.Server.Settings.Access
                         else
                         {
                             Permission op = permission.Clone();
-                            op.SaveAction = ModelBase.SaveActions.None;
+                            op.SaveAction = ModelBase.SaveActions.Nothing;
                             permission.SetOriginalValues(op);
                         }
                     }
@@ -286,7 +286,7 @@ namespace Cyritia.Main.Server.Settings.Access
                         else
                         {
                             Group og = group.Clone();
-                            og.SaveAction = ModelBase.SaveActions.None;
+                            og.SaveAction = ModelBase.SaveActions.Nothing;
                             group.SetOriginalValues(og);
                         }
                     }
@@ -313,7 +313,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 {
                     switch (p.SaveAction)
                     {
-                        case ModelBase.SaveActions.Insert:
+                        case ModelBase.SaveActions.Save:
                             bool successInsert = _databaseAccess.ExecuteNonQuery("k2_usr_save_permission", new object[]
                             {
                                 "OFF_Id", model.OFF_Id,
@@ -334,7 +334,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 {
                     switch (group.SaveAction)
                     {
-                        case ModelBase.SaveActions.Insert:
+                        case ModelBase.SaveActions.Save:
                             bool successInsert = _databaseAccess.ExecuteNonQuery("k2_usr_save_group_membership", new object[]
                             {
                                 "OFF_Id", model.OFF_Id,
@@ -504,7 +504,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 var groupChanges = new List<GroupMembershipChange>();
 
                 foreach (var permission in model.Permissions
-                            .Where(p => p.SaveAction != ModelBase.SaveActions.None))
+                            .Where(p => p.SaveAction != ModelBase.SaveActions.Nothing))
                 {
                     var permissionDataChanges = permission.GetChanges<Permission>();
                     if (permissionDataChanges.Count > 0)
@@ -514,7 +514,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 }
 
                 foreach (var group in model.MemberOfGroups
-                            .Where(g => g.SaveAction != ModelBase.SaveActions.None))
+                            .Where(g => g.SaveAction != ModelBase.SaveActions.Nothing))
                 {
                     var groupDataChanges = group.GetChanges<Group>();
                     if (groupDataChanges.Count > 0)

@@ -375,7 +375,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                         "SOS_Id", row.SOS_Id,
                         "SOS_SWG_Id", mod.SWG_Id,
                         "SOS_SOP_Id", row.SOP_Id);
-                    row.SaveAction = ModelBase.SaveActions.None;
+                    row.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                 case ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_view_setting",
@@ -398,7 +398,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                         "SDD_SWG_Id", mod.SWG_Id,
                         "SDD_Row", row.SDD_Row,
                         "SDD_STS_Id", _databaseAccess.NullIfZeroOrEmpty(row.SDD_STS_Id));
-                    row.SaveAction = ModelBase.SaveActions.None;
+                    row.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                 case ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_sdd_row",
@@ -424,7 +424,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                         "SWP_Name", pane.SWP_Name,
                         "SWP_Order", pane.SWP_Order,
                         "SWP_Active", pane.SWP_Active);
-                    pane.SaveAction = ModelBase.SaveActions.None;
+                    pane.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                 case ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_pane",
@@ -482,7 +482,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                 "SWW_IncludeConsignmentsExtraShipments", window.SWW_IncludeConsignmentsExtraShipments,
                                 "SWW_IncludeConsignmentsShipments", window.SWW_IncludeConsignmentsShipments
                                 );
-                            window.SaveAction = ModelBase.SaveActions.None;
+                            window.SaveAction = ModelBase.SaveActions.Nothing;
                             break;
                         case ModelBase.SaveActions.Delete:
                             _databaseAccess.ExecuteNonQuery("k2_ds2_delete_window",
@@ -544,7 +544,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                                     "SWB_HUB_OFF_Id_Any", selection.SWB_HUB_OFF_Id_Any,
                                                     "SWB_HUB_Id_Any", selection.SWB_HUB_Id_Any,
                                                     "SWB_DEO_Id", selection.SWB_DEO_Id);
-                                                selection.SaveAction = ModelBase.SaveActions.None;
+                                                selection.SaveAction = ModelBase.SaveActions.Nothing;
                                                 break;
                                             case ModelBase.SaveActions.Delete:
                                                 _databaseAccess.ExecuteNonQuery("k2_ds2_delete_status_Selection",
@@ -553,14 +553,14 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                                 selection.SWB_Id = 0;
                                                 // Unlike the other delete branches, a deleted
                                                 // selection is reset to None.
-                                                selection.SaveAction = ModelBase.SaveActions.None;
+                                                selection.SaveAction = ModelBase.SaveActions.Nothing;
                                                 break;
-                                            case ModelBase.SaveActions.None:
+                                            case ModelBase.SaveActions.Nothing:
                                                 break;
                                         }
 
                                     }
-                                    status.SaveAction = ModelBase.SaveActions.None;
+                                    status.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                                 case ModelBase.SaveActions.Delete:
                                     // All selections of a status are deleted before the status
@@ -572,7 +572,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                                     "OFF_Id", selection.OFF_Id,
                                                     "SWB_Id", selection.SWB_Id);
                                         selection.SWB_Id = 0;
-                                        selection.SaveAction = ModelBase.SaveActions.None;
+                                        selection.SaveAction = ModelBase.SaveActions.Nothing;
                                     }
                                     // This call uses status.OFF_Id, while the status save uses
                                     // SWT_OFF_Id.
@@ -580,7 +580,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                         "OFF_Id", status.OFF_Id,
                                         "SWT_Id", status.SWT_Id);
                                     status.SWT_Id = 0;
-                                    status.SaveAction = ModelBase.SaveActions.None;
+                                    status.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                             }
                         }
@@ -589,7 +589,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                             // For a target with any pending action, the Checked flag decides the
                             // outcome. A checked target is saved and an unchecked one is deleted,
                             // whichever action was set before.
-                            if (target.SaveAction is not ModelBase.SaveActions.None)
+                            if (target.SaveAction is not ModelBase.SaveActions.Nothing)
                             {
                                 if (target.Checked)
                                 {
@@ -608,7 +608,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                         , "SWA_Id", target.SWA_Id
                                         , "SWA_SWW_Id", window.SWW_Id
                                         , "SWA_STS_Id", target.SWA_STS_Id);
-                                    target.SaveAction = ModelBase.SaveActions.None;
+                                    target.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                                 case ModelBase.SaveActions.Delete:
                                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_target"
@@ -638,7 +638,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                         "SWK_StringFormat", column.SWK_StringFormat,
                                         "SWK_GridFilterValue", column.SWK_GridFilterValue ?? "",
                                         "SWK_GridFilterOperator", column.SWK_GridFilterOperator ?? "");
-                                    column.SaveAction = ModelBase.SaveActions.None;
+                                    column.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                                 case ModelBase.SaveActions.Delete:
                                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_column",

@@ -107,7 +107,7 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
 			// database call.
 			switch (mod.SaveAction)
 			{
-				case ModelBase.SaveActions.UPDATE:
+				case ModelBase.SaveActions.Save:
 					Save(mod);
 					break;
 				case ModelBase.SaveActions.Delete:

@@ -171,7 +171,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 
 				switch (item.SaveAction)
 				{
-					case ModelBase.SaveActions.UPDATE:
+					case ModelBase.SaveActions.Save:
 						// The returned DSI_Id is stored back on the status so its valid-next rows
 						// can be linked to it in the loop below.
 						item.DSI_Id = (int)_databaseAccess.ExecuteScalar("k2_dlc_save_status",
@@ -206,7 +206,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 							"DSI_Changes", item.DSI_Changes,
 							"DSI_ProvisionPart", item.DSI_ProvisionPart.PercentToFactorAbsolute(),
 							"DSI_CreditFirstTouch", item.DSI_CreditFirstTouch);
-						item.SaveAction = ModelBase.SaveActions.NOACTION;
+						item.SaveAction = ModelBase.SaveActions.Nothing;
 						break;
 					case ModelBase.SaveActions.Delete:
 						_databaseAccess.ExecuteNonQuery("k2_dsi_delete", "OFF_Id", item.OFF_Id, "DSI_Id", item.DSI_Id);
@@ -224,7 +224,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 					{
 						switch (item2.SaveAction)
 						{
-							case ModelBase.SaveActions.UPDATE:
+							case ModelBase.SaveActions.Save:
 								item2.DVN_Id = (int)_databaseAccess.ExecuteScalar("k2_dvn_save",
 									"OFF_Id", mod.OFF_Id,
 									"DVN_Id", item2.DVN_Id,
@@ -238,7 +238,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 									"DVN_RequiresRoute", item2.DVN_RequiresRoute,
 									"DVN_RequiresPod", item2.DVN_RequiresPod)
 							 ;
-								item2.SaveAction = ModelBase.SaveActions.NOACTION;
+								item2.SaveAction = ModelBase.SaveActions.Nothing;
 								break;
 							case ModelBase.SaveActions.Delete:
 								_databaseAccess.ExecuteNonQuery("k2_dvn_delete", "OFF_Id", item2.OFF_Id, "DVN_Id", item2.DVN_Id);

@@ -204,12 +204,12 @@ namespace Cyritia.Main.Server.Settings.Messages
                 }
                 else if (mes.MES_Id == 0 && mes.MES_REP_Id == 0)
                 {
-                    mes.SaveAction = ModelBase.SaveActions.DoNothing;
+                    mes.SaveAction = ModelBase.SaveActions.Nothing;
                 }
 
                 switch (mes.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         // Only rows marked Insert are written; the returned scalar becomes MES_Id.
                         mes.MES_Id = (int)_databaseAccess.ExecuteScalar("k2_mes_save"
                                                                             , "OFF_Id", mes.OFF_Id

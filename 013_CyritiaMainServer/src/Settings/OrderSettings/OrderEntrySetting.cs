@@ -324,7 +324,7 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
                             "FUC_Visible", control.FUC_Visible,
                             "FUC_Active", control.FUC_Active
                         );
-                        control.SaveAction = OrderEntrySettingsOrderTab.SaveActions.None;
+                        control.SaveAction = OrderEntrySettingsOrderTab.SaveActions.Nothing;
                         break;
 
                     case ModelBase.SaveActions.Delete:

@@ -100,7 +100,7 @@ public class LengthRuleSet(IDatabaseAccess databaseAccess) : IEditorDataAccess, 
                         }
                     );
                     break;
-                case ModelBase.SaveActions.Remove:
+                case ModelBase.SaveActions.Delete:
                     // Removed rules are deleted by id alone. A rule marked Remove that was never
                     // saved still sends its current id, which may be 0.
                     _databaseAccess.ExecuteNonQuery("k2_lrs_delete_length_rule",
@@ -109,7 +109,7 @@ public class LengthRuleSet(IDatabaseAccess databaseAccess) : IEditorDataAccess, 
                     break;
                 // Unchanged rules get no database call, but the parent ids are still set on them
                 // above.
-                case ModelBase.SaveActions.None:
+                case ModelBase.SaveActions.Nothing:
                     break;
             }
         }

@@ -144,7 +144,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                         });
                         // Clearing the action stops a repeated Save on the same model from writing
                         // this fee again.
-                        adminFee.SaveAction = ModelBase.SaveActions.None;
+                        adminFee.SaveAction = ModelBase.SaveActions.Nothing;
                         break;
                     case ModelBase.SaveActions.Delete:
                         _databaseAccess.ExecuteNonQuery("k2_iaf_delete", new object[4]
