@@ -81,7 +81,7 @@ namespace Cyritia.Main.Common
 			// coordinates that have no GLO_Id (GLO_Id 0). The database layer is left untouched.
 			_addressToCoordinateCache.ClearLocally(a =>
 				(a.GLO_Id == 0 &&
-				 a.Accuracy == APA.Manuell) ||
+				 a.Accuracy == APA.Manual) ||
 				a.GLO_Id == GLO_Id);
 		}
 
@@ -409,7 +409,7 @@ namespace Cyritia.Main.Common
 			// A cached value is used unless the caller disables the location cache, or the value
 			// was entered by hand and the caller excludes manual entries; otherwise the provider
 			// is asked again.
-			if (cachedResult != null && !parameters.DisableLocationCache && !(cachedResult.Accuracy == APA.Manuell && parameters.ExcludeManualCache))
+			if (cachedResult != null && !parameters.DisableLocationCache && !(cachedResult.Accuracy == APA.Manual && parameters.ExcludeManualCache))
 			{
 				return cachedResult;
 			}
@@ -512,7 +512,7 @@ namespace Cyritia.Main.Common
 
 			AddressPair adressPair = new AddressPair(addressFrom, addressTo);
 			if (cachedCoordinatePair != null)
-				cachedCoordinatePair.Distance = new Distance(parameters: parameters.GetHashCode());
+				cachedCoordinatePair.Distance = new Distance(paramHashCode: parameters.GetHashCode());
 
 			// The coordinate cache is consulted only when neither location nor distance caching is
 			// switched off, the office provider allows distance caching, and no toll calculation
@@ -596,7 +596,7 @@ namespace Cyritia.Main.Common
 			// The travel time stays 0 when the distance came from the address-pair cache, because
 			// that cache stores no time.
 			return new Cyritia.Main.GisProvider.Data.Distance(result, resultToll,
-				realTimeBetween, wayPoints, parameters: parameters.GetHashCode());
+				realTimeBetween, wayPoints, null, paramHashCode: parameters.GetHashCode());
 		}
 
 		/// <summary>

@@ -30,29 +30,29 @@ namespace Cyritia.Main.Common
             string fallbackFile;
             switch (DTT_Id)
             {
-                case (int)Model.Cache.DynamicTerminologyType.DynamicTerminologyType1:
+                case (int)Model.Tables.DTT_Terminology.Swedish:
                     terminologyFile = "terminology_sv.txt";
                     // An empty fallback file name means no fallback language. It is checked by
                     // length further down.
                     fallbackFile = "";
                     break;
-                case (int)Model.Cache.DynamicTerminologyType.DynamicTerminologyType2:
+                case (int)Model.Tables.DTT_Terminology.English:
                     terminologyFile = "terminology_en.txt";
                     fallbackFile = "";
                     break;
-                case (int)Model.Cache.DynamicTerminologyType.DynamicTerminologyType3:
+                case (int)Model.Tables.DTT_Terminology.Finnish:
                     terminologyFile = "terminology_fi.txt";
                     fallbackFile = "terminology_en.txt";
                     break;
-                case (int)Model.Cache.DynamicTerminologyType.DynamicTerminologyType4:
+                case (int)Model.Tables.DTT_Terminology.Estonian:
                     terminologyFile = "terminology_ee.txt";
                     fallbackFile = "terminology_en.txt";
                     break;
-                case (int)Model.Cache.DynamicTerminologyType.DynamicTerminologyType5:
+                case (int)Model.Tables.DTT_Terminology.Norwegian:
                     terminologyFile = "terminology_no.txt";
                     fallbackFile = "terminology_sv.txt";
                     break;
-                case (int)Model.Cache.DynamicTerminologyType.DynamicTerminologyType6:
+                case (int)Model.Tables.DTT_Terminology.Danish:
                     terminologyFile = "terminology_da.txt";
                     fallbackFile = "terminology_sv.txt";
                     break;

@@ -42,7 +42,7 @@ public static class TerminologyProvider
     /// When no provider is set, or the provider returns null, this builds a new empty
     /// DynamicTerminology on every call.
     /// </summary>
-    public static DynamicTerminology Terminology => _terminologyProvider?.Terminology ?? new DynamicTerminology();
+    public static DynamicTerminology Terminology => _terminologyProvider?.Terminology ?? new DynamicTerminology(null);
 
     public static ITerminologySelector TerminologySelector
     {

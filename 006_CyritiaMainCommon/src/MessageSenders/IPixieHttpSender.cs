@@ -11,6 +11,6 @@ namespace Cyritia.Main.Common.MessageSenders
 
     public interface IPixieHttpSender
     {
-        HttpMessageResponse SendHttpMessage(string to, string subject, string body, DateTime? sendTime);
+        HttpMessageResponse SendHttpMessage(string to, string subject, string body, DateTime? sendTime = null);
     }
 }

@@ -57,7 +57,7 @@ namespace Cyritia.Main.Common.MessageSenders
             }
             catch (Exception ex)
             {
-                return new MailMessageResponse() { ResultOk = false, ErrorMessage = ex.ToString(), ErrorType = MailMessageResponse.ErrorTypes.Internal };
+                return new MailMessageResponse() { ResultOk = false, ErrorMessage = ex.ToString(), ErrorType = MailMessageResponse.ErrorTypes.Technical };
             }
         }
         public MailMessageResponse SendMailMessage(int OFF_Id, MailMessage msg)
@@ -124,7 +124,7 @@ namespace Cyritia.Main.Common.MessageSenders
                             if (result == null || response.IsSuccessStatusCode == false)
                             {
                                 string errorMessage = (result?.ErrorMessage == null) ? response.ToString() : response.ToString() + Environment.NewLine + result.ErrorMessage;
-                                result = new MailMessageResponse() { ResultOk = false, ErrorMessage = errorMessage, ErrorType = MailMessageResponse.ErrorTypes.External };
+                                result = new MailMessageResponse() { ResultOk = false, ErrorMessage = errorMessage, ErrorType = MailMessageResponse.ErrorTypes.TechnicalSmtp };
                             }
 
                             // The log entry uses the caller's original message, so the subject
@@ -143,7 +143,7 @@ namespace Cyritia.Main.Common.MessageSenders
             {
                 // The raw proxy reply is added to the error, when one arrived, to help trace
                 // deserialization failures.
-                MailMessageResponse result = new MailMessageResponse() { ResultOk = false, ErrorMessage = ex + Environment.NewLine + sml, ErrorType = MailMessageResponse.ErrorTypes.Internal };
+                MailMessageResponse result = new MailMessageResponse() { ResultOk = false, ErrorMessage = ex + Environment.NewLine + sml, ErrorType = MailMessageResponse.ErrorTypes.Technical };
 
                 if (office.OFF_SMTPLog == true)
                 {

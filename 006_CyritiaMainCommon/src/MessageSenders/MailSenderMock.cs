@@ -79,7 +79,7 @@ namespace Cyritia.Main.Common.MessageSenders
                 }
             }
 
-            return new MailMessageResponse() { MPL_Id = 0, ResultOk = true, ErrorType = MailMessageResponse.ErrorTypes.OK };
+            return new MailMessageResponse() { MPL_Id = 0, ResultOk = true, ErrorType = MailMessageResponse.ErrorTypes.None };
         }
         #endregion
 

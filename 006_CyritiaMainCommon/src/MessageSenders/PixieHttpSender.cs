@@ -15,7 +15,7 @@ using System.Xml.Serialization;
 public class PixieHttpSender : IPixieHttpSender
 {
     protected readonly IMessageProxyLog _serverMessageProxyLog;
-    protected readonly ICache _cache;
+    protected readonly Common.ICache _cache;
     protected readonly ICyritiaLogger _logger;
     private readonly int _OFF_Id;
 
@@ -25,7 +25,7 @@ public class PixieHttpSender : IPixieHttpSender
     /// </summary>
     private static readonly HttpClient _client;
 
-    public PixieHttpSender(IMessageProxyLog serverMessageProxyLog, ICache cache, ICyritiaLogger logger, int OFF_Id)
+    public PixieHttpSender(IMessageProxyLog serverMessageProxyLog, Common.ICache cache, ICyritiaLogger logger, int OFF_Id)
     {
         _serverMessageProxyLog = serverMessageProxyLog;
         _cache = cache;

@@ -6,10 +6,10 @@ using Cyritia.Main.Utility;
 public class PixieHttpSenderFactory : IPixieHttpSenderFactory
 {
     private readonly IMessageProxyLog _serverMessageProxyLog;
-    private readonly ICache _cache;
+    private readonly Common.ICache _cache;
     private readonly ICyritiaLogger _logger;
 
-    public PixieHttpSenderFactory(IMessageProxyLog serverMessageProxyLog, ICache cache, ICyritiaLogger logger)
+    public PixieHttpSenderFactory(IMessageProxyLog serverMessageProxyLog, Common.ICache cache, ICyritiaLogger logger)
     {
         _serverMessageProxyLog = serverMessageProxyLog;
         _cache = cache;

@@ -55,7 +55,7 @@ public class SMSSender
             // The recipient address is the phone number plus a gateway domain; the migrated flag
             // selects which domain.
             var mailResponse = _mailSender.SendMailMessage(OFF_Id, emailAddress, (useMigratedPixie ? phoneNumber + "@emailsms.se" : phoneNumber + "@pixie.se"), offName + " " + offSMSPassword, message, "",
-                writeToMailProtocol: false);
+                isBodyHtml: false);
 
             return mailResponse.ResultOk;
         }
@@ -91,7 +91,7 @@ public class SMSSender
             }
 
             var mailResponse = _mailSender.SendMailMessage(OFF_Id, emailAddress, (useMigratedPixie ? phoneNumber + "@emailsms.se" : phoneNumber + "@pixie.se"), offName + " " + offSMSPassword, message, "",
-                writeToMailProtocol: false);
+                isBodyHtml: false);
 
             if (mailResponse.ResultOk)
                 return mailResponse.MPL_Id;

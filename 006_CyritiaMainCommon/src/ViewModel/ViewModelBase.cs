@@ -49,12 +49,12 @@ namespace Cyritia.Main.Common.ViewModel
             // UI validation error methods.
             switch (propertyName)
             {
-                case nameof(IsSelected):
-                case nameof(IsInactive):
-                case nameof(IsDefault):
-                case nameof(CanToggleInactive):
-                case nameof(ListImagePosition):
-                case nameof(CanToggleDefault):
+                case "IsSelected":
+                case "IsInactive":
+                case "IsDefault":
+                case "CanToggleInactive":
+                case "ListImagePosition":
+                case "CanToggleDefault":
                 case nameof(CurrentCursor):
                 case nameof(DialogResult):
                 case nameof(Error):

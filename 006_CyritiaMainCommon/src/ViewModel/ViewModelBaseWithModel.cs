@@ -42,9 +42,9 @@ namespace Cyritia.Main.Common.ViewModel
                 base.DataChanged = value;
 
                 //If no save action define and user enter data -> modificiration
-                if (value == true && Model != null && Model.SaveAction == ModelBase.SaveActions.None)
+                if (value == true && Model != null && Model.SaveAction == ModelBase.SaveActions.Nothing)
                 {
-                    Model.SaveAction = ModelBase.SaveActions.Modify;
+                    Model.SaveAction = ModelBase.SaveActions.SaveChanged;
                 }
             }
         }

@@ -76,7 +76,7 @@ namespace Cyritia.Main.Common.ViewModel
             foreach (T viewModel in new List<T>(this))
             {
                 viewModel.DataChanged = false;
-                viewModel.Model.SaveAction = ModelBase.SaveActions.None;
+                viewModel.Model.SaveAction = ModelBase.SaveActions.Nothing;
             }
         }
 
@@ -95,10 +95,15 @@ namespace Cyritia.Main.Common.ViewModel
             }
         }
 
+        /// <summary>
+        /// Raised after every collection change, once CollectionChanged has run.
+        /// </summary>
+        public event NotifyCollectionChangedEventHandler CollectionChanged2;
+
         protected override void OnCollectionChanged(NotifyCollectionChangedEventArgs e)
         {
             base.OnCollectionChanged(e);
-            CollectionChanged2(this, e);
+            CollectionChanged2?.Invoke(this, e);
         }
 
         /// <summary>
@@ -111,7 +116,7 @@ namespace Cyritia.Main.Common.ViewModel
             {
                 foreach (T item in Items)
                 {
-                    if (item.Model.SaveAction != ModelBase.SaveActions.None)
+                    if (item.Model.SaveAction != ModelBase.SaveActions.Nothing)
                     {
                         return true;
                     }

@@ -426,7 +426,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             // leaves it null; when both set it, the earlier or smaller value comes first.
             if (a.PSM_PickupEarliestFixedTime != null && b.PSM_PickupEarliestFixedTime != null)
             {
-                iResult = ((LocalTime)a.PSM_PickupEarliestFixedTime!).CompareTo(b.PSM_PickupEarliestFixedTime);
+                iResult = ((LocalTime)a.PSM_PickupEarliestFixedTime!).CompareTo((LocalTime)b.PSM_PickupEarliestFixedTime!);
             }
             else if (a.PSM_PickupEarliestFixedTime != null)
             {
@@ -440,7 +440,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
             if (a.PSM_PickupLatestFixedTime != null && b.PSM_PickupLatestFixedTime != null)
             {
-                iResult = ((LocalTime)a.PSM_PickupLatestFixedTime!).CompareTo(b.PSM_PickupLatestFixedTime);
+                iResult = ((LocalTime)a.PSM_PickupLatestFixedTime!).CompareTo((LocalTime)b.PSM_PickupLatestFixedTime!);
             }
             else if (a.PSM_PickupLatestFixedTime != null)
             {
@@ -490,7 +490,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
             if (a.PSM_DeliveryEarliestFixedTime != null && b.PSM_DeliveryEarliestFixedTime != null)
             {
-                iResult = ((LocalTime)a.PSM_DeliveryEarliestFixedTime!).CompareTo(b.PSM_DeliveryEarliestFixedTime);
+                iResult = ((LocalTime)a.PSM_DeliveryEarliestFixedTime!).CompareTo((LocalTime)b.PSM_DeliveryEarliestFixedTime!);
             }
             else if (a.PSM_DeliveryEarliestFixedTime != null)
             {
@@ -504,7 +504,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
             if (a.PSM_DeliveryLatestFixedTime != null && b.PSM_DeliveryLatestFixedTime != null)
             {
-                iResult = ((LocalTime)a.PSM_DeliveryLatestFixedTime!).CompareTo(b.PSM_DeliveryLatestFixedTime);
+                iResult = ((LocalTime)a.PSM_DeliveryLatestFixedTime!).CompareTo((LocalTime)b.PSM_DeliveryLatestFixedTime!);
             }
             else if (a.PSM_DeliveryLatestFixedTime != null)
             {
@@ -563,7 +563,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
             if (a.PSM_CutOffTime != null && b.PSM_CutOffTime != null)
             {
-                iResult = ((LocalTime)a.PSM_CutOffTime!).CompareTo(b.PSM_CutOffTime);
+                iResult = ((LocalTime)a.PSM_CutOffTime!).CompareTo((LocalTime)b.PSM_CutOffTime!);
             }
             else if (a.PSM_CutOffTime != null)
             {

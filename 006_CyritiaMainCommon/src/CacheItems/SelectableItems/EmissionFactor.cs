@@ -31,7 +31,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
                     _model.ParentId = value;
                     // This notifies the model's ParentId name, not EMF_PST_Id, so listeners bound
                     // to EMF_PST_Id get no notice of the change.
-                    OnPropertyChanged(nameof(Model.Cache.EmissionFactor.ParentId));
+                    OnPropertyChanged(nameof(Cyritia.Main.Model.Cache.EmissionFactor.ParentId));
                 }
             }
         }

@@ -233,7 +233,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         {
             get
             {
-                return _cache.PriceListServiceTypes.GetSingle(OFF_Id, PCO_PLT_Id, ignoreCache: true);
+                return _cache.PriceListServiceTypes.GetSingle(OFF_Id, PCO_PLT_Id, loadIfNotExists: true);
             }
         }
 
@@ -277,7 +277,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
                 .ToList();
 
             // Throws if the price list is missing; a parent id of 0 ends the walk.
-            PLI_Id = _cache.PriceLists.GetSingle(OFF_Id, PLI_Id, ignoreCache: true).PLI_PLI_Id_Parent;
+            PLI_Id = _cache.PriceLists.GetSingle(OFF_Id, PLI_Id, loadIfNotExists: true).PLI_PLI_Id_Parent;
             if (PLI_Id != 0)
             {
                 var tariffListParentCalculations = GetPriceCollectionCalculations(OFF_Id, PLI_Id, PCC_Ids_to_get, checkedPLI_Ids);

@@ -51,19 +51,19 @@ public class PriceDimension : CacheItem<Model.Cache.PriceDimension>
     {
         switch (PRD_Id)
         {
-            case (int)Model.Tables.PRD_PriceDimension.PunktAText:
+            case (int)Cyritia.Main.Model.Tables.PRD_PriceDimension.PunktAText:
                 PRD_Name = _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
                 return;
-            case (int)Model.Tables.PRD_PriceDimension.PunktBText:
+            case (int)Cyritia.Main.Model.Tables.PRD_PriceDimension.PunktBText:
                 PRD_Name = _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension2Name;
                 return;
-            case (int)Model.Tables.PRD_PriceDimension.PunktCText:
+            case (int)Cyritia.Main.Model.Tables.PRD_PriceDimension.PunktCText:
                 PRD_Name = _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension3Name;
                 return;
-            case (int)Model.Tables.PRD_PriceDimension.PunktDText:
+            case (int)Cyritia.Main.Model.Tables.PRD_PriceDimension.PunktDText:
                 PRD_Name = _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension4Name;
                 return;
-            case (int)Model.Tables.PRD_PriceDimension.PunktEText:
+            case (int)Cyritia.Main.Model.Tables.PRD_PriceDimension.PunktEText:
                 PRD_Name = _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension5Name;
                 return;
         }

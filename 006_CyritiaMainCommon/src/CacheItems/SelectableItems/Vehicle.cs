@@ -617,8 +617,8 @@ public class Vehicle : CacheItem<Cyritia.Main.Model.Cache.Vehicle>
     /// Each read goes to the cache again with mustExist set, so the result follows later cache
     /// changes.
     /// </summary>
-    public Supplier? Supplier { get => _cache.Suppliers.GetSingle(OFF_Id, VHC_SUP_Id, mustExist: true); }
-    public VehicleType VehicleType { get => _cache.VehicleTypes.GetSingle(OFF_Id, VHC_VHT_Id, mustExist: true); }
+    public Supplier? Supplier { get => _cache.Suppliers.GetSingle(OFF_Id, VHC_SUP_Id, loadIfNotExists: true); }
+    public VehicleType VehicleType { get => _cache.VehicleTypes.GetSingle(OFF_Id, VHC_VHT_Id, loadIfNotExists: true); }
     /// <summary>
     /// Pricing setting precedence is the vehicle's own setting first, then the supplier's. A
     /// VHC_RPS_Id of 0 means the vehicle has none of its own.
@@ -628,7 +628,7 @@ public class Vehicle : CacheItem<Cyritia.Main.Model.Cache.Vehicle>
         get
         {
             // First check the one selected for the specific vehicle:
-            if (VHC_RPS_Id != 0) return _cache.ResourcePricingSettings.GetSingle(OFF_Id, VHC_RPS_Id, mustExist: true);
+            if (VHC_RPS_Id != 0) return _cache.ResourcePricingSettings.GetSingle(OFF_Id, VHC_RPS_Id, loadIfNotExists: true);
 
             // Second check the one selected in the selected supplier for the vehicle:
             if (Supplier != null) return Supplier.ResourcePriceSetting;
@@ -651,7 +651,7 @@ public class Vehicle : CacheItem<Cyritia.Main.Model.Cache.Vehicle>
     /// <summary>
     /// Gets the region of the vehicle
     /// </summary>
-    public Region Region { get => _cache.Regions.GetSingle(OFF_Id, VHC_REG_Id, mustExist: true); }
+    public Region Region { get => _cache.Regions.GetSingle(OFF_Id, VHC_REG_Id, loadIfNotExists: true); }
     #endregion Methods
 }
 
