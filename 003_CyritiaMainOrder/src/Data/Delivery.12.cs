@@ -207,9 +207,9 @@ public partial class Delivery // DEL
             {
                 // Transfer-address shipments and shipments with no route name are never listed.
                 // deliveryOnly further restricts the list to Delivery shipments.
-                if (shipment.ROU_Name.Length > 0 && shipment.SHI_STY_Id != Model.Tables.STY_ShipmentType.TransferAddress)
+                if (shipment.ROU_Name.Length > 0 && shipment.SHI_STY_Id != Main.Model.Tables.STY_ShipmentType.TransferAddress)
                 {
-                    if (!deliveryOnly || shipment.SHI_STY_Id == Model.Tables.STY_ShipmentType.Delivery)
+                    if (!deliveryOnly || shipment.SHI_STY_Id == Main.Model.Tables.STY_ShipmentType.Delivery)
                     {
                         operations.Add(shipment.ROU_Name);
                     }

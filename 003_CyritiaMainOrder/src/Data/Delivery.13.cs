@@ -410,8 +410,8 @@ namespace Cyritia.Main.Order.Data
             {
                 var DIS_Id = DEL_DIS_Id;
 
-                if ((DIS_Id == Model.Tables.DIS_DeliveryInvoiceStatus.Consignment ||
-                    DIS_Id == Model.Tables.DIS_DeliveryInvoiceStatus.Mixed) &&
+                if ((DIS_Id == Main.Model.Tables.DIS_DeliveryInvoiceStatus.Consignment ||
+                    DIS_Id == Main.Model.Tables.DIS_DeliveryInvoiceStatus.Mixed) &&
                     DEL_NotToBeInvoiced == false &&
                     CheckAllShipmentsInvoicedInstead())
                 {
@@ -639,7 +639,7 @@ namespace Cyritia.Main.Order.Data
             {
                 if (DEL_PST_Id == 0)
                 {
-                    return Model.Tables.PTS_PriceTimeSummarising.None;
+                    return Main.Model.Tables.PTS_PriceTimeSummarising.None;
                 }
 
                 var st = _cache.ServiceTypes.GetSingle(OFF_Id, DEL_PST_Id, true);

@@ -481,25 +481,25 @@ namespace Cyritia.Main.Order.Data
                 {
                     switch (question.QuestionType)
                     {
-                        case Model.UserQuestion.QuestionTypes.LockedBillingPriceItem:
-                        case Model.UserQuestion.QuestionTypes.LockedCostPriceItem:
+                        case Main.Model.UserQuestion.QuestionTypes.LockedBillingPriceItem:
+                        case Main.Model.UserQuestion.QuestionTypes.LockedCostPriceItem:
                             //do nothing
                             break;
 
-                        case Model.UserQuestion.QuestionTypes.MissingMandatoryPriceItem:
+                        case Main.Model.UserQuestion.QuestionTypes.MissingMandatoryPriceItem:
                             DEL_ReadyForInvoicing = true;
                             break;
 
-                        case Model.UserQuestion.QuestionTypes.MandatoryAlreadyEnteredButNotSelected:
-                        case Model.UserQuestion.QuestionTypes.MandatoryNotSelected:
-                        case Model.UserQuestion.QuestionTypes.ConfirmDayPurchases:
+                        case Main.Model.UserQuestion.QuestionTypes.MandatoryAlreadyEnteredButNotSelected:
+                        case Main.Model.UserQuestion.QuestionTypes.MandatoryNotSelected:
+                        case Main.Model.UserQuestion.QuestionTypes.ConfirmDayPurchases:
                             DEL_ReadyForInvoicing = false;
                             break;
 
-                        case Model.UserQuestion.QuestionTypes.MissingWaybill:
+                        case Main.Model.UserQuestion.QuestionTypes.MissingWaybill:
                             DEL_NotToBeInvoiced = true;
                             break;
-                        case Model.UserQuestion.QuestionTypes.ZeroTariffPriceItemOnTariffBasedCustomer:
+                        case Main.Model.UserQuestion.QuestionTypes.ZeroTariffPriceItemOnTariffBasedCustomer:
                             // Every active non-cost item with a standard price of 0 is taken off
                             // the invoice, not only the item that raised the question.
                             var willBecomeHandCosted = PriceItems.ActiveItems.Where(p => p.PIT_PIY_Id != Tables.PIY_PriceItemType.Cost &&
@@ -510,7 +510,7 @@ namespace Cyritia.Main.Order.Data
                             }
                             break;
 
-                        case Model.UserQuestion.QuestionTypes.DamagedNotSaved:
+                        case Main.Model.UserQuestion.QuestionTypes.DamagedNotSaved:
                             foreach (var damage in Damages)
                             {
                                 // New or changed damages are kept out of the save, and their
@@ -523,7 +523,7 @@ namespace Cyritia.Main.Order.Data
                                 }
                             }
                             break;
-                        case Model.UserQuestion.QuestionTypes.DamagedNotSent:
+                        case Main.Model.UserQuestion.QuestionTypes.DamagedNotSent:
                             foreach (var deliveryCorrection in DeliveryCorrections)
                             {
                                 // The same rule applies to delivery corrections: new or changed

@@ -225,7 +225,7 @@ public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>
         // Prices are rebuilt from scratch on every call. Delivery prices are added first and
         // resource crediting prices after them, so there are no duplicates from earlier calls.
         _model.Prices.Clear();
-        foreach (Price.PriceObject pri in DeliveryPrice.GetPrices())
+        foreach (Order.Price.PriceObject pri in DeliveryPrice.GetPrices())
         {
             // Only prices with a PRI_DCO_Id of 0 are taken into the delivery's model. All others
             // are skipped and end up missing from the rebuilt list.
@@ -255,7 +255,7 @@ public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>
         foreach (ResourceCreditingUnit rce in ResourceCreditingUnits.Where(x => x.RCU_HasValidPrice))
         {
             rce.Model.SavedPricesLoaded = rce.ResourcePrice.SavedPricesLoaded;
-            foreach (Price.PriceObject pri in rce.ResourcePrice.Prices)
+            foreach (Order.Price.PriceObject pri in rce.ResourcePrice.Prices)
             {
                 pri.Model.PRI_PTY_Id = 4;
                 pri.Model.ResourceCreditingUnit = rce.Model;

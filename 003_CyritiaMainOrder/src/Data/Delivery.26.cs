@@ -45,7 +45,7 @@ namespace Cyritia.Main.Order.Data
                 // most once per instance even though this method runs many times.
                 if (!_timeChangeQuestionAnsweredAs.HasValue)
                 {
-                    var question = new UserQuestion { QuestionType = Model.UserQuestion.QuestionTypes.TimeChanged };
+                    var question = new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.TimeChanged };
                     OnUserQuestion(question);
                     _timeChangeQuestionAnsweredAs = question.FirstRadioButtonSelected;
                 }

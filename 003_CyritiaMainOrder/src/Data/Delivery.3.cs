@@ -36,8 +36,8 @@ namespace Cyritia.Main.Order.Data
             // rewritten. Only the ConfirmChange cases pass it on to GetRadioButtonText. The
             // ConfirmSave cases pass a fixed true or false instead.
             bool radioButtonSuggestedValue = question.RadioButtonSuggestedValue;
-            UserQuestion.Types type = Model.UserQuestion.Types.Question;
-            UserQuestion.ReponseTypes responseType = Model.UserQuestion.ReponseTypes.Ok;
+            UserQuestion.Types type = Main.Model.UserQuestion.Types.Question;
+            UserQuestion.ReponseTypes responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
             // Each case sets the title and message from paired terminology keys, one ORD_CAP_ key
             // and one ORD_TXT_ or ORD_VAL_ key. Each case also sets the severity, the answer
             // buttons, any radio-button texts and the order.
@@ -49,22 +49,22 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ChangeSaveInvoicedOrderNotAllowed:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationSaveInvoicedOrderAccessRights");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationSaveInvoicedOrderAccessRights");
-                    type = Model.UserQuestion.Types.Information;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Information;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ValidationResourceMandatory:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationResourceMandatory");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationResourceMandatory");
-                    type = Model.UserQuestion.Types.Information;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Information;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 2;
                     break;
                 case UserQuestion.QuestionTypes.PriceItemResourceMissing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationPriceItemResourceMissing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationPriceItemResourceMissing");
-                    type = Model.UserQuestion.Types.Information;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Information;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 3;
                     break;
                 // The message key here uses the ORD_VAL_ prefix, unlike the ORD_TXT_ prefix used
@@ -72,8 +72,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.CannotDeletePackageException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_CannotDeletePackageWithPodClearPodFirst");
                     message = TerminologyProvider.GetTerminology("ORD_VAL_CannotDeletePackageWithPodClearPodFirst");
-                    type = Model.UserQuestion.Types.Information;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Information;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 4;
                     break;
                 // From here to FreightBillExistsException and RouteException, the save
@@ -81,15 +81,15 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmSaveLimitedChangesForInvoicedDelivery:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveLimitedChangesForInvoicedDelivery");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveLimitedChangesForInvoicedDelivery");
-                    type = Model.UserQuestion.Types.Information;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Information;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 5;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveConsignmentInvoicedCredited:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveConsignmentInvoicedCredited");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveConsignmentInvoicedCredited");
-                    type = Model.UserQuestion.Types.Information;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Information;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order =6;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveNoPrice:
@@ -97,8 +97,8 @@ namespace Cyritia.Main.Order.Data
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveNoPrice");
                     // The response type is set before the severity here because the severity can
                     // change below depending on the delivery's own state.
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
-                    type = Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
                     // The severity and radio buttons depend on DEL_ReadyForInvoicing of this
                     // delivery, not on the question. When the flag is set, the dialog is a Warning
                     // with the two radio choices. When it is not set, the type is downgraded to
@@ -113,7 +113,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        type = Model.UserQuestion.Types.Information;
+                        type = Main.Model.UserQuestion.Types.Information;
                     }
                     order = 7;
                     break;
@@ -123,8 +123,8 @@ namespace Cyritia.Main.Order.Data
 
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveZeroPriceUncheckNotToBeInvoiced");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveZeroPriceUncheckNotToBeInvoiced");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     // The first argument here is true, while the ReadyForInvoicing cases around it
                     // pass false. Changing it changes which value GetRadioButtonText works with
                     // for this question only.
@@ -136,8 +136,8 @@ namespace Cyritia.Main.Order.Data
 
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     firstRadioButtonMessage = GetRadioButtonText(false, TerminologyProvider.GetTerminology("ORD_TXT_ReadyForInvoicing"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 8;
@@ -146,8 +146,8 @@ namespace Cyritia.Main.Order.Data
 
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     // This radio text is built by joining two terms with a single space instead of
                     // going through GetRadioButtonText. For example, terms "Uncheck" and "Invoice
                     // on price items" give "Uncheck Invoice on price items".
@@ -158,8 +158,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmSaveZeroPrice:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveZeroPrice");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveZeroPrice");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     firstRadioButtonMessage = GetRadioButtonText(false, TerminologyProvider.GetTerminology("ORD_TXT_ReadyForInvoicing"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 9;
@@ -167,8 +167,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmSavePriceCheckReadyForInvoicing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSavePriceCheckReadyForInvoicing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSavePriceCheckReadyForInvoicing");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     // This is the only ReadyForInvoicing save case that passes true to
                     // GetRadioButtonText.
                     firstRadioButtonMessage = GetRadioButtonText(true, TerminologyProvider.GetTerminology("ORD_TXT_ReadyForInvoicing"));
@@ -180,65 +180,65 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmSaveCustomerInactive:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerInactive");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerInactive");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 11; 
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveCustomerOnlyAddress:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerOnlyAddress");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerOnlyAddress");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 12;
                     break;
                 
                 case UserQuestion.QuestionTypes.ConfirmSaveCustomerNotAllowedToOrder:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerNotAllowedToOrder");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerNotAllowedToOrder");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 13;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveCustomerNotCreditWorthy:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerNotCreditWorthy");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerNotCreditWorthy");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 14;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveNoResource:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveNoResource");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveNoResource");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 15;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveResourceShareTotalIsNot100:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveResourceShareTotalIsNot100");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveResourceShareTotalIsNot100");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 16;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveContainerBusy:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveContainerBusy");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveContainerBusy");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 17;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmSaveCustomerProjectFormatNotValid:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerProjectFormatNotValid");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerProjectFormatNotValid");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 18;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmVehicleCapacityExceeded:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmVehicleCapacityExceeded");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmVehicleCapacityExceeded");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 19;
                     break;
                 // In the two unsaved-changes cases, the second radio button is a real action
@@ -247,8 +247,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForDamages:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveUnsavedChangesForDamages");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveUnsavedChangesForDamages");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     firstRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_DiscardChanges");
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_SaveChanges");
                     order = 20;
@@ -256,8 +256,8 @@ namespace Cyritia.Main.Order.Data
                     case UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForCorrections:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveUnsavedChangesForCorrections");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveUnsavedChangesForCorrections");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     firstRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_DiscardChanges");
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_SaveChanges");
                     order = 21;
@@ -267,8 +267,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.FreightBillExistsException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_FreightBillExists");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_FreightBillExist");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 22;
                     break;
                 
@@ -277,8 +277,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.RouteException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmRouteCapacityExceeded");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmRouteCapacityExceeded");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.YesNoCancel;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 23;
                     break;
                 
@@ -289,8 +289,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeValidOrder:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeValidOrder");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeValidOrder");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_ValidOrder"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 1;
@@ -298,8 +298,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeReadyForInvoicing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeReadyForInvoicing");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_ReadyForInvoicing"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 2;
@@ -307,8 +307,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoiced:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeNotToBeInvoiced");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeNotToBeInvoiced");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_NotToBeInvoiced"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 3;
@@ -316,8 +316,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeNotToBeCredited:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeNotToBeCredited");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeNotToBeCredited");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_NotToBeCredited"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 4;
@@ -325,8 +325,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatistics:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeIncludeInStatistics");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeIncludeInStatistics");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_IncludeInStatistics"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 5;
@@ -334,8 +334,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeHideUntilScanned:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeHideUntilScanned");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeHideUntilScanned");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_HideUntilScanned"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 6;
@@ -343,8 +343,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScan:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeResetOrderDateOnFirstScan");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeResetOrderDateOnFirstScan");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_ResetOrderDateOnFirstScan"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 7;
@@ -352,8 +352,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDI:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeNoTerminalEDI");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeNoTerminalEDI");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_NoTerminalEDI"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 8;
@@ -361,8 +361,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscan:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeConsolidateOnInscan");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeConsolidateOnInscan");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_ConsolidateOnInscan"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 9;
@@ -370,8 +370,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPod:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeDoNotExpectPod");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeDoNotExpectPod");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_DoNotExpectPod"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 10;
@@ -379,8 +379,8 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailure:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeExludeFromTimeFailure");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeExludeFromTimeFailure");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     firstRadioButtonMessage = GetRadioButtonText(radioButtonSuggestedValue, TerminologyProvider.GetTerminology("ORD_TXT_ExcludeFromTimeFailure"));
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 11;
@@ -391,15 +391,15 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangePriceItems:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangePriceItems");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangePriceItems");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmChangeDeliveryTimes:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeDeliveryTimes");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeDeliveryTimes");
-                    type = Model.UserQuestion.Types.Warning;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Warning;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     // This radio text is used as returned by the terminology lookup, without
                     // GetRadioButtonText and without the suggested value, unlike the other
                     // ConfirmChange cases.
@@ -410,16 +410,16 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ConfirmChangeVehicleType:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeVehicleType");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeVehicleType");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 
                 case UserQuestion.QuestionTypes.ConfirmUpgradeToPayingCustomer:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmUpgradeToPayingCustomer");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmUpgradeToPayingCustomer");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 
@@ -428,50 +428,50 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.WarningCustomerBarred:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_WarningCustomerBarred");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_WarningCustomerBarred");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmCopyReferenceCustomerToCustomer:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmCopyReferenceCustomerToCustomer");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmCopyReferenceCustomerToCustomer");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmReplaceNotifications:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmReplaceNotifications");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmReplaceNotifications");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmReplaceNotificationsEvenWithManualChanges:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmReplaceNotificationsEvenWithManualChanges");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmReplaceNotificationsEvenWithManualChanges");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.WarningLastPackageIdUsed:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_WarningLastPackageIdUsed");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_WarningLastPackageIdUsed");
-                    type = Model.UserQuestion.Types.Error;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Error;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmAddSubPriceItems:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmAddSubPriceItems");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmAddSubPriceItems");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmChangePriceItemsDefaultValues:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangePriceItemsDefaultValues");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangePriceItemsDefaultValues");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 
@@ -479,31 +479,31 @@ namespace Cyritia.Main.Order.Data
                 case UserQuestion.QuestionTypes.ErrorSave:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ErrorSavingDelivery");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ErrorSavingDelivery");
-                    type = Model.UserQuestion.Types.Exception;
-                    responseType = Model.UserQuestion.ReponseTypes.Ok;
+                    type = Main.Model.UserQuestion.Types.Exception;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
                 
                 case UserQuestion.QuestionTypes.ConfirmChangeHiddenDeliveryOptions:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeHiddenDeliveryOptions");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeHiddenDeliveryOptions");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 case UserQuestion.QuestionTypes.ConfirmChangePackageType:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangePackageType");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangePackageType");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
                 
                 case UserQuestion.QuestionTypes.ConfirmDeleteFerryAddress:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmDeleteFerryAddress");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmDeleteFerryAddress");
-                    type = Model.UserQuestion.Types.Question;
-                    responseType = Model.UserQuestion.ReponseTypes.OkCancel;
+                    type = Main.Model.UserQuestion.Types.Question;
+                    responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
             }

@@ -140,7 +140,7 @@ namespace Cyritia.Main.Order.Data
 
                 // Marked before SaveOrder because after the save the SaveAction no longer tells
                 // which damages were new or changed.
-                foreach (Damage dmg in Damages.Where(x => x.Model.SaveAction == Model.ModelBase.SaveActions.Save))
+                foreach (Damage dmg in Damages.Where(x => x.Model.SaveAction == Main.Model.ModelBase.SaveActions.Save))
                     dmg.PostSaveActionsExpected = true;
 
                 StoreShipmentsToTerminalNotify();
@@ -158,18 +158,18 @@ namespace Cyritia.Main.Order.Data
                     if (pac.BelongsToSubOrder)
                     {
                         // Do not allow manual changes on resources that are part of a customproject
-                        pac.Model.SaveAction = Model.ModelBase.SaveActions.DoNotSave;
+                        pac.Model.SaveAction = Main.Model.ModelBase.SaveActions.DoNotSave;
                         continue;
                     }
 
                     if (pac.PIT_PCC_Id == 0)
-                        pac.Model.SaveAction = Model.ModelBase.SaveActions.InsertAndSave;
+                        pac.Model.SaveAction = Main.Model.ModelBase.SaveActions.InsertAndSave;
 
                     // A price item without a resource gets its crediting unit inserted, except for
                     // credit items.
                     if (pac.NoResource && pac.PIT_PIY_Id != PIY_PriceItemType.Credit)
                     {
-                        pac.ResourceCreditingUnit.Model.SaveAction = Model.ModelBase.SaveActions.InsertAndSave;
+                        pac.ResourceCreditingUnit.Model.SaveAction = Main.Model.ModelBase.SaveActions.InsertAndSave;
                     }
                 }
 
@@ -178,7 +178,7 @@ namespace Cyritia.Main.Order.Data
 
                 // Only new PODs that will be saved run post-save actions; the id check must be
                 // done here, before SaveOrder assigns ids.
-                foreach (POD pod in PODs.Where(x => x.POD_Id == 0 && x.Model.SaveAction == Model.ModelBase.SaveActions.Save))
+                foreach (POD pod in PODs.Where(x => x.POD_Id == 0 && x.Model.SaveAction == Main.Model.ModelBase.SaveActions.Save))
                     pod.PostSaveActionsExpected = true;
 
                 var result = _orderDataStructureDataSource.SaveOrder(Model, USR_Id, validateNewOrder, DCT_Id,
@@ -539,7 +539,7 @@ namespace Cyritia.Main.Order.Data
                 TimeStamp = Time.CyritiaToUniversalTime(Time.Now),
                 Username = username,
                 OrderPageHashCode = GetHashCode(),
-                Operation = Model.Orders.Operation.Save,
+                Operation = Main.Model.Orders.Operation.Save,
                 Id = DEL_Id
             });
         }

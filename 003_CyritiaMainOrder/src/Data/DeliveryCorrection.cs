@@ -1169,7 +1169,7 @@ namespace Cyritia.Main.Order.Data
             // The price list is rebuilt from scratch: the correction's own prices first, then the
             // resource prices of every unit that is not deleted.
             _model.Prices.Clear();
-            foreach (Price.PriceObject po in Price.GetPrices())
+            foreach (Order.Price.PriceObject po in Price.GetPrices())
             {
                 _model.Prices.Add(po.Model);
             }

@@ -36,7 +36,7 @@ public class DeliveryCustomsInformation: OrderDataItem<Model.Order.DeliveryCusto
         get => base.DataChanged;
         set { 
             base.DataChanged = value;
-            this._model.SaveAction=value? Model.ModelBase.SaveActions.New:Model.ModelBase.SaveActions.None;
+            this._model.SaveAction=value? Main.Model.ModelBase.SaveActions.New:Main.Model.ModelBase.SaveActions.None;
         }
     }
     public override int OFF_Id

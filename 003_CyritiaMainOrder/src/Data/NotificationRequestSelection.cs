@@ -323,11 +323,11 @@ namespace Cyritia.Main.Order.Data
 
             switch (trigger)
             {
-                case Model.Tables.NOG_NotificationTrigger.OnStatusChange: NRS_STS_Id = id; break;
-                case Model.Tables.NOG_NotificationTrigger.OnDamageTypeChange: NRS_DAT_Id = id; break;
-                case Model.Tables.NOG_NotificationTrigger.OnPODTypeChange: NRS_POT_Id = id; break;
-                case Model.Tables.NOG_NotificationTrigger.OnEtaChange: break;
-                case Model.Tables.NOG_NotificationTrigger.OnQuerySetResultChane: NRS_QUS_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnStatusChange: NRS_STS_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnDamageTypeChange: NRS_DAT_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnPODTypeChange: NRS_POT_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnEtaChange: break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnQuerySetResultChane: NRS_QUS_Id = id; break;
                 default: throw new ArgumentException("Selected NOG_NotificationTrigger does not support selections");
             }
         }

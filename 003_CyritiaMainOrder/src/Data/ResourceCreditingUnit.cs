@@ -775,7 +775,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                if ((RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatus.Ready) && SBP_Closed)
+                if ((RCU_RCS_Id == (int)Main.Model.Tables.RCS_ResourceCreditingStatus.Ready) && SBP_Closed)
                 {
                     return true;
                 }
@@ -791,7 +791,7 @@ namespace Cyritia.Main.Order.Data
                     }
                 }
 
-                if (RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatus.Exportable && SAP_Locked)
+                if (RCU_RCS_Id == (int)Main.Model.Tables.RCS_ResourceCreditingStatus.Exportable && SAP_Locked)
                     return true;
 
                 return false;
@@ -812,12 +812,12 @@ namespace Cyritia.Main.Order.Data
                     return true;
                 }
 
-                if (RCU_RCT_Id == (int)Model.Tables.RCT_ResourceCreditingUnitType.OnlyRetain)
+                if (RCU_RCT_Id == (int)Main.Model.Tables.RCT_ResourceCreditingUnitType.OnlyRetain)
                 {
                     return true;
                 }
 
-                if (RCU_RCT_Id == (int)Model.Tables.RCT_ResourceCreditingUnitType.OnlyOuterAdvance)
+                if (RCU_RCT_Id == (int)Main.Model.Tables.RCT_ResourceCreditingUnitType.OnlyOuterAdvance)
                 {
                     return true;
                 }

@@ -117,6 +117,14 @@ namespace Cyritia.Main.Order.Price
         public decimal? tmp_MaximumResourceValue { get; set; }
         public bool ResourceValueExplicitlySet { get; private set; }
         internal ReferencePricingUnit ReferencePricingUnit { get; set; }
+        /// <summary>
+        /// Where the tax id came from, for showing.
+        /// </summary>
+        public string TaxSource { get; set; }
+        /// <summary>
+        /// The id as last confirmed saved; 0 while the row is not stored.
+        /// </summary>
+        public int PRI_Id_Database { get; set; }
         #endregion
 
         /// <summary>
@@ -200,7 +208,7 @@ namespace Cyritia.Main.Order.Price
 
         /// <summary>
         /// Sets the tax rate from the row's tax id, or else from the customer's, and the price-list
-        /// tax from it. False when no tax rate is found.
+        /// tax from it. Tax id 0 is no tax. False when the tax id is not known.
         /// </summary>
         public bool FillPricelistTaxData(int CUS_Id = 0)
         {
@@ -208,15 +216,42 @@ namespace Cyritia.Main.Order.Price
             {
                 PRI_TAX_Id = _cache.Customers.GetSingle(OFF_Id, CUS_Id, true)?.CUS_TAX_Id ?? 0;
             }
-            var tax = PRI_TAX_Id == 0 ? null : _cache.TaxRates.GetSingle(OFF_Id, PRI_TAX_Id, true);
-            if (tax == null)
+            if (PRI_TAX_Id != 0)
             {
-                _cyritiaLogger.LogWarning($"No tax rate {PRI_TAX_Id} for price {PRI_Id} of delivery {PRI_DEL_Id}");
-                return false;
+                var tax = _cache.TaxRates.GetSingle(OFF_Id, PRI_TAX_Id, true);
+                if (tax == null)
+                {
+                    _cyritiaLogger.LogWarning($"No tax rate {PRI_TAX_Id} for price {PRI_Id} of delivery {PRI_DEL_Id}");
+                    return false;
+                }
+                PRI_TaxRate = tax.TAX_TaxRate;
             }
-            PRI_TaxRate = tax.TAX_TaxRate;
+            else
+            {
+                PRI_TaxRate = 0;
+            }
             PRI_Tax_Pricelist = Math.Round(PRI_Price_Pricelist * PRI_TaxRate / 100m, 2);
             return true;
+        }
+
+        /// <summary>
+        /// Takes the currency and tax of the row's price list where the row has none.
+        /// </summary>
+        public void SetPriceListData()
+        {
+            var priceList = _cache.PriceLists.GetSingle(OFF_Id, PRI_PLI_Id, true);
+            if (priceList == null)
+            {
+                return;
+            }
+            if (PRI_CUR_Id_Pricelist == 0)
+            {
+                PRI_CUR_Id_Pricelist = priceList.PLI_CUR_Id;
+            }
+            if (PRI_TAX_Id == 0)
+            {
+                PRI_TAX_Id = priceList.PLI_TAX_Id;
+            }
         }
 
         /// <summary>
@@ -267,6 +302,22 @@ namespace Cyritia.Main.Order.Price
             PRI_ResourceValue_Customer = PRI_ResourceValue_Pricelist * customerRate;
             ApplyRounding();
             return true;
+        }
+
+        /// <summary>
+        /// After a save the id is recorded as stored; on rollback a row stored by that save only
+        /// gets id 0 again.
+        /// </summary>
+        public void HandleIdAfterSave(bool rollback)
+        {
+            if (!rollback)
+            {
+                PRI_Id_Database = PRI_Id;
+            }
+            else if (PRI_Id_Database == 0)
+            {
+                PRI_Id = 0;
+            }
         }
 
         private decimal GetRate(int CUR_Id_From, int CUR_Id_To)

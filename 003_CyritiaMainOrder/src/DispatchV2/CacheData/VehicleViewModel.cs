@@ -436,9 +436,9 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
             {
                 if (!result.Contains(deliveryOption.DeliveryOption)) result.Add(deliveryOption.DeliveryOption);
             }
-            if (Model.VehicleType != null)
+            if (Main.Model.VehicleType != null)
             {
-                foreach (VehicleTypeDeliveryOption deliveryOption in Model.VehicleType.VehicleTypeDeliveryOptions)
+                foreach (VehicleTypeDeliveryOption deliveryOption in Main.Model.VehicleType.VehicleTypeDeliveryOptions)
                 {
                     if (!result.Contains(deliveryOption.DeliveryOption)) result.Add(deliveryOption.DeliveryOption);
                 }
@@ -466,9 +466,9 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
                 }
             }
 
-            if (Model.VehicleType != null)
+            if (Main.Model.VehicleType != null)
             {
-                foreach (VehicleTypeCapacity vehicleTypeCapacity in Model.VehicleType.VehicleTypeCapacities)
+                foreach (VehicleTypeCapacity vehicleTypeCapacity in Main.Model.VehicleType.VehicleTypeCapacities)
                 {
                     if (!foundCapacityTypes.ContainsKey(vehicleTypeCapacity.CapacityType))
                     {
