@@ -3,6 +3,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Order.Data;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order
 {

@@ -9,6 +9,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Server;
+using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -36,6 +36,9 @@ using NodaTime;
 using Cyritia.Main.Order.DispatchV2.Notification;
 using Cyritia.Main.Logic;
 using Microsoft.Maui.Graphics;
+using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
+using IShipmentListFactory = Cyritia.Main.Order.Lists.IShipmentListFactory;
+using ObjectSchedule = Cyritia.Main.Order.ScheduledObjects.ObjectSchedule;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -821,6 +824,11 @@ namespace Cyritia.Main.Order.Data
 
         #region Object Schedule
         private ObjectSchedule _objectSchedule;
+
+        /// <summary>
+        /// The schedule that repeats this delivery, if any; saved with the delivery when changed.
+        /// </summary>
+        public ObjectSchedule ObjectSchedule { get => _objectSchedule; set => _objectSchedule = value; }
         private bool _objectScheduledLoaded = false;
 
         #endregion Object Schedule

@@ -20,6 +20,11 @@ using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using static Cyritia.Main.Server.Interfaces.Orders.DeliveryLists;
 using static Cyritia.Main.Common.CacheItems.Implementation.PriceServiceType;
+using DeliveryLooseItemBalance = Cyritia.Main.Model.Order.DeliveryLooseItemBalance;
+using ProofOfDelivery = Cyritia.Main.Model.Order.ProofOfDelivery;
+using PriceItem = Cyritia.Main.Model.Order.PriceItem;
+using PriceAddService = Cyritia.Main.Model.Order.PriceAddService;
+using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
 
 namespace Cyritia.Main.Order.Data
 {

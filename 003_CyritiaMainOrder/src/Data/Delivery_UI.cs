@@ -23,6 +23,8 @@ using Cyritia.Main.Report;
 using Cyritia.Main.Server;
 using Cyritia.Main.Utility;
 using Newtonsoft.Json;
+using PriceItem = Cyritia.Main.Model.Order.PriceItem;
+using DeliveryLooseItemBalance = Cyritia.Main.Model.Order.DeliveryLooseItemBalance;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -24,6 +24,7 @@ using Cyritia.Main.Order.DispatchV2.CacheData;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Order.DispatchV2.DeliveryData;
 using System.CodeDom;
+using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

@@ -28,6 +28,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using _global = Cyritia.Main.Web.Interfaces._Global;
 using globalDeliverySourceType = Cyritia.Main.FileStorage.Retriever.Core.GlobalDeliverySourceType;
+using Lock = System.Threading.Lock;
+using Customer = Cyritia.Main.Model.Dispatch.Customer;
+using FerryBooking = Cyritia.Main.Model.Dispatch.FerryBooking;
+using FerryBookingResource = Cyritia.Main.Model.Dispatch.FerryBookingResource;
+using FerryDeparture = Cyritia.Main.Model.Dispatch.FerryDeparture;
+using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
 
 
 namespace Cyritia.Main.Order.DispatchV2

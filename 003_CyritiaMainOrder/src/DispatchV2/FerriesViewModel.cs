@@ -27,6 +27,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using System.Xml.Linq;
 using Tables = Cyritia.Main.Model.Tables;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using Shipment = Cyritia.Main.Order.Data.Shipment;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

@@ -5,6 +5,8 @@ using System.Linq;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
+using Customer = Cyritia.Main.Model.Dispatch.Customer;
+using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

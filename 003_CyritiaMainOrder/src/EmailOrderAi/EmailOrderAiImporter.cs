@@ -21,6 +21,7 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Addresses;
 using Cyritia.Main.Server.Interfaces.Ai;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.EmailOrderAi
 {

@@ -5,6 +5,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Addresses;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.Lists;
 

@@ -5,6 +5,8 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using Package = Cyritia.Main.Order.Data.Package;
 
 namespace Cyritia.Main.Order.Lists
 {

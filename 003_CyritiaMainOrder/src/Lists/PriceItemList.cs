@@ -5,6 +5,7 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Order;
 using System;
 using System.Collections.Specialized;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.Lists
 {

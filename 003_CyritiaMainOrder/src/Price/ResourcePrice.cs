@@ -12,6 +12,7 @@ using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.Price {
   public class ResourcePrice

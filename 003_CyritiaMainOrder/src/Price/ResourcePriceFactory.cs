@@ -4,6 +4,9 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Order.Price.PricePriceType;
 using Cyritia.Main.Order.Price;
+using IAddressFactory = Cyritia.Main.Order.Price.PricePriceType.IAddressFactory;
+using IShipmentFactory = Cyritia.Main.Order.Price.PricePriceType.IShipmentFactory;
+using IAddServiceFactory = Cyritia.Main.Order.Price.PricePriceType.IAddServiceFactory;
 
 namespace Cyritia.Main.Order.Price
 {

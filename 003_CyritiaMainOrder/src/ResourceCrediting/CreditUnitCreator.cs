@@ -15,6 +15,7 @@ using System.Diagnostics;
 using System.Runtime.Versioning;
 using System.Diagnostics.CodeAnalysis;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
+using Lock = System.Threading.Lock;
 
 namespace Cyritia.Main.Order.ResourceCrediting
 {

@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 
 namespace Cyritia.Main.Order.DispatchV2.Action;
 

@@ -6,6 +6,8 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.Notification;
 using Cyritia.Main.Utility;
+using Lock = System.Threading.Lock;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 
 
 namespace Cyritia.Main.Order.DispatchV2.Action;

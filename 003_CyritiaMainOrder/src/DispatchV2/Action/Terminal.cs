@@ -5,6 +5,7 @@ using Cyritia.Main.ServerProxy;
 using Cyritia.Main.ServerProxy.Interfaces.Terminal;
 using Cyritia.Main.Utility;
 using System;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 
 namespace Cyritia.Main.Order.DispatchV2.Action
 {

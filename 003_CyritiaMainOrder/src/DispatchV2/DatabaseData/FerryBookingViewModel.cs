@@ -6,6 +6,7 @@ using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Order.DispatchV2.Action;
+using Lock = System.Threading.Lock;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

@@ -1,5 +1,6 @@
 using System;
 using Cyritia.Main.Model.Dispatch;
+using Lock = Cyritia.Main.Model.Dispatch.Lock;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

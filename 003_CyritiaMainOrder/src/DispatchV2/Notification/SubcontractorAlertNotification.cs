@@ -10,6 +10,8 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using Shipment = Cyritia.Main.Order.Data.Shipment;
 
 namespace Cyritia.Main.Order.DispatchV2.Notification
 {

@@ -17,6 +17,7 @@ using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Utility;
 using Cyritia.Main.AdjustedTime;
 using CacheTypes = Cyritia.Main.Common.RoutingAttributesCacheImplementation.CacheTypes;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 
 namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
 {

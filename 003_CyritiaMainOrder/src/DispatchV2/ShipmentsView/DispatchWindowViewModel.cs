@@ -36,6 +36,7 @@ using System.Windows;
 using System.Windows.Input;
 using Window = Cyritia.Main.Common.AutopositioningWindows.Window;
 using Tables = Cyritia.Main.Model.Tables;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
 {
     [ClassAccess(Tables.AOB_AccessObject.DispatchV2)]

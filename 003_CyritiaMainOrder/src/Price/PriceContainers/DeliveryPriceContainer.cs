@@ -4,6 +4,7 @@ using Cyritia.Main.Model.Order;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.Price.PriceContainers;
 

@@ -7,6 +7,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using ResourceCreditingUnit = Cyritia.Main.Order.Data.ResourceCreditingUnit;
 
 namespace Cyritia.Main.Order.Price.PriceContainers;
 

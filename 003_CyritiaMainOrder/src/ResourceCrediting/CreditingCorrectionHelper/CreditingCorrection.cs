@@ -9,6 +9,8 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 using Cyritia.Main.Order.DispatchV2.Action;
 using System.Collections.Generic;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using Shipment = Cyritia.Main.Order.Data.Shipment;
 
 namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
 {

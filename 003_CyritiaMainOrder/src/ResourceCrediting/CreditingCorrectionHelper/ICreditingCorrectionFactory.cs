@@ -1,6 +1,7 @@
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
+using Shipment = Cyritia.Main.Order.Data.Shipment;
 
 namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
 {
