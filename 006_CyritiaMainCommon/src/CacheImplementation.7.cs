@@ -6,7 +6,6 @@ using Cyritia.Main.GisProvider;
 using Cyritia.Main.FileStorage.Retriever.Core;
 using Cyritia.Main.Model;
 using Cyritia.Main.Message.Server.Library;
-using static Cyritia.Main.Common.ControlAdapters.UITTasks.UserControlFactory;
 using Cyritia.Main.Server;
 using Cyritia.Main.ServerProxy;
 
@@ -178,7 +177,7 @@ public partial class CacheImplementation : ICache
 
             // The cast selects the ICacheItemList overload of the marking call for Offices.
             case RefreshDataMessage.DataTypes.Offices:
-                ((ICacheItemList<IOffice, Office>)Offices).SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
+                ((CacheItems.Implementation.ICacheItemList<IOffice, CacheItems.SelectableItems.Office>)Offices).SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 // Reports and price dimensions are office-wide, so the whole office list is marked
                 // for both.
                 OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
@@ -206,13 +205,13 @@ public partial class CacheImplementation : ICache
 
             // This notice names the report itself, so XXX_Id goes in the item position. The
             // Offices case above marks the same list for the whole office instead.
-            case RefreshDataMessage.DataTypes.OfficeReports:
+            case RefreshDataMessage.DataTypes.OfficeReport:
                 OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
             // A vehicle change marks only its child lists, by parent. It does not mark the vehicle
             // row.
-            case RefreshDataMessage.DataTypes.Vehicles:
+            case RefreshDataMessage.DataTypes.Vehicle:
                 VehicleDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 VehicleCapacities.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 break;
@@ -223,7 +222,7 @@ public partial class CacheImplementation : ICache
                 SubcontractorDeliveryOptions.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.AddressFormatElements:
+            case RefreshDataMessage.DataTypes.AddressFormatElement:
                 AddressFormatElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
                 break;
 
@@ -371,7 +370,7 @@ public partial class CacheImplementation : ICache
                 InternetOrderElementActives.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.ShipmentChangeElements:
+            case RefreshDataMessage.DataTypes.ShipmentChangeElement:
                 ShipmentChangeElements.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
@@ -468,7 +467,7 @@ public partial class CacheImplementation : ICache
                 ExternalDataFormats.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.ExternalDataServicePoints:
+            case RefreshDataMessage.DataTypes.ExternalDataServicePoint:
                 ExternalDataServicePoints.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
@@ -587,7 +586,7 @@ public partial class CacheImplementation : ICache
                 TariffCollections.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
 
-            case RefreshDataMessage.DataTypes.RuralDistricts:
+            case RefreshDataMessage.DataTypes.RuralDistrics:
                 RuralDistricts.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
                 break;
 
@@ -781,10 +780,10 @@ public partial class CacheImplementation : ICache
             case RefreshDataMessage.DataTypes.PriceServiceAddServices:
                 PriceServiceAddServices.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
-            case RefreshDataMessage.DataTypes.DesignShipmentProperties:
+            case RefreshDataMessage.DataTypes.DesignShipmentProperty:
                 DesignShipmentProperties.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
-            case RefreshDataMessage.DataTypes.DesignShipmentSettings:
+            case RefreshDataMessage.DataTypes.DesignShipmentSetting:
                 DesignShipmentSettings.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
             // Coordinates are cached in the office's geo service, not in a cache list. XXX_Id is
@@ -804,7 +803,7 @@ public partial class CacheImplementation : ICache
             case RefreshDataMessage.DataTypes.ExternalDataResponseTypes:
                 ExternalDataResponseTypes.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 break;
-            case RefreshDataMessage.DataTypes.Systems:
+            case RefreshDataMessage.DataTypes.System:
                 Systems.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
                 break;
             case RefreshDataMessage.DataTypes.DispatchInputActions:
