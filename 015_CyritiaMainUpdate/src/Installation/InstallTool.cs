@@ -23,6 +23,8 @@ using System.Threading.Tasks;
 
 namespace Cyritia.Main.Update.Installation
 {
+  using InstallationTool = Cyritia.Main.ServerProxy.Update.InstallationTool;
+
   public class InstallTool
   {
     Import __import;
@@ -516,7 +518,7 @@ namespace Cyritia.Main.Update.Installation
         bdp.WriteSettingsFile(bdp.BPI_Path, installWebAppWithNetCore);
 
         var serviceName = bdp.ServiceName(instanceName);
-        switch (serviceName.NoNull().ToLower())
+        switch ((serviceName ?? "").ToLower())
         {
           case "w3svc":
             {

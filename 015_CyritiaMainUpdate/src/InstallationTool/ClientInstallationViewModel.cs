@@ -252,7 +252,7 @@ namespace Cyritia.Main.Update.InstallationTool
 
                 // A false result and an exception both show the same failure message; only the
                 // exception is logged.
-                if (Tool.InstallProgram(program: info, instanceName: this.InstanceName))
+                if (Tool.InstallProgram(info, null, null, null, null, null, Environment.MachineName, false, false, this.InstanceName))
                 {
                     _messageboxDialogService.Show("Installation succeeded");
                 }

@@ -1175,7 +1175,7 @@ namespace Cyritia.Main.Update.InstallationTool
             }
             catch (Exception e)
             {
-                e.LogError();
+                Util.LogError(e);
                 return false;
             }
         }
@@ -1195,7 +1195,7 @@ namespace Cyritia.Main.Update.InstallationTool
             }
             catch (Exception e)
             {
-                e.LogError();
+                Util.LogError(e);
             }
         }
 
@@ -1229,7 +1229,7 @@ namespace Cyritia.Main.Update.InstallationTool
             }
             catch (Exception e)
             {
-                e.LogError();
+                Util.LogError(e);
                 return false;
             }
         }

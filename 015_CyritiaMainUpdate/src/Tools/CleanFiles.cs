@@ -130,7 +130,7 @@ namespace Cyritia.Main.Update.Tools
         /// Builds the keep list from the server file list for BDV_Id. Does nothing when the path
         /// does not exist.
         /// </summary>
-        public void RemoveFiles(int BDV_Id, string path, List<string> excludedFolders)
+        public void RemoveFiles(int BDV_Id, string path, List<string> excludedFolders = null)
         {
             if (!path.EndsWith(@"\"))
                 path += @"\";

@@ -473,8 +473,8 @@ public class Import
     {
         if (!_terminology.ContainsKey(DTT_Id))
         {
-            _terminology[DTT_Id] = new DynamicTerminology(OFF_Id, DTT_Id, new TerminologyLoader());
-            _terminology[DTT_Id].LoadTerminologyAndWait();
+            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(), OFF_Id, DTT_Id);
+            _terminology[DTT_Id].LoadTerminology();
         }
     }
 
@@ -486,8 +486,8 @@ public class Import
     {
         if (!_terminology.ContainsKey(DTT_Id))
         {
-            _terminology[DTT_Id] = new DynamicTerminology(OFF_Id, DTT_Id, new TerminologyLoader());
-            _terminology[DTT_Id].LoadTerminologyAndWait();
+            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(), OFF_Id, DTT_Id);
+            _terminology[DTT_Id].LoadTerminology();
         }
         return _terminology[DTT_Id].GetValue(tag, null);
     }
