@@ -11,7 +11,6 @@ using System.Text;
 using Telerik.Documents.Core.Fonts;
 using Telerik.Documents.Primitives;
 using Telerik.Windows.Documents.Extensibility;
-using Telerik.Windows.Documents.Fixed.FormatProviders.Image;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf;
 using Telerik.Windows.Documents.Fixed.FormatProviders.Pdf.Export;
 using Telerik.Windows.Documents.Fixed.Model;
@@ -27,10 +26,10 @@ using BarcodeStandard;
 using Telerik.Windows.Documents.Fixed.Model.Resources;
 using Telerik.Windows.Documents.Fixed.Exceptions;
 using Telerik.Documents.ImageUtils;
-using Telerik.Windows.Documents.Common.FormatProviders;
 using Size = Telerik.Documents.Primitives.Size;
 using Rect = Telerik.Documents.Primitives.Rect;
 using FontWeights = Telerik.Documents.Core.Fonts.FontWeights;
+using FontStyle = Telerik.Documents.Core.Fonts.FontStyle;
 
 namespace Cyritia.Main.Report.DocumentGenerators
 {
@@ -377,9 +376,9 @@ namespace Cyritia.Main.Report.DocumentGenerators
         {
             ReportItemText ri = reportItem as ReportItemText;
             int orderLinkId = ri.OrderLinkId;
-            // Order-link annotations are only added for the Report target. Every other target gets
+            // Order-link annotations are only added for the Preview target. Every other target gets
             // plain text.
-            if (target != Targets.Report)
+            if (target != Targets.Preview)
                 orderLinkId = 0;
 
             AddTextPDFTelerik(page, editor, ri, orderLinkId);
@@ -610,7 +609,7 @@ namespace Cyritia.Main.Report.DocumentGenerators
                         c[fontFamilyKey] = f;
                     }
 
-                    f.Files.Add(new MyFont { Name = font.FamilyName, Weight = font.FontWeight, StyleType = font.FontStyle.Slant, Path = fontFile });
+                    f.Files.Add(new MyFont { Name = font.FamilyName, Weight = font.FontWeight, StyleType = (FontStyleType)font.FontStyle.Slant, Path = fontFile });
                 }
             }
 

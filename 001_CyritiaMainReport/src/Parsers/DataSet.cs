@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Cyritia.Main.Report.Data;
 using Cyritia.Main.Report.Items;
 using Cyritia.Main.Report;
-using Cyritia.Main.Report.Query;
-using Document = Cyritia.Main.Report.Items.Document;
 using Microsoft.Maui.Graphics;
 
 namespace Cyritia.Main.Report.Parsers
@@ -275,7 +272,7 @@ namespace Cyritia.Main.Report.Parsers
 				nextRow = (DataSetRow)data.Rows[itemId];
 				// The chain stops at the first row that is neither bottom-aligned nor a new-page
 				// row.
-				if ( ( nextRow.Align != Items.AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
+				if ( ( nextRow.Align != AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
 				{
 					return height;
 				}
@@ -811,7 +808,7 @@ namespace Cyritia.Main.Report.Parsers
 			for ( itemId = data.Index +1; itemId < data.Rows.Count; itemId ++)
 			{
 				nextRow = (DataSetRow)data.Rows[itemId];
-				if ( ( nextRow.Align != Items.AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
+				if ( ( nextRow.Align != AlignedContainerItem.Alignments.Bottom) & !nextRow.NewPage)
 				{
 					return height;
 				}

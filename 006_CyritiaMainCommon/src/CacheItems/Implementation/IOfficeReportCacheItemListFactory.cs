@@ -1,8 +1,8 @@
 using Cyritia.Main.Message.Server.Library;
+using RefreshDataMessage = Cyritia.Main.Model.RefreshDataMessage;
 
 namespace Cyritia.Main.Common.CacheItems.Implementation;
 
-using ICache = Server.Interfaces.ICache;
 
 /// <summary>
 /// Builds cache lists for office reports.
