@@ -268,7 +268,7 @@ namespace Cyritia.Main.Update
     /// </summary>
     public bool VerifyClientVersion( int OFF_Id, BDP_BinaryDataProgram BDP_Id,bool forceUpdate, bool updateElevate)
     {
-      Logon logon = new Logon();
+      var logon = ServerProxyFactory.CreateLogonObject();
       string destinationParams;
       string errorMessage = "";
       
@@ -312,7 +312,7 @@ namespace Cyritia.Main.Update
       {
         // Restarts this program elevated with /updateelevate, so the second run skips the
         // comparison and the question.
-        RunElevated(Assembly.GetEntryAssembly().Location, $"/updateelevate /connectionstring=\"{Logon.ConnectionString}\"");
+        RunElevated(Assembly.GetEntryAssembly().Location, $"/updateelevate /connectionstring=\"{CallerBase.ConnectionString}\"");
         return true;
       }
 
@@ -335,7 +335,7 @@ namespace Cyritia.Main.Update
 
       // The copy receives the original folder as its target and the server version to fetch.
       // Quotes keep paths with spaces as one argument.
-      destinationParams = "/destinationfolder=\"" + Util.GetCurrentDirectory() + "\" /version=\"" + officeVersion + "\" /update /connectionstring=\"" + Logon.ConnectionString + "\"";
+      destinationParams = "/destinationfolder=\"" + Util.GetCurrentDirectory() + "\" /version=\"" + officeVersion + "\" /update /connectionstring=\"" + CallerBase.ConnectionString + "\"";
 
       _progressBarDialog.Close();
 

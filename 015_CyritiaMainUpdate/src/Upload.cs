@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using Cyritia.Main.Model;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Tables;
@@ -21,11 +21,11 @@ namespace Cyritia.Main.Update
 		/// <summary>
 		/// Every access creates a new MainService, so calls share no instance.
 		/// </summary>
-		private MainService MainService
+		private IMainService MainService
 		{
 			get
 			{
-				return new MainService();
+				return ServerProxyFactory.CreateUpdateMainServiceObject();
 			}
 		}
 
@@ -214,7 +214,8 @@ namespace Cyritia.Main.Update
                                            SYS_MessageServerPort,
                                            SYS_MessageProxy,
                                            SYS_UpdateServer,
-                                           SYS_UpdateDownloadFolder);
+                                           SYS_UpdateDownloadFolder,
+                                           null);
     }
 
 
@@ -231,7 +232,8 @@ namespace Cyritia.Main.Update
                                            OFF_SMTPUsername,
                                            OFF_SMTPPassword,
                                            OFF_SMTPEnableSSL,
-                                           OFF_SMTPLog);
+                                           OFF_SMTPLog,
+                                           null, null, null, false, false);
     }
 
 

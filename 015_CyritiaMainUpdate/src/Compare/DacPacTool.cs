@@ -1,5 +1,6 @@
 using System;
 using Microsoft.SqlServer.Dac;
+using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.ServerProxy.Update;
 
@@ -131,7 +132,7 @@ namespace Cyritia.Main.Update.Compare
 
                 // Only a GO alone on its own line between newlines separates batches.
                 var parts = script.Split(new[] {"\nGO\n"}, StringSplitOptions.None);
-                var s = new MainService();
+                var s = ServerProxyFactory.CreateUpdateMainServiceObject();
 
                 var checkExecFurther = false;
 

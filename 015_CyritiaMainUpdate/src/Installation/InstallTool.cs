@@ -23,8 +23,6 @@ using System.Threading.Tasks;
 
 namespace Cyritia.Main.Update.Installation
 {
-  using InstallationTool = Cyritia.Main.ServerProxy.Update.InstallationTool;
-
   public class InstallTool
   {
     Import __import;
@@ -70,14 +68,14 @@ namespace Cyritia.Main.Update.Installation
 
     public bool IsLocalHostDatabaseAvailable()
     {
-      DatabaseTools dt = new DatabaseTools();
+      var dt = ServerProxyFactory.CreateDatabaseToolsObject();
       return dt.IsLocalHostDatabaseAvailable();
     }
 
     public bool CreateDatabase(string name)
     {
-      DatabaseTools dt = new DatabaseTools();
-      return dt.CreateDatabase(name);
+      var dt = ServerProxyFactory.CreateDatabaseToolsObject();
+      return dt.CreateDatabase(name, null);
     }
 
     public bool CreateBackupFolder(int OFF_Id, string folderName)
@@ -148,7 +146,7 @@ namespace Cyritia.Main.Update.Installation
     {
       try
       {
-        InstallationTool _installationTool = new InstallationTool();
+        var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
         return _installationTool.EnterSystemTableData(DTT_Id, backupPath, guid);
       }
       catch (Exception ex)
@@ -160,13 +158,13 @@ namespace Cyritia.Main.Update.Installation
 
     public bool SetSysadmin(string trustedUsers)
     {
-      InstallationTool _installationTool = new InstallationTool();
+      var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return _installationTool.SetSysadmin(trustedUsers);
     }
 
     public bool CreateDatabaseRoleAndAssignexecutionRights(string trustedUsers, string groupName)
     {
-      InstallationTool _installationTool = new InstallationTool();
+      var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return _installationTool.CreateDatabaseRoleAndAssignexecutionRights(trustedUsers, groupName);
     }
 
@@ -308,7 +306,7 @@ namespace Cyritia.Main.Update.Installation
       try
       {
         UploadedFileCache uploadedFileCache = new UploadedFileCache();
-        MainService _mainService = new MainService();
+        var _mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
         Upload upload = new Upload();
         bool ok = true;
         upload.FileDone += upload_FileDone;
@@ -410,7 +408,7 @@ namespace Cyritia.Main.Update.Installation
     public List<BinaryDataProgram> GetInstalledPrograms(string BPI_ComputerName, string instanceName)
     {
       List<BinaryDataProgram> ret = new List<BinaryDataProgram>();
-      MainService mainService = new MainService();
+      var mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
       DataSet ds = mainService.GetInstalledPrograms(BPI_ComputerName);
       if (Util.DataSetEmpty(ds))
         return ret;
@@ -428,7 +426,7 @@ namespace Cyritia.Main.Update.Installation
     public BinaryDataProgram GetProgramInformation(BDP_BinaryDataProgram BDP_Id, string instanceName)
     {
       BinaryDataProgram bi = new BinaryDataProgram();
-      MainService _mainService = new MainService();
+      var _mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
       DataSet ds = _mainService.GetProgramInformation(BDP_Id);
       if (Util.DataSetEmpty(ds))
         return null;
@@ -440,7 +438,7 @@ namespace Cyritia.Main.Update.Installation
     public List<Office> GetOffices()
     {
       List<Office> ret = new List<Office>();
-      MainService _mainService = new MainService();
+      var _mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
       DataSet ds = _mainService.GetOffices();
       if (Util.DataSetEmpty(ds))
         return ret;
@@ -481,7 +479,7 @@ namespace Cyritia.Main.Update.Installation
       var Terminologies = GetTerminologies();
       Download download = new Download();
       CleanFiles cleanUp = new CleanFiles();
-      Satellite ss = new Satellite();
+      var ss = ServerProxyFactory.CreateUpdateSatelliteObject();
 
       if (bdp.InstallAction == BinaryDataProgram.Actions.Install)
       {
@@ -696,7 +694,7 @@ namespace Cyritia.Main.Update.Installation
 
     public List<string> GetDatabases()
     {
-      InstallationTool installationTool = new InstallationTool();
+      var installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return installationTool.GetDatabases();
     }
 
@@ -821,7 +819,7 @@ namespace Cyritia.Main.Update.Installation
 
     public bool RunSql(string sql)
     {
-      InstallationTool _installationTool = new InstallationTool();
+      var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return _installationTool.RunSql(sql);
     }
   }

@@ -91,7 +91,7 @@ namespace Cyritia.Main.Update.InstallationTool
             // The same collection is cleared and refilled rather than replaced, so bindings to
             // Tables keep working without a property change.
             _tables.Clear();
-            var tables = new DatabaseTools().GetTables();
+            var tables = ServerProxyFactory.CreateDatabaseToolsObject().GetTables();
             foreach (var t in tables)
             {
                 _tables.Add(t);

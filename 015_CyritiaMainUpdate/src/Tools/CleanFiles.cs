@@ -2,8 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Cyritia.Main.Model;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
 using Cyritia.Main.Update.UpdateService.UpdateServerApi.Data;
+using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Update.Tools
@@ -17,11 +18,11 @@ namespace Cyritia.Main.Update.Tools
         /// <summary>
         /// Creates a new MainService on every read.
         /// </summary>
-        private MainService MainService
+        private IMainService MainService
         {
             get
             {
-                return new MainService();
+                return ServerProxyFactory.CreateUpdateMainServiceObject();
             }
         }
 

@@ -4,7 +4,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
+using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Update.Tools
@@ -13,11 +14,11 @@ namespace Cyritia.Main.Update.Tools
     {
         #region Properties
 
-        private MainService MainService
+        private IMainService MainService
         {
             get
             {
-                return new MainService();
+                return ServerProxyFactory.CreateUpdateMainServiceObject();
             }
         }
         #endregion Properties

@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Update.Tools
@@ -68,7 +69,7 @@ namespace Cyritia.Main.Update.Tools
 
         public static bool NetCoreWeb(BDP_BinaryDataProgram BDP_Id)
         {
-            var mainService = new MainService();
+            var mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
             var officeVersion = mainService.GetOfficeVersion();
 
             if (officeVersion == null)
@@ -96,7 +97,7 @@ namespace Cyritia.Main.Update.Tools
 
         public static bool NetCoreProgram(BDP_BinaryDataProgram BDP_Id)
         {
-            var mainService = new MainService();
+            var mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
             var officeVersion = mainService.GetOfficeVersion();
 
             if (officeVersion == null)

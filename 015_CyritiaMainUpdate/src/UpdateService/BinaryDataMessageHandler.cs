@@ -1,6 +1,6 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,7 +25,7 @@ namespace Cyritia.Main.Update.UpdateService
             _log = log;
         }
 
-        public bool SendKeepAlive(int OFF_Id, MainService access)
+        public bool SendKeepAlive(int OFF_Id, IMainService access)
         {
             DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.KeepAlive);
             if (Utility.Util.DataSetNothing(ds))
@@ -53,7 +53,7 @@ namespace Cyritia.Main.Update.UpdateService
             return true;
         }
 
-        public bool SendUpdateFramework(int OFF_Id, MainService access)
+        public bool SendUpdateFramework(int OFF_Id, IMainService access)
         {
             DataSet ds = access.GetUpdateSatellites();
             if (Utility.Util.DataSetNothing(ds))
@@ -78,7 +78,7 @@ namespace Cyritia.Main.Update.UpdateService
             return true;
         }
 
-        public bool SendPing(int OFF_Id, MainService access)
+        public bool SendPing(int OFF_Id, IMainService access)
         {
             DataSet ds = access.GetUpdateSatellites();
             if (Utility.Util.DataSetNothing(ds))
@@ -102,12 +102,12 @@ namespace Cyritia.Main.Update.UpdateService
             return true;
         }
 
-        public bool SendKeepUpdateServerAlive(int OFF_Id, MainService access)
+        public bool SendKeepUpdateServerAlive(int OFF_Id, IMainService access)
         {
             return access.AddUpdateServerKeepAlive();
         }
 
-        public bool SetSendKeepUpdateServerAliveHandled(int OFF_Id, MainService access)
+        public bool SetSendKeepUpdateServerAliveHandled(int OFF_Id, IMainService access)
         {
             return access.SetUpdateServerKeepAliveHandled();
         }
@@ -116,7 +116,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// Rows are grouped by consecutive runs of BDP_Order, so the query order decides the
         /// groups; orders 1,1,2,1 give three groups [1,1],[2],[1].
         /// </summary>
-        public List<List<BinaryProgramInstallation>> GetCommandsGroupedByOrder(int OFF_Id, MainService access, BMT_BinaryDataMessageType BMT_Id)
+        public List<List<BinaryProgramInstallation>> GetCommandsGroupedByOrder(int OFF_Id, IMainService access, BMT_BinaryDataMessageType BMT_Id)
         {
             List<List<BinaryProgramInstallation>> groups = new List<List<BinaryProgramInstallation>>();
             List<BinaryProgramInstallation> currentGroup = new List<BinaryProgramInstallation>();
@@ -176,7 +176,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// Sends one command to each installation in the group; a failed create returns false and
         /// leaves the earlier messages sent and tracked.
         /// </summary>
-        public bool SendCommand(int OFF_Id, MainService access, BMT_BinaryDataMessageType BMT_Id, List<BinaryProgramInstallation> data)
+        public bool SendCommand(int OFF_Id, IMainService access, BMT_BinaryDataMessageType BMT_Id, List<BinaryProgramInstallation> data)
         {
             foreach (BinaryProgramInstallation bpi in data)
             {
@@ -207,7 +207,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// A computer is kept only when every row for it is the update tool or update framework;
         /// one other program marks it false and false entries are removed.
         /// </summary>
-        private Dictionary<string/*computer*/, bool/*ok to fail*/> GetComputersWithOnlyUpdateSatelliteAndClientThatAreAllowedToFail(int OFF_Id, MainService access)
+        private Dictionary<string/*computer*/, bool/*ok to fail*/> GetComputersWithOnlyUpdateSatelliteAndClientThatAreAllowedToFail(int OFF_Id, IMainService access)
         {
             try
             {
@@ -266,7 +266,7 @@ namespace Cyritia.Main.Update.UpdateService
             }
         }
 
-        public bool CheckStatusForMessages(int OFF_Id, MainService access, bool logFailedOnly)
+        public bool CheckStatusForMessages(int OFF_Id, IMainService access, bool logFailedOnly)
         {
             foreach (BinaryDataMessage message in _messages)
             {
@@ -343,7 +343,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// <param name="access">The access.</param>
         /// <param name="allowComputersWithOnlyUpdateSatelliteAndClient">if set to <c>true</c> [allow computers with only update satellite and client].</param>
         /// <returns></returns>
-        public int GetUnhandledMessageCount(int OFF_Id, MainService access, bool allowComputersWithOnlyUpdateSatelliteAndClient)
+        public int GetUnhandledMessageCount(int OFF_Id, IMainService access, bool allowComputersWithOnlyUpdateSatelliteAndClient)
         {
             int result = 0;
             if (allowComputersWithOnlyUpdateSatelliteAndClient)

@@ -27,7 +27,7 @@ namespace Cyritia.Main.Update.UpdateService
         {
             Dictionary<string, TableColumnInfo> result = new Dictionary<string, TableColumnInfo>();
 
-            foreach (var col in new DatabaseTools().GetTablesAndColumns())
+            foreach (var col in ServerProxyFactory.CreateDatabaseToolsObject().GetTablesAndColumns())
             {
                 // Keys are lowercase "table-column", so the match with the folder ignores case.
                 result[col.TableName.ToLower() + "-" + col.ColumnName.ToLower()] = col;

@@ -89,8 +89,8 @@ namespace Cyritia.Main.Update.UpdateService
 			try
 			{
 				bool dbConnected = false;
-				AccessCheck accessCheck = new AccessCheck();
-				DatabaseTools databaseTools = new DatabaseTools();
+				var accessCheck = ServerProxyFactory.CreateAccessCheckObject();
+				var databaseTools = ServerProxyFactory.CreateDatabaseToolsObject();
 				// Retries every 3 seconds with no upper limit; only StopServer ends the wait
 				// before a connection succeeds.
 				while (!Stopped && !dbConnected)
@@ -138,7 +138,7 @@ namespace Cyritia.Main.Update.UpdateService
 				DiagnosticsSocket.WriteMessage(DateTime.Now.ToLongTimeString() + " RegisterService");
 				if (RegisterService)
 				{
-					Satellite satelliteService = new Satellite();
+					var satelliteService = ServerProxyFactory.CreateUpdateSatelliteObject();
 					satelliteService.SaveProgramInstallation(0, 3, Environment.MachineName, Util.GetCurrentDirectory());
 				}
 
@@ -181,7 +181,7 @@ namespace Cyritia.Main.Update.UpdateService
 		{
 			try
 			{
-				var updateService = new MainService();
+				var updateService = ServerProxyFactory.CreateUpdateMainServiceObject();
 				if (updateService.IsUpdateInProgress())
 				{
 					_updateTool.LogStepStatus(OFF_Id, "No Keep alive - services disabled/update in progress");
@@ -467,8 +467,7 @@ namespace Cyritia.Main.Update.UpdateService
 		private string GetServiceName(int OFF_Id)
 		{
 			string serviceName = "Quavozo.Update.Service";
-			MainService satelliteService = new MainService();
-			string serviceNameForInstanceOrDefault = Util.GetServiceNameForInstanceIfExistsOrElseDefault(serviceName, satelliteService.GetInstanceName());
+			string serviceNameForInstanceOrDefault = Util.GetServiceNameForInstanceIfExistsOrElseDefault(serviceName, CallerBase.DatabaseNameFromConnectionString);
 			return serviceNameForInstanceOrDefault;
 		}
 

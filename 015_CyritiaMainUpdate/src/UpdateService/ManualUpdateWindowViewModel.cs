@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceProcess;
 using System.Windows.Input;
+using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.ProgressBar;
@@ -745,8 +746,7 @@ namespace Cyritia.Main.Update.UpdateService
         private string GetServiceName(int OFF_Id)
         {
             string name = "Fleet101.Update.Service";
-            var access = new Cyritia.Main.ServerProxy.Update.MainService();
-            return Util.GetServiceNameForInstanceIfExistsOrElseDefault(name, access.GetInstanceName());
+            return Util.GetServiceNameForInstanceIfExistsOrElseDefault(name, CallerBase.DatabaseNameFromConnectionString);
         }
 
         /// <summary>
@@ -831,7 +831,7 @@ namespace Cyritia.Main.Update.UpdateService
         {
             this.OFF_Id = OFF_Id;
             // Looks up Offices by OFF_Id, which assumes the collection is indexed by that id.
-            Description = $"{ServerProxy.CallerBase.DatabaseNameFromConnectionString}:{GlobalData.Offices[OFF_Id].OFF_Name}";
+            Description = $"{CallerBase.DatabaseNameFromConnectionString}:{GlobalData.Offices[OFF_Id].OFF_Name}";
         }
 
         public int OFF_Id { get; set; }

@@ -1,7 +1,7 @@
 using System;
 using Cyritia.Main.Utility;
 using System.Data;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
 
 namespace Cyritia.Main.Update.UpdateService
 {
@@ -56,7 +56,7 @@ namespace Cyritia.Main.Update.UpdateService
             return Convert.ToBoolean(dr[name]);
         }
 
-        public SystemInformation(MainService access)
+        public SystemInformation(IMainService access)
         {
             var dr = access.GetSystemInformation().Tables[0].Rows[0];
 

@@ -12,7 +12,7 @@ using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ProgressBar;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.ServerProxy;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
 using Cyritia.Main.Update.Compare;
 using Cyritia.Main.Update.Tools;
 using Cyritia.Main.Update.UpdateService.UpdateServerApi;
@@ -100,7 +100,7 @@ namespace Cyritia.Main.Update.UpdateService
             _gui = gui;
         }
 
-        private MainService Access => new MainService(new CallerBase());
+        private IMainService Access => ServerProxyFactory.CreateUpdateMainServiceObject();
 
         /// <summary>
         /// The update server knows an installation by its licence key, which the installation
@@ -497,7 +497,7 @@ namespace Cyritia.Main.Update.UpdateService
             return true;
         }
 
-        private bool WaitForAnswers(int OFF_Id, MainService access, BinaryDataMessageHandler handler, bool allowComputersWithOnlyUpdateSatelliteAndClient)
+        private bool WaitForAnswers(int OFF_Id, IMainService access, BinaryDataMessageHandler handler, bool allowComputersWithOnlyUpdateSatelliteAndClient)
         {
             for (int i = 0; i < 120; i++)
             {
@@ -901,7 +901,7 @@ namespace Cyritia.Main.Update.UpdateService
                     result.Result = access.DeleteOldBinaryVersion();
                     return;
                 case DailyTaskStepResult.Steps.DatabaseMaintenance:
-                    result.Result = new Logon(new CallerBase()).PerformDBMaintenance(OFF_Id);
+                    result.Result = ServerProxyFactory.CreateLogonObject().PerformDBMaintenance(OFF_Id);
                     return;
                 case DailyTaskStepResult.Steps.SendDispatchSnapshot:
                 {

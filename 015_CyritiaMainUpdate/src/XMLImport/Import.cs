@@ -3,6 +3,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Utility.Terminology;
+using DynamicTerminology = Cyritia.Main.Utility.Terminology.DynamicTerminology;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -50,7 +50,7 @@ namespace Cyritia.Main.Update.XMLImport
         {
             if (_tableColumnSizes == null)
             {
-                _tableColumnSizes = (new DatabaseTools()).GetTableColumnSizes(null);
+                _tableColumnSizes = ServerProxyFactory.CreateDatabaseToolsObject().GetTableColumnSizes(null);
             }
             return _tableColumnSizes[tableName.ToLower()];
         }
