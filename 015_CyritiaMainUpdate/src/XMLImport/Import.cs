@@ -474,7 +474,7 @@ public class Import
     {
         if (!_terminology.ContainsKey(DTT_Id))
         {
-            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(), OFF_Id, DTT_Id);
+            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(ServerProxyFactory.CreateDynamicTerminologyObject()), OFF_Id, DTT_Id);
             _terminology[DTT_Id].LoadTerminology();
         }
     }
@@ -487,7 +487,7 @@ public class Import
     {
         if (!_terminology.ContainsKey(DTT_Id))
         {
-            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(), OFF_Id, DTT_Id);
+            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(ServerProxyFactory.CreateDynamicTerminologyObject()), OFF_Id, DTT_Id);
             _terminology[DTT_Id].LoadTerminology();
         }
         return _terminology[DTT_Id].GetValue(tag, null);
