@@ -2,6 +2,12 @@ using Cyritia.Main.Server.Interfaces.Settings.DispatchSettings;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Settings.DispatchSettings;
+using StateWindowPane = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowPane;
+using StateWindowUserDriverRow = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowUserDriverRow;
+using StateWindowWindow = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindow;
+using StateWindowWindowStatus = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowStatus;
+using StateWindowWindowStatusSelection = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowStatusSelection;
+using StateWindowWindowTarget = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowTarget;
 using StateWindowWindowColumn = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowColumn;
 using Cyritia.Main.Utility;
 
