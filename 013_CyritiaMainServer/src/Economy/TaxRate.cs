@@ -165,7 +165,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
         mod.TAX_Id = (int)_databaseAccess.ExecuteScalar("k2_tax_save", "OFF_Id", mod.OFF_Id, "TAX_Id", mod.TAX_Id, "TAX_ACC_Id_Tax_Sales", mod.TAX_ACC_Id_Tax_Sales, "TAX_ACC_Id_Tax_Cost", mod.TAX_ACC_Id_Tax_Cost, 
                                                    "TAX_ACC_Id_Sales", mod.TAX_ACC_Id_Sales, "TAX_ACC_Id_Diff", mod.TAX_ACC_Id_Diff, "TAX_ACC_Id_Cost", mod.TAX_ACC_Id_Cost, 
                                                    "TAX_ACC_Id_Commission", _databaseAccess.NullIfZeroOrEmpty(mod.TAX_ACC_Id_Commission), "TAX_Name", mod.TAX_Name, "TAX_Code", mod.TAX_Code,"TAX_Descr", mod.TAX_Descr, 
-                                                   "TAX_Taxrate", mod.TAX_Taxrate.PercentToFactorAbsolute(), "TAX_EU", mod.TAX_EU);
+                                                   "TAX_Taxrate", Util.PercentToFactorAbsolute(mod.TAX_Taxrate), "TAX_EU", mod.TAX_EU);
     }
     #endregion
 }

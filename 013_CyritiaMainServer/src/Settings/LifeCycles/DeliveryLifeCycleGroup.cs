@@ -204,7 +204,7 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 							"DSI_MobileUserOption", item.DSI_MobileUserOption,
 							"DSI_Message", item.DSI_Message,
 							"DSI_Changes", item.DSI_Changes,
-							"DSI_ProvisionPart", item.DSI_ProvisionPart.PercentToFactorAbsolute(),
+							"DSI_ProvisionPart", Util.PercentToFactorAbsolute(item.DSI_ProvisionPart),
 							"DSI_CreditFirstTouch", item.DSI_CreditFirstTouch);
 						item.SaveAction = ModelBase.SaveActions.Nothing;
 						break;
