@@ -659,7 +659,7 @@ namespace Cyritia.Main.Server
                             case RefreshDataMessage.DataTypes.FileStorages:
                                 result.Items.Add(new Model.Cache.FileStorage(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SystemData:
+                            case RefreshDataMessage.DataTypes.System:
                                 result.Items.Add(new Model.Cache.SystemData(row));
                                 break;
                             case RefreshDataMessage.DataTypes.NotificationReceivers:
