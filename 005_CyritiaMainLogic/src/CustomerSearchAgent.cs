@@ -137,13 +137,14 @@ namespace Cyritia.Main.Logic
                     return null;
 
                 // Arguments may be absent; the element is then default (Undefined) and tools
-                // reading properties from it will throw.
+                // reading properties from it will throw. A present element is cloned, since it
+                // must outlive the document disposed here.
                 root.TryGetProperty("arguments", out var arguments);
 
                 return new ToolCall
                 {
                     Name = toolName.GetString(),
-                    Arguments = arguments
+                    Arguments = arguments.ValueKind == JsonValueKind.Undefined ? arguments : arguments.Clone()
                 };
             }
             catch

@@ -278,7 +278,7 @@ namespace Cyritia.Main.Logic
                         calls.Add(new ToolCall
                         {
                             Name = toolName.GetString(),
-                            Arguments = arguments
+                            Arguments = arguments.ValueKind == JsonValueKind.Undefined ? arguments : arguments.Clone()
                         });
                     }
                 }
