@@ -108,8 +108,8 @@ public class CyritiaConfigurationInitialization : ICyritiaConfigurationInitializ
         apiTokenProvider.StartHeartbeat();
 
         messageServer.Initialize(
-            server: serverUrl,
-            getToken: async () => await apiTokenProvider.GetToken(credentials)
+            url: serverUrl,
+            tokenProvider: async () => await apiTokenProvider.GetToken(credentials)
         );
     }
 
