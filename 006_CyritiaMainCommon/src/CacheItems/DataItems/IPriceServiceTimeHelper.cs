@@ -1,4 +1,3 @@
-using Cyritia.Main.Model;
 using System.Collections.Generic;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
