@@ -101,7 +101,7 @@ public class ReportJobTests
     [InlineData((RET_ReportType)0, null, "<header>Order <item name=\"OrderNo\"/> delivered</header>Dear <item name=\"Customer\"/>.", "Order ORD4711 delivered", "Dear Fjordline Haulage.")]
     public void TextReport_FillsSubjectAndBody(RET_ReportType type, string? subject, string data, string expectedSubject, string expectedBody)
     {
-        var template = new CachedReport(new Model.Cache.Report { REP_Id = 5, REP_RET_Id = (int)type, REP_Subject = subject, REP_Data = data });
+        var template = new CachedReport(new Model.Cache.Report { Id = 5, REP_RET_Id = (int)type, REP_Subject = subject, REP_Data = data });
 
         var mail = Services(template).GetRequiredService<ITextReportFactory>().Create().DoParse(template, new Order());
 
