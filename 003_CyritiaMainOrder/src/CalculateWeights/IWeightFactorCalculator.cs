@@ -69,7 +69,7 @@ namespace Cyritia.Main.Order.CalculateWeights
         void ConsiderDimensions(DimensionDataWithPackages dd, DimensionData source, bool replace);
         bool DontOverwriteSavedDimensions(Product packageType, bool isPackageSaved);
         DimensionDataWithPackages GetCalculatedDimensionData(Delivery del, WeightCalculation weightCalculation);
-        (decimal height, decimal width, decimal depth, bool calculated, string warninginfo) GetCalculatedLengthWidthHeight(WeightCalculation weightCalculation, DimensionData calcPacDimensions, WeightCalculation.Dimension dimension);
+        (decimal length, decimal width, decimal height, bool sizeCheckOk, string sizeErrorMessage) GetCalculatedLengthWidthHeight(WeightCalculation weightCalculation, DimensionData calcPacDimensions, WeightCalculation.Dimension dimension);
         DimensionData GetCapacityDimensions(Delivery del);
         DimensionData GetManualDimensions(Delivery del);
         DimensionData GetPackagesDimensions(Delivery del, WeightCalculation weightCalculation, int PRO_Id = 0);

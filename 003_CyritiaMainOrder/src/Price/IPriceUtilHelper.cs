@@ -17,7 +17,7 @@ namespace Cyritia.Main.Order.Price
 		/// Each tuple carries a Toll, its Shipment and three optional integers; the flag says
 		/// whether toll calculation is enabled.
 		/// </summary>
-		void ClearAndCreateTollArticles(Delivery del, Dictionary<string, (Toll toll, Shipment shipment, int?, int?, int?)> tollDistances, bool TollCalculationEnabled);
+		void ClearAndCreateTollArticles(Delivery del, Dictionary<string, (Toll toll, Shipment s, int? vhc, int? emp, int? sco)> tollDistances, bool TollCalculationEnabled);
 		/// <summary>
 		/// Rates are keyed by int; separatePriceItems selects between per-item output and combined
 		/// output.

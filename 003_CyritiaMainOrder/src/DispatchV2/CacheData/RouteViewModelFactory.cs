@@ -21,7 +21,7 @@ namespace Cyritia.Main.Order.DispatchV2.CacheData
             _cache = cache;
         }
 
-        public RouteViewModel Create(Model.ResourceSubscription resourceSubscription, Route model,
+        public RouteViewModel Create(ResourceSubscription resourceSubscription, Route model,
             DispatchViewModel dispatchViewModel)
         {
             // The shipment list factory is resolved from its Lazy wrapper only on the first

@@ -64,7 +64,7 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
 
         OptimizationReport.RoutingModes GetRoutingMode(RoutingParameters.RoutingModes? mode);
 
-        (DateTime?, DateTime?) GetScheduledStartAndEndtimesForDate(CacheData.VehicleDriverResourceBaseViewModel resource, DateTime calculationDate);
+        (DateTime? StartOfficeTime, DateTime? EndOfficeTime) GetScheduledStartAndEndtimesForDate(CacheData.VehicleDriverResourceBaseViewModel resource, DateTime calculationDate);
 
         /// <summary>
         /// Sums the slack across routed shipments and returns it as whole seconds.

@@ -92,7 +92,7 @@ public class DeliveryPriceContainer : AbstractPriceContainer
 		}
 	}
 
-	protected override (int OFF_Id, int PRI_DEL_Id, int PRI_SDE_Id, int PRI_TAS_Id, int PRI_PAS_Id, int PRI_RUL_Id, int PRI_PIT_Id) GetArchivePricesParameters()
+	protected override (int, int, int, int, int, int, int) GetArchivePricesParameters()
 	{
 		return (Delivery.OFF_Id, Delivery.DEL_Id, 0, 0, 0, 0, 0);
 	}
