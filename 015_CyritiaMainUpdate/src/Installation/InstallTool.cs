@@ -68,14 +68,14 @@ namespace Cyritia.Main.Update.Installation
 
     public bool IsLocalHostDatabaseAvailable()
     {
-      DatabaseTools dt = new DatabaseTools();
+      var dt = ServerProxyFactory.CreateDatabaseToolsObject();
       return dt.IsLocalHostDatabaseAvailable();
     }
 
     public bool CreateDatabase(string name)
     {
-      DatabaseTools dt = new DatabaseTools();
-      return dt.CreateDatabase(name);
+      var dt = ServerProxyFactory.CreateDatabaseToolsObject();
+      return dt.CreateDatabase(name, null);
     }
 
     public bool CreateBackupFolder(int OFF_Id, string folderName)
@@ -146,7 +146,7 @@ namespace Cyritia.Main.Update.Installation
     {
       try
       {
-        InstallationTool _installationTool = new InstallationTool();
+        var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
         return _installationTool.EnterSystemTableData(DTT_Id, backupPath, guid);
       }
       catch (Exception ex)
@@ -158,13 +158,13 @@ namespace Cyritia.Main.Update.Installation
 
     public bool SetSysadmin(string trustedUsers)
     {
-      InstallationTool _installationTool = new InstallationTool();
+      var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return _installationTool.SetSysadmin(trustedUsers);
     }
 
     public bool CreateDatabaseRoleAndAssignexecutionRights(string trustedUsers, string groupName)
     {
-      InstallationTool _installationTool = new InstallationTool();
+      var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return _installationTool.CreateDatabaseRoleAndAssignexecutionRights(trustedUsers, groupName);
     }
 
@@ -306,7 +306,7 @@ namespace Cyritia.Main.Update.Installation
       try
       {
         UploadedFileCache uploadedFileCache = new UploadedFileCache();
-        MainService _mainService = new MainService();
+        var _mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
         Upload upload = new Upload();
         bool ok = true;
         upload.FileDone += upload_FileDone;
@@ -408,7 +408,7 @@ namespace Cyritia.Main.Update.Installation
     public List<BinaryDataProgram> GetInstalledPrograms(string BPI_ComputerName, string instanceName)
     {
       List<BinaryDataProgram> ret = new List<BinaryDataProgram>();
-      MainService mainService = new MainService();
+      var mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
       DataSet ds = mainService.GetInstalledPrograms(BPI_ComputerName);
       if (Util.DataSetEmpty(ds))
         return ret;
@@ -426,7 +426,7 @@ namespace Cyritia.Main.Update.Installation
     public BinaryDataProgram GetProgramInformation(BDP_BinaryDataProgram BDP_Id, string instanceName)
     {
       BinaryDataProgram bi = new BinaryDataProgram();
-      MainService _mainService = new MainService();
+      var _mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
       DataSet ds = _mainService.GetProgramInformation(BDP_Id);
       if (Util.DataSetEmpty(ds))
         return null;
@@ -438,7 +438,7 @@ namespace Cyritia.Main.Update.Installation
     public List<Office> GetOffices()
     {
       List<Office> ret = new List<Office>();
-      MainService _mainService = new MainService();
+      var _mainService = ServerProxyFactory.CreateUpdateMainServiceObject();
       DataSet ds = _mainService.GetOffices();
       if (Util.DataSetEmpty(ds))
         return ret;
@@ -479,7 +479,7 @@ namespace Cyritia.Main.Update.Installation
       var Terminologies = GetTerminologies();
       Download download = new Download();
       CleanFiles cleanUp = new CleanFiles();
-      Satellite ss = new Satellite();
+      var ss = ServerProxyFactory.CreateUpdateSatelliteObject();
 
       if (bdp.InstallAction == BinaryDataProgram.Actions.Install)
       {
@@ -516,7 +516,7 @@ namespace Cyritia.Main.Update.Installation
         bdp.WriteSettingsFile(bdp.BPI_Path, installWebAppWithNetCore);
 
         var serviceName = bdp.ServiceName(instanceName);
-        switch (serviceName.NoNull().ToLower())
+        switch ((serviceName ?? "").ToLower())
         {
           case "w3svc":
             {
@@ -694,7 +694,7 @@ namespace Cyritia.Main.Update.Installation
 
     public List<string> GetDatabases()
     {
-      InstallationTool installationTool = new InstallationTool();
+      var installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return installationTool.GetDatabases();
     }
 
@@ -819,7 +819,7 @@ namespace Cyritia.Main.Update.Installation
 
     public bool RunSql(string sql)
     {
-      InstallationTool _installationTool = new InstallationTool();
+      var _installationTool = ServerProxyFactory.CreateUpdateInstallationToolObject();
       return _installationTool.RunSql(sql);
     }
   }
