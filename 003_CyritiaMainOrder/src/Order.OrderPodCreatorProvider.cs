@@ -8,6 +8,7 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using System;
 using System.Linq;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order
 {

@@ -12,6 +12,7 @@ using Cyritia.Main.Model.Orders;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
+using AccountingScheme = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingScheme;
 
 namespace Cyritia.Main.Order.Accounting
 {

@@ -30,6 +30,11 @@ using DEL = Cyritia.Main.Order.Data.Delivery;
 using DIS = Cyritia.Main.Model.Tables.DIS_DeliveryInvoiceStatus;
 using PIT = Cyritia.Main.Order.Data.PriceItem;
 using Tables = Cyritia.Main.Model.Tables;
+using Country = Cyritia.Main.Common.CacheItems.SelectableItems.Country;
+using GeoZone = Cyritia.Main.Common.CacheItems.SelectableItems.GeoZone;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
+using PriceZone = Cyritia.Main.Common.CacheItems.SelectableItems.PriceZone;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -213,7 +218,7 @@ namespace Cyritia.Main.Order.Data
 
             if (!userDataOnly)
             {
-                if (mode == CopyMode.Copy)
+                if (mode == CopyMode.Exact)
                 {
                     y.ADR_Id = x.ADR_Id;
                     y.ADR_DEL_Id = x.ADR_DEL_Id;
@@ -292,7 +297,7 @@ namespace Cyritia.Main.Order.Data
                 {
                     // Units with RCU_RCT_Id 2 are carried over only in Copy mode. Every other unit
                     // is always copied.
-                    if (x.ResourceCreditingUnits[n].RCU_RCT_Id != 2 || mode == CopyMode.Copy)
+                    if (x.ResourceCreditingUnits[n].RCU_RCT_Id != 2 || mode == CopyMode.Exact)
                     {
                         y.ResourceCreditingUnits.Add(x.ResourceCreditingUnits[n].Copy(y.Delivery, mode), false);
                     }

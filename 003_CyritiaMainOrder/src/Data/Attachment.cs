@@ -11,6 +11,8 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using DataRow = System.Data.DataRow;
 using X = Cyritia.Main.Common.FileStorage.FileStorageWrapper.FileStorageResult;
+using FileStorageFileType = Cyritia.Main.Common.CacheItems.SelectableItems.FileStorageFileType;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 
 namespace Cyritia.Main.Order.Data

@@ -17,7 +17,7 @@ namespace Cyritia.Main.Order.Data
             // Actions are suppressed during the bulk assignment and restored at the end; an
             // exception part-way leaves them off.
             y.NoActions = true;
-            if (mode == CopyMode.CreateNew)
+            if (mode == CopyMode.Exact)
             {
                 // In CreateNew mode the copy keeps the source id, delivery and creation time; in
                 // any other mode it starts as a new unsaved row.

@@ -59,7 +59,7 @@ public class ConsignmentHelper : IConsignmentHelper
         // The template shipment is passed only when the consignment type has no template delivery
         // (zero). Otherwise the copy is based on CNT_DEL_Id_Template.
         var consignmenDeliveryTemplateShipment = consignmentTemplate.CNT_DEL_Id_Template == 0 ? templateShipment : null;
-        Delivery templateDelivery = templateShipment.Delivery.Copy(CopyMode.AsConsignmentFromOrder, consignmenDeliveryTemplateShipment, null, consignmentTemplate.CNT_DEL_Id_Template);
+        Delivery templateDelivery = templateShipment.Delivery.Copy(CopyMode.Consignment, consignmenDeliveryTemplateShipment, null, consignmentTemplate.CNT_DEL_Id_Template);
         templateDelivery.DEL_DCT_Id = DCT_DeliveryCreateType.ConsignmentCreated;
 
         // Restore the original template consignments order date

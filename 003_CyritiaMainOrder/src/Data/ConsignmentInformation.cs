@@ -3,6 +3,7 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
 
 namespace Cyritia.Main.Order.Data;
 

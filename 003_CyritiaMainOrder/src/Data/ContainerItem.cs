@@ -7,6 +7,8 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using PropertyChanged;
 using System;
+using Container = Cyritia.Main.Common.CacheItems.SelectableItems.Container;
+using ContainerType = Cyritia.Main.Common.CacheItems.SelectableItems.ContainerType;
 
 namespace Cyritia.Main.Order.Data;
 
@@ -114,7 +116,7 @@ public class ContainerItem : OrderDataItem<Model.Order.ContainerItem>
         y.NoActions = true;
 
         // Keyfield
-        if (mode == CopyMode.Regular)
+        if (mode == CopyMode.Exact)
         {
             y.COI_Id = x.COI_Id;
             y.COI_DEL_Id = x.COI_DEL_Id;

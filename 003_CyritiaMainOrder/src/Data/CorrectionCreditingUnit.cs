@@ -416,7 +416,7 @@ namespace Cyritia.Main.Order.Data
             // NoActions is set around the copy so that the property setters do not start follow-up
             // actions part way through.
             y.NoActions = true;
-            if (mode == CopyMode.Edit)
+            if (mode == CopyMode.Exact)
             {
                 y.CCU_Id = x.CCU_Id;
                 y.CCU_DCO_Id = x.CCU_DCO_Id;

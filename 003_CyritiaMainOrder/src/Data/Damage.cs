@@ -14,6 +14,7 @@ using Cyritia.Main.Utility;
 using System;
 using System.Data;
 using System.Linq;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data
 {

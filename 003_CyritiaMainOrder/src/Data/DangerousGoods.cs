@@ -10,6 +10,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -572,7 +573,7 @@ namespace Cyritia.Main.Order.Data
 
             // Copy keeps the database ids so the result stands for the same row; any other mode
             // zeroes them so the result is saved as a new row.
-            if (mode == CopyMode.Copy)
+            if (mode == CopyMode.Exact)
             {
                 y.DGO_Id = x.DGO_Id;
                 y.DGO_DEL_Id = x.DGO_DEL_Id;

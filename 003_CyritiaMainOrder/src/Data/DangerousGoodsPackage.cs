@@ -229,7 +229,7 @@ namespace Cyritia.Main.Order.Data
         {
             y.NoActions = true;
 
-            if (mode == CopyMode.Copy)
+            if (mode == CopyMode.Exact)
             {
                 y.DGP_Id = x.DGP_Id;
                 y.DGP_DGO_Id = x.DGP_DGO_Id;

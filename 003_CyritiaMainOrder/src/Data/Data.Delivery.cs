@@ -8,6 +8,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -4,6 +4,9 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
+using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;
+using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
+using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -19,6 +19,11 @@ using Cyritia.Main.Server;
 using Cyritia.Main.Utility;
 using IStatusHandler = Cyritia.Main.Server.IStatusHandler;
 using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
+using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
+using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;
+using ExternalDataTransfer = Cyritia.Main.Common.CacheItems.SelectableItems.ExternalDataTransfer;
+using InternetOrderSetting = Cyritia.Main.Common.CacheItems.SelectableItems.InternetOrderSetting;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data;
 

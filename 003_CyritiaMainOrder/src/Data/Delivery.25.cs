@@ -11,6 +11,10 @@ using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data.AutoComplete;
 using Cyritia.Main.Utility;
+using AccountingProject = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingProject;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
+using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
+using NotificationPreferenceSelection = Cyritia.Main.Common.CacheItems.SelectableItems.NotificationPreferenceSelection;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -14,6 +14,10 @@ using Cyritia.Main.Order.Price;
 using Cyritia.Main.Utility;
 using WeakEvent;
 using Time = Cyritia.Main.AdjustedTime.Time;
+using EmissionFactor = Cyritia.Main.Common.CacheItems.SelectableItems.EmissionFactor;
+using MaterialSite = Cyritia.Main.Common.CacheItems.SelectableItems.MaterialSite;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
 
 namespace Cyritia.Main.Order.Data;
 

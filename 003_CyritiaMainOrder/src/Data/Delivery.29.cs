@@ -42,7 +42,9 @@ namespace Cyritia.Main.Order.Data
         PODSpawn,
         ScanSpawn,
         CopyWebMode,
-        CopyWebTemplateMode
+        CopyWebTemplateMode,
+        ServiceAgreement,
+        CarLoad
     }
 
     /// <summary>

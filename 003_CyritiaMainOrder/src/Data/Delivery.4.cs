@@ -13,6 +13,7 @@ using static Cyritia.Main.Model.UserQuestion;
 using Cyritia.Main.Model.Web;
 using Cyritia.Main.Logic;
 using Cyritia.Main.Order.Price.PriceContainers;
+using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -39,6 +39,9 @@ using Microsoft.Maui.Graphics;
 using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
 using IShipmentListFactory = Cyritia.Main.Order.Lists.IShipmentListFactory;
 using ObjectSchedule = Cyritia.Main.Order.ScheduledObjects.ObjectSchedule;
+using AccountingProject = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingProject;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
+using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -251,7 +251,7 @@ namespace Cyritia.Main.Order.Data
             { 
                 // A clone keeps the ids so it points at the same database row; every other mode
                 // zeroes them, so the copy is saved as a new row.
-                case CopyMode.Clone:
+                case CopyMode.Exact:
                     y.DCA_Id = x.DCA_Id;
                     y.DCA_DEL_Id = x.DCA_DEL_Id;
                     break;

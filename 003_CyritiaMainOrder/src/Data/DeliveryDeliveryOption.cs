@@ -3,6 +3,7 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
+using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -25,6 +25,13 @@ using ProofOfDelivery = Cyritia.Main.Model.Order.ProofOfDelivery;
 using PriceItem = Cyritia.Main.Model.Order.PriceItem;
 using PriceAddService = Cyritia.Main.Model.Order.PriceAddService;
 using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
+using DeliveryCreateType = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryCreateType;
+using ExternalDataTransfer = Cyritia.Main.Common.CacheItems.SelectableItems.ExternalDataTransfer;
+using InternetOrderSetting = Cyritia.Main.Common.CacheItems.SelectableItems.InternetOrderSetting;
+using LooseItemType = Cyritia.Main.Common.CacheItems.SelectableItems.LooseItemType;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using ShipmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ShipmentType;
+using TimeFailureReason = Cyritia.Main.Common.CacheItems.SelectableItems.TimeFailureReason;
 
 namespace Cyritia.Main.Order.Data
 {

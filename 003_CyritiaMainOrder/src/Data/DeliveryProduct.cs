@@ -6,6 +6,8 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using System;
 using System.Data;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Product = Cyritia.Main.Common.CacheItems.SelectableItems.Product;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -313,7 +315,7 @@ namespace Cyritia.Main.Order.Data
 
             // Replication keeps the ids so the copy stands for the same database row; other modes
             // clear them so the copy is saved as a new line.
-            if (mode == CopyMode.Replication)
+            if (mode == CopyMode.Exact)
             {
                 y.DPR_Id = x.DPR_Id;
                 y.DPR_DEL_Id = x.DPR_DEL_Id;

@@ -10,6 +10,7 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using System.Data;
 using Cyritia.Main.Model.Tables;
 using NodaTime;
+using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
 
 #pragma warning disable
 namespace Cyritia.Main.Order.Data
@@ -271,7 +272,7 @@ namespace Cyritia.Main.Order.Data
 			y.NoActions = true;
 			// Replicate keeps both database ids. Any other mode sets them to 0, so the copy
 			// carries no stored identity.
-			if (mode == CopyMode.Replicate)
+			if (mode == CopyMode.Exact)
 			{
 				y.DQU_Id = x.DQU_Id;
 				y.DQU_DEL_Id = x.DQU_DEL_Id;

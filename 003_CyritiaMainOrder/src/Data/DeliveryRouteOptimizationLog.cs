@@ -6,6 +6,8 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 #pragma warning disable
 namespace Cyritia.Main.Order.Data

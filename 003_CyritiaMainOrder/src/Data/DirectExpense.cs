@@ -8,6 +8,8 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -448,7 +450,7 @@ namespace Cyritia.Main.Order.Data
 
             // CopyDelivery keeps the id, delivery and status. Any other mode produces a fresh,
             // unsaved expense with status New.
-            if (mode == CopyMode.CopyDelivery)
+            if (mode == CopyMode.Exact)
             {
                 y.DEX_Id = x.DEX_Id;
                 y.DEX_DEL_Id = x.DEX_DEL_Id;

@@ -8,6 +8,9 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using PriceExpenseType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceExpenseType;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -478,7 +481,7 @@ namespace Cyritia.Main.Order.Data
         {
             y.NoActions = true;
 
-            if (mode == CopyMode.CopyDelivery)
+            if (mode == CopyMode.Exact)
             {
                 y.PEX_Id = x.PEX_Id;
                 y.PEX_DEL_Id = x.PEX_DEL_Id;

@@ -4,6 +4,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -8,6 +8,10 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Data;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 
 /// <summary>
@@ -590,7 +594,7 @@ namespace Cyritia.Main.Order.Data
             y.NoActions = true;
 
             // Ids
-            if (mode == CopyMode.FullCopy)
+            if (mode == CopyMode.Exact)
             {
                 // A full copy keeps the ids, so saving the copy updates the same row. Any other
                 // mode clears them, so the copy saves as a new row.

@@ -345,7 +345,7 @@ namespace Cyritia.Main.Order.Data
             y.NoActions = true;
 
             // Ids
-            if (mode == CopyMode.FullCopy)
+            if (mode == CopyMode.Exact)
             {
                 y.GOI_Id = x.GOI_Id;
                 y.GOI_DEL_Id = x.GOI_DEL_Id;

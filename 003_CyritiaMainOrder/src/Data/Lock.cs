@@ -442,14 +442,14 @@ public class Lock : OrderDataItem<Model.Order.Lock>, IComparable<Lock>
         // and any other mode clear them, so the copy is saved as a new row.
         switch (mode)
         {
-            case CopyMode.AS_TEMPLATE:
+            case CopyMode.Exact:
                 y.LOC_Id = x.LOC_Id;
                 y.LOC_DEL_Id = x.LOC_DEL_Id;
                 y.LOC_ADR_Id = x.LOC_ADR_Id;
                 y.LOC_CreateDate = x.LOC_CreateDate;
                 break;
 
-            case CopyMode.AS_COPY:
+            case CopyMode.New:
             default:
                 y.LOC_Id = 0;
                 y.LOC_DEL_Id = 0;

@@ -16,6 +16,12 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Server.Interfaces.Settings.Messages;
 using Cyritia.Main.Utility;
+using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
+using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;
+using HomeDeliverySetting = Cyritia.Main.Common.CacheItems.SelectableItems.HomeDeliverySetting;
+using MessageType = Cyritia.Main.Common.CacheItems.SelectableItems.MessageType;
+using NotificationType = Cyritia.Main.Common.CacheItems.SelectableItems.NotificationType;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data;
 
@@ -1158,7 +1164,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
     {
         y.NoActions = true;
 
-        if (mode == CopyMode.Edit)
+        if (mode == CopyMode.Exact)
         {
             y.NOR_Id = x.NOR_Id;
             y.NOR_DEL_Id = x.NOR_DEL_Id;

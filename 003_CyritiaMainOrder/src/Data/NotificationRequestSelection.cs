@@ -4,6 +4,10 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using System;
 using System.Data;
+using DamageType = Cyritia.Main.Common.CacheItems.SelectableItems.DamageType;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using PodType = Cyritia.Main.Common.CacheItems.SelectableItems.PodType;
+using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -396,7 +400,7 @@ namespace Cyritia.Main.Order.Data
 
             // KeepIds keeps the database identity and parent request. Any other mode zeroes them,
             // so the copy is saved as a new row.
-            if (mode == CopyMode.KeepIds)
+            if (mode == CopyMode.Exact)
             {
                 y.NRS_Id = x.NRS_Id;
                 y.NRS_NOR_Id = x.NRS_NOR_Id;

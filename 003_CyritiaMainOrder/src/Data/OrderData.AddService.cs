@@ -751,7 +751,7 @@ namespace Cyritia.Main.Order.Data
 
             // A transport exchange keeps the database ids and the status. Any other copy starts as
             // a new record, with status worked out from the target delivery.
-            if (mode == CopyMode.TransportExchange)
+            if (mode == CopyMode.Exact)
             {
 
                 y.PAS_Id = x.PAS_Id;
@@ -801,7 +801,7 @@ namespace Cyritia.Main.Order.Data
             y.ResourceCreditingUnits.Clear();
             for (int i = 0; i < x.ResourceCreditingUnits.Count; i++)
             {
-                if (x.ResourceCreditingUnits[i].RCU_RCT_Id != 2 || mode == CopyMode.TransportExchange)
+                if (x.ResourceCreditingUnits[i].RCU_RCT_Id != 2 || mode == CopyMode.Exact)
                 {
                     y.ResourceCreditingUnits.Add(x.ResourceCreditingUnits[i].Copy(y.Delivery, mode), triggerActions: false);
                 }

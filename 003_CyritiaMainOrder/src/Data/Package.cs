@@ -16,6 +16,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Linq;
 using System.Text;
+using Product = Cyritia.Main.Common.CacheItems.SelectableItems.Product;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -1726,7 +1727,7 @@ namespace Cyritia.Main.Order.Data
                 // Only a full copy keeps identity and state (ids, spawn links, abandoned, missing
                 // since, external id, batch flag). Every other mode produces a new, unsaved
                 // package with those fields cleared.
-                case CopyMode.Full:
+                case CopyMode.Exact:
                     y.PAC_Id = x.PAC_Id;
                     y.PAC_DEL_Id = x.PAC_DEL_Id;
                     y.PAC_LCA_Id = x.PAC_LCA_Id;

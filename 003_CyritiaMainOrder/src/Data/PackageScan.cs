@@ -7,6 +7,10 @@ using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.Data;
 
@@ -800,7 +804,7 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
         y.NoActions = true;
         // Post mode keeps the identity keys so the copy stands for the same stored scan. Any other
         // mode zeroes them so that saving the copy creates a new scan.
-        if (mode == CopyMode.Post)
+        if (mode == CopyMode.Exact)
         {
             y.PSC_Id = x.PSC_Id;
             y.DEL_Id = x.DEL_Id;

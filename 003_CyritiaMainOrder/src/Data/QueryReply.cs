@@ -8,6 +8,11 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using System.Data;
 using System.Text;
 using Tables = Cyritia.Main.Model.Tables;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
+using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.Data;
 
@@ -760,7 +765,7 @@ public class QueryReply : OrderDataItem<Cyritia.Main.Model.Order.QueryReply>, IC
         // on.
         y.NoActions = true;
 
-        if (mode == CopyMode.Clone)
+        if (mode == CopyMode.Exact)
         {
             // Clone keeps the database identity; every other mode yields a new unsaved reply (ids
             // 0) that gets its delivery on save.

@@ -11,6 +11,11 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -1402,7 +1407,7 @@ namespace Cyritia.Main.Order.Data
         {
             y.NoActions = true;
 
-            if (mode == CopyMode.View)
+            if (mode == CopyMode.Exact)
             {
                 y.RCU_Id = x.RCU_Id;
                 y.RCU_DEL_Id = x.RCU_DEL_Id;

@@ -21,6 +21,15 @@ using System.Diagnostics;
 using System.Linq;
 using Single = Cyritia.Main.Model.Order.Single;
 using Tables = Cyritia.Main.Model.Tables;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
+using Region = Cyritia.Main.Common.CacheItems.SelectableItems.Region;
+using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
+using ShipmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ShipmentType;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
+using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
 
 namespace Cyritia.Main.Order.Data;
 

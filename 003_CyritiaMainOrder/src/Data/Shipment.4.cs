@@ -192,7 +192,7 @@ namespace Cyritia.Main.Order.Data
             y.OFF_Id = x.OFF_Id;
             // Refresh keeps database identity, delivery links and address references; every other
             // mode clears the ids so the copy is saved as a new row.
-            if (mode == CopyMode.Refresh)
+            if (mode == CopyMode.Exact)
             {
                 y.SHI_Id = x.SHI_Id;
                 y.SHI_DEL_Id = x.SHI_DEL_Id;
@@ -312,7 +312,7 @@ namespace Cyritia.Main.Order.Data
                 if ((x.ResourceCreditingUnits[i].RCU_RCT_Id != (int)ResourceCreditingTypes.AddService
                     && x.ResourceCreditingUnits[i].RCU_RCT_Id != (int)ResourceCreditingTypes.AddServiceMileage
                     && x.ResourceCreditingUnits[i].RCU_RCT_Id != (int)ResourceCreditingTypes.AddServiceDriveTime)
-                    || mode == CopyMode.Refresh)
+                    || mode == CopyMode.Exact)
                 {
                     y.ResourceCreditingUnits.Add(x.ResourceCreditingUnits[i].Copy(y.Delivery, mode), false);
                 }

@@ -18,6 +18,12 @@ using Cyritia.Main.Order.ResourceCrediting;
 using Cyritia.Main.Utility;
 using Microsoft.Maui.Graphics;
 using Color = Microsoft.Maui.Graphics.Color;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
+using Region = Cyritia.Main.Common.CacheItems.SelectableItems.Region;
+using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
+using Trail = Cyritia.Main.Common.CacheItems.SelectableItems.Trail;
+using TripCostGroup = Cyritia.Main.Common.CacheItems.SelectableItems.TripCostGroup;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -23,6 +23,12 @@ using Cyritia.Main.Model;
 using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
 using System.Windows.Input;
 using Microsoft.Maui.Graphics;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
+using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
+using Trail = Cyritia.Main.Common.CacheItems.SelectableItems.Trail;
+using TripCostGroup = Cyritia.Main.Common.CacheItems.SelectableItems.TripCostGroup;
 
 namespace Cyritia.Main.Order.Data
 {

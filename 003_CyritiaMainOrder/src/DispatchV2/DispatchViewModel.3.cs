@@ -20,6 +20,12 @@ using AsyncAwaitBestPractices.MVVM;
 using Microsoft.Maui.Graphics;
 using Colors = Microsoft.Maui.Graphics.Colors;
 using SelectableItem = Cyritia.Main.Common.CacheItems.Implementation.SelectableItem;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using StateWindowPane = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowPane;
+using StateWindowSettings = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowSettings;
+using StateWindowWindow = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowWindow;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2;
 

@@ -12,6 +12,12 @@ using Cyritia.Main.Utility;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using Container = Cyritia.Main.Common.CacheItems.SelectableItems.Container;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Hub = Cyritia.Main.Common.CacheItems.SelectableItems.Hub;
+using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

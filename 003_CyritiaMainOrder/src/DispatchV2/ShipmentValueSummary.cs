@@ -6,6 +6,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Order.DispatchV2.ShipmentsView;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

@@ -12,6 +12,7 @@ using Cache = Cyritia.Main.Common.Cache;
 using CacheItems = Cyritia.Main.Common.CacheItems;
 using System.Linq;
 using Cyritia.Main.Utility;
+using ResourcePricingSetting = Cyritia.Main.Common.CacheItems.SelectableItems.ResourcePricingSetting;
 
 namespace Cyritia.Main.Order.ResourceCrediting
 {

@@ -2,6 +2,7 @@ using System;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
 
 namespace Cyritia.Main.Order.DispatchV2.CacheData
 {

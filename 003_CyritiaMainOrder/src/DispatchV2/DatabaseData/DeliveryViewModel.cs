@@ -7,6 +7,22 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
+using CapacityType = Cyritia.Main.Common.CacheItems.SelectableItems.CapacityType;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
+using Container = Cyritia.Main.Common.CacheItems.SelectableItems.Container;
+using DeliveryCreateType = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryCreateType;
+using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
+using HomeDeliverySetting = Cyritia.Main.Common.CacheItems.SelectableItems.HomeDeliverySetting;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
+using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
+using PriceVehicleType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceVehicleType;
+using Product = Cyritia.Main.Common.CacheItems.SelectableItems.Product;
+using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
+using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
+using Region = Cyritia.Main.Common.CacheItems.SelectableItems.Region;
+using Trail = Cyritia.Main.Common.CacheItems.SelectableItems.Trail;
+using TripStatus = Cyritia.Main.Common.CacheItems.SelectableItems.TripStatus;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

@@ -8,6 +8,7 @@ using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Utility;
 using Tables = Cyritia.Main.Model.Tables;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

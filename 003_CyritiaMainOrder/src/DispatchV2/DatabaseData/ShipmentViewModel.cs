@@ -15,6 +15,15 @@ using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Report.Items;
 using Cyritia.Main.Utility;
+using Container = Cyritia.Main.Common.CacheItems.SelectableItems.Container;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Region = Cyritia.Main.Common.CacheItems.SelectableItems.Region;
+using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
+using ShipmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ShipmentType;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Trail = Cyritia.Main.Common.CacheItems.SelectableItems.Trail;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData
 {

@@ -18,6 +18,7 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.AdjustedTime;
 using CacheTypes = Cyritia.Main.Common.RoutingAttributesCacheImplementation.CacheTypes;
 using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
+using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
 
 namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
 {

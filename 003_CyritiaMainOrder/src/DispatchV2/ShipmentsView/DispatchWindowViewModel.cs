@@ -37,6 +37,8 @@ using System.Windows.Input;
 using Window = Cyritia.Main.Common.AutopositioningWindows.Window;
 using Tables = Cyritia.Main.Model.Tables;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
+using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
+using StateWindowWindow = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowWindow;
 namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
 {
     [ClassAccess(Tables.AOB_AccessObject.DispatchV2)]

@@ -15,6 +15,7 @@ using NodaTime;
 using Cyritia.Main.Order.Price.PricePriceType;
 using Cyritia.Main.Order.Price.PriceMode;
 using Cyritia.Main.Order.Price.ResourceValueCache;
+using PriceCollectionCalculation = Cyritia.Main.Common.CacheItems.SelectableItems.PriceCollectionCalculation;
 
 namespace Cyritia.Main.Order.Price.PricePriceType
 {

@@ -14,6 +14,10 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 #endregion
 

@@ -5,6 +5,11 @@ using Cyritia.Main.Model.Tables;
 using System;
 using System.Collections.Generic;
 using Cyritia.Main.Model;
+using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using MaterialSite = Cyritia.Main.Common.CacheItems.SelectableItems.MaterialSite;
+using PriceCollectionCalculation = Cyritia.Main.Common.CacheItems.SelectableItems.PriceCollectionCalculation;
+using ProductGroup = Cyritia.Main.Common.CacheItems.SelectableItems.ProductGroup;
+using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
 
 namespace Cyritia.Main.Order.ReportData.Invoices;
 
