@@ -42,6 +42,7 @@ using ObjectSchedule = Cyritia.Main.Order.ScheduledObjects.ObjectSchedule;
 using AccountingProject = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingProject;
 using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
 using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
+using Cyritia.Main.Web.Interfaces;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -12,6 +12,7 @@ using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
 using WeakEvent;
+using Cyritia.Main.Web.Interfaces;
 
 namespace Cyritia.Main.Order.Data
 {

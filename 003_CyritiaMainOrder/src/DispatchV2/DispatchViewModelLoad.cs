@@ -26,7 +26,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
-using _global = Cyritia.Main.Web.Interfaces._Global;
 using globalDeliverySourceType = Cyritia.Main.FileStorage.Retriever.Core.GlobalDeliverySourceType;
 using Lock = System.Threading.Lock;
 using Customer = Cyritia.Main.Model.Dispatch.Customer;
