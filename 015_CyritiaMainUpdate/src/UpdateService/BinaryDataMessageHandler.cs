@@ -65,9 +65,9 @@ namespace Cyritia.Main.Update.UpdateService
                 int BPI_Id_Destination = (int)dr["BPI_Id"];
                 string BPI_ComputerName = (string)dr["BPI_ComputerName"];
 
-                // Framework update and ping have no destination installation, so null is passed
-                // and the message carries an empty program name and program id 0.
-                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, null, BMT_BinaryDataMessageType.UPDATE_FRAMEWORK);
+                // Framework update and ping have no destination installation, so 0 is passed (stored
+                // as null) and the message carries an empty program name and program id 0.
+                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, 0, BMT_BinaryDataMessageType.UPDATE_FRAMEWORK);
 
                 if (BDM_Id == 0)
                     return false;
@@ -89,7 +89,7 @@ namespace Cyritia.Main.Update.UpdateService
                 int BPI_Id_Destination = (int)dr["BPI_Id"];
                 string BPI_ComputerName = (string)dr["BPI_ComputerName"];
 
-                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, null, BMT_BinaryDataMessageType.Ping);
+                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, 0, BMT_BinaryDataMessageType.Ping);
 
                 if (BDM_Id == 0)
                     return false;
