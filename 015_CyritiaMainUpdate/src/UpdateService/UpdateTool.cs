@@ -847,7 +847,7 @@ namespace Cyritia.Main.Update.UpdateService
                     break;
             }
 
-            var offices = OFF_Id.HasValue ? new List<int> { OFF_Id.Value } : Common.GlobalData.Offices.Select(o => o.OFF_Id).ToList();
+            var offices = OFF_Id.HasValue ? new List<int> { OFF_Id.Value } : Access.GetOffices().Tables[0].Rows.Cast<DataRow>().Select(dr => (int)dr["OFF_Id"]).ToList();
             var results = new List<DailyTaskStepResult>();
             foreach (var s in steps)
             {
