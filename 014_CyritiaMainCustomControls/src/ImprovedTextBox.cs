@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Cyritia.Main.CustomControls.FormFlow;
-using Cyritia.Main.Common.ClientUtil.Colors;
+using Cyritia.Main.Common.ClientUtil;
 
 
 namespace Cyritia.Main.CustomControls

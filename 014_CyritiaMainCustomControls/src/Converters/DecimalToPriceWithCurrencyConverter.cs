@@ -1,4 +1,3 @@
-using Cyritia.Main.Common.Cache;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
 using System;

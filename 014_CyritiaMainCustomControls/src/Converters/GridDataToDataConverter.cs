@@ -17,6 +17,18 @@ namespace Cyritia.Main.CustomControls.Converters
         /// Delegates to the wrapped converter when one is set, otherwise passes the value through
         /// unchanged.
         /// </summary>
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (OriginalConverter != null)
+                return OriginalConverter.Convert(value, targetType, parameter, culture);
+            else
+                return value;
+        }
+
+        /// <summary>
+        /// Delegates to the wrapped converter when one is set, otherwise passes the value through
+        /// unchanged.
+        /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
         {
             if (OriginalConverter != null)

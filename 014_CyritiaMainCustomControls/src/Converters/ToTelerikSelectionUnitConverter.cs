@@ -9,6 +9,17 @@ namespace Cyritia.Main.CustomControls.Converters
     public partial class ToTelerikSelectionUnitConverter : IValueConverter {
 
         /// <summary>
+        /// Converts a GridSelectionUnit into the grid's GridViewSelectionUnit of the same name. Any
+        /// other value passes through unchanged.
+        /// </summary>
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {
+            if (value is Cyritia.Main.Common.GridColumns.GridSelectionUnit unit) {
+                return Enum.Parse<GridViewSelectionUnit>(unit.ToString());
+            }
+            return value;
+        }
+
+        /// <summary>
         /// One-way converter: writing back always leaves the source property unchanged.
         /// </summary>
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) {

@@ -68,6 +68,8 @@ namespace Cyritia.Main.CustomControls.Dialog
 
         public bool UserCancelled => _viewModel.UserCancelled;
 
+        public bool ShowMessageWithNumbers { get; set; }
+
         public void SetValue(int value, int? maxValue = null)
         {
             _viewModel.SetValue(value, maxValue);
@@ -117,6 +119,21 @@ namespace Cyritia.Main.CustomControls.Dialog
                     _window.BringIntoView();
                 }, DispatcherPriority.DataBind);
                 ClientUtil.AllowUIToUpdate();
+            }
+        }
+
+        /// <summary>
+        /// Brings an open window to the front; topmost keeps it above other windows.
+        /// </summary>
+        public void Activate(bool topmost = false)
+        {
+            if (_window != null)
+            {
+                ClientUtil.InvokeIfNeeded(() =>
+                {
+                    _window.Topmost = topmost;
+                    _window.Activate();
+                }, DispatcherPriority.DataBind);
             }
         }
 

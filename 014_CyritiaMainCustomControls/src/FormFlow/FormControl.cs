@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using Cyritia.Main.CustomControls.FormFlow;
 using System.Data;
-using Cyritia.Main.CustomControls.i18n;
 using Cyritia.Main.Utility;
 using static Cyritia.Main.CustomControls.CustomControlsUtil;
 using Cyritia.Main.Common;
-using static Cyritia.Main.CustomControls.CustomControlsUtilWPF;
 using Cyritia.Main.CustomControls.Utils;
 
 namespace Cyritia.Main.CustomControls.FormFlow {

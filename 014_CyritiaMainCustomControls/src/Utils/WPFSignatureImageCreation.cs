@@ -5,8 +5,8 @@ using System.Windows;
 using System.Windows.Media;
 using Cyritia.Main.Common.Signature;
 using Cyritia.Main.Utility;
-using Point = System.Drawing.Point;
-using Size = System.Drawing.Size;
+using Point = Microsoft.Maui.Graphics.Point;
+using Size = Microsoft.Maui.Graphics.Size;
 using Brushes = System.Windows.Media.Brushes;
 using Pen = System.Windows.Media.Pen;
 

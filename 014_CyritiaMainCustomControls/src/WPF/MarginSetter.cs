@@ -2,7 +2,6 @@ using Cyritia.Main.Utility;
 using System;
 using System.Windows.Controls;
 using System.Windows;
-using multicolour.Themes.Navy.Controls;
 using Cyritia.Main.CustomControls.WeakEventManagers;
 
 namespace Cyritia.Main.CustomControls.WPF

@@ -1,5 +1,4 @@
 using System;
-using multicolour.Themes.Navy.Controls;
 using Cyritia.Main.CustomControls.WeakEventManagers;
 using Cyritia.Main.Utility;
 using System.Windows;

@@ -1,13 +1,7 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.Implementation;
-using Cyritia.Main.Common.Commands;
 using Cyritia.Main.Common.GridColumns;
-using Cyritia.Main.Common.Models;
 using Cyritia.Main.Common.RadGridView;
-using Cyritia.Main.CustomControls.Common;
-using Cyritia.Main.CustomControls.Commands;
-using Cyritia.Main.CustomControls.Constants;
-using Cyritia.Main.CustomControls.Override;
 using Cyritia.Main.CustomControls.Utils;
 using Cyritia.Main.CustomControls.WeakEventManagers;
 using Cyritia.Main.CustomControls.WPF.RadGridColumns;
@@ -24,6 +18,7 @@ using System.Windows.Input;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Data;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 
 namespace Cyritia.Main.CustomControls.WPF
 {

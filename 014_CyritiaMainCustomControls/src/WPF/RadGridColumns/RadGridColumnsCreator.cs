@@ -11,7 +11,6 @@ using Cyritia.Main.Common.GridColumns;
 using Cyritia.Main.Common;
 using Cyritia.Main.Utility;
 using Cyritia.Main.CustomControls.Converters;
-using Cyritia.Main.Utility.Helpers;
 using System.Windows.Media;
 using System.Windows.Shapes;
 

@@ -9,7 +9,6 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
     using System.Windows.Input;
     using Cyritia.Main.Common;
     using Cyritia.Main.Common.GridColumns;
-    using Cyritia.Main.CustomControls.Common;
     using Cyritia.Main.Utility;
     using Telerik.Windows.Controls;
     using Telerik.Windows.Controls.GridView;
