@@ -1,4 +1,3 @@
-using Cyritia.Main.Shared;
 using System.Data;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
@@ -13,9 +12,9 @@ namespace Cyritia.Main.ServerProxy
     {
         private Cyritia.Main.Server.XmlImport ServerReference { get => (Cyritia.Main.Server.XmlImport)UntypedServerReference; }
 
-        public override DatabaseAccess CreateServerReferenceInstance()
+        public override object CreateServerReferenceInstance()
         {
-            return new Server.XmlImport();
+            return new Server.XmlImport(new DatabaseAccess(ConnectionSettings, CyritiaLogger));
         }
 
         public DataSet RunSqlDataset(string sql)
@@ -26,7 +25,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportRunSqlDatasetParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportRunSqlDatasetParameter
                 {
                     sql = sql,
                 };
@@ -42,7 +41,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportRunSqlScalarParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportRunSqlScalarParameter
                 {
                     sql = sql,
                 };
@@ -58,7 +57,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportRunSqlNoResultParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportRunSqlNoResultParameter
                 {
                     sql = sql,
                 };
@@ -74,7 +73,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportGetOfficeDefaultParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportGetOfficeDefaultParameter
                 {
                     OFF_Id = OFF_Id,
                     columnName = columnName,
@@ -91,7 +90,7 @@ namespace Cyritia.Main.ServerProxy
             }
             else
             {
-                var parameter = new Api.Model.Parameters.XmlImportBulkInsertParameter
+                var parameter = new Cyritia.Main.Api.Model.Parameters.XmlImportBulkInsertParameter
                 {
                     path = path,
                     table = table,

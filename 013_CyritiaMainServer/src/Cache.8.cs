@@ -7,7 +7,6 @@ using global::Cyritia.Main.Model.Cache;
 using global::Cyritia.Main.Server.Interfaces;
 using global::Cyritia.Main.Utility;
 using NodaTime;
-using Type = global::Cyritia.Main.Model.Type;
 
 namespace Cyritia.Main.Server
 {
@@ -636,7 +635,7 @@ namespace Cyritia.Main.Server
                             case RefreshDataMessage.DataTypes.TimeTypes:
                                 result.Items.Add(new Model.Cache.TimeType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ResourcePositionSchedule:
+                            case RefreshDataMessage.DataTypes.ResourcePositionSchedules:
                                 result.Items.Add(new Model.Cache.ResourcePositionSchedule(row));
                                 break;
                             case RefreshDataMessage.DataTypes.CustomerExportSettings:

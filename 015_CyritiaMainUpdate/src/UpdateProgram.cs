@@ -14,17 +14,14 @@ using System.Resources;
 using Cyritia.Main.Common;
 using Cyritia.Main.Update.UpdateService;
 using Cyritia.Main.Update.UpdateService.UpdateServerApi;
-using O = Cyritia.Main.Model.Objects;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Common.MockClasses;
 using System.ServiceProcess;
 using System.Diagnostics.CodeAnalysis;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ProgressBar;
-using Cyritia.Main.Common.Utilities;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Update.Tools;
-using Cyritia.Main.Update.Tools.CheckWebServerUpdate;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Update
@@ -271,7 +268,7 @@ namespace Cyritia.Main.Update
     /// </summary>
     public bool VerifyClientVersion( int OFF_Id, BDP_BinaryDataProgram BDP_Id,bool forceUpdate, bool updateElevate)
     {
-      Logon logon = new Logon();
+      var logon = ServerProxyFactory.CreateLogonObject();
       string destinationParams;
       string errorMessage = "";
       
@@ -315,7 +312,7 @@ namespace Cyritia.Main.Update
       {
         // Restarts this program elevated with /updateelevate, so the second run skips the
         // comparison and the question.
-        RunElevated(Assembly.GetEntryAssembly().Location, $"/updateelevate /connectionstring=\"{Logon.ConnectionString}\"");
+        RunElevated(Assembly.GetEntryAssembly().Location, $"/updateelevate /connectionstring=\"{CallerBase.ConnectionString}\"");
         return true;
       }
 
@@ -338,7 +335,7 @@ namespace Cyritia.Main.Update
 
       // The copy receives the original folder as its target and the server version to fetch.
       // Quotes keep paths with spaces as one argument.
-      destinationParams = "/destinationfolder=\"" + Util.GetCurrentDirectory() + "\" /version=\"" + officeVersion + "\" /update /connectionstring=\"" + Logon.ConnectionString + "\"";
+      destinationParams = "/destinationfolder=\"" + Util.GetCurrentDirectory() + "\" /version=\"" + officeVersion + "\" /update /connectionstring=\"" + CallerBase.ConnectionString + "\"";
 
       _progressBarDialog.Close();
 

@@ -6,7 +6,6 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Data.Server;
 using Cyritia.Main.FileStorage.Retriever.Core;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
@@ -411,8 +410,8 @@ namespace Cyritia.Main.Order.Data
             {
                 var DIS_Id = DEL_DIS_Id;
 
-                if ((DIS_Id == Model.Tables.DIS_DeliveryInvoiceStatus.Consignment ||
-                    DIS_Id == Model.Tables.DIS_DeliveryInvoiceStatus.Mixed) &&
+                if ((DIS_Id == Main.Model.Tables.DIS_DeliveryInvoiceStatus.Consignment ||
+                    DIS_Id == Main.Model.Tables.DIS_DeliveryInvoiceStatus.Mixed) &&
                     DEL_NotToBeInvoiced == false &&
                     CheckAllShipmentsInvoicedInstead())
                 {
@@ -640,7 +639,7 @@ namespace Cyritia.Main.Order.Data
             {
                 if (DEL_PST_Id == 0)
                 {
-                    return Model.Tables.PTS_PriceTimeSummarising.None;
+                    return Main.Model.Tables.PTS_PriceTimeSummarising.None;
                 }
 
                 var st = _cache.ServiceTypes.GetSingle(OFF_Id, DEL_PST_Id, true);

@@ -10,7 +10,7 @@ namespace Cyritia.Main.Order.Data
     /// <summary>
     /// Access to this class is tied to the workstation-configuration access object.
     /// </summary>
-    [Model.ClassAccess(Model.Tables.AOB_AccessObject.WSC_WorkStationConfiguration)]
+    [Main.Model.ClassAccess(Main.Model.Tables.AOB_AccessObject.WSC_WorkStationConfiguration)]
     public class NotificationRequestSelection : OrderDataItem<Model.Order.NotificationRequestSelection>
     {
         protected readonly INotificationRequestSelectionFactory _notificationRequestSelectionFactory;
@@ -323,11 +323,11 @@ namespace Cyritia.Main.Order.Data
 
             switch (trigger)
             {
-                case Model.Tables.NOG_NotificationTrigger.OnStatusChange: NRS_STS_Id = id; break;
-                case Model.Tables.NOG_NotificationTrigger.OnDamageTypeChange: NRS_DAT_Id = id; break;
-                case Model.Tables.NOG_NotificationTrigger.OnPODTypeChange: NRS_POT_Id = id; break;
-                case Model.Tables.NOG_NotificationTrigger.OnEtaChange: break;
-                case Model.Tables.NOG_NotificationTrigger.OnQuerySetResultChane: NRS_QUS_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnStatusChange: NRS_STS_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnDamageTypeChange: NRS_DAT_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnPODTypeChange: NRS_POT_Id = id; break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnEtaChange: break;
+                case Main.Model.Tables.NOG_NotificationTrigger.OnQuerySetResultChane: NRS_QUS_Id = id; break;
                 default: throw new ArgumentException("Selected NOG_NotificationTrigger does not support selections");
             }
         }
@@ -345,7 +345,7 @@ namespace Cyritia.Main.Order.Data
         /// <summary>
         /// Requires the change-records access level.
         /// </summary>
-        [Model.MethodAccess(Model.Tables.ACL_AccessLevel.ChangeRecords)]
+        [Main.Model.MethodAccess(Main.Model.Tables.ACL_AccessLevel.ChangeRecords)]
         internal void SaveToDB()
         {
             DataSet result = _orderDataStructureDataSource.SaveNotificationRequestSelection(

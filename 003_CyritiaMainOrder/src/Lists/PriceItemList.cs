@@ -1,11 +1,11 @@
 using System.Linq;
 using Cyritia.Main.Common;
-using Cyritia.Main.Message.Server.Library.Models.ResourceCreditingUnit;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Order;
 using System;
 using System.Collections.Specialized;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.Lists
 {

@@ -207,7 +207,7 @@ namespace Cyritia.Main.Server.Economy
             {
                 switch (modItem.SaveAction)
                 {
-                    case ModelBase.SaveActions.Insert:
+                    case ModelBase.SaveActions.Save:
                         modItem.PCI_Id = (int)_databaseAccess.ExecuteScalar(
                                             "k2_pcc_save_price_collection_calculation_sub_item", 
                                             "OFF_Id", modItem.OFF_Id,
@@ -231,7 +231,7 @@ namespace Cyritia.Main.Server.Economy
             //detail collections are not saved here
 
             //Accounting
-            foreach (AccountingRule modItem in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule modItem in mod.AccountingRules.AllNotNull)
             {
                 // Rules with no owner take the parent's owner; the rules are then bound to this
                 // calculation through its id before the group is saved.

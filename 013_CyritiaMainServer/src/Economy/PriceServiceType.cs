@@ -168,7 +168,7 @@ namespace Cyritia.Main.Server.Economy
             // 2 EAC
             // 3 RUL
             // 4 RRD
-            lstAccountingRuleGroups = AccountingScheme.LoadAccountingRules(OFF_Id, ds, 2);
+            lstAccountingRuleGroups = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, 2);
             foreach (AccountingRuleGroup ARG in lstAccountingRuleGroups)
             {
                 // A rule group is assigned by the first rule with a non-zero ACR_PST_Id. A group
@@ -305,7 +305,7 @@ namespace Cyritia.Main.Server.Economy
             attributeService.Save(mod.RoutingAttributes);
 
             // save AccountingRules
-            foreach (AccountingRule rule in mod.AccountingRules.AllNotNull)
+            foreach (Model.AccountingRule rule in mod.AccountingRules.AllNotNull)
             {
                 // A rule's own office is kept when one is set; only 0 is replaced by the type's
                 // office.

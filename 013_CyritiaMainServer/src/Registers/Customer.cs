@@ -150,7 +150,7 @@ namespace Cyritia.Main.Server.Registers
         {
             // Empty means no number is given, and an empty number never conflicts with another
             // customer.
-            if (CUS_CustomerNumber.Equals(String.Empty)) return CustomerNumberResults.ok;
+            if (CUS_CustomerNumber.Equals(String.Empty)) return CustomerNumberResults.FreeToUse;
 
             return (CustomerNumberResults)Util.CheckForNullInteger(
                 _databaseAccess.ExecuteNonQueryParameterResult("k2_cus_check_customer_number",
@@ -309,7 +309,7 @@ namespace Cyritia.Main.Server.Registers
             // The accounting rules start at table 6. LoadFirstAccountingRules decides how many of
             // the following tables it uses, so turnover sits at index 9 only as long as that count
             // does not change.
-            _cus.AccountingRules = AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 6);
+            _cus.AccountingRules = Economy.AccountingScheme.LoadFirstAccountingRules(OFF_Id, ds, 6);
 
             // Turnover
             if (includeTurnover)
@@ -632,7 +632,7 @@ namespace Cyritia.Main.Server.Registers
             }
             // The attachment saver is created and called only when at least one attachment has a
             // pending action. This spares a database round trip on an ordinary save.
-            if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+            if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
             {
                 RegisterAttachment att = new RegisterAttachment(_databaseAccess);
                 // The parent id is set on all attachments before saving, so new attachments of a
@@ -645,7 +645,7 @@ namespace Cyritia.Main.Server.Registers
             {
                 // Each rule is tied to this customer before the group is saved as a register-type
                 // accounting scheme.
-                foreach (AccountingRule rule in mod.AccountingRules.AllNotNull)
+                foreach (Model.AccountingRule rule in mod.AccountingRules.AllNotNull)
                     rule.ACR_CUS_Id = mod.CUS_Id;
                 _accountingScheme.SaveAccountingRuleGroup(mod.OFF_Id, PAE_PriceAccountingType.Register, mod.AccountingRules);
             }

@@ -26,7 +26,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
     {
         // The accounting scheme is built here with the same database access rather than injected,
         // so it shares this instance's connection handling.
-        _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+        _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
         _databaseAccess = databaseAccess;
     }
 
@@ -195,7 +195,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
                 remod.RegisterAttachments.Add(mod);
         }
 
-        List<AccountingRuleGroup> allAccountingRuleGroups = AccountingScheme.LoadAccountingRules(OFF_Id, ds, 4);
+        List<AccountingRuleGroup> allAccountingRuleGroups = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, 4);
 
         foreach (AccountingRuleGroup accountingRuleGroup in allAccountingRuleGroups)
         {
@@ -311,7 +311,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
             // unchanged.
             switch (workingSession.SaveAction)
             {
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     workingSession.WSE_Id = (int)_databaseAccess.ExecuteScalar(
                         "k2_emp_save_working_session",
                         "OFF_Id", workingSession.OFF_Id,
@@ -356,7 +356,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
             // device's own ACD_EMP_Id is what gets saved.
             switch (activeDevice.SaveAction)
             {
-                case ModelBase.SaveActions.Insert:
+                case ModelBase.SaveActions.Save:
                     activeDevice.ACD_Id = (int)_databaseAccess.ExecuteScalar(
                         "k2_acd_save",
                         "OFF_Id", activeDevice.OFF_Id,
@@ -397,14 +397,14 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
         //  --------------------
         //  Secondary register: attachment (Default file)
 
-        if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+        if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
         {
             RegisterAttachment defaultFile = new(_databaseAccess);
             mod.RegisterAttachments.ForEach(x => x.REA_EMP_Id = mod.EMP_Id);
             defaultFile.Save(mod.RegisterAttachments);
         }
 
-        foreach (AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
+        foreach (Model.AccountingRule accountingRule in mod.AccountingRules.AllNotNull)
         {
             // An existing office id on a rule is kept; only a zero one takes the employee's
             // office. The resource office and employee id are always overwritten.

@@ -18,7 +18,7 @@ namespace Cyritia.Main.Server.Registers
 
     public Vehicle(ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess)
     {
-      _accountingScheme = new AccountingScheme(cyritiaLogger, databaseAccess);
+      _accountingScheme = new Economy.AccountingScheme(cyritiaLogger, databaseAccess);
       _databaseAccess = databaseAccess;
     }
 
@@ -213,7 +213,7 @@ namespace Cyritia.Main.Server.Registers
       }
 
       // load accounting rules
-      List<AccountingRuleGroup> allArgs = AccountingScheme.LoadAccountingRules(OFF_Id, ds, 6);
+      List<AccountingRuleGroup> allArgs = Economy.AccountingScheme.LoadAccountingRules(OFF_Id, ds, 6);
       foreach (AccountingRuleGroup aRuleGroup in allArgs)
       {
         // A rule group is linked to a vehicle through the first rule with a non-zero ACR_VHC_Id. A
@@ -483,7 +483,7 @@ namespace Cyritia.Main.Server.Registers
 
       // Attachments are only touched when at least one has a pending action. With an empty list,
       // or with no changes, no attachment access object is created.
-      if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.None))
+      if (mod.RegisterAttachments.Any(x => x.SaveAction != ModelBase.SaveActions.Nothing))
       {
         var registerAttachmentAccess = new RegisterAttachment(dba);
         mod.RegisterAttachments.ForEach(x => x.REA_VHC_Id = mod.VHC_Id);
@@ -491,7 +491,7 @@ namespace Cyritia.Main.Server.Registers
       }
 
       /// Save AccountingRule models
-      foreach (AccountingRule acr in mod.AccountingRules.AllNotNull)
+      foreach (Model.AccountingRule acr in mod.AccountingRules.AllNotNull)
       {
         // A rule's own OFF_Id is kept when it is already set, so rules owned by another office
         // keep that owner. The resource office and the vehicle id are always forced to this

@@ -1,6 +1,6 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.ServerProxy.Update;
+using Cyritia.Main.Server.Interfaces.Update;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,9 +25,9 @@ namespace Cyritia.Main.Update.UpdateService
             _log = log;
         }
 
-        public bool SendKeepAlive(int OFF_Id, MainService access)
+        public bool SendKeepAlive(int OFF_Id, IMainService access)
         {
-            DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.KEEP_ALIVE);
+            DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.KeepAlive);
             if (Utility.Util.DataSetNothing(ds))
                 return false;
 
@@ -42,18 +42,18 @@ namespace Cyritia.Main.Update.UpdateService
 
                 // A returned id of 0 means the message was not created; the method stops there,
                 // and rows already handled stay in the list.
-                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KEEP_ALIVE);
+                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KeepAlive);
 
                 if (BDM_Id == 0)
                     return false;
 
-                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KEEP_ALIVE, BPI_ComputerName, BDP_Name, BDP_Id);
+                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Source, BPI_Id_Destination, BMT_BinaryDataMessageType.KeepAlive, BPI_ComputerName, BDP_Name, BDP_Id);
                 _messages.Add(message);
             }
             return true;
         }
 
-        public bool SendUpdateFramework(int OFF_Id, MainService access)
+        public bool SendUpdateFramework(int OFF_Id, IMainService access)
         {
             DataSet ds = access.GetUpdateSatellites();
             if (Utility.Util.DataSetNothing(ds))
@@ -78,7 +78,7 @@ namespace Cyritia.Main.Update.UpdateService
             return true;
         }
 
-        public bool SendPing(int OFF_Id, MainService access)
+        public bool SendPing(int OFF_Id, IMainService access)
         {
             DataSet ds = access.GetUpdateSatellites();
             if (Utility.Util.DataSetNothing(ds))
@@ -89,12 +89,12 @@ namespace Cyritia.Main.Update.UpdateService
                 int BPI_Id_Destination = (int)dr["BPI_Id"];
                 string BPI_ComputerName = (string)dr["BPI_ComputerName"];
 
-                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, null, BMT_BinaryDataMessageType.PING);
+                int BDM_Id = access.CreateBinaryDataMessage(BPI_Id_Destination, null, BMT_BinaryDataMessageType.Ping);
 
                 if (BDM_Id == 0)
                     return false;
 
-                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Destination, null, BMT_BinaryDataMessageType.PING, BPI_ComputerName, "", 0);
+                BinaryDataMessage message = new BinaryDataMessage(BDM_Id, BPI_Id_Destination, null, BMT_BinaryDataMessageType.Ping, BPI_ComputerName, "", 0);
                 _log?.AddLog("Sent PING to " + BPI_ComputerName, false, null);
                 _messages.Add(message);
             }
@@ -102,12 +102,12 @@ namespace Cyritia.Main.Update.UpdateService
             return true;
         }
 
-        public bool SendKeepUpdateServerAlive(int OFF_Id, MainService access)
+        public bool SendKeepUpdateServerAlive(int OFF_Id, IMainService access)
         {
             return access.AddUpdateServerKeepAlive();
         }
 
-        public bool SetSendKeepUpdateServerAliveHandled(int OFF_Id, MainService access)
+        public bool SetSendKeepUpdateServerAliveHandled(int OFF_Id, IMainService access)
         {
             return access.SetUpdateServerKeepAliveHandled();
         }
@@ -116,7 +116,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// Rows are grouped by consecutive runs of BDP_Order, so the query order decides the
         /// groups; orders 1,1,2,1 give three groups [1,1],[2],[1].
         /// </summary>
-        public List<List<BinaryProgramInstallation>> GetCommandsGroupedByOrder(int OFF_Id, MainService access, BMT_BinaryDataMessageType BMT_Id)
+        public List<List<BinaryProgramInstallation>> GetCommandsGroupedByOrder(int OFF_Id, IMainService access, BMT_BinaryDataMessageType BMT_Id)
         {
             List<List<BinaryProgramInstallation>> groups = new List<List<BinaryProgramInstallation>>();
             List<BinaryProgramInstallation> currentGroup = new List<BinaryProgramInstallation>();
@@ -134,7 +134,7 @@ namespace Cyritia.Main.Update.UpdateService
             {
                 BinaryProgramInstallation bpi = new BinaryProgramInstallation(dr);
 
-                if (BMT_Id == BMT_BinaryDataMessageType.START || BMT_Id == BMT_BinaryDataMessageType.STOP)
+                if (BMT_Id == BMT_BinaryDataMessageType.Start || BMT_Id == BMT_BinaryDataMessageType.Stop)
                 {
                     #region if order grouping (only for start and stop)
                     // A new group starts only when the order changes from the previous row; the
@@ -176,7 +176,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// Sends one command to each installation in the group; a failed create returns false and
         /// leaves the earlier messages sent and tracked.
         /// </summary>
-        public bool SendCommand(int OFF_Id, MainService access, BMT_BinaryDataMessageType BMT_Id, List<BinaryProgramInstallation> data)
+        public bool SendCommand(int OFF_Id, IMainService access, BMT_BinaryDataMessageType BMT_Id, List<BinaryProgramInstallation> data)
         {
             foreach (BinaryProgramInstallation bpi in data)
             {
@@ -190,10 +190,10 @@ namespace Cyritia.Main.Update.UpdateService
 
                 switch (BMT_Id)
                 {
-                    case BMT_BinaryDataMessageType.PING: _log?.AddLog("Sent PING to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
-                    case BMT_BinaryDataMessageType.START: _log?.AddLog("Sent START to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
-                    case BMT_BinaryDataMessageType.STOP: _log?.AddLog("Sent STOP to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
-                    case BMT_BinaryDataMessageType.UPDATE: _log?.AddLog("Sent UPDATE to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Ping: _log?.AddLog("Sent PING to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Start: _log?.AddLog("Sent START to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Stop: _log?.AddLog("Sent STOP to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
+                    case BMT_BinaryDataMessageType.Update: _log?.AddLog("Sent UPDATE to " + bpi.BPI_ComputerName + " for service " + bpi.BDP_Name, false, null); break;
                 }
 
 
@@ -207,13 +207,13 @@ namespace Cyritia.Main.Update.UpdateService
         /// A computer is kept only when every row for it is the update tool or update framework;
         /// one other program marks it false and false entries are removed.
         /// </summary>
-        private Dictionary<string/*computer*/, bool/*ok to fail*/> GetComputersWithOnlyUpdateSatelliteAndClientThatAreAllowedToFail(int OFF_Id, MainService access)
+        private Dictionary<string/*computer*/, bool/*ok to fail*/> GetComputersWithOnlyUpdateSatelliteAndClientThatAreAllowedToFail(int OFF_Id, IMainService access)
         {
             try
             {
                 Dictionary<string, bool> result = new Dictionary<string, bool>();
 
-                DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.UPDATE);
+                DataSet ds = access.GetProgramInstallations(BMT_BinaryDataMessageType.Update);
 
                 foreach (DataRow dr in ds.Tables[0].Rows)
                 {
@@ -266,7 +266,7 @@ namespace Cyritia.Main.Update.UpdateService
             }
         }
 
-        public bool CheckStatusForMessages(int OFF_Id, MainService access, bool logFailedOnly)
+        public bool CheckStatusForMessages(int OFF_Id, IMainService access, bool logFailedOnly)
         {
             foreach (BinaryDataMessage message in _messages)
             {
@@ -343,7 +343,7 @@ namespace Cyritia.Main.Update.UpdateService
         /// <param name="access">The access.</param>
         /// <param name="allowComputersWithOnlyUpdateSatelliteAndClient">if set to <c>true</c> [allow computers with only update satellite and client].</param>
         /// <returns></returns>
-        public int GetUnhandledMessageCount(int OFF_Id, MainService access, bool allowComputersWithOnlyUpdateSatelliteAndClient)
+        public int GetUnhandledMessageCount(int OFF_Id, IMainService access, bool allowComputersWithOnlyUpdateSatelliteAndClient)
         {
             int result = 0;
             if (allowComputersWithOnlyUpdateSatelliteAndClient)

@@ -3,6 +3,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Utility.Terminology;
+using DynamicTerminology = Cyritia.Main.Utility.Terminology.DynamicTerminology;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -473,8 +474,8 @@ public class Import
     {
         if (!_terminology.ContainsKey(DTT_Id))
         {
-            _terminology[DTT_Id] = new DynamicTerminology(OFF_Id, DTT_Id, new TerminologyLoader());
-            _terminology[DTT_Id].LoadTerminologyAndWait();
+            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(ServerProxyFactory.CreateDynamicTerminologyObject()), OFF_Id, DTT_Id);
+            _terminology[DTT_Id].LoadTerminology();
         }
     }
 
@@ -486,8 +487,8 @@ public class Import
     {
         if (!_terminology.ContainsKey(DTT_Id))
         {
-            _terminology[DTT_Id] = new DynamicTerminology(OFF_Id, DTT_Id, new TerminologyLoader());
-            _terminology[DTT_Id].LoadTerminologyAndWait();
+            _terminology[DTT_Id] = new DynamicTerminology(new TerminologyLoader(ServerProxyFactory.CreateDynamicTerminologyObject()), OFF_Id, DTT_Id);
+            _terminology[DTT_Id].LoadTerminology();
         }
         return _terminology[DTT_Id].GetValue(tag, null);
     }

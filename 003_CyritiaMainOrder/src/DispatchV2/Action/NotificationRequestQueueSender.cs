@@ -2,11 +2,12 @@ using System.Collections.Concurrent;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Message.Server.Library;
-using Cyritia.Main.Message.Server.Library.Implementation;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.Notification;
 using Cyritia.Main.Utility;
+using Lock = System.Threading.Lock;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 
 
 namespace Cyritia.Main.Order.DispatchV2.Action;

@@ -2,7 +2,6 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
-using Cyritia.Main.Common.GeographicalInformation;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
@@ -10,7 +9,6 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Cyritia.Main.Message.Server.Library.Resources;
 
 namespace Cyritia.Main.Order.DispatchV2.CacheData;
 
@@ -438,9 +436,9 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
             {
                 if (!result.Contains(deliveryOption.DeliveryOption)) result.Add(deliveryOption.DeliveryOption);
             }
-            if (Model.VehicleType != null)
+            if (Main.Model.VehicleType != null)
             {
-                foreach (VehicleTypeDeliveryOption deliveryOption in Model.VehicleType.VehicleTypeDeliveryOptions)
+                foreach (VehicleTypeDeliveryOption deliveryOption in Main.Model.VehicleType.VehicleTypeDeliveryOptions)
                 {
                     if (!result.Contains(deliveryOption.DeliveryOption)) result.Add(deliveryOption.DeliveryOption);
                 }
@@ -468,9 +466,9 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
                 }
             }
 
-            if (Model.VehicleType != null)
+            if (Main.Model.VehicleType != null)
             {
-                foreach (VehicleTypeCapacity vehicleTypeCapacity in Model.VehicleType.VehicleTypeCapacities)
+                foreach (VehicleTypeCapacity vehicleTypeCapacity in Main.Model.VehicleType.VehicleTypeCapacities)
                 {
                     if (!foundCapacityTypes.ContainsKey(vehicleTypeCapacity.CapacityType))
                     {

@@ -1,10 +1,10 @@
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Order;
-using Cyritia.Main.Order.Price.Abstraction;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.Price.PriceContainers;
 

@@ -9,6 +9,8 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 using Cyritia.Main.Order.DispatchV2.Action;
 using System.Collections.Generic;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using Shipment = Cyritia.Main.Order.Data.Shipment;
 
 namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
 {
@@ -480,7 +482,7 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
         /// Returns the new or existing correction id, or 0 on failure. The take amount is saved
         /// negated: a take of 150 is stored as -150 and a give of 150 as 150.
         /// </summary>
-        [MethodAccess(ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(ACL_AccessLevel.Write)]
         public int Save()
         {
             int ret = 0;
@@ -564,7 +566,7 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
         /// subcontractor is set, or the resource has no pricing settings. In those cases a
         /// previously saved unit is deleted, so editing an amount to zero removes its unit.
         /// </summary>
-        [MethodAccess(ACL_AccessLevel.WriteAccess)]
+        [MethodAccess(ACL_AccessLevel.Write)]
         private int SaveCreditingUnit(ResourceCreditingUnit rcu, decimal amount)
         {
             var PriceObj = _pricePriceObjectFactory.Create();

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Collections.Concurrent;
 using System.Linq;
 using Cyritia.Main.Utility;
+using static Cyritia.Main.Model.RefreshDataMessage;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model;
 using Cyritia.Main.Common.CacheItems;
@@ -198,7 +199,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
             // Returns the first active item flagged as default; inactive defaults are skipped.
             foreach(T item in dbOffice.GetAll(false)){
                 SelectableItem selItem = item  as SelectableItem;
-                if(selItem != null && selItem.Type ==  SelectableItem.Types.Active && selItem.Default){
+                if(selItem != null && selItem.Type ==  SelectableItem.Types.Data && selItem.Default){
                     return item;
                 }
             }
@@ -224,7 +225,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
                     firstItem = item;
                 }
                 SelectableItem selItem = item  as SelectableItem;
-                if(selItem != null && selItem.Type == SelectableItem.Types.Active && selItem.Default){
+                if(selItem != null && selItem.Type == SelectableItem.Types.Data && selItem.Default){
                     return item;
                 }
             }

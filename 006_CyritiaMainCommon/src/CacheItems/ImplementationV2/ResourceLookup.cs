@@ -26,7 +26,7 @@ public class ResourceLookup
             return listVehicles;
         }
 
-        foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
         {
             // Always includes the requesting office itself; other offices are added only when the
             // requesting office allows lookup across offices.
@@ -46,7 +46,7 @@ public class ResourceLookup
             return listVehicles;
         }
 
-        foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -64,7 +64,7 @@ public class ResourceLookup
             return listEmployees;
         }
 
-        foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -82,7 +82,7 @@ public class ResourceLookup
             return listEmployees;
         }
 
-        foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -101,7 +101,7 @@ public class ResourceLookup
             return listSubcontractors;
         }
 
-        foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -125,7 +125,7 @@ public class ResourceLookup
         }
         // The office's master resource type decides whether the primary resource is a vehicle or
         // an employee. GetSecondaryResource returns the other kind.
-        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
         {
             if (VHC_Id != 0)
             {
@@ -149,7 +149,7 @@ public class ResourceLookup
             return null;
         }
 
-        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id != MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id != MRT_MasterResourceType.Vehicle)
         {
             if (VHC_Id != 0)
             {
@@ -255,7 +255,7 @@ public class ResourceLookup
 
         // The null-conditional means an unknown office falls through to the employee lookup, and
         // in GetSecondaryResourceForOffice to the vehicle lookup.
-        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id == MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
         {
             ICacheItemInterface resource = null;
             resource = GetVehicleByCode(OFF_Id, code);
@@ -283,7 +283,7 @@ public class ResourceLookup
             return null;
         }
 
-        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id != MRT_MasterResourceType.eVehicles)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id != MRT_MasterResourceType.Vehicle)
         {
             ICacheItemInterface resource = null;
             resource = GetVehicleByCode(OFF_Id, code);
@@ -323,7 +323,7 @@ public class ResourceLookup
         // Looks like when the vehicle is not from the current office, but the current off has the option to orderup resources.
         if (!_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
         {
-            foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
             {
                 var foundSomethingElse = GetResourceForOffice(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -352,7 +352,7 @@ public class ResourceLookup
         // office is never returned.
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
             {
                 var foundSomethingElse = GetSecondaryResourceForOffice(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -379,7 +379,7 @@ public class ResourceLookup
 
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
             {
                 ICacheItemInterface foundSomethingElse = GetSubcontractorByCode(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -406,7 +406,7 @@ public class ResourceLookup
 
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
             {
                 ICacheItemInterface foundSomethingElse = GetEmployeeByCode(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -433,7 +433,7 @@ public class ResourceLookup
 
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
             {
                 ICacheItemInterface foundSomethingElse = GetVehicleByCode(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)

@@ -165,7 +165,7 @@ namespace Cyritia.Main.Server.Settings.Access
                     "Salt", hashParams.Salt
                 });
             }
-            LogAction(OFF_Id, USR_Id, USR_Id_UpdatedBy, UserHistoryAction.PasswordChange, success);
+            LogAction(OFF_Id, USR_Id, USR_Id_UpdatedBy, UserHistoryAction.ChangePassword, success);
             return success;
         }
 
@@ -250,9 +250,9 @@ namespace Cyritia.Main.Server.Settings.Access
 
             try
             {
-                UserHistoryAction action = model.USR_Id == 0 ? UserHistoryAction.Created : UserHistoryAction.Updated;
+                UserHistoryAction action = model.USR_Id == 0 ? UserHistoryAction.Create : UserHistoryAction.Update;
 
-                if (action == UserHistoryAction.Updated)
+                if (action == UserHistoryAction.Update)
                 {
                     UserModel originalUser = GetSingle(model.OFF_Id, model.USR_Id);
 
@@ -270,7 +270,7 @@ namespace Cyritia.Main.Server.Settings.Access
                         else
                         {
                             Permission op = permission.Clone();
-                            op.SaveAction = ModelBase.SaveActions.None;
+                            op.SaveAction = ModelBase.SaveActions.Nothing;
                             permission.SetOriginalValues(op);
                         }
                     }
@@ -286,7 +286,7 @@ namespace Cyritia.Main.Server.Settings.Access
                         else
                         {
                             Group og = group.Clone();
-                            og.SaveAction = ModelBase.SaveActions.None;
+                            og.SaveAction = ModelBase.SaveActions.Nothing;
                             group.SetOriginalValues(og);
                         }
                     }
@@ -313,7 +313,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 {
                     switch (p.SaveAction)
                     {
-                        case ModelBase.SaveActions.Insert:
+                        case ModelBase.SaveActions.Save:
                             bool successInsert = _databaseAccess.ExecuteNonQuery("k2_usr_save_permission", new object[]
                             {
                                 "OFF_Id", model.OFF_Id,
@@ -334,7 +334,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 {
                     switch (group.SaveAction)
                     {
-                        case ModelBase.SaveActions.Insert:
+                        case ModelBase.SaveActions.Save:
                             bool successInsert = _databaseAccess.ExecuteNonQuery("k2_usr_save_group_membership", new object[]
                             {
                                 "OFF_Id", model.OFF_Id,
@@ -383,7 +383,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 "USR_Active", USR_Active
             });
 
-            UserHistoryAction action = USR_Active ? UserHistoryAction.Activated : UserHistoryAction.Deactivated;
+            UserHistoryAction action = USR_Active ? UserHistoryAction.SetActive : UserHistoryAction.SetInactive;
             LogAction(OFF_Id, USR_Id, USR_Id_ChangedBy, action, success);
 
             return success;
@@ -399,7 +399,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 "USR_Barred", USR_Barred
             });
 
-            UserHistoryAction action = USR_Barred ? UserHistoryAction.Barred : UserHistoryAction.Unbarred;
+            UserHistoryAction action = USR_Barred ? UserHistoryAction.SetBarred : UserHistoryAction.SetUnbarred;
             LogAction(OFF_Id, USR_Id, USR_Id_ChangedBy, action, success);
 
             return success;
@@ -456,7 +456,7 @@ namespace Cyritia.Main.Server.Settings.Access
             }));
             bool result = cnt > 0;
 
-            LogAction(OFF_Id, USR_Id, USR_Id_DeletedBy, UserHistoryAction.CheckedForDeletion, result);
+            LogAction(OFF_Id, USR_Id, USR_Id_DeletedBy, UserHistoryAction.CheckDelete, result);
 
             return result;
         }
@@ -504,7 +504,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 var groupChanges = new List<GroupMembershipChange>();
 
                 foreach (var permission in model.Permissions
-                            .Where(p => p.SaveAction != ModelBase.SaveActions.None))
+                            .Where(p => p.SaveAction != ModelBase.SaveActions.Nothing))
                 {
                     var permissionDataChanges = permission.GetChanges<Permission>();
                     if (permissionDataChanges.Count > 0)
@@ -514,7 +514,7 @@ namespace Cyritia.Main.Server.Settings.Access
                 }
 
                 foreach (var group in model.MemberOfGroups
-                            .Where(g => g.SaveAction != ModelBase.SaveActions.None))
+                            .Where(g => g.SaveAction != ModelBase.SaveActions.Nothing))
                 {
                     var groupDataChanges = group.GetChanges<Group>();
                     if (groupDataChanges.Count > 0)
@@ -562,7 +562,7 @@ namespace Cyritia.Main.Server.Settings.Access
 
                 var changes = new UserChanges
                 {
-                    Action = UserHistoryAction.Deleted
+                    Action = UserHistoryAction.Delete
                 };
 
                 string jsonChanges = JsonSerializer.Serialize(changes, _options);

@@ -4,7 +4,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Settings.OrderSettings;
 using Cyritia.Main.Utility;
-using DatabaseAccess;
 using Cyritia.Main.Model.Settings.OrderSettings;
 using OrderEntrySettingsModel = Cyritia.Main.Model.Settings.OrderSettings.OrderEntrySetting;
 
@@ -325,7 +324,7 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
                             "FUC_Visible", control.FUC_Visible,
                             "FUC_Active", control.FUC_Active
                         );
-                        control.SaveAction = OrderEntrySettingsOrderTab.SaveActions.None;
+                        control.SaveAction = OrderEntrySettingsOrderTab.SaveActions.Nothing;
                         break;
 
                     case ModelBase.SaveActions.Delete:
