@@ -77,7 +77,7 @@ namespace Cyritia.Main.CustomControls
         protected override void OnGotFocus(System.EventArgs e)
         {
             base.OnGotFocus(e);
-            BackColor = Colors.GetColor(Colors.ImprovedColors.IMPRVDCOLORS_ACTIVE);
+            BackColor = Colors.GetColor(Colors.ImprovedColors.ActiveControl);
         }
         protected override bool ProcessDialogKey(System.Windows.Forms.Keys keyData)
         {

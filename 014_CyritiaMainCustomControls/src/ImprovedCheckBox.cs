@@ -101,7 +101,7 @@ namespace Cyritia.Main.CustomControls
         protected override void OnGotFocus(System.EventArgs e)
         {
             base.OnGotFocus(e);
-            BackColor = Colors.GetColor(Colors.ImprovedColors.IMPRVDCOLORS_ACTIVE);
+            BackColor = Colors.GetColor(Colors.ImprovedColors.ActiveControl);
         }
         #endregion
 

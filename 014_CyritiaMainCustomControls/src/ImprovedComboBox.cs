@@ -1137,7 +1137,7 @@ namespace Cyritia.Main.CustomControls
 
         protected override void OnGotFocus(EventArgs e)
         {
-            this.BackColor = Cyritia.Main.Common.ClientUtil.Colors.GetColor(Cyritia.Main.Common.ClientUtil.Colors.ImprovedColors.GOTFOCUS);
+            this.BackColor = Cyritia.Main.Common.ClientUtil.Colors.GetColor(Cyritia.Main.Common.ClientUtil.Colors.ImprovedColors.ActiveControl);
 
             base.OnGotFocus(e);
         }
@@ -1146,11 +1146,11 @@ namespace Cyritia.Main.CustomControls
         {
             if (_formFlowData.Mandatory == true)
             {
-                this.BackColor = Cyritia.Main.Common.ClientUtil.Colors.GetColor(Cyritia.Main.Common.ClientUtil.Colors.ImprovedColors.MANDATORY);
+                this.BackColor = Cyritia.Main.Common.ClientUtil.Colors.GetColor(Cyritia.Main.Common.ClientUtil.Colors.ImprovedColors.MandatoryControl);
             }
             else
             {
-                this.BackColor = Cyritia.Main.Common.ClientUtil.Colors.GetColor(Cyritia.Main.Common.ClientUtil.Colors.ImprovedColors.DEFAULT);
+                this.BackColor = Cyritia.Main.Common.ClientUtil.Colors.GetColor(Cyritia.Main.Common.ClientUtil.Colors.ImprovedColors.RegularControl);
             }
         }
 

@@ -20,9 +20,9 @@ namespace Cyritia.Main.CustomControls
         private void SetBackgroundColor()
         {
             if (Mandatory)
-                this.BackColor = Colors.GetColor(Colors.ImprovedColors.MandatoryControlBackColor);
+                this.BackColor = Colors.GetColor(Colors.ImprovedColors.MandatoryControl);
             else
-                this.BackColor = Colors.GetColor(Colors.ImprovedColors.NormalControlBackColor);
+                this.BackColor = Colors.GetColor(Colors.ImprovedColors.RegularControl);
         }
 
         protected override void OnLostFocus(System.EventArgs e)
@@ -41,7 +41,7 @@ namespace Cyritia.Main.CustomControls
             else
                 this.SelectAll();
 
-            this.BackColor = Colors.GetColor(Colors.ImprovedColors.ControlWithFocusBackColor);
+            this.BackColor = Colors.GetColor(Colors.ImprovedColors.ActiveControl);
         }
 
         #region Keyboard methods

@@ -39,6 +39,12 @@ namespace Telerik.Windows.Controls
 
     public enum GridViewSelectionUnit { Cell, FullRow, Mixed }
 
+    /// <summary>A grid row container; its DataContext is the row's item.</summary>
+    public class RadRowItem : ContentControl
+    {
+        public object Item => DataContext;
+    }
+
     public enum SortingState { None, Ascending, Descending }
 
     [Flags]
@@ -317,9 +323,8 @@ namespace Telerik.Windows.Controls.GridView
         public bool CommitEdit() => true;
     }
 
-    public class GridViewRow : ContentControl
+    public class GridViewRow : RadRowItem
     {
-        public object Item => DataContext;
     }
 
     public class GridViewHeaderCell : ContentControl

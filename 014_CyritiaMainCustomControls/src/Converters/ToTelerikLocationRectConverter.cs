@@ -19,8 +19,8 @@ namespace Cyritia.Main.CustomControls.Converters
                 var locs = (SimpleLocationRect)value;
                 // Missing coordinates become zero through the OrZero accessors, so a corner with
                 // no value lands on latitude 0, longitude 0.
-                Location l1 = new Location(locs.Location1.LatitudeOrZero, locs.Location1.LongitudeOrZero);
-                Location l2 = new Location(locs.Location2.LatitudeOrZero, locs.Location2.LongitudeOrZero);
+                Location l1 = new Location((double)locs.Location1.LatitudeOrZero, (double)locs.Location1.LongitudeOrZero);
+                Location l2 = new Location((double)locs.Location2.LatitudeOrZero, (double)locs.Location2.LongitudeOrZero);
                 return new LocationRect(l1, l2);
             }
             return value;

@@ -23,7 +23,7 @@ namespace Cyritia.Main.CustomControls.Converters
                 foreach (var sc in list) {
                     // A point with no value becomes 0,0 and is still added, so the number of
                     // points stays the same.
-                    locs.Add(new Location((double)sc.LatitudeOrZero, sc.LongitudeOrZero));
+                    locs.Add(new Location((double)sc.LatitudeOrZero, (double)sc.LongitudeOrZero));
                 }
                 return locs;
             }

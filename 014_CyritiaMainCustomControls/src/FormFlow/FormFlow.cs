@@ -422,17 +422,17 @@ namespace Cyritia.Main.CustomControls.FormFlow {
             }
             switch (dest) {
                 // in case of tab, get the first control of the form
-                case Destinations.NEXT_TAB:
-                    // A start of -1 with a step of +1 begins the search at index 0. NEXT considers
-                    // only major stops; NEXT_TAB considers every valid stop.
+                case Destinations.Next:
+                    // A start of -1 with a step of +1 begins the search at index 0. NextMajor considers
+                    // only major stops; Next considers every valid stop.
                     return LocateFirstValidControl(form, -1, 1, false, noValidCheck);
-                case Destinations.NEXT:
+                case Destinations.NextMajor:
                     return LocateFirstValidControl(form, -1, 1, true, noValidCheck);
                 // in case of shift tab, get the last control of the form
-                case Destinations.PREVIOUS_TAB:
+                case Destinations.Previous:
                     // A start of Count with a step of -1 begins the search at the last entry.
                     return LocateFirstValidControl(form, mControls.Count, -1, false, noValidCheck);
-                case Destinations.PREVIOUS:
+                case Destinations.PreviousMajor:
                     return LocateFirstValidControl(form, mControls.Count, -1, true, noValidCheck);
             }
             return null;
@@ -471,16 +471,16 @@ namespace Cyritia.Main.CustomControls.FormFlow {
             }
             FormControl fc = null;
             switch (dest) {
-                case Destinations.NEXT:
+                case Destinations.NextMajor:
                     fc = LocateFirstValidControl(form, origin.Index, 1, true, noValidCheck);
                     break;
-                case Destinations.PREVIOUS:
+                case Destinations.PreviousMajor:
                     fc = LocateFirstValidControl(form, origin.Index, -1, true, noValidCheck);
                     break;
-                case Destinations.NEXT_TAB:
+                case Destinations.Next:
                     fc = LocateFirstValidControl(form, origin.Index, 1, false, noValidCheck);
                     break;
-                case Destinations.PREVIOUS_TAB:
+                case Destinations.Previous:
                     fc = LocateFirstValidControl(form, origin.Index, -1, false, noValidCheck);
                     break;
             }

@@ -167,12 +167,12 @@ namespace Cyritia.Main.CustomControls.FormFlow
                         if (e.Shift)
                         {
                             e.Handled = true;
-                            this.OnExitFormFlow(c, Destinations.GoToPreviousTab);
+                            this.OnExitFormFlow(c, Destinations.Previous);
                         }
                         else
                         {
                             e.Handled = true;
-                            this.OnExitFormFlow(c, Destinations.GoToNextTab);
+                            this.OnExitFormFlow(c, Destinations.Next);
                         }
 
                         break;
@@ -197,7 +197,7 @@ namespace Cyritia.Main.CustomControls.FormFlow
                         if (e.Shift)
                         {
                             e.Handled = true;
-                            this.OnExitFormFlow(c, Destinations.GoToPrevious);
+                            this.OnExitFormFlow(c, Destinations.PreviousMajor);
                         }
                         else
                             this.BaseOnKeyDown(c, e);
@@ -210,7 +210,7 @@ namespace Cyritia.Main.CustomControls.FormFlow
                         if (e.Shift)
                         {
                             e.Handled = true;
-                            this.OnExitFormFlow(c, Destinations.GoToNext);
+                            this.OnExitFormFlow(c, Destinations.NextMajor);
                         }
                         else
                             this.BaseOnKeyDown(c, e);
@@ -255,7 +255,7 @@ namespace Cyritia.Main.CustomControls.FormFlow
                     if (!e.Shift)
                     {
                         e.Handled = true;
-                        this.OnExitFormFlow(c, Destinations.GoToNext);
+                        this.OnExitFormFlow(c, Destinations.NextMajor);
                         return;
                     }
                 }
@@ -266,13 +266,13 @@ namespace Cyritia.Main.CustomControls.FormFlow
                     if (e.Shift)
                     {
                         e.Handled = true;
-                        this.OnExitFormFlow(c, Destinations.GoToPrevious);
+                        this.OnExitFormFlow(c, Destinations.PreviousMajor);
                         return;
                     }
                     else
                     {
                         e.Handled = true;
-                        this.OnExitFormFlow(c, Destinations.GoToNext);
+                        this.OnExitFormFlow(c, Destinations.NextMajor);
                         return;
                     }
                 }

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows;
 using System.Windows.Media;
+using Cyritia.Main.Common;
 using Cyritia.Main.Common.Signature;
 using Cyritia.Main.Utility;
 using Point = Microsoft.Maui.Graphics.Point;
@@ -52,12 +53,12 @@ namespace Cyritia.Main.CustomControls.Utils {
 
             // An empty point means no stroke is open. The first point after a delimiter only
             // starts a stroke and draws no line.
-            lastP = Point.Empty;
+            lastP = default;
             foreach (var p in scaledPoints) {
                 // A delimiter ends the current stroke, so the next point is never joined to the
                 // one before the break.
                 if (IsPointDelimiter(p)) {
-                    lastP = Point.Empty;
+                    lastP = default;
                 } else {
                     // A real point at (0,0) equals Point.Empty, so it never opens a segment to the
                     // point after it.
@@ -116,7 +117,7 @@ namespace Cyritia.Main.CustomControls.Utils {
                 dg.Freeze();
                 return dg;
             } catch (NotSupportedException e) {
-                Util.LogWarning("GetWPFAttachmentDataImage: File was not an image.", e);
+                CyritiaLoggerCommon.Default?.LogWarning(e, "GetWPFAttachmentDataImage: File was not an image.");
                 return null;
             }
         }

@@ -170,7 +170,7 @@ namespace Cyritia.Main.CustomControls.WPF
 			// exportable grids can share the one routed command.
 			if (grid.Name.Equals(e.Parameter))
 			{
-				var exporter = new AutomationExporter();
+				var exporter = new AutomationExporter(CyritiaLoggerCommon.Default);
 
 				Workbook wb = new Workbook();
 				Worksheet ws = new Worksheet();

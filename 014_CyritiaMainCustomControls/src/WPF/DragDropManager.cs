@@ -283,8 +283,8 @@ namespace Cyritia.Main.CustomControls.WPF
                 Handled = original.Handled,
                 Data = payloadObject,
                 DragDropTargetViewModel = target != null ? target:GetDragDropTargetViewModel(sender, original),
-                Effects = original.Effects,
-                AllowedEffects = original.AllowedEffects,
+                Effects = (Common.DragDrop.DragDropEffects)original.Effects,
+                AllowedEffects = (Common.DragDrop.DragDropEffects)original.AllowedEffects,
                 Tag = (sender as ListBox)?.Tag as string,
                 RadGridRowDataContext = raDGridRowDataContext,
             };
@@ -454,7 +454,7 @@ namespace Cyritia.Main.CustomControls.WPF
                                 {
                                     var payload = GetPayload(args.Data);
                                     // DoDragDrop blocks until the drop completes or is cancelled.
-                                    System.Windows.DragDrop.DoDragDrop(obj, payload, args.AllowedEffects);
+                                    System.Windows.DragDrop.DoDragDrop(obj, payload, (System.Windows.DragDropEffects)args.AllowedEffects);
                                 }
                             }
                         }
@@ -470,7 +470,7 @@ namespace Cyritia.Main.CustomControls.WPF
                         return true;
 
                     dropHandler.DragOver(sender, args);
-                    ((System.Windows.DragEventArgs)e).Effects = args.Effects;
+                    ((System.Windows.DragEventArgs)e).Effects = (System.Windows.DragDropEffects)args.Effects;
                     ((System.Windows.DragEventArgs)e).Handled = args.Handled;
                 }
                 else if (managerType == typeof (DropWeakEventManager))
@@ -482,7 +482,7 @@ namespace Cyritia.Main.CustomControls.WPF
                         return true;
 
                     dropHandler.Drop(sender, args);
-                    ((System.Windows.DragEventArgs)e).Effects = args.Effects;
+                    ((System.Windows.DragEventArgs)e).Effects = (System.Windows.DragDropEffects)args.Effects;
                     ((System.Windows.DragEventArgs)e).Handled = args.Handled;
                 }
 

@@ -40,11 +40,11 @@ namespace Cyritia.Main.CustomControls.WPF
         {
             switch (GAL_Id)
             {
-                case GAL_GeneralAlignment.GAL_Left:
+                case GAL_GeneralAlignment.Left:
                     return TextAlignment.Left;
                 case GAL_GeneralAlignment.GAL_Center:
                     return TextAlignment.Center;
-                case GAL_GeneralAlignment.GAL_Right:
+                case GAL_GeneralAlignment.Right:
                     return TextAlignment.Right;
                 default:
                     return TextAlignment.Left;
@@ -73,11 +73,11 @@ namespace Cyritia.Main.CustomControls.WPF
         {
             switch (GAL_Id)
             {
-                case GAL_GeneralAlignment.GAL_Left:
+                case GAL_GeneralAlignment.Left:
                     return HorizontalAlignment.Left;
                 case GAL_GeneralAlignment.GAL_Center:
                     return HorizontalAlignment.Center;
-                case GAL_GeneralAlignment.GAL_Right:
+                case GAL_GeneralAlignment.Right:
                     return HorizontalAlignment.Right;
                 default:
                     return HorizontalAlignment.Left;

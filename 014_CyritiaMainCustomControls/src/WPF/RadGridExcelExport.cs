@@ -34,7 +34,7 @@ namespace Cyritia.Main.CustomControls.WPF {
 
 			List<GridViewColumnData> columns = RadGridViewUtils.GetColumns(grid);
 
-			var exporter = new AutomationExporter();
+			var exporter = new AutomationExporter(CyritiaLoggerCommon.Default);
 			var workbook = new Workbook();
 			var worksheet = new Worksheet();
 
@@ -60,7 +60,7 @@ namespace Cyritia.Main.CustomControls.WPF {
 				}
 
 				// Not exporting image columns
-				if (column.DisplayColumnType == GridViewColumnData.ColumnTypes.GridViewCellWithImageColumn && (column.Name != "ADR_APA_From_Image") && (column.Name != "ADR_APA_To_Image")) {
+				if (column.DisplayColumnType == GridViewColumnData.ColumnTypes.TemplatedImage && (column.Name != "ADR_APA_From_Image") && (column.Name != "ADR_APA_To_Image")) {
 					continue;
 				}
 
@@ -103,9 +103,9 @@ namespace Cyritia.Main.CustomControls.WPF {
 					// ToString with the current culture, and anything that does not parse is
 					// ignored.
 					Sum(value, column, col);
-					if (column.ControlType == BindingInfo.ControlTypes.Double || column.ControlType == BindingInfo.ControlTypes.Date
+					if (column.ControlType == BindingInfo.ControlTypes.DecimalTextBox || column.ControlType == BindingInfo.ControlTypes.Date
 						|| column.ControlType == BindingInfo.ControlTypes.Time || column.ControlType == BindingInfo.ControlTypes.DateTime) {
-						if (column.ControlType == BindingInfo.ControlTypes.Double) {
+						if (column.ControlType == BindingInfo.ControlTypes.DecimalTextBox) {
 							worksheet.AddCell(row, col, value, StylesContainer.DecimalNumber);
 						}
 						else {
@@ -174,7 +174,7 @@ namespace Cyritia.Main.CustomControls.WPF {
 				if (_sumForColumns[col - 1] > 0) {
 					//sum row
 					switch (column.AggregateFunctionSourceFieldType) {
-						case GridViewColumnData.AggregateFunctionSourceFieldTypes.General:
+						case GridViewColumnData.AggregateFunctionSourceFieldTypes.AsIs:
 							worksheet.AddCell(row, col, _sumForColumns[col - 1], StylesContainer.General);
 							break;
 						case GridViewColumnData.AggregateFunctionSourceFieldTypes.Decimal:

@@ -2,6 +2,7 @@
 
 using System;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using System.Windows;
 using Cyritia.Main.Utility;
 
