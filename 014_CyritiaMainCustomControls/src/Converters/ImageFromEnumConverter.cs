@@ -61,11 +61,11 @@ namespace Cyritia.Main.CustomControls.Converters
                         AttachmentFileName = (value as SignatureData).AttachmentFileName,
                         AttachmentText = (value as SignatureData).AttachmentText
                     };
-                    if ((value as SignatureData).SignatureType == SignatureType.Maximum)
+                    if ((value as SignatureData).SignatureType == SignatureType.Default)
                         return (DrawingImage)sg.GetDefaultScaledImage((value as SignatureData).DrawBorder);
-                    if ((value as SignatureData).SignatureType == SignatureType.Normal)
+                    if ((value as SignatureData).SignatureType == SignatureType.Original)
                         return (DrawingImage)sg.GetOriginalSizeImage((value as SignatureData).DrawBorder);
-                    if ((value as SignatureData).SignatureType == SignatureType.Scale)
+                    if ((value as SignatureData).SignatureType == SignatureType.Scaled)
                         return (DrawingImage)sg.GetScaledImage((value as SignatureData).Size, (value as SignatureData).DrawBorder);
                 }
                 return value;

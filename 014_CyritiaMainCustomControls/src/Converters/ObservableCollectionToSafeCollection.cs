@@ -110,39 +110,39 @@ namespace Cyritia.Main.CustomControls.Converters
                             // Refresh and detach go through InvokeIfNeeded at DataBind priority,
                             // since a message can arrive on a worker thread. The other cases run
                             // on whichever thread raised the message.
-                            Utils.ClientUtil.InvokeIfNeeded(() => { lcv.Refresh(); }, DispatcherPriority.DataBind, "");
+                            Utils.ClientUtil.InvokeIfNeeded(() => { lcv.Refresh(); }, DispatcherPriority.DataBind);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.CustomSort: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateCustomSort: {
                             UpdateCustomSort(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.Culture: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateCulture: {
                             UpdateCulture(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.Filter: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateFilter: {
                             UpdateFilter(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.SortDescriptions: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateSortDescriptions: {
                             UpdateSortDescriptions(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.GroupDescriptions: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateGroupDescriptions: {
                             UpdateGroupDescriptions(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.LiveSortingProperties: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateLiveSortingProperties: {
                             UpdateLiveSortingProperties(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.LiveFilteringProperties: {
+                    case ListCollectionViewSafeMessageEventArgs.Messages.UpdateLiveFilteringProperties: {
                             UpdateLiveFilteringProperties(lcv, source);
                             break;
                         }
-                    case ListCollectionViewSafeMessageEventArgs.Messages.DetachFromSourceCollection: {
-                            Utils.ClientUtil.InvokeIfNeeded(() => { lcv.DetachFromSourceCollection(); }, DispatcherPriority.DataBind, "");
+                    case ListCollectionViewSafeMessageEventArgs.Messages.Dispose: {
+                            Utils.ClientUtil.InvokeIfNeeded(() => { lcv.DetachFromSourceCollection(); }, DispatcherPriority.DataBind);
                             break;
                         }
                 }

@@ -114,7 +114,7 @@ namespace Cyritia.Main.CustomControls.WPF
                     // Image columns get a fixed 20-wide cell holding a 16-wide image whose source
                     // runs through ImageFromEnumConverter. The header stays empty and the tooltip
                     // binding is optional.
-                    if (c.Type == ColumnInformation.Types.Image)
+                    if (c.Type == ColumnInformation.Types.ImageColumn)
                     {
                         var image = new FrameworkElementFactory(typeof(Image));
                         var myBinding = new Binding(c.Binding)
