@@ -19,7 +19,7 @@ namespace Cyritia.Main.CustomControls
         private readonly SolidBrush mGrayBarBrush;
         
         
-        private readonly Brush mWhiteBackgroundBrush = Utils.Colors.GetBrush(ClientUtil.Colors.ImprovedColors.MenuBackgroundColor);
+        private readonly Brush mWhiteBackgroundBrush = Utils.Colors.GetBrush(Common.ClientUtil.Colors.ImprovedColors.MenuBackground);
         private readonly Font mMenuTextFont = new Font("Microsoft Sans Serif", 8.5f, FontStyle.Regular, GraphicsUnit.Point);
         private readonly StringFormat mLeftCenterFormat = new StringFormat();
         private readonly StringFormat mRightCenterFormat = new StringFormat();
@@ -145,8 +145,8 @@ namespace Cyritia.Main.CustomControls
                 // border.
                 if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
                 {
-                    g.FillRectangle(Utils.Colors.GetBrush(ClientUtil.Colors.ImprovedColors.MenuHighlightBrushColor), e.Bounds.Left + 2, e.Bounds.Top + 1, e.Bounds.Width - 3, e.Bounds.Height - 2);
-                    g.DrawRectangle(Utils.Colors.GetPen(ClientUtil.Colors.ImprovedColors.MenuHighlightBorderColor), (float)(e.Bounds.Left + 1), (float)(e.Bounds.Top), (float)(e.Bounds.Width - 2), (float)(e.Bounds.Height - 1));
+                    g.FillRectangle(Utils.Colors.GetBrush(Common.ClientUtil.Colors.ImprovedColors.MenuSelectedBackGround), e.Bounds.Left + 2, e.Bounds.Top + 1, e.Bounds.Width - 3, e.Bounds.Height - 2);
+                    g.DrawRectangle(Utils.Colors.GetPen(Common.ClientUtil.Colors.ImprovedColors.MenuSelectedRectangle), (float)(e.Bounds.Left + 1), (float)(e.Bounds.Top), (float)(e.Bounds.Width - 2), (float)(e.Bounds.Height - 1));
                 }
 
                 
@@ -154,7 +154,7 @@ namespace Cyritia.Main.CustomControls
                 {
                     // The separator line starts at 32px, in line with the item text, and runs 2px
                     // below the item's top.
-                    g.DrawLine(Utils.Colors.GetPen(ClientUtil.Colors.ImprovedColors.ControlDarkColor), (float)(e.Bounds.Left + 32), (float)(e.Bounds.Top + 2), (float)(e.Bounds.Left + e.Bounds.Width - 1), (float)(e.Bounds.Top + 2));
+                    g.DrawLine(Utils.Colors.GetPen(Common.ClientUtil.Colors.ImprovedColors.MenuLine), (float)(e.Bounds.Left + 32), (float)(e.Bounds.Top + 2), (float)(e.Bounds.Left + e.Bounds.Width - 1), (float)(e.Bounds.Top + 2));
                 }
                 else
                 {

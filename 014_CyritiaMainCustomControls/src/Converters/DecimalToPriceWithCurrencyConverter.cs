@@ -1,3 +1,4 @@
+using static Cyritia.Main.Common.Cache;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
 using System;

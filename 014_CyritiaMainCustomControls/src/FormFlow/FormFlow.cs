@@ -31,7 +31,7 @@ namespace Cyritia.Main.CustomControls.FormFlow {
 		/// The ID is stored by Initialize but is not read again within this class.
 		/// </summary>
 		private int mOFF_Id;
-		private Cyritia.Main.ServerProxy.FormFlow mobjFormFlow = new Cyritia.Main.ServerProxy.FormFlow();
+		private Cyritia.Main.Server.Interfaces.IFormFlow mobjFormFlow = Cyritia.Main.ServerProxy.ServerProxyFactory.CreateFormFlowObject();
 		private Form mFrm;
 		/// <summary>
 		/// This list is the order that focus moves through. Each entry's Index must equal its
