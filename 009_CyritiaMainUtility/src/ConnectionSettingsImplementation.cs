@@ -18,5 +18,7 @@ namespace Cyritia.Main.Utility
         public bool IgnoreReadOnly { get; set; }
 
         public bool CloudConnectionString { get; }
+
+        public IConnectionSettings Copy() => (IConnectionSettings)MemberwiseClone();
     }
 }

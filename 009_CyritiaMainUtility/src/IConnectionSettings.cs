@@ -18,5 +18,7 @@ namespace Cyritia.Main.Utility
         bool IgnoreReadOnly { get; set; }
 
         bool CloudConnectionString { get; }
+
+        IConnectionSettings Copy();
     }
 }

@@ -280,6 +280,16 @@ namespace Cyritia.Main.Model
         public List<StateWindowOfficeSelection> StateWindowOfficeSelections { get; set; }
 
         /// <summary>
+        /// The group's panes, views and driver rows as the dispatch settings editor loads and saves
+        /// them.
+        /// </summary>
+        public List<Settings.DispatchSettings.StateWindowPane> Panes { get; set; } = new();
+
+        public List<Settings.DispatchSettings.StateWindowView> Views { get; set; } = new();
+
+        public List<Settings.DispatchSettings.StateWindowUserDriverRow> UserDriverRow { get; set; } = new();
+
+        /// <summary>
         /// The name and description start as empty strings, not null, and every list starts empty,
         /// so a new set can be used before any Load.
         /// </summary>
@@ -297,7 +307,7 @@ namespace Cyritia.Main.Model
         }
 
 
-        public static void LoadAsSearchResult(DataRow dr)
+        public void LoadAsSearchResult(DataRow dr)
         {
 
 

@@ -191,6 +191,8 @@ namespace Cyritia.Main.Model
             Receiver = 15,
             Temporary = 16,
             RouteAddress = 17,
+            ConsignmentHome = 18,
+            ConsignmentCustomer = 19,
 		}
 
 		public enum AET_AddressElementType

@@ -583,7 +583,7 @@ namespace Cyritia.Main.Server.Statistics
                             result.AddServices!.Add(new AddService(row));
                             break;
                         case "CUSTOMER":
-                            result.Customers!.Add(new Customer(row));
+                            result.Customers!.Add(new Model.StatisticsApi.Customer(row));
                             break;
                         case "DAMAGE":
                             result.Damages!.Add(new Damage(row));
@@ -601,7 +601,7 @@ namespace Cyritia.Main.Server.Statistics
                             result.DeliveryProducts!.Add(new DeliveryProduct(row));
                             break;
                         case "EMPLOYEE":
-                            result.Employees!.Add(new Employee(row));
+                            result.Employees!.Add(new Model.StatisticsApi.Employee(row));
                             break;
                         case "INVOICEHEADER":
                             result.InvoiceHeaders!.Add(new InvoiceHeader(row));
@@ -658,7 +658,7 @@ namespace Cyritia.Main.Server.Statistics
                             result.DeliveryLogs!.Add(new DeliveryLog(row));
                             break;
                         case "DELIVERYOPTION":
-                            result.DeliveryOptions!.Add(new DeliveryOption(row));
+                            result.DeliveryOptions!.Add(new Model.StatisticsApi.DeliveryOption(row));
                             break;
                         default:
                             throw new Exception("Unknown identifier: " + identifier + ". Called from " + caller);
