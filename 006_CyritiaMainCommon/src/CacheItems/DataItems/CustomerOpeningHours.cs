@@ -6,7 +6,6 @@ using NodaTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using CacheImpl = Cyritia.Main.Common.CacheItems.Implementation;
-using Cache = Cyritia.Main.Model.Cache;
 using SelectableItems = Cyritia.Main.Common.CacheItems.SelectableItems;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
@@ -15,7 +14,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
     /// Cached opening hours for one customer on one weekday. The customer id is stored as the cache
     /// parent id, so lookups by parent return all weekday rows of a customer.
     /// </summary>
-    public class CustomerOpeningHours : CacheItem<Cache.CustomerOpeningHours>
+    public class CustomerOpeningHours : CacheItem<Cyritia.Main.Model.Cache.CustomerOpeningHours>
     {
         public int COH_Id
         {
@@ -67,7 +66,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// The parent and id lists narrow the query. Which rows come back for empty lists is
         /// decided by the data source.
         /// </summary>
-        public override List<Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Cyritia.Main.Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetCustomerOpeningHourss(OFF_Id, parentIds, ids);
         }
@@ -76,7 +75,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// Each setter raises a change notification only when the value differs, so reloading the
         /// same row fires no events.
         /// </summary>
-        public override void Load(Cache.CustomerOpeningHours model)
+        public override void Load(Cyritia.Main.Model.Cache.CustomerOpeningHours model)
         {
             this.OFF_Id = model.OFF_Id;
             this.COH_Id = model.Id;

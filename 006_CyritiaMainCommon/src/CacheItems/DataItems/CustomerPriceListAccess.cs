@@ -5,7 +5,6 @@ using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using CacheImpl = Cyritia.Main.Common.CacheItems.Implementation;
-using Cache = Cyritia.Main.Model.Cache;
 using SelectableItems = Cyritia.Main.Common.CacheItems.SelectableItems;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
@@ -13,7 +12,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
     /// <summary>
     /// Links a customer, stored as the parent id, to one price list it may use.
     /// </summary>
-    public class CustomerPriceListAccess : CacheItem<Cache.CustomerPriceListAccess>
+    public class CustomerPriceListAccess : CacheItem<Cyritia.Main.Model.Cache.CustomerPriceListAccess>
     {
         /// <summary>
         /// Set only by the constructor and used to resolve the price list lazily.
@@ -37,12 +36,12 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             get { return ParentId; }
             private set { if (ParentId != value) { ParentId = value; OnPropertyChanged(); } }
         }
-        public override List<Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Cyritia.Main.Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetCustomerPriceListAccess(OFF_Id, parentIds, ids);
         }
 
-        public override void Load(Cache.CustomerPriceListAccess model)
+        public override void Load(Cyritia.Main.Model.Cache.CustomerPriceListAccess model)
         {
             this.OFF_Id = model.OFF_Id;
             this.CPA_Id = model.Id;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces;
-using Cache = Cyritia.Main.Model.Cache;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 
 namespace Cyritia.Main.Common.CacheItems.DataItems
@@ -11,7 +10,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
     /// Rules for one status inside a parent DLC: the next status to use for the general, driver,
     /// subcontractor and route cases, plus flags for what the change does.
     /// </summary>
-    public class DeliveryStatusInformation : CacheItem<Cache.DeliveryStatusInformation>
+    public class DeliveryStatusInformation : CacheItem<Cyritia.Main.Model.Cache.DeliveryStatusInformation>
     {
         protected readonly ICache _cache;
 
@@ -204,7 +203,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
             get { return _model.DSI_CreditFirstTouch; }
             private set { if (_model.DSI_CreditFirstTouch != value) { _model.DSI_CreditFirstTouch = value; OnPropertyChanged(); } }
         }
-        public override List<Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
+        public override List<Cyritia.Main.Model.Cache.ResultContainer> GetData(Server.Interfaces.ICache cacheDataSource, int OFF_Id, List<int> parentIds, List<int> ids)
         {
             return cacheDataSource.GetDeliveryStatusInformations(OFF_Id, parentIds, ids);
         }
@@ -213,7 +212,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// The order of assignments does not matter. Each setter writes its own model field and
         /// notifies only when the value changes.
         /// </summary>
-        public override void Load(Cache.DeliveryStatusInformation model)
+        public override void Load(Cyritia.Main.Model.Cache.DeliveryStatusInformation model)
         {
             this.OFF_Id = model.OFF_Id;
             this.DSI_Id = model.Id;
