@@ -1,4 +1,4 @@
-using Cyritia.Main.Common.Cache;
+using static Cyritia.Main.Common.Cache;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
 using System;
