@@ -11,6 +11,19 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
 {
     public abstract class NotificationBase
     {
+        /// <summary>
+        /// The outcome of a manually started notification, as the feedback report shows it.
+        /// </summary>
+        public enum ManualNotificationReturnStatus
+        {
+            Success,
+            Failure,
+            NullDelivery,
+            NoReport,
+            ReportError,
+            Exception
+        }
+
         protected readonly IMailMessageFactory _mailMessageFactory;
         protected readonly ISMSSenderFactory _sMSSenderFactory;
         protected readonly INotificationDataFactory _notificationDataFactory;
@@ -56,6 +69,20 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
             _cache = cache;
             _globalData = globalData;
             _notificationRequestQueueSender = notificationRequestQueueSender;
+        }
+
+        /// <summary>
+        /// Splits a stored address list (separated by semicolons, commas or line breaks) into its
+        /// addresses; an empty or missing list gives none. NOT_Id is the notification type the
+        /// addresses are for.
+        /// </summary>
+        public static List<string> ParseAddresses(string addresses, int NOT_Id)
+        {
+            if (string.IsNullOrWhiteSpace(addresses))
+            {
+                return new List<string>();
+            }
+            return addresses.Split(new[] { ';', ',', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).ToList();
         }
     }
 }
