@@ -32,6 +32,7 @@ using LooseItemType = Cyritia.Main.Common.CacheItems.SelectableItems.LooseItemTy
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 using ShipmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ShipmentType;
 using TimeFailureReason = Cyritia.Main.Common.CacheItems.SelectableItems.TimeFailureReason;
+using ShipmentChangeElement = Cyritia.Main.Model.Tables.SCE_ShipmentChangeElement;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -2436,304 +2437,304 @@ namespace Cyritia.Main.Order.Data
 
             switch ((ShipmentChangeElement)scv.SCV_SCE_Id)
             {
-                case ShipmentChangeElement.AddressAddrLine1:
+                case ShipmentChangeElement.ADR_AddrLine1:
                     if (adr != null)
                     {
                         return adr.ADR_AddrLine1;
                     }
                     break;
-                case ShipmentChangeElement.AddressAddrLine2:
+                case ShipmentChangeElement.ADR_AddrLine2:
                     if (adr != null)
                     {
                         return adr.ADR_AddrLine2;
                     }
                     break;
-                case ShipmentChangeElement.AddressAddrLine3:
+                case ShipmentChangeElement.ADR_AddrLine3:
                     if (adr != null)
                     {
                         return adr.ADR_AddrLine3;
                     }
                     break;
-                case ShipmentChangeElement.AddressCompany:
+                case ShipmentChangeElement.ADR_Company:
                     if (adr != null)
                     {
                         return adr.ADR_Company;
                     }
                     break;
-                case ShipmentChangeElement.AddressStreet:
+                case ShipmentChangeElement.ADR_Street:
                     if (adr != null)
                     {
                         return adr.ADR_Street;
                     }
                     break;
-                case ShipmentChangeElement.AddressStreetNo:
+                case ShipmentChangeElement.ADR_StreetNo:
                     if (adr != null)
                     {
                         return adr.ADR_StreetNo;
                     }
                     break;
-                case ShipmentChangeElement.AddressZipCode:
+                case ShipmentChangeElement.ADR_ZipCode:
                     if (adr != null)
                     {
                         return adr.ADR_ZipCode;
                     }
                     break;
-                case ShipmentChangeElement.AddressCity:
+                case ShipmentChangeElement.ADR_City:
                     if (adr != null)
                     {
                         return adr.ADR_City;
                     }
                     break;
-                case ShipmentChangeElement.AddressState:
+                case ShipmentChangeElement.ADR_State:
                     if (adr != null)
                     {
                         return adr.ADR_State;
                     }
                     break;
-                case ShipmentChangeElement.AddressEntreCode:
+                case ShipmentChangeElement.ADR_EntreCode:
                     if (adr != null)
                     {
                         return adr.ADR_EntreCode;
                     }
                     break;
-                case ShipmentChangeElement.AddressPhone:
+                case ShipmentChangeElement.ADR_Phone:
                     if (adr != null)
                     {
                         return adr.ADR_Phone;
                     }
                     break;
-                case ShipmentChangeElement.AddressFax:
+                case ShipmentChangeElement.ADR_Fax:
                     if (adr != null)
                     {
                         return adr.ADR_Fax;
                     }
                     break;
-                case ShipmentChangeElement.AddressMail:
+                case ShipmentChangeElement.ADR_EmailAddress:
                     if (adr != null)
                     {
                         return adr.ADR_EmailAddress;
                     }
                     break;
-                case ShipmentChangeElement.AddressInfo:
+                case ShipmentChangeElement.ADR_Info:
                     if (adr != null)
                     {
                         return adr.ADR_Info;
                     }
                     break;
-                case ShipmentChangeElement.OrderDate:
+                case ShipmentChangeElement.DEL_OrderDate:
                     return del.DEL_OrderDate.ToShortDateString();
-                case ShipmentChangeElement.FreightBill:
+                case ShipmentChangeElement.DEL_FreightBill:
                     return del.DEL_FreightBill;
-                case ShipmentChangeElement.ProductType:
+                case ShipmentChangeElement.DEL_ProjectNumber:
                     return del.DEL_ProjectNumber;
-                case ShipmentChangeElement.ContractSpecification:
+                case ShipmentChangeElement.CPR_Name:
                     return del.CPR_Name;
-                case ShipmentChangeElement.GoodsType:
+                case ShipmentChangeElement.DEL_GoodsType:
                     return del.DEL_GoodsType;
-                case ShipmentChangeElement.AddressIndexFrom:
+                case ShipmentChangeElement.SHI_AddressIndexFrom:
                     return shi.SHI_AddressIndexFrom.GetValueOrDefault().ToString();
-                case ShipmentChangeElement.AddressIndexTo:
+                case ShipmentChangeElement.SHI_AddressIndexTo:
                     return shi.SHI_AddressIndexTo.GetValueOrDefault().ToString();
-                case ShipmentChangeElement.Distance:
+                case ShipmentChangeElement.DEL_DistanceKm:
                     // Leg distance is shown for leg-distance pricing, and for consignments unless
                     // order distance is used. Otherwise the order total is shown.
                     if (del.PriceServiceType.PST_PDS_Id == PriceDistanceType.LegDistance || (del.IsConsignment && del.PriceServiceType.PST_PDS_Id != PriceDistanceType.OrderDistance))
                         return Util.CheckForNullDecimalTwoDecimalsStr(shi.SHI_DistanceKM);
                     else
                         return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_DistanceKM);
-                case ShipmentChangeElement.Time:
+                case ShipmentChangeElement.DEL_TimeMinutes:
                     // Time uses the leg minutes only for leg-time pricing.
                     if (del.PriceServiceType.PST_PTS_Id == PriceTimeType.LegTimeMinutes)
                         return Util.MinutesToString(shi.SHI_TimeMinutes);
                     else
                         return Util.MinutesToString(del.DEL_TimeMinutes);
-                case ShipmentChangeElement.Volume:
+                case ShipmentChangeElement.DEL_Volume:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_Volume);
-                case ShipmentChangeElement.Area:
+                case ShipmentChangeElement.DEL_Area:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_Area);
-                case ShipmentChangeElement.Loadmeter:
+                case ShipmentChangeElement.DEL_LoadMeter:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_LoadMeter);
-                case ShipmentChangeElement.Weight:
+                case ShipmentChangeElement.DEL_Weight:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_Weight);
-                case ShipmentChangeElement.ExtraDimension1:
+                case ShipmentChangeElement.DEL_ExtraDimension1:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_ExtraDimension1);
-                case ShipmentChangeElement.ExtraDimension2:
+                case ShipmentChangeElement.DEL_ExtraDimension2:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_ExtraDimension2);
-                case ShipmentChangeElement.ExtraDimension3:
+                case ShipmentChangeElement.DEL_ExtraDimension3:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_ExtraDimension3);
-                case ShipmentChangeElement.ExtraDimension4:
+                case ShipmentChangeElement.DEL_ExtraDimension4:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_ExtraDimension4);
-                case ShipmentChangeElement.ExtraDimension5:
+                case ShipmentChangeElement.DEL_ExtraDimension5:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_ExtraDimension5);
-                case ShipmentChangeElement.Colli:
+                case ShipmentChangeElement.DEL_Packages:
                     return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_Packages);
-                case ShipmentChangeElement.ExternalMessage:
+                case ShipmentChangeElement.DEL_ExternalMessage:
                     return del.DEL_ExternalMessage;
-                case ShipmentChangeElement.ExtraId1:
+                case ShipmentChangeElement.DEL_ExtraId1:
                     return del.DEL_ExtraId1;
-                case ShipmentChangeElement.ExtraId2:
+                case ShipmentChangeElement.DEL_ExtraId2:
                     return del.DEL_ExtraId2;
-                case ShipmentChangeElement.ExtraId3:
+                case ShipmentChangeElement.DEL_ExtraId3:
                     return del.DEL_ExtraId3;
-                case ShipmentChangeElement.ExtraId4:
+                case ShipmentChangeElement.DEL_ExtraId4:
                     return del.DEL_ExtraId4;
-                case ShipmentChangeElement.ExtraId5:
+                case ShipmentChangeElement.DEL_ExtraId5:
                     return del.DEL_ExtraId5;
-                case ShipmentChangeElement.Text:
+                case ShipmentChangeElement.DEL_Text:
                     return del.DEL_Text;
-                case ShipmentChangeElement.SenderInstruction:
+                case ShipmentChangeElement.DEL_SenderInstruction:
                     return del.DEL_SenderInstruction;
-                case ShipmentChangeElement.InternalNote:
+                case ShipmentChangeElement.DEL_ExtraText:
                     return del.DEL_ExtraText;
-                case ShipmentChangeElement.PriceItemQuantity:
+                case ShipmentChangeElement.PIT_Quantity:
                     if (pi != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pi.PIT_Quantity);
                     break;
-                case ShipmentChangeElement.PriceItemUnit1Quantity:
+                case ShipmentChangeElement.PIT_Unit1Quantity:
                     if (pi != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pi.PIT_Unit1Quantity);
                     break;
-                case ShipmentChangeElement.PriceItemUnit2Quantity:
+                case ShipmentChangeElement.PIT_Unit2Quantity:
                     if (pi != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pi.PIT_Unit2Quantity);
                     break;
-                case ShipmentChangeElement.PriceItemExtraId1:
+                case ShipmentChangeElement.PIT_ExtraId1:
                     if (pi != null)
                         return pi.PIT_ExtraId1;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId2:
+                case ShipmentChangeElement.PIT_ExtraId2:
                     if (pi != null)
                         return pi.PIT_ExtraId2;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId3:
+                case ShipmentChangeElement.PIT_ExtraId3:
                     if (pi != null)
                         return pi.PIT_ExtraId3;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId4:
+                case ShipmentChangeElement.PIT_ExtraId4:
                     if (pi != null)
                         return pi.PIT_ExtraId4;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId5:
+                case ShipmentChangeElement.PIT_ExtraId5:
                     if (pi != null)
                         return pi.PIT_ExtraId5;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId6:
+                case ShipmentChangeElement.PIT_ExtraId6:
                     if (pi != null)
                         return pi.PIT_ExtraId6;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId7:
+                case ShipmentChangeElement.PIT_ExtraId7:
                     if (pi != null)
                         return pi.PIT_ExtraId7;
                     break;
-                case ShipmentChangeElement.PriceItemExtraId8:
+                case ShipmentChangeElement.PIT_ExtraId8:
                     if (pi != null)
                         return pi.PIT_ExtraId8;
                     break;
-                case ShipmentChangeElement.PriceItemText:
+                case ShipmentChangeElement.PIT_Descr:
                     if (pi != null)
                         return pi.PIT_Descr;
                     break;
-                case ShipmentChangeElement.PriceItemCode:
+                case ShipmentChangeElement.PIT_PCC_Id:
                     if (pi != null)
                         return pi.PCC_Code + " " + pi.PCC_Name;
                     break;
-                case ShipmentChangeElement.PackageQuantity:
+                case ShipmentChangeElement.PAC_Quantity:
                     if (pack != null)
                         return pack.PAC_Quantity.ToString();
                     break;
-                case ShipmentChangeElement.PackageWeight:
+                case ShipmentChangeElement.PAC_Weight:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_Weight);
                     break;
-                case ShipmentChangeElement.PackageArea:
+                case ShipmentChangeElement.PAC_Area:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_Area);
                     break;
-                case ShipmentChangeElement.PackageVolume:
+                case ShipmentChangeElement.PAC_Volume:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_Volume);
                     break;
-                case ShipmentChangeElement.PackageLoadmeter:
+                case ShipmentChangeElement.PAC_LoadMeter:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_LoadMeter);
                     break;
-                case ShipmentChangeElement.PackageWidth:
+                case ShipmentChangeElement.PAC_Width:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_Width);
                     break;
-                case ShipmentChangeElement.PackageHeight:
+                case ShipmentChangeElement.PAC_Height:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_Height);
                     break;
-                case ShipmentChangeElement.PackageLength:
+                case ShipmentChangeElement.PAC_Depth:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_Depth);
                     break;
-                case ShipmentChangeElement.PackageExtraDimension1:
+                case ShipmentChangeElement.PAC_ExtraDimension1:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_ExtraDimension1);
                     break;
-                case ShipmentChangeElement.PackageExtraDimension2:
+                case ShipmentChangeElement.PAC_ExtraDimension2:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_ExtraDimension2);
                     break;
-                case ShipmentChangeElement.PackageExtraDimension3:
+                case ShipmentChangeElement.PAC_ExtraDimension3:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_ExtraDimension3);
                     break;
-                case ShipmentChangeElement.PackageExtraDimension4:
+                case ShipmentChangeElement.PAC_ExtraDimension4:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_ExtraDimension4);
                     break;
-                case ShipmentChangeElement.PackageExtraDimension5:
+                case ShipmentChangeElement.PAC_ExtraDimension5:
                     if (pack != null)
                         return Util.CheckForNullDecimalTwoDecimalsStr(pack.PAC_ExtraDimension5);
                     break;
-                case ShipmentChangeElement.PackageText:
+                case ShipmentChangeElement.PAC_Text:
                     if (pack != null)
                         return pack.PAC_Text;
                     break;
-                case ShipmentChangeElement.PackType:
+                case ShipmentChangeElement.PAC_PackageType:
                     if (pack != null)
                         return pack.PAC_PackageType;
                     break;
-                case ShipmentChangeElement.PackGoodsType:
+                case ShipmentChangeElement.PAC_GoodsType:
                     if (pack != null)
                         return pack.PAC_GoodsType;
                     break;
-                case ShipmentChangeElement.PackageId:
+                case ShipmentChangeElement.PAC_PackageId:
                     if (pack != null)
                         return pack.PAC_PackageId;
                     break;
-                case ShipmentChangeElement.PackageExtraId1:
+                case ShipmentChangeElement.PAC_ExtraId1:
                     if (pack != null)
                         return pack.PAC_ExtraId1;
                     break;
-                case ShipmentChangeElement.PackageExtraId2:
+                case ShipmentChangeElement.PAC_ExtraId2:
                     if (pack != null)
                         return pack.PAC_ExtraId2;
                     break;
-                case ShipmentChangeElement.PackageExtraId3:
+                case ShipmentChangeElement.PAC_ExtraId3:
                     if (pack != null)
                         return pack.PAC_ExtraId3;
                     break;
-                case ShipmentChangeElement.PackageExtraId4:
+                case ShipmentChangeElement.PAC_ExtraId4:
                     if (pack != null)
                         return pack.PAC_ExtraId4;
                     break;
-                case ShipmentChangeElement.PackageExtraId5:
+                case ShipmentChangeElement.PAC_ExtraId5:
                     if (pack != null)
                         return pack.PAC_ExtraId5;
                     break;
-                case ShipmentChangeElement.DamageType:
+                case ShipmentChangeElement.DAM_DAT_Id:
                     if (dam != null)
                         dam.DAM_DAT_Id = (int)scv.SCV_Value;
                     break;
-                case ShipmentChangeElement.DamageText:
+                case ShipmentChangeElement.DAM_Comment:
                     if (dam != null)
                         dam.DAM_Comment = (string)scv.SCV_Value;
                     break;
-                case ShipmentChangeElement.LooseLoadType:
+                case ShipmentChangeElement.DLB_LIT_Id:
                     if (dlb != null)
                     {
                         return dlb.LIT_Name;
@@ -2742,7 +2743,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         return "";
                     }
-                case ShipmentChangeElement.LooseLoadQuantityBefore:
+                case ShipmentChangeElement.DLB_StartingQuantity:
                     if (dlb != null)
                     {
                         return dlb.DLB_StartingQuantity.ToString();
@@ -2751,7 +2752,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         return "";
                     }
-                case ShipmentChangeElement.LooseLoadQuantityAfter:
+                case ShipmentChangeElement.DLB_EndingQuantitiy:
                     if (dlb != null)
                     {
                         return dlb.DLB_EndingQuantity.ToString();
@@ -2760,7 +2761,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         return "";
                     }
-                case ShipmentChangeElement.TimeFailureReasonId:
+                case ShipmentChangeElement.SHI_TFR_Id:
                     if (del.DEL_TFR_Id > 0)
                     {
                         return del.TimeFailureReason.Name.ToString();
@@ -2769,7 +2770,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         return "";
                     }
-                case ShipmentChangeElement.TimeFailureComment:
+                case ShipmentChangeElement.SHI_TimeFailureComment:
                     if (!string.IsNullOrEmpty(del.DEL_TimeFailureComment))
                     {
                         return del.DEL_TimeFailureComment;
@@ -2807,59 +2808,59 @@ namespace Cyritia.Main.Order.Data
                     TimeFailureReason timeFailureReason;
                     switch ((ShipmentChangeElement)scv.SCV_SCE_Id)
                     {
-                        case ShipmentChangeElement.AddressAddrLine1:
-                        case ShipmentChangeElement.AddressAddrLine2:
-                        case ShipmentChangeElement.AddressAddrLine3:
-                        case ShipmentChangeElement.AddressCompany:
-                        case ShipmentChangeElement.AddressStreet:
-                        case ShipmentChangeElement.AddressStreetNo:
-                        case ShipmentChangeElement.AddressZipCode:
-                        case ShipmentChangeElement.AddressCity:
-                        case ShipmentChangeElement.AddressState:
-                        case ShipmentChangeElement.AddressEntreCode:
-                        case ShipmentChangeElement.AddressPhone:
-                        case ShipmentChangeElement.AddressFax:
-                        case ShipmentChangeElement.AddressMail:
-                        case ShipmentChangeElement.AddressInfo:
-                        case ShipmentChangeElement.FreightBill:
-                        case ShipmentChangeElement.ProductType:
-                        case ShipmentChangeElement.ContractSpecification:
-                        case ShipmentChangeElement.GoodsType:
-                        case ShipmentChangeElement.ExternalMessage:
-                        case ShipmentChangeElement.Text:
-                        case ShipmentChangeElement.SenderInstruction:
-                        case ShipmentChangeElement.InternalNote:
-                        case ShipmentChangeElement.PriceItemText:
-                        case ShipmentChangeElement.PriceItemExtraId1:
-                        case ShipmentChangeElement.PriceItemExtraId2:
-                        case ShipmentChangeElement.PriceItemExtraId3:
-                        case ShipmentChangeElement.PriceItemExtraId4:
-                        case ShipmentChangeElement.PriceItemExtraId5:
-                        case ShipmentChangeElement.PriceItemExtraId6:
-                        case ShipmentChangeElement.PriceItemExtraId7:
-                        case ShipmentChangeElement.PriceItemExtraId8:
+                        case ShipmentChangeElement.ADR_AddrLine1:
+                        case ShipmentChangeElement.ADR_AddrLine2:
+                        case ShipmentChangeElement.ADR_AddrLine3:
+                        case ShipmentChangeElement.ADR_Company:
+                        case ShipmentChangeElement.ADR_Street:
+                        case ShipmentChangeElement.ADR_StreetNo:
+                        case ShipmentChangeElement.ADR_ZipCode:
+                        case ShipmentChangeElement.ADR_City:
+                        case ShipmentChangeElement.ADR_State:
+                        case ShipmentChangeElement.ADR_EntreCode:
+                        case ShipmentChangeElement.ADR_Phone:
+                        case ShipmentChangeElement.ADR_Fax:
+                        case ShipmentChangeElement.ADR_EmailAddress:
+                        case ShipmentChangeElement.ADR_Info:
+                        case ShipmentChangeElement.DEL_FreightBill:
+                        case ShipmentChangeElement.DEL_ProjectNumber:
+                        case ShipmentChangeElement.CPR_Name:
+                        case ShipmentChangeElement.DEL_GoodsType:
+                        case ShipmentChangeElement.DEL_ExternalMessage:
+                        case ShipmentChangeElement.DEL_Text:
+                        case ShipmentChangeElement.DEL_SenderInstruction:
+                        case ShipmentChangeElement.DEL_ExtraText:
+                        case ShipmentChangeElement.PIT_Descr:
+                        case ShipmentChangeElement.PIT_ExtraId1:
+                        case ShipmentChangeElement.PIT_ExtraId2:
+                        case ShipmentChangeElement.PIT_ExtraId3:
+                        case ShipmentChangeElement.PIT_ExtraId4:
+                        case ShipmentChangeElement.PIT_ExtraId5:
+                        case ShipmentChangeElement.PIT_ExtraId6:
+                        case ShipmentChangeElement.PIT_ExtraId7:
+                        case ShipmentChangeElement.PIT_ExtraId8:
                         case ShipmentChangeElement.PriceItemUnit1:
                         case ShipmentChangeElement.PriceItemUnit2:
-                        case ShipmentChangeElement.PackageText:
-                        case ShipmentChangeElement.PackType:
-                        case ShipmentChangeElement.PackGoodsType:
-                        case ShipmentChangeElement.PackageId:
-                        case ShipmentChangeElement.PackageExtraId1:
-                        case ShipmentChangeElement.PackageExtraId2:
-                        case ShipmentChangeElement.PackageExtraId3:
-                        case ShipmentChangeElement.PackageExtraId4:
-                        case ShipmentChangeElement.PackageExtraId5:
-                        case ShipmentChangeElement.ExtraId1:
-                        case ShipmentChangeElement.ExtraId2:
-                        case ShipmentChangeElement.ExtraId3:
-                        case ShipmentChangeElement.ExtraId4:
-                        case ShipmentChangeElement.ExtraId5:
-                        case ShipmentChangeElement.AddressIndexFrom:
-                        case ShipmentChangeElement.AddressIndexTo:
+                        case ShipmentChangeElement.PAC_Text:
+                        case ShipmentChangeElement.PAC_PackageType:
+                        case ShipmentChangeElement.PAC_GoodsType:
+                        case ShipmentChangeElement.PAC_PackageId:
+                        case ShipmentChangeElement.PAC_ExtraId1:
+                        case ShipmentChangeElement.PAC_ExtraId2:
+                        case ShipmentChangeElement.PAC_ExtraId3:
+                        case ShipmentChangeElement.PAC_ExtraId4:
+                        case ShipmentChangeElement.PAC_ExtraId5:
+                        case ShipmentChangeElement.DEL_ExtraId1:
+                        case ShipmentChangeElement.DEL_ExtraId2:
+                        case ShipmentChangeElement.DEL_ExtraId3:
+                        case ShipmentChangeElement.DEL_ExtraId4:
+                        case ShipmentChangeElement.DEL_ExtraId5:
+                        case ShipmentChangeElement.SHI_AddressIndexFrom:
+                        case ShipmentChangeElement.SHI_AddressIndexTo:
                             rv = scv.SCV_Value.ToString();
                             break;
 
-                        case ShipmentChangeElement.OrderDate:
+                        case ShipmentChangeElement.DEL_OrderDate:
                         case ShipmentChangeElement.SenderReferenceDate:
                             // Dates and times that do not parse are shown as stored.
                             if (DateTime.TryParse(scv.SCV_Value.ToString(), out dt))
@@ -2876,12 +2877,12 @@ namespace Cyritia.Main.Order.Data
                                 rv = scv.SCV_Value.ToString();
                             break;
                         
-                        case ShipmentChangeElement.LooseLoadType:
+                        case ShipmentChangeElement.DLB_LIT_Id:
                             rv = scv.SCV_Value.ToString();
                             break;
                         
-                        case ShipmentChangeElement.LooseLoadQuantityBefore:
-                        case ShipmentChangeElement.LooseLoadQuantityAfter:
+                        case ShipmentChangeElement.DLB_StartingQuantity:
+                        case ShipmentChangeElement.DLB_EndingQuantitiy:
                             // The loose item type is read from the stored balance so the quantity
                             // can be prefixed with the type name.
                             dlb = deliveryLooseItemBalanceFactory.Value.Create(null, null);
@@ -2889,63 +2890,63 @@ namespace Cyritia.Main.Order.Data
                             lit = cache.LooseItemTypes.GetSingle(scv.OFF_Id, dlb.DLB_LIT_Id, true);
                             rv = (lit == null) ? scv.SCV_Value.ToString() : lit.LIT_Name + " " + scv.SCV_Value.ToString();
                             break;
-                        case ShipmentChangeElement.TimeFailureComment:
+                        case ShipmentChangeElement.SHI_TimeFailureComment:
                             rv = scv.SCV_Value.ToString();
                             break;
-                        case ShipmentChangeElement.TimeFailureReasonId:
+                        case ShipmentChangeElement.SHI_TFR_Id:
                             // An unparsable id becomes 0 before the cache lookup.
                             int.TryParse(scv.SCV_Value.ToString(), out i);
                             timeFailureReason = cache.TimeFailureReasons.GetSingle(scv.OFF_Id, i, true);
                             rv = timeFailureReason.TFR_Name.ToString();
                             break;
 
-                        case ShipmentChangeElement.PriceItemQuantity:
-                        case ShipmentChangeElement.PriceItemUnit1Quantity:
-                        case ShipmentChangeElement.PriceItemUnit2Quantity:
-                        case ShipmentChangeElement.Distance:
-                        case ShipmentChangeElement.Volume:
-                        case ShipmentChangeElement.Area:
-                        case ShipmentChangeElement.Loadmeter:
-                        case ShipmentChangeElement.Weight:
-                        case ShipmentChangeElement.Colli:
-                        case ShipmentChangeElement.ExtraDimension1:
-                        case ShipmentChangeElement.ExtraDimension2:
-                        case ShipmentChangeElement.ExtraDimension3:
-                        case ShipmentChangeElement.ExtraDimension4:
-                        case ShipmentChangeElement.ExtraDimension5:
+                        case ShipmentChangeElement.PIT_Quantity:
+                        case ShipmentChangeElement.PIT_Unit1Quantity:
+                        case ShipmentChangeElement.PIT_Unit2Quantity:
+                        case ShipmentChangeElement.DEL_DistanceKm:
+                        case ShipmentChangeElement.DEL_Volume:
+                        case ShipmentChangeElement.DEL_Area:
+                        case ShipmentChangeElement.DEL_LoadMeter:
+                        case ShipmentChangeElement.DEL_Weight:
+                        case ShipmentChangeElement.DEL_Packages:
+                        case ShipmentChangeElement.DEL_ExtraDimension1:
+                        case ShipmentChangeElement.DEL_ExtraDimension2:
+                        case ShipmentChangeElement.DEL_ExtraDimension3:
+                        case ShipmentChangeElement.DEL_ExtraDimension4:
+                        case ShipmentChangeElement.DEL_ExtraDimension5:
                             rv = Util.CheckForNullDecimalTwoDecimalsStr(scv.SCV_Value);
                             break;
-                        case ShipmentChangeElement.PackageQuantity:
-                        case ShipmentChangeElement.PackageWeight:
-                        case ShipmentChangeElement.PackageArea:
-                        case ShipmentChangeElement.PackageLoadmeter:
-                        case ShipmentChangeElement.PackageWidth:
-                        case ShipmentChangeElement.PackageHeight:
-                        case ShipmentChangeElement.PackageLength:
-                        case ShipmentChangeElement.PackageVolume:
-                        case ShipmentChangeElement.PackageExtraDimension1:
-                        case ShipmentChangeElement.PackageExtraDimension2:
-                        case ShipmentChangeElement.PackageExtraDimension3:
-                        case ShipmentChangeElement.PackageExtraDimension4:
-                        case ShipmentChangeElement.PackageExtraDimension5:
+                        case ShipmentChangeElement.PAC_Quantity:
+                        case ShipmentChangeElement.PAC_Weight:
+                        case ShipmentChangeElement.PAC_Area:
+                        case ShipmentChangeElement.PAC_LoadMeter:
+                        case ShipmentChangeElement.PAC_Width:
+                        case ShipmentChangeElement.PAC_Height:
+                        case ShipmentChangeElement.PAC_Depth:
+                        case ShipmentChangeElement.PAC_Volume:
+                        case ShipmentChangeElement.PAC_ExtraDimension1:
+                        case ShipmentChangeElement.PAC_ExtraDimension2:
+                        case ShipmentChangeElement.PAC_ExtraDimension3:
+                        case ShipmentChangeElement.PAC_ExtraDimension4:
+                        case ShipmentChangeElement.PAC_ExtraDimension5:
                             rv = Util.CheckForNullDecimalTwoDecimalsStr(scv.SCV_Value);
                             break;
-                        case ShipmentChangeElement.PriceItemCode:
+                        case ShipmentChangeElement.PIT_PCC_Id:
                             rv = scv.PCC_Code_Value + " " + scv.PCC_Name_Value;
                             break;
-                        case ShipmentChangeElement.Time:
+                        case ShipmentChangeElement.DEL_TimeMinutes:
                             rv = Util.MinutesToString(Convert.ToDecimal(scv.SCV_Value));
                             break;
-                        case ShipmentChangeElement.PriceItemRemove:
+                        case ShipmentChangeElement.PIT_Remove:
                             rv = TerminologyProvider.GetTerminology("SPI_TXT_RemovePriceItem") + " " + scv.SCV_Value.ToString();
                             break;
-                        case ShipmentChangeElement.MaterialSite:
+                        case ShipmentChangeElement.PIT_MAS_Id:
                             int.TryParse(scv.SCV_Value.ToString(), out int mas_id);
                             var mas = cache.MaterialSites.GetSingle(scv.OFF_Id, mas_id, true);
                             rv = mas?.MAS_Code + " " + mas?.MAS_Name;
                             break;
-                        case ShipmentChangeElement.DamageType:
-                        case ShipmentChangeElement.DamageText:
+                        case ShipmentChangeElement.DAM_DAT_Id:
+                        case ShipmentChangeElement.DAM_Comment:
                         default:
                             rv = "";
                             break;
