@@ -1,3 +1,11 @@
+using System.ComponentModel;
+using System.Windows.Input;
+using Cyritia.Main.Common;
+using Cyritia.Main.Common.ClientUtil;
+using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Server.Interfaces.Accounting;
+using Cyritia.Main.Server.Interfaces.Economy;
+using Cyritia.Main.Order.Data;
 namespace Cyritia.Main.Order.AccountPreview;
 
 /// <summary>

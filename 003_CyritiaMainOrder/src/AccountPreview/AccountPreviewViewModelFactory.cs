@@ -1,3 +1,7 @@
+using Cyritia.Main.Common;
+using Cyritia.Main.Order.Data;
+using Cyritia.Main.Server.Interfaces.Accounting;
+using Cyritia.Main.Server.Interfaces.Economy;
 namespace Cyritia.Main.Order.AccountPreview;
 
 /// <summary>

@@ -35,6 +35,8 @@ using GeoZone = Cyritia.Main.Common.CacheItems.SelectableItems.GeoZone;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
 using PriceZone = Cyritia.Main.Common.CacheItems.SelectableItems.PriceZone;
+using Customer = Cyritia.Main.Common.CacheItems.DataItems.Customer;
+using CustomerOpeningHours = Cyritia.Main.Common.CacheItems.DataItems.CustomerOpeningHours;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -3,6 +3,8 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
+using System.Data;
+using NodaTime;
 
 namespace Cyritia.Main.Order.Data
 {

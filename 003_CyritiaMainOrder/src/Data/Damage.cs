@@ -15,6 +15,7 @@ using System;
 using System.Data;
 using System.Linq;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -16,7 +16,7 @@ using Cyritia.Main.Logic;
 
 namespace Cyritia.Main.Order.Data
 {
-	[ClassAccess(AOB_AccessObject.Order)]
+	[Main.Model.ClassAccess(AOB_AccessObject.Order)]
 	public partial class Delivery: OrderDataItem<Model.Order.Delivery>, IDisposable
 	{
         public Lists.ListBase<QueryReply> QueryReplies

@@ -7,6 +7,8 @@ using Cyritia.Main.Utility;
 using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;
 using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
 using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
+using Customer = Cyritia.Main.Common.CacheItems.DataItems.Customer;
+using QuerySetQuery = Cyritia.Main.Common.CacheItems.DataItems.QuerySetQuery;
 
 namespace Cyritia.Main.Order.Data;
 

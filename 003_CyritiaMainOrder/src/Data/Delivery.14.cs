@@ -4,6 +4,9 @@ using System.Threading;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Orders;
+using Cyritia.Main.GisProvider.Data;
+using Cyritia.Main.Model.Order;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data
 {

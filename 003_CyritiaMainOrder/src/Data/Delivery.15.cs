@@ -7,6 +7,7 @@ using Cyritia.Main.Utility;
 using System.Diagnostics;
 using System.Text.Json;
 using AOB = Cyritia.Main.Model.Tables;
+using Cyritia.Main.Order.Price;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -15,6 +15,8 @@ using AccountingProject = Cyritia.Main.Common.CacheItems.SelectableItems.Account
 using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
 using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
 using NotificationPreferenceSelection = Cyritia.Main.Common.CacheItems.SelectableItems.NotificationPreferenceSelection;
+using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
+using OrderReceptionRule = Cyritia.Main.Common.CacheItems.DataItems.OrderReceptionRule;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -12,6 +12,7 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using Order = Cyritia.Main.Model.Order;
+using PriceServiceTime = Cyritia.Main.Common.CacheItems.DataItems.PriceServiceTime;
 
 namespace Cyritia.Main.Order.Data
 {

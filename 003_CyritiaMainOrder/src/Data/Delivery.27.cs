@@ -18,6 +18,7 @@ using EmissionFactor = Cyritia.Main.Common.CacheItems.SelectableItems.EmissionFa
 using MaterialSite = Cyritia.Main.Common.CacheItems.SelectableItems.MaterialSite;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
+using PriceServiceTime = Cyritia.Main.Common.CacheItems.DataItems.PriceServiceTime;
 
 namespace Cyritia.Main.Order.Data;
 

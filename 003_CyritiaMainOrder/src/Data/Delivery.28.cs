@@ -18,6 +18,7 @@ using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using static Cyritia.Main.Model.Order.Shipment;
 using static Cyritia.Main.Model.ResourceCreditingUnitModel;
+using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
 
 namespace Cyritia.Main.Order.Data
 {

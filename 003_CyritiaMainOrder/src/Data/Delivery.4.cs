@@ -14,6 +14,9 @@ using Cyritia.Main.Model.Web;
 using Cyritia.Main.Logic;
 using Cyritia.Main.Order.Price.PriceContainers;
 using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
+using Cyritia.Main.GisProvider.Data;
+using CustomerPriceListAccess = Cyritia.Main.Common.CacheItems.DataItems.CustomerPriceListAccess;
+using OrderReceptionRule = Cyritia.Main.Common.CacheItems.DataItems.OrderReceptionRule;
 
 namespace Cyritia.Main.Order.Data
 {

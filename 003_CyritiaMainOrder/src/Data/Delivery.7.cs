@@ -11,6 +11,7 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using System.Runtime.CompilerServices;
+using PriceServiceTime = Cyritia.Main.Common.CacheItems.DataItems.PriceServiceTime;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -10,6 +10,7 @@ using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Server;
 using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data
 {

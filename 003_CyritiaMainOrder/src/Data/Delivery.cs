@@ -43,6 +43,8 @@ using AccountingProject = Cyritia.Main.Common.CacheItems.SelectableItems.Account
 using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
 using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
 using Cyritia.Main.Web.Interfaces;
+using Cyritia.Main.Model.Specialized;
+using OrderReceptionRule = Cyritia.Main.Common.CacheItems.DataItems.OrderReceptionRule;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -20,7 +20,6 @@ using System.Linq;
 
 namespace Cyritia.Main.Order.Data
 {
-    using SortInfo = BindingSortDescription;
 
     [ClassAccess(Main.Model.Tables.AOB_AccessObject.Delivery)]
     public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable

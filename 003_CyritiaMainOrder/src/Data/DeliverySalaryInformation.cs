@@ -8,7 +8,7 @@ using Cyritia.Main.Common;
 
 namespace Cyritia.Main.Order.Data
 {
-	[ClassAccess(AOB_AccessObject.Order)]
+	[Main.Model.ClassAccess(AOB_AccessObject.Order)]
 	public class DeliverySalaryInformation : ModelWrapperWithParent<Model.Order.DeliverySalaryInformation>, INotifyPropertyChanged
 	{
 		#region INotifyPropertyChanged

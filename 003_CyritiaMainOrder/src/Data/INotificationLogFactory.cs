@@ -1,4 +1,5 @@
 using Cyritia.Main.Model.Order;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -22,6 +22,8 @@ using HomeDeliverySetting = Cyritia.Main.Common.CacheItems.SelectableItems.HomeD
 using MessageType = Cyritia.Main.Common.CacheItems.SelectableItems.MessageType;
 using NotificationType = Cyritia.Main.Common.CacheItems.SelectableItems.NotificationType;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Customer = Cyritia.Main.Common.CacheItems.DataItems.Customer;
+using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
 
 namespace Cyritia.Main.Order.Data;
 

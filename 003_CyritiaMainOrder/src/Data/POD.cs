@@ -20,6 +20,7 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using CacheItems = Cyritia.Main.Common.CacheItems;
 using Signature = Cyritia.Main.Common.Signature;
+using ICache = Cyritia.Main.Common.ICache;
 
 namespace Cyritia.Main.Order.Data
 {

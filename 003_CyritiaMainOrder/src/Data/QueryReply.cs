@@ -13,6 +13,7 @@ using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
 using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
 using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
 using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data;
 

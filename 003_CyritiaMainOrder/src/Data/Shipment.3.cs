@@ -30,6 +30,7 @@ using ShipmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ShipmentType
 using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
 using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
 using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
+using RouteStatusRule = Cyritia.Main.Common.CacheItems.DataItems.RouteStatusRule;
 
 namespace Cyritia.Main.Order.Data;
 

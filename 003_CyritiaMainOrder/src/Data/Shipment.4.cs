@@ -20,6 +20,7 @@ using Cyritia.Main.Server.Interfaces;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Server.Interfaces.Prices;
+using ICache = Cyritia.Main.Common.ICache;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -29,6 +29,7 @@ using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
 using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
 using Trail = Cyritia.Main.Common.CacheItems.SelectableItems.Trail;
 using TripCostGroup = Cyritia.Main.Common.CacheItems.SelectableItems.TripCostGroup;
+using ICache = Cyritia.Main.Common.ICache;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -19,6 +19,7 @@ using Cyritia.Main.Server.Interfaces.Mobile;
 using Cyritia.Main.Utility;
 using Vehicle = Cyritia.Main.GisProvider.Data.Vehicle;
 using Address = Cyritia.Main.Model.Dispatch.Address;
+using ICache = Cyritia.Main.Common.ICache;
 
 namespace Cyritia.Main.Order.DispatchV2;
 

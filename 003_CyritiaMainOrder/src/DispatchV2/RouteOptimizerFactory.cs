@@ -5,6 +5,7 @@ using Cyritia.Main.Server.Interfaces.Mobile;
 using Cyritia.Main.Common;
 using Cyritia.Main.Utility;
 using System;
+using ICache = Cyritia.Main.Common.ICache;
 
 namespace Cyritia.Main.Order.DispatchV2;
 

@@ -8,6 +8,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.CalculateWeights;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
+using Cyritia.Main.GisProvider.Data;
 
 namespace Cyritia.Main.Order.Price;
 
