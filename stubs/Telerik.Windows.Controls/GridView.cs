@@ -45,7 +45,7 @@ namespace Telerik.Windows.Controls
         public object Item => DataContext;
     }
 
-    public enum SortingState { None, Ascending, Descending }
+    public enum SortingState { Ascending, Descending, None }
 
     [Flags]
     public enum GridViewEditTriggers { None = 0, CellClick = 1, CurrentCellClick = 2, F2 = 4, TextInput = 8, Default = CurrentCellClick | F2 | TextInput }
@@ -73,10 +73,11 @@ namespace Telerik.Windows.Controls
         public bool IsReadOnly { get; set; }
         public Binding IsReadOnlyBinding { get; set; }
         public bool IsFilterable { get; set; } = true;
+        public bool IsGroupable { get; set; } = true;
         public bool OptimizeDistinctFilterQuery { get; set; }
         public bool IsResizable { get; set; } = true;
         public bool IsCustomSortingEnabled { get; set; }
-        public SortingState SortingState { get; set; }
+        public SortingState SortingState { get; set; } = SortingState.None;
         public GridViewEditTriggers EditTriggers { get; set; } = GridViewEditTriggers.Default;
         public Style CellStyle { get; set; }
         public Style HeaderCellStyle { get; set; }

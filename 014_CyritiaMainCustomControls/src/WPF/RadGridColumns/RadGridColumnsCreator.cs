@@ -5,6 +5,7 @@ using System;
 using System.Windows.Controls.Primitives;
 using Telerik.Windows.Controls.GridView;
 using Telerik.Windows.Controls;
+using GridViewColumn = Telerik.Windows.Controls.GridViewColumn;
 using System.Windows.Data;
 using System.Collections.Generic;
 using Cyritia.Main.Common.GridColumns;
@@ -115,7 +116,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                     SumFunction function;
                     switch (column.AggregateFunctionType)
                     {
-                        case GridViewColumnData.AggregateFunctionTypes.NotSet:
+                        case GridViewColumnData.AggregateFunctionTypes.None:
                             break;
                         case GridViewColumnData.AggregateFunctionTypes.Count:
                             ctlColumn.AggregateFunctions.Add(new CountFunction());
@@ -175,7 +176,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                         // Colour values are turned into brushes unless the definition already
                         // brings its own converter; the converter is written back onto the
                         // definition, so it stays set on later calls.
-                        column.Background.Converter = column.Background.Converter ?? Cyritia.Main.Common.Converters.ColorToBrush;
+                        column.Background.Converter = column.Background.Converter ?? Cyritia.Main.Common.Converters.ColorToBrushConverter;
                         column.Background.SetValue(ctlColumn.CellStyle, Control.BackgroundProperty, true);
                     }
 
@@ -208,7 +209,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                     if (column.Foreground != null)
                     {
-                        column.Foreground.Converter = column.Foreground.Converter ?? Cyritia.Main.Common.Converters.ColorToBrush;
+                        column.Foreground.Converter = column.Foreground.Converter ?? Cyritia.Main.Common.Converters.ColorToBrushConverter;
                         column.Foreground.SetValue(ctlColumn.CellStyle, Control.ForegroundProperty, true);
                     }
 
@@ -224,7 +225,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                     if (column.SortingState.HasValue)
                     {
-                        ctlColumn.SortingState = column.SortingState.Value;
+                        ctlColumn.SortingState = (SortingState)column.SortingState.Value;
                     }
 
                     // Any negative width means size to content; zero and positive values are taken
@@ -249,7 +250,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                             if (column.ColumnIsVisible.BindingMode != null)
                             {
-                                b.Mode = column.ColumnIsVisible.BindingMode.Value;
+                                b.Mode = (BindingMode)column.ColumnIsVisible.BindingMode.Value;
                             }
 
                             if (column.ColumnIsVisible.TargetNullValue != null)
@@ -375,13 +376,13 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                     if (column.Background != null)
                     {
-                        column.Background.Converter = column.Background.Converter ?? Cyritia.Main.Common.Converters.ColorToBrush;
+                        column.Background.Converter = column.Background.Converter ?? Cyritia.Main.Common.Converters.ColorToBrushConverter;
                         column.Background.SetValue(ctlColumn.CellStyle, Control.BackgroundProperty);
                     }
 
                     if (column.Foreground != null)
                     {
-                        column.Foreground.Converter = column.Foreground.Converter ?? Cyritia.Main.Common.Converters.ColorToBrush;
+                        column.Foreground.Converter = column.Foreground.Converter ?? Cyritia.Main.Common.Converters.ColorToBrushConverter;
                         column.Foreground.SetValue(ctlColumn.CellStyle, Control.ForegroundProperty, true);
                     }
 
