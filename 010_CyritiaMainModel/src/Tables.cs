@@ -191,6 +191,8 @@ namespace Cyritia.Main.Model
             Receiver = 15,
             Temporary = 16,
             RouteAddress = 17,
+            ConsignmentHome = 18,
+            ConsignmentCustomer = 19,
 		}
 
 		public enum AET_AddressElementType
@@ -1891,10 +1893,7 @@ namespace Cyritia.Main.Model
 			CustomsDocument = 8,
 			EDI = 9,
 			PackageLabel = 10,
-			asl = 11,
-			ProofOfDelivery = 12,
 			Other = 13,
-			undefined = 14,
 			pdf = 15,
 			tachograph = 16,
 			msp = 17,

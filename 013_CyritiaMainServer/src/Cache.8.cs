@@ -635,7 +635,7 @@ namespace Cyritia.Main.Server
                             case RefreshDataMessage.DataTypes.TimeTypes:
                                 result.Items.Add(new Model.Cache.TimeType(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.ResourcePositionSchedule:
+                            case RefreshDataMessage.DataTypes.ResourcePositionSchedules:
                                 result.Items.Add(new Model.Cache.ResourcePositionSchedule(row));
                                 break;
                             case RefreshDataMessage.DataTypes.CustomerExportSettings:
@@ -659,7 +659,7 @@ namespace Cyritia.Main.Server
                             case RefreshDataMessage.DataTypes.FileStorages:
                                 result.Items.Add(new Model.Cache.FileStorage(row));
                                 break;
-                            case RefreshDataMessage.DataTypes.SystemData:
+                            case RefreshDataMessage.DataTypes.System:
                                 result.Items.Add(new Model.Cache.SystemData(row));
                                 break;
                             case RefreshDataMessage.DataTypes.NotificationReceivers:

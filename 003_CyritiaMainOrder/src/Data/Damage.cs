@@ -14,6 +14,8 @@ using Cyritia.Main.Utility;
 using System;
 using System.Data;
 using System.Linq;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data
 {

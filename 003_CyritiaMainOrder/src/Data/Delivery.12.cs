@@ -4,6 +4,11 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model;
 using Cyritia.Main.Utility;
+using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;
+using Query = Cyritia.Main.Common.CacheItems.SelectableItems.Query;
+using QuerySet = Cyritia.Main.Common.CacheItems.SelectableItems.QuerySet;
+using Customer = Cyritia.Main.Common.CacheItems.DataItems.Customer;
+using QuerySetQuery = Cyritia.Main.Common.CacheItems.DataItems.QuerySetQuery;
 
 namespace Cyritia.Main.Order.Data;
 
@@ -207,9 +212,9 @@ public partial class Delivery // DEL
             {
                 // Transfer-address shipments and shipments with no route name are never listed.
                 // deliveryOnly further restricts the list to Delivery shipments.
-                if (shipment.ROU_Name.Length > 0 && shipment.SHI_STY_Id != Model.Tables.STY_ShipmentType.TransferAddress)
+                if (shipment.ROU_Name.Length > 0 && shipment.SHI_STY_Id != Main.Model.Tables.STY_ShipmentType.TransferAddress)
                 {
-                    if (!deliveryOnly || shipment.SHI_STY_Id == Model.Tables.STY_ShipmentType.Delivery)
+                    if (!deliveryOnly || shipment.SHI_STY_Id == Main.Model.Tables.STY_ShipmentType.Delivery)
                     {
                         operations.Add(shipment.ROU_Name);
                     }

@@ -12,6 +12,7 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using Order = Cyritia.Main.Model.Order;
+using PriceServiceTime = Cyritia.Main.Common.CacheItems.DataItems.PriceServiceTime;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -45,7 +46,7 @@ namespace Cyritia.Main.Order.Data
                 // most once per instance even though this method runs many times.
                 if (!_timeChangeQuestionAnsweredAs.HasValue)
                 {
-                    var question = new UserQuestion { QuestionType = Model.UserQuestion.QuestionTypes.TimeChanged };
+                    var question = new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.TimeChanged };
                     OnUserQuestion(question);
                     _timeChangeQuestionAnsweredAs = question.FirstRadioButtonSelected;
                 }

@@ -9,6 +9,8 @@ using Cyritia.Main.Model;
 using Cyritia.Main.AdjustedTime;
 using Cyritia.Main.Common;
 using Cyritia.Main.Server;
+using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
+using Cyritia.Main.Model.Specialized;
 
 namespace Cyritia.Main.Order.Data
 {

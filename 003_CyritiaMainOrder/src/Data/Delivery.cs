@@ -36,6 +36,15 @@ using NodaTime;
 using Cyritia.Main.Order.DispatchV2.Notification;
 using Cyritia.Main.Logic;
 using Microsoft.Maui.Graphics;
+using ShipmentSyncAction = Cyritia.Main.Model.Order.ShipmentSyncAction;
+using IShipmentListFactory = Cyritia.Main.Order.Lists.IShipmentListFactory;
+using ObjectSchedule = Cyritia.Main.Order.ScheduledObjects.ObjectSchedule;
+using AccountingProject = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingProject;
+using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
+using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
+using Cyritia.Main.Web.Interfaces;
+using Cyritia.Main.Model.Specialized;
+using OrderReceptionRule = Cyritia.Main.Common.CacheItems.DataItems.OrderReceptionRule;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -821,6 +830,11 @@ namespace Cyritia.Main.Order.Data
 
         #region Object Schedule
         private ObjectSchedule _objectSchedule;
+
+        /// <summary>
+        /// The schedule that repeats this delivery, if any; saved with the delivery when changed.
+        /// </summary>
+        public ObjectSchedule ObjectSchedule { get => _objectSchedule; set => _objectSchedule = value; }
         private bool _objectScheduledLoaded = false;
 
         #endregion Object Schedule

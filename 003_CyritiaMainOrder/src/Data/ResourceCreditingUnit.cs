@@ -11,6 +11,11 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
+using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
+using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -775,7 +780,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                if ((RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatus.Ready) && SBP_Closed)
+                if ((RCU_RCS_Id == (int)Main.Model.Tables.RCS_ResourceCreditingStatus.Ready) && SBP_Closed)
                 {
                     return true;
                 }
@@ -791,7 +796,7 @@ namespace Cyritia.Main.Order.Data
                     }
                 }
 
-                if (RCU_RCS_Id == (int)Model.Tables.RCS_ResourceCreditingStatus.Exportable && SAP_Locked)
+                if (RCU_RCS_Id == (int)Main.Model.Tables.RCS_ResourceCreditingStatus.Exportable && SAP_Locked)
                     return true;
 
                 return false;
@@ -812,12 +817,12 @@ namespace Cyritia.Main.Order.Data
                     return true;
                 }
 
-                if (RCU_RCT_Id == (int)Model.Tables.RCT_ResourceCreditingUnitType.OnlyRetain)
+                if (RCU_RCT_Id == (int)Main.Model.Tables.RCT_ResourceCreditingUnitType.OnlyRetain)
                 {
                     return true;
                 }
 
-                if (RCU_RCT_Id == (int)Model.Tables.RCT_ResourceCreditingUnitType.OnlyOuterAdvance)
+                if (RCU_RCT_Id == (int)Main.Model.Tables.RCT_ResourceCreditingUnitType.OnlyOuterAdvance)
                 {
                     return true;
                 }
@@ -1402,7 +1407,7 @@ namespace Cyritia.Main.Order.Data
         {
             y.NoActions = true;
 
-            if (mode == CopyMode.View)
+            if (mode == CopyMode.Exact)
             {
                 y.RCU_Id = x.RCU_Id;
                 y.RCU_DEL_Id = x.RCU_DEL_Id;

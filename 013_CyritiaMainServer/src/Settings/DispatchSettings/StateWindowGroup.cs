@@ -2,6 +2,12 @@ using Cyritia.Main.Server.Interfaces.Settings.DispatchSettings;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Model.Settings.DispatchSettings;
+using StateWindowPane = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowPane;
+using StateWindowUserDriverRow = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowUserDriverRow;
+using StateWindowWindow = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindow;
+using StateWindowWindowStatus = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowStatus;
+using StateWindowWindowStatusSelection = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowStatusSelection;
+using StateWindowWindowTarget = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowTarget;
 using StateWindowWindowColumn = Cyritia.Main.Model.Settings.DispatchSettings.StateWindowWindowColumn;
 using Cyritia.Main.Utility;
 
@@ -375,7 +381,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                         "SOS_Id", row.SOS_Id,
                         "SOS_SWG_Id", mod.SWG_Id,
                         "SOS_SOP_Id", row.SOP_Id);
-                    row.SaveAction = ModelBase.SaveActions.None;
+                    row.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                 case ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_view_setting",
@@ -398,7 +404,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                         "SDD_SWG_Id", mod.SWG_Id,
                         "SDD_Row", row.SDD_Row,
                         "SDD_STS_Id", _databaseAccess.NullIfZeroOrEmpty(row.SDD_STS_Id));
-                    row.SaveAction = ModelBase.SaveActions.None;
+                    row.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                 case ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_sdd_row",
@@ -424,7 +430,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                         "SWP_Name", pane.SWP_Name,
                         "SWP_Order", pane.SWP_Order,
                         "SWP_Active", pane.SWP_Active);
-                    pane.SaveAction = ModelBase.SaveActions.None;
+                    pane.SaveAction = ModelBase.SaveActions.Nothing;
                     break;
                 case ModelBase.SaveActions.Delete:
                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_pane",
@@ -482,7 +488,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                 "SWW_IncludeConsignmentsExtraShipments", window.SWW_IncludeConsignmentsExtraShipments,
                                 "SWW_IncludeConsignmentsShipments", window.SWW_IncludeConsignmentsShipments
                                 );
-                            window.SaveAction = ModelBase.SaveActions.None;
+                            window.SaveAction = ModelBase.SaveActions.Nothing;
                             break;
                         case ModelBase.SaveActions.Delete:
                             _databaseAccess.ExecuteNonQuery("k2_ds2_delete_window",
@@ -544,7 +550,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                                     "SWB_HUB_OFF_Id_Any", selection.SWB_HUB_OFF_Id_Any,
                                                     "SWB_HUB_Id_Any", selection.SWB_HUB_Id_Any,
                                                     "SWB_DEO_Id", selection.SWB_DEO_Id);
-                                                selection.SaveAction = ModelBase.SaveActions.None;
+                                                selection.SaveAction = ModelBase.SaveActions.Nothing;
                                                 break;
                                             case ModelBase.SaveActions.Delete:
                                                 _databaseAccess.ExecuteNonQuery("k2_ds2_delete_status_Selection",
@@ -553,14 +559,14 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                                 selection.SWB_Id = 0;
                                                 // Unlike the other delete branches, a deleted
                                                 // selection is reset to None.
-                                                selection.SaveAction = ModelBase.SaveActions.None;
+                                                selection.SaveAction = ModelBase.SaveActions.Nothing;
                                                 break;
-                                            case ModelBase.SaveActions.None:
+                                            case ModelBase.SaveActions.Nothing:
                                                 break;
                                         }
 
                                     }
-                                    status.SaveAction = ModelBase.SaveActions.None;
+                                    status.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                                 case ModelBase.SaveActions.Delete:
                                     // All selections of a status are deleted before the status
@@ -572,7 +578,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                                     "OFF_Id", selection.OFF_Id,
                                                     "SWB_Id", selection.SWB_Id);
                                         selection.SWB_Id = 0;
-                                        selection.SaveAction = ModelBase.SaveActions.None;
+                                        selection.SaveAction = ModelBase.SaveActions.Nothing;
                                     }
                                     // This call uses status.OFF_Id, while the status save uses
                                     // SWT_OFF_Id.
@@ -580,7 +586,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                         "OFF_Id", status.OFF_Id,
                                         "SWT_Id", status.SWT_Id);
                                     status.SWT_Id = 0;
-                                    status.SaveAction = ModelBase.SaveActions.None;
+                                    status.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                             }
                         }
@@ -589,7 +595,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                             // For a target with any pending action, the Checked flag decides the
                             // outcome. A checked target is saved and an unchecked one is deleted,
                             // whichever action was set before.
-                            if (target.SaveAction is not ModelBase.SaveActions.None)
+                            if (target.SaveAction is not ModelBase.SaveActions.Nothing)
                             {
                                 if (target.Checked)
                                 {
@@ -608,7 +614,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                         , "SWA_Id", target.SWA_Id
                                         , "SWA_SWW_Id", window.SWW_Id
                                         , "SWA_STS_Id", target.SWA_STS_Id);
-                                    target.SaveAction = ModelBase.SaveActions.None;
+                                    target.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                                 case ModelBase.SaveActions.Delete:
                                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_target"
@@ -638,7 +644,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
                                         "SWK_StringFormat", column.SWK_StringFormat,
                                         "SWK_GridFilterValue", column.SWK_GridFilterValue ?? "",
                                         "SWK_GridFilterOperator", column.SWK_GridFilterOperator ?? "");
-                                    column.SaveAction = ModelBase.SaveActions.None;
+                                    column.SaveAction = ModelBase.SaveActions.Nothing;
                                     break;
                                 case ModelBase.SaveActions.Delete:
                                     _databaseAccess.ExecuteNonQuery("k2_ds2_delete_column",
