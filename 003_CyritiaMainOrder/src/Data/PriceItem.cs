@@ -1,0 +1,533 @@
+using Cyritia.Main.Common;
+using Cyritia.Main.Model.Tables;
+using NodaTime;
+using Cyritia.Main.Common.CacheItems.Implementation;
+using Cyritia.Main.Order.Lists;
+using Cyritia.Main.Order.Price;
+using Cyritia.Main.Order.Price.PriceContainers;
+using Cyritia.Main.Server.Interfaces.Orders;
+using Cyritia.Main.Utility;
+
+namespace Cyritia.Main.Order.Data;
+
+/// <summary>
+/// One price line (article) of an order.
+/// </summary>
+public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
+{
+    public PriceItem(IListCollectionViewExFactory implementationListCollectionViewExFactory, IResourceCreditingUnitListFactory resourceCreditingUnitListFactory, IPriceItemFactory priceItemFactory, IResourceCreditingUnitFactory resourceCreditingUnitFactory, IPriceItemPriceContainerFactory priceItemPriceContainerFactory,
+        IOrderDataStructure orderDataStructureDataSource, ICyritiaLogger cyritiaLogger, IPriceUtilHelper priceUtilHelper, ICache cache, Delivery parent, int? USR_Id = null, Cyritia.Main.Model.Order.PriceItem model = null)
+        : base(cyritiaLogger, parent)
+    {
+        _priceItemFactory = priceItemFactory;
+        _resourceCreditingUnitFactory = resourceCreditingUnitFactory;
+        _orderDataStructureDataSource = orderDataStructureDataSource;
+        _priceUtilHelper = priceUtilHelper;
+        _cache = cache;
+        Price = priceItemPriceContainerFactory.Create();
+        _model.tmpGuid = Guid.NewGuid();
+        if (model != null)
+        {
+            Load(model);
+        }
+        else if (USR_Id.HasValue)
+        {
+            _model.PIT_USR_Id = USR_Id.Value;
+        }
+    }
+
+    protected readonly IPriceItemFactory _priceItemFactory;
+    protected readonly IResourceCreditingUnitFactory _resourceCreditingUnitFactory;
+    protected readonly IOrderDataStructure _orderDataStructureDataSource;
+    protected readonly IPriceUtilHelper _priceUtilHelper;
+    protected readonly ICache _cache;
+
+    /// <summary>
+    /// The calculated price rows of this line.
+    /// </summary>
+    public PriceItemPriceContainer Price { get; }
+
+    internal override void Load(Cyritia.Main.Model.Order.PriceItem model)
+    {
+        _model = model;
+        XXX_Id_Database = XXX_Id;
+    }
+
+    public override int OFF_Id
+    {
+        get { return _model.OFF_Id; }
+        set { if (_model.OFF_Id != value) { _model.OFF_Id = value; DataChanged = true; OnPropertyChanged(nameof(OFF_Id)); } }
+    }
+
+    public override int XXX_Id { get => PIT_Id; set => PIT_Id = value; }
+
+    /// <summary>
+    /// While set, changing a price field does not mark the order for a new price calculation
+    /// (used while the calculation itself writes the fields).
+    /// </summary>
+    public bool IgnorePriceDataChanged { get; set; }
+
+    public Delivery Delivery => Parent as Delivery;
+
+    /// <summary>
+    /// Identifies the line before it has an id; price rows point at it through targetGUID.
+    /// </summary>
+    public Guid tmpGuid { get => _model.tmpGuid; set => _model.tmpGuid = value; }
+
+    /// <summary>
+    /// The line this automatic sub line was made for, if any.
+    /// </summary>
+    public Guid? MainPriceItemGuid { get => _model.MainPriceItemGuid; set => _model.MainPriceItemGuid = value; }
+
+    /// <summary>
+    /// The resource crediting unit that credits this line's resource value.
+    /// </summary>
+    public ResourceCreditingUnit ResourceCreditingUnit { get; set; }
+
+    /// <summary>
+    /// The shipment the line belongs to (PIT_SHI_Id), or null.
+    /// </summary>
+    public Shipment Shipment => PIT_SHI_Id == 0 ? null : Delivery?.Shipments.FirstOrDefault(s => s.SHI_Id == PIT_SHI_Id);
+
+    /// <summary>
+    /// The price collection calculation (article) of the line, or null.
+    /// </summary>
+    public Common.CacheItems.SelectableItems.PriceCollectionCalculation PriceCollectionCalculation => PIT_PCC_Id == 0 ? null : _cache.PriceCollectionCalculations.GetSingle(OFF_Id, PIT_PCC_Id, true);
+
+    public string PCC_Name => PriceCollectionCalculation?.PCC_Name;
+    public string PCC_Code => PriceCollectionCalculation?.PCC_Code;
+    public bool PCC_ResourceMandatory => PriceCollectionCalculation?.PCC_ResourceMandatory ?? false;
+
+    public int PIT_Id
+    {
+        get { return _model.PIT_Id; }
+        set { if (_model.PIT_Id != value) { _model.PIT_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Id)); } }
+    }
+
+    public int PIT_PIT_Id
+    {
+        get { return _model.PIT_PIT_Id; }
+        set { if (_model.PIT_PIT_Id != value) { _model.PIT_PIT_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_PIT_Id)); } }
+    }
+
+    public int PIT_PIT_Id_Combination
+    {
+        get { return _model.PIT_PIT_Id_Combination; }
+        set { if (_model.PIT_PIT_Id_Combination != value) { _model.PIT_PIT_Id_Combination = value; DataChanged = true; OnPropertyChanged(nameof(PIT_PIT_Id_Combination)); } }
+    }
+
+    public int PIT_DEL_Id
+    {
+        get { return _model.PIT_DEL_Id; }
+        set { if (_model.PIT_DEL_Id != value) { _model.PIT_DEL_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_DEL_Id)); } }
+    }
+
+    public int PIT_SHI_Id
+    {
+        get { return _model.PIT_SHI_Id; }
+        set { if (_model.PIT_SHI_Id != value) { _model.PIT_SHI_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_SHI_Id)); } }
+    }
+
+    public int PIT_PCC_Id
+    {
+        get { return _model.PIT_PCC_Id; }
+        set { if (_model.PIT_PCC_Id != value) { _model.PIT_PCC_Id = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_PCC_Id)); } }
+    }
+
+    public int PIT_PCC_Id_MainItem
+    {
+        get { return _model.PIT_PCC_Id_MainItem; }
+        set { if (_model.PIT_PCC_Id_MainItem != value) { _model.PIT_PCC_Id_MainItem = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_PCC_Id_MainItem)); } }
+    }
+
+    public PIY_PriceItemType PIT_PIY_Id
+    {
+        get { return (PIY_PriceItemType)_model.PIT_PIY_Id; }
+        set { if (_model.PIT_PIY_Id != (int)value) { _model.PIT_PIY_Id = (int)value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_PIY_Id)); } }
+    }
+
+    public int PIT_TAX_Id
+    {
+        get { return _model.PIT_TAX_Id; }
+        set { if (_model.PIT_TAX_Id != value) { _model.PIT_TAX_Id = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_TAX_Id)); } }
+    }
+
+    public RPC_ResourcePriceCopyMode PIT_RPC_Id
+    {
+        get { return (RPC_ResourcePriceCopyMode)_model.PIT_RPC_Id; }
+        set { if (_model.PIT_RPC_Id != (int)value) { _model.PIT_RPC_Id = (int)value; DataChanged = true; OnPropertyChanged(nameof(PIT_RPC_Id)); } }
+    }
+
+    public int PIT_ACR_Id
+    {
+        get { return _model.PIT_ACR_Id; }
+        set { if (_model.PIT_ACR_Id != value) { _model.PIT_ACR_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ACR_Id)); } }
+    }
+
+    public int PIT_USR_Id
+    {
+        get { return _model.PIT_USR_Id; }
+        set { if (_model.PIT_USR_Id != value) { _model.PIT_USR_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_USR_Id)); } }
+    }
+
+    public int PIT_RPS_Id
+    {
+        get { return _model.PIT_RPS_Id; }
+        set { if (_model.PIT_RPS_Id != value) { _model.PIT_RPS_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_RPS_Id)); } }
+    }
+
+    public int PIT_MAS_Id
+    {
+        get { return _model.PIT_MAS_Id; }
+        set { if (_model.PIT_MAS_Id != value) { _model.PIT_MAS_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_MAS_Id)); } }
+    }
+
+    public int PIT_PCU_Id_Unit1
+    {
+        get { return _model.PIT_PCU_Id_Unit1; }
+        set { if (_model.PIT_PCU_Id_Unit1 != value) { _model.PIT_PCU_Id_Unit1 = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_PCU_Id_Unit1)); } }
+    }
+
+    public int PIT_PCU_Id_Unit2
+    {
+        get { return _model.PIT_PCU_Id_Unit2; }
+        set { if (_model.PIT_PCU_Id_Unit2 != value) { _model.PIT_PCU_Id_Unit2 = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_PCU_Id_Unit2)); } }
+    }
+
+    public int PIT_PRG_Id
+    {
+        get { return _model.PIT_PRG_Id; }
+        set { if (_model.PIT_PRG_Id != value) { _model.PIT_PRG_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_PRG_Id)); } }
+    }
+
+    public int PIT_RCU_Id
+    {
+        get { return _model.PIT_RCU_Id; }
+        set { if (_model.PIT_RCU_Id != value) { _model.PIT_RCU_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_RCU_Id)); } }
+    }
+
+    public DIS_DeliveryInvoiceStatus PIT_DIS_Id
+    {
+        get { return (DIS_DeliveryInvoiceStatus)_model.PIT_DIS_Id; }
+        set { if (_model.PIT_DIS_Id != (int)value) { _model.PIT_DIS_Id = (int)value; DataChanged = true; OnPropertyChanged(nameof(PIT_DIS_Id)); } }
+    }
+
+    public int PIT_DEO_Id
+    {
+        get { return _model.PIT_DEO_Id; }
+        set { if (_model.PIT_DEO_Id != value) { _model.PIT_DEO_Id = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_DEO_Id)); } }
+    }
+
+    public int PIT_DCO_Id
+    {
+        get { return _model.PIT_DCO_Id; }
+        set { if (_model.PIT_DCO_Id != value) { _model.PIT_DCO_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_DCO_Id)); } }
+    }
+
+    public int PIT_TCG_Id
+    {
+        get { return _model.PIT_TCG_Id; }
+        set { if (_model.PIT_TCG_Id != value) { _model.PIT_TCG_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_TCG_Id)); } }
+    }
+
+    public int PIT_CUR_Id
+    {
+        get { return _model.PIT_CUR_Id; }
+        set { if (_model.PIT_CUR_Id != value) { _model.PIT_CUR_Id = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_CUR_Id)); } }
+    }
+
+    public int PIT_PRO_Id
+    {
+        get { return _model.PIT_PRO_Id; }
+        set { if (_model.PIT_PRO_Id != value) { _model.PIT_PRO_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_PRO_Id)); } }
+    }
+
+    public string PIT_ExternalId
+    {
+        get { return _model.PIT_ExternalId; }
+        set { if (_model.PIT_ExternalId != value) { _model.PIT_ExternalId = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExternalId)); } }
+    }
+
+    public string PIT_ExternalGuid
+    {
+        get { return _model.PIT_ExternalGuid; }
+        set { if (_model.PIT_ExternalGuid != value) { _model.PIT_ExternalGuid = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExternalGuid)); } }
+    }
+
+    public string PIT_Descr
+    {
+        get { return _model.PIT_Descr; }
+        set { if (_model.PIT_Descr != value) { _model.PIT_Descr = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Descr)); } }
+    }
+
+    public string PIT_ExtraId1
+    {
+        get { return _model.PIT_ExtraId1; }
+        set { if (_model.PIT_ExtraId1 != value) { _model.PIT_ExtraId1 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId1)); } }
+    }
+
+    public string PIT_ExtraId2
+    {
+        get { return _model.PIT_ExtraId2; }
+        set { if (_model.PIT_ExtraId2 != value) { _model.PIT_ExtraId2 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId2)); } }
+    }
+
+    public string PIT_ExtraId3
+    {
+        get { return _model.PIT_ExtraId3; }
+        set { if (_model.PIT_ExtraId3 != value) { _model.PIT_ExtraId3 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId3)); } }
+    }
+
+    public string PIT_ExtraId4
+    {
+        get { return _model.PIT_ExtraId4; }
+        set { if (_model.PIT_ExtraId4 != value) { _model.PIT_ExtraId4 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId4)); } }
+    }
+
+    public string PIT_ExtraId5
+    {
+        get { return _model.PIT_ExtraId5; }
+        set { if (_model.PIT_ExtraId5 != value) { _model.PIT_ExtraId5 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId5)); } }
+    }
+
+    public string PIT_ExtraId6
+    {
+        get { return _model.PIT_ExtraId6; }
+        set { if (_model.PIT_ExtraId6 != value) { _model.PIT_ExtraId6 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId6)); } }
+    }
+
+    public string PIT_ExtraId7
+    {
+        get { return _model.PIT_ExtraId7; }
+        set { if (_model.PIT_ExtraId7 != value) { _model.PIT_ExtraId7 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId7)); } }
+    }
+
+    public string PIT_ExtraId8
+    {
+        get { return _model.PIT_ExtraId8; }
+        set { if (_model.PIT_ExtraId8 != value) { _model.PIT_ExtraId8 = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ExtraId8)); } }
+    }
+
+    public string PIT_ContractorInvoiceNo
+    {
+        get { return _model.PIT_ContractorInvoiceNo; }
+        set { if (_model.PIT_ContractorInvoiceNo != value) { _model.PIT_ContractorInvoiceNo = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_ContractorInvoiceNo)); } }
+    }
+
+    public decimal? PIT_Quantity
+    {
+        get { return _model.PIT_Quantity; }
+        set { if (_model.PIT_Quantity != value) { _model.PIT_Quantity = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_Quantity)); } }
+    }
+
+    public decimal? PIT_Unit1Quantity
+    {
+        get { return _model.PIT_Unit1Quantity; }
+        set { if (_model.PIT_Unit1Quantity != value) { _model.PIT_Unit1Quantity = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_Unit1Quantity)); } }
+    }
+
+    public decimal? PIT_Unit2Quantity
+    {
+        get { return _model.PIT_Unit2Quantity; }
+        set { if (_model.PIT_Unit2Quantity != value) { _model.PIT_Unit2Quantity = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_Unit2Quantity)); } }
+    }
+
+    public decimal? PIT_UnitPrice
+    {
+        get { return _model.PIT_UnitPrice; }
+        set { if (_model.PIT_UnitPrice != value) { _model.PIT_UnitPrice = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_UnitPrice)); } }
+    }
+
+    public decimal? PIT_UnitPriceResource
+    {
+        get { return _model.PIT_UnitPriceResource; }
+        set { if (_model.PIT_UnitPriceResource != value) { _model.PIT_UnitPriceResource = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_UnitPriceResource)); } }
+    }
+
+    public decimal? PIT_FixedPrice
+    {
+        get { return _model.PIT_FixedPrice; }
+        set { if (_model.PIT_FixedPrice != value) { _model.PIT_FixedPrice = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_FixedPrice)); } }
+    }
+
+    public decimal? PIT_FixedPriceResource
+    {
+        get { return _model.PIT_FixedPriceResource; }
+        set { if (_model.PIT_FixedPriceResource != value) { _model.PIT_FixedPriceResource = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_FixedPriceResource)); } }
+    }
+
+    public decimal? PIT_DiscountFactor
+    {
+        get { return _model.PIT_DiscountFactor; }
+        set { if (_model.PIT_DiscountFactor != value) { _model.PIT_DiscountFactor = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_DiscountFactor)); } }
+    }
+
+    public decimal? PIT_DiscountAmount
+    {
+        get { return _model.PIT_DiscountAmount; }
+        set { if (_model.PIT_DiscountAmount != value) { _model.PIT_DiscountAmount = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_DiscountAmount)); } }
+    }
+
+    public decimal? PIT_KickBackFactor
+    {
+        get { return _model.PIT_KickBackFactor; }
+        set { if (_model.PIT_KickBackFactor != value) { _model.PIT_KickBackFactor = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_KickBackFactor)); } }
+    }
+
+    public decimal? PIT_KickBackAmount
+    {
+        get { return _model.PIT_KickBackAmount; }
+        set { if (_model.PIT_KickBackAmount != value) { _model.PIT_KickBackAmount = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_KickBackAmount)); } }
+    }
+
+    public decimal? PIT_ContractorExpectedCost
+    {
+        get { return _model.PIT_ContractorExpectedCost; }
+        set { if (_model.PIT_ContractorExpectedCost != value) { _model.PIT_ContractorExpectedCost = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_ContractorExpectedCost)); } }
+    }
+
+    public LocalDate? PIT_ContractorInvoiceDate
+    {
+        get { return _model.PIT_ContractorInvoiceDate; }
+        set { if (_model.PIT_ContractorInvoiceDate != value) { _model.PIT_ContractorInvoiceDate = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_ContractorInvoiceDate)); } }
+    }
+
+    public bool PIT_NoFuelExtra
+    {
+        get { return _model.PIT_NoFuelExtra; }
+        set { if (_model.PIT_NoFuelExtra != value) { _model.PIT_NoFuelExtra = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_NoFuelExtra)); } }
+    }
+
+    public bool PIT_NoFuelExtraResource
+    {
+        get { return _model.PIT_NoFuelExtraResource; }
+        set { if (_model.PIT_NoFuelExtraResource != value) { _model.PIT_NoFuelExtraResource = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_NoFuelExtraResource)); } }
+    }
+
+    public bool PIT_NoCurrencyExtra
+    {
+        get { return _model.PIT_NoCurrencyExtra; }
+        set { if (_model.PIT_NoCurrencyExtra != value) { _model.PIT_NoCurrencyExtra = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_NoCurrencyExtra)); } }
+    }
+
+    public bool PIT_ConstructionService
+    {
+        get { return _model.PIT_ConstructionService; }
+        set { if (_model.PIT_ConstructionService != value) { _model.PIT_ConstructionService = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ConstructionService)); } }
+    }
+
+    public bool PIT_NotResourceConstructionService
+    {
+        get { return _model.PIT_NotResourceConstructionService; }
+        set { if (_model.PIT_NotResourceConstructionService != value) { _model.PIT_NotResourceConstructionService = value; DataChanged = true; OnPropertyChanged(nameof(PIT_NotResourceConstructionService)); } }
+    }
+
+    public bool PIT_Credit
+    {
+        get { return _model.PIT_Credit; }
+        set { if (_model.PIT_Credit != value) { _model.PIT_Credit = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_Credit)); } }
+    }
+
+    public bool PIT_Invoice
+    {
+        get { return _model.PIT_Invoice; }
+        set { if (_model.PIT_Invoice != value) { _model.PIT_Invoice = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_Invoice)); } }
+    }
+
+    public bool PIT_ManualEditUnitPrice
+    {
+        get { return _model.PIT_ManualEditUnitPrice; }
+        set { if (_model.PIT_ManualEditUnitPrice != value) { _model.PIT_ManualEditUnitPrice = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditUnitPrice)); } }
+    }
+
+    public bool PIT_ManualEditUnitPriceResource
+    {
+        get { return _model.PIT_ManualEditUnitPriceResource; }
+        set { if (_model.PIT_ManualEditUnitPriceResource != value) { _model.PIT_ManualEditUnitPriceResource = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditUnitPriceResource)); } }
+    }
+
+    public bool PIT_ManualEditFixedPrice
+    {
+        get { return _model.PIT_ManualEditFixedPrice; }
+        set { if (_model.PIT_ManualEditFixedPrice != value) { _model.PIT_ManualEditFixedPrice = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditFixedPrice)); } }
+    }
+
+    public bool PIT_ManualEditFixedPriceResource
+    {
+        get { return _model.PIT_ManualEditFixedPriceResource; }
+        set { if (_model.PIT_ManualEditFixedPriceResource != value) { _model.PIT_ManualEditFixedPriceResource = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditFixedPriceResource)); } }
+    }
+
+    public bool PIT_ManualEditQuantity
+    {
+        get { return _model.PIT_ManualEditQuantity; }
+        set { if (_model.PIT_ManualEditQuantity != value) { _model.PIT_ManualEditQuantity = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditQuantity)); } }
+    }
+
+    public bool PIT_ManualEditUnit1Quantity
+    {
+        get { return _model.PIT_ManualEditUnit1Quantity; }
+        set { if (_model.PIT_ManualEditUnit1Quantity != value) { _model.PIT_ManualEditUnit1Quantity = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditUnit1Quantity)); } }
+    }
+
+    public bool PIT_ManualEditUnit2Quantity
+    {
+        get { return _model.PIT_ManualEditUnit2Quantity; }
+        set { if (_model.PIT_ManualEditUnit2Quantity != value) { _model.PIT_ManualEditUnit2Quantity = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditUnit2Quantity)); } }
+    }
+
+    public bool PIT_ManualEditDiscountFactor
+    {
+        get { return _model.PIT_ManualEditDiscountFactor; }
+        set { if (_model.PIT_ManualEditDiscountFactor != value) { _model.PIT_ManualEditDiscountFactor = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditDiscountFactor)); } }
+    }
+
+    public bool PIT_ManualEditDiscountAmount
+    {
+        get { return _model.PIT_ManualEditDiscountAmount; }
+        set { if (_model.PIT_ManualEditDiscountAmount != value) { _model.PIT_ManualEditDiscountAmount = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditDiscountAmount)); } }
+    }
+
+    public bool PIT_ManualEditKickBackFactor
+    {
+        get { return _model.PIT_ManualEditKickBackFactor; }
+        set { if (_model.PIT_ManualEditKickBackFactor != value) { _model.PIT_ManualEditKickBackFactor = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditKickBackFactor)); } }
+    }
+
+    public bool PIT_ManualEditKickBackAmount
+    {
+        get { return _model.PIT_ManualEditKickBackAmount; }
+        set { if (_model.PIT_ManualEditKickBackAmount != value) { _model.PIT_ManualEditKickBackAmount = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditKickBackAmount)); } }
+    }
+
+    public bool PIT_ManualEditContractorExpectedCost
+    {
+        get { return _model.PIT_ManualEditContractorExpectedCost; }
+        set { if (_model.PIT_ManualEditContractorExpectedCost != value) { _model.PIT_ManualEditContractorExpectedCost = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditContractorExpectedCost)); } }
+    }
+
+    public bool PIT_ManualEditCurrency
+    {
+        get { return _model.PIT_ManualEditCurrency; }
+        set { if (_model.PIT_ManualEditCurrency != value) { _model.PIT_ManualEditCurrency = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEditCurrency)); } }
+    }
+
+    public bool PIT_ManualEdit
+    {
+        get { return _model.PIT_ManualEdit; }
+        set { if (_model.PIT_ManualEdit != value) { _model.PIT_ManualEdit = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ManualEdit)); } }
+    }
+
+    public bool PIT_ContractorInvoiceDone
+    {
+        get { return _model.PIT_ContractorInvoiceDone; }
+        set { if (_model.PIT_ContractorInvoiceDone != value) { _model.PIT_ContractorInvoiceDone = value; DataChanged = true; if (!IgnorePriceDataChanged) { PriceDataChanged = true; } OnPropertyChanged(nameof(PIT_ContractorInvoiceDone)); } }
+    }
+
+    public bool PIT_Automatic
+    {
+        get { return _model.PIT_Automatic; }
+        set { if (_model.PIT_Automatic != value) { _model.PIT_Automatic = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Automatic)); } }
+    }
+}
+
