@@ -25,6 +25,7 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
         _priceUtilHelper = priceUtilHelper;
         _cache = cache;
         Price = priceItemPriceContainerFactory.Create();
+        CorrectionResourceCreditingUnits = resourceCreditingUnitListFactory.Create(this);
         _model.tmpGuid = Guid.NewGuid();
         if (model != null)
         {
@@ -93,6 +94,48 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     /// The price collection calculation (article) of the line, or null.
     /// </summary>
     public Common.CacheItems.SelectableItems.PriceCollectionCalculation PriceCollectionCalculation => PIT_PCC_Id == 0 ? null : _cache.PriceCollectionCalculations.GetSingle(OFF_Id, PIT_PCC_Id, true);
+
+    /// <summary>
+    /// A toll fee line, made from the route's tolls.
+    /// </summary>
+    public bool TollArticle => PriceCollectionCalculation?.PCC_TollFee ?? false;
+
+    /// <summary>
+    /// A cost line the calculation adds by itself (the article's automatic cost).
+    /// </summary>
+    public bool AutomaticCost => PriceCollectionCalculation?.PCC_AutomaticCost ?? false;
+
+    /// <summary>
+    /// A line of a sub order of a consolidated or collection freight order.
+    /// </summary>
+    public bool BelongsToSubOrder => Delivery != null && PIT_DEL_Id != 0 && PIT_DEL_Id != Delivery.DEL_Id;
+
+    /// <summary>
+    /// While set, a new article id keeps the line's other fields.
+    /// </summary>
+    public bool IgnoreUpdatePccData { get; set; }
+
+    /// <summary>
+    /// The line keeps its saved prices instead of being calculated again.
+    /// </summary>
+    public bool UseSavedPrice { get; set; }
+
+    /// <summary>
+    /// The order discount the calculation put on the line, and the line's resource value before
+    /// discounts.
+    /// </summary>
+    public decimal AutomaticOrderDiscount { get; set; }
+    public decimal AutomaticResourceValueBeforeDiscount { get; set; }
+
+    /// <summary>
+    /// The delivery product the line was calculated for (0 for none).
+    /// </summary>
+    public int tmpDPR_Id { get; set; }
+
+    /// <summary>
+    /// Crediting units of corrections made to this line.
+    /// </summary>
+    public ResourceCreditingUnitList CorrectionResourceCreditingUnits { get; }
 
     public string PCC_Name => PriceCollectionCalculation?.PCC_Name;
     public string PCC_Code => PriceCollectionCalculation?.PCC_Code;

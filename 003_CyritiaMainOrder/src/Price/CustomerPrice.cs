@@ -1567,7 +1567,7 @@ namespace Cyritia.Main.Order.Price
                         }
                         if (pit != null)
                         {
-                            if (!pit.Delete && !pit.PccData.PCC_UseMainPrice)
+                            if (!pit.Delete && !pit.PriceCollectionCalculation.PCC_UseMainPrice)
                             {
                                 if (del.PriceItems.ActiveItems.Any(p => p.PIT_Automatic && p.PIT_PIY_Id == PIY_PriceItemType.UseCalculatedPrice))
                                 {

@@ -323,8 +323,8 @@ namespace Cyritia.Main.Order.Price {
 
       if (pit.PIT_RPS_Id != 0) {
         rps = _cache.ResourcePricingSettings.GetSingle(pit.OFF_Id, pit.PIT_RPS_Id, true);
-      } else if (pit.PccData.PCC_RPS_Id != 0) {
-        rps = _cache.ResourcePricingSettings.GetSingle(pit.OFF_Id, pit.PccData.PCC_RPS_Id, true);
+      } else if (pit.PriceCollectionCalculation.PCC_RPS_Id != 0) {
+        rps = _cache.ResourcePricingSettings.GetSingle(pit.OFF_Id, pit.PriceCollectionCalculation.PCC_RPS_Id, true);
       } else {
         rps = GetPricingSettings(res);
       }
@@ -354,8 +354,8 @@ namespace Cyritia.Main.Order.Price {
 
       if (pit.PIT_RPS_Id != 0) {
         rps = _cache.ResourcePricingSettings.GetSingle(pit.OFF_Id, pit.PIT_RPS_Id, true);
-      } else if (pit.PccData.PCC_RPS_Id != 0) {
-        rps = _cache.ResourcePricingSettings.GetSingle(pit.OFF_Id, pit.PccData.PCC_RPS_Id, true);
+      } else if (pit.PriceCollectionCalculation.PCC_RPS_Id != 0) {
+        rps = _cache.ResourcePricingSettings.GetSingle(pit.OFF_Id, pit.PriceCollectionCalculation.PCC_RPS_Id, true);
       } else {
         rps = GetPricingSettings(res);
       }
