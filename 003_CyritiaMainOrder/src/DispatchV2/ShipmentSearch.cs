@@ -42,6 +42,7 @@ namespace Cyritia.Main.Order.DispatchV2
         public enum SearchModes
         {
             All = 0,
+            None = 1,
             Customer = 2,
             Subcontractor = 3,
             Route = 4,

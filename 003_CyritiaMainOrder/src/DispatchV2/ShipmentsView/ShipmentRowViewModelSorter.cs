@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Collections;
 using System.Collections.Generic;
 
@@ -28,7 +29,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                 int result = ShipmentRowViewModel.Compare(sortDescription.Column, sHelper1, sHelper2);
                 if (result != 0)
                 {
-                    if (sortDescription.Direction == MySortDescription.SortDirections.Ascending)
+                    if (sortDescription.Direction == ListSortDirection.Ascending)
                     {
                         return result;
                     }
