@@ -72,8 +72,6 @@ public partial class Shipment
 
     public ApplyTimeTypeModes ApplyTimeTypeMode { get; set; } = ApplyTimeTypeModes.SetManualChange;
 
-    public Lists.ResourceCreditingUnitList ResourceCreditingUnits => _resourceCreditingUnits;
-
 
     public bool SHI_NotToBeCredited
     {
