@@ -725,6 +725,15 @@ namespace Cyritia.Main.Order.Data
         private string _creditInformation;
         private string _creditStatus;
         private bool? _creditWorthy;
+
+        /// <summary>
+        /// Whether the payer passed the credit check; null while unknown.
+        /// </summary>
+        public bool? CreditWorthy
+        {
+            get { return _creditWorthy; }
+            set { if (_creditWorthy != value) { _creditWorthy = value; OnPropertyChanged(nameof(CreditWorthy)); } }
+        }
         private Thread _calculatePayerAsyncThread;
 
 
@@ -860,6 +869,15 @@ namespace Cyritia.Main.Order.Data
 
         #region Price Time 
         private Cyritia.Main.Common.CacheItems.DataItems.PriceServiceTime _priceServiceTime;
+
+        /// <summary>
+        /// The service time rule of the price service type that best matches the order's addresses.
+        /// </summary>
+        public Cyritia.Main.Common.CacheItems.DataItems.PriceServiceTime PriceServiceTime
+        {
+            get { return _priceServiceTime; }
+            set { if (_priceServiceTime != value) { _priceServiceTime = value; OnPropertyChanged(nameof(PriceServiceTime)); } }
+        }
 
         #endregion
     }
