@@ -29,26 +29,26 @@ namespace Cyritia.Main.Order.Data {
             // where level 2 or more lets a closed order be updated. Keep the two checks in step,
             // or a user could be blocked at validation yet allowed at save, or the reverse.
             if (InvoiceClosed && _cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.SusesEndedOrdersAndInvoices) < 2) { // Ordern er afsluttet og brugeren har ikke rettigheder til at åbne sende ordrer og fakturaer
-                errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus, BlocksSave = true });
+                errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus, BlocksSave = true });
             }
 
             if (_settings.ResourceMandatory) {
                 if (ResourceMissingShipments && !DEL_Trashed && !InvoiceClosed) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ResourceMandatoryButFusk, BlocksSave = true });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMandatoryButFusk, BlocksSave = true });
                 }
 
                 if (IsResourceMandatoryFromPriceItems && !DEL_Trashed && !InvoiceClosed) {
                     var priceItemNotes = string.Join(", ", PriceItems.ActiveItems.ToList().Where(x => x.NoResource && x.PCC_ResourceMandatory).Select(x => $"{x.PCC_Code}-{x.PCC_Name}"));
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ResourceMandatoryButFusk, BlocksSave = true, Extra = TerminologyProvider.GetTerminology("ORD_TXT_MandatoryPriceItems") + priceItemNotes });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMandatoryButFusk, BlocksSave = true, Extra = TerminologyProvider.GetTerminology("ORD_TXT_MandatoryPriceItems") + priceItemNotes });
                 }
             }
 
             if (ResourceMissingPriceItems) {
-                errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ResourceMissing, BlocksSave = true });
+                errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMissing, BlocksSave = true });
             }
 
             if (IsPackageWithPodToBeRemoved) {
-                errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.PackageWithPodToBeRemoved, BlocksSave = true });
+                errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.PackageWithPodToBeRemoved, BlocksSave = true });
             }
 
             foreach (var userQuestion in errors) {
@@ -65,13 +65,13 @@ namespace Cyritia.Main.Order.Data {
             // A closed invoice that got past the access check above only gets a non-blocking
             // notice, and none of the price, customer or capacity warnings are raised for it.
             if (InvoiceClosed) {
-                errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus });
+                errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus });
             }
             else {
 
                 if (ConsignmentInvoicedCredited)
                 {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DeliveryInConsignmentInvoicedCredited });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DeliveryInConsignmentInvoicedCredited });
                 }
 
                 // Prices are only checked when the saved price is not reused, or when item pricing
@@ -98,41 +98,41 @@ namespace Cyritia.Main.Order.Data {
                     // is raised. The ready-for-invoicing suggestions are checked in order, and
                     // only the first matching setting produces a question.
                     if (priceIsZeroAndItemHasNoPrice) {
-                        errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.PriceIsZerowButPriceItemsHasNoPrice });
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.PriceIsZerowButPriceItemsHasNoPrice });
                     }
                     else if (DEL_ReadyForInvoicing && !DEL_NotToBeInvoiced) {
                         if (saverkliner && this.Settings.ForceNotToBeInvoicedIfZeroPrice) {
-                            errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DeliveryPriceZero });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DeliveryPriceZero });
                         }
                         else if (priceItemsWithoutSingelPrice && this.Settings.SuggestUncheckReadyForInvoicingIfPriceItemWithoutPrice) {
                             string str = "(" + string.Join(", ", activePriceItemsWithoutDeliveryPrice.Select(p => p.PCC_CodeAndName)) + ")";
-                            errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.SuggestUncheckReadyForInvoicingIfPriceItemWithoutPrice, Extra = str});
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.SuggestUncheckReadyForInvoicingIfPriceItemWithoutPrice, Extra = str});
                         }
                         else if (priceItemsWithZeroSinglePrice && this.Settings.SuggestUncheckInvoiceOnPriceItemWithZeroPrice) {
                             string str = "(" + string.Join(", ", activePriceItemsWithZeroSinglePrice.Select(p => p.PCC_CodeAndName)) + ")";
-                            errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.SuggestUncheckInvoiceOnPriceItemWithZeroPrice, Extra = str });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.SuggestUncheckInvoiceOnPriceItemWithZeroPrice, Extra = str });
                         }
                         else if (isNotItempricing && !allItemsAreItemPriceItem && !hasDeliveryPrice) {
-                            errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.OrderZeroPriceNotCopletedOrReady });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.OrderZeroPriceNotCopletedOrReady });
                         }
                     }
                     else if (DEL_Id != 0 && !isNotItempricing && LoadedDeliveryPrice == 0 && !DEL_ReadyForInvoicing && GetReadyForInvoicingValue() && !DEL_NotToBeInvoiced) {
-                        errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.CanBePostToday });
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CanBePostToday });
                     }
                 }
 
                 // An inactive customer is only flagged for new orders. Existing orders on an
                 // inactive customer are saved without this question.
                 if (!Customer.CUS_Active && DEL_Id == 0) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.CustomerInactive });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CustomerInactive });
                 }
 
                 if (!Customer.CUS_RealCustomer) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.CustomerNotRealCustomer });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CustomerNotRealCustomer });
                 }
 
                 if (!Customer.CUS_OrderAllowed) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.OrderOnCustomerNotAllowed });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.OrderOnCustomerNotAllowed });
                 }
 
                 if (Office.OFF_CheckCreditForPayers) {
@@ -140,14 +140,14 @@ namespace Cyritia.Main.Order.Data {
                     // explicit false does.
                     if (this.CreditWorthy != null && this.CreditWorthy == false)
                     {
-                        errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.CreditNotRenewed });
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CreditNotRenewed });
                     }
                 }
 
                 // The second branch is only tried when the first does not apply, so an order gets
                 // at most one ResourceMissingAndDispatchable question.
                 if (_settings.WarningMissingResource && ResourceMissing && !DEL_Trashed && DEL_ReadyForInvoicing && !InvoiceClosed) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ResourceMissingAndDispatchable });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMissingAndDispatchable });
                 }
                 else if (_settings.WarningWhenAssignedIsMissingResource && ResourceMissing && !DEL_Trashed && PriceServiceType?.DeliveryLifeCycle?.STS_Id_Assignment != null) {
                         // assignedStatus is dereferenced without a null check, whereas
@@ -157,32 +157,32 @@ namespace Cyritia.Main.Order.Data {
                         var currentStatus = _cache.Statuses.GetSingle(OFF_Id, DEL_STS_Id);
                         if (currentStatus != null && currentStatus.STS_Order >= assignedStatus.STS_Order) {
                             string extra = TerminologyProvider.GetTerminology("STS_Status") + @": " + currentStatus.Name;
-                            errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ResourceMissingAndDispatchable, Extra = extra });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMissingAndDispatchable, Extra = extra });
                         }
                 }
 
                 bool exactly100Percent = CheckIfShipmentsAddUpToHundredPercent();
                 if (!exactly100Percent) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ShipmentSharePercentIncorrect }); 
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ShipmentSharePercentIncorrect }); 
                 }
 
                 bool containerBusy = CheckContainerBusyService();
 
                 if (containerBusy) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.ContainerBusyPriceItem });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ContainerBusyPriceItem });
                 }
 
                 // Regex.IsMatch throws if CPR_Name is null or the customer's pattern is not a
                 // valid expression. Only an empty or null pattern skips the check.
                 if (!string.IsNullOrEmpty(Customer.CUS_CustomerProjectRegexpValidation) &&
                     !Regex.IsMatch(CPR_Name, Customer.CUS_CustomerProjectRegexpValidation)) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.CustomerProjectRegexpValidationFailed });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CustomerProjectRegexpValidationFailed });
                 }
 
                 if (_settings.WarningVehicleExceedsCapacity) {
                     var vehicleExceedsCapacityReport = CheckIfVehiclesExceedCapacities();
                     if (vehicleExceedsCapacityReport.Count > 0) {
-                        errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.WarningVehicleExceedsCapacity, Extra = string.Join("\n", vehicleExceedsCapacityReport)});
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.WarningVehicleExceedsCapacity, Extra = string.Join("\n", vehicleExceedsCapacityReport)});
                     }
                 }
 
@@ -212,27 +212,27 @@ namespace Cyritia.Main.Order.Data {
                     }
 
                     if (routeExceedsCapacityReport.Count > 0) {
-                        errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.WarningRouteExceedsCapacity, Extra = string.Join("\n", routeExceedsCapacityReport) });
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.WarningRouteExceedsCapacity, Extra = string.Join("\n", routeExceedsCapacityReport) });
                     }
                 }
 
                 if (Damages.Any(d => d.DataChanged && !d.Delete)) {
                     // The correction and duplicate questions below start with the first radio
                     // button unselected, unlike the defaults of the other questions.
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DamageCorrectedSeeAlso, FirstRadioButtonSelected = false });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DamageCorrectedSeeAlso, FirstRadioButtonSelected = false });
                 }
 
                 // A correction with DCO_Id 0 is new and unsaved, so it triggers the question even
                 // when DataChanged is false.
                 if (DeliveryCorrections.Any(d => d.DCO_Id == 0 || (d.DataChanged && !d.Delete))) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.FinneCorrectionSeeAlso, FirstRadioButtonSelected = false });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.FinneCorrectionSeeAlso, FirstRadioButtonSelected = false });
                 }
 
                 // The argument 0 and the flag true are passed as given to CheckFreightBillExists.
                 // The current DEL_Id is passed so the lookup can tell this order apart from others
                 // with the same freight bill number.
                 if (_settings.WarningDuplicateFreightBill && CheckFreightBillExists(DEL_CUS_Id, DEL_Id, DEL_FreightBill, 0, true)) {
-                    errors.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DuplicateFreightBillNumber, FirstRadioButtonSelected = false });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DuplicateFreightBillNumber, FirstRadioButtonSelected = false });
                 }
             }
 
@@ -418,7 +418,7 @@ namespace Cyritia.Main.Order.Data {
                         }
                         return SaveStatus.Failure;
                     }
-                    OnUserQuestion(UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus, "");
+                    OnUserQuestion(Main.Model.UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus, "");
                     return SaveStatus.Canceled;
                 }
 

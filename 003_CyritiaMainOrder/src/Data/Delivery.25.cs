@@ -422,7 +422,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELValidOrder, RadioButtonSuggestedValue = valAccepted });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELValidOrder, RadioButtonSuggestedValue = valAccepted });
                     }
                 }
 
@@ -435,7 +435,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELReadyForInvocing, RadioButtonSuggestedValue = valReady });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELReadyForInvocing, RadioButtonSuggestedValue = valReady });
                     }
                 }
 
@@ -448,7 +448,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELNotToBeInvoiced, RadioButtonSuggestedValue = valNot });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELNotToBeInvoiced, RadioButtonSuggestedValue = valNot });
                     }
                 }
             }
@@ -464,7 +464,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELNotToBeCredited, RadioButtonSuggestedValue = valNotCredit });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELNotToBeCredited, RadioButtonSuggestedValue = valNotCredit });
                     }
                 }
             }
@@ -482,7 +482,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         // The question needs a non-null suggestion, so a null statistics value is
                         // offered as true, while the silent path keeps null.
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELIncludedInStatistics, RadioButtonSuggestedValue = valIncl ?? true });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELIncludedInStatistics, RadioButtonSuggestedValue = valIncl ?? true });
                     }
                 }
 
@@ -494,7 +494,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELHideUntilScanned, RadioButtonSuggestedValue = valHideUntilScanned });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELHideUntilScanned, RadioButtonSuggestedValue = valHideUntilScanned });
                     }
                 }
 
@@ -506,7 +506,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELResetOrderDateOnFirstScan, RadioButtonSuggestedValue = valResetOrderDateOnFirstScan });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELResetOrderDateOnFirstScan, RadioButtonSuggestedValue = valResetOrderDateOnFirstScan });
                     }
                 }
 
@@ -518,7 +518,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELNoTerminalEDI, RadioButtonSuggestedValue = valNoTerminalEdi });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELNoTerminalEDI, RadioButtonSuggestedValue = valNoTerminalEdi });
                     }
                 }
 
@@ -530,7 +530,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELConsolidateOnInscan, RadioButtonSuggestedValue = valConsolidateOnInscan });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELConsolidateOnInscan, RadioButtonSuggestedValue = valConsolidateOnInscan });
                     }
                 }
 
@@ -542,7 +542,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELDoNotExpectPod, RadioButtonSuggestedValue = valDoNotExpectPod });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELDoNotExpectPod, RadioButtonSuggestedValue = valDoNotExpectPod });
                     }
                 }
 
@@ -554,7 +554,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = UserQuestion.QuestionTypes.DELExcludeFromTimeFailure, RadioButtonSuggestedValue = valExcludeFromTimeFailure });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELExcludeFromTimeFailure, RadioButtonSuggestedValue = valExcludeFromTimeFailure });
                     }
                 }
             }
@@ -573,37 +573,37 @@ namespace Cyritia.Main.Order.Data
                     {
                         switch (q.QuestionType)
                         {
-                            case UserQuestion.QuestionTypes.DELValidOrder:
+                            case Main.Model.UserQuestion.QuestionTypes.DELValidOrder:
                                 DEL_ValidOrder = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELReadyForInvocing:
+                            case Main.Model.UserQuestion.QuestionTypes.DELReadyForInvocing:
                                 DEL_ReadyForInvoicing = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELNotToBeInvoiced:
+                            case Main.Model.UserQuestion.QuestionTypes.DELNotToBeInvoiced:
                                 DEL_NotToBeInvoiced = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELNotToBeCredited:
+                            case Main.Model.UserQuestion.QuestionTypes.DELNotToBeCredited:
                                 DEL_NotToBeCredited = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELIncludedInStatistics:
+                            case Main.Model.UserQuestion.QuestionTypes.DELIncludedInStatistics:
                                 DEL_IncludeInStatistics = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELHideUntilScanned:
+                            case Main.Model.UserQuestion.QuestionTypes.DELHideUntilScanned:
                                 DEL_HideUntilScanned = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELResetOrderDateOnFirstScan:
+                            case Main.Model.UserQuestion.QuestionTypes.DELResetOrderDateOnFirstScan:
                                 DEL_ResetOrderDateOnFirstScan = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELNoTerminalEDI:
+                            case Main.Model.UserQuestion.QuestionTypes.DELNoTerminalEDI:
                                 DEL_NoTerminalEDI = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELConsolidateOnInscan:
+                            case Main.Model.UserQuestion.QuestionTypes.DELConsolidateOnInscan:
                                 DEL_ConsolidateOnInscan = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELDoNotExpectPod:
+                            case Main.Model.UserQuestion.QuestionTypes.DELDoNotExpectPod:
                                 DEL_DoNotExpectPod = q.RadioButtonSuggestedValue;
                                 break;
-                            case UserQuestion.QuestionTypes.DELExcludeFromTimeFailure:
+                            case Main.Model.UserQuestion.QuestionTypes.DELExcludeFromTimeFailure:
                                 DEL_ExcludeFromTimeFailure = q.RadioButtonSuggestedValue;
                                 break;
 

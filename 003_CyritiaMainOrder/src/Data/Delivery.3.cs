@@ -46,21 +46,21 @@ namespace Cyritia.Main.Order.Data
                 // The first four cases are informational blocks with only an Ok answer, ordered 1
                 // to 4. They use Types.Info, which is a different value from the Types.Information
                 // used by the next two cases.
-                case UserQuestion.QuestionTypes.ChangeSaveInvoicedOrderNotAllowed:
+                case Main.Model.UserQuestion.QuestionTypes.ChangeSaveInvoicedOrderNotAllowed:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationSaveInvoicedOrderAccessRights");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationSaveInvoicedOrderAccessRights");
                     type = Main.Model.UserQuestion.Types.Information;
                     responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ValidationResourceMandatory:
+                case Main.Model.UserQuestion.QuestionTypes.ValidationResourceMandatory:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationResourceMandatory");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationResourceMandatory");
                     type = Main.Model.UserQuestion.Types.Information;
                     responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 2;
                     break;
-                case UserQuestion.QuestionTypes.PriceItemResourceMissing:
+                case Main.Model.UserQuestion.QuestionTypes.PriceItemResourceMissing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ValidationPriceItemResourceMissing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ValidationPriceItemResourceMissing");
                     type = Main.Model.UserQuestion.Types.Information;
@@ -69,7 +69,7 @@ namespace Cyritia.Main.Order.Data
                     break;
                 // The message key here uses the ORD_VAL_ prefix, unlike the ORD_TXT_ prefix used
                 // by the other cases.
-                case UserQuestion.QuestionTypes.CannotDeletePackageException:
+                case Main.Model.UserQuestion.QuestionTypes.CannotDeletePackageException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_CannotDeletePackageWithPodClearPodFirst");
                     message = TerminologyProvider.GetTerminology("ORD_VAL_CannotDeletePackageWithPodClearPodFirst");
                     type = Main.Model.UserQuestion.Types.Information;
@@ -78,21 +78,21 @@ namespace Cyritia.Main.Order.Data
                     break;
                 // From here to FreightBillExistsException and RouteException, the save
                 // confirmations offer Yes/No/Cancel, with order rising from 5 to 23.
-                case UserQuestion.QuestionTypes.ConfirmSaveLimitedChangesForInvoicedDelivery:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveLimitedChangesForInvoicedDelivery:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveLimitedChangesForInvoicedDelivery");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveLimitedChangesForInvoicedDelivery");
                     type = Main.Model.UserQuestion.Types.Information;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 5;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveConsignmentInvoicedCredited:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveConsignmentInvoicedCredited:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveConsignmentInvoicedCredited");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveConsignmentInvoicedCredited");
                     type = Main.Model.UserQuestion.Types.Information;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order =6;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveNoPrice:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveNoPrice:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveNoPrice");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveNoPrice");
                     // The response type is set before the severity here because the severity can
@@ -119,7 +119,7 @@ namespace Cyritia.Main.Order.Data
                     break;
                 // This case and the next two share order 8, so their relative position is not
                 // fixed by order alone.
-                case UserQuestion.QuestionTypes.ConfirmSaveZeroPriceUncheckNotToBeInvoiced:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveZeroPriceUncheckNotToBeInvoiced:
 
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveZeroPriceUncheckNotToBeInvoiced");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveZeroPriceUncheckNotToBeInvoiced");
@@ -132,7 +132,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 8;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing:
 
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing");
@@ -142,7 +142,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 8;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems:
 
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems");
@@ -155,7 +155,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 8;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveZeroPrice:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveZeroPrice:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveZeroPrice");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveZeroPrice");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -164,7 +164,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 9;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSavePriceCheckReadyForInvoicing:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSavePriceCheckReadyForInvoicing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSavePriceCheckReadyForInvoicing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSavePriceCheckReadyForInvoicing");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -177,14 +177,14 @@ namespace Cyritia.Main.Order.Data
                     break;
                 // The customer, resource, container, project-format and capacity checks are Error
                 // severity but still answer with Yes/No/Cancel. They are ordered 11 to 19.
-                case UserQuestion.QuestionTypes.ConfirmSaveCustomerInactive:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerInactive:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerInactive");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerInactive");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 11; 
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveCustomerOnlyAddress:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerOnlyAddress:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerOnlyAddress");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerOnlyAddress");
                     type = Main.Model.UserQuestion.Types.Error;
@@ -192,49 +192,49 @@ namespace Cyritia.Main.Order.Data
                     order = 12;
                     break;
                 
-                case UserQuestion.QuestionTypes.ConfirmSaveCustomerNotAllowedToOrder:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerNotAllowedToOrder:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerNotAllowedToOrder");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerNotAllowedToOrder");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 13;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveCustomerNotCreditWorthy:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerNotCreditWorthy:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerNotCreditWorthy");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerNotCreditWorthy");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 14;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveNoResource:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveNoResource:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveNoResource");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveNoResource");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 15;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveResourceShareTotalIsNot100:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveResourceShareTotalIsNot100:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveResourceShareTotalIsNot100");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveResourceShareTotalIsNot100");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 16;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveContainerBusy:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveContainerBusy:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveContainerBusy");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveContainerBusy");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 17;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmSaveCustomerProjectFormatNotValid:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerProjectFormatNotValid:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveCustomerProjectFormatNotValid");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveCustomerProjectFormatNotValid");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.YesNoCancel;
                     order = 18;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmVehicleCapacityExceeded:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmVehicleCapacityExceeded:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmVehicleCapacityExceeded");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmVehicleCapacityExceeded");
                     type = Main.Model.UserQuestion.Types.Error;
@@ -244,7 +244,7 @@ namespace Cyritia.Main.Order.Data
                 // In the two unsaved-changes cases, the second radio button is a real action
                 // (save) rather than NoAction. The first is discard. Code that reads the selected
                 // radio button must not assume the second choice means "do nothing" here.
-                case UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForDamages:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForDamages:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveUnsavedChangesForDamages");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveUnsavedChangesForDamages");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -253,7 +253,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_SaveChanges");
                     order = 20;
                     break;
-                    case UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForCorrections:
+                    case Main.Model.UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForCorrections:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmSaveUnsavedChangesForCorrections");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmSaveUnsavedChangesForCorrections");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -264,7 +264,7 @@ namespace Cyritia.Main.Order.Data
                     break;
                 // The message key spells "Exist" without the trailing "s" used in the caption key.
                 // Both are looked up as written.
-                case UserQuestion.QuestionTypes.FreightBillExistsException:
+                case Main.Model.UserQuestion.QuestionTypes.FreightBillExistsException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_FreightBillExists");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_FreightBillExist");
                     type = Main.Model.UserQuestion.Types.Error;
@@ -274,7 +274,7 @@ namespace Cyritia.Main.Order.Data
                 
                 // The case name and the capacity-exceeded keys differ. The keys below decide what
                 // the user sees.
-                case UserQuestion.QuestionTypes.RouteException:
+                case Main.Model.UserQuestion.QuestionTypes.RouteException:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmRouteCapacityExceeded");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmRouteCapacityExceeded");
                     type = Main.Model.UserQuestion.Types.Error;
@@ -286,7 +286,7 @@ namespace Cyritia.Main.Order.Data
                 // answer with a radio choice between the flag change and NoAction. The first radio
                 // text is built from the question's own suggested value, so the same question type
                 // can read differently per call.
-                case UserQuestion.QuestionTypes.ConfirmChangeValidOrder:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeValidOrder:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeValidOrder");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeValidOrder");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -295,7 +295,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicing:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicing:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeReadyForInvoicing");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeReadyForInvoicing");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -304,7 +304,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 2;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoiced:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoiced:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeNotToBeInvoiced");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeNotToBeInvoiced");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -313,7 +313,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 3;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeNotToBeCredited:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNotToBeCredited:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeNotToBeCredited");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeNotToBeCredited");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -322,7 +322,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 4;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatistics:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatistics:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeIncludeInStatistics");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeIncludeInStatistics");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -331,7 +331,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 5;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeHideUntilScanned:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeHideUntilScanned:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeHideUntilScanned");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeHideUntilScanned");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -340,7 +340,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 6;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScan:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScan:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeResetOrderDateOnFirstScan");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeResetOrderDateOnFirstScan");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -349,7 +349,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 7;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDI:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDI:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeNoTerminalEDI");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeNoTerminalEDI");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -358,7 +358,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 8;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscan:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscan:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeConsolidateOnInscan");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeConsolidateOnInscan");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -367,7 +367,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 9;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPod:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPod:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeDoNotExpectPod");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeDoNotExpectPod");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -376,7 +376,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 10;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailure:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailure:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeExludeFromTimeFailure");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeExludeFromTimeFailure");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -388,14 +388,14 @@ namespace Cyritia.Main.Order.Data
                 // From here on, most cases are plain Ok/Cancel questions or Ok-only errors at
                 // order 1. None of them sets radio texts except ConfirmChangeDeliveryTimes, so the
                 // rest leave both radio texts null.
-                case UserQuestion.QuestionTypes.ConfirmChangePriceItems:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangePriceItems:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangePriceItems");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangePriceItems");
                     type = Main.Model.UserQuestion.Types.Question;
                     responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeDeliveryTimes:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeDeliveryTimes:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeDeliveryTimes");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeDeliveryTimes");
                     type = Main.Model.UserQuestion.Types.Warning;
@@ -407,7 +407,7 @@ namespace Cyritia.Main.Order.Data
                     secondRadioButtonMessage = TerminologyProvider.GetTerminology("ORD_TXT_NoAction");
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangeVehicleType:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeVehicleType:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeVehicleType");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeVehicleType");
                     type = Main.Model.UserQuestion.Types.Question;
@@ -415,7 +415,7 @@ namespace Cyritia.Main.Order.Data
                     order = 1;
                     break;
                 
-                case UserQuestion.QuestionTypes.ConfirmUpgradeToPayingCustomer:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmUpgradeToPayingCustomer:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmUpgradeToPayingCustomer");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmUpgradeToPayingCustomer");
                     type = Main.Model.UserQuestion.Types.Question;
@@ -425,49 +425,49 @@ namespace Cyritia.Main.Order.Data
                 
                 // Error severity with only Ok lets the user acknowledge but not refuse.
                 // WarningLastPackageIdUsed below follows the same pattern.
-                case UserQuestion.QuestionTypes.WarningCustomerBarred:
+                case Main.Model.UserQuestion.QuestionTypes.WarningCustomerBarred:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_WarningCustomerBarred");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_WarningCustomerBarred");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmCopyReferenceCustomerToCustomer:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmCopyReferenceCustomerToCustomer:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmCopyReferenceCustomerToCustomer");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmCopyReferenceCustomerToCustomer");
                     type = Main.Model.UserQuestion.Types.Question;
                     responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmReplaceNotifications:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmReplaceNotifications:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmReplaceNotifications");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmReplaceNotifications");
                     type = Main.Model.UserQuestion.Types.Question;
                     responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmReplaceNotificationsEvenWithManualChanges:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmReplaceNotificationsEvenWithManualChanges:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmReplaceNotificationsEvenWithManualChanges");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmReplaceNotificationsEvenWithManualChanges");
                     type = Main.Model.UserQuestion.Types.Question;
                     responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.WarningLastPackageIdUsed:
+                case Main.Model.UserQuestion.QuestionTypes.WarningLastPackageIdUsed:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_WarningLastPackageIdUsed");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_WarningLastPackageIdUsed");
                     type = Main.Model.UserQuestion.Types.Error;
                     responseType = Main.Model.UserQuestion.ReponseTypes.Ok;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmAddSubPriceItems:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmAddSubPriceItems:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmAddSubPriceItems");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmAddSubPriceItems");
                     type = Main.Model.UserQuestion.Types.Question;
                     responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangePriceItemsDefaultValues:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangePriceItemsDefaultValues:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangePriceItemsDefaultValues");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangePriceItemsDefaultValues");
                     type = Main.Model.UserQuestion.Types.Question;
@@ -476,7 +476,7 @@ namespace Cyritia.Main.Order.Data
                     break;
                 
                 // This is the only case using Types.Exception.
-                case UserQuestion.QuestionTypes.ErrorSave:
+                case Main.Model.UserQuestion.QuestionTypes.ErrorSave:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ErrorSavingDelivery");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ErrorSavingDelivery");
                     type = Main.Model.UserQuestion.Types.Exception;
@@ -484,14 +484,14 @@ namespace Cyritia.Main.Order.Data
                     order = 1;
                     break;
                 
-                case UserQuestion.QuestionTypes.ConfirmChangeHiddenDeliveryOptions:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeHiddenDeliveryOptions:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangeHiddenDeliveryOptions");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangeHiddenDeliveryOptions");
                     type = Main.Model.UserQuestion.Types.Question;
                     responseType = Main.Model.UserQuestion.ReponseTypes.OkCancel;
                     order = 1;
                     break;
-                case UserQuestion.QuestionTypes.ConfirmChangePackageType:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmChangePackageType:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmChangePackageType");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmChangePackageType");
                     type = Main.Model.UserQuestion.Types.Question;
@@ -499,7 +499,7 @@ namespace Cyritia.Main.Order.Data
                     order = 1;
                     break;
                 
-                case UserQuestion.QuestionTypes.ConfirmDeleteFerryAddress:
+                case Main.Model.UserQuestion.QuestionTypes.ConfirmDeleteFerryAddress:
                     title = TerminologyProvider.GetTerminology("ORD_CAP_ConfirmDeleteFerryAddress");
                     message = TerminologyProvider.GetTerminology("ORD_TXT_ConfirmDeleteFerryAddress");
                     type = Main.Model.UserQuestion.Types.Question;
