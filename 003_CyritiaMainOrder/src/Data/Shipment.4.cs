@@ -21,6 +21,7 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Server.Interfaces.Prices;
 using ICache = Cyritia.Main.Common.ICache;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data
 {
