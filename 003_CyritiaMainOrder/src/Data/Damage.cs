@@ -16,6 +16,7 @@ using System.Data;
 using System.Linq;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 using Cyritia.Main.Model.Specialized;
+using ApplicationUser = Cyritia.Main.Common.CacheItems.SelectableItems.ApplicationUser;
 
 namespace Cyritia.Main.Order.Data
 {

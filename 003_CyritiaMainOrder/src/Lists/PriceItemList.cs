@@ -6,6 +6,7 @@ using Cyritia.Main.Model.Order;
 using System;
 using System.Collections.Specialized;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
+using PriceItem = Cyritia.Main.Order.Data.PriceItem;
 
 namespace Cyritia.Main.Order.Lists
 {

@@ -25,6 +25,10 @@ using static Cyritia.Main.GisProvider.Data.Toll;
 using Address = Cyritia.Main.Order.Data.Address;
 using Common = Cyritia.Main.Common;
 using Coordinate = Cyritia.Main.GisProvider.Data.Coordinate;
+using PriceCollectionCalculation = Cyritia.Main.Common.CacheItems.SelectableItems.PriceCollectionCalculation;
+using PriceCollection = Cyritia.Main.Common.CacheItems.SelectableItems.PriceCollection;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using RoadTollGrouping = Cyritia.Main.Common.CacheItems.DataItems.RoadTollGrouping;
 
 namespace Cyritia.Main.Order.Price
 {

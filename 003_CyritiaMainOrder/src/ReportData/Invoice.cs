@@ -9,6 +9,8 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using IDeliveryFactory = Cyritia.Main.Order.Data.IDeliveryFactory;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
 
 namespace Cyritia.Main.Order.ReportData;
 

@@ -6,6 +6,7 @@ using Cyritia.Main.Report.Parsers;
 using Cyritia.Main.Server.Interfaces.Economy.Invoices;
 using Cyritia.Main.Utility;
 using System;
+using IDeliveryFactory = Cyritia.Main.Order.Data.IDeliveryFactory;
 
 namespace Cyritia.Main.Order.ReportData;
 

@@ -3,6 +3,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.ScheduledObjects;
+using FerryDeparture = Cyritia.Main.Model.Dispatch.FerryDeparture;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

@@ -5,6 +5,7 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
+using PriceItem = Cyritia.Main.Order.Data.PriceItem;
 
 namespace Cyritia.Main.Order.Price.PriceContainers;
 

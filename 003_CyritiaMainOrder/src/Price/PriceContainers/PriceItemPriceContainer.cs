@@ -6,6 +6,7 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Server.Interfaces.Prices;
 using Cyritia.Main.Utility;
+using PriceItem = Cyritia.Main.Order.Data.PriceItem;
 
 namespace Cyritia.Main.Order.Price.PriceContainers;
 
