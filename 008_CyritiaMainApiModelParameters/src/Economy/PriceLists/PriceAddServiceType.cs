@@ -77,6 +77,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
         public bool PAT_AvailableInMobileDevice { get; set; }
 
         public int ParentId_Transport { get; set; }
+        public Cyritia.Main.Model.PriceAddServiceType mod { get; set; }
 
     }
 
@@ -110,6 +111,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
         public int ItemId { get; set; }
 
         public int ParentId_Transport { get; set; }
+        public Boolean falling { get; set; }
 
     }
 

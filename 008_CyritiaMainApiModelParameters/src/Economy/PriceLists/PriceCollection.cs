@@ -9,6 +9,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
         /// </summary>
         public int x { get; set; }
         public int ParentId_Transport { get; set; }
+        public Boolean falling { get; set; }
 
     }
 
@@ -21,6 +22,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
         /// </summary>
         public bool up { get; set; }
         public int ParentId_Transport { get; set; }
+        public Boolean Up { get; set; }
 
     }
 

@@ -24,6 +24,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
         public decimal PCU_DimensionFactor { get; set; }
         public decimal PCU_LowestUnit { get; set; }
         public decimal? PCU_DefaultQuantity { get; set; }
+        public Cyritia.Main.Model.PriceCountableUnit mod { get; set; }
     }
 
     public class PriceCountableUnitCheckDeleteParameter

@@ -10,5 +10,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public int OFF_Id { get; set; }
 		public int ItemId { get; set; }
 		public int ParentId_Transport { get; set; }
+		public Boolean falling { get; set; }
 }
 }

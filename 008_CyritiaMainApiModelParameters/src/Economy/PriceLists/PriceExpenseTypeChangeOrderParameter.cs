@@ -11,5 +11,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public int PET_Id { get; set; }
 		public bool up { get; set; }
 		public int ParentId_Transport { get; set; }
+		public Boolean Up { get; set; }
 }
 }

@@ -15,5 +15,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public string PET_Name { get; set; }
 		public string PET_Descr { get; set; }
 		public int ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.PriceExpenseType mod { get; set; }
 }
 }

@@ -11,5 +11,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public Int32 PLI_Id { get; set; }
 		public Boolean up { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Boolean Up { get; set; }
 	}
 }

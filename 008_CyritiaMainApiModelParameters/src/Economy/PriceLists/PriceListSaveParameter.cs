@@ -36,5 +36,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		/// </summary>
 		public LocalDate? PLI_EndDate { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.PriceList mod { get; set; }
 	}
 }

@@ -67,5 +67,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public int? PST_ServiceTimeFirstStopSeconds { get; set; }
 		public int? PST_ServiceTimeAdditionalStopSeconds { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.PriceServiceType mod { get; set; }
 	}
 }

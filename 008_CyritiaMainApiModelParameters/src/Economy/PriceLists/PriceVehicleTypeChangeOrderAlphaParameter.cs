@@ -10,6 +10,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public Int32 OFF_Id { get; set; }
 		public Int32 ItemId { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Boolean falling { get; set; }
 
     }
 }

@@ -38,6 +38,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public Int32? PVT_ServiceTimeFirstStopSeconds { get; set; }
 		public Int32? PVT_ServiceTimeAdditionalStopSeconds { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.PriceVehicleType mod { get; set; }
 
     }
 }

@@ -14,5 +14,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public Int32 TCO_Id { get; set; }
 		public String PZC_Name { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.PriceZoneCollection mod { get; set; }
 	}
 }

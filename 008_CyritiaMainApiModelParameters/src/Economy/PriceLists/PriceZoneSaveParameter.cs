@@ -13,6 +13,7 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		public String PZO_Code { get; set; }
 		public String PZO_Name { get; set; }
 		public Int32 ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.PriceZone mod { get; set; }
 
     }
 }

@@ -17,5 +17,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		/// Represents the ParentId_Transport.
 		/// </summary>
 		public int ParentId_Transport { get; set; }
+		public Boolean falling { get; set; }
 	}
 }

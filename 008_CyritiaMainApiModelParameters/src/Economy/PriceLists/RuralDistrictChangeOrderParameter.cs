@@ -21,5 +21,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		/// Represents the ParentId_Transport.
 		/// </summary>
 		public int ParentId_Transport { get; set; }
+		public Boolean Up { get; set; }
 	}
 }

@@ -29,5 +29,6 @@ namespace Cyritia.Main.Api.Model.Parameters.Economy.PriceLists
 		/// Represents the ParentId_Transport.
 		/// </summary>
 		public int ParentId_Transport { get; set; }
+		public Cyritia.Main.Model.RuralDistrict mod { get; set; }
 	}
 }
