@@ -148,4 +148,17 @@ public class Currency : CacheItem<Model.Cache.Currency>
     {
         _cache = cache;
     }
+
+    /// <summary>
+    /// The amount with the currency's number of price decimals and its symbol on the side the
+    /// currency sets.
+    /// </summary>
+    public string GetPriceString(decimal amount) => WithSymbol(amount.ToString("N" + CUR_NumberOfDecimalsPrice));
+
+    /// <summary>
+    /// As GetPriceString, with the currency's number of tax decimals.
+    /// </summary>
+    public string GetPriceTaxString(decimal amount) => WithSymbol(amount.ToString("N" + _model.CUR_NumberOfDecimalsTax));
+
+    private string WithSymbol(string value) => CUR_SymbolBeforeValue ? CUR_Symbol + " " + value : value + " " + CUR_Symbol;
 }
