@@ -1,7 +1,7 @@
 using Cyritia.Main.Utility;
 using System;
 using DSRange = Cyritia.Main.Utility.DateSelection.Ranges;
-using DTTerminology = Cyritia.Main.Common.GlobalData;
+using DTTerminology = Cyritia.Main.Common.TerminologyProvider;
 
 namespace Cyritia.Main.CustomControls
 {
@@ -174,7 +174,7 @@ namespace Cyritia.Main.CustomControls
 			{
 				// Without terminology the list stays empty. Otherwise the first range is flagged
 				// default and selected.
-				if (DTTerminology.Terminology == null)
+				if (DTTerminology.Default?.Terminology == null)
 					return;
 				bool FirstItem = true;
 				int itemIndex = 0;

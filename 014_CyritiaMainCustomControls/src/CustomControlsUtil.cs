@@ -82,7 +82,7 @@ namespace Cyritia.Main.CustomControls
         // The active control is captured before the modal box steals focus, then focused again
         // once the box closes.
         Control activeControl = GetActiveControl();
-        MessageBox.Show(errorMessage + Environment.NewLine + GlobalData.GetTerminology("COMMON_ERR_ContactAdministrator"), GlobalData.GetTerminology("COMMON_CAP_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        MessageBox.Show(errorMessage + Environment.NewLine + TerminologyProvider.GetTerminology("COMMON_ERR_ContactAdministrator"), TerminologyProvider.GetTerminology("COMMON_CAP_Error"), MessageBoxButtons.OK, MessageBoxIcon.Hand);
         if (activeControl != null)
         {
           activeControl.Focus();
@@ -107,7 +107,7 @@ namespace Cyritia.Main.CustomControls
     public static void NoAccessMessage()
     {
       Control activeControl = GetActiveControl();
-      MessageBox.Show(GlobalData.GetTerminology("COMMON_VAL_NoAccess"));
+      MessageBox.Show(TerminologyProvider.GetTerminology("COMMON_VAL_NoAccess"));
       if (activeControl != null)
       {
         activeControl.Focus();
@@ -142,7 +142,7 @@ namespace Cyritia.Main.CustomControls
     public static void DisplayValidationMessage(string message)
     {
       Control activeControl = GetActiveControl();
-      MessageBox.Show(message, GlobalData.GetTerminology("COMMON_CAP_Validation"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+      MessageBox.Show(message, TerminologyProvider.GetTerminology("COMMON_CAP_Validation"), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
       if (activeControl != null)
       {
         activeControl.Focus();

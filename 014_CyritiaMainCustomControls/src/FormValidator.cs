@@ -87,28 +87,28 @@ namespace Cyritia.Main.CustomControls
             switch (type)
             {
                 case ValidationTypes.ComboBoxItemSelected:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_ComboboxMissing");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_ComboboxMissing");
                     break;
                 case ValidationTypes.EmailAddress:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_EmailFormat");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_EmailFormat");
                     break;
                 case ValidationTypes.Empty:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_TextMissing");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_TextMissing");
                     break;
                 case ValidationTypes.EmptyNumeric:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_NumberMissing");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_NumberMissing");
                     break;
                 case ValidationTypes.Numeric:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_NumberFormat");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_NumberFormat");
                     break;
                 case ValidationTypes.ZipCodeFormat:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_ZipCodeFormat");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_ZipCodeFormat");
                     break;
                 case ValidationTypes.ZipCodeFormatEmpty:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_ZipCodeFormatEmpty");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_ZipCodeFormatEmpty");
                     break;
                 case ValidationTypes.ComboBoxItemSelectedAndIdNotZero:
-                    errStr = GlobalData.GetTerminology("VAL_VAL_ComboboxMissing");
+                    errStr = TerminologyProvider.GetTerminology("VAL_VAL_ComboboxMissing");
                     break;
             }
             // Default messages come from terminology keys; both combo box types share the same

@@ -288,14 +288,14 @@ namespace Cyritia.Main.CustomControls
 
             if (Mandatory & (txtHour.Text.Trim() == "" & txtMinute.Text.Trim() == ""))
             {
-                mFormValidator.AddError(this, GlobalData.GetTerminology("QTI_VAL_TimeMissing"));
+                mFormValidator.AddError(this, TerminologyProvider.GetTerminology("QTI_VAL_TimeMissing"));
                 // Only the first error is recorded in the validation object, so an earlier
                 // control's error is not overwritten.
                 if (o != null && !o.ErrorFound)
                 {
                     o.ErrorFound = true;
                     o.Control = this;
-                    o.ErrorString = GlobalData.GetTerminology("QTI_VAL_TimeMissing");
+                    o.ErrorString = TerminologyProvider.GetTerminology("QTI_VAL_TimeMissing");
                 }
                 return false;
             }
@@ -308,12 +308,12 @@ namespace Cyritia.Main.CustomControls
             // Unlike IsValid, this check requires both fields to pass the numeric test.
             if (!(Util.IsNumeric(txtHour.Text) & Util.IsNumeric(txtMinute.Text)))
             {
-                mFormValidator.AddError(this, GlobalData.GetTerminology("QTI_VAL_TimeFormat"));
+                mFormValidator.AddError(this, TerminologyProvider.GetTerminology("QTI_VAL_TimeFormat"));
                 if (o != null && !o.ErrorFound)
                 {
                     o.ErrorFound = true;
                     o.Control = this;
-                    o.ErrorString = GlobalData.GetTerminology("QTI_VAL_TimeFormat");
+                    o.ErrorString = TerminologyProvider.GetTerminology("QTI_VAL_TimeFormat");
                 }
                 return false;
             }
@@ -322,12 +322,12 @@ namespace Cyritia.Main.CustomControls
             // six-character MaxLength.
             if ((Convert.ToInt32(txtMinute.Text) > 59) | Convert.ToInt32(txtMinute.Text) < 0)
             {
-                mFormValidator.AddError(this, GlobalData.GetTerminology("QTI_VAL_TimeFormat"));
+                mFormValidator.AddError(this, TerminologyProvider.GetTerminology("QTI_VAL_TimeFormat"));
                 if (o != null && o.ErrorFound != true)
                 {
                     o.ErrorFound = true;
                     o.Control = this;
-                    o.ErrorString = GlobalData.GetTerminology("QTI_VAL_TimeFormat");
+                    o.ErrorString = TerminologyProvider.GetTerminology("QTI_VAL_TimeFormat");
                 }
                 return false;
             }

@@ -175,7 +175,7 @@ namespace Cyritia.Main.CustomControls
             // falls through to the format checks.
             if ((this.Mandatory & (this.txtHour.Text.Trim() == "" & txtMinute.Text.Trim() == "")))
             {
-                _formValidator.AddError(this, Common.GlobalData.GetTerminology("QTI_VAL_TimeMissing"));
+                _formValidator.AddError(this, Common.TerminologyProvider.GetTerminology("QTI_VAL_TimeMissing"));
                 return false;
             }
 
@@ -186,13 +186,13 @@ namespace Cyritia.Main.CustomControls
 
             if (!(Util.IsNumeric(txtHour.Text) & Util.IsNumeric(txtMinute.Text)))
             {
-                _formValidator.AddError(this, Common.GlobalData.GetTerminology("QTI_VAL_TimeFormat"));
+                _formValidator.AddError(this, Common.TerminologyProvider.GetTerminology("QTI_VAL_TimeFormat"));
                 return false;
             }
             // Same ranges as IsValid: hour 0–23, minute 0–59.
             if (Convert.ToInt32(txtHour.Text) > 23 || Convert.ToInt32(txtMinute.Text) > 59 || Convert.ToInt32(txtHour.Text) < 0 || Convert.ToInt32(txtMinute.Text) < 0)
             {
-                _formValidator.AddError(this, Common.GlobalData.GetTerminology("QTI_VAL_TimeFormat"));
+                _formValidator.AddError(this, Common.TerminologyProvider.GetTerminology("QTI_VAL_TimeFormat"));
                 return false;
             }
 

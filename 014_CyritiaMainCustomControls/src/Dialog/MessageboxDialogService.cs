@@ -86,8 +86,8 @@ namespace Cyritia.Main.CustomControls.Dialog
             var activeControl = this.GetActiveControl();
 
             ClientUtil.InvokeIfNeeded(
-                    (Action)(() => result = (MyMessageBoxResult)MessageBox.Show(GlobalData.GetTerminology("COMMON_SaveChanges"),
-                    GlobalData.GetTerminology("COMMON_CAP_SaveChanges"), MessageBoxButton.YesNoCancel,
+                    (Action)(() => result = (MyMessageBoxResult)MessageBox.Show(TerminologyProvider.GetTerminology("COMMON_SaveChanges"),
+                    TerminologyProvider.GetTerminology("COMMON_CAP_SaveChanges"), MessageBoxButton.YesNoCancel,
                     MessageBoxImage.Question)), DispatcherPriority.DataBind);
 
             if (activeControl != null) { activeControl.Focus(); }
@@ -101,8 +101,8 @@ namespace Cyritia.Main.CustomControls.Dialog
                 // Here the capture happens inside the UI-thread delegate, since GetActiveControl
                 // reads Windows Forms state that belongs to that thread.
                 Control ctr = this.GetActiveControl();
-                MessageBox.Show(errorMessage + Environment.NewLine + GlobalData.GetTerminology("COMMON_ERR_ContactAdministrator"),
-                    GlobalData.GetTerminology("COMMON_CAP_Error"), MessageBoxButton.OK, MessageBoxImage.Error);
+                MessageBox.Show(errorMessage + Environment.NewLine + TerminologyProvider.GetTerminology("COMMON_ERR_ContactAdministrator"),
+                    TerminologyProvider.GetTerminology("COMMON_CAP_Error"), MessageBoxButton.OK, MessageBoxImage.Error);
                 if (ctr != null)
                 {
                     ctr.Focus();
@@ -125,7 +125,7 @@ namespace Cyritia.Main.CustomControls.Dialog
             ClientUtil.InvokeIfNeeded(() =>
             {
                 Control ctr = this.GetActiveControl();
-                MessageBox.Show(GlobalData.GetTerminology("COMMON_VAL_NoAccess"));
+                MessageBox.Show(TerminologyProvider.GetTerminology("COMMON_VAL_NoAccess"));
                 if (ctr != null) { ctr.Focus(); }
             }, DispatcherPriority.DataBind);
         }
@@ -155,7 +155,7 @@ namespace Cyritia.Main.CustomControls.Dialog
             ClientUtil.InvokeIfNeeded(() =>
             {
                 Control ctr = this.GetActiveControl();
-                MessageBox.Show(message, GlobalData.GetTerminology("COMMON_CAP_Validation"), MessageBoxButton.OK,
+                MessageBox.Show(message, TerminologyProvider.GetTerminology("COMMON_CAP_Validation"), MessageBoxButton.OK,
                     MessageBoxImage.Information);
                 if (ctr != null) { ctr.Focus(); }
             }, DispatcherPriority.DataBind);

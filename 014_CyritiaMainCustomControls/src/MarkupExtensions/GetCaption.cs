@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Markup;
 using Cyritia.Main.Common;
-using static Cyritia.Main.Common.GlobalData;
 
 namespace Cyritia.Main.CustomControls.MarkupExtensions {
     /// <summary>
@@ -37,7 +36,7 @@ namespace Cyritia.Main.CustomControls.MarkupExtensions {
 		public override object ProvideValue(IServiceProvider serviceProvider) {
             // Looks the caption up each time WPF evaluates the markup, so the value reflects the
             // captions loaded at that moment.
-            return GlobalData.GetCaption(Tag);
+            return TerminologyProvider.GetCaption(Tag);
         }
 
     }

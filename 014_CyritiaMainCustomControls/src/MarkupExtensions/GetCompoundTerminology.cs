@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Markup;
 using Cyritia.Main.Common;
-using static Cyritia.Main.Common.GlobalData;
 
 namespace Cyritia.Main.CustomControls.MarkupExtensions {
     /// <summary>
@@ -46,7 +45,7 @@ namespace Cyritia.Main.CustomControls.MarkupExtensions {
         public override object ProvideValue(IServiceProvider serviceProvider) {
             // The parameter is always wrapped in an array, even when it is null or empty.
             // GetTerminology handles that case differently.
-            return GlobalData.GetCompoundTerminology(Tag, new string[] { Param });
+            return TerminologyProvider.GetCompoundTerminology(Tag, new string[] { Param });
         }
     }
 }

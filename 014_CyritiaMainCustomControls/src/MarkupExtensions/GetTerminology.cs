@@ -54,10 +54,10 @@ namespace Cyritia.Main.CustomControls.MarkupExtensions {
             // Tag, ""} behaves the same as {GetTerminology Tag}.
             if (!string.IsNullOrEmpty(Param)) {
 
-                return GlobalData.GetTerminology(Tag, new string[] {Param});
+                return TerminologyProvider.GetTerminology(Tag, new string[] {Param});
             }
             // Used both by the one-argument constructor and when no parameter was given.
-            return GlobalData.GetTerminology(Tag);
+            return TerminologyProvider.GetTerminology(Tag);
         }
 
     }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Markup;
 using Cyritia.Main.Common;
-using static Cyritia.Main.Common.GlobalData;
 
 namespace Cyritia.Main.CustomControls.MarkupExtensions {
     /// <summary>
@@ -37,7 +36,7 @@ namespace Cyritia.Main.CustomControls.MarkupExtensions {
         public override object ProvideValue(IServiceProvider serviceProvider) {
             // Every "&" is removed, including one that was meant as a literal character, for
             // example "A&&B" becomes "AB".
-            return GlobalData.GetTerminology(Tag).Replace("&", "");
+            return TerminologyProvider.GetTerminology(Tag).Replace("&", "");
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Markup;
 using Cyritia.Main.Common;
-using static Cyritia.Main.Common.GlobalData;
 
 namespace Cyritia.Main.CustomControls.MarkupExtensions {
     /// <summary>
@@ -38,7 +37,7 @@ namespace Cyritia.Main.CustomControls.MarkupExtensions {
 
             // TrimEnd removes every trailing dot, not only an ellipsis. Dots inside the text are
             // kept.
-            return GlobalData.GetTerminology(Tag).Replace("&", "").TrimEnd('.');
+            return TerminologyProvider.GetTerminology(Tag).Replace("&", "").TrimEnd('.');
         }
     }
 }

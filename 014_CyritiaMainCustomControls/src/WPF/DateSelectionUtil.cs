@@ -426,31 +426,31 @@ namespace Cyritia.Main.CustomControls.WPF
                 switch (dateInterval)
                 {
                     case DateIntervals.Today:
-                        Name = GlobalData.GetTerminology("DAS_CBO_Today");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_Today");
                         FromDate = Time.Today;
                         ToDate = Time.Today;
                         break;
                     case DateIntervals.Yesterday:
-                        Name = GlobalData.GetTerminology("DAS_CBO_Yesterday");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_Yesterday");
                         FromDate = Time.Today.AddDays(-1);
                         ToDate = Time.Today.AddDays(-1);
                         break;
                     case DateIntervals.ThisWeek:
-                        Name = GlobalData.GetTerminology("DAS_CBO_ThisWeek");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_ThisWeek");
                         // DayOfWeek counts Sunday as 0. On a Wednesday (3), From is today minus 2
                         // (Monday) and To is today plus 4 (Sunday).
                         FromDate = Time.Today.AddDays(1 - (int) Time.Today.DayOfWeek);
                         ToDate = Time.Today.AddDays(7 - (int) Time.Today.DayOfWeek);
                         break;
                     case DateIntervals.LastWeek:
-                        Name = GlobalData.GetTerminology("DAS_CBO_LastWeek");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_LastWeek");
                         // On a Wednesday, From is today minus 9 (the previous Monday) and To is
                         // today minus 3 (the previous Sunday).
                         FromDate = Time.Today.AddDays(-6 - (int) Time.Today.DayOfWeek);
                         ToDate = Time.Today.AddDays(-(int) Time.Today.DayOfWeek);
                         break;
                     case DateIntervals.ThisMonth:
-                        Name = GlobalData.GetTerminology("DAS_CBO_ThisMonth");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_ThisMonth");
                         // On 15 June, From is today minus 14 (1 June) and To is today plus 30
                         // minus 15 (30 June).
                         FromDate = Time.Today.AddDays(1 - Time.Today.Day);
@@ -458,7 +458,7 @@ namespace Cyritia.Main.CustomControls.WPF
                             Time.Today.AddDays(DateTime.DaysInMonth(Time.Today.Year, Time.Today.Month) - Time.Today.Day);
                         break;
                     case DateIntervals.LastMonth:
-                        Name = GlobalData.GetTerminology("DAS_CBO_LastMonth");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_LastMonth");
                         // Stepping back a month from the 1st avoids day clamping. On 15 March,
                         // From is 1 February and To is 1 March minus one day, the last day of
                         // February in any year.
@@ -466,24 +466,24 @@ namespace Cyritia.Main.CustomControls.WPF
                         ToDate = FromDate.AddMonths(1).AddDays(-1);
                         break;
                     case DateIntervals.ThisYear:
-                        Name = GlobalData.GetTerminology("DAS_CBO_ThisYear");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_ThisYear");
                         FromDate = new DateTime(Time.Today.Year, 1, 1);
                         ToDate = new DateTime(Time.Today.Year, 12, 31);
                         break;
                     case DateIntervals.LastYear:
-                        Name = GlobalData.GetTerminology("DAS_CBO_LastYear");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_LastYear");
                         FromDate = new DateTime(Time.Today.AddYears(-1).Year, 1, 1);
                         ToDate = new DateTime(Time.Today.AddYears(-1).Year, 12, 31);
                         break;
                     case DateIntervals.All:
-                        Name = GlobalData.GetTerminology("DAS_CBO_All");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_All");
                         // Fixed start; only the end moves with today.
                         FromDate = new DateTime(2000, 1, 1);
                         ToDate = Time.Today;
                         break;
                     case DateIntervals.Custom:
                         // No range is set, so FromDate and ToDate stay default(DateTime).
-                        Name = GlobalData.GetTerminology("DAS_CBO_Custom");
+                        Name = TerminologyProvider.GetTerminology("DAS_CBO_Custom");
                         break;
                 }
             }

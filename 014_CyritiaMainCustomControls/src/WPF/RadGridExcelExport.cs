@@ -40,7 +40,7 @@ namespace Cyritia.Main.CustomControls.WPF {
 
 			_progressBarDialog.ResetValues();
 			_progressBarDialog.MaxValue = grid.Items.Count;
-			_progressBarDialog.Caption = GlobalData.GetTerminology("ORD_TXT_ExportingToExcel");
+			_progressBarDialog.Caption = TerminologyProvider.GetTerminology("ORD_TXT_ExportingToExcel");
 			_progressBarDialog.Show(false);
 
 			worksheet.AutoFitColumns = true;
@@ -198,14 +198,14 @@ namespace Cyritia.Main.CustomControls.WPF {
 				return;
 			}
 
-			_progressBarDialog.Message = GlobalData.GetTerminology("ORD_TXT_OpenDataInExcel");
+			_progressBarDialog.Message = TerminologyProvider.GetTerminology("ORD_TXT_OpenDataInExcel");
 			_progressBarDialog.SetValue(0, 1);
 			try {
 				exporter.OpenInExcel(workbook);
 			}
 			catch (COMException ex) {
 				Util.LogError(ex, true);
-				_messageboxDialogService.Show(GlobalData.GetTerminology("COMMON_TXT_ErrorOpeningCheckExcelInstalled"), GlobalData.GetTerminology("COMMON_CAP_OpeningExcelError"),
+				_messageboxDialogService.Show(TerminologyProvider.GetTerminology("COMMON_TXT_ErrorOpeningCheckExcelInstalled"), TerminologyProvider.GetTerminology("COMMON_CAP_OpeningExcelError"),
 					MyMessageBoxButton.OK, MyMessageBoxImage.Error);
 			}
 			_progressBarDialog.Close();

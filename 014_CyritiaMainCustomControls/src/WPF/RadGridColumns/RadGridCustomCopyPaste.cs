@@ -603,11 +603,11 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                                 // (None, Default, Select, All or Any), using the localized terms.
                                 if (displayItem.ToString() == value.ToString() ||
                                     (value.ToString() == string.Empty &&
-                                    (displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_None") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_Default") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_Select") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_All") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_Any"))))
+                                    (displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_None") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_Default") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_Select") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_All") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_Any"))))
                                 {
                                     // we found the display, now set the actual value
                                     var newvalue = dataItem.GetObjectData(columnData.SelectedValuePath);
@@ -664,7 +664,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
             {
                 if (columnData?.Header != null)
                 {
-                    Util.LogError(ex, string.Format(GlobalData.GetTerminology("RGV_ERR_Pasting"), value.ToString(), columnData.Header.GetBindingOrValue().ToString()));
+                    Util.LogError(ex, string.Format(TerminologyProvider.GetTerminology("RGV_ERR_Pasting"), value.ToString(), columnData.Header.GetBindingOrValue().ToString()));
                 }
                 else
                 {
