@@ -369,9 +369,16 @@ namespace Cyritia.Main.Common
         TariffCollections = 342,
         Refresh2Inverted = 343,
         Ferry = 344,
-        /// <summary>
-        /// Trailer is the highest value; the next icon starts at 346.
-        /// </summary>
         Trailer = 345,
+        None = 346,
+        Empty = 347,
+        TextBeforeImage = 348,
+        TextAfterImage = 349,
+        ImageAboveText = 350,
+        ImageBelowText = 351,
+        /// <summary>
+        /// Check_White is the highest value; the next icon starts at 353.
+        /// </summary>
+        Check_White = 352,
     }
 }
