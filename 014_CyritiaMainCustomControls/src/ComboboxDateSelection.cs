@@ -111,7 +111,7 @@ namespace Cyritia.Main.CustomControls
 
 			SettingDates = true;
 
-			if (SelectedItem.ItemId == (int)DSRange.UserDefined)
+			if (SelectedItem.ItemId == (int)DSRange.Custom)
 			{
 				SetCustomSelected();
 				SettingDates = false;
@@ -163,7 +163,7 @@ namespace Cyritia.Main.CustomControls
 			SettingCombo = true;
 
 			CustomSelected = true;
-			CboItem.SelectInCombobox(this, (int)DSRange.UserDefined);
+			CboItem.SelectInCombobox(this, (int)DSRange.Custom);
 
 			SettingCombo = false;
 		}

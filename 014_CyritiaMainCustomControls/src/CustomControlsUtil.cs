@@ -87,7 +87,7 @@ namespace Cyritia.Main.CustomControls
         {
           activeControl.Focus();
         }
-      }, DispatcherPriority.DataBind, "");
+      }, DispatcherPriority.DataBind);
     }
 
     /// <summary>
