@@ -305,7 +305,12 @@ namespace Cyritia.Main.Common.GridColumns
             TemplatedResourcePicker,
             TemplatedRating,
             TemplatedSVGImage,
-            TemplatedTextBlockWithImage
+            TemplatedTextBlockWithImage,
+            ComboBoxWithText,
+            DoubleMask,
+            DoubleExMask,
+            TimeSpanMask,
+            TextMask
         }
         public enum FilterOperator
         {
