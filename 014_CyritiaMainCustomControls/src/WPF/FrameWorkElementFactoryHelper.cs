@@ -242,11 +242,11 @@ namespace Cyritia.Main.CustomControls.WPF
                 // parses an empty value.
                 if (nullableTime)
                 {
-                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.NullableTimeFormatConverter);
+                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.NullableShortTimeConverter);
                 }
                 else
                 {
-                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.TimeFormatConverter);
+                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.ShortTimeConverter);
                 }
             }
 
@@ -277,11 +277,11 @@ namespace Cyritia.Main.CustomControls.WPF
                 // Everything else matches that method.
                 if (nullableTime)
                 {
-                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.LocalNullableTimeFormatConverter);
+                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.NullableShortLocalTimeToStringConverter);
                 }
                 else
                 {
-                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.LocalTimeFormatConverter);
+                    value.SetValue(wp, TextBox.TextProperty, converter: Converters.ShortLocalTimeToStringConverter);
                 }
             }
 

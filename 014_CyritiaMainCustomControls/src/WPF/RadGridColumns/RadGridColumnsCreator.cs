@@ -456,13 +456,13 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
         }
 
         /// <summary>
-        /// A column with no types set, or with both set to TextBox, is a plain bound text column;
+        /// A column with no types set, or with both set to StandardText, is a plain bound text column;
         /// any other type needs a template.
         /// </summary>
         private static bool GetIsTemplatedColumn(GridViewColumnData itm)
         {
-            return ((itm.DisplayColumnType ?? GridViewColumnData.ColumnTypes.TextBox) != GridViewColumnData.ColumnTypes.TextBox ||
-                    (itm.EditColumnType ?? GridViewColumnData.ColumnTypes.TextBox) != GridViewColumnData.ColumnTypes.TextBox);
+            return ((itm.DisplayColumnType ?? GridViewColumnData.ColumnTypes.StandardText) != GridViewColumnData.ColumnTypes.StandardText ||
+                    (itm.EditColumnType ?? GridViewColumnData.ColumnTypes.StandardText) != GridViewColumnData.ColumnTypes.StandardText);
         }
 
         /// <summary>
@@ -494,12 +494,12 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
         /// </summary>
         private static FrameworkElementFactory GetDisplayTemplate(GridViewColumnData itm)
         {
-            return GetTemplateControl(itm, itm.DisplayColumnType ?? (itm.EditColumnType ?? GridViewColumnData.ColumnTypes.Text), false);
+            return GetTemplateControl(itm, itm.DisplayColumnType ?? (itm.EditColumnType ?? GridViewColumnData.ColumnTypes.TemplatedTextBlock), false);
         }
 
         private static FrameworkElementFactory GetEditTemplate(GridViewColumnData itm)
         {
-            return GetTemplateControl(itm, itm.EditColumnType ?? (itm.DisplayColumnType ?? GridViewColumnData.ColumnTypes.Text), true);
+            return GetTemplateControl(itm, itm.EditColumnType ?? (itm.DisplayColumnType ?? GridViewColumnData.ColumnTypes.TemplatedTextBlock), true);
         }
 
         /// <summary>
@@ -509,25 +509,25 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
         {
             switch (type)
             {
-                case GridViewColumnData.ColumnTypes.CheckBox:
+                case GridViewColumnData.ColumnTypes.TemplatedCheckBox:
                     return CreateCheckBox(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.Image:
+                case GridViewColumnData.ColumnTypes.TemplatedImage:
                     return CreateImage(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.Text:
+                case GridViewColumnData.ColumnTypes.TemplatedTextBlock:
                     return CreateTextBlock(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.DatePicker:
+                case GridViewColumnData.ColumnTypes.TemplatedDate:
                     return CreateDatePicker(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.TimePicker:
+                case GridViewColumnData.ColumnTypes.TemplatedTime:
                     return CreateTimePicker(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.TextBox:
+                case GridViewColumnData.ColumnTypes.TemplatedTextBox:
                     return CreateTextBox(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.ComboBox:
+                case GridViewColumnData.ColumnTypes.TemplatedCombobox:
                     return CreateComboBox(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.Button:
+                case GridViewColumnData.ColumnTypes.TemplatedButton:
                     return CreateButton(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.ResourcePicker:
+                case GridViewColumnData.ColumnTypes.TemplatedResourcePicker:
                     return CreateResourcePicker(itm, preferEditValue);
-                case GridViewColumnData.ColumnTypes.Rating:
+                case GridViewColumnData.ColumnTypes.TemplatedRating:
                     return CreateRatingControl(itm, preferEditValue);
                 default:
                     return CreateTextBox(itm, preferEditValue);
@@ -746,7 +746,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                 // supplied when none is given.
                 if (linkedValue.Converter == null)
                 {
-                    linkedValue.Converter = Cyritia.Main.Common.Converters.TimeToString;
+                    linkedValue.Converter = Cyritia.Main.Common.Converters.ShortTimeConverter;
                 }
 
                 linkedValue.SetValue(ctl, TextBox.TextProperty, GridUpdateSourceTrigger.PropertyChanged);

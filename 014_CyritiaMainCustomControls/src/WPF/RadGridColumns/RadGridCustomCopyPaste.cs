@@ -575,7 +575,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                 switch (columnData.EditColumnType)
                 {
-                    case GridViewColumnData.ColumnTypes.Image:
+                    case GridViewColumnData.ColumnTypes.TemplatedImage:
                         break;
                     case GridViewColumnData.ColumnTypes.DoubleMask:
                     case GridViewColumnData.ColumnTypes.TimeSpanMask:
@@ -629,7 +629,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                         }
 
                         break;
-                    case GridViewColumnData.ColumnTypes.CheckBox:
+                    case GridViewColumnData.ColumnTypes.TemplatedCheckBox:
                         // Only the exact strings "True" and "False", or an actual bool, are
                         // accepted. Any other text, including lowercase, is ignored.
                         if (value.ToString() == bool.FalseString ||
