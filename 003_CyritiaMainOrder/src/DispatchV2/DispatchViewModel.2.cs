@@ -25,6 +25,7 @@ using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Order.DispatchV2.DeliveryData;
 using System.CodeDom;
 using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
+using StateWindowSettings = Cyritia.Main.Model.StateWindowSettings;
 
 namespace Cyritia.Main.Order.DispatchV2
 {
@@ -293,7 +294,7 @@ namespace Cyritia.Main.Order.DispatchV2
             }
         }
 
-        public ListCollectionViewEx<Cyritia.Main.Common.CacheItems.SelectableItems.FerryDeparture> FerryDeparturesCache
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<Cyritia.Main.Common.CacheItems.SelectableItems.FerryDeparture> FerryDeparturesCache
         {
             get
             {

@@ -251,7 +251,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     /// <value>
     /// The offices.
     /// </value>
-    [Cyritia.Main.Common.DesignerSerialization(DesignerSerializationVisibility.Visible)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public Cyritia.Main.Common.CacheItems.Implementation.ListCollectionViewEx<Office> Offices
     {
         get
@@ -272,7 +272,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     /// <value>
     /// The vehicles.
     /// </value>
-    [Cyritia.Main.Common.DesignerSerialization(DesignerSerializationVisibility.Visible)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public ListCollectionViewEx<Vehicle> Vehicles
     {
         get
@@ -296,7 +296,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     /// <value>
     /// The employees.
     /// </value>
-    [Cyritia.Main.Common.DesignerSerialization(DesignerSerializationVisibility.Visible)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public ListCollectionViewEx<Employee> Employees
     {
         get
@@ -631,7 +631,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     /// <value>
     /// The free text messages.
     /// </value>
-    [Cyritia.Main.Common.DesignerSerialization(DesignerSerializationVisibility.Visible)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public ListCollectionViewSafe<FreeTextMessageViewModel> FreeTextMessages
     {
         get
@@ -660,7 +660,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     /// <value>
     /// The free text messages history.
     /// </value>
-    [Cyritia.Main.Common.DesignerSerialization(DesignerSerializationVisibility.Visible)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public ListCollectionViewSafe<FreeTextMessageViewModel> FreeTextMessagesHistory
     {
         get
@@ -706,7 +706,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     /// <value>
     /// The shipment changes.
     /// </value>
-    [Cyritia.Main.Common.DesignerSerialization(DesignerSerializationVisibility.Visible)]
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
     public ListCollectionViewSafe<ShipmentChangeViewModel> ShipmentChanges
     {
         get

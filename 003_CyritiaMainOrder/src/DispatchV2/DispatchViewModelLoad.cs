@@ -26,13 +26,14 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
-using globalDeliverySourceType = Cyritia.Main.FileStorage.Retriever.Core.GlobalDeliverySourceType;
 using Lock = System.Threading.Lock;
 using Customer = Cyritia.Main.Model.Dispatch.Customer;
 using FerryBooking = Cyritia.Main.Model.Dispatch.FerryBooking;
 using FerryBookingResource = Cyritia.Main.Model.Dispatch.FerryBookingResource;
 using FerryDeparture = Cyritia.Main.Model.Dispatch.FerryDeparture;
 using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
+using StateWindowSettings = Cyritia.Main.Model.StateWindowSettings;
+using Cyritia.Main.Common.ViewModel;
 
 
 namespace Cyritia.Main.Order.DispatchV2

@@ -29,6 +29,7 @@ using System.Xml.Linq;
 using Tables = Cyritia.Main.Model.Tables;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
 using Shipment = Cyritia.Main.Order.Data.Shipment;
+using IFilteredListFactory = Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory;
 
 namespace Cyritia.Main.Order.DispatchV2
 {
@@ -108,7 +109,7 @@ namespace Cyritia.Main.Order.DispatchV2
         private bool _showBusyIndicator = true;
 
         FilteredList<Cyritia.Main.Common.CacheItems.SelectableItems.FerryBookingStatus, Cyritia.Main.Model.Cache.FerryBookingStatus>? _ferryBookingStatuses;
-        public ListCollectionViewEx<Cyritia.Main.Common.CacheItems.SelectableItems.FerryBookingStatus> FerryBookingStatuses
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<Cyritia.Main.Common.CacheItems.SelectableItems.FerryBookingStatus> FerryBookingStatuses
         {
             get
             {

@@ -18,6 +18,7 @@ using Hub = Cyritia.Main.Common.CacheItems.SelectableItems.Hub;
 using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
 using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontractor;
 using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
+using IFilteredListFactory = Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

@@ -14,6 +14,7 @@ using System.Windows.Input;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
+using IFilteredListFactory = Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory;
 
 namespace Cyritia.Main.Order.DispatchV2
 {
@@ -997,7 +998,7 @@ namespace Cyritia.Main.Order.DispatchV2
         }
 
         private FilteredList<DeliveryOption, Cyritia.Main.Model.Cache.DeliveryOption> _deliveryOptions;
-        public ListCollectionViewEx<DeliveryOption> DeliveryOptions
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<DeliveryOption> DeliveryOptions
         {
             get
             {

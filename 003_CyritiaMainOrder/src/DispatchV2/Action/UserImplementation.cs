@@ -1,5 +1,6 @@
 using Cyritia.Main.Model;
 using System.Collections.Concurrent;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.DispatchV2.Action
 {

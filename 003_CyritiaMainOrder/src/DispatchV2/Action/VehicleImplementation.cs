@@ -2,6 +2,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Utility;
 using System.Data;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.DispatchV2.Action
 {

@@ -1,6 +1,7 @@
 using Cyritia.Main.Model;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using System.Data;
+using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.DispatchV2.Action
 {

@@ -1,6 +1,7 @@
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using System.Collections;
 using System.ComponentModel;
+using Container = Cyritia.Main.Common.CacheItems.SelectableItems.Container;
 
 namespace Cyritia.Main.Order.DispatchV2.CacheData {
 	public class ContainerViewModel : ResourceBaseViewModel, IComparer<ContainerViewModel> {

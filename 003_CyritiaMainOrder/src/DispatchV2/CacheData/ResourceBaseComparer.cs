@@ -1,5 +1,5 @@
 using System.Collections;
-using static Cyritia.Main.Common.UI.Resources.ResourceList;
+using static Cyritia.Main.Order.DispatchV2.ResourceList;
 
 namespace Cyritia.Main.Order.DispatchV2.CacheData
 {

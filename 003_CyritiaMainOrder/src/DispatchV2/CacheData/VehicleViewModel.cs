@@ -9,6 +9,7 @@ using Cyritia.Main.Utility;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2.CacheData;
 

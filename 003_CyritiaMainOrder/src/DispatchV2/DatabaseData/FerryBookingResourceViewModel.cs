@@ -4,6 +4,7 @@ using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Order.DispatchV2.CacheData;
+using FerryBookingResource = Cyritia.Main.Model.Dispatch.FerryBookingResource;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

@@ -3,6 +3,8 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.ScheduledObjects;
+using FerryDeparture = Cyritia.Main.Model.Dispatch.FerryDeparture;
+using ObjectSchedule = Cyritia.Main.Order.ScheduledObjects.ObjectSchedule;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

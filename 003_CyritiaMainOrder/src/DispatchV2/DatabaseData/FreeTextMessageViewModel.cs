@@ -9,6 +9,8 @@ using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Utility;
 using Tables = Cyritia.Main.Model.Tables;
 using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using FreeTextMessage = Cyritia.Main.Model.Dispatch.FreeTextMessage;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

@@ -3,6 +3,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Utility;
+using FreeTextMessage = Cyritia.Main.Model.Dispatch.FreeTextMessage;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

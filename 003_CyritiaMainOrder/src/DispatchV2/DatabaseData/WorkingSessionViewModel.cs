@@ -4,6 +4,7 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Utility;
 using System;
+using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 

@@ -20,6 +20,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using StateWindowFilter = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowFilter;
+using IFilteredListFactory = Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory;
 
 namespace Cyritia.Main.Order.DispatchV2.Filter;
 
@@ -118,7 +119,7 @@ public class FilterViewModel : ViewModelBase
     public ObservableCollectionEx<FilterSelectionViewModel> HubsTo { get { return _hubsTo; } }
 
     private FilteredList<StateWindowFilter, Model.Cache.StateWindowFilter> _stateWindowFilters;
-    public ListCollectionViewEx<StateWindowFilter> StateWindowFilters
+    public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<StateWindowFilter> StateWindowFilters
     {
         get
         {

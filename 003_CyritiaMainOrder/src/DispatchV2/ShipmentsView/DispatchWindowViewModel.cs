@@ -15,7 +15,6 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Order.Data;
-using Cyritia.Main.Order.Data.Comparers;
 using Cyritia.Main.Order.DispatchV2;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Order.DispatchV2.Filter;
@@ -34,7 +33,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
-using Window = Cyritia.Main.Common.AutopositioningWindows.Window;
 using Tables = Cyritia.Main.Model.Tables;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
 using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
@@ -2959,7 +2957,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
         /// Runs the action inline, or on the thread pool when the office has
         /// Dispatch.ConcurrencyTest or forceAsync is set. Exceptions are logged in both cases.
         /// </summary>
-        void SafeTaskRun(Action a, bool forceAsync = false)
+        void SafeTaskRun(System.Action a, bool forceAsync = false)
         {
             if(_cache.RoutingAttributesCache.ContainsOfficeAttribute(_globalData.OFF_Id_Default, "Dispatch.ConcurrencyTest") || forceAsync)
                 Task.Run(() =>
