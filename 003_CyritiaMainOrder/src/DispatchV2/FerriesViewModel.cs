@@ -30,6 +30,8 @@ using Tables = Cyritia.Main.Model.Tables;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
 using Shipment = Cyritia.Main.Order.Data.Shipment;
 using IFilteredListFactory = Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory;
+using FerryBooking = Cyritia.Main.Model.Dispatch.FerryBooking;
+using FerryBookingResource = Cyritia.Main.Model.Dispatch.FerryBookingResource;
 
 namespace Cyritia.Main.Order.DispatchV2
 {

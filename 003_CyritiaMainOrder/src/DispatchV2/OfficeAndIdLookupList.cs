@@ -15,6 +15,8 @@ namespace Cyritia.Main.Order.DispatchV2
             set => _items[(OFF_Id, Id)] = value;
         }
 
+        public List<T> ItemsClone => new List<T>(_items.Values);
+
         public bool TryAdd(int OFF_Id, int Id, T item) => _items.TryAdd((OFF_Id, Id), item);
 
         public bool Remove(int OFF_Id, int Id) => _items.TryRemove((OFF_Id, Id), out _);

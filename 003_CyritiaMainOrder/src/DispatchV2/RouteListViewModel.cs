@@ -132,7 +132,7 @@ public class RouteListViewModel : INotifyPropertyChanged
             // When the setting or the value is missing, the total count, weight, area and load
             // meters default to false. The affects-vehicle-load, not-assigned and result flags
             // default to true.
-            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowTotalCount.GetValueOrDefault() ?? false;
+            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowTotalCount ?? false;
         }
     }
 
@@ -156,7 +156,7 @@ public class RouteListViewModel : INotifyPropertyChanged
     {
         get
         {
-            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowWeight.GetValueOrDefault() ?? false;
+            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowWeight ?? false;
         }
     }
 
@@ -164,7 +164,7 @@ public class RouteListViewModel : INotifyPropertyChanged
     {
         get
         {
-            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowArea.GetValueOrDefault() ?? false;
+            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowArea ?? false;
         }
     }
 
@@ -172,7 +172,7 @@ public class RouteListViewModel : INotifyPropertyChanged
     {
         get
         {
-            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowLoadMeters.GetValueOrDefault() ?? false;
+            return DispatchViewModel?.DispatchSetting?.SWG_RoutesShowLoadMeters ?? false;
         }
     }
 

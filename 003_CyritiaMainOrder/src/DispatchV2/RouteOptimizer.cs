@@ -20,6 +20,7 @@ using Cyritia.Main.Utility;
 using Vehicle = Cyritia.Main.GisProvider.Data.Vehicle;
 using Address = Cyritia.Main.Model.Dispatch.Address;
 using ICache = Cyritia.Main.Common.ICache;
+using CacheTypes = Cyritia.Main.Common.RoutingAttributesCacheImplementation.CacheTypes;
 
 namespace Cyritia.Main.Order.DispatchV2;
 

@@ -143,7 +143,7 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
     }
     public override void CalculateShipmentsData()
     {
-        Shipments.CalculateValues();
+        Shipments.CalculateValues(false);
     }
     /// <summary>
     /// Constructor for the <see cref="VehicleViewModel"/>
@@ -437,9 +437,9 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
             {
                 if (!result.Contains(deliveryOption.DeliveryOption)) result.Add(deliveryOption.DeliveryOption);
             }
-            if (Main.Model.VehicleType != null)
+            if (Model.VehicleType != null)
             {
-                foreach (VehicleTypeDeliveryOption deliveryOption in Main.Model.VehicleType.VehicleTypeDeliveryOptions)
+                foreach (VehicleTypeDeliveryOption deliveryOption in Model.VehicleType.VehicleTypeDeliveryOptions)
                 {
                     if (!result.Contains(deliveryOption.DeliveryOption)) result.Add(deliveryOption.DeliveryOption);
                 }
@@ -467,9 +467,9 @@ public class VehicleViewModel : VehicleDriverResourceBaseViewModel, IComparer<Ve
                 }
             }
 
-            if (Main.Model.VehicleType != null)
+            if (Model.VehicleType != null)
             {
-                foreach (VehicleTypeCapacity vehicleTypeCapacity in Main.Model.VehicleType.VehicleTypeCapacities)
+                foreach (VehicleTypeCapacity vehicleTypeCapacity in Model.VehicleType.VehicleTypeCapacities)
                 {
                     if (!foundCapacityTypes.ContainsKey(vehicleTypeCapacity.CapacityType))
                     {

@@ -3387,10 +3387,10 @@ public class DeliveryViewModel : SyncChangesViewModel {
                     {
                         shipmentViewModel.SHI_Changed = shi.SHI_Changed;
                     }
-                    shipmentViewModel.SetShipmentUpdateData(shi);
+                    shipmentViewModel.SetShipmentUpdateData(shi, false);
                     shipmentViewModel.SetResourceSuggestionData(shi);
                     shipmentViewModel.SetSortingAndEstimatedTimesUpdateData(shi);
-                    shipmentViewModel.SetShipmentCostData(shi);
+                    shipmentViewModel.SetShipmentCostData(shi, false);
                 }
             }
         }

@@ -19,6 +19,7 @@ using Cyritia.Main.AdjustedTime;
 using CacheTypes = Cyritia.Main.Common.RoutingAttributesCacheImplementation.CacheTypes;
 using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
+using Address = Cyritia.Main.GisProvider.Data.Address;
 
 namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
 {

@@ -8,6 +8,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.ClientUtil;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
 using Cyritia.Main.Utility;
+using Colors = Microsoft.Maui.Graphics.Colors;
 
 namespace Cyritia.Main.Order.DispatchV2.ScheduleView;
 
