@@ -70,7 +70,18 @@ public partial class DispatchViewModel
 
     public ShipmentList UnassignedResourceShipments => _unassignedResourceShipments;
 
-    public FilterSettings Filter => _filter;
+    public FilterSettings Filter
+    {
+        get => _filter;
+        set
+        {
+            if (_filter != value)
+            {
+                _filter = value;
+                OnPropertyChanged(nameof(Filter));
+            }
+        }
+    }
 
     public ResourceListViewModel VehiclesViewModel => _vehiclesViewModel;
 

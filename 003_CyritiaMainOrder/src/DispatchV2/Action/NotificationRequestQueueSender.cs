@@ -204,7 +204,7 @@ public class NotificationRequestQueueSender : INotificationRequestQueueSender
 
         if (data.VehicleScanNotifications.Count > 0)
         {
-            IVehicleScanNotification scanNotification =
+            Notification.VehicleScanNotification scanNotification =
                 _vehicleScanNotificationFactory.Value.Create();
             scanNotification.SendVehicleScanNotifications(data.VehicleScanNotifications);
         }

@@ -35,7 +35,7 @@ namespace Cyritia.Main.Order.DispatchV2.Action
         // The stored request is sent onward rather than the local one, so the notification carries
         // whatever the data source returned from the save.
         printRequest = _terminalDataSource.SavePrintRequest(printRequest);
-        _notificationRequestQueueSender.SendMessage(OFF_Id, (Message.Server.Library.MessageType)22, (ModelBase)printRequest);
+        _notificationRequestQueueSender.SendMessage(OFF_Id, (Message.Server.Library.MessageType)22, (ModelBase)printRequest, null);
         return true;
       }
       catch (Exception ex)

@@ -21,7 +21,7 @@ public class DispatchWindowColumnViewModel : ViewModelBase, IColumnSizeHandler
     public DispatchWindowViewModel? Parent { get; }
     public StateWindowWindowColumn Model { get; }
 
-    public int SWK_SWC_Id => Model.SWK_SWC_Id;
+    public Cyritia.Main.Model.Tables.SWC_StateWindowColumn SWK_SWC_Id => (Cyritia.Main.Model.Tables.SWC_StateWindowColumn)Model.SWK_SWC_Id;
     public int SWK_SWU_Id => Model.SWK_SWU_Id;
     public int SWK_Width => Model.SWK_Width;
     public Microsoft.Maui.Graphics.Color SWK_FallbackForeColor => Model.SWK_FallbackForeColor;

@@ -36,7 +36,8 @@ using System.Windows.Input;
 using Tables = Cyritia.Main.Model.Tables;
 using Delivery = Cyritia.Main.Order.Data.Delivery;
 using DeliveryOption = Cyritia.Main.Common.CacheItems.SelectableItems.DeliveryOption;
-using StateWindowWindow = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowWindow;
+using StateWindowWindow = Cyritia.Main.Model.StateWindowWindow;
+using Colors = Microsoft.Maui.Graphics.Colors;
 namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
 {
     [ClassAccess(Tables.AOB_AccessObject.DispatchV2)]

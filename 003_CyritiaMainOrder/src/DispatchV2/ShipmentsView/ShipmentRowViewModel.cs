@@ -20,7 +20,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
 
         private static int _nextDebugId;
         private readonly ICyritiaLogger _cyritiaLogger;
-        private readonly List<ShipmentRowViewModel> _containerChildren = new();
+        private readonly ContainerChildList _containerChildren = new();
         private readonly List<ShipmentViewModel> _consignments = new();
         private bool _isMatchingSearch = true;
         private bool _isMatchingFilter = true;
@@ -62,7 +62,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
 
         public ShipmentRowViewModel ParentContainer { get; set; }
 
-        public List<ShipmentRowViewModel> ContainerChildren => _containerChildren;
+        public ContainerChildList ContainerChildren => _containerChildren;
 
         /// <summary>
         /// The container row the row sorts with: itself for a container or a row without one.
@@ -204,6 +204,20 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                 source = source.GetType().GetProperty(name)?.GetValue(source);
             }
             return source;
+        }
+
+        /// <summary>
+        /// Lets the row's delivery count its packages missing longer than the office allows.
+        /// </summary>
+        public void UpdateMissingPackages() => Shipment?.Delivery?.UpdateMissingPackages();
+
+        /// <summary>
+        /// The children of a container row; readers that walk it while other threads change it
+        /// lock its SyncRoot.
+        /// </summary>
+        public class ContainerChildList : List<ShipmentRowViewModel>
+        {
+            public object SyncRoot => ((System.Collections.ICollection)this).SyncRoot;
         }
     }
 }
