@@ -3,14 +3,11 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.DispatchV2.CacheData;
 using Cyritia.Main.Order.DispatchV2.DatabaseData;
-using Cyritia.Main.Order.DispatchV2.Filter;
-using Cyritia.Main.Order.DispatchV2.ScheduleView;
 
 namespace Cyritia.Main.Order.DispatchV2;
 
 /// <summary>
-/// The loaded dispatch data by office and id, the panel visibility flags and the sub view models
-/// the dispatch window is made of.
+/// The loaded dispatch data by office and id and the panel visibility flags.
 /// </summary>
 public partial class DispatchViewModel
 {
@@ -63,39 +60,6 @@ public partial class DispatchViewModel
     public OfficeAndIdLookupList<ShipmentViewModel> Shipments => _shipments;
 
     public List<ShipmentViewModel> ShipmentsClone => _shipments.ItemsClone;
-
-    public ResourceList Resources => _resources;
-
-    public ShipmentList UnassignedShipments => _unassignedShipments;
-
-    public ShipmentList UnassignedResourceShipments => _unassignedResourceShipments;
-
-    public FilterSettings Filter
-    {
-        get => _filter;
-        set
-        {
-            if (_filter != value)
-            {
-                _filter = value;
-                OnPropertyChanged(nameof(Filter));
-            }
-        }
-    }
-
-    public ResourceListViewModel VehiclesViewModel => _vehiclesViewModel;
-
-    public MapViewModel MapViewModel => _mapViewModel;
-
-    public MapViewModel OverviewMapViewModel => _overviewMapViewModel;
-
-    public FerriesViewModel FerriesViewModel => _ferriesViewModel;
-
-    public ETAOverviewViewModel ETAOverviewViewModel => _eTAOverviewViewModel;
-
-    public ScheduledPlannerViewModel SchedulePlannerViewModel => _schedulePlannerViewModel;
-
-    public Cyritia.Main.Order.DispatchV2.Filter.FilterViewModel FilterViewModel => _filterViewModel;
 
     public CustomerViewModel GetCustomer(int OFF_Id, int CUS_Id) => _customers[OFF_Id, CUS_Id];
 
