@@ -538,7 +538,7 @@ namespace Cyritia.Main.Order.ReportData
 
                 upper_limit = -1;
 
-                foreach (EmployeeProgressiveTax sap in spi.EPTs)
+                foreach (Salaries.EmployeeProgressiveTax sap in spi.EPTs)
                 {
                     spp = _salaryPersonalProgressiveTaxFactory.Create(spi);
                     spp.SPP_StartRange = sap.EPT_StartRange;
@@ -695,7 +695,7 @@ namespace Cyritia.Main.Order.ReportData
 
                 pe = _periodDayFactory.Create();
                 pe.ThisDate = laDate;
-                foreach (WorkingSession ws in spi.WorkingSessions)
+                foreach (Salaries.WorkingSession ws in spi.WorkingSessions)
                 {
                     // Sessions are assigned by their start date only, so a session past midnight
                     // counts entirely on the day it started.

@@ -155,7 +155,7 @@ public class AssignmentList
 
     public List<Shipment> Shipments = [];
     public List<Delivery> Deliveries = [];
-    public List<WorkingSession> WorkingSessions = [];
+    public List<Model.WorkingSession> WorkingSessions = [];
 
     /// <summary>
     /// Rebuilds the list from the shipments' session ids, keeping one entry per WSE_Id. Shipments

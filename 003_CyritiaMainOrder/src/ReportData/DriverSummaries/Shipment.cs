@@ -2,13 +2,13 @@ using System;
 using Cyritia.Main.Common;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.ReportData.DriverSummaries.Lists;
-using Model = Cyritia.Main.Model.DriverSummary;
 using Time = Cyritia.Main.AdjustedTime.Time;
 using Cyritia.Main.Utility;
 using NodaTime;
 
 namespace Cyritia.Main.Order.ReportData.DriverSummaries
 {
+	using Model = Cyritia.Main.Model.DriverSummary;
 	/// <summary>
 	/// One report line of a driver summary, copied from the data model and later joined to its full
 	/// delivery by the Loader.

@@ -1,9 +1,9 @@
 using System;
 using Cyritia.Main.Common;
-using Model = Cyritia.Main.Model.DriverSummary;
 
 namespace Cyritia.Main.Order.ReportData.DriverSummaries
 {
+	using Model = Cyritia.Main.Model.DriverSummary;
 	public class ShipmentFactory : IShipmentFactory
 	{
 		private readonly Lazy<IAddServiceFactory> _driverSummariesAddServiceFactory;

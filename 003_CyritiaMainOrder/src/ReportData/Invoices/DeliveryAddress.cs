@@ -2,7 +2,6 @@ using NodaTime;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Order.ReportData.Invoices.Lists;
 using Cyritia.Main.Utility;
-using Cache = Cyritia.Main.Common.CacheItems.Cache;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

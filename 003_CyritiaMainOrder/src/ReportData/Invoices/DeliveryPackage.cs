@@ -9,7 +9,7 @@ using Cyritia.Main.Utility;
 /// Wraps one package record; setters write through to the model. Delivery must be set before the
 /// weight and price members are read.
 /// </summary>
-public class DeliveryPackage : IKeyProvider
+public class DeliveryPackage : ReportData.IKeyProvider
 {
   protected readonly ICache _cache;
   protected readonly Model.ReportData.Invoices.DeliveryPackage _model;

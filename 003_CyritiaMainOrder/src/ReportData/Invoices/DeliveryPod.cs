@@ -101,7 +101,7 @@ public class DeliveryPod : IKeyProvider
         get
         {
             if (!string.IsNullOrEmpty(this.POD_Signature))
-                yield return new Signature() { SignatureString = this.POD_Signature }.GetDefaultScaledImageByteArray(false);
+                yield return new Signature(null) { SignatureString = this.POD_Signature }.GetDefaultScaledImageByteArray(false);
 
             if (this.Delivery == null)
                 yield break;
@@ -130,7 +130,7 @@ public class DeliveryPod : IKeyProvider
     {
         get
         {
-            var signature = new Signature() { SignatureString = this.POD_Signature };
+            var signature = new Signature(null) { SignatureString = this.POD_Signature };
             return signature.GetDefaultScaledImageByteArray(true);
         }
     }

@@ -87,6 +87,6 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             this.Key = new Key(OFF_Id, IHC_Id);
         }
 
-        public Key Key { get; init; } = null!;
+        public Key Key { get; init; }
     }
 }

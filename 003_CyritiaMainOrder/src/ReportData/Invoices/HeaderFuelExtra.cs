@@ -83,6 +83,6 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             this.Key = new Key(OFF_Id, IHF_Id);
         }
 
-        public Key Key { get; init; } = null!;
+        public Key Key { get; init; }
     }
 }

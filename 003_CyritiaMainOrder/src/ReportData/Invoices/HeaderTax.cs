@@ -138,7 +138,7 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             }
         }
 
-        public Key Key { get; init; } = null!;
+        public Key Key { get; init; }
 
         public HeaderTax(IAccountingRowHelperFactory invoicesAccountingRowHelperFactory, ICache cache)
         {

@@ -130,6 +130,6 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             this.Key = new Key(OFF_Id, IIN_Id);
         }
 
-        public Key Key { get; init; } = null!;
+        public Key Key { get; init; }
     }
 }

@@ -249,6 +249,6 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             this.Key = new Key(OFF_Id, IRM_Id);
         }
 
-        public Key Key { get; init; } = null!;
+        public Key Key { get; init; }
     }
 }

@@ -262,7 +262,7 @@ public class Row : IKeyProvider
             decimal FuelExtraTax_Standard = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     // Both the plain fuel surcharge and its service-total variant are counted as
                     // fuel surcharge.
@@ -282,7 +282,7 @@ public class Row : IKeyProvider
             decimal FuelExtraTax_Customer = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuel || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuelServiceTotal)
                     {
@@ -300,7 +300,7 @@ public class Row : IKeyProvider
             decimal CurrencyExtraTax_Standard = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrency || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrencyServiceTotal)
                     {
@@ -318,7 +318,7 @@ public class Row : IKeyProvider
             decimal CurrencyExtraTax_Customer = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrency || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrencyServiceTotal)
                     {
@@ -383,7 +383,7 @@ public class Row : IKeyProvider
             decimal FuelExtra_Standard = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuel || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuelServiceTotal)
                     {
@@ -401,7 +401,7 @@ public class Row : IKeyProvider
             decimal FuelExtra_Customer = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuel || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuelServiceTotal)
                     {
@@ -422,7 +422,7 @@ public class Row : IKeyProvider
         {
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuel || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraFuelServiceTotal)
                     {
@@ -440,7 +440,7 @@ public class Row : IKeyProvider
             decimal CurrencyExtra_Standard = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrency || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrencyServiceTotal)
                     {
@@ -458,7 +458,7 @@ public class Row : IKeyProvider
             decimal CurrencyExtra_Customer = 0;
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrency || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrencyServiceTotal)
                     {
@@ -478,7 +478,7 @@ public class Row : IKeyProvider
         {
             foreach (PriceObject priceobject in Prices)
             {
-                if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: true, AllowLegalSelectiveInclusion: true, AllowCurrencyChange: false))
+                if (_header.CheckPriceObjectIncluded(priceobject, true, true, false))
                 {
                     if (priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrency || priceobject.PRI_PPT_Id == PPT_PricePriceType.ExtraCurrencyServiceTotal)
                     {
@@ -550,7 +550,7 @@ public class Row : IKeyProvider
             // This inclusion check forbids selective inclusion and allows currency change, the
             // reverse of the row's surcharge totals, so per-tax sums need not match the row's
             // totals.
-            if (_header.CheckPriceObjectIncluded(priceobject, AllowPriceSelectiveInclusion: false, AllowLegalSelectiveInclusion: false, AllowCurrencyChange: true))
+            if (_header.CheckPriceObjectIncluded(priceobject, false, false, true))
             {
 
                 invoicesHeaderTax.IHT_Price_Standard += priceobject.PRI_Price_Standard;

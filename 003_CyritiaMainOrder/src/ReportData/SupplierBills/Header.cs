@@ -1410,22 +1410,22 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
         
         public Supplier Supplier
         {
-            get { return _cache.Suppliers.GetSingle(OFF_Id, SBI_SUP_Id, validOnly: true); }
+            get { return _cache.Suppliers.GetSingle(OFF_Id, SBI_SUP_Id, true); }
         }
 
         public Subcontractor Subcontractor
         {
-            get { return _cache.Subcontractors.GetSingle(OFF_Id, SBI_SCO_Id, validOnly: true); }
+            get { return _cache.Subcontractors.GetSingle(OFF_Id, SBI_SCO_Id, true); }
         }
 
         public Region Region
         {
-            get { return _cache.Regions.GetSingle(OFF_Id, REG_Id, validOnly: true); }
+            get { return _cache.Regions.GetSingle(OFF_Id, REG_Id, true); }
         }
         
         public ApplicationUser CurrentUser
         {
-            get { return _cache.ApplicationUsers.GetSingle(OFF_Id, _globalData.USR_Id, validOnly: true); }
+            get { return _cache.ApplicationUsers.GetSingle(OFF_Id, _globalData.USR_Id, true); }
         }
         
         public decimal YearlySummaryTotalPrice_Standard

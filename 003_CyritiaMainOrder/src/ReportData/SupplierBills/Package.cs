@@ -42,7 +42,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills {
         /// <summary>
         /// Looks the product up in the cache on every read, keyed by office and product id.
         /// </summary>
-        public Product Product => _cache.Products.GetSingle(OFF_Id, PAC_PRO_Id);
+        public Common.CacheItems.SelectableItems.Product Product => _cache.Products.GetSingle(OFF_Id, PAC_PRO_Id);
 
         public Package(Common.ICache cache, DeliveryPackage model) {
             _cache = cache;

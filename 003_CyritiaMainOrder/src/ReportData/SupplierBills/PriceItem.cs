@@ -86,7 +86,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
 
 
         private bool _keyIsInitialized;
-        private ShipmentKey? _key;
+        private ShipmentKey _key;
         /// <summary>
         /// Built once on first read and then cached, so later changes to Row or Header do not
         /// change it unless it is set again.
@@ -111,7 +111,6 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                     }
                     _keyIsInitialized = true;
                 }
-                // The setter can store null, and that null is then returned as it is.
                 return _key;
             }
             set

@@ -11,7 +11,7 @@ public class BillItemList<T> : ReportDataListWithLookup<T> where T : BillItem
 		_header = hdr;
 	}
 	
-	public BillItemList(Header hdr, Delivery del, Shipment shi)
+	public BillItemList(Header hdr, Delivery del, Shipment shi = null)
 	{
 		_header = hdr;
 		_delivery = del;
