@@ -1,6 +1,6 @@
 using System.Data;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Report.Parsers;
+using ITemplateFactory = Cyritia.Main.Report.Parsers.ITemplateFactory;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Order.ReportData.CreditPeriodSummaries;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
@@ -41,7 +41,7 @@ namespace Cyritia.Main.Order.ReportData
                 header.FuelExtraRows.Add(Row.CreateFuelExtraRow(dr));
             }
 
-            return CreateReport(OFF_Id, _cache.OfficeReports.GetReport(OFF_Id, ROB_ReportObject.CreditPeriodSummary), header);
+            return CreateReport(OFF_Id, _cache.OfficeReports.GetReport(OFF_Id, ROB_ReportObject.CreditPeriodSummary), header, true);
         }
 
         /// <summary>

@@ -1,5 +1,5 @@
 using System;
-using Cyritia.Main.Report.Parsers;
+using ITemplateFactory = Cyritia.Main.Report.Parsers.ITemplateFactory;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Order.ReportData.CreditPeriodSummaries;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;

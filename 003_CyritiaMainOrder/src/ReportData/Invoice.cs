@@ -1,9 +1,12 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using IDeliveryFactory = Cyritia.Main.Order.Data.IDeliveryFactory;
+using MessageBox = Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Order.ReportData.Invoices;
 using Cyritia.Main.Report;
-using Cyritia.Main.Report.Parsers;
+using ITemplateFactory = Cyritia.Main.Report.Parsers.ITemplateFactory;
 using Cyritia.Main.Server.Interfaces.Economy.Invoices;
 using Cyritia.Main.Utility;
 using System;
@@ -168,7 +171,7 @@ public class Invoice : Report.Report
                             rfa.OFF_Id = attachment.OFF_Id;
                             rfa.FSF_Id = attachment.DEA_FSF_Id;
                             rfa.AttachmentData = attachment.AttachmentData;
-                            rfa.FileName = attachment.FileName;
+                            rfa.FileName = attachment.FSF_OriginalFileName;
                             rfa.Header = TerminologyProvider.GetTerminology("INV_TXT_Invoice") + " " + INH_InvoiceNo + " " + TerminologyProvider.GetTerminology("INV_TXT_Order") + " " + attachment.DEA_DEL_Id;
                             rfa.SuggestedFileName = filename;
 

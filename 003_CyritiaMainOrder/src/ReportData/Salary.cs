@@ -1,7 +1,7 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Order.ReportData.Salaries;
 using Cyritia.Main.Report;
-using Cyritia.Main.Report.Parsers;
+using ITemplateFactory = Cyritia.Main.Report.Parsers.ITemplateFactory;
 using Cyritia.Main.Server.Interfaces.Economy.Salaries;
 using Cyritia.Main.Utility;
 using System.Data;

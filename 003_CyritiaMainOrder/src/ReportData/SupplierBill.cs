@@ -3,7 +3,7 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Order.ReportData.SupplierBills;
 using Cyritia.Main.Order.ReportData.SupplierBills.Lists;
 using Cyritia.Main.Report;
-using Cyritia.Main.Report.Parsers;
+using ITemplateFactory = Cyritia.Main.Report.Parsers.ITemplateFactory;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
 
 namespace Cyritia.Main.Order.ReportData
