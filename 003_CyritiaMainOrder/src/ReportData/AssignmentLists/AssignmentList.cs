@@ -145,13 +145,13 @@ public class AssignmentList
 
     public string OFF_ExtraDimension1Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
 
-    public string OFF_ExtraDimension2Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
+    public string OFF_ExtraDimension2Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension2Name;
 
-    public string OFF_ExtraDimension3Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
+    public string OFF_ExtraDimension3Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension3Name;
 
-    public string OFF_ExtraDimension4Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
+    public string OFF_ExtraDimension4Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension4Name;
 
-    public string OFF_ExtraDimension5Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
+    public string OFF_ExtraDimension5Name => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension5Name;
 
     public List<Shipment> Shipments = [];
     public List<Delivery> Deliveries = [];
