@@ -1,3 +1,6 @@
+using Cyritia.Main.Common;
+using Cyritia.Main.Order.Data;
+
 namespace Cyritia.Main.Order.AccountPreview;
 
 /// <summary>

@@ -2,6 +2,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Accounting;
 using System.Text;
+using AccountingRule = Cyritia.Main.Model.Accounting.AccountingRule;
 
 namespace Cyritia.Main.Order.AccountPreview
 {

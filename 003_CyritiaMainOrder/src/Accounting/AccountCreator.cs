@@ -13,6 +13,8 @@ using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using AccountingScheme = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingScheme;
+using AccountingRule = Cyritia.Main.Common.CacheItems.SelectableItems.AccountingRule;
+using InvoiceHeader = Cyritia.Main.Model.Accounting.InvoiceHeader;
 
 namespace Cyritia.Main.Order.Accounting
 {

@@ -10,6 +10,7 @@ namespace Cyritia.Main.Order.AutoDispatching
     using ScheduledObjects;
     using Utility;
     using SelectableRoute = Common.CacheItems.SelectableItems.Route;
+    using ObjectSchedule = ScheduledObjects.ObjectSchedule;
 
     /// <summary>
     /// Class for calculating date for pickups and deliveries

@@ -8,6 +8,7 @@ namespace Cyritia.Main.Order.AutoDispatching
     using Common.CacheItems.SelectableItems;
     using NodaTime;
     using ScheduledObjects;
+    using ObjectSchedule = ScheduledObjects.ObjectSchedule;
     using Utility;
 
     /// <summary>

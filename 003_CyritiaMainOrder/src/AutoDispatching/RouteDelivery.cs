@@ -4,6 +4,7 @@ using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.AutoDispatch;
 using Cyritia.Main.Order.ScheduledObjects;
+using ObjectSchedule = Cyritia.Main.Order.ScheduledObjects.ObjectSchedule;
 using Cyritia.Main.Utility;
 using System;
 

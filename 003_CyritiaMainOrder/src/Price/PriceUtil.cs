@@ -29,6 +29,8 @@ using PriceCollectionCalculation = Cyritia.Main.Common.CacheItems.SelectableItem
 using PriceCollection = Cyritia.Main.Common.CacheItems.SelectableItems.PriceCollection;
 using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
 using RoadTollGrouping = Cyritia.Main.Common.CacheItems.DataItems.RoadTollGrouping;
+using PriceVehicleType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceVehicleType;
+using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
 
 namespace Cyritia.Main.Order.Price
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Utility;
-using Cyritia.Main.ServerProxy.Interfaces.Orders;
 using System;
 
 namespace Cyritia.Main.Order.Price.PriceContainers
@@ -12,9 +11,9 @@ namespace Cyritia.Main.Order.Price.PriceContainers
     /// </summary>
     public class GeneralPriceContainer : AbstractPriceContainer
     {
-        protected override bool ArchivePrices(IOrderDataStructure ods)
+        protected override (int, int, int, int, int, int, int) GetArchivePricesParameters()
         {
-            return false;
+            throw new InvalidOperationException("Attempt to archive prices in GeneralPriceContainer");
         }
 
         protected override List<Cyritia.Main.Model.Order.Price> GetPricesFromDatabase()
@@ -25,7 +24,7 @@ namespace Cyritia.Main.Order.Price.PriceContainers
             return new List<Cyritia.Main.Model.Order.Price>();
         }
 
-        protected override void PrepareForSave(IOrderDataStructure ods)
+        protected override void PrepareForSave()
         {
 
         }
