@@ -29,7 +29,7 @@ namespace Cyritia.Main.FileStorage.PollerService
             // service registration is already configured.
             ArgumentParser ap = new(args);
             Util.SetupTimeOutputDebug(ap);
-            DatabaseAccess.SetupDatabaseOutputDebug(ap);
+            Utility.Database.DatabaseAccess.SetupDatabaseOutputDebug(ap);
             Util.AddTraceListener(Util.TraceListeners.BaseDirectory);
             // Read once here to pick the registrations; Worker reads the same file again to pick
             // its access classes, so both must see the same file.
