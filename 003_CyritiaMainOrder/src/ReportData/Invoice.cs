@@ -1,8 +1,6 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
-using Delivery = Cyritia.Main.Order.Data.Delivery;
-using IDeliveryFactory = Cyritia.Main.Order.Data.IDeliveryFactory;
 using MessageBox = Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Order.ReportData.Invoices;
 using Cyritia.Main.Report;

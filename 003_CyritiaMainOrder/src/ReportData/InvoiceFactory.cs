@@ -1,5 +1,5 @@
 using Cyritia.Main.Common;
-using IDeliveryFactory = Cyritia.Main.Order.Data.IDeliveryFactory;
+using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.ReportData.Invoices;
 using Cyritia.Main.Report;
 using Cyritia.Main.Report.Parsers;
