@@ -117,7 +117,12 @@ namespace Cyritia.Main.Utility
             /// <summary>
             /// Alla datum
             /// </summary>
-            All
+            All,
+
+            /// <summary>
+            /// Inget intervall valt
+            /// </summary>
+            None
         }
 
         /// <summary>
