@@ -48,7 +48,7 @@ namespace Cyritia.Main.Order.Data
         protected readonly IResourceCreditingUnitListFactory _resourceCreditingUnitListFactory;
         protected readonly IAddressFactory _dataAddressFactory;
         protected readonly IListBaseFactory _listBaseFactory;
-        protected readonly IFilteredListFactory _implementationV2FilteredListFactory;
+        protected readonly Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory _implementationV2FilteredListFactory;
         protected readonly IResourceCreditingUnitFactory _resourceCreditingUnitFactory;
         protected readonly AutoComplete.IAutoCompleteProviderAddressFactory _autoCompleteProviderAddressFactory;
         protected readonly IObservableCollectionExFactory _observableCollectionExFactory;
@@ -60,7 +60,7 @@ namespace Cyritia.Main.Order.Data
             IResourceCreditingUnitListFactory resourceCreditingUnitListFactory,
             IAddressFactory dataAddressFactory
             , IListBaseFactory listBaseFactory,
-            IFilteredListFactory implementationV2FilteredListFactory
+            Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory implementationV2FilteredListFactory
             , IResourceCreditingUnitFactory resourceCreditingUnitFactory
             , AutoComplete.IAutoCompleteProviderAddressFactory autoCompleteProviderAddressFactory
             , IObservableCollectionExFactory observableCollectionExFactory
@@ -90,7 +90,7 @@ namespace Cyritia.Main.Order.Data
         public Address(IResourceCreditingUnitListFactory resourceCreditingUnitListFactory,
             IAddressFactory dataAddressFactory
             , IListBaseFactory listBaseFactory,
-            IFilteredListFactory implementationV2FilteredListFactory
+            Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory implementationV2FilteredListFactory
             , IResourceCreditingUnitFactory resourceCreditingUnitFactory
             , AutoComplete.IAutoCompleteProviderAddressFactory autoCompleteProviderAddressFactory
             , IObservableCollectionExFactory observableCollectionExFactory
@@ -633,7 +633,7 @@ namespace Cyritia.Main.Order.Data
             }
         }
 
-        public ListCollectionViewEx<PriceServiceType> FromAddressServiceTypes
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<PriceServiceType> FromAddressServiceTypes
         {
             get
             {
@@ -2861,7 +2861,7 @@ namespace Cyritia.Main.Order.Data
             }
         }
 
-        public ListCollectionViewEx<GeoZone> GeoZones
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<GeoZone> GeoZones
         {
             get
             {
@@ -3019,7 +3019,7 @@ namespace Cyritia.Main.Order.Data
 
         private FilteredList<ISelectableHub, Model.Cache.Hub> _hubs;
 
-        public ListCollectionViewEx<ISelectableHub> Hubs
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<ISelectableHub> Hubs
         {
             get
             {
@@ -4227,7 +4227,7 @@ namespace Cyritia.Main.Order.Data
 
         private FilteredList<Country, Model.Cache.Country> _countries;
 
-        public ListCollectionViewEx<Country> Countries
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<Country> Countries
         {
             get
             {

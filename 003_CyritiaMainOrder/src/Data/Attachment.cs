@@ -13,7 +13,6 @@ using DataRow = System.Data.DataRow;
 using X = Cyritia.Main.Common.FileStorage.FileStorageWrapper.FileStorageResult;
 using FileStorageFileType = Cyritia.Main.Common.CacheItems.SelectableItems.FileStorageFileType;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
-using Cyritia.Main.Report.Parsers;
 
 
 namespace Cyritia.Main.Order.Data

@@ -17,6 +17,11 @@ using System.Linq;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 using Cyritia.Main.Model.Specialized;
 using ApplicationUser = Cyritia.Main.Common.CacheItems.SelectableItems.ApplicationUser;
+using DamageEvent = Cyritia.Main.Common.CacheItems.SelectableItems.DamageEvent;
+using DamageReason = Cyritia.Main.Common.CacheItems.SelectableItems.DamageReason;
+using DamageType = Cyritia.Main.Common.CacheItems.SelectableItems.DamageType;
+using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.Data
 {

@@ -19,7 +19,6 @@ using Cyritia.Main.Server;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Server.Settings;
-using static Cyritia.Main.Model.Versions;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Message.Server.Library;

@@ -18,12 +18,7 @@ using Cyritia.Main.Server;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.DependencyInjection;
-using static Cyritia.Main.Order.CBO;
-using BillingPriceItem = Cyritia.Main.Server.Interfaces.Orders.BillingPriceItem;
-using CostMoneyPriceItem = Cyritia.Main.Server.Interfaces.Orders.CostMoneyPriceItem;
-using CostPriceItem = Cyritia.Main.Server.Interfaces.Orders.CostPriceItem;
 using Delivery = Cyritia.Main.Model.Order.Delivery;
-using WebMessageServerDependencies = Cyritia.Main.Server.Interfaces.Messages.WebMessageServerDependencies;
 using Tables = Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.Data

@@ -17,7 +17,6 @@ using Cyritia.Main.Order.Price;
 using Cyritia.Main.Order.Price.PriceContainers;
 using Cyritia.Main.Server;
 using Cyritia.Main.Utility;
-using IStatusHandler = Cyritia.Main.Server.IStatusHandler;
 using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
 using CustomerProject = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerProject;
 using CustomerReference = Cyritia.Main.Common.CacheItems.SelectableItems.CustomerReference;

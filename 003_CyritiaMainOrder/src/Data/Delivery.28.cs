@@ -17,7 +17,6 @@ using Cyritia.Main.Utility;
 using System.Collections.Concurrent;
 using System.ComponentModel.DataAnnotations;
 using static Cyritia.Main.Model.Order.Shipment;
-using static Cyritia.Main.Model.ResourceCreditingUnitModel;
 using NotificationPreference = Cyritia.Main.Common.CacheItems.DataItems.NotificationPreference;
 
 namespace Cyritia.Main.Order.Data

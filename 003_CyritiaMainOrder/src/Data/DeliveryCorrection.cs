@@ -17,7 +17,7 @@ namespace Cyritia.Main.Order.Data
         protected readonly ICorrectionCreditingUnitFactory _correctionCreditingUnitFactory;
         protected readonly Main.Order.Lists.IListBaseFactory _listBaseFactory;
         protected readonly Cyritia.Main.Order.Price.PriceContainers.ICorrectionPriceContainerFactory _correctionPriceContainerFactory;
-        protected readonly IFilteredListFactory _implementationV2FilteredListFactory;
+        protected readonly Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory _implementationV2FilteredListFactory;
         protected readonly IDeliveryInvoiceInformationFactory _deliveryInvoiceInformationFactory;
         protected readonly IDeliveryHelper _deliveryHelper;
         protected readonly Main.Common.ICache _cache;
@@ -808,7 +808,7 @@ namespace Cyritia.Main.Order.Data
         }
 
         FilteredList<TaxRate, Model.Cache.TaxRate> _taxrates;
-        public ListCollectionViewEx<TaxRate> TaxRates
+        public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<TaxRate> TaxRates
         {
             get
             {
@@ -892,7 +892,7 @@ namespace Cyritia.Main.Order.Data
                                   ICorrectionCreditingUnitFactory correctionCreditingUnitFactory,
                                   Main.Order.Lists.IListBaseFactory listBaseFactory,
                                   Price.PriceContainers.ICorrectionPriceContainerFactory correctionPriceContainerFactory,
-                                  IFilteredListFactory implementationV2FilteredListFactory,
+                                  Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory implementationV2FilteredListFactory,
                                   IDeliveryInvoiceInformationFactory deliveryInvoiceInformationFactory,
                                   Server.Interfaces.Orders.IOrderDataStructure orderDataStructureDataSource,
                                   Utility.ICyritiaLogger cyritiaLogger,
@@ -923,7 +923,7 @@ namespace Cyritia.Main.Order.Data
                                   ICorrectionCreditingUnitFactory correctionCreditingUnitFactory,
                                   Main.Order.Lists.IListBaseFactory listBaseFactory,
                                   Price.PriceContainers.ICorrectionPriceContainerFactory correctionPriceContainerFactory,
-                                  IFilteredListFactory implementationV2FilteredListFactory,
+                                  Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory implementationV2FilteredListFactory,
                                   IDeliveryInvoiceInformationFactory deliveryInvoiceInformationFactory,
                                   Server.Interfaces.Orders.IOrderDataStructure orderDataStructureDataSource,
                                   Utility.ICyritiaLogger cyritiaLogger,

@@ -7,7 +7,6 @@ using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common;
-using Cyritia.Main.Model.Message.Client.Params.Orders;
 
 
 namespace Cyritia.Main.Order.Data

@@ -4,7 +4,6 @@ using Cyritia.Main.Utility;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
-using Cyritia.Main.Model.Message.Client.Params.Orders;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -43,7 +43,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
 
     #region Filtered lists
     private Cyritia.Main.Common.CacheItems.ImplementationV2.FilteredList<NotificationTrigger, Cyritia.Main.Model.Cache.NotificationTrigger> _noticationTriggers;
-    private Cyritia.Main.Common.CacheItems.ImplementationV2.FilteredList<Report, Cyritia.Main.Model.Cache.Report> _reports;
+    private Cyritia.Main.Common.CacheItems.ImplementationV2.FilteredList<Cyritia.Main.Common.CacheItems.SelectableItems.Report, Cyritia.Main.Model.Cache.Report> _reports;
     private Cyritia.Main.Common.CacheItems.Implementation.FilteredList<MessageType> _messageTypes;
     #endregion
 
@@ -693,13 +693,13 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
         }
     }
 
-    public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<Report> Reports
+    public Cyritia.Main.Common.CacheItems.ImplementationV2.ListCollectionViewEx<Cyritia.Main.Common.CacheItems.SelectableItems.Report> Reports
     {
         get
         {
             if (_reports == null)
             {
-                _reports = _implementationV2FilteredListFactory.Create<Report, Cyritia.Main.Model.Cache.Report>();
+                _reports = _implementationV2FilteredListFactory.Create<Cyritia.Main.Common.CacheItems.SelectableItems.Report, Cyritia.Main.Model.Cache.Report>();
                 _reports.Filter = (rep) => rep.REP_EligibleNotification;
                 _cache.Reports.LoadSelectableItems(OFF_Id, SelectableItem.Types.Empty, _reports);
             }

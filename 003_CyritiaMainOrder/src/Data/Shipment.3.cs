@@ -19,7 +19,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Diagnostics;
 using System.Linq;
-using Single = Cyritia.Main.Model.Order.Single;
 using Tables = Cyritia.Main.Model.Tables;
 using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
@@ -31,6 +30,8 @@ using Subcontractor = Cyritia.Main.Common.CacheItems.SelectableItems.Subcontract
 using Supplier = Cyritia.Main.Common.CacheItems.SelectableItems.Supplier;
 using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
 using RouteStatusRule = Cyritia.Main.Common.CacheItems.DataItems.RouteStatusRule;
+using FerryBooking = Cyritia.Main.Common.CacheItems.SelectableItems.FerryBooking;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.Data;
 

@@ -33,6 +33,16 @@ namespace Cyritia.Main.Order.Data
     public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable, IComparable<Shipment>
     {
         /// <summary>
+        /// One member of a shared split: its id, its sharing value and the amount it gets.
+        /// </summary>
+        private class WorkingSetMember
+        {
+            public int id;
+            public decimal sharingValue;
+            public decimal sharedAmount;
+        }
+
+        /// <summary>
         /// Splits amountToShare over the members in proportion to sharingValue and adds each share
         /// onto sharedAmount. When minimumSharedAmount is positive, every member first gets at
         /// least that minimum. Example: amount 100, minimum 10, values 1, 2 and 7 give 10 each, and

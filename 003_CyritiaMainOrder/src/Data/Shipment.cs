@@ -25,6 +25,7 @@ using System.Windows.Input;
 using Microsoft.Maui.Graphics;
 using ConsignmentType = Cyritia.Main.Common.CacheItems.SelectableItems.ConsignmentType;
 using Currency = Cyritia.Main.Common.CacheItems.SelectableItems.Currency;
+using Region = Cyritia.Main.Common.CacheItems.SelectableItems.Region;
 using Route = Cyritia.Main.Common.CacheItems.SelectableItems.Route;
 using TaxRate = Cyritia.Main.Common.CacheItems.SelectableItems.TaxRate;
 using Trail = Cyritia.Main.Common.CacheItems.SelectableItems.Trail;

@@ -4,7 +4,6 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using System;
 using System.Data;
-using static Cyritia.Main.Common.CommonOrder;
 using static System.Collections.Specialized.BitVector32;
 
 namespace Cyritia.Main.Order.Data
