@@ -10,6 +10,7 @@ using Cyritia.Main.Utility;
 using Tables = Cyritia.Main.Model.Tables;
 using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
 using FreeTextMessage = Cyritia.Main.Model.Dispatch.FreeTextMessage;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2.DatabaseData;
 
