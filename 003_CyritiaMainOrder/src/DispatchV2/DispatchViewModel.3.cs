@@ -22,9 +22,9 @@ using Colors = Microsoft.Maui.Graphics.Colors;
 using SelectableItem = Cyritia.Main.Common.CacheItems.Implementation.SelectableItem;
 using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
 using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
-using StateWindowPane = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowPane;
-using StateWindowSettings = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowSettings;
-using StateWindowWindow = Cyritia.Main.Common.CacheItems.SelectableItems.StateWindowWindow;
+using StateWindowPane = Cyritia.Main.Model.StateWindowPane;
+using StateWindowSettings = Cyritia.Main.Model.StateWindowSettings;
+using StateWindowWindow = Cyritia.Main.Model.StateWindowWindow;
 using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
 
 namespace Cyritia.Main.Order.DispatchV2;

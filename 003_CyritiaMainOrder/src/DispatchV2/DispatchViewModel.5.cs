@@ -340,7 +340,7 @@ public partial class DispatchViewModel : ViewModelBase
             // the search result.
             int startTick = Environment.TickCount;
 
-            CurrentCursor = Cursors.Cursor_Wait;
+            CurrentCursor = Cursors.Wait;
 
             // Affected windows are collected before any search is applied, so each window decides
             // from its current state whether the new search concerns it.
@@ -383,7 +383,7 @@ public partial class DispatchViewModel : ViewModelBase
         {
             // The cursor is restored in the finally block so a failing window update cannot leave
             // the board showing the wait cursor.
-            CurrentCursor = Cursors.Cursor_Normal;
+            CurrentCursor = Cursors.Arrow;
         }
     }
 
@@ -395,7 +395,7 @@ public partial class DispatchViewModel : ViewModelBase
     {
         // The cursor is reset without try/finally here, so an exception from the search leaves it
         // on wait; SearchLocal itself restores it on exit anyway.
-        CurrentCursor = Cursors.Cursor_Wait;
+        CurrentCursor = Cursors.Wait;
 
         _shipmentSearch = new ShipmentSearch
         {
@@ -416,12 +416,12 @@ public partial class DispatchViewModel : ViewModelBase
 
         SearchLocalAsync(_shipmentSearch, false);
 
-        CurrentCursor = Cursors.Cursor_Normal;
+        CurrentCursor = Cursors.Arrow;
     }
 
     public void SearchMulti()
     {
-        CurrentCursor = Cursors.Cursor_Wait;
+        CurrentCursor = Cursors.Wait;
 
         _shipmentSearch = new ShipmentSearch
         {
@@ -503,7 +503,7 @@ public partial class DispatchViewModel : ViewModelBase
         // Non-affected windows are reset to All only when IsResourceSelected(null) reports a
         // resource selection.
         SearchLocalAsync(_shipmentSearch, IsResourceSelected(null));
-        CurrentCursor = Cursors.Cursor_Normal;
+        CurrentCursor = Cursors.Arrow;
     }
 
     public ICommand SearchDefaultCommand => _searchDefaultCommand ??= new RelayCommand(param => SearchDefault(), param => CanSearchDefault);
@@ -752,15 +752,15 @@ public partial class DispatchViewModel : ViewModelBase
     /// </summary>
     public void SelectPreviousDate()
     {
-        CurrentCursor = Cursors.Cursor_Wait;
+        CurrentCursor = Cursors.Wait;
         ActiveDate = ActiveDate.AddDays(-1);
-        CurrentCursor = Cursors.Cursor_Normal;
+        CurrentCursor = Cursors.Arrow;
     }
 
     public void SelectNextDate()
     {
-        CurrentCursor = Cursors.Cursor_Wait;
+        CurrentCursor = Cursors.Wait;
         ActiveDate = ActiveDate.AddDays(1);
-        CurrentCursor = Cursors.Cursor_Normal;
+        CurrentCursor = Cursors.Arrow;
     }
 }

@@ -378,6 +378,137 @@ namespace Cyritia.Main.Order.DispatchV2
 
 
         /// <summary>
+        /// Takes its services from DispatchViewModelFactory (argument order as there). With
+        /// onlyShipments the view model keeps only the shipment, vehicle and employee lists; the
+        /// other resource lists, the map, ferry, link, ETA, schedule and consignment view models
+        /// stay null, as the members that use them check. Data is loaded by LoadDataNoUI.
+        /// </summary>
+        public DispatchViewModel(
+            IETAOverviewViewModelFactory eTAOverviewViewModelFactory,
+            IListCollectionViewSafeFactory listCollectionViewSafeFactory,
+            Cyritia.Main.Order.DispatchV2.ShipmentsView.IDispatchWindowPaneViewModelFactory dispatchWindowPaneViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.ConsignmentsView.IConsignmentsViewModelFactory consignmentsViewModelFactory,
+            IOfficeAndIdLookupObservableCollectionFactory officeAndIdLookupObservableCollectionFactory,
+            Cyritia.Main.Order.DispatchV2.Suggestions.ISuggestionCalculatorFactory suggestionCalculatorFactory,
+            Cyritia.Main.Common.CacheItems.Implementation.IFilteredListFactory implementationFilteredListFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.IDeliveryViewModelFactory databaseDataDeliveryViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.IFerryBookingResourceViewModelFactory ferryBookingResourceViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.IFerryBookingViewModelFactory ferryBookingViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.IFerryDepartureViewModelFactory databaseDataFerryDepartureViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.ICustomerViewModelFactory databaseDataCustomerViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.IWorkingSessionViewModelFactory databaseDataWorkingSessionViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.DeliveryData.IShipmentChangeViewModelFactory shipmentChangeViewModelFactory,
+            Cyritia.Main.Order.Data.IDeliveryFactory dataOrderDeliveryFactory,
+            Cyritia.Main.Order.DispatchV2.DatabaseData.IFreeTextMessageViewModelFactory freeTextMessageViewModelFactory,
+            IUserStateWindowDockSettingFactory userStateWindowDockSettingFactory,
+            IResourceListFactory resourceListFactory,
+            IShipmentListFactory dispatchV2ShipmentListFactory,
+            Cyritia.Main.Order.DispatchV2.Filter.IFilterViewModelFactory filterViewModelFactory,
+            ILinkViewModelFactory linkViewModelFactory,
+            IFerriesViewModelFactory ferriesViewModelFactory,
+            IMapViewModelFactory mapViewModelFactory,
+            Cyritia.Main.Order.DispatchV2.ScheduleView.IScheduledPlannerViewModelFactory scheduledPlannerViewModelFactory,
+            IRouteListViewModelFactory routeListViewModelFactory,
+            IResourceListViewModelFactory resourceListViewModelFactory,
+            IBackgroundTaskWorkerFactory backgroundTaskWorkerFactory,
+            IObservableCollectionExFactory observableCollectionExFactory,
+            Cyritia.Main.Common.CacheItems.ImplementationV2.IFilteredListFactory implementationV2FilteredListFactory,
+            IDispatchV2 dispatchV2DataSource,
+            ICyritiaLogger cyritiaLogger,
+            Cyritia.Main.Order.DispatchV2.Action.IShipmentAction shipmentAction,
+            IUserOfficeSetting userOfficeSetting,
+            IMessageServiceV2 messageServer,
+            IInternetOrderChecker internetOrderChecker,
+            ICache cache,
+            IGlobalData globalData,
+            int OFF_Id,
+            List<int> REG_Ids,
+            bool onlyShipments,
+            string callingTestName = "")
+        {
+        _eTAOverviewViewModelFactory = eTAOverviewViewModelFactory;
+        _listCollectionViewSafeFactory = listCollectionViewSafeFactory;
+        _dispatchWindowPaneViewModelFactory = dispatchWindowPaneViewModelFactory;
+        _consignmentsViewModelFactory = consignmentsViewModelFactory;
+        _officeAndIdLookupObservableCollectionFactory = officeAndIdLookupObservableCollectionFactory;
+        _suggestionCalculatorFactory = suggestionCalculatorFactory;
+        _implementationFilteredListFactory = implementationFilteredListFactory;
+        _databaseDataDeliveryViewModelFactory = databaseDataDeliveryViewModelFactory;
+        _ferryBookingResourceViewModelFactory = ferryBookingResourceViewModelFactory;
+        _ferryBookingViewModelFactory = ferryBookingViewModelFactory;
+        _databaseDataFerryDepartureViewModelFactory = databaseDataFerryDepartureViewModelFactory;
+        _databaseDataCustomerViewModelFactory = databaseDataCustomerViewModelFactory;
+        _databaseDataWorkingSessionViewModelFactory = databaseDataWorkingSessionViewModelFactory;
+        _shipmentChangeViewModelFactory = shipmentChangeViewModelFactory;
+        _dataOrderDeliveryFactory = dataOrderDeliveryFactory;
+        _freeTextMessageViewModelFactory = freeTextMessageViewModelFactory;
+        _userStateWindowDockSettingFactory = userStateWindowDockSettingFactory;
+        _resourceListFactory = resourceListFactory;
+        _dispatchV2ShipmentListFactory = dispatchV2ShipmentListFactory;
+        _filterViewModelFactory = filterViewModelFactory;
+        _linkViewModelFactory = linkViewModelFactory;
+        _ferriesViewModelFactory = ferriesViewModelFactory;
+        _mapViewModelFactory = mapViewModelFactory;
+        _scheduledPlannerViewModelFactory = scheduledPlannerViewModelFactory;
+        _routeListViewModelFactory = routeListViewModelFactory;
+        _resourceListViewModelFactory = resourceListViewModelFactory;
+        _backgroundTaskWorkerFactory = backgroundTaskWorkerFactory;
+        _observableCollectionExFactory = observableCollectionExFactory;
+        _implementationV2FilteredListFactory = implementationV2FilteredListFactory;
+        _dispatchV2DataSource = dispatchV2DataSource;
+        _cyritiaLogger = cyritiaLogger;
+        _shipmentAction = shipmentAction;
+        _userOfficeSetting = userOfficeSetting;
+        _messageServer = messageServer;
+        _internetOrderChecker = internetOrderChecker;
+        _cache = cache;
+        _globalData = globalData;
+            _OFF_Id = OFF_Id;
+            _REG_Ids = REG_Ids;
+
+            _freeTextMessagesData = officeAndIdLookupObservableCollectionFactory.Create<Cyritia.Main.Order.DispatchV2.DatabaseData.FreeTextMessageViewModel>();
+            _freeTextMessagesHistoryData = officeAndIdLookupObservableCollectionFactory.Create<Cyritia.Main.Order.DispatchV2.DatabaseData.FreeTextMessageViewModel>();
+            _shipmentChangesData = officeAndIdLookupObservableCollectionFactory.Create<Cyritia.Main.Order.DispatchV2.DeliveryData.ShipmentChangeViewModel>();
+            _ferryDepartures = officeAndIdLookupObservableCollectionFactory.Create<Cyritia.Main.Order.DispatchV2.DatabaseData.FerryDepartureViewModel>();
+            _ferryBookings = officeAndIdLookupObservableCollectionFactory.Create<Cyritia.Main.Order.DispatchV2.DatabaseData.FerryBookingViewModel>();
+            _ferryBookingResources = officeAndIdLookupObservableCollectionFactory.Create<Cyritia.Main.Order.DispatchV2.DatabaseData.FerryBookingResourceViewModel>();
+            _suggestedShipments = observableCollectionExFactory.Create<Cyritia.Main.Order.DispatchV2.Suggestions.ShipmentSuggestion>();
+            _suggestedResources = observableCollectionExFactory.Create<Cyritia.Main.Order.DispatchV2.Suggestions.ResourceSuggestion>();
+            _backgroundTaskWorker = backgroundTaskWorkerFactory.Create();
+
+            _resources = resourceListFactory.Create(this);
+            _unassignedShipments = dispatchV2ShipmentListFactory.Create(OFF_Id, null, this);
+            _unassignedResourceShipments = dispatchV2ShipmentListFactory.Create(OFF_Id, null, this);
+            _filterViewModel = filterViewModelFactory.Create(this);
+            _vehiclesViewModel = resourceListViewModelFactory.Create(this);
+            _vehiclesViewModel.IncludeVehicles = true;
+            _employeesViewModel = resourceListViewModelFactory.Create(this);
+            _employeesViewModel.IncludeEmployees = true;
+
+            if (!onlyShipments)
+            {
+                _trailersViewModel = resourceListViewModelFactory.Create(this);
+                _trailersViewModel.IncludeTrailers = true;
+                _subcontractorsViewModel = resourceListViewModelFactory.Create(this);
+                _subcontractorsViewModel.IncludeSubcontractors = true;
+                _hubsViewModel = resourceListViewModelFactory.Create(this);
+                _hubsViewModel.IncludeHubs = true;
+                _queueViewModel = resourceListViewModelFactory.Create(this);
+                _queueViewModel.IncludeQueueItems = true;
+                _containers = resourceListFactory.Create(this);
+                _routes = resourceListFactory.Create(this);
+                _routesViewModel = routeListViewModelFactory.Create(this);
+                _schedulePlannerViewModel = scheduledPlannerViewModelFactory.Create(this);
+                _mapViewModel = mapViewModelFactory.Create(this);
+                _overviewMapViewModel = mapViewModelFactory.Create(this);
+                _ferriesViewModel = ferriesViewModelFactory.Create(this);
+                _eTAOverviewViewModel = eTAOverviewViewModelFactory.Create(this);
+                _linkViewModel = linkViewModelFactory.Create(this);
+                _consignmentsViewModel = consignmentsViewModelFactory.Create(this);
+            }
+        }
+
+        /// <summary>
         /// Read-only and virtual, so derived view models decide whether shipment messages can be
         /// edited.
         /// </summary>

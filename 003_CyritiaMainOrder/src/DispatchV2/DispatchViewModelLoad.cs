@@ -33,6 +33,7 @@ using FerryBookingResource = Cyritia.Main.Model.Dispatch.FerryBookingResource;
 using FerryDeparture = Cyritia.Main.Model.Dispatch.FerryDeparture;
 using WorkingSession = Cyritia.Main.Model.Dispatch.WorkingSession;
 using StateWindowSettings = Cyritia.Main.Model.StateWindowSettings;
+using MessageType = Cyritia.Main.Message.Server.Library.MessageType;
 using Cyritia.Main.Common.ViewModel;
 
 
