@@ -64,4 +64,99 @@ public partial class DispatchViewModel
     public CustomerViewModel GetCustomer(int OFF_Id, int CUS_Id) => _customers[OFF_Id, CUS_Id];
 
     public FerryBookingViewModel GetFerryBooking(int OFF_Id, int FBO_Id) => _ferryBookings?[OFF_Id, FBO_Id];
+
+    public List<Cyritia.Main.Order.DispatchV2.ShipmentsView.DispatchWindowPaneViewModel> Panes { get; set; }
+
+    public string DataLoadInformation => _dataLoadInformation;
+
+    public bool OFF_UseScheduledPlanning => _cache.Offices.GetSingle(OFF_Id)?.OFF_UseScheduledPlanning ?? false;
+
+    public bool OFF_AllowToRecalculateETAAutomatically => _cache.Offices.GetSingle(OFF_Id)?.OFF_AllowToRecalculateETAAutomatically ?? false;
+
+    public bool OFF_AllowToRecalculateRouteAutomatically => _cache.Offices.GetSingle(OFF_Id)?.OFF_AllowToRecalculateRouteAutomatically ?? false;
+
+    /// <summary>
+    /// One pane view model per stored pane of the setting, each with its windows.
+    /// </summary>
+    private void LoadPanes(Cyritia.Main.Model.StateWindowSettings swg)
+    {
+        Panes = swg.StateWindowPanes.ConvertAll(swp => _dispatchWindowPaneViewModelFactory.Create(this, swp));
+        OnPropertyChanged(nameof(Panes));
+    }
+
+    private void ClearDataLoadInformation()
+    {
+        _dataLoadInformation = "";
+        OnPropertyChanged(nameof(DataLoadInformation));
+    }
+
+    /// <summary>
+    /// Adds a load step with the milliseconds since start (an Environment.TickCount value).
+    /// </summary>
+    private void AddDataLoadInformation(string text, int start)
+    {
+        AddDataLoadInformationTicks(text, Environment.TickCount - start);
+    }
+
+    private void AddDataLoadInformationTicks(string text, int ticks)
+    {
+        _dataLoadInformation += text + " " + ticks + " ms" + Environment.NewLine;
+        OnPropertyChanged(nameof(DataLoadInformation));
+    }
+
+    public void RefreshWindows() => WindowsViewModels.ForEach(w => w.RefreshAll());
+
+    public void ClearShipmentSelectionsInWindows() => WindowsViewModels.ForEach(w => w.ClearSelection());
+
+    public void UpdateDelayColors() => WindowsViewModels.ForEach(w => w.UpdateDelayColors());
+
+    public void UpdateMissingPackages() => WindowsViewModels.ForEach(w => w.UpdateMissingPackages());
+
+    private void LocalUpdateSummaries() => WindowsViewModels.ForEach(w => w.LocalUpdateSummary());
+
+    private bool _hideListData;
+    private bool _showShipmentsBusyIndicator;
+    private bool _showOnlyFreeResourcesInQueue;
+    private bool _resortShipmentsInRealTime;
+    private List<Cyritia.Main.Order.DispatchV2.ShipmentsView.ShipmentRowViewModel> _selectedShipments;
+
+    public bool HideListData
+    {
+        get => _hideListData;
+        set { if (_hideListData != value) { _hideListData = value; OnPropertyChanged(nameof(HideListData)); } }
+    }
+
+    public bool ShowShipmentsBusyIndicator
+    {
+        get => _showShipmentsBusyIndicator;
+        set { if (_showShipmentsBusyIndicator != value) { _showShipmentsBusyIndicator = value; OnPropertyChanged(nameof(ShowShipmentsBusyIndicator)); } }
+    }
+
+    public bool ShowOnlyFreeResourcesInQueue
+    {
+        get => _showOnlyFreeResourcesInQueue;
+        set { if (_showOnlyFreeResourcesInQueue != value) { _showOnlyFreeResourcesInQueue = value; OnPropertyChanged(nameof(ShowOnlyFreeResourcesInQueue)); } }
+    }
+
+    public bool ResortShipmentsInRealTime
+    {
+        get => _resortShipmentsInRealTime;
+        set { if (_resortShipmentsInRealTime != value) { _resortShipmentsInRealTime = value; OnPropertyChanged(nameof(ResortShipmentsInRealTime)); } }
+    }
+
+    public List<Cyritia.Main.Order.DispatchV2.ShipmentsView.ShipmentRowViewModel> SelectedShipments
+    {
+        get => _selectedShipments;
+        set { if (_selectedShipments != value) { _selectedShipments = value; OnPropertyChanged(nameof(SelectedShipments)); } }
+    }
+
+    /// <summary>
+    /// Drops the selected shipment rows, here and in every window.
+    /// </summary>
+    public void ClearSelection()
+    {
+        SelectedShipment = null;
+        SelectedShipments = null;
+        ClearShipmentSelectionsInWindows();
+    }
 }
