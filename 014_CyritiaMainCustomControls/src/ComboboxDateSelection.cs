@@ -1,7 +1,7 @@
 using Cyritia.Main.Utility;
 using System;
 using DSRange = Cyritia.Main.Utility.DateSelection.Ranges;
-using DTTerminology = Cyritia.Main.Common.GlobalData;
+using DTTerminology = Cyritia.Main.Common.TerminologyProvider;
 
 namespace Cyritia.Main.CustomControls
 {
@@ -111,7 +111,7 @@ namespace Cyritia.Main.CustomControls
 
 			SettingDates = true;
 
-			if (SelectedItem.ItemId == (int)DSRange.UserDefined)
+			if (SelectedItem.ItemId == (int)DSRange.Custom)
 			{
 				SetCustomSelected();
 				SettingDates = false;
@@ -163,7 +163,7 @@ namespace Cyritia.Main.CustomControls
 			SettingCombo = true;
 
 			CustomSelected = true;
-			CboItem.SelectInCombobox(this, (int)DSRange.UserDefined);
+			CboItem.SelectInCombobox(this, (int)DSRange.Custom);
 
 			SettingCombo = false;
 		}
@@ -174,7 +174,7 @@ namespace Cyritia.Main.CustomControls
 			{
 				// Without terminology the list stays empty. Otherwise the first range is flagged
 				// default and selected.
-				if (DTTerminology.Terminology == null)
+				if (DTTerminology.Default?.Terminology == null)
 					return;
 				bool FirstItem = true;
 				int itemIndex = 0;

@@ -575,7 +575,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                 switch (columnData.EditColumnType)
                 {
-                    case GridViewColumnData.ColumnTypes.Image:
+                    case GridViewColumnData.ColumnTypes.TemplatedImage:
                         break;
                     case GridViewColumnData.ColumnTypes.DoubleMask:
                     case GridViewColumnData.ColumnTypes.TimeSpanMask:
@@ -603,11 +603,11 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                                 // (None, Default, Select, All or Any), using the localized terms.
                                 if (displayItem.ToString() == value.ToString() ||
                                     (value.ToString() == string.Empty &&
-                                    (displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_None") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_Default") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_Select") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_All") ||
-                                    displayItem.ToString() == GlobalData.GetTerminology("COMMON_CBO_Any"))))
+                                    (displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_None") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_Default") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_Select") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_All") ||
+                                    displayItem.ToString() == TerminologyProvider.GetTerminology("COMMON_CBO_Any"))))
                                 {
                                     // we found the display, now set the actual value
                                     var newvalue = dataItem.GetObjectData(columnData.SelectedValuePath);
@@ -629,7 +629,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                         }
 
                         break;
-                    case GridViewColumnData.ColumnTypes.CheckBox:
+                    case GridViewColumnData.ColumnTypes.TemplatedCheckBox:
                         // Only the exact strings "True" and "False", or an actual bool, are
                         // accepted. Any other text, including lowercase, is ignored.
                         if (value.ToString() == bool.FalseString ||
@@ -664,7 +664,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
             {
                 if (columnData?.Header != null)
                 {
-                    Util.LogError(ex, string.Format(GlobalData.GetTerminology("RGV_ERR_Pasting"), value.ToString(), columnData.Header.GetBindingOrValue().ToString()));
+                    Util.LogError(ex, string.Format(TerminologyProvider.GetTerminology("RGV_ERR_Pasting"), value.ToString(), columnData.Header.GetBindingOrValue().ToString()));
                 }
                 else
                 {
