@@ -551,7 +551,7 @@ namespace Cyritia.Main.Order.DispatchV2
                         FBO_DepartureDate = this.SelectedDate,
                         FBO_FDE_Id = ferryBookingToDelete.FBO_FDE_Id,
                         FBO_Dirty = false,
-                        FBO_FBT_Id = Tables.FBT_FerryBookingStatus.Ny,
+                        FBO_FBT_Id = (int)Tables.FBT_FerryBookingStatus.Ny,
                     };
                     ferryBookingToDelete = _ferryBookingViewModelFactory.Create(fb);
                 }

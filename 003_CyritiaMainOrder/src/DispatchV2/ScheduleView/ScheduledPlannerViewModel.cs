@@ -333,7 +333,7 @@ public class ScheduledPlannerViewModel : INotifyPropertyChanged, IDragDropManage
                 shipment.SHI_Id,
                 sts.STS_Id,
                 _globalData.USR_Id,
-                false, null, null, DispatchViewModel.SendPushMessages);
+                false, null, null, DispatchViewModel.SendPushMessages, false);
         }            
     }
 
