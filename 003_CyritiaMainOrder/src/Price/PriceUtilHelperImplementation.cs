@@ -9,6 +9,7 @@ using Cyritia.Main.Order.CalculateWeights;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Utility;
 using Cyritia.Main.GisProvider.Data;
+using Address = Cyritia.Main.Order.Data.Address;
 
 namespace Cyritia.Main.Order.Price;
 
