@@ -264,7 +264,7 @@ namespace Cyritia.Main.Order.AutoDispatching
                     break;
                 }
             }
-            while (retVal.TryPushDeliveryToNextDay(hub, offTime, smsIn: false));
+            while (retVal.TryPushDeliveryToNextDay(hub, offTime, skipToNextOpenDay: false));
 
             return retVal;
         }
@@ -329,7 +329,7 @@ namespace Cyritia.Main.Order.AutoDispatching
                     }
                 }
             }
-            while (retVal.TryPushDeliveryToNextDay(null/*hub*/, false /*offTime*/,  /*smsIn*/ smsIn: true));
+            while (retVal.TryPushDeliveryToNextDay(null/*hub*/, false /*offTime*/, skipToNextOpenDay: true));
 
             return retVal;
         }

@@ -154,9 +154,8 @@ namespace Cyritia.Main.Order.AutoDispatching
         {
             get
             {
-                // activeOrBest means a hub can be found even if not marked active; it returns null
-                // when none exists.
-                return this._cache.Hubs.GetSingle(this.OFF_Id /*offId*/, this.HUB_Id_From /*hubId*/, activeOrBest: true);
+                // Loaded into the cache when missing; null when no such hub exists.
+                return this._cache.Hubs.GetSingle(this.OFF_Id /*offId*/, this.HUB_Id_From /*hubId*/, loadIfNotExists: true);
             }
         }
 
@@ -167,7 +166,7 @@ namespace Cyritia.Main.Order.AutoDispatching
         {
             get
             {
-                return this._cache.Hubs.GetSingle(this.OFF_Id /*offId*/, this.HUB_Id_To /*hubId*/, activeOrBest: true);
+                return this._cache.Hubs.GetSingle(this.OFF_Id /*offId*/, this.HUB_Id_To /*hubId*/, loadIfNotExists: true);
             }
         }
 

@@ -4,6 +4,7 @@ namespace Cyritia.Main.Order.AutoDispatching
     using System.Collections.Generic;
     using System.Linq;
     using NodaTime;
+    using Utility;
     using AutoDispatching = Server.Interfaces.Orders.IAutoDispatch;
 
     /// <summary>

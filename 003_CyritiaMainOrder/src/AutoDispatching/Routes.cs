@@ -287,7 +287,7 @@ namespace Cyritia.Main.Order.AutoDispatching
             var ROS_Ids = routes.Select(r => r.ROU_OSC_Id).Distinct().ToList();
             // All schedule ids are loaded in one call before the per-route lookups below,
             // including id 0, which is then skipped.
-            _cache.ObjectSchedules.EnsureDataLoaded(OFF_Id, ROS_Ids);
+            _cache.ObjectSchedules.EnsureDataLoaded(OFF_Id, ROS_Ids, null);
 
             foreach (var route in routes.Where(r => r.ROU_OSC_Id != 0))
             {

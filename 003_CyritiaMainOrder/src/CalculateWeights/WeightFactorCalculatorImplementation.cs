@@ -1011,7 +1011,7 @@ namespace Cyritia.Main.Order.CalculateWeights
             // load meter is calculated by depth and width
             if (weightCalculation.WCA_CalculateLoadMeter)
             {
-                var (length, width, height, sizeCheckOk, loadMeterSizeErrorMsg) = GetCalculatedLengthWidthHeight(weightCalculation, calcPacDimensions, WeightCalculation.Dimension.LoadMeter);
+                var (length, width, height, sizeCheckOk, loadMeterSizeErrorMsg) = GetCalculatedLengthWidthHeight(weightCalculation, calcPacDimensions, WeightCalculation.Dimension.Loadmeter);
                 loadMeterWarningText = loadMeterSizeErrorMsg;
                 // The last failing check wins the warning text: length weight over volume over
                 // size.
@@ -1114,7 +1114,7 @@ namespace Cyritia.Main.Order.CalculateWeights
             // package area is calculated from the load meter and the pallets per load meter
             if (weightCalculation.WCA_CalculatePallet)
             {
-                var (width, length, height, sizeCheckOk, palletSizeErrorMsg) = GetCalculatedLengthWidthHeight(weightCalculation, calcPacDimensions, WeightCalculation.Dimension.Pallet);
+                var (width, length, height, sizeCheckOk, palletSizeErrorMsg) = GetCalculatedLengthWidthHeight(weightCalculation, calcPacDimensions, WeightCalculation.Dimension.Palletplace);
                 palletPlaceWarningText = palletSizeErrorMsg;
                 // This check only tightens sizeCheckOk. It can turn a passing max dimension check
                 // into a failure, never the reverse, and it replaces that check's warning text.
