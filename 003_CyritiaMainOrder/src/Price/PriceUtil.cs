@@ -31,6 +31,12 @@ using Employee = Cyritia.Main.Common.CacheItems.SelectableItems.Employee;
 using RoadTollGrouping = Cyritia.Main.Common.CacheItems.DataItems.RoadTollGrouping;
 using PriceVehicleType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceVehicleType;
 using PriceServiceType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceServiceType;
+using Vehicle = Cyritia.Main.Common.CacheItems.SelectableItems.Vehicle;
+using FuelExtraGroup = Cyritia.Main.Common.CacheItems.SelectableItems.FuelExtraGroup;
+using CurrencyExtraGroup = Cyritia.Main.Common.CacheItems.SelectableItems.CurrencyExtraGroup;
+using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
+using FerryDeparture = Cyritia.Main.Common.CacheItems.SelectableItems.FerryDeparture;
+using CacheTypes = Cyritia.Main.Common.RoutingAttributesCacheImplementation.CacheTypes;
 
 namespace Cyritia.Main.Order.Price
 {

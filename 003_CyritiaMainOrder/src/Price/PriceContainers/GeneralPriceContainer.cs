@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Utility;
+using Cyritia.Main.Server.Interfaces.Orders;
 using System;
 
 namespace Cyritia.Main.Order.Price.PriceContainers
@@ -11,6 +12,11 @@ namespace Cyritia.Main.Order.Price.PriceContainers
     /// </summary>
     public class GeneralPriceContainer : AbstractPriceContainer
     {
+        public GeneralPriceContainer(IPriceObjectFactory pricePriceObjectFactory, IOrderDataStructure orderDataStructureDataSource, ICyritiaLogger cyritiaLogger)
+            : base(pricePriceObjectFactory, orderDataStructureDataSource, cyritiaLogger)
+        {
+        }
+
         protected override (int, int, int, int, int, int, int) GetArchivePricesParameters()
         {
             throw new InvalidOperationException("Attempt to archive prices in GeneralPriceContainer");
