@@ -1044,7 +1044,7 @@ namespace Cyritia.Main.Order.Price
         public Dictionary<int, decimal> GetCustomerFuelExtraRates(
             int OFF_Id, int CUS_Id, int PLI_Id, int PST_Id, int PVT_Id,
             int COU_Id_Sender, int COU_Id_Receiver, LocalDate orderDate,
-            bool disregardCustomerNoFuelExtra)
+            bool disregardCustomerNoFuelExtra = false)
         {
             int FEG_Id = GetCustomerFuelExtraGroup(OFF_Id, CUS_Id, disregardCustomerNoFuelExtra);
             return GetCommonFuelExtraRates(OFF_Id, FEG_Id, PLI_Id, PST_Id, PVT_Id, COU_Id_Sender, COU_Id_Receiver, CUS_Id, orderDate);
@@ -1217,7 +1217,7 @@ namespace Cyritia.Main.Order.Price
         public Dictionary<int, decimal> GetCustomerCurrencyExtraRates(
             int OFF_Id, int CUS_Id, int PLI_Id, int PST_Id, int PVT_Id,
             int COU_Id_Sender, int COU_Id_Receiver, LocalDate orderDate,
-            bool disregardCustomerNoCurrencyExtra)
+            bool disregardCustomerNoCurrencyExtra = false)
         {
             int CEG_Id = GetCustomerCurrencyExtraGroup(OFF_Id, CUS_Id, disregardCustomerNoCurrencyExtra);
             return GetCommonCurrencyExtraRates(OFF_Id, CEG_Id, PLI_Id, PST_Id, PVT_Id, COU_Id_Sender, COU_Id_Receiver, CUS_Id, orderDate);

@@ -404,7 +404,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
     {
         try
         {
-            string maxSpeeds = _cache.RoutingAttributesCache.GetAttribute(RoutingAttributesCacheImplementation.CacheTypes.Route, OFF_Id, PVT_Id, "MapAndGuide.MinimumDistancesFromWaypoint");
+            string maxSpeeds = _cache.RoutingAttributesCache.GetAttribute(RoutingAttributesCacheImplementation.CacheTypes.PriceVehicleType, OFF_Id, PVT_Id, "MapAndGuide.MinimumDistancesFromWaypoint");
             string maxSpeedsServer = _cache.RoutingAttributesCache.GetOfficeAttribute(OFF_Id, "MapAndGuide.MinimumDistancesFromWaypoint");
             if (maxSpeeds == null)
             {
@@ -485,7 +485,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
     /// </summary>
     private List<double> GetSpeeds(int OFF_Id, int PVT_Id, string key)
     {
-        string speeds = _cache.RoutingAttributesCache.GetAttribute(RoutingAttributesCacheImplementation.CacheTypes.Route, OFF_Id, PVT_Id, key);
+        string speeds = _cache.RoutingAttributesCache.GetAttribute(RoutingAttributesCacheImplementation.CacheTypes.PriceVehicleType, OFF_Id, PVT_Id, key);
         string speedsServer = _cache.RoutingAttributesCache.GetOfficeAttribute(OFF_Id, key);
         if (speeds == null)
         {
@@ -513,7 +513,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
     /// </summary>
     public List<int> GetPenaltiesByNetworkClass(int OFF_Id, int PVT_Id)
     {
-        string penalties = _cache.RoutingAttributesCache.GetAttribute(RoutingAttributesCacheImplementation.CacheTypes.Route, OFF_Id, PVT_Id, "MapAndGuide.PenaltiesByNetworkClass");
+        string penalties = _cache.RoutingAttributesCache.GetAttribute(RoutingAttributesCacheImplementation.CacheTypes.PriceVehicleType, OFF_Id, PVT_Id, "MapAndGuide.PenaltiesByNetworkClass");
         string penaltiesServer = _cache.RoutingAttributesCache.GetOfficeAttribute(OFF_Id, "MapAndGuide.PenaltiesByNetworkClass");
         if (penalties == null)
         {
@@ -912,7 +912,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
         int offId = 0, taxId = 0, curId = 0, pccId = 0;
         foreach (var controlKey in valueSums.Keys)
         {
-            if (!Util.GetIdFromKey(controlKey, ref offId, ref taxId, ref curId, ref pccId))
+            if (!Util.GetIdFromKey(controlKey, out offId, out taxId, out curId, out pccId))
             {
                 // A key that cannot be read back fails the whole call with null, and lines already
                 // built are discarded.
@@ -1036,7 +1036,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
         int offId = 0, taxId = 0, curId = 0, pccId = 0;
         foreach (var controlKey in valueSums.Keys)
         {
-            if (!Util.GetIdFromKey(controlKey, ref offId, ref taxId, ref curId, ref pccId))
+            if (!Util.GetIdFromKey(controlKey, out offId, out taxId, out curId, out pccId))
             {
                 return null;
             }

@@ -633,13 +633,13 @@ namespace Cyritia.Main.Order.Price {
         pricelist = null;
       }
 
-      if (pricelist.DataSetEmpty()) {
+      if (Util.DataSetEmpty(pricelist)) {
         return ReuseCustomerAddServicePrice(pas, res, rps, CreditPart);
       }
 
       var tmpPricePriceTypeAddService = _pricePriceTypeAddServiceFactory.Create();
       tmpPricePriceTypeAddService.OrderAddService = pas;
-      priceObject = tmpPricePriceTypeAddService.CalculatePrice(pricelist, copyAmount: true);
+      priceObject = tmpPricePriceTypeAddService.CalculatePrice(pricelist, resourcePrice: true);
       // The credit part scales only the price-list amount of the list-based row.
       priceObject.PRI_Price_Pricelist *= CreditPart;
 
@@ -1081,7 +1081,7 @@ namespace Cyritia.Main.Order.Price {
       foreach (PriceCollection serviceTypePriceCollection in serviceTypePriceCollections) {
         noError = true;
         pobjs = new List<PriceObject>();
-        PVT_Id = _priceListHelperTools.GetPriceZoneCollection(shi.OFF_Id, PLI_Id, PST_Id);
+        PVT_Id = _priceListHelperTools.GetPriceZoneCollection(shi.OFF_Id, PLI_Id, PST_Id, 0);
         PCO_Id = serviceTypePriceCollection.PCO_Id;
 
         // On a trashed delivery the trash price of the first matching collection is used, and no
@@ -1173,12 +1173,12 @@ namespace Cyritia.Main.Order.Price {
 
         var priceDataset = _priceDataSource.GetDeliveryOptionPrice(del.OFF_Id, PLI_Id, ddo.DDO_DEO_Id);
 
-        if (!priceDataset.DataSetEmpty()) {
+        if (!Util.DataSetEmpty(priceDataset)) {
           // Only the first row of the option price set is read.
           DataRow row = priceDataset.Tables[0].Rows[0];
           PCC_Id = Utility.Util.CheckForNullInteger(row["DOP_PCC_Id"]);
           if (PCC_Id != 0) {
-            pit = _dataPriceItemFactory.Create();
+            pit = _dataPriceItemFactory.Create(del);
             pit.PreventDataChangedEvents = true;
             pit.NoDataChanged = true;
             pit.OFF_Id = del.OFF_Id;
@@ -1657,7 +1657,7 @@ namespace Cyritia.Main.Order.Price {
       foreach (PriceCollection serviceTypePriceCollection in serviceTypePriceCollections) {
         noError = true;
         pobjs = new List<PriceObject>();
-        PVT_Id = _priceListHelperTools.GetPriceZoneCollection(adr.OFF_Id, PLI_Id, PST_Id);
+        PVT_Id = _priceListHelperTools.GetPriceZoneCollection(adr.OFF_Id, PLI_Id, PST_Id, 0);
         PCO_Id = serviceTypePriceCollection.PCO_Id;
 
         if (mPriceUtil.AssertConditions(adr, PCO_Id)) {

@@ -120,7 +120,7 @@ namespace Cyritia.Main.Order.Price.PricePriceType
                                 {
                                     if(priceObjectCorrected.PRI_PIT_Id != 0)
                                     {
-                                        PriceItem priceItem = _deliveryCorrection.Delivery.PriceItems.FirstOrDefault(p => p.PIT_Id == priceObjectCorrected.PRI_PIT_Id);
+                                        Data.PriceItem priceItem = _deliveryCorrection.Delivery.PriceItems.FirstOrDefault(p => p.PIT_Id == priceObjectCorrected.PRI_PIT_Id);
                                         // A price whose price item is neither billed nor held for
                                         // reinvoice is skipped. A price with no matching item is
                                         // still corrected.
