@@ -3,6 +3,7 @@ using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Accounting;
 using System.Text;
 using AccountingRule = Cyritia.Main.Model.Accounting.AccountingRule;
+using PriceAccountingType = Cyritia.Main.Common.CacheItems.SelectableItems.PriceAccountingType;
 
 namespace Cyritia.Main.Order.AccountPreview
 {
@@ -45,7 +46,7 @@ namespace Cyritia.Main.Order.AccountPreview
                 switch (_dimension)
                 {
                     case Dimension.Account:
-                        name = TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Account));
+                        name = TerminologyProvider.GetTerminology("APF_TXT_Account");
                         break;
                     case Dimension.EconomicUnit1:
                         // GetSingle's result is dereferenced directly, so the rule's office must
@@ -99,24 +100,24 @@ namespace Cyritia.Main.Order.AccountPreview
             get
             {
                 string name = "";
-                // fetchUnknown asks the cache to resolve ids it does not hold yet, so only a
-                // missing pricing type falls through to the other branches.
-                PriceAccountingType pae = _cache.PriceAccountingTypes.GetSingle(OFF_Id, _model.ACR_PAE_Id, fetchUnknown: true);
+                // The cache loads ids it does not hold yet, so only a missing pricing type falls
+                // through to the other branches.
+                PriceAccountingType pae = _cache.PriceAccountingTypes.GetSingle(OFF_Id, _model.ACR_PAE_Id, loadIfNotExists: true);
                 if (pae != null)
                 {
                     name = pae.PAE_Name;
                 }
                 else if (_model.ACR_Id > 0)
                 {
-                    name = TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_AccountingSchemeRule));
+                    name = TerminologyProvider.GetTerminology("APF_TXT_AccountingSchemeRule");
                 }
                 else if (_ruleSource == RuleSource.ResourceCommission)
                 {
-                    name = TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_ResourcePricingCommission));
+                    name = TerminologyProvider.GetTerminology("APF_TXT_ResourcePricingCommission");
                 }
                 else
                 {
-                    name = TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Tax));
+                    name = TerminologyProvider.GetTerminology("APF_TXT_Tax");
                 }
 
                 // Marks rules aimed at additional services or expenses; other targets add no
@@ -124,34 +125,34 @@ namespace Cyritia.Main.Order.AccountPreview
                 switch (_model.ACR_ART_Id)
                 {
                     case Model.Tables.ART_AccountingRuleTarget.AdditionalService:
-                        name += " (" + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_AddService)) + ")";
+                        name += " (" + TerminologyProvider.GetTerminology("APF_TXT_AddService") + ")";
                         break;
                     case Model.Tables.ART_AccountingRuleTarget.Expense:
-                        name += " (" + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Expense)) + ")";
+                        name += " (" + TerminologyProvider.GetTerminology("APF_TXT_Expense") + ")";
                         break;
                 }
                 // Appends the extra or internal variant; Normal and the other unlisted sources add
                 // nothing, and paired sources such as FuelExtra and FuelDiff share one label.
                 switch (_ruleSource)
                 {
-                    case RuleSource.Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Internal)); break;
+                    case RuleSource.Internal: name += " " + TerminologyProvider.GetTerminology("APF_TXT_Internal"); break;
                     case RuleSource.FuelExtra:
-                    case RuleSource.FuelDiff: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_FuelExtra)); break;
-                    case RuleSource.FuelExtra_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_FuelExtraInternal)); break;
+                    case RuleSource.FuelDiff: name += " " + TerminologyProvider.GetTerminology("APF_TXT_FuelExtra"); break;
+                    case RuleSource.FuelExtra_Internal: name += " " + TerminologyProvider.GetTerminology("APF_TXT_FuelExtraInternal"); break;
                     case RuleSource.CurrencyExtra:
-                    case RuleSource.CurrencyDiff: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_CurrencyExtra)); break;
-                    case RuleSource.CurrencyExtra_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_CurrencyExtraInternal)); break;
-                    case RuleSource.DriverDirectExpense_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_DirectExpense)); break;
-                    case RuleSource.InternalReverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_InternalReverse)); break;
+                    case RuleSource.CurrencyDiff: name += " " + TerminologyProvider.GetTerminology("APF_TXT_CurrencyExtra"); break;
+                    case RuleSource.CurrencyExtra_Internal: name += " " + TerminologyProvider.GetTerminology("APF_TXT_CurrencyExtraInternal"); break;
+                    case RuleSource.DriverDirectExpense_Internal: name += " " + TerminologyProvider.GetTerminology("APF_TXT_DirectExpense"); break;
+                    case RuleSource.InternalReverse: name += " " + TerminologyProvider.GetTerminology("APF_TXT_InternalReverse"); break;
                     case RuleSource.FuelDiff_Internal:
-                    case RuleSource.FuelDiff_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Diff)); break;
-                    case RuleSource.Diff_Internal: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_DiffInternal)); break;
-                    case RuleSource.Diff_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_DiffInternalReverse)); break;
-                    case RuleSource.FuelExtra_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_FuelExtraInternalReverse)); break;
-                    case RuleSource.CurrencyExtra_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_CurrencyExtraInternalReverse)); break;
-                    case RuleSource.CrewExpenseReport_Commission: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Commission)); break;
-                    case RuleSource.CrewExpenseReport_SalesTax: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_SalesTax)); break;
-                    case RuleSource.CrewExpenseReport_CostTax: name += " " + TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_CostTax)); break;
+                    case RuleSource.FuelDiff_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology("APF_TXT_Diff"); break;
+                    case RuleSource.Diff_Internal: name += " " + TerminologyProvider.GetTerminology("APF_TXT_DiffInternal"); break;
+                    case RuleSource.Diff_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology("APF_TXT_DiffInternalReverse"); break;
+                    case RuleSource.FuelExtra_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology("APF_TXT_FuelExtraInternalReverse"); break;
+                    case RuleSource.CurrencyExtra_Internal_Reverse: name += " " + TerminologyProvider.GetTerminology("APF_TXT_CurrencyExtraInternalReverse"); break;
+                    case RuleSource.CrewExpenseReport_Commission: name += " " + TerminologyProvider.GetTerminology("APF_TXT_Commission"); break;
+                    case RuleSource.CrewExpenseReport_SalesTax: name += " " + TerminologyProvider.GetTerminology("APF_TXT_SalesTax"); break;
+                    case RuleSource.CrewExpenseReport_CostTax: name += " " + TerminologyProvider.GetTerminology("APF_TXT_CostTax"); break;
                 }
                 return name;
             }
@@ -186,7 +187,7 @@ namespace Cyritia.Main.Order.AccountPreview
                         Model.Tables.PAE_PriceAccountingType.CustomerProject => CPR_Name,
                         Model.Tables.PAE_PriceAccountingType.AccountingProject => APR_Name,
                         Model.Tables.PAE_PriceAccountingType.Region => REG_Name,
-                        Model.Tables.PAE_PriceAccountingType.Manual => TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Manual)),
+                        Model.Tables.PAE_PriceAccountingType.Manual => TerminologyProvider.GetTerminology("APF_TXT_Manual"),
                         Model.Tables.PAE_PriceAccountingType.Route => ROU_Name,
                         Model.Tables.PAE_PriceAccountingType.ShipmentType => STY_Name,
                         Model.Tables.PAE_PriceAccountingType.Trail => TRA_Name,
@@ -219,7 +220,7 @@ namespace Cyritia.Main.Order.AccountPreview
                     case RuleSource.CrewExpenseReport:
                         if (_model.TAX_Id > 0 && _dimension == Dimension.Account)
                         {
-                            string taxConditionName = TerminologyProvider.GetTerminology(nameof(Main.Model.Resources.WebForms_V2.Accounting.AccountPreview.APF_TXT_Tax));
+                            string taxConditionName = TerminologyProvider.GetTerminology("APF_TXT_Tax");
                             AddCondition(sb, taxConditionName, TAX_Name);
                         }
                         break;
