@@ -13,4 +13,9 @@ public class ResourceCreditingUnitList : ListBase<ResourceCreditingUnit>
         : base(globalData, observableCollectionExFactory, cyritiaLogger, owner)
     {
     }
+
+    /// <summary>
+    /// The active unit of one status sharing, or null.
+    /// </summary>
+    public ResourceCreditingUnit GetForStatus(int STS_Id) => ActiveItems.FirstOrDefault(r => r.RCU_STS_Id == STS_Id);
 }

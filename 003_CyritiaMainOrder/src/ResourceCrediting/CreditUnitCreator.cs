@@ -256,7 +256,7 @@ namespace Cyritia.Main.Order.ResourceCrediting
                     // sleep a bit to reduce risk of occuring deadlock between concurrent sessions
                     Thread.Sleep(100);
                 }
-                var dataTable = _resourceCreditingDataSource.GetCreditingUnitsAndOrdersForQueuePricing(OFF_Id, agentIdentity);
+                var dataTable = _resourceCreditingDataSource.GetCreditingUnitsAndOrdersForQueuePricing(OFF_Id, agentIdentity, null, null);
                 _lastGetCreditingUnitsAndOrdersForQueuePricing = Environment.TickCount;
                 return dataTable;
             }

@@ -1,4 +1,5 @@
 using Cyritia.Main.Model.Order;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper;
 using Cyritia.Main.Server.Interfaces.Economy.SupplierBills;
@@ -121,9 +122,9 @@ namespace Cyritia.Main.Order.ResourceCrediting
 				rcu.OFF_Id = shi.OFF_Id;
 				rcu.RCU_STS_Id = STS_Id;
 				// When DEL_NotToBeCredited is set then also StatusSharings are ignored
-				rcu.RCU_RCS_Id = (shi.Delivery.DEL_NotToBeCredited ? (int)ResourceCreditingStatus.Crediting.No : (int)ResourceCreditingStatus.Crediting.Yes);
+				rcu.RCU_RCS_Id = (shi.Delivery.DEL_NotToBeCredited ? (int)RCS_ResourceCreditingStatus.DoNotCredit : (int)RCS_ResourceCreditingStatus.ToBeCredited);
 				rcu.RCU_RCT_Id = 1;
-				shi.ResourceCreditingUnits.Add(rcu, callDataChanged: false);
+				shi.ResourceCreditingUnits.Add(rcu, supressNotification: false);
 				_dataChanged = true;
 			}
 			else
