@@ -1,3 +1,4 @@
+using System.Runtime.CompilerServices;
 using System.ComponentModel;
 using WeakEvent;
 
@@ -22,7 +23,7 @@ namespace Cyritia.Main.Common.ViewModel
         }
 
 
-        public virtual void OnPropertyChanged(string propertyName)
+        public virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
             OnPropertyChanged(propertyName, false);
         }

@@ -16,7 +16,7 @@ namespace Cyritia.Main.Model.Cache
       /// Builds the check for one cached list in one office; a null id or parent id is passed
       /// through unchanged.
       /// </summary>
-      public CacheVerificationData(int OFF_Id, RefreshDataMessage.DataTypes cacheType, int? id, int? parentId)
+      public CacheVerificationData(int OFF_Id, RefreshDataMessage.DataTypes cacheType, int? id, int? parentId = null)
       {
          this.OFF_Id = OFF_Id;
          CacheType = cacheType;
