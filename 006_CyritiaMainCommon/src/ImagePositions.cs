@@ -376,9 +376,13 @@ namespace Cyritia.Main.Common
         TextAfterImage = 349,
         ImageAboveText = 350,
         ImageBelowText = 351,
-        /// <summary>
-        /// Check_White is the highest value; the next icon starts at 353.
-        /// </summary>
         Check_White = 352,
+        /// <summary>
+        /// A package's volume or load-meter warning: blank when there is none, an exclamation mark
+        /// when there is one. alert_16x16_ExclamationMark is the highest value; the next icon
+        /// starts at 355.
+        /// </summary>
+        alert_16x16_NoWarning = 353,
+        alert_16x16_ExclamationMark = 354,
     }
 }

@@ -3834,6 +3834,8 @@ namespace Cyritia.Main.Model
 			ResourceCreditingStatistics = 23,
 			ResourceCreditingAbsence = 24,
 			ResourceCreditingWaitingForConsignment = 25,
+			NotToBeCreditedFileOnly = 26,
+			ForcedCreditable = 27,
 		}
 
 		public enum RCT_ResourceCreditingUnitType

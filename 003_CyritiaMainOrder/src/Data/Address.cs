@@ -421,8 +421,8 @@ namespace Cyritia.Main.Order.Data
                 }
 
                 ADR_COU_Id = address.ADR_COU_Id;
-                ADR_CUS_Id = address.ADR_CUS_Id.IntegerOrZero();
-                ADR_HUB_Id = address.ADR_HUB_Id.IntegerOrZero();
+                ADR_CUS_Id = Util.IntegerOrZero(address.ADR_CUS_Id);
+                ADR_HUB_Id = Util.IntegerOrZero(address.ADR_HUB_Id);
                 ADR_AddrLine1 = address.ADR_AddrLine1;
                 ADR_AddrLine2 = address.ADR_AddrLine2;
                 ADR_AddrLine3 = address.ADR_AddrLine3;
@@ -3240,7 +3240,7 @@ namespace Cyritia.Main.Order.Data
             }
         }
 
-        public static ImagePositions AddressPositionAccuracyImagePosition(Model.Tables.APA_AddressPositionAccuracy? APA_Id, bool nullIsBlank)
+        public static ImagePositions AddressPositionAccuracyImagePosition(Main.Model.Tables.APA_AddressPositionAccuracy? APA_Id, bool nullIsBlank)
         {
             ImagePositions imagePos = ImagePositions.x01;
 
@@ -3253,28 +3253,28 @@ namespace Cyritia.Main.Order.Data
             {
                 switch (APA_Id.Value)
                 {
-                    case Model.Tables.APA_AddressPositionAccuracy.StreetNumber:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.StreetNumber:
                         imagePos = ImagePositions.x04;
                         break;
 
-                    case Model.Tables.APA_AddressPositionAccuracy.Street:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.Street:
                         imagePos = ImagePositions.x03;
                         break;
 
-                    case Model.Tables.APA_AddressPositionAccuracy.ZipCode:
-                    case Model.Tables.APA_AddressPositionAccuracy.City:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.ZipCode:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.City:
                         imagePos = ImagePositions.x02;
                         break;
 
-                    case Model.Tables.APA_AddressPositionAccuracy.Customer:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.Customer:
                         imagePos = ImagePositions.x014;
                         break;
 
-                    case Model.Tables.APA_AddressPositionAccuracy.Manual:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.Manual:
                         imagePos = ImagePositions.x032;
                         break;
 
-                    case Model.Tables.APA_AddressPositionAccuracy.ManualCache:
+                    case Main.Model.Tables.APA_AddressPositionAccuracy.ManualCache:
                         imagePos = ImagePositions.x0D;
                         break;
                 }

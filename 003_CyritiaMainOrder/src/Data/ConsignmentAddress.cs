@@ -88,12 +88,12 @@ public class ConsignmentAddress : OrderDataItem<Model.Order.ConsignmentAddress>
     /// Unlike most setters here, this one also forces SaveAction to Update, so changing the
     /// consignment address is persisted even when no other field has changed.
     /// </summary>
-    public int CAR_ADR_Id_Consignment { get => this._model.CAR_ADR_Id_Consignment; set { if (this._model.CAR_ADR_Id_Consignment != value) { this._model.CAR_ADR_Id_Consignment = value; OnPropertyChanged(nameof(CAR_ADR_Id_Consignment)); DataChanged = true; _model.SaveAction = ModelBase.SaveActions.Update; } } }
+    public int CAR_ADR_Id_Consignment { get => this._model.CAR_ADR_Id_Consignment; set { if (this._model.CAR_ADR_Id_Consignment != value) { this._model.CAR_ADR_Id_Consignment = value; OnPropertyChanged(nameof(CAR_ADR_Id_Consignment)); DataChanged = true; _model.SaveAction = ModelBase.SaveActions.Save; } } }
     public int CAR_SHI_Id { get => this._model.CAR_SHI_Id; set { if (this._model.CAR_SHI_Id != value) { this._model.CAR_SHI_Id = value; OnPropertyChanged(nameof(CAR_SHI_Id)); DataChanged = true; } } }
     /// <summary>
     /// A change to the manual assignment flag also forces an Update save action.
     /// </summary>
-    public bool CAR_ManuallyAssigned { get => this._model.CAR_ManuallyAssigned; set { if (this._model.CAR_ManuallyAssigned != value) { this._model.CAR_ManuallyAssigned = value; OnPropertyChanged(nameof(CAR_ManuallyAssigned)); DataChanged = true; _model.SaveAction = ModelBase.SaveActions.Update; } } }
+    public bool CAR_ManuallyAssigned { get => this._model.CAR_ManuallyAssigned; set { if (this._model.CAR_ManuallyAssigned != value) { this._model.CAR_ManuallyAssigned = value; OnPropertyChanged(nameof(CAR_ManuallyAssigned)); DataChanged = true; _model.SaveAction = ModelBase.SaveActions.Save; } } }
     public int DEL_Id_Child { get => _model.DEL_Id_Child; }
     public bool IsShipmentSenderAddress { get => this._model.IsShipmentSenderAddress; set { if (this._model.IsShipmentSenderAddress != value) { this._model.IsShipmentSenderAddress = value; OnPropertyChanged(nameof(IsShipmentSenderAddress)); DataChanged = true; } } }
 

@@ -520,7 +520,7 @@ namespace Cyritia.Main.Order.Data
                         consignmentAddressModel.CAR_ManuallyAssigned = false;
                         consignmentAddressModel.CAR_SHI_Id = childAddressModel.SHI_Id_Child;
                         consignmentAddressModel.IsShipmentSenderAddress = childAddressModel.IsShipmentSenderAddress;
-                        consignmentAddressModel.SaveAction = ModelBase.SaveActions.Update;
+                        consignmentAddressModel.SaveAction = ModelBase.SaveActions.Save;
 
                         // Create and save ConsignmentAddress object in consignment Address object
                         var consignmentAddress = _consignmentAddressFactory.Create(this, childAddress, consignmentAddressModel);
@@ -612,7 +612,7 @@ namespace Cyritia.Main.Order.Data
 
                 // Address and shipment data are recalculated only if some address or connection
                 // row has pending changes.
-                if (deliveryModel.Addresses.Any(adr => adr.SaveAction != ModelBase.SaveActions.NoChanges) || deliveryModel.ConsignmentAddresses.Any(car => car.SaveAction != ModelBase.SaveActions.NoChanges))
+                if (deliveryModel.Addresses.Any(adr => adr.SaveAction != ModelBase.SaveActions.Nothing) || deliveryModel.ConsignmentAddresses.Any(car => car.SaveAction != ModelBase.SaveActions.Nothing))
                 {
                     UpdateAddressAndShipmentDataAfterChanges();
                 }
@@ -803,7 +803,7 @@ namespace Cyritia.Main.Order.Data
                 base.DataChanged = value;
                 if (!Delete)
                 {
-                    _model.SaveAction = value == true ? ModelBase.SaveActions.Update : ModelBase.SaveActions.NoChanges;
+                    _model.SaveAction = value == true ? ModelBase.SaveActions.Save : ModelBase.SaveActions.Nothing;
                 }
             }
         }

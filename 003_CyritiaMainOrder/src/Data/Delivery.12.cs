@@ -613,7 +613,7 @@ public partial class Delivery // DEL
             QueryReply queryReply = QueryReplies[i];
             // Removes only unsaved, newly added replies of this order. Saved replies and sub-order
             // replies are kept.
-            if (queryReply.QUR_Id == 0 && queryReply.SaveAction == ModelBase.SaveActions.Add && !queryReply.BelongsToSubOrder)
+            if (queryReply.QUR_Id == 0 && queryReply.SaveAction == ModelBase.SaveActions.Save && !queryReply.BelongsToSubOrder)
             {
                 QueryReplies.RemoveAt(i, false);
             }

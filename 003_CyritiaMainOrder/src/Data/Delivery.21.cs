@@ -30,7 +30,7 @@ public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>
             {
                 // Delete is applied after DataChanged, so a removed consignor or consignee address
                 // is saved as Delete even when it was also edited.
-                adr.Model.SaveAction = adr.DataChanged ? ModelBase.SaveActions.Update : ModelBase.SaveActions.None;
+                adr.Model.SaveAction = adr.DataChanged ? ModelBase.SaveActions.Save : ModelBase.SaveActions.Nothing;
                 adr.Model.SaveAction = adr.Delete ? ModelBase.SaveActions.Delete : adr.Model.SaveAction;
             }
         }
@@ -54,7 +54,7 @@ public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>
             // its row is written with the trashed flag rather than removed.
             if (shi.Delete && shi.SHI_Trashed)
             {
-                shi.Model.SaveAction = ModelBase.SaveActions.Update;
+                shi.Model.SaveAction = ModelBase.SaveActions.Save;
             }
 
             shi.Model.AddressFrom = shi.AddressFrom.Model;
@@ -276,7 +276,7 @@ public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>
     /// </summary>
     public void PrepareQueryRepliesForSave()
     {
-        foreach (QueryReply qu1 in QueryReplies.Where(q => q.Model.SaveAction == ModelBase.SaveActions.Update).ToList())
+        foreach (QueryReply qu1 in QueryReplies.Where(q => q.Model.SaveAction == ModelBase.SaveActions.Save).ToList())
         {
             QueryReply qul = null;
             // Finds the latest saved reply (QUR_Id not 0) to the same question on this reply's

@@ -383,13 +383,13 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             {
                 if (item.NoResource == true)
                 {
-                    if (item.PIT_PIY_Id == PIY_PriceItemType.Expense && item.PIT_RCS_Id == (int)ResourceCreditingStatus.NotCreditable)
+                    if (item.PIT_PIY_Id == PIY_PriceItemType.Expense && item.PIT_RCS_Id == (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DoNotCredit)
                     {
                         // This does not break, so a later ToBeCredited item can still turn the
                         // result to true.
                         needCreditCost = false;
                     }
-                    if (item.PIT_RCS_Id == (int)ResourceCreditingStatus.ToBeCredited)
+                    if (item.PIT_RCS_Id == (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.ToBeCredited)
                     {
                         needCreditCost = true;
                         // A ToBeCredited item wins over any NotCreditable expense seen before or
@@ -436,32 +436,32 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
                     creditable = creditable && resourceCredittingUnit.Shipment.SHI_NotToBeCredited == false;
                 }
 
-                ResourceCreditingStatus resourceCreditingStatus = (ResourceCreditingStatus)resourceCredittingUnit.RCU_RCS_Id;
+                Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus resourceCreditingStatus = (Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus)resourceCredittingUnit.RCU_RCS_Id;
 
                 switch (resourceCreditingStatus)
                 {
-                    case ResourceCreditingStatus.NotCreditable:
-                    case ResourceCreditingStatus.ToBeCredited:
-                    case ResourceCreditingStatus.NotToBeCreditedFileOnly:
+                    case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DoNotCredit:
+                    case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.ToBeCredited:
+                    case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.NotToBeCreditedFileOnly:
                         // Keep inner setting because shipment can be added. Order could be in other setting
                         if (creditable)
                         {
-                            resourceCredittingUnit.RCU_RCS_Id = (int)ResourceCreditingStatus.ToBeCredited;
+                            resourceCredittingUnit.RCU_RCS_Id = (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.ToBeCredited;
                         }
                         else
                         {
-                            resourceCredittingUnit.RCU_RCS_Id = (int)ResourceCreditingStatus.NotCreditable;
+                            resourceCredittingUnit.RCU_RCS_Id = (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DoNotCredit;
                         }
                         break;
                     // ForcedCreditable is only ever lowered to NotCreditable, never raised. It is
                     // left alone when the automatic cost price item was edited by hand.
-                    case ResourceCreditingStatus.ForcedCreditable:
+                    case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.ForcedCreditable:
                         priceItem = resourceCredittingUnit.GetAutomaticCostPriceItem();
                         if (priceItem == null || !priceItem.PIT_ContractorInvoiceManualEdit)
                         {
                             if (!creditable)
                             {
-                                resourceCredittingUnit.RCU_RCS_Id = (int)ResourceCreditingStatus.NotCreditable;
+                                resourceCredittingUnit.RCU_RCS_Id = (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DoNotCredit;
                             }
                         }
                         break;

@@ -142,7 +142,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             if(_deliveryInvoiceStatuses == null)
             {
                 _deliveryInvoiceStatuses = _implementationV2FilteredListFactory.Create<DeliveryInvoiceStatus, Model.Cache.DeliveryInvoiceStatus>();
-                _cache.DeliveryInvoiceStatuses.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _deliveryInvoiceStatuses);
+                _cache.DeliveryInvoiceStatuses.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderDefault, _deliveryInvoiceStatuses);
             }
             return _deliveryInvoiceStatuses.View;
         }
@@ -186,7 +186,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             if(_priceItemTypes == null)
             {
                 _priceItemTypes = _implementationFilteredListFactory.Create<PriceItemType>(OFF_Id, DataTypes.PriceItemTypes);
-                _cache.PriceItemTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _priceItemTypes);
+                _cache.PriceItemTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderDefault, _priceItemTypes);
             }
             return _priceItemTypes.View;
         }
@@ -429,7 +429,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             if(_notificationTypes is null)
             {
                 _notificationTypes = _implementationFilteredListFactory.Create<NotificationType>(OFF_Id, DataTypes.NotificationTypes);
-                _cache.NotificationTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _notificationTypes);
+                _cache.NotificationTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderDefault, _notificationTypes);
             }
             return _notificationTypes.View;
         }
@@ -443,7 +443,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             if(_notificationReceivers is null)
             {
                 _notificationReceivers = _implementationV2FilteredListFactory.Create<NotificationReceiver, Model.Cache.NotificationReceiver>();
-                _cache.NotificationReceivers.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _notificationReceivers);
+                _cache.NotificationReceivers.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderDefault, _notificationReceivers);
                 // Receivers are sorted by Id rather than by name, so their display order follows
                 // the id sequence.
                 _notificationReceivers.View.SortDescriptions.Add(new SortDescription(nameof(NotificationReceiver.Id), System.ComponentModel.ListSortDirection.Ascending));
@@ -461,7 +461,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             if(_notificationTriggers is null)
             {
                 _notificationTriggers = _implementationV2FilteredListFactory.Create<NotificationTrigger, Model.Cache.NotificationTrigger>();
-                _cache.NotificationTriggers.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _notificationTriggers);
+                _cache.NotificationTriggers.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderDefault, _notificationTriggers);
                 // Triggers are sorted by Id, the same way as the receivers.
                 _notificationTriggers.View.SortDescriptions.Add(new SortDescription(nameof(NotificationTrigger.Id), System.ComponentModel.ListSortDirection.Ascending));
             }
@@ -537,7 +537,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             if(_payers is null)
             {
                 _payers = _implementationV2FilteredListFactory.Create<Payer, Model.Cache.Payer>();
-                _cache.Payers.LoadSelectableItems(OFF_Id, SelectableItem.Types.Default, _payers);
+                _cache.Payers.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderDefault, _payers);
             }
             return _payers.View;
         }

@@ -23,7 +23,8 @@ namespace Cyritia.Main.Order.Data
         EmployeeWeb = 4,
         VehicleWeb = 5,
         SubcontractorWeb = 6,
-        TerminalWeb = 7
+        TerminalWeb = 7,
+        Application = 8
     }
 
     /// <summary>

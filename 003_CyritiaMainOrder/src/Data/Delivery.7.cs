@@ -356,7 +356,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     /// Method for sammanfattning av dimensioner
     /// </summary>
     /// <returns> Totalträffantal, totala vikter, volym, flakmeter, yta, längder, bredder, höjd och totalt antal av ytterligare dimensioner</returns>
-    public static (int hits, decimal weight, decimal volume, decimal loadMeter, decimal area, decimal length, decimal width, (decimal Dim1Quantity, decimal Dim2Quantity, decimal Dim3Quantity, decimal Dim4Quantity, decimal Dim5Quantity, decimal Dim6Quantity)) SummarizeDimensions(List<Delivery> orders)
+    public static (int Packages, decimal Weight, decimal Volume, decimal LoadMeter, decimal Area, decimal Length, decimal Width, decimal Height, decimal Extra1, decimal Extra2, decimal Extra3, decimal Extra4, decimal Extra5) SummarizeDimensions(List<Delivery> orders)
     {
         decimal weight = 0, volume = 0, length = 0, width = 0, loadMeter = 0, area = 0, height = 0, dim1Quantity = 0, dim2Quantity = 0, dim3Quantity = 0, dim4Quantity = 0, dim5Quantity = 0;
 
@@ -381,14 +381,14 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
 
         // Here hits is the number of deliveries, and an empty list gives 0 with all sums 0. The
         // first slot of the inner tuple carries height.
-        return (orders.Count, weight, volume, loadMeter, area, length, width, (height, dim1Quantity, dim2Quantity, dim3Quantity, dim4Quantity, dim5Quantity));
+        return (orders.Count, weight, volume, loadMeter, area, length, width, height, dim1Quantity, dim2Quantity, dim3Quantity, dim4Quantity, dim5Quantity);
     }
 
     /// <summary>
     /// Totals package measures over the given packages, honouring the weight calculator's
     /// ignore-quantity setting.
     /// </summary>
-    public (int hits, decimal weight, decimal volume, decimal loadMeter, decimal area, decimal length, decimal width, (decimal Dim1Quantity, decimal Dim2Quantity, decimal Dim3Quantity, decimal Dim4Quantity, decimal Dim5Quantity, decimal Dim6Quantity)) SummarizePackageDimensions(List<Package> packages)
+    public (int Packages, decimal Weight, decimal Volume, decimal LoadMeter, decimal Area, decimal Length, decimal Width, decimal Height, decimal Extra1, decimal Extra2, decimal Extra3, decimal Extra4, decimal Extra5) SummarizePackageDimensions(List<Package> packages)
     {
         decimal weight = 0, volume = 0, length = 0, width = 0, loadMeter = 0, area = 0, height = 0, dim1Quantity = 0, dim2Quantity = 0, dim3Quantity = 0, dim4Quantity = 0, dim5Quantity = 0;
 
@@ -420,13 +420,13 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
 
         // Here hits is the total package quantity, not the number of package rows.
-        return (totalQuantity, weight, volume, loadMeter, area, length, width, (height, dim1Quantity, dim2Quantity, dim3Quantity, dim4Quantity, dim5Quantity));
+        return (totalQuantity, weight, volume, loadMeter, area, length, width, height, dim1Quantity, dim2Quantity, dim3Quantity, dim4Quantity, dim5Quantity);
     }
 
     /// <summary>
     /// Totals product measures multiplied by each product's quantity.
     /// </summary>
-    public static (int hits, decimal weight, decimal volume, decimal loadMeter, decimal area) SummarizeProductDimensions(List<DeliveryProduct> products)
+    public static (int Packages, decimal Weight, decimal Volume, decimal LoadMeter, decimal Area) SummarizeProductDimensions(List<DeliveryProduct> products)
     {
         decimal weight = 0, volume = 0, loadMeter = 0, area = 0;
 

@@ -607,7 +607,7 @@ namespace Cyritia.Main.Order.Data
             set => _addresses = value;
         }
 
-        public ShipmentList Shipments
+        public Lists.ShipmentList Shipments
         {
             get => _shipments;
             set => _shipments = value;

@@ -77,7 +77,7 @@ namespace Cyritia.Main.Order.Data
         protected readonly IPackageScanFactory _dataPackageScanFactory;
         protected readonly IImageToPDFConverterFactory _imageToPDFConverterFactory;
         protected readonly ICreatePdfReportFactory _createPdfReportFactory;
-        protected readonly IReportFactory _reportReportFactory;
+        protected readonly Cyritia.Main.Report.IReportFactory _reportReportFactory;
         protected readonly IAddServiceFactory _dataAddServiceFactory;
         protected readonly IDeliveryLogFactory _deliveryLogFactory;
         protected readonly IConsignmentInformationFactory _consignmentInformationFactory;
@@ -522,7 +522,7 @@ namespace Cyritia.Main.Order.Data
         #endregion AutoDispatchNewOrders
 
         #region Shipments
-        private ShipmentList _shipments;
+        private Lists.ShipmentList _shipments;
         #endregion Shipments
 
         #region Lists

@@ -157,18 +157,18 @@ namespace Cyritia.Main.Order.Data
                     if (pac.BelongsToSubOrder)
                     {
                         // Do not allow manual changes on resources that are part of a customproject
-                        pac.Model.SaveAction = Main.Model.ModelBase.SaveActions.DoNotSave;
+                        pac.Model.SaveAction = Main.Model.ModelBase.SaveActions.Nothing;
                         continue;
                     }
 
                     if (pac.PIT_PCC_Id == 0)
-                        pac.Model.SaveAction = Main.Model.ModelBase.SaveActions.InsertAndSave;
+                        pac.Model.SaveAction = Main.Model.ModelBase.SaveActions.Save;
 
                     // A price item without a resource gets its crediting unit inserted, except for
                     // credit items.
                     if (pac.NoResource && pac.PIT_PIY_Id != PIY_PriceItemType.Credit)
                     {
-                        pac.ResourceCreditingUnit.Model.SaveAction = Main.Model.ModelBase.SaveActions.InsertAndSave;
+                        pac.ResourceCreditingUnit.Model.SaveAction = Main.Model.ModelBase.SaveActions.Save;
                     }
                 }
 

@@ -28,7 +28,7 @@ public class DeliveryCustomsInformation: OrderDataItem<Model.Order.DeliveryCusto
     }
     
     /// <summary>
-    /// Setting DataChanged to true also marks the model SaveActions.New; false resets it to None.
+    /// Setting DataChanged to true also marks the model SaveActions.Save; false resets it to None.
     /// Any field change therefore queues the record as new, not as an update.
     /// </summary>
     public override bool DataChanged
@@ -36,7 +36,7 @@ public class DeliveryCustomsInformation: OrderDataItem<Model.Order.DeliveryCusto
         get => base.DataChanged;
         set { 
             base.DataChanged = value;
-            this._model.SaveAction=value? Main.Model.ModelBase.SaveActions.New:Main.Model.ModelBase.SaveActions.None;
+            this._model.SaveAction=value? Main.Model.ModelBase.SaveActions.Save:Main.Model.ModelBase.SaveActions.Nothing;
         }
     }
     public override int OFF_Id

@@ -1867,9 +1867,9 @@ namespace Cyritia.Main.Order.Data
             foreach (var oldVersion in source)
             {
                 var i = oldVersion.Model;
-                i.SaveAction = oldVersion.DataChanged ? SaveActions.SaveChanged : SaveActions.NoAction;
+                i.SaveAction = oldVersion.DataChanged ? Main.Model.ModelBase.SaveActions.SaveChanged : Main.Model.ModelBase.SaveActions.NoAction;
                 // Delete wins over SaveChanged when both flags are set.
-                i.SaveAction = oldVersion.Delete ? SaveActions.Delete : i.SaveAction;
+                i.SaveAction = oldVersion.Delete ? Main.Model.ModelBase.SaveActions.Delete : i.SaveAction;
                 if (!target.Contains(i))
                 {
                     target.Add(i);
@@ -1880,7 +1880,7 @@ namespace Cyritia.Main.Order.Data
             {
                 if (removeTarget.Id != 0)
                 {
-                    removeTarget.SaveAction = SaveActions.Delete;
+                    removeTarget.SaveAction = Main.Model.ModelBase.SaveActions.Delete;
                 }
                 else
                 {
@@ -1980,7 +1980,7 @@ namespace Cyritia.Main.Order.Data
                         targets.Add((VM)(object)new_vm);
                         // Consignment addresses loaded here are marked NoAction so they are not
                         // saved back.
-                        new_vm.Model.SaveAction = SaveActions.NoAction;
+                        new_vm.Model.SaveAction = Main.Model.ModelBase.SaveActions.NoAction;
                     }
                     else if (typeof(VM) == typeof(ContainerItem))
                     {

@@ -120,7 +120,7 @@ namespace Cyritia.Main.Order.Data
 				if (_model.DQU_QUS_Id != value)
 				{
 					_model.DQU_QUS_Id = value;
-                    _model.SaveAction = ModelBase.SaveActions.Update;
+                    _model.SaveAction = ModelBase.SaveActions.Save;
 					OnPropertyChanged(nameof(DQU_QUS_Id));
 					DataChanged = true;
 				}
@@ -135,7 +135,7 @@ namespace Cyritia.Main.Order.Data
 				if (_model.DQU_ExternalId != value)
 				{
 					_model.DQU_ExternalId = value;
-                    _model.SaveAction = ModelBase.SaveActions.Update;
+                    _model.SaveAction = ModelBase.SaveActions.Save;
 					OnPropertyChanged(nameof(DQU_ExternalId));
 					DataChanged = true;
 				}

@@ -356,7 +356,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
         {
             _cyritiaLogger.LogError(ex);
             ShowErrorMessage(TerminologyProvider.GetTerminology("EDL_ERR_GettingStoredFile") + Environment.NewLine +
-                ex.AppendException() + Environment.NewLine +
+                Util.AppendException(ex) + Environment.NewLine +
                 TerminologyProvider.GetTerminology("COMMON_ERR_ContactAdministrator"));
         }
     }
@@ -392,7 +392,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
         {
             _cyritiaLogger.LogError(ex);
             ShowErrorMessage(TerminologyProvider.GetTerminology("EDL_ERR_GettingStoredFile") + Environment.NewLine +
-                             ex.AppendException() + Environment.NewLine +
+                             Util.AppendException(ex) + Environment.NewLine +
                              TerminologyProvider.GetTerminology("COMMON_ERR_ContactAdministrator"));
         }
     }

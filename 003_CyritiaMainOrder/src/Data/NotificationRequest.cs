@@ -685,7 +685,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
             if (_noticationTriggers == null)
             {
                 _noticationTriggers = _implementationV2FilteredListFactory.Create<NotificationTrigger, Cyritia.Main.Model.Cache.NotificationTrigger>();
-                _cache.NotificationTriggers.LoadSelectableItems(OFF_Id, SelectableItem.Types.None, _noticationTriggers);
+                _cache.NotificationTriggers.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderNone, _noticationTriggers);
                 _noticationTriggers.View.SortDescriptions.Add(new SortDescription("Id", ListSortDirection.Ascending));
             }
 
@@ -715,7 +715,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
             {
                 _messageTypes = _implementationFilteredListFactory.Create<MessageType>(OFF_Id, RefreshDataMessage.DataTypes.MessageTypes);
                 _messageTypes.Filter = FilterMessageTypes;
-                _cache.MessageTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.None, _messageTypes);
+                _cache.MessageTypes.LoadSelectableItems(OFF_Id, SelectableItem.Types.HeaderNone, _messageTypes);
             }
             return _messageTypes.View;
         }
@@ -961,7 +961,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
             base.DataChanged = value;
             ManuallyChanged = value;
 
-            _model.SaveAction = value ? ModelBase.SaveActions.Update : _model.SaveAction;
+            _model.SaveAction = value ? ModelBase.SaveActions.Save : _model.SaveAction;
         }
     }
 
@@ -1145,7 +1145,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
 
         NOR_Address_Action(true);
 
-        _model.SaveAction = ModelBase.SaveActions.None;
+        _model.SaveAction = ModelBase.SaveActions.Nothing;
         DataChanged = false;
     }
 

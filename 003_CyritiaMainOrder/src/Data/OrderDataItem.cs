@@ -507,7 +507,7 @@ namespace Cyritia.Main.Order.Data
         /// Raises both the strong and the weak subscribers with the same args. Any exception from a
         /// handler is swallowed so that a flag setter never fails because of a listener.
         /// </summary>
-        public void OnPropertyChanged(string propertyName)
+        public void OnPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
         {
             try
             {
@@ -520,7 +520,7 @@ namespace Cyritia.Main.Order.Data
                 ;
             }
         }
-        public void OnPropertyChangedWeb(string propertyName)
+        public void OnPropertyChangedWeb([System.Runtime.CompilerServices.CallerMemberName] string propertyName = "")
         {
             PropertyChangedWeb?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }

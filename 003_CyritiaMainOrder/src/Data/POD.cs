@@ -1132,7 +1132,7 @@ namespace Cyritia.Main.Order.Data
                 if (this.Delivery == null)
                 {
                     this.Delivery = _dataOrderDeliveryFactory.Create();
-                    this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, orderFull: false);
+                    this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, includeExtraData: false);
                 }
 
                 // On the first scan the order date follows the POD date. It is not reset once the
@@ -1325,7 +1325,7 @@ namespace Cyritia.Main.Order.Data
             if (this.Delivery == null)
             {
                 this.Delivery = _dataOrderDeliveryFactory.Create();
-                this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, orderFull: false);
+                this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, includeExtraData: false);
             }
 
             //All packages?
@@ -1401,7 +1401,7 @@ namespace Cyritia.Main.Order.Data
             if (this.Delivery == null)
             {
                 this.Delivery = _dataOrderDeliveryFactory.Create();
-                this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, orderFull: false);
+                this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, includeExtraData: false);
             }
 
             if (this.Delivery.DEL_NoSpawn)
@@ -1765,7 +1765,7 @@ namespace Cyritia.Main.Order.Data
             if (this.Delivery == null)
             {
                 this.Delivery = _dataOrderDeliveryFactory.Create();
-                if (this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, orderFull: false) == false)
+                if (this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, includeExtraData: false) == false)
                 {
                     return;
                 }
@@ -1795,7 +1795,7 @@ namespace Cyritia.Main.Order.Data
                 if (this.Delivery == null)
                 {
                     this.Delivery = _dataOrderDeliveryFactory.Create();
-                    if (this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, orderFull: false) == false)
+                    if (this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, includeExtraData: false) == false)
                     {
                         return;
                     }
@@ -2232,7 +2232,7 @@ namespace Cyritia.Main.Order.Data
                     if (this.Delivery == null)
                     {
                         this.Delivery = _dataOrderDeliveryFactory.Create();
-                        this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, orderFull: false);
+                        this.Delivery.Load(this.OFF_Id, this.POD_DEL_Id, includeExtraData: false);
                     }
 
                     if (Delivery?.EndAddress?.ShipmentTo?.SHI_Id != null

@@ -233,7 +233,7 @@ public class QueryReply : OrderDataItem<Cyritia.Main.Model.Order.QueryReply>, IC
                 _model.QUR_BooleanAnswer = value;
                 // Changing an answer forces the model's save action to Update, whatever it was
                 // before.
-                _model.SaveAction = Cyritia.Main.Model.ModelBase.SaveActions.Update;
+                _model.SaveAction = Cyritia.Main.Model.ModelBase.SaveActions.Save;
                 OnPropertyChanged(nameof(QUR_BooleanAnswer));
                 DataChanged = true;
             }
@@ -251,7 +251,7 @@ public class QueryReply : OrderDataItem<Cyritia.Main.Model.Order.QueryReply>, IC
             if (_model.QUR_StringAnswer != value)
             {
                 _model.QUR_StringAnswer = value;
-                _model.SaveAction = Cyritia.Main.Model.ModelBase.SaveActions.Update;
+                _model.SaveAction = Cyritia.Main.Model.ModelBase.SaveActions.Save;
                 OnPropertyChanged(nameof(QUR_StringAnswer));
                 DataChanged = true;
             }

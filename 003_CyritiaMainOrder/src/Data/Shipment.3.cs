@@ -449,7 +449,7 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
     /// Should be used to fetch all Crediting Corrections about the shipment in a form 
     /// from which it is possible to create information to show in a treeview (categorised by resource type).
     /// </summary>
-    public ObservableCollectionEx<CreditingCorrection> CreditingCorrections
+    public ObservableCollectionEx<ResourceCrediting.CreditingCorrectionHelper.CreditingCorrection> CreditingCorrections
     {
         get { return _creditingCorrections; }
         set
@@ -501,7 +501,7 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
     #endregion
 
     #region Active Crediting Correction
-    public CreditingCorrection ActiveCreditingCorrection
+    public ResourceCrediting.CreditingCorrectionHelper.CreditingCorrection ActiveCreditingCorrection
     {
         get { return _activeCreditingCorrection; }
         set

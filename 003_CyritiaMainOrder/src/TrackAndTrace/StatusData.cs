@@ -1,4 +1,5 @@
 using Cyritia.Main.Common;
+using static Cyritia.Main.Common.TerminologyProvider;
 using Cyritia.Main.Common.Signature;
 using Cyritia.Main.Model;
 using System;

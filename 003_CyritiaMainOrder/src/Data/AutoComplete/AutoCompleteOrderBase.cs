@@ -7,6 +7,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Common.AutoComplete;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Server;
+using AdrAddress = Cyritia.Main.Model.Order.Address;
 
 namespace Cyritia.Main.Order.Data.AutoComplete;
 

@@ -153,18 +153,18 @@ namespace Cyritia.Main.Order.Data.AutoComplete
 
             if (_showVehicles)
                 foreach (var r in _cache.ResourceLookup.GetVehiclesForAllOffices(_OFF_Id).ConvertAll(r => (ICacheItemInterface)r))
-                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.VehicleImageIndex, vehType));
+                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.Vehicle, vehType));
 
             // Drivers are skipped when employees are shown, so a driver who is also an employee is
             // never listed twice. Unlike the other lists, drivers are added without an Active
             // check.
             if(_showDrivers && !_showEmployees)
                 foreach (var r in _cache.ResourceLookup.GetDriversForAllOffices(_OFF_Id).ConvertAll(r => (ICacheItemInterface)r))
-                    dataStore.Add(CreateResourceItem(r, ImagePositions.EmployeeImageIndex, driverType));  // Driver
+                    dataStore.Add(CreateResourceItem(r, ImagePositions.Employee, driverType));  // Driver
 
             if (_showEmployees)
                 foreach (var r in _cache.ResourceLookup.GetEmployeesForAllOffices(_OFF_Id).ConvertAll(r => (ICacheItemInterface)r))
-                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.EmployeeImageIndex, driverType)); // Employee
+                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.Employee, driverType)); // Employee
 
             if (_showSubcontractors)
                 foreach (var r in _cache.ResourceLookup.GetSubcontractorsForAllOffices(_OFF_Id).ConvertAll(r => (ICacheItemInterface)r))
@@ -174,7 +174,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
             // provider type.
             if (_showTrailers)
                 foreach (var r in _cache.ResourceLookup.GetTrailersForAllOffices(_OFF_Id).ConvertAll(r => (ICacheItemInterface)r))
-                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.VehicleImageIndex, vehType));  // Trailers
+                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.Vehicle, vehType));  // Trailers
 
             // Sorting puts the order's own office first; ResourceTypeOrder only breaks ties
             // between equal code and name.

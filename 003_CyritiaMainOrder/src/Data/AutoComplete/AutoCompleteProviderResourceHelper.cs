@@ -111,7 +111,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
 
             // The image index is the only thing that tells the resource kind apart here; employees
             // and drivers both map to SetDriver.
-            if (ritm.ImageIndex == ImagePositions.VehicleImageIndex)
+            if (ritm.ImageIndex == ImagePositions.Vehicle)
             {
                 // Trailers carry the vehicle image, so the provider type decides between
                 // SetTrailer and SetVehicle.
@@ -128,7 +128,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
             {
                 _resourceHelper.SetSubcontractor(ritm.OFF_Id, ritm.Id);
             }
-            else if (ritm.ImageIndex == ImagePositions.EmployeeImageIndex)
+            else if (ritm.ImageIndex == ImagePositions.Employee)
             {
                 _resourceHelper.SetDriver(ritm.OFF_Id, ritm.Id);
             }

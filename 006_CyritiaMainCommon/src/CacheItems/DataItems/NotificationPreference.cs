@@ -25,6 +25,11 @@ public class NotificationPreference : CacheItem<Model.Cache.NotificationPreferen
         }
     }
 
+    /// <summary>
+    /// The selections (data type, POD type, status, query status) this preference is narrowed to.
+    /// </summary>
+    public List<SelectableItems.NotificationPreferenceSelection> Selections => _cache.NotificationPreferenceSelections.GetAll(OFF_Id, NOP_Id);
+
     public int NOP_CUS_Id
     {
         get => ParentId;

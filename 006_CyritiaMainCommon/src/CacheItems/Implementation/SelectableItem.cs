@@ -27,6 +27,34 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
             HeaderSelectNegativeId = 256,
             HeaderAnyNegativeId = 512,
             HeaderDefaultNegativeId = 1024, //assign to OFF_0 for fake record when all offices should be selected
+            // The list variants below name which list a caller loads; they share no bit with the
+            // header types above, so they add no header item.
+            Main = 2048,
+            Translated = 4096,
+            Dispatch = 6144,
+            OrderSummary = 8192,
+            Shipment = 10240,
+            ListCell = 12288,
+            Dispatching = 14336,
+            CustomerProject = 16384,
+            AllRecords = 18432,
+            TranslatedMain = 20480,
+            Sub = 22528,
+            Search = 24576,
+            PostalAddress = 26624,
+            OutConsignment = 28672,
+            OpenList = 30720,
+            LoggedInOffice = 32768,
+            ListOfForceApplicable = 34816,
+            InConsignment = 36864,
+            FilterManager = 38912,
+            Empty = 40960,
+            CurrentFilterAndMonitorGroupsActiveGroups = 43008,
+            Containers = 45056,
+            ContainerTypes = 47104,
+            AddressOnly = 49152,
+            Active = 51200,
+            AccountingProject = 53248,
         }
 
         public Types Type { get; set; }
