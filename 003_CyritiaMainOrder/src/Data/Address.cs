@@ -199,7 +199,7 @@ namespace Cyritia.Main.Order.Data
         /// ADR_DEL_Id to 0 so the copy saves as a new row. With userDataOnly set, ids, office, type
         /// and crediting units are left untouched.
         /// </summary>
-        public static void Copy(Address x, Address y, CopyMode mode, bool userDataOnly)
+        public static void Copy(Address x, Address y, CopyMode mode, bool userDataOnly = false)
         {
             bool keepInfo = true;
 

@@ -395,6 +395,14 @@ namespace Cyritia.Main.Order.Data
             return Save(USR_Id, savePrices, validate, 0, (int)source, false, false, false, "", null, callerFilePath + " " + callerLineNumber + " " + callerMemberName);
 
         }
+        /// <summary>
+        /// Saves the order without writing its price rows.
+        /// </summary>
+        public bool Save(int USR_Id, [CallerFilePath] string callerFilePath = "", [CallerLineNumber] long callerLineNumber = 0,
+             [CallerMemberName] string callerMemberName = "")
+        {
+            return Save(USR_Id, false, null, 0, (int)ExternalChangeSource.Application, false, false, false, "", null, callerFilePath + " " + callerLineNumber + " " + callerMemberName);
+        }
         public bool Save(int USR_Id, bool savePrices, [CallerFilePath] string callerFilePath = "", [CallerLineNumber] long callerLineNumber = 0,
              [CallerMemberName] string callerMemberName = "")
         {

@@ -24,7 +24,8 @@ namespace Cyritia.Main.Order.Data
         VehicleWeb = 5,
         SubcontractorWeb = 6,
         TerminalWeb = 7,
-        Application = 8
+        Application = 8,
+        EdiTransfer = 9
     }
 
     /// <summary>

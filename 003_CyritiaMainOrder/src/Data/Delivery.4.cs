@@ -225,7 +225,7 @@ namespace Cyritia.Main.Order.Data
         /// seconds for a running pass, then joins the background thread for at most one second, and
         /// finally clears the running flag regardless of whether the pass actually ended.
         /// </summary>
-        public void SuspendWorkerTimerTasks(bool stopRunningTasks)
+        public void SuspendWorkerTimerTasks(bool stopRunningTasks = false)
         {
             if (_timer != null)
             {

@@ -628,7 +628,7 @@ namespace Cyritia.Main.Order.Data
         /// Must run after every structural change. Setting the flags triggers new distance
         /// estimates and sharing recalculation.
         /// </summary>
-        public void UpdateAddressAndShipmentDataAfterChanges(Shipment shi)
+        public void UpdateAddressAndShipmentDataAfterChanges(Shipment shi = null)
         {
             UpdateAddressOrder();
             UpdateShipmentOrderAndLineHaulIndicies();

@@ -6,7 +6,11 @@ namespace Cyritia.Main.Common.Signature
     {
         Original,
         Default,
-        Scaled
+        Scaled,
+        // How the signature was captured: as vector strokes, as an image, or by the WPF signature pad.
+        Vector,
+        Image,
+        WPFSignature
     }
 
     public interface ISignatureImageCreation

@@ -55,6 +55,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
             AddressOnly = 49152,
             Active = 51200,
             AccountingProject = 53248,
+            Full = 55296,
         }
 
         public Types Type { get; set; }
