@@ -346,7 +346,7 @@ namespace Cyritia.Main.Order.Data
                 y.DEL_Id = 0;
                 y.DEL_Trashed = false;
                 y.DEL_Missed = false;
-                y.DEL_DIS_Id = DeliveryInvoiceStatus.ReadyForInvoicing;
+                y.DEL_DIS_Id = DIS_DeliveryInvoiceStatus.ToBeInvoiced;
             }
 
             y.OFF_Id = x.OFF_Id;//alltid samma
@@ -652,7 +652,7 @@ namespace Cyritia.Main.Order.Data
 
                 // The sender is always Order 1 with sharing factor 0 and is marked manually
                 // edited. The receiver below is Order 2.
-                startAdr.ADR_ADT_Id = AddressType.Sender;
+                startAdr.ADR_ADT_Id = ADT_AddressType.FromAddress;
                 startAdr.Order = 1;
                 startAdr.ADR_SharingFactor = 0;
                 startAdr.ADR_ManualEdit = true;
@@ -670,7 +670,7 @@ namespace Cyritia.Main.Order.Data
                 else
                     endAdr = x.EndAddress.Copy(y, mode);
 
-                endAdr.ADR_ADT_Id = AddressType.Receiver;
+                endAdr.ADR_ADT_Id = ADT_AddressType.ToAddress;
                 endAdr.Order = 2;
 
                 endAdr.ADR_SharingFactor = 0;
@@ -1474,7 +1474,7 @@ namespace Cyritia.Main.Order.Data
             del.Settings.ApplyPriceListHelper = true;
             Office o = cache.Offices.GetSingle(OFF_Id);
             del.OFF_Id = OFF_Id;
-            del.DEL_DIS_Id = DeliveryInvoiceStatus.ReadyForInvoicing;
+            del.DEL_DIS_Id = DIS_DeliveryInvoiceStatus.ToBeInvoiced;
             del.DEL_NotToBeInvoiced = false;
             del.DEL_NotToBeCredited = false;
             del.DEL_PAY_Id = Payer.Sender;
@@ -1496,7 +1496,7 @@ namespace Cyritia.Main.Order.Data
                 // Both new addresses take the office's country. The sender gets Order 0 and the
                 // receiver Order 1.
                 addrFrom.OFF_Id = del.OFF_Id;
-                addrFrom.ADR_ADT_Id = AddressType.Sender;
+                addrFrom.ADR_ADT_Id = ADT_AddressType.FromAddress;
                 addrFrom.Order = 0;
                 addrFrom.ADR_COU_Id = cache.Offices.GetSingle(del.OFF_Id).OFF_COU_Id;
                 addrFrom.ADR_ManualEdit = false;
@@ -1507,7 +1507,7 @@ namespace Cyritia.Main.Order.Data
 
                 var addrTo = addressFactory.Value.Create(del, null, shi, null);
                 addrTo.OFF_Id = del.OFF_Id;
-                addrTo.ADR_ADT_Id = AddressType.Receiver;
+                addrTo.ADR_ADT_Id = ADT_AddressType.ToAddress;
                 addrTo.Order = 1;
                 addrTo.ADR_COU_Id = cache.Offices.GetSingle(del.OFF_Id).OFF_COU_Id;
                 addrTo.ADR_ManualEdit = false;

@@ -19,5 +19,10 @@ namespace Cyritia.Main.Order.Data
             SuppressLogging = suppressLogging;
             Description = description;
         }
+
+        /// <summary>
+        /// A save error that is logged, described by the step that failed.
+        /// </summary>
+        public static ErrorSavingException NewError(string description) => new(false, description);
     }
 }

@@ -158,7 +158,7 @@ namespace Cyritia.Main.Order.Data
 
             // Every new shipment starts as a delivery type; a supplied model can overwrite this
             // when it is loaded below.
-            _model.SHI_STY_Id = (int)ShipmentTypes.Delivery;
+            _model.SHI_STY_Id = (int)Cyritia.Main.Model.Tables.STY_ShipmentType.Delivery;
 
             // The resource helper is bound to the office and to this shipment before any resource
             // is set, because SetResource and UpdateResourceHelperData write through it.

@@ -48,7 +48,7 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
     {
         ColumnInformation item = new()
         {
-            Type = ColumnInformation.Types.Image,
+            Type = ColumnInformation.Types.ImageColumn,
             Binding = nameof(AutoCompleteItemAddress.Image)
         };
         return item;
@@ -69,7 +69,7 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
         _addressPositionColumnExists = true;
         ColumnInformation ci = new()
         {
-            Type = ColumnInformation.Types.Image,
+            Type = ColumnInformation.Types.ImageColumn,
             Binding = nameof(AutoCompleteItemAddress.AddressPositionAccuracyImage),
             TooltipBinding = nameof(AutoCompleteItemAddress.AddressPositionAccuracyToolTip)
         };

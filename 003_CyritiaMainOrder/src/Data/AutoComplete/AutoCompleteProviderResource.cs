@@ -52,7 +52,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
         {
             ColumnInformation res = new()
             {
-                Type = ColumnInformation.Types.ImageType,
+                Type = ColumnInformation.Types.ImageColumn,
                 Binding = "Image"
             };
 
@@ -168,7 +168,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
 
             if (_showSubcontractors)
                 foreach (var r in _cache.ResourceLookup.GetSubcontractorsForAllOffices(_OFF_Id).ConvertAll(r => (ICacheItemInterface)r))
-                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.SubcontractorImageIndex, 3));  // Subcontractor
+                    if (r.Active) dataStore.Add(CreateResourceItem(r, ImagePositions.Subcontractor, 3));  // Subcontractor
 
             // Trailers share the vehicle image, so SelectResultItem tells them apart only by the
             // provider type.

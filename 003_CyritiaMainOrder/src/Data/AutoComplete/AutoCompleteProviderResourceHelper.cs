@@ -124,7 +124,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
                     _resourceHelper.SetVehicle(ritm.OFF_Id, ritm.Id);
                 }
             }
-            else if (ritm.ImageIndex == ImagePositions.SubcontractorImageIndex)
+            else if (ritm.ImageIndex == ImagePositions.Subcontractor)
             {
                 _resourceHelper.SetSubcontractor(ritm.OFF_Id, ritm.Id);
             }
