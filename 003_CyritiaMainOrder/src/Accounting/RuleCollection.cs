@@ -8,6 +8,7 @@ namespace Cyritia.Main.Order.Accounting
 	/// </summary>
 	internal class RuleCollection
 	{
+		private readonly Cyritia.Main.Common.ICache _cache;
 		private readonly int _OFF_Id;
 		private readonly int _ASC_Id;
 		private readonly List<Cyritia.Main.Common.CacheItems.SelectableItems.AccountingRule> _allRules = new List<Cyritia.Main.Common.CacheItems.SelectableItems.AccountingRule>();
@@ -23,12 +24,13 @@ namespace Cyritia.Main.Order.Accounting
 		/// </summary>
 		private readonly Dictionary<int, List<Cyritia.Main.Common.CacheItems.SelectableItems.AccountingRule>> _priceItemRules = new Dictionary<int, List<Cyritia.Main.Common.CacheItems.SelectableItems.AccountingRule>>();
 
-		public RuleCollection(int OFF_Id, int ASC_Id)
+		public RuleCollection(Cyritia.Main.Common.ICache cache, int OFF_Id, int ASC_Id)
 		{
+			this._cache = cache;
 			this._OFF_Id = OFF_Id;
 			this._ASC_Id = ASC_Id;
 
-			this._allRules = Cyritia.Main.Common.Cache.AccountingRules.GetAll(OFF_Id, false);
+			this._allRules = cache.AccountingRules.GetAll(OFF_Id, false);
 
 			foreach (var acr in this._allRules)
 			{
@@ -114,7 +116,7 @@ namespace Cyritia.Main.Order.Accounting
 				rules.AddRange(this._priceItemRules[u.PCC_Id.Value]);
 			}
 
-			var paes = Common.Cache.PriceAccountingTypes.GetAll(this._OFF_Id, false);
+			var paes = this._cache.PriceAccountingTypes.GetAll(this._OFF_Id, false);
 
 			// Types with a lower PAE_Order contribute their rules earlier in the result. List.Sort
 			// is not stable, so types with equal PAE_Order may come out in either order.
