@@ -27,6 +27,15 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
             HeaderSelectNegativeId = 256,
             HeaderAnyNegativeId = 512,
             HeaderDefaultNegativeId = 1024, //assign to OFF_0 for fake record when all offices should be selected
+            All = 2048,
+            OpenList = 4096,
+            Dispatch = 8192,
+            Dispatching = 16384,
+            Shipment = 32768,
+            AllRecords = 65536,
+            LoggedInOffice = 131072,
+            FilterManager = 262144,
+            CurrentFilterAndMonitorGroupsActiveGroups = 524288,
         }
 
         public Types Type { get; set; }
