@@ -376,9 +376,14 @@ namespace Cyritia.Main.Common
         TextAfterImage = 349,
         ImageAboveText = 350,
         ImageBelowText = 351,
-        /// <summary>
-        /// Check_White is the highest value; the next icon starts at 353.
-        /// </summary>
         Check_White = 352,
+        Send = 353,
+        Receive = 354,
+        Driver = 355,
+        Van = 356,
+        /// <summary>
+        /// Crane is the highest value; the next icon starts at 358.
+        /// </summary>
+        Crane = 357,
     }
 }

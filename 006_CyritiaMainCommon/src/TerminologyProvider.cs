@@ -112,7 +112,9 @@ public static class TerminologyProvider
         cboDefault,
         Yes,
         No,
-        cmdSave
+        cmdSave,
+        ReadyForDelivery,
+        NotReadyForDelivery
     }
     public static string GetCompoundTerminology(string Tag, params object[] Params)
     {

@@ -267,6 +267,12 @@ public class TerminologyProviderImplementation : ITerminologyProvider
             case TerminologyProvider.CommonTerminology.No:
                 strTag = "COMMON_No";
                 break;
+            case TerminologyProvider.CommonTerminology.ReadyForDelivery:
+                strTag = "COMMON_ReadyForDelivery";
+                break;
+            case TerminologyProvider.CommonTerminology.NotReadyForDelivery:
+                strTag = "COMMON_NotReadyForDelivery";
+                break;
         }
 
         return GetTerminology(strTag);

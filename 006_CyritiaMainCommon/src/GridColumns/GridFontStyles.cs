@@ -7,6 +7,7 @@ namespace Cyritia.Main.Common.GridColumns
         /// </summary>
         Normal,
         Oblique,
-        Italic
+        Italic,
+        DefaultOrParent
     }
 }

@@ -330,6 +330,8 @@ namespace Cyritia.Main.Common.GridColumns
             IsNotNull = 13,
             IsEmpty = 14,
             IsNotEmpty = 15,
+            IsBlank = 16,
+            IsNotBlank = 17,
         }
     }
 }
