@@ -17,7 +17,7 @@ namespace Cyritia.Main.Common
     /// - The source collection has to be an ObservableCollectionEx
     /// - All recursion and move-based overhead is not present in this class
     /// </summary>
-    public class ListCollectionViewSafe<T> : IEnumerable, IDisposable
+    public class ListCollectionViewSafe<T> : IEnumerable<T>, IDisposable
     {
         /// <summary>
         /// Factory behind every collection this view creates: the initial source collection,
@@ -214,10 +214,12 @@ namespace Cyritia.Main.Common
         /// Enumerates a private copy, so changes to the source during enumeration do not affect the
         /// loop.
         /// </summary>
-        public IEnumerator GetEnumerator()
+        public IEnumerator<T> GetEnumerator()
         {
             return this.GetSortedAndFilteredList().GetEnumerator();
         }
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
 
         /// <summary>
