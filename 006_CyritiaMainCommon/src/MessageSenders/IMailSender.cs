@@ -8,6 +8,6 @@ namespace Cyritia.Main.Common.MessageSenders
         /// <summary>
         /// This overload takes the message as separate strings instead of a MailMessage.
         /// </summary>
-        MailMessageResponse SendMailMessage(int OFF_Id, string from, string to, string subject, string body, string attachmentPath, bool isBodyHtml);
+        MailMessageResponse SendMailMessage(int OFF_Id, string from, string to, string subject, string body, string attachmentPath = "", bool isBodyHtml = false);
     }
 }
