@@ -28,7 +28,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
 
         void ForgetCache(int OFF_Id);
 
-        void SetDataDirtyInternallyInCache(int OFF_Id, int id, int parentId, bool delete);
+        void SetDataDirtyInternallyInCache(int OFF_Id, int id, int parentId, bool delete = false);
 
         void SetCacheUpdateInProgress(int OFF_Id, bool value);
 
