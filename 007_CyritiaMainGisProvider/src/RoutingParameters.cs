@@ -278,7 +278,13 @@ public class RoutingParameters()
         ManualCalculateEta,//ManualEtaScheduling <EtaExecutionResult> Calculate better ETA estimates in an existing route that is within the Service Point deadlines.
         ManualCalculateOrder, //ManualSequenceScheduling <MultiLevelRoutingResult)>  Allow the user to create a route manually (drag and drop), then reoptimize the route while keeping some segments fixed (“Fix Route”)
         ManualMultiVehicle, //ManualMultiVehicleRouting <MultiLevelRoutingResult> 
-        AutomaticMultiVehicle //AutomaticMultiLevelRouting <MultiLevelRoutingResult> Optimization between multiple routes (multiple vehicles and shift combinations)
+        AutomaticMultiVehicle, //AutomaticMultiLevelRouting <MultiLevelRoutingResult> Optimization between multiple routes (multiple vehicles and shift combinations)
+        ShortestTime,
+        ShortestDistance,
+        Economic,
+        PullToFront,
+        FuzzyLevel1,
+        FuzzyLevel2
     }
 
 }
