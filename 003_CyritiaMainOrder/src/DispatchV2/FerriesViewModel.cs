@@ -120,7 +120,7 @@ namespace Cyritia.Main.Order.DispatchV2
                     _ferryBookingStatuses =
                         _implementationV2FilteredListFactory.Create<Cyritia.Main.Common.CacheItems.SelectableItems.FerryBookingStatus, Cyritia.Main.Model.Cache.FerryBookingStatus>();
                     // Created and loaded once, on first read, for the OFF_Id current at that time.
-                    _cache.FerryBookingStatuses.LoadSelectableItems(this.OFF_Id, Cyritia.Main.Common.CacheItems.Implementation.SelectableItem.Types.All, _ferryBookingStatuses);
+                    _cache.FerryBookingStatuses.LoadSelectableItems(this.OFF_Id, Cyritia.Main.Common.CacheItems.Implementation.SelectableItem.Types.HeaderAll, _ferryBookingStatuses);
                 }
                 return _ferryBookingStatuses.View;
             }
