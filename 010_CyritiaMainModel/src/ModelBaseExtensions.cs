@@ -17,5 +17,15 @@ namespace Cyritia.Main.Model
         {
             return source.Clone<T>();
         }
+
+        /// <summary>
+        /// Copies the list and its models through the project's JSON settings, so each model keeps
+        /// its own type and its child lists, and no instance is shared with the source.
+        /// </summary>
+        public static List<ModelBase> Copy(this List<ModelBase> source)
+        {
+            var settings = NewtosoftJson.JsonSerializingSettings.GetSetting();
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<List<ModelBase>>(Newtonsoft.Json.JsonConvert.SerializeObject(source, settings), settings);
+        }
     }
 }
