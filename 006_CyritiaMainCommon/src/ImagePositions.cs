@@ -377,13 +377,19 @@ namespace Cyritia.Main.Common
         ImageAboveText = 350,
         ImageBelowText = 351,
         Check_White = 352,
-        Send = 353,
-        Receive = 354,
-        Driver = 355,
-        Van = 356,
         /// <summary>
-        /// Crane is the highest value; the next icon starts at 358.
+        /// A package's volume or load-meter warning: blank when there is none, an exclamation mark
+        /// when there is one.
         /// </summary>
-        Crane = 357,
+        alert_16x16_NoWarning = 353,
+        alert_16x16_ExclamationMark = 354,
+        Send = 355,
+        Receive = 356,
+        Driver = 357,
+        Van = 358,
+        /// <summary>
+        /// Crane is the highest value; the next icon starts at 360.
+        /// </summary>
+        Crane = 359,
     }
 }
