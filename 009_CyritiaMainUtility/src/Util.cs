@@ -2125,7 +2125,7 @@ namespace Cyritia.Main.Utility
         /// <summary>
         /// The result is always exactly length characters, padded with spaces or cut.
         /// </summary>
-        public static string CutAndPad(string str, int length)
+        public static string CutAndPad(this string str, int length)
         {
             if (str.Length < length)
             {

@@ -133,7 +133,7 @@ namespace Cyritia.Main.Order.DispatchV2
                         }
 
                         if (partnership.Status != PartnershipStatus.Complete
-                            && !partnership.RevokedTime.HasValue && partnership.Status == PartnershipStatus.Editable)
+                            && !partnership.RevokedTime.HasValue && partnership.Status == PartnershipStatus.PendingSetup)
                         {
                             pendingPartnershipsCount++;
                         }

@@ -591,7 +591,7 @@ public class RouteOptimizer
                 return new Tuple<List<RouteOptimizerShipment>?, OptimizeShipmentsSingleVehicleResult?>(new List<RouteOptimizerShipment>(), result);
             }
 
-            if (result.Status == ResultStatus.SuccessWithViolation)
+            if (result.Status == ResultStatus.Violation)
             {
                 // Only an opening interval violation is reported to the user; other violations
                 // pass silently.
@@ -1493,7 +1493,7 @@ public class RouteOptimizer
     {
         try
         {
-            var categories = _cache.RoutingAttributesCache.GetAttribute(CacheTypes.PVT, OFF_Id, PVT_Id,
+            var categories = _cache.RoutingAttributesCache.GetAttribute(CacheTypes.PriceVehicleType, OFF_Id, PVT_Id,
                 "MapAndGuide.VehicleCategory");
             var categoryList = new List<int>();
             if (categories != null)
@@ -1517,7 +1517,7 @@ public class RouteOptimizer
 
     public int GetVehicleCategory(VehicleDriverResourceBaseViewModel routingVehicle)
     {
-        var category = _cache.RoutingAttributesCache.GetIntAttribute(CacheTypes.VHT, routingVehicle.OFF_Id, routingVehicle.VHT_Id!.Value,
+        var category = _cache.RoutingAttributesCache.GetIntAttribute(CacheTypes.VehicleType, routingVehicle.OFF_Id, routingVehicle.VHT_Id!.Value,
             "MapAndGuide.VehicleCategory");
 
         // Category 0 means not set on the vehicle type, so the office default is used.

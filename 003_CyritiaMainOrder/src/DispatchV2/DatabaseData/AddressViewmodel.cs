@@ -103,7 +103,7 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
         {
             try
             {
-                Country = _cache.Countries.GetSingle(OFF_Id, ADR_COU_Id, addNull: false);
+                Country = _cache.Countries.GetSingle(OFF_Id, ADR_COU_Id);
             }
             catch (Exception exc)
             {
@@ -135,7 +135,7 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
                 // that in turn clears ZoneDirectionCode.
                 if(ADR_GZO_Id != 0)
                 {
-                    GeoZone = _cache.GeoZones.GetSingle(OFF_Id, ADR_GZO_Id, addNull: false);
+                    GeoZone = _cache.GeoZones.GetSingle(OFF_Id, ADR_GZO_Id);
                 }
                 else
                 {
@@ -196,7 +196,7 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
                 // previous hub is kept.
                 if (ADR_HUB_Id != 0)
                 {
-                    Hub = _cache.Hubs.GetSingle(OFF_Id, ADR_HUB_Id, addNull: false);
+                    Hub = _cache.Hubs.GetSingle(OFF_Id, ADR_HUB_Id);
                 }
                 else
                 {
@@ -228,8 +228,7 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
             {
                 if (ADR_APA_Id != 0)
                 {
-                    // Unlike the other cache lookups, this one passes addNull: true.
-                    AddressPositionAccuracy = _cache.AddressPositionAccuracies.GetSingle(OFF_Id, ADR_APA_Id, addNull: true);
+                    AddressPositionAccuracy = _cache.AddressPositionAccuracies.GetSingle(OFF_Id, ADR_APA_Id);
                 }
                 else
                 {

@@ -1092,7 +1092,7 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
     /// </summary>
     public bool ShipmentIsAllowedToAutoMultiRoute()
     {
-      return _cache.RoutingAttributesCache.GetBoolAttribute(RoutingAttributesCacheImplementation.CacheTypes.VehiclePriceServiceTypeConnection,
+      return _cache.RoutingAttributesCache.GetBoolAttribute(RoutingAttributesCacheImplementation.CacheTypes.PriceServiceType,
                                                             Delivery.OFF_Id,
                                                             Delivery.DEL_PST_Id,
                                                             "MapAndGuide.IncludeInAutomaticMultiRouting",

@@ -885,7 +885,7 @@ public class FilterViewModel : ViewModelBase
             if (_canSaveFilter != value)
             {
                 _canSaveFilter = value;
-                OnPropertyChanged("CanSaveFilter", logChange: true);
+                OnPropertyChanged("CanSaveFilter");
                 // Save clears DataChanged on a worker thread. The command notification is raised
                 // only from a foreground thread.
                 if (!Thread.CurrentThread.IsBackground)

@@ -598,8 +598,8 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
                case RoutingParameters.RoutingModes.ShortestDistance: return OptimizationReport.RoutingModes.ShortestDistance;
                case RoutingParameters.RoutingModes.Economic: return OptimizationReport.RoutingModes.Economic;
                case RoutingParameters.RoutingModes.PullToFront: return OptimizationReport.RoutingModes.PullToFront;
-               case RoutingParameters.RoutingModes.FuzzyLevel1: return OptimizationReport.RoutingModes.FuzzyLevel2;
-               case RoutingParameters.RoutingModes.FuzzyLevel2: return OptimizationReport.RoutingModes.FuzzyLevel1;
+               case RoutingParameters.RoutingModes.FuzzyLevel1: return OptimizationReport.RoutingModes.FuzzyLevel1;
+               case RoutingParameters.RoutingModes.FuzzyLevel2: return OptimizationReport.RoutingModes.FuzzyLevel2;
             }
          }
          // A missing or unmatched mode is reported as ShortestTime.
