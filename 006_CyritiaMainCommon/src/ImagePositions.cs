@@ -379,10 +379,17 @@ namespace Cyritia.Main.Common
         Check_White = 352,
         /// <summary>
         /// A package's volume or load-meter warning: blank when there is none, an exclamation mark
-        /// when there is one. alert_16x16_ExclamationMark is the highest value; the next icon
-        /// starts at 355.
+        /// when there is one.
         /// </summary>
         alert_16x16_NoWarning = 353,
         alert_16x16_ExclamationMark = 354,
+        Send = 355,
+        Receive = 356,
+        Driver = 357,
+        Van = 358,
+        /// <summary>
+        /// Crane is the highest value; the next icon starts at 360.
+        /// </summary>
+        Crane = 359,
     }
 }
