@@ -810,18 +810,18 @@ namespace Cyritia.Main.Order.Data
           {
             // Automatic and product price items are never copied. They are produced by the
             // consolidation order itself.
-            if (priceItem.PIT_Automatic || priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.Product)
+            if (priceItem.PIT_Automatic || priceItem.PIT_PIY_Id == PIY_PriceItemType.Product)
             {
               continue;
             }
 
             if (
               // Work around for checbox on PriceItem page without setting
-              priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.Postpaid && orderConsolidationType.OCT_CopyPriceItems
+              priceItem.PIT_PIY_Id == PIY_PriceItemType.Postpaid && orderConsolidationType.OCT_CopyPriceItems
               // Copy Add Service Pis
-              || orderConsolidationType.OCT_CopyAddServices && priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.AddService
+              || orderConsolidationType.OCT_CopyAddServices && priceItem.PIT_PIY_Id == PIY_PriceItemType.AddService
               // Copy Option items last
-              || orderConsolidationType.OCT_CopyOptions && priceItem.PIT_PIY_Id == (int)PIY_PriceItemType.Option && priceItem.PIT_DCO_Id == 0)
+              || orderConsolidationType.OCT_CopyOptions && priceItem.PIT_PIY_Id == PIY_PriceItemType.Option && priceItem.PIT_DCO_Id == 0)
             {
               var newPriceItem = priceItem.Copy(this, CopyMode.NewWithPrice);
               newPriceItem.PIT_PIT_Id_Combination = priceItem.PIT_Id;
