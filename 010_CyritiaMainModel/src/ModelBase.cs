@@ -23,10 +23,7 @@ public abstract class ModelBase : IModelBase
     {
         Nothing,
         Save,
-        Delete,
-        SaveChanged = 3,
-        NoAction = 4,
-        NONE = 5,
+        Delete
     }
 
     /// <summary>

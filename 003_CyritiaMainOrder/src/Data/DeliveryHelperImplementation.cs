@@ -1867,7 +1867,7 @@ namespace Cyritia.Main.Order.Data
             foreach (var oldVersion in source)
             {
                 var i = oldVersion.Model;
-                i.SaveAction = oldVersion.DataChanged ? Main.Model.ModelBase.SaveActions.SaveChanged : Main.Model.ModelBase.SaveActions.NoAction;
+                i.SaveAction = oldVersion.DataChanged ? Main.Model.ModelBase.SaveActions.Save : Main.Model.ModelBase.SaveActions.Nothing;
                 // Delete wins over SaveChanged when both flags are set.
                 i.SaveAction = oldVersion.Delete ? Main.Model.ModelBase.SaveActions.Delete : i.SaveAction;
                 if (!target.Contains(i))
@@ -1980,7 +1980,7 @@ namespace Cyritia.Main.Order.Data
                         targets.Add((VM)(object)new_vm);
                         // Consignment addresses loaded here are marked NoAction so they are not
                         // saved back.
-                        new_vm.Model.SaveAction = Main.Model.ModelBase.SaveActions.NoAction;
+                        new_vm.Model.SaveAction = Main.Model.ModelBase.SaveActions.Nothing;
                     }
                     else if (typeof(VM) == typeof(ContainerItem))
                     {

@@ -44,7 +44,7 @@ namespace Cyritia.Main.Common.ViewModel
                 //If no save action define and user enter data -> modificiration
                 if (value == true && Model != null && Model.SaveAction == ModelBase.SaveActions.Nothing)
                 {
-                    Model.SaveAction = ModelBase.SaveActions.SaveChanged;
+                    Model.SaveAction = ModelBase.SaveActions.Save;
                 }
             }
         }

@@ -682,7 +682,7 @@ public class FilterViewModel : ViewModelBase
                 if (itm.SFS_Id == 0 && !itm.IsChecked) // Was not checked inserted => do not save
                     continue;
 
-                var saveAction = ModelBase.SaveActions.Insert;
+                var saveAction = ModelBase.SaveActions.Save;
                 if (itm.SFS_Id > 0 && !itm.IsChecked)
                     saveAction = ModelBase.SaveActions.Delete;
 
