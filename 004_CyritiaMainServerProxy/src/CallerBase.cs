@@ -130,6 +130,11 @@ public class CallerBase : ICallerBase
     private IDatabaseAccess ServerDatabaseAccess => UntypedServerReference as IDatabaseAccess ?? (UntypedServerReference as IDatabaseAccesssProperty)?.DatabaseAccess;
 
     /// <summary>
+    /// The error text of the local server class's latest failed call; null over REST.
+    /// </summary>
+    public string LatestErrorMessage => LocalCall ? ServerDatabaseAccess?.LatestErrorMessage : null;
+
+    /// <summary>
     /// Only a local call holds a transaction; over REST each call stands alone.
     /// </summary>
     public bool BeginTransaction()

@@ -29,6 +29,11 @@ namespace Cyritia.Main.ServerProxy.Update
         }
 
         /// <summary>
+        /// The server keeps its error text to itself, so over REST there is none.
+        /// </summary>
+        public string LatestErrorMessage => null;
+
+        /// <summary>
         /// Most methods in this class take no local action and validate nothing; a false result or
         /// an exception comes from the server or the caller, not from checks made here.
         /// </summary>

@@ -15,6 +15,8 @@ namespace Cyritia.Main.Server.Update
 		public IDatabaseAccess DatabaseAccess {
 			get { return _databaseAccess; }
 		}
+
+		public string LatestErrorMessage => _databaseAccess.LatestErrorMessage;
 		
 		public MainService(IDatabaseAccess databaseAccess) {
 			_databaseAccess = databaseAccess;

@@ -10,6 +10,7 @@ namespace Cyritia.Main.Server.Interfaces.Update
     /// </summary>
     public interface IMainService : ISoaService
     {
+        string LatestErrorMessage { get; }
         bool EnsureShellCommandsAreTurnedOn();
         bool CmdShellDeleteFile(string fullpath);
         bool CmdShellCreateFolderIfNotExists(string folderpath);
