@@ -96,7 +96,7 @@ namespace Cyritia.Main.Order
         {
             var pli = PriceList;
             var zoneIds = _cache.PriceZones.GetAll(OFF_Id).Where(z => pli == null || z.PZO_PZC_Id == pli.PLI_PZC_Id).Select(z => z.PZO_Id).ToHashSet();
-            return _cache.PriceZoneGeoZones.GetAll(OFF_Id).FirstOrDefault(x => x.PZG_GZO_Id == GZO_Id && zoneIds.Contains(x.PZG_PZO_Id))?.PZG_PZO_Id;
+            return _cache.PriceZoneGeoZones.GetAll(OFF_Id, GZO_Id).Select(x => x.Model.PZG_PZO_Id).Where(zoneIds.Contains).Cast<int?>().FirstOrDefault();
         }
 
         public bool ServiceTypeExists(int PST_Id) => PST_Id != 0 && _cache.ServiceTypes.GetSingle(OFF_Id, PST_Id) != null;

@@ -69,10 +69,17 @@ namespace Cyritia.Main.Order
         {
         }
 
+        /// <summary>
+        /// A shipment's ids are written through its own setters, which take the resource office
+        /// along with the id.
+        /// </summary>
         public ResourceHelper(IAutoCompleteProviderResourceHelperFactory autoCompleteFactory, ICache cache, int OFF_Id, Data.Shipment s)
-            : this(autoCompleteFactory, cache, OFF_Id, new Ids(() => s.SHI_OFF_Id_Resource, v => s.SHI_OFF_Id_Resource = v, () => s.SHI_EMP_Id, v => s.SHI_EMP_Id = v,
-                () => s.SHI_VHC_Id, v => s.SHI_VHC_Id = v, () => s.SHI_VHC_Id_Trailer, v => s.SHI_VHC_Id_Trailer = v, () => s.SHI_SCO_Id, v => s.SHI_SCO_Id = v,
-                () => s.SHI_WSE_Id, v => s.SHI_WSE_Id = v))
+            : this(autoCompleteFactory, cache, OFF_Id, new Ids(() => s.SHI_OFF_Id_Resource, v => s.SetResource(v, s.SHI_EMP_Id, s.SHI_VHC_Id, s.SHI_SCO_Id, s.SHI_WSE_Id),
+                () => s.SHI_EMP_Id, v => s.SetDriver(s.SHI_OFF_Id_Resource, v, Data.Shipment.UpdateAddServiceResourceModes.IfNotManuallyChanged),
+                () => s.SHI_VHC_Id, v => s.SetVehicle(s.SHI_OFF_Id_Resource, v, Data.Shipment.UpdateAddServiceResourceModes.IfNotManuallyChanged),
+                () => s.SHI_VHC_Id_Trailer, v => s.SetTrailer(s.SHI_OFF_Id_Resource, v),
+                () => s.SHI_SCO_Id, v => s.SetSubcontractor(s.SHI_OFF_Id_Resource, v, Data.Shipment.UpdateAddServiceResourceModes.IfNotManuallyChanged),
+                () => s.SHI_WSE_Id, v => s.SetResource(s.SHI_OFF_Id_Resource, s.SHI_EMP_Id, s.SHI_VHC_Id, s.SHI_SCO_Id, v)))
         {
         }
 
@@ -164,7 +171,7 @@ namespace Cyritia.Main.Order
         public Supplier SecondaryResourceSupplier => SupplierOf(SecondaryResource);
 
         private static ImagePositions TypeImage(ICacheItemInterface? r) =>
-            r switch { Subcontractor => ImagePositions.Subcontractor, Vehicle => ImagePositions.Vehicle, Employee => ImagePositions.Driver, _ => ImagePositions.Empty };
+            r switch { Common.CacheItems.SelectableItems.Subcontractor => ImagePositions.Subcontractor, Common.CacheItems.SelectableItems.Vehicle => ImagePositions.Vehicle, Common.CacheItems.SelectableItems.Employee => ImagePositions.Driver, _ => ImagePositions.Empty };
 
         public ImagePositions ResourceTypeImage => TypeImage(Resource);
 

@@ -1,4 +1,3 @@
-using Cache = Cyritia.Main.Common.Cache;
 using CacheItems = Cyritia.Main.Common.CacheItems;
 using Common = Cyritia.Main.Common;
 using Model = Cyritia.Main.Model;
