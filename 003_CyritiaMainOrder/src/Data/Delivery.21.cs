@@ -9,6 +9,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper;
+using CreditingCorrection = Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper.CreditingCorrection;
 
 public partial class Delivery : OrderDataItem<Cyritia.Main.Model.Order.Delivery>
 {

@@ -14,6 +14,7 @@ using Cyritia.Main.Order.ResourceCrediting;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper;
+using CreditingCorrection = Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper.CreditingCorrection;
 using Cyritia.Main.Model.Order;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Server.Interfaces;
@@ -29,7 +30,7 @@ namespace Cyritia.Main.Order.Data
     {
         public string _creditNotes = "";
 
-        private readonly Lock _indirectEmissionCalculateLock = new Lock();
+        private readonly System.Threading.Lock _indirectEmissionCalculateLock = new();
 
         private readonly List<ConsignmentSibling> _consignmentSiblings = new();
 
