@@ -81,6 +81,16 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     }
 
     /// <summary>
+    /// Drops the cached first and new receipt, so the next read looks at the changed receipts.
+    /// </summary>
+    private void ResetReceiptInformation()
+    {
+        _firstReceiptLoaded = false;
+        _firstReceipt = null;
+        _newReceipt = null;
+    }
+
+    /// <summary>
     /// An existing receipt always wins. Otherwise one unsaved receipt is built once and cached in
     /// _newReceipt, so later reads get the same object, and its amount and date keep the values
     /// taken at creation even if the delivery price changes later.
@@ -447,6 +457,17 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     {
         _settings.LoadSettings(internetOrderSetting);
         CreateShipmentExtraResources();
+    }
+
+    /// <summary>
+    /// Gives every shipment its extra-resource list, as a new shipment gets it.
+    /// </summary>
+    private void CreateShipmentExtraResources()
+    {
+        foreach (Shipment shi in Shipments)
+        {
+            shi.CreateExtraResources();
+        }
     }
 
     #endregion Settings
