@@ -736,6 +736,33 @@ namespace Cyritia.Main.Order.Data
         }
 
         /// <summary>
+        /// Cuts the leg at newAddress: the leg now ends there and a new leg runs from there to the
+        /// old end, taking over the delivery window. The leg keeps splitFactor of its sharing
+        /// factor and the new leg gets the rest. Returns the new leg.
+        /// </summary>
+        private Shipment SplitShipment(Shipment shipment, Address newAddress, decimal splitFactor)
+        {
+            var oldAddressTo = shipment.AddressTo;
+            _addresses.Insert(_addresses.IndexOf(oldAddressTo), newAddress, false);
+
+            var s = CreateNewShipment(newAddress, oldAddressTo);
+            shipment.AddressTo = newAddress;
+            newAddress.ShipmentTo = shipment;
+            newAddress.ShipmentFrom = s;
+            oldAddressTo.ShipmentTo = s;
+
+            s.SHI_ShipmentDate = shipment.SHI_ShipmentDate;
+            CopyTimes(s, TimeTypes.Delivery, shipment, TimeTypes.Delivery, false);
+            s.SHI_SharingFactor = shipment.SHI_SharingFactor * (1 - splitFactor);
+            shipment.SHI_SharingFactor = shipment.SHI_SharingFactor * splitFactor;
+
+            _shipments.Insert(_shipments.IndexOf(shipment) + 1, s, false);
+
+            UpdateAddressAndShipmentDataAfterChanges(s);
+            return s;
+        }
+
+        /// <summary>
         /// Precedence: home-delivery setting (only when requested), then customer, then price
         /// service type, then office. 0 means no route group.
         /// </summary>
