@@ -649,8 +649,8 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
                 ((preAddress.ADR_HUB_Id == HUB_Id_From || preAddress.ADR_HUB_Id == HUB_Id_To) && preAddress.ConnectedToFerry ||
                  (afterAddress.ADR_HUB_Id == HUB_Id_From || afterAddress.ADR_HUB_Id == HUB_Id_To) && afterAddress.ConnectedToFerry))
             {
-                var adrStart = autoDispatch.CreateAddress(Delivery: this, TRA_Id: null, OFF_Id: OFF_Id, HUB_Id_From);
-                var adrEnd = autoDispatch.CreateAddress(Delivery: this, TRA_Id: null, OFF_Id: OFF_Id, HUB_Id_To);
+                var adrStart = autoDispatch.CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id_From);
+                var adrEnd = autoDispatch.CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id_To);
 
                 UpdateAddressPositionWithGeoService(adrStart);
 
@@ -672,7 +672,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             else if (IsNotFerryTerminal(preAddress) &&
                      afterAddress.ADR_HUB_Id == HUB_Id_From)
             {
-                var afterAdrStart = autoDispatch.CreateAddress(Delivery: this, TRA_Id: null, OFF_Id: OFF_Id, HUB_Id_To);
+                var afterAdrStart = autoDispatch.CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id_To);
 
                 UpdateAddressPositionWithGeoService(afterAdrStart);
 
@@ -702,7 +702,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             else if (IsNotFerryTerminal(preAddress) &&
                      afterAddress.ADR_HUB_Id == HUB_Id_To)
             {
-                var preAdrEnd = autoDispatch.CreateAddress(Delivery: this, TRA_Id: null, OFF_Id: OFF_Id, HUB_Id_From);
+                var preAdrEnd = autoDispatch.CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id_From);
 
                 UpdateAddressPositionWithGeoService(preAdrEnd);
 
@@ -712,7 +712,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             else if (preAddress.ADR_HUB_Id == HUB_Id_From &&
                      IsNotFerryTerminal(afterAddress))
             {
-                var afterAdrStart = autoDispatch.CreateAddress(Delivery: this, TRA_Id: null, OFF_Id: OFF_Id, HUB_Id_To);
+                var afterAdrStart = autoDispatch.CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id_To);
 
                 UpdateAddressPositionWithGeoService(afterAdrStart);
 
