@@ -348,6 +348,15 @@ namespace Cyritia.Main.Order.Data
     }
 
     /// <summary>
+    /// The active shipments' sharing factors and the address sharing factors together make
+    /// exactly 1 (100 %), the total AdjustShipmentSharingFactors aims at.
+    /// </summary>
+    private bool CheckIfShipmentsAddUpToHundredPercent()
+    {
+      return Shipments.ActiveItems.Sum(s => s.SHI_SharingFactor) + Addresses.ActiveItems.Sum(a => a.ADR_SharingFactor ?? 0) == decimal.One;
+    }
+
+    /// <summary>
     /// Update shipment sharing factors. 
     /// </summary>
     /// <param name="force100percent">
