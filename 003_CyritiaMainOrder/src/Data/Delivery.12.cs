@@ -421,6 +421,17 @@ public partial class Delivery // DEL
     }
 
     /// <summary>
+    /// Forgets the payer's credit check, which belonged to the previous customer.
+    /// </summary>
+    private void ClearCreditStatus()
+    {
+        _creditStatus = null;
+        _creditInformation = null;
+        _creditBackground = default;
+        CreditWorthy = null;
+    }
+
+    /// <summary>
     /// Regenerates the delivery options after a customer change while keeping user edits. Options
     /// the user added that were not defaults of the previous customer stay. Visible previous
     /// defaults the user removed, and saved options that were marked deleted, are passed separately
