@@ -835,7 +835,7 @@ namespace Cyritia.Main.Order.Data
       {
         IGeoService geoService = _geoService.GetGeoServiceForOffice(OFF_Id);
 
-        if (CalculateDistancesWithGeoProvider(geoService, null, StartAddress, EndAddress, out var geoPositions))
+        if (TryGetWayPoints(geoService, null, StartAddress, EndAddress, out var geoPositions))
         {
           WayPoints = geoPositions;
         }
@@ -850,7 +850,7 @@ namespace Cyritia.Main.Order.Data
             continue;
           }
 
-          if (CalculateDistancesWithGeoProvider(geoService, shipment, shipment.AddressFrom, shipment.AddressTo, out var waypoints))
+          if (TryGetWayPoints(geoService, shipment, shipment.AddressFrom, shipment.AddressTo, out var waypoints))
           {
             shipment.WayPoints = waypoints;
           }
