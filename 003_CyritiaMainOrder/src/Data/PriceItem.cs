@@ -1,4 +1,5 @@
 using Cyritia.Main.Common;
+using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.Implementation;
@@ -572,5 +573,82 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
         get { return _model.PIT_Automatic; }
         set { if (_model.PIT_Automatic != value) { _model.PIT_Automatic = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Automatic)); } }
     }
-}
 
+    public int PIT_RCS_Id
+    {
+        get { return _model.PIT_RCS_Id; }
+        set { if (_model.PIT_RCS_Id != value) { _model.PIT_RCS_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_RCS_Id)); } }
+    }
+
+    public decimal? PIT_Price_Standard
+    {
+        get { return _model.PIT_Price_Standard; }
+        set { if (_model.PIT_Price_Standard != value) { _model.PIT_Price_Standard = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Price_Standard)); } }
+    }
+
+    public bool PIT_ContractorInvoiceManualEdit
+    {
+        get { return _model.PIT_ContractorInvoiceManualEdit; }
+        set { if (_model.PIT_ContractorInvoiceManualEdit != value) { _model.PIT_ContractorInvoiceManualEdit = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ContractorInvoiceManualEdit)); } }
+    }
+
+    /// <summary>
+    /// A quantity given by hand (from dispatch): sets the quantity and marks it as manually edited.
+    /// </summary>
+    public decimal? PIT_QuantityManualEditValue
+    {
+        get { return PIT_Quantity; }
+        set { PIT_Quantity = value; PIT_ManualEditQuantity = true; }
+    }
+
+    public decimal? PIT_Unit1QuantityManualEditValue
+    {
+        get { return PIT_Unit1Quantity; }
+        set { PIT_Unit1Quantity = value; PIT_ManualEditUnit1Quantity = true; }
+    }
+
+    public decimal? PIT_Unit2QuantityManualEditValue
+    {
+        get { return PIT_Unit2Quantity; }
+        set { PIT_Unit2Quantity = value; PIT_ManualEditUnit2Quantity = true; }
+    }
+
+    /// <summary>
+    /// A service line the calculation added by itself.
+    /// </summary>
+    public bool AutomaticService => PIT_Automatic && PIT_PIY_Id == PIY_PriceItemType.Service;
+
+    /// <summary>
+    /// The line's crediting unit has no resource (or there is no unit).
+    /// </summary>
+    public bool NoResource => !(ResourceCreditingUnit?.HasResource ?? false);
+
+    /// <summary>
+    /// The supplier bill number of the line's crediting unit, "" for none.
+    /// </summary>
+    public string SBI_BillNo => ResourceCreditingUnit?.SBI_BillNo?.ToString() ?? "";
+
+    /// <summary>
+    /// A crediting value was edited by hand.
+    /// </summary>
+    public void SetManualEdit()
+    {
+        PIT_ManualEdit = true;
+    }
+
+    /// <summary>
+    /// Called by a crediting unit of this line when it changed, so views of the units refresh.
+    /// </summary>
+    public void RefreshResourceCreditingUnits()
+    {
+        OnPropertyChanged(nameof(ResourceCreditingUnit));
+        OnPropertyChanged(nameof(CorrectionResourceCreditingUnits));
+    }
+
+    [MethodAccessAttribute(ACL_AccessLevel.Delete)]
+    internal void DeleteFromDB()
+    {
+        if (!_orderDataStructureDataSource.DeleteDeliveryPriceItem(OFF_Id, PIT_Id))
+            throw new ErrorSavingException(true, nameof(_orderDataStructureDataSource.DeleteDeliveryPriceItem));
+    }
+}

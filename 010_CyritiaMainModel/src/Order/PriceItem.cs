@@ -49,6 +49,7 @@ namespace Cyritia.Main.Model.Order
         public int PIT_TCG_Id { get; set; }
         public int PIT_CUR_Id { get; set; }
         public int PIT_PRO_Id { get; set; }
+        public int PIT_RCS_Id { get; set; }
 
         public string PIT_ExternalId { get; set; }
         public string PIT_ExternalGuid { get; set; }
@@ -79,6 +80,7 @@ namespace Cyritia.Main.Model.Order
         public decimal? PIT_KickBackFactor { get; set; }
         public decimal? PIT_KickBackAmount { get; set; }
         public decimal? PIT_ContractorExpectedCost { get; set; }
+        public decimal? PIT_Price_Standard { get; set; }
 
         public LocalDate? PIT_ContractorInvoiceDate { get; set; }
 
@@ -104,6 +106,7 @@ namespace Cyritia.Main.Model.Order
         public bool PIT_ManualEditCurrency { get; set; }
         public bool PIT_ManualEdit { get; set; }
         public bool PIT_ContractorInvoiceDone { get; set; }
+        public bool PIT_ContractorInvoiceManualEdit { get; set; }
         public bool PIT_Automatic { get; set; }
 
 
