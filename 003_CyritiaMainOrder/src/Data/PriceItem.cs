@@ -651,4 +651,37 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
         if (!_orderDataStructureDataSource.DeleteDeliveryPriceItem(OFF_Id, PIT_Id))
             throw new ErrorSavingException(true, nameof(_orderDataStructureDataSource.DeleteDeliveryPriceItem));
     }
+
+    public Common.CacheItems.ImplementationV2.ICacheItemInterface Resource => ResourceCreditingUnit?.Resource;
+    public Common.CacheItems.SelectableItems.Employee Employee => ResourceCreditingUnit?.Employee;
+    public Common.CacheItems.SelectableItems.Vehicle Vehicle => ResourceCreditingUnit?.Vehicle;
+    public Common.CacheItems.SelectableItems.Subcontractor Subcontractor => ResourceCreditingUnit?.Subcontractor;
+
+    /// <summary>
+    /// Stores the line and gives back its id (0 throws ErrorSavingException).
+    /// </summary>
+    [MethodAccessAttribute(ACL_AccessLevel.Create)]
+    internal int Save(int EDT_Id = 0)
+    {
+        int id = _orderDataStructureDataSource.SavePriceItem(
+            _model.OFF_Id, _model.PIT_Id, _model.PIT_PIT_Id, _model.PIT_PIT_Id_Combination, _model.PIT_DEL_Id, _model.PIT_SHI_Id, _model.PIT_PCC_Id,
+            _model.PIT_PCC_Id_MainItem, _model.PIT_PIY_Id, _model.PIT_PRG_Id, _model.PIT_TAX_Id, _model.PIT_RPC_Id, _model.PIT_ACR_Id,
+            _model.PIT_USR_Id, _model.PIT_RPS_Id, _model.PIT_MAS_Id, _model.PIT_PCU_Id_Unit1, _model.PIT_PCU_Id_Unit2, _model.PIT_RCU_Id,
+            _model.PIT_DIS_Id, _model.PIT_DEO_Id, _model.PIT_DCO_Id, _model.PIT_TCG_Id, _model.PIT_CUR_Id, _model.PIT_PRO_Id, _model.PIT_Descr,
+            _model.PIT_ExtraId1, _model.PIT_ExtraId2, _model.PIT_ExtraId3, _model.PIT_ExtraId4, _model.PIT_ExtraId5, _model.PIT_ExtraId6,
+            _model.PIT_ExtraId7, _model.PIT_ExtraId8, _model.PIT_ContractorInvoiceNo, _model.PIT_ExternalId, _model.PIT_ExternalGuid,
+            _model.PIT_Quantity, _model.PIT_Unit1Quantity, _model.PIT_Unit2Quantity, _model.PIT_UnitPrice, _model.PIT_UnitPriceResource,
+            _model.PIT_FixedPrice, _model.PIT_FixedPriceResource, _model.PIT_DiscountFactor, _model.PIT_DiscountAmount, _model.PIT_KickBackFactor,
+            _model.PIT_KickBackAmount, _model.PIT_ContractorExpectedCost, _model.PIT_ContractorInvoiceDate, _model.PIT_NoFuelExtra,
+            _model.PIT_NoFuelExtraResource, _model.PIT_NoCurrencyExtra, _model.PIT_ConstructionService, _model.PIT_NotResourceConstructionService,
+            _model.PIT_Invoice, _model.PIT_Credit, _model.PIT_ManualEditUnitPrice, _model.PIT_ManualEditUnitPriceResource,
+            _model.PIT_ManualEditFixedPrice, _model.PIT_ManualEditFixedPriceResource, _model.PIT_ManualEditQuantity,
+            _model.PIT_ManualEditUnit1Quantity, _model.PIT_ManualEditDiscountFactor, _model.PIT_ManualEditDiscountAmount,
+            _model.PIT_ManualEditKickBackFactor, _model.PIT_ManualEditKickBackAmount, _model.PIT_ManualEditUnit2Quantity,
+            _model.PIT_ManualEditContractorExpectedCost, _model.PIT_ManualEditCurrency, _model.PIT_ManualEdit, _model.PIT_ContractorInvoiceDone,
+            _model.PIT_Automatic, EDT_Id);
+        if (id == 0)
+            throw new ErrorSavingException(false, nameof(_orderDataStructureDataSource.SavePriceItem));
+        return id;
+    }
 }
