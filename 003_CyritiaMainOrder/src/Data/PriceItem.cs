@@ -69,7 +69,7 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     /// </summary>
     public bool IgnorePriceDataChanged { get; set; }
 
-    public Delivery Delivery => Parent as Delivery;
+    public Delivery Delivery { get => Parent as Delivery; set => Parent = value; }
 
     /// <summary>
     /// Identifies the line before it has an id; price rows point at it through targetGUID.
@@ -89,7 +89,12 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     /// <summary>
     /// The shipment the line belongs to (PIT_SHI_Id), or null.
     /// </summary>
-    public Shipment Shipment => PIT_SHI_Id == 0 ? null : Delivery?.Shipments.FirstOrDefault(s => s.SHI_Id == PIT_SHI_Id);
+    public Shipment Shipment
+    {
+        get => _shipment ?? (PIT_SHI_Id == 0 ? null : Delivery?.Shipments.FirstOrDefault(s => s.SHI_Id == PIT_SHI_Id));
+        set => _shipment = value;
+    }
+    private Shipment _shipment;
 
     /// <summary>
     /// The price collection calculation (article) of the line, or null.
@@ -683,5 +688,62 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
         if (id == 0)
             throw new ErrorSavingException(false, nameof(_orderDataStructureDataSource.SavePriceItem));
         return id;
+    }
+
+    private DeliveryInvoiceInformation _firstInvoice;
+    private bool _firstInvoiceLoaded = false;
+    /// <summary>
+    /// The line's first invoice, loaded once through the delivery.
+    /// </summary>
+    public DeliveryInvoiceInformation InvoiceInformation
+    {
+        get
+        {
+            if (!_firstInvoiceLoaded)
+            {
+                _firstInvoice = Delivery.GetFirstInvoiceInformation(null, null, null, null, PIT_Id);
+                _firstInvoiceLoaded = true;
+            }
+            return _firstInvoice;
+        }
+    }
+
+    private DeliveryReceiptInformation _firstReceipt;
+    private bool _firstReceiptLoaded = false;
+    public DeliveryReceiptInformation ReceiptInformation
+    {
+        get
+        {
+            if (!_firstReceiptLoaded)
+            {
+                _firstReceipt = Delivery.GetFirstReceiptInformation(null, null, null, PIT_Id);
+                _firstReceiptLoaded = true;
+            }
+            return _firstReceipt;
+        }
+    }
+
+    /// <summary>
+    /// "" when there is no invoice.
+    /// </summary>
+    public string INH_InvoiceNo => InvoiceInformation?.INH_InvoiceNo.ToString() ?? "";
+    public int REC_Id => ReceiptInformation?.REC_Id ?? 0;
+
+    /// <summary>
+    /// Closed when paid directly, when any receipt exists, or when the first invoice is
+    /// complete; with no invoice it stays open.
+    /// </summary>
+    public bool InvoiceClosed
+    {
+        get
+        {
+            if (PIT_DIS_Id == DIS_DeliveryInvoiceStatus.Direct_Payment_Done)
+                return true;
+            if (REC_Id != 0)
+                return true;
+            if (InvoiceInformation == null)
+                return false;
+            return InvoiceInformation.INP_Complete;
+        }
     }
 }
