@@ -746,4 +746,29 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
             return InvoiceInformation.INP_Complete;
         }
     }
+
+    /// <summary>
+    /// Copies the line into target. Exact keeps ids and invoice status; any other mode gives a new
+    /// unsaved line with no parent line, shipment or crediting unit, not yet invoiced.
+    /// </summary>
+    public PriceItem Copy(Delivery target, CopyMode mode)
+    {
+        var copy = _priceItemFactory.Create(target, null, _model.Clone<Cyritia.Main.Model.Order.PriceItem>());
+        copy.tmpGuid = Guid.NewGuid();
+        if (mode != CopyMode.Exact)
+        {
+            copy.NoActions = true;
+            copy.PIT_Id = 0;
+            copy.XXX_Id_Database = 0;
+            copy.PIT_PIT_Id = 0;
+            copy.PIT_DEL_Id = 0;
+            copy.PIT_SHI_Id = 0;
+            copy.PIT_RCU_Id = 0;
+            copy.PIT_DIS_Id = DIS_DeliveryInvoiceStatus.None;
+            copy._model.Shipment = null;
+            copy._model.ResourceCreditingUnit = null;
+            copy.NoActions = false;
+        }
+        return copy;
+    }
 }
