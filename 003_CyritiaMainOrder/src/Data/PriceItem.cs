@@ -730,6 +730,11 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     public int REC_Id => ReceiptInformation?.REC_Id ?? 0;
 
     /// <summary>
+    /// A line on a closed invoice or keeping its saved prices is not changed by the calculation.
+    /// </summary>
+    public bool IsLockedForEdit => InvoiceClosed || UseSavedPrice;
+
+    /// <summary>
     /// Closed when paid directly, when any receipt exists, or when the first invoice is
     /// complete; with no invoice it stays open.
     /// </summary>
