@@ -1,4 +1,5 @@
 using Cyritia.Main.Common;
+using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.Implementation;
@@ -68,7 +69,7 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     /// </summary>
     public bool IgnorePriceDataChanged { get; set; }
 
-    public Delivery Delivery => Parent as Delivery;
+    public Delivery Delivery { get => Parent as Delivery; set => Parent = value; }
 
     /// <summary>
     /// Identifies the line before it has an id; price rows point at it through targetGUID.
@@ -88,7 +89,12 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     /// <summary>
     /// The shipment the line belongs to (PIT_SHI_Id), or null.
     /// </summary>
-    public Shipment Shipment => PIT_SHI_Id == 0 ? null : Delivery?.Shipments.FirstOrDefault(s => s.SHI_Id == PIT_SHI_Id);
+    public Shipment Shipment
+    {
+        get => _shipment ?? (PIT_SHI_Id == 0 ? null : Delivery?.Shipments.FirstOrDefault(s => s.SHI_Id == PIT_SHI_Id));
+        set => _shipment = value;
+    }
+    private Shipment _shipment;
 
     /// <summary>
     /// The price collection calculation (article) of the line, or null.
@@ -572,5 +578,202 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
         get { return _model.PIT_Automatic; }
         set { if (_model.PIT_Automatic != value) { _model.PIT_Automatic = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Automatic)); } }
     }
-}
 
+    public int PIT_RCS_Id
+    {
+        get { return _model.PIT_RCS_Id; }
+        set { if (_model.PIT_RCS_Id != value) { _model.PIT_RCS_Id = value; DataChanged = true; OnPropertyChanged(nameof(PIT_RCS_Id)); } }
+    }
+
+    public decimal? PIT_Price_Standard
+    {
+        get { return _model.PIT_Price_Standard; }
+        set { if (_model.PIT_Price_Standard != value) { _model.PIT_Price_Standard = value; DataChanged = true; OnPropertyChanged(nameof(PIT_Price_Standard)); } }
+    }
+
+    public bool PIT_ContractorInvoiceManualEdit
+    {
+        get { return _model.PIT_ContractorInvoiceManualEdit; }
+        set { if (_model.PIT_ContractorInvoiceManualEdit != value) { _model.PIT_ContractorInvoiceManualEdit = value; DataChanged = true; OnPropertyChanged(nameof(PIT_ContractorInvoiceManualEdit)); } }
+    }
+
+    /// <summary>
+    /// A quantity given by hand (from dispatch): sets the quantity and marks it as manually edited.
+    /// </summary>
+    public decimal? PIT_QuantityManualEditValue
+    {
+        get { return PIT_Quantity; }
+        set { PIT_Quantity = value; PIT_ManualEditQuantity = true; }
+    }
+
+    public decimal? PIT_Unit1QuantityManualEditValue
+    {
+        get { return PIT_Unit1Quantity; }
+        set { PIT_Unit1Quantity = value; PIT_ManualEditUnit1Quantity = true; }
+    }
+
+    public decimal? PIT_Unit2QuantityManualEditValue
+    {
+        get { return PIT_Unit2Quantity; }
+        set { PIT_Unit2Quantity = value; PIT_ManualEditUnit2Quantity = true; }
+    }
+
+    /// <summary>
+    /// A service line the calculation added by itself.
+    /// </summary>
+    public bool AutomaticService => PIT_Automatic && PIT_PIY_Id == PIY_PriceItemType.Service;
+
+    /// <summary>
+    /// The line's crediting unit has no resource (or there is no unit).
+    /// </summary>
+    public bool NoResource => !(ResourceCreditingUnit?.HasResource ?? false);
+
+    /// <summary>
+    /// The supplier bill number of the line's crediting unit, "" for none.
+    /// </summary>
+    public string SBI_BillNo => ResourceCreditingUnit?.SBI_BillNo?.ToString() ?? "";
+
+    /// <summary>
+    /// A crediting value was edited by hand.
+    /// </summary>
+    public void SetManualEdit()
+    {
+        PIT_ManualEdit = true;
+    }
+
+    /// <summary>
+    /// Called by a crediting unit of this line when it changed, so views of the units refresh.
+    /// </summary>
+    public void RefreshResourceCreditingUnits()
+    {
+        OnPropertyChanged(nameof(ResourceCreditingUnit));
+        OnPropertyChanged(nameof(CorrectionResourceCreditingUnits));
+    }
+
+    [MethodAccessAttribute(ACL_AccessLevel.Delete)]
+    internal void DeleteFromDB()
+    {
+        if (!_orderDataStructureDataSource.DeleteDeliveryPriceItem(OFF_Id, PIT_Id))
+            throw new ErrorSavingException(true, nameof(_orderDataStructureDataSource.DeleteDeliveryPriceItem));
+    }
+
+    public Common.CacheItems.ImplementationV2.ICacheItemInterface Resource => ResourceCreditingUnit?.Resource;
+    public Common.CacheItems.SelectableItems.Employee Employee => ResourceCreditingUnit?.Employee;
+    public Common.CacheItems.SelectableItems.Vehicle Vehicle => ResourceCreditingUnit?.Vehicle;
+    public Common.CacheItems.SelectableItems.Subcontractor Subcontractor => ResourceCreditingUnit?.Subcontractor;
+
+    /// <summary>
+    /// Stores the line and gives back its id (0 throws ErrorSavingException).
+    /// </summary>
+    [MethodAccessAttribute(ACL_AccessLevel.Create)]
+    internal int Save(int EDT_Id = 0)
+    {
+        int id = _orderDataStructureDataSource.SavePriceItem(
+            _model.OFF_Id, _model.PIT_Id, _model.PIT_PIT_Id, _model.PIT_PIT_Id_Combination, _model.PIT_DEL_Id, _model.PIT_SHI_Id, _model.PIT_PCC_Id,
+            _model.PIT_PCC_Id_MainItem, _model.PIT_PIY_Id, _model.PIT_PRG_Id, _model.PIT_TAX_Id, _model.PIT_RPC_Id, _model.PIT_ACR_Id,
+            _model.PIT_USR_Id, _model.PIT_RPS_Id, _model.PIT_MAS_Id, _model.PIT_PCU_Id_Unit1, _model.PIT_PCU_Id_Unit2, _model.PIT_RCU_Id,
+            _model.PIT_DIS_Id, _model.PIT_DEO_Id, _model.PIT_DCO_Id, _model.PIT_TCG_Id, _model.PIT_CUR_Id, _model.PIT_PRO_Id, _model.PIT_Descr,
+            _model.PIT_ExtraId1, _model.PIT_ExtraId2, _model.PIT_ExtraId3, _model.PIT_ExtraId4, _model.PIT_ExtraId5, _model.PIT_ExtraId6,
+            _model.PIT_ExtraId7, _model.PIT_ExtraId8, _model.PIT_ContractorInvoiceNo, _model.PIT_ExternalId, _model.PIT_ExternalGuid,
+            _model.PIT_Quantity, _model.PIT_Unit1Quantity, _model.PIT_Unit2Quantity, _model.PIT_UnitPrice, _model.PIT_UnitPriceResource,
+            _model.PIT_FixedPrice, _model.PIT_FixedPriceResource, _model.PIT_DiscountFactor, _model.PIT_DiscountAmount, _model.PIT_KickBackFactor,
+            _model.PIT_KickBackAmount, _model.PIT_ContractorExpectedCost, _model.PIT_ContractorInvoiceDate, _model.PIT_NoFuelExtra,
+            _model.PIT_NoFuelExtraResource, _model.PIT_NoCurrencyExtra, _model.PIT_ConstructionService, _model.PIT_NotResourceConstructionService,
+            _model.PIT_Invoice, _model.PIT_Credit, _model.PIT_ManualEditUnitPrice, _model.PIT_ManualEditUnitPriceResource,
+            _model.PIT_ManualEditFixedPrice, _model.PIT_ManualEditFixedPriceResource, _model.PIT_ManualEditQuantity,
+            _model.PIT_ManualEditUnit1Quantity, _model.PIT_ManualEditDiscountFactor, _model.PIT_ManualEditDiscountAmount,
+            _model.PIT_ManualEditKickBackFactor, _model.PIT_ManualEditKickBackAmount, _model.PIT_ManualEditUnit2Quantity,
+            _model.PIT_ManualEditContractorExpectedCost, _model.PIT_ManualEditCurrency, _model.PIT_ManualEdit, _model.PIT_ContractorInvoiceDone,
+            _model.PIT_Automatic, EDT_Id);
+        if (id == 0)
+            throw new ErrorSavingException(false, nameof(_orderDataStructureDataSource.SavePriceItem));
+        return id;
+    }
+
+    private DeliveryInvoiceInformation _firstInvoice;
+    private bool _firstInvoiceLoaded = false;
+    /// <summary>
+    /// The line's first invoice, loaded once through the delivery.
+    /// </summary>
+    public DeliveryInvoiceInformation InvoiceInformation
+    {
+        get
+        {
+            if (!_firstInvoiceLoaded)
+            {
+                _firstInvoice = Delivery.GetFirstInvoiceInformation(null, null, null, null, PIT_Id);
+                _firstInvoiceLoaded = true;
+            }
+            return _firstInvoice;
+        }
+    }
+
+    private DeliveryReceiptInformation _firstReceipt;
+    private bool _firstReceiptLoaded = false;
+    public DeliveryReceiptInformation ReceiptInformation
+    {
+        get
+        {
+            if (!_firstReceiptLoaded)
+            {
+                _firstReceipt = Delivery.GetFirstReceiptInformation(null, null, null, PIT_Id);
+                _firstReceiptLoaded = true;
+            }
+            return _firstReceipt;
+        }
+    }
+
+    /// <summary>
+    /// "" when there is no invoice.
+    /// </summary>
+    public string INH_InvoiceNo => InvoiceInformation?.INH_InvoiceNo.ToString() ?? "";
+    public int REC_Id => ReceiptInformation?.REC_Id ?? 0;
+
+    /// <summary>
+    /// A line on a closed invoice or keeping its saved prices is not changed by the calculation.
+    /// </summary>
+    public bool IsLockedForEdit => InvoiceClosed || UseSavedPrice;
+
+    /// <summary>
+    /// Closed when paid directly, when any receipt exists, or when the first invoice is
+    /// complete; with no invoice it stays open.
+    /// </summary>
+    public bool InvoiceClosed
+    {
+        get
+        {
+            if (PIT_DIS_Id == DIS_DeliveryInvoiceStatus.Direct_Payment_Done)
+                return true;
+            if (REC_Id != 0)
+                return true;
+            if (InvoiceInformation == null)
+                return false;
+            return InvoiceInformation.INP_Complete;
+        }
+    }
+
+    /// <summary>
+    /// Copies the line into target. Exact keeps ids and invoice status; any other mode gives a new
+    /// unsaved line with no parent line, shipment or crediting unit, not yet invoiced.
+    /// </summary>
+    public PriceItem Copy(Delivery target, CopyMode mode)
+    {
+        var copy = _priceItemFactory.Create(target, null, _model.Clone<Cyritia.Main.Model.Order.PriceItem>());
+        copy.tmpGuid = Guid.NewGuid();
+        if (mode != CopyMode.Exact)
+        {
+            copy.NoActions = true;
+            copy.PIT_Id = 0;
+            copy.XXX_Id_Database = 0;
+            copy.PIT_PIT_Id = 0;
+            copy.PIT_DEL_Id = 0;
+            copy.PIT_SHI_Id = 0;
+            copy.PIT_RCU_Id = 0;
+            copy.PIT_DIS_Id = DIS_DeliveryInvoiceStatus.None;
+            copy._model.Shipment = null;
+            copy._model.ResourceCreditingUnit = null;
+            copy.NoActions = false;
+        }
+        return copy;
+    }
+}
