@@ -106,7 +106,11 @@ public partial class DispatchViewModel
 
     public void RefreshWindows() => WindowsViewModels.ForEach(w => w.RefreshAll());
 
-    public void ClearShipmentSelectionsInWindows() => WindowsViewModels.ForEach(w => w.ClearSelection());
+    /// <summary>
+    /// Clears the selection of every window but the one given (the one where the user just
+    /// selected), or of all windows when none is given.
+    /// </summary>
+    public void ClearShipmentSelectionsInWindows(Cyritia.Main.Order.DispatchV2.ShipmentsView.DispatchWindowViewModel except = null) => WindowsViewModels.ForEach(w => { if (w != except) w.ClearSelection(); });
 
     public void UpdateDelayColors() => WindowsViewModels.ForEach(w => w.UpdateDelayColors());
 

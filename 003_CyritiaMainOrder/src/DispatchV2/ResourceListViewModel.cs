@@ -302,7 +302,7 @@ namespace Cyritia.Main.Order.DispatchV2
             // Access is checked for the default office from the global data, not for the office of
             // the dispatch view model.
             get => _cache.AccessRights.GetAccess(_globalData.OFF_Id_Default, AOB_AccessObject.AOB_CalculateCosts)
-                               > AccessGroupAccessRightsForObject.AccessGroupAccessRightsForObjectStatusEnum.Hidden;
+                               > ACL_AccessLevel.Hidden;
         }
 
 

@@ -257,7 +257,7 @@ namespace Cyritia.Main.Order.DispatchV2
         {
             switch (e.PropertyName)
             {
-                case nameof(ShipmentViewModel.ScheduleOffsets):
+                case "ScheduleOffsets":
                     CalculateSheduleOffsets(true);
                     return;
                 case nameof(ShipmentViewModel.ShipmentDataUpdated):

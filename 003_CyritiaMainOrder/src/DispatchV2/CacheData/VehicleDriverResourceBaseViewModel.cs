@@ -254,6 +254,42 @@ public abstract class VehicleDriverResourceBaseViewModel : ResourceBaseViewModel
 		}
 	}
 
+	private bool _cold;
+	private bool _warm;
+
+	/// <summary>
+	/// Cold and Warm tell that the office's invalid temperature log data holds too cold or too warm
+	/// readings for this resource (set by DispatchViewModel.LoadInvalidLogData); they colour the
+	/// temperature background.
+	/// </summary>
+	public bool Cold
+	{
+		get => _cold;
+		set
+		{
+			if (_cold != value)
+			{
+				_cold = value;
+				OnPropertyChanged(nameof(Cold));
+				UpdateMapColor();
+			}
+		}
+	}
+
+	public bool Warm
+	{
+		get => _warm;
+		set
+		{
+			if (_warm != value)
+			{
+				_warm = value;
+				OnPropertyChanged(nameof(Warm));
+				UpdateMapColor();
+			}
+		}
+	}
+
 	public bool SoonEmpty
 	{
 		get

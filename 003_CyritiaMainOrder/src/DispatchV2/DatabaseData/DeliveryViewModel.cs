@@ -2867,7 +2867,7 @@ public class DeliveryViewModel : SyncChangesViewModel {
 
             foreach (PackageScan packageScan in _model.PackageScans) {
                 if (packageScan.PSC_UndoScanTime == null) {
-                    if (packageScan.PSC_PSY_Id == EnumScanningType.COL.ToId()) {
+                    if (packageScan.PSC_PSY_Id == (int)PSY_PackageScanType.Arrival) {
                         if (arrivalScanTime == null || packageScan.PSC_ScanTime < arrivalScanTime.Value) {
                             arrivalScanTime = packageScan.PSC_ScanTime;
                         }
@@ -2877,7 +2877,7 @@ public class DeliveryViewModel : SyncChangesViewModel {
                         }
                     }
 
-                    if (packageScan.PSC_PSY_Id == EnumScanningType.DEL.ToId()) {
+                    if (packageScan.PSC_PSY_Id == (int)PSY_PackageScanType.Departure) {
                         if (departureScanTime == null || packageScan.PSC_ScanTime < departureScanTime.Value) {
                             departureScanTime = packageScan.PSC_ScanTime;
                         }
@@ -2887,7 +2887,7 @@ public class DeliveryViewModel : SyncChangesViewModel {
                         }
                     }
 
-                    if (packageScan.PSC_PSY_Id == EnumScanningType.RCL.ToId() || packageScan.PSC_PSY_Id == EnumScanningType.RDL.ToId()) {
+                    if (packageScan.PSC_PSY_Id == (int)PSY_PackageScanType.FloorCheck || packageScan.PSC_PSY_Id == (int)PSY_PackageScanType.FloorCheckOfConsignment) {
                         if (lastFloorCheckScanTime == null || packageScan.PSC_ScanTime > lastFloorCheckScanTime.Value) {
                             lastFloorCheckScanTime = packageScan.PSC_ScanTime;
                             if (packageScan.PSC_HUB_Id != null && packageScan.PSC_HUB_Id != 0) {
@@ -2900,7 +2900,7 @@ public class DeliveryViewModel : SyncChangesViewModel {
 
             foreach (FreightBillScan freightBillScan in _model.FreightBillScans) {
                 if (freightBillScan.FBS_UndoScanTime == null) {
-                    if (freightBillScan.FBS_PSY_Id == EnumScanningType.COL.ToId()) {
+                    if (freightBillScan.FBS_PSY_Id == (int)PSY_PackageScanType.Arrival) {
                         if (arrivalScanTime == null || freightBillScan.FBS_ScanTime < arrivalScanTime.Value) {
                             arrivalScanTime = freightBillScan.FBS_ScanTime;
                         }
@@ -2910,7 +2910,7 @@ public class DeliveryViewModel : SyncChangesViewModel {
                         }
                     }
 
-                    if (freightBillScan.FBS_PSY_Id == EnumScanningType.DEL.ToId()) {
+                    if (freightBillScan.FBS_PSY_Id == (int)PSY_PackageScanType.Departure) {
                         if (departureScanTime == null || freightBillScan.FBS_ScanTime < departureScanTime.Value) {
                             departureScanTime = freightBillScan.FBS_ScanTime;
                         }
@@ -2920,7 +2920,7 @@ public class DeliveryViewModel : SyncChangesViewModel {
                         }
                     }
 
-                    if (freightBillScan.FBS_PSY_Id == EnumScanningType.RCL.ToId() || freightBillScan.FBS_PSY_Id == EnumScanningType.RDL.ToId()) {
+                    if (freightBillScan.FBS_PSY_Id == (int)PSY_PackageScanType.FloorCheck || freightBillScan.FBS_PSY_Id == (int)PSY_PackageScanType.FloorCheckOfConsignment) {
                         if (lastFloorCheckScanTime == null || freightBillScan.FBS_ScanTime > lastFloorCheckScanTime.Value) {
                             lastFloorCheckScanTime = freightBillScan.FBS_ScanTime;
                             if (freightBillScan.FBS_HUB_Id != null && freightBillScan.FBS_HUB_Id != 0) {

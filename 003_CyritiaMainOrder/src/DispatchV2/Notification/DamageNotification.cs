@@ -59,7 +59,7 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
                 damage);
 
             // The recipient string may hold several addresses; each is sent separately with no
-            // message group or report id attached.
+            // freight bill or package labels attached.
             var addresses = ParseAddresses(recipients, (int)MET_MessageType.EMail);
             foreach (var addr in addresses)
             {
@@ -67,15 +67,15 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
                 // method's return value.
                 SendNotificationAsync(
                     OFF_Id: damage.OFF_Id,
-                    deliveryId: damage.Delivery,
+                    delivery: damage.Delivery,
                     mET_Id: MET_MessageType.EMail,
-                    MEG_Id: 0,
-                    REP_Id: 0,
+                    REP_Id_FreightBill: 0,
+                    REP_Id_PackageLabel: 0,
                     toAddress: addr,
                     report: report,
                     fromAddress: senderAddresses[0],
-                    isFirstOfRecipients: false,
-                    sendSameMessage: false);
+                    attachFreightBill: false,
+                    attachPackageLabels: false);
             }
             return true;
         }

@@ -1,11 +1,15 @@
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.MessageSenders;
+using Cyritia.Main.Model.Dispatch;
+using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Report;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Server.Interfaces.Settings.Messages;
 using Cyritia.Main.Utility;
+using Delivery = Cyritia.Main.Order.Data.Delivery;
+using NotificationRequest = Cyritia.Main.Model.Dispatch.NotificationRequest;
 
 namespace Cyritia.Main.Order.DispatchV2.Notification
 {
@@ -69,6 +73,107 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
             _cache = cache;
             _globalData = globalData;
             _notificationRequestQueueSender = notificationRequestQueueSender;
+        }
+
+        /// <summary>
+        /// Asks the server for the pending notification requests of the trigger (XXX_Id is the
+        /// status, POD, damage or query reply id the trigger names) and hands them to the queue
+        /// sender, which sends each request through SendNotification.
+        /// </summary>
+        protected bool HandleNotifications(int OFF_Id, int DEL_Id, int XXX_Id, NOG_NotificationTrigger trigger)
+        {
+            return UpdateResult(_notificationsDataSource.GetPendingNotificationRequests(OFF_Id, DEL_Id, XXX_Id, trigger.ToString()), true);
+        }
+
+        protected bool UpdateResult(DataContainer data, bool sendDirectly = true)
+        {
+            return _notificationRequestQueueSender.UpdateResult(data, sendDirectly);
+        }
+
+        /// <summary>
+        /// The sender addresses for a delivery's notifications: its region's e-mail address, or the
+        /// office's when the region has none. Empty when neither is set.
+        /// </summary>
+        protected List<string> GetDeliveryRegionEmailOrOfficeEmail(Delivery delivery)
+        {
+            string address = delivery.Region?.REG_EmailAddress;
+            if (string.IsNullOrWhiteSpace(address))
+                address = _cache.Offices.GetSingle(delivery.OFF_Id)?.OFF_EmailAddress;
+            return ParseAddresses(address, (int)NOT_NotificationType.Email);
+        }
+
+        /// <summary>
+        /// Sends one notification e-mail (the report's header and body) with the delivery's freight
+        /// bill and package labels attached when asked. Gives the logged message id (MPL_Id), or
+        /// null when the send failed.
+        /// </summary>
+        protected Task<int?> SendNotificationAsync(int OFF_Id, Delivery delivery, MET_MessageType mET_Id, int REP_Id_FreightBill, int REP_Id_PackageLabel, string toAddress, TextReportReport report, string fromAddress, bool attachFreightBill, bool attachPackageLabels)
+        {
+            return Task.Run<int?>(() =>
+            {
+                try
+                {
+                    MailMessage mailMessage = _mailMessageFactory.Create();
+                    mailMessage.From = fromAddress;
+                    mailMessage.To = toAddress;
+                    mailMessage.Subject = report?.Header ?? "";
+                    mailMessage.Body = report?.Body ?? "";
+                    mailMessage.IsBodyHtml = report?.IsHtml ?? false;
+                    if (attachFreightBill && delivery.GetFreightBillPdfByteArray(REP_Id_FreightBill) is byte[] freightBill)
+                        mailMessage.AddAttachment(delivery.DEL_Id + ".pdf", freightBill);
+                    if (attachPackageLabels && delivery.GetPackageLabelPdfByteArray(REP_Id_PackageLabel) is byte[] labels)
+                        mailMessage.AddAttachment(delivery.DEL_Id + "_labels.pdf", labels);
+
+                    var response = _mailSender.SendMailMessage(OFF_Id, mailMessage);
+                    return response.ResultOk ? response.MPL_Id : null;
+                }
+                catch (Exception ex)
+                {
+                    _cyritiaLogger.LogError(ex, $"Notification {mET_Id} to {toAddress} failed.");
+                    return null;
+                }
+            });
+        }
+
+        /// <summary>
+        /// Sends one pending notification request: its report is filled from the server's
+        /// notification data and goes to each of its addresses by SMS or e-mail, and each message
+        /// sent is logged against the request (the trigger's id in its own column).
+        /// </summary>
+        public void SendNotification(NotificationRequest request)
+        {
+            try
+            {
+                using Delivery delivery = _dataOrderDeliveryFactory.Create();
+                delivery.Load(request.OFF_Id, request.NOR_DEL_Id);
+                var data = _notificationsDataSource.GetNotificationData(request.OFF_Id, request.NOR_Id, request.XXX_Id);
+                TextReportReport report = _textReportFactory.Create().DoParse(_cache.Reports.GetSingle(request.OFF_Id, request.NOR_REP_Id), data);
+                var fromAddresses = GetDeliveryRegionEmailOrOfficeEmail(delivery);
+                var trigger = (NOG_NotificationTrigger)request.NOR_NOG_Id;
+
+                foreach (string to in ParseAddresses(request.NOR_Address, request.NOR_NOT_Id))
+                {
+                    int? MPL_Id;
+                    if (request.NOR_NOT_Id == (int)NOT_NotificationType.SMS)
+                        MPL_Id = _sMSSenderFactory.Create(request.OFF_Id).SendSMSReturnLog(to, report?.Body ?? "") is int id && id != 0 ? id : null;
+                    else if (fromAddresses.Count > 0)
+                        MPL_Id = SendNotificationAsync(request.OFF_Id, delivery, (MET_MessageType)request.NOR_MET_Id, request.NOR_REP_Id_FreightBill, request.NOR_REP_Id_PackageLabel, to, report, fromAddresses[0], request.NOR_AttachFreightBill, request.NOR_AttachPackageLabels).GetAwaiter().GetResult();
+                    else
+                        MPL_Id = null;
+
+                    if (MPL_Id != null)
+                        _notificationsDataSource.SaveNotifactionLog(request.OFF_Id, (int)MPL_Id, request.NOR_MET_Id, request.NOR_REP_Id, request.NOR_DEL_Id,
+                            trigger == NOG_NotificationTrigger.POD ? request.XXX_Id : 0,
+                            trigger == NOG_NotificationTrigger.Status ? request.XXX_Id : 0,
+                            trigger == NOG_NotificationTrigger.Damage ? request.XXX_Id : 0,
+                            trigger == NOG_NotificationTrigger.QueryReply ? request.XXX_Id : 0,
+                            request.NOR_Id, 0, 0, false, (int)NOS_NotificationStatus.Sent, to, null, null, null, null);
+                }
+            }
+            catch (Exception ex)
+            {
+                _cyritiaLogger.LogError(ex, "");
+            }
         }
 
         /// <summary>

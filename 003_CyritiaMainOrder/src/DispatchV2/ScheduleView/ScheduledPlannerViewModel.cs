@@ -397,22 +397,23 @@ public class ScheduledPlannerViewModel : INotifyPropertyChanged, IDragDropManage
                             true);
                     } else
                     {
-                        // A plain vehicle assignment passes 0 for the type, employee, trailer and
-                        // ETM arguments.
+                        // A plain vehicle assignment passes 0 for the status (kept), employee and
+                        // subcontractor, and keeps the shipment's route.
                         _shipmentAction.Update(
                             shipment.OFF_Id,
                             shipment.SHI_Id, 
-                            0, // VHT_Id
+                            0, // STS_Id
                             vehicleViewModel.OFF_Id,
-                            0, // SHI_EMP_Id_Resource
+                            0, // EMP_Id
                             vehicleViewModel.VHC_Id,
                             vehicleViewModel.WSE_Id,
-                            0, // SHI_OFF_Id_Trailer,
-                            0, // SHI_VHC_Id_Trailer
-                            0, // ETM_Id
+                            0, // SCO_Id
+                            shipment.SHI_ROU_OFF_Id,
+                            shipment.SHI_ROU_Id,
                             _globalData.USR_Id, // USR_Id,
                             true,
-                            sendPush);
+                            sendPush,
+                            false);
                     }
                 }
             }
@@ -422,7 +423,7 @@ public class ScheduledPlannerViewModel : INotifyPropertyChanged, IDragDropManage
             var employeeViewModel = (EmployeeViewModel)data;
             foreach (var shipment in shipments)
             {
-                if (employeeViewModel.OFF_Id != shipment.SHI_OFF_Id_Resource || employeeViewModel.EMP_Id != employeeViewModel.EMP_Id)
+                if (employeeViewModel.OFF_Id != shipment.SHI_OFF_Id_Resource || employeeViewModel.EMP_Id != shipment.SHI_EMP_Id)
                 {
                     _shipmentAction.Update(
                         shipment.OFF_Id,
@@ -432,12 +433,13 @@ public class ScheduledPlannerViewModel : INotifyPropertyChanged, IDragDropManage
                         employeeViewModel.EMP_Id,
                         0, // VHC_Id
                         employeeViewModel.WSE_Id,
-                        0, //SHI_OFF_Id_Trailer,
-                        0, //SHI_VHC_Id_Trailer
-                        0, // ETM_Id
+                        0, // SCO_Id
+                        shipment.SHI_ROU_OFF_Id,
+                        shipment.SHI_ROU_Id,
                         _globalData.USR_Id,
                         true,
-                        sendPush);
+                        sendPush,
+                        false);
                 }
             }
         } 

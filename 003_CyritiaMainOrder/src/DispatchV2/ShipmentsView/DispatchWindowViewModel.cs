@@ -1268,7 +1268,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                             if (changed)
                             {
                                 delivery.PriceDataChanged = true;
-                                delivery.PerformWorkerTimerTasks();
+                                delivery.PerformWorkerTimerTasks(_globalData.USR_Id);
                                 delivery.Save(_globalData.USR_Id, true, "AddDeliveryOptionCommandExecute(DEO_Id:" + deo.DEO_Id + ", Mode:" + (mode ? "Add" : "Remove") + ")", 1120L);
 
                             }
@@ -2760,7 +2760,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                     {
                         DisplayColumnType = GridViewColumnData.ColumnTypes.GenericColumn,
                         IsReadOnly = new ValueOrBinding<bool> { Value = true },
-                        Width = col.SCW_Width != null ? (double)col.SCW_Width : col.SWK_Width,
+                        Width = col.SCW_Width ?? col.SWK_Width,
                         Header = new ValueOrBinding<object>
                         {
                             Value = col
