@@ -35,9 +35,11 @@ namespace Cyritia.Main.Update
   {
     private readonly IMessageboxDialogService _messageBoxDialog;
     private readonly IProgressBarDialog _progressBarDialog;
+    private readonly IGlobalData _globalData;
     
-    public UpdateProgram(IMessageboxDialogService messageBoxDialog, IProgressBarDialog progressBarDialog)
+    public UpdateProgram(IMessageboxDialogService messageBoxDialog, IProgressBarDialog progressBarDialog, IGlobalData globalData)
     {
+      _globalData = globalData;
       _messageBoxDialog = messageBoxDialog ?? throw new ArgumentNullException(nameof(messageBoxDialog));
       _progressBarDialog = progressBarDialog ?? throw new ArgumentNullException(nameof(progressBarDialog));
     }
@@ -55,7 +57,7 @@ namespace Cyritia.Main.Update
       String version="";
       bool downloadAndUpdateProgram = false;
       bool updateElevate = false;
-      int OFF_Id =GlobalData.OFF_Id_Default;
+      int OFF_Id =_globalData.OFF_Id_Default;
       
       if (args.Length>0)
       {
@@ -194,10 +196,10 @@ namespace Cyritia.Main.Update
       switch (e.Method)
       {
         case (FileDoneEventArgs.Types.Download):
-          _progressBarDialog.Message = $"{GlobalData.GetTerminology("PUD_TXT_Download")}: {e.FileName}";
+          _progressBarDialog.Message = $"{TerminologyProvider.GetTerminology("PUD_TXT_Download")}: {e.FileName}";
           break;
         case (FileDoneEventArgs.Types.Copy):
-          _progressBarDialog.Message = $"{GlobalData.GetTerminology("PUD_TXT_Copy")}: {e.FileName}";
+          _progressBarDialog.Message = $"{TerminologyProvider.GetTerminology("PUD_TXT_Copy")}: {e.FileName}";
           break;
       }
 
@@ -290,8 +292,8 @@ namespace Cyritia.Main.Update
 
 
         //Opgradera sistemet?
-        GlobalData.SetTerminology(OFF_Id, GlobalData.DTT_Id_Default, true, false);
-        if (_messageBoxDialog.Show(GlobalData.GetTerminology("LGN_MSG_OldVersion") + Environment.NewLine, GlobalData.GetTerminology("LGN_CAP_OldVersion"), MyMessageBoxButton.YesNo, MyMessageBoxImage.Information) != MyMessageBoxResult.Yes)
+        TerminologyProvider.SetTerminology(OFF_Id, _globalData.DTT_Id_Default, true, false);
+        if (_messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_MSG_OldVersion") + Environment.NewLine, TerminologyProvider.GetTerminology("LGN_CAP_OldVersion"), MyMessageBoxButton.YesNo, MyMessageBoxImage.Information) != MyMessageBoxResult.Yes)
           return false;
 
       }
@@ -317,8 +319,8 @@ namespace Cyritia.Main.Update
       }
 
       _progressBarDialog.ResetValues();
-      _progressBarDialog.Caption = GlobalData.GetTerminology("PUD_Caption");
-      _progressBarDialog.Message = GlobalData.GetTerminology("LGN_LBL_CopyingFiles");
+      _progressBarDialog.Caption = TerminologyProvider.GetTerminology("PUD_Caption");
+      _progressBarDialog.Message = TerminologyProvider.GetTerminology("LGN_LBL_CopyingFiles");
       _progressBarDialog.Show(false);
      
       // Copies the running installation into the version subfolder. The update then runs from
@@ -326,7 +328,7 @@ namespace Cyritia.Main.Update
       if (!CopyFiles(currentDirectory, destinationFolder, ref errorMessage))
       {
         _progressBarDialog.Close();
-        _messageBoxDialog.Show(GlobalData.GetTerminology("LGN_MSG_CopyFailedUpdateAborted") + Environment.NewLine + errorMessage, GlobalData.GetTerminology("LGN_CAP_CopyFailedUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
+        _messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_MSG_CopyFailedUpdateAborted") + Environment.NewLine + errorMessage, TerminologyProvider.GetTerminology("LGN_CAP_CopyFailedUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
         return false;
       }
 
@@ -381,7 +383,7 @@ namespace Cyritia.Main.Update
         {
           if (p.Id != currentProcessId && processesToBeKilled.Contains(p.ProcessName))
           {
-            switch (_messageBoxDialog.Show(GlobalData.GetTerminology("LGN_TXT_CloseOtherRunningPrograms"), GlobalData.GetTerminology("LGN_CAP_CloseOtherRunningPrograms"), MyMessageBoxButton.AbortRetryIgnore, MyMessageBoxImage.Warning))
+            switch (_messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_TXT_CloseOtherRunningPrograms"), TerminologyProvider.GetTerminology("LGN_CAP_CloseOtherRunningPrograms"), MyMessageBoxButton.AbortRetryIgnore, MyMessageBoxImage.Warning))
             {
               case MyMessageBoxResult.Ignore:
               {
@@ -470,7 +472,7 @@ namespace Cyritia.Main.Update
 
     public bool DownloadAndUpdateProgram(int OFF_Id, BDP_BinaryDataProgram BDP_Id, string destinationFolder, string version)
     {
-      GlobalData.SetTerminology(OFF_Id, GlobalData.DTT_Id_Default, true, false);
+      TerminologyProvider.SetTerminology(OFF_Id, _globalData.DTT_Id_Default, true, false);
 
       string errorMessage = "";
 
@@ -486,12 +488,12 @@ namespace Cyritia.Main.Update
 
       if (!CheckForOtherProcesses(BDP_Id, sleepBefore))
       {
-        _messageBoxDialog.Show(GlobalData.GetTerminology("LGN_MSG_OtherProcessesUpdateAborted") + Environment.NewLine, GlobalData.GetTerminology("LGN_CAP_OtherProcessesUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
+        _messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_MSG_OtherProcessesUpdateAborted") + Environment.NewLine, TerminologyProvider.GetTerminology("LGN_CAP_OtherProcessesUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
         return false;
       }
       
       _progressBarDialog.ResetValues();
-      _progressBarDialog.Caption = GlobalData.GetTerminology("LGN_LBL_DownloadingFiles");
+      _progressBarDialog.Caption = TerminologyProvider.GetTerminology("LGN_LBL_DownloadingFiles");
       _progressBarDialog.Show(false);
 
 
@@ -500,11 +502,11 @@ namespace Cyritia.Main.Update
       if (!DownloadVersionToSubFolder(OFF_Id, BDP_Id, destinationFolder, version, ref errorMessage))
       {
         _progressBarDialog.Close();
-        _messageBoxDialog.Show(GlobalData.GetTerminology("LGN_MSG_DownloadFailedUpdateAborted") + Environment.NewLine + errorMessage, GlobalData.GetTerminology("LGN_CAP_DownloadFailedUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
+        _messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_MSG_DownloadFailedUpdateAborted") + Environment.NewLine + errorMessage, TerminologyProvider.GetTerminology("LGN_CAP_DownloadFailedUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
         return false;
       }
 
-      _progressBarDialog.Caption = GlobalData.GetTerminology("LGN_LBL_CopyingFiles");
+      _progressBarDialog.Caption = TerminologyProvider.GetTerminology("LGN_LBL_CopyingFiles");
       List<string> folders = new List<string>();
       folders.Add(folder);
       
@@ -525,7 +527,7 @@ namespace Cyritia.Main.Update
       if (!CopyFiles(folder, destinationFolder, ref errorMessage))
       {
         _progressBarDialog.Close();
-        _messageBoxDialog.Show(GlobalData.GetTerminology("LGN_MSG_CopyFailedUpdateAborted") + Environment.NewLine + errorMessage, GlobalData.GetTerminology("LGN_CAP_CopyFailedUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
+        _messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_MSG_CopyFailedUpdateAborted") + Environment.NewLine + errorMessage, TerminologyProvider.GetTerminology("LGN_CAP_CopyFailedUpdateAborted"), MyMessageBoxButton.OK, MyMessageBoxImage.Stop);
         return false;
       }
       

@@ -15,7 +15,7 @@ namespace Cyritia.Main.Update.InstallationTool
     {
         private readonly IMessageboxDialogService _messageboxDialogService;
         private readonly IDialogHandler _dialogHandler; 
-        private ObservableCollectionEx<ComboBoxItem> _programs = new ObservableCollectionEx<ComboBoxItem>();
+        private ObservableCollectionEx<ComboBoxItem> _programs;
         private int _selectedProgram;
         private string _databaseName;
         private string _instanceName;
@@ -34,6 +34,7 @@ namespace Cyritia.Main.Update.InstallationTool
         {
             _messageboxDialogService = messageboxDialogService;
             _dialogHandler = dialogHandler;
+            _programs = Parent.ObservableCollectionExFactory.Create<ComboBoxItem>();
 
             _programs.Add(new ComboBoxItem() { Id = 1, Name = "Cyritia" });
             // Goes through the setter, so Path is computed now from the program and the

@@ -1587,7 +1587,7 @@ namespace Cyritia.Main.Update.InstallationTool
             {
                 if (_filteredInstallationOptions == null)
                 {
-                    _filteredInstallationOptions = new ListCollectionViewSafe<XmlDataImportOptions>(InstallationOptions);
+                    _filteredInstallationOptions = new ListCollectionViewSafe<XmlDataImportOptions>(Parent.ObservableCollectionExFactory, InstallationOptions);
                     _filteredInstallationOptions.Filter = IncludeInstallationOption;
                 }
 

@@ -25,6 +25,7 @@ namespace Cyritia.Main.Update.InstallationTool
         {
             _messageboxDialogService = messageboxDialogService;
             _dialogHandler = dialogHandler;
+            _tables = Parent.ObservableCollectionExFactory.Create<string>();
         }
         public override string ConnectionString
         {
@@ -54,7 +55,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 }
             }
         }
-        ObservableCollectionEx<string> _tables = new ObservableCollectionEx<string>();
+        ObservableCollectionEx<string> _tables;
         public ObservableCollectionEx<string> Tables
         {
             get

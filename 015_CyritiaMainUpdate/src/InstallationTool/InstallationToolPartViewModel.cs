@@ -84,7 +84,7 @@ namespace Cyritia.Main.Update.InstallationTool
 
         protected ObservableCollectionEx<XmlDataImportOptions> GetInstallationOptions()
         {
-            var retVal = new ObservableCollectionEx<XmlDataImportOptions>();
+            var retVal = Parent.ObservableCollectionExFactory.Create<XmlDataImportOptions>();
 
             try
             {

@@ -20,8 +20,14 @@ namespace Cyritia.Main.Update.InstallationTool
     {
         private readonly IMessageboxDialogService _messageboxDialogService;
         private readonly IUserClientSettings _userClientSettings;
-        public LogonWindowViewModel(IMessageboxDialogService messageboxDialogService, IUserClientSettings userClientSettings)
+        public LogonWindowViewModel(IMessageboxDialogService messageboxDialogService, IUserClientSettings userClientSettings, IObservableCollectionExFactory observableCollectionExFactory)
         {
+            SecurityOptions = observableCollectionExFactory.Create(new List<ComboBoxItem>()
+            {
+                new ComboBoxItem() {Id = 1, Name = "Windows Authentication"},
+                new ComboBoxItem() {Id = 2, Name = "Active Directory - Integrated"},
+                new ComboBoxItem() {Id = 3, Name = "SQL Server Authentication"},
+            });
             _messageboxDialogService = messageboxDialogService;
             _userClientSettings = userClientSettings;
             var server = _userClientSettings.GetSetting("LastServer") as string;
@@ -72,12 +78,7 @@ namespace Cyritia.Main.Update.InstallationTool
         /// These Ids are cast to CallerBase.SecurityModes in Connect, so they must match that
         /// enum's values.
         /// </summary>
-        public ObservableCollectionEx<ComboBoxItem> SecurityOptions { get; set; } = new ObservableCollectionEx<ComboBoxItem>()
-        {
-            new ComboBoxItem() {Id = 1, Name = "Windows Authentication"},
-            new ComboBoxItem() {Id = 2, Name = "Active Directory - Integrated"},
-            new ComboBoxItem() {Id = 3, Name = "SQL Server Authentication"},
-        };
+        public ObservableCollectionEx<ComboBoxItem> SecurityOptions { get; set; }
 
         ComboBoxItem _selectedSecurityOption;
         public ComboBoxItem SelectedSecurityOption

@@ -152,11 +152,16 @@ namespace Cyritia.Main.Update.InstallationTool
             }
         }
 
-        readonly ObservableCollectionEx<ComboBoxItem> _databaseNames = new ObservableCollectionEx<ComboBoxItem>();
-        ObservableCollectionEx<string> _logs = new ObservableCollectionEx<string>();
+        readonly ObservableCollectionEx<ComboBoxItem> _databaseNames;
+        ObservableCollectionEx<string> _logs;
 
-        public MainWindowViewModel(string server, string username, string password, CallerBase.SecurityModes securityMode, string options, IMessageboxDialogService messageboxDialogService, IDialogHandler dialogHandler)
+        public IObservableCollectionExFactory ObservableCollectionExFactory { get; }
+
+        public MainWindowViewModel(string server, string username, string password, CallerBase.SecurityModes securityMode, string options, IMessageboxDialogService messageboxDialogService, IDialogHandler dialogHandler, IObservableCollectionExFactory observableCollectionExFactory)
         {
+            ObservableCollectionExFactory = observableCollectionExFactory;
+            _databaseNames = observableCollectionExFactory.Create<ComboBoxItem>();
+            _logs = observableCollectionExFactory.Create<string>();
             DatabaseServer = server;
             DatabaseUsername = username;
             DatabasePassword = password;

@@ -32,6 +32,7 @@ namespace Cyritia.Main.Update.InstallationTool
 
         public ServerSoftwareInstallationViewModel(MainWindowViewModel parent, string options, ILog log) : base(options, log, parent)
         {
+            _installedPrograms = Parent.ObservableCollectionExFactory.Create<BinaryDataProgram>();
             // The first database starting with k2_ or cyritia_ becomes the default. Setting it
             // already loads the program list, before ServerName is set.
             foreach (var db in Databases)
@@ -318,7 +319,7 @@ namespace Cyritia.Main.Update.InstallationTool
             }
         }
 
-        readonly ObservableCollectionEx<BinaryDataProgram> _installedPrograms = new ObservableCollectionEx<BinaryDataProgram>();
+        readonly ObservableCollectionEx<BinaryDataProgram> _installedPrograms;
         public ObservableCollectionEx<BinaryDataProgram> InstalledPrograms
         {
             get

@@ -121,8 +121,8 @@ namespace Cyritia.Main.Update.Tools
                             errorMessage = errorMessage + ex + Environment.NewLine;
                             if (showMessages)
                             {
-                                switch (_messageBoxDialog.Show(GlobalData.GetTerminology("LGN_TXT_ErrorCopyingFile") + ' ' + file + ". " +
-                                                                GlobalData.GetTerminology("LGN_TXT_GeneralFileErrorActionDescription"), GlobalData.GetTerminology("LGN_CAP_ErrorCopyingFile"),
+                                switch (_messageBoxDialog.Show(TerminologyProvider.GetTerminology("LGN_TXT_ErrorCopyingFile") + ' ' + file + ". " +
+                                                                TerminologyProvider.GetTerminology("LGN_TXT_GeneralFileErrorActionDescription"), TerminologyProvider.GetTerminology("LGN_CAP_ErrorCopyingFile"),
                                     MyMessageBoxButton.YesNoCancel, MyMessageBoxImage.Warning))
                                 {
                                     case MyMessageBoxResult.Yes:

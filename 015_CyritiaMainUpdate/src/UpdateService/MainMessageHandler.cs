@@ -36,14 +36,19 @@ namespace Cyritia.Main.Update.UpdateService
 		public bool AfterSelfUpdate { get; set; }
 		public bool RegisterService { get; set; }
 
-		public MainMessageHandler(ILog log, IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService)
+		private readonly IGlobalData _globalData;
+		private readonly ICache _cache;
+
+		public MainMessageHandler(ILog log, IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, IGlobalData globalData, ICache cache)
 		{
+			_globalData = globalData;
+			_cache = cache;
 			_updateTool = new UpdateTool(log, progressBarDialog, messageboxDialogService, gui: false);
 		}
 
 		public int OFF_Id
 		{
-			get { return GlobalData.OFF_Id_Default; }
+			get { return _globalData.OFF_Id_Default; }
 		}
 
 		public bool StartServer(string[] args, bool registerService)
@@ -126,7 +131,7 @@ namespace Cyritia.Main.Update.UpdateService
 
 				// Without alter permission the update steps cannot run, so the worker stops for
 				// good rather than retrying each cycle.
-				if (!accessCheck.CheckAlterPermission(GlobalData.OFF_Id_Default))
+				if (!accessCheck.CheckAlterPermission(_globalData.OFF_Id_Default))
 				{
 					string error = "Current user has insufficient access rights in SQL-Server.";
 					_updateTool.LogStepStatus(OFF_Id, error);
@@ -310,7 +315,7 @@ namespace Cyritia.Main.Update.UpdateService
 		/// </summary>
 		private void SetMapNGuideEnabled(bool routing, bool multiRouting)
 		{
-			foreach (Office office in Cache.Offices.GetAll())
+			foreach (Office office in _cache.Offices.GetAll())
 			{
 				var officeGuid = office.OFF_Guid.ToString();
 
@@ -570,7 +575,7 @@ namespace Cyritia.Main.Update.UpdateService
 			{
 				// A failure for one office is uploaded as a daily task result and the loop goes on
 				// with the next office; an exception ends the loop for all offices.
-				foreach (OfficeData officeData in GlobalData.Offices)
+				foreach (OfficeData officeData in _globalData.Offices)
 				{
 					var startTime = Time.Now;
 					var result = _updateTool.GenerateScheduledOrders(officeData.OFF_Id);

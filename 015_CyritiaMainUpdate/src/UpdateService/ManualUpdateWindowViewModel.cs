@@ -183,7 +183,7 @@ namespace Cyritia.Main.Update.UpdateService
                 }
             }
         }
-        private ObservableCollectionEx<UpdateActionViewModel> _updateActions = new ObservableCollectionEx<UpdateActionViewModel>();
+        private ObservableCollectionEx<UpdateActionViewModel> _updateActions;
         public ObservableCollectionEx<UpdateActionViewModel> UpdateActions
         {
             get
@@ -200,7 +200,7 @@ namespace Cyritia.Main.Update.UpdateService
             }
         }
 
-        private ObservableCollectionEx<OfficeViewModel> _offices = new ObservableCollectionEx<OfficeViewModel>();
+        private ObservableCollectionEx<OfficeViewModel> _offices;
         public ObservableCollectionEx<OfficeViewModel> Offices
         {
             get
@@ -234,7 +234,7 @@ namespace Cyritia.Main.Update.UpdateService
             }
         }
 
-        private ObservableCollectionEx<string> _output = new ObservableCollectionEx<string>();
+        private ObservableCollectionEx<string> _output;
         public ObservableCollectionEx<string> Output
         {
             get
@@ -259,7 +259,7 @@ namespace Cyritia.Main.Update.UpdateService
         {
             get
             {
-                return GlobalData.OFF_Id_Default;
+                return _globalData.OFF_Id_Default;
             }
         }
         public int CUU_Id { get; set; }
@@ -272,6 +272,7 @@ namespace Cyritia.Main.Update.UpdateService
         private bool _selectStepsEnabled = true;
         private bool _sendFinalStatusToUpdateServer = true;
         private readonly UpdateTool _updateTool;
+        private readonly IGlobalData _globalData;
         #endregion
 
         #region constructor
@@ -281,8 +282,12 @@ namespace Cyritia.Main.Update.UpdateService
         /// target version is looked up; with no offices at all, SelectedOffice stays null and line
         /// 270 throws.
         /// </summary>
-        public ManualUpdateWindowViewModel(IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService)
+        public ManualUpdateWindowViewModel(IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, IObservableCollectionExFactory observableCollectionExFactory, IGlobalData globalData)
         {
+            _globalData = globalData;
+            _updateActions = observableCollectionExFactory.Create<UpdateActionViewModel>();
+            _offices = observableCollectionExFactory.Create<OfficeViewModel>();
+            _output = observableCollectionExFactory.Create<string>();
             _updateTool = new UpdateTool(this, progressBarDialog, messageboxDialogService, false);
 
             LoadOffices();
@@ -334,9 +339,9 @@ namespace Cyritia.Main.Update.UpdateService
         private void LoadOffices()
         {
             _offices.Clear();
-            foreach (var office in GlobalData.Offices)
+            foreach (var office in _globalData.Offices)
             {
-                var officeViewModel = new OfficeViewModel(office.OFF_Id);
+                var officeViewModel = new OfficeViewModel(office.OFF_Id, _globalData);
                 _offices.Add(officeViewModel);
                 if (office.OFF_Default == true && SelectedOffice == null)
                 {
@@ -827,11 +832,11 @@ namespace Cyritia.Main.Update.UpdateService
     [CodeIsUsed]
     public class OfficeViewModel
     {
-        public OfficeViewModel(int OFF_Id)
+        public OfficeViewModel(int OFF_Id, IGlobalData globalData)
         {
             this.OFF_Id = OFF_Id;
             // Looks up Offices by OFF_Id, which assumes the collection is indexed by that id.
-            Description = $"{CallerBase.DatabaseNameFromConnectionString}:{GlobalData.Offices[OFF_Id].OFF_Name}";
+            Description = $"{CallerBase.DatabaseNameFromConnectionString}:{globalData.Offices[OFF_Id].OFF_Name}";
         }
 
         public int OFF_Id { get; set; }
