@@ -2,11 +2,9 @@ namespace Cyritia.Main.Common.MessageBox
 {
     public enum MyMessageBoxButton
     {
-        /// <summary>
-        /// OK is 0 and OKCancel is 1; the value 2 is skipped.
-        /// </summary>
         OK,
         OKCancel,
+        AbortRetryIgnore,
         YesNoCancel = 3,
         YesNo = 4
     }

@@ -5,9 +5,9 @@ namespace Cyritia.Main.Common.MessageBox
         None,
         OK,
         Cancel,
-        /// <summary>
-        /// Yes and No jump to 6 and 7; the values 3 to 5 are unused.
-        /// </summary>
+        Abort,
+        Retry,
+        Ignore,
         Yes = 6,
         No = 7
     }
