@@ -769,20 +769,20 @@ namespace Cyritia.Main.Order.Data
                 switch (PriceState)
                 {
                     case PriceStates.UseSaved:
-                        return Common.ImagePositions._138_Base_Statistics_Status_Calculated_1;
+                        return Common.ImagePositions.Save;
                     case PriceStates.Failed:
-                        return Common.ImagePositions._014_Account_General_CalendarDelete_Cancel_16x16;
+                        return Common.ImagePositions.Inactive;
                     case PriceStates.Ok:
-                        return Common.ImagePositions._007_Normal_General_CheckMark_Accept_16x16;
+                        return Common.ImagePositions.PriceOK;
 
                     case PriceStates.Calculating:
-                        return Common.ImagePositions._135_Base_BasicIcons_RefreshCalculating_16x16;
+                        return Common.ImagePositions.Refresh;
 
                     case PriceStates.NotCalculated:
-                        return Common.ImagePositions._327_Base_Error_Shipments_Invoice_Failed;
+                        return Common.ImagePositions.Blank;
 
                     default:
-                        return Common.ImagePositions._327_Base_Error_Shipments_Invoice_Failed;
+                        return Common.ImagePositions.Blank;
                 }
 
             }

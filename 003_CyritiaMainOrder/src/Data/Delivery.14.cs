@@ -315,7 +315,7 @@ namespace Cyritia.Main.Order.Data
             IConsignmentHelper consignmentHelper,
             IDangerousGoodsFactory dataDangerousGoodsFactory,
             IExternalCreditDataFactory externalCreditDataFactory,
-            Main.Logic.ILogicClient logicClient) : base(cyritiaLogger)
+            Main.Logic.ILogicClient logicClient) : base(cyritiaLogger, null)
         {
             _statusFactory = statusFactory;
             _implementationV2ListCollectionViewExFactory = implementationV2ListCollectionViewExFactory;
@@ -455,7 +455,7 @@ namespace Cyritia.Main.Order.Data
             _externalDataLogs = _observableCollectionExFactory.Create<ExternalDataLog>();
             // External credit data is not saved automatically on insert or delete and may hold
             // trashed rows, so callers must save and filter it themselves.
-            _externalCreditDatas = _listBaseFactory.Create<ExternalCreditData>(this, autoInsSave:false, autoDelSave: false, fixedForTrash: false, listCanContainTrash: true);
+            _externalCreditDatas = _listBaseFactory.Create<ExternalCreditData>(this);
             _deliveryQueries = _listBaseFactory.Create<DeliveryQuery>(this);
             _queryReplies = _listBaseFactory.Create<QueryReply>(this);
             _deliveryDimensionLogs = _listBaseFactory.Create<DeliveryDimensionLog>(this);

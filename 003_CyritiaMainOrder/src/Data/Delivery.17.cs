@@ -32,7 +32,7 @@ namespace Cyritia.Main.Order.Data
 
             // Must be read before DEL_OCT_Id is touched; subOrder.DEL_OCT_Id is cleared further
             // down, but this lookup uses the main order's own type.
-            var orderConsolidationType = _cache.OrderConsolidationTypes.GetSingle(OFF_Id, DEL_OCT_Id, searchStatus: true);
+            var orderConsolidationType = _cache.OrderConsolidationTypes.GetSingle(OFF_Id, DEL_OCT_Id, true);
 
             // Matches are collected first and removed afterwards, because deleting from Packages
             // while iterating it would change the collection under the inner loop.
@@ -160,7 +160,7 @@ namespace Cyritia.Main.Order.Data
 
                 foreach (var priceItem in priceItemsToDelete)
                 {
-                    PriceItems.DeletePriceItem(priceItem);
+                    PriceItems.DeletePriceItem(priceItem, false);
                 }
             }
 
@@ -433,7 +433,7 @@ namespace Cyritia.Main.Order.Data
         /// </summary>
         private void AddSubOrdersConsolidation(int USR_Id, List<Delivery> subOrdersToSave)
         {
-            var orderConsolidationType = _cache.OrderConsolidationTypes.GetSingle(OFF_Id, DEL_OCT_Id, searchStatus: true);
+            var orderConsolidationType = _cache.OrderConsolidationTypes.GetSingle(OFF_Id, DEL_OCT_Id, true);
 
             foreach (var subOrder in subOrdersToSave)
             {
@@ -443,7 +443,7 @@ namespace Cyritia.Main.Order.Data
                 {
                     // Trash is only attempted when the type asks for it; if trashing fails the
                     // sub-order falls through and is linked as a normal, untrashed sub-order.
-                    if (orderConsolidationType.OCT_TrashSubOrders && subOrder.Trash(USR_Id, DEL_Id, 0))
+                    if (orderConsolidationType.OCT_TrashSubOrders && subOrder.Trash(USR_Id, DEL_Id, 0, false))
                     {
                         subOrder.DEL_DEL_Id_Combination = DEL_Id;
                     }
@@ -531,7 +531,7 @@ namespace Cyritia.Main.Order.Data
         /// </summary>
         public void RemoveSubOrderConsolidation(int USR_Id)
         {
-            var orderConsolidationType = _cache.OrderConsolidationTypes.GetSingle(OFF_Id, DEL_OCT_Id, searchStatus: true);
+            var orderConsolidationType = _cache.OrderConsolidationTypes.GetSingle(OFF_Id, DEL_OCT_Id, true);
 
             if (!DEL_Trashed)
             {

@@ -97,7 +97,7 @@ public partial class Delivery : OrderDataItem<ModelOrder>
         {
             // Locks
             var locks = model.Locks.Where(l => l.OFF_Id == adr.OFF_Id && l.LOC_ADR_Id == adr.ADR_Id).ToList();
-            _deliveryHelper.UpdateList(locks, adr.Locks, this, adr); // Delivery_Load_AddressLocks
+            _deliveryHelper.UpdateList(locks, adr.Locks, this, [adr]); // Delivery_Load_AddressLocks
 
             //Consignment adresses
             var consArdresses = model.ConsignmentAddresses.Where(c => c.OFF_Id == adr.OFF_Id && c.CAR_ADR_Id_Consignment == adr.ADR_Id).ToList();
@@ -255,7 +255,7 @@ public partial class Delivery : OrderDataItem<ModelOrder>
         {
             // CorrectionCreditingUnits
             var correctionCUs = model.CorrectionCreditingUnits.Where(l => l.OFF_Id == dco.OFF_Id && l.CCU_DCO_Id == dco.DCO_Id).ToList();
-            _deliveryHelper.UpdateList(correctionCUs, dco.CorrectionCreditingUnits, this, dco); // Delivery_Load_CorrectionCreditingUnits
+            _deliveryHelper.UpdateList(correctionCUs, dco.CorrectionCreditingUnits, this, [dco]); // Delivery_Load_CorrectionCreditingUnits
         }
 
         foreach (var shi in Shipments)
@@ -389,7 +389,7 @@ public partial class Delivery : OrderDataItem<ModelOrder>
         foreach (var pac in Packages)
         {
             var packageScans = model.PackageScans.Where(i => i.OFF_Id == pac.OFF_Id && i.PSC_PAC_Id == pac.PAC_Id);
-            _deliveryHelper.UpdateList(packageScans, pac.PackageScans, this, pac);
+            _deliveryHelper.UpdateList(packageScans, pac.PackageScans, this, [pac]);
             // Re-enables data-changed events that were suppressed on the package earlier in the
             // load.
             pac.PreventDataChangedEvents = false;

@@ -41,7 +41,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if (!_firstInvoiceLoaded)
             {
-                _firstInvoice = GetFirstInvoiceInformation();
+                _firstInvoice = GetFirstInvoiceInformation(null, null, null, null, null);
                 _firstInvoiceLoaded = true;
             }
             return _firstInvoice;
@@ -57,7 +57,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if (!_firstSupplierBillLoaded)
             {
-                _firstSupplierBill = GetFirstSupplierbillInformation();
+                _firstSupplierBill = GetFirstSupplierbillInformation(null);
                 _firstSupplierBillLoaded = true;
             }
             return _firstSupplierBill;
@@ -73,7 +73,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             if (!_firstReceiptLoaded)
             {
-                _firstReceipt = GetFirstReceiptInformation();
+                _firstReceipt = GetFirstReceiptInformation(null, null, null, null);
                 _firstReceiptLoaded = true;
             }
             return _firstReceipt;

@@ -134,7 +134,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
             return _resourcePricingSettings.View;
         }
     }
-    private ListCollectionViewEx<DeliveryInvoiceStatus>? _deliveryInvoiceStatuses;
+    private FilteredList<DeliveryInvoiceStatus, Model.Cache.DeliveryInvoiceStatus>? _deliveryInvoiceStatuses;
     public ListCollectionViewEx<DeliveryInvoiceStatus> DeliveryInvoiceStatuses
     {
         get
@@ -148,7 +148,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<MaterialSite>? _materialSites;
+    private FilteredList<MaterialSite, Model.Cache.MaterialSite>? _materialSites;
     public ListCollectionViewEx<MaterialSite> MaterialSites
     {
         get
@@ -236,7 +236,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<CorrectionCommentType>? _correctionCommentTypes;
+    private FilteredList<CorrectionCommentType, Model.Cache.CorrectionCommentType>? _correctionCommentTypes;
     public ListCollectionViewEx<CorrectionCommentType> CorrectionCommentTypes
     {
         get
@@ -279,7 +279,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         return i.PCC_PIY_Id == PIY_PriceItemType.Cost;
     }
 
-    private ListCollectionViewEx<Region>? _regions;
+    private FilteredList<Region, Model.Cache.Region>? _regions;
     public ListCollectionViewEx<Region> Regions
     {
         get
@@ -323,7 +323,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<ISelectableHub>? _hubs;
+    private FilteredList<ISelectableHub, Model.Cache.Hub>? _hubs;
     public ListCollectionViewEx<ISelectableHub> Hubs
     {
         get
@@ -337,7 +337,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<BankAccount>? _bankAccounts = null;
+    private FilteredList<BankAccount, Model.Cache.BankAccount>? _bankAccounts = null;
     public ListCollectionViewEx<BankAccount> BankAccounts
     {
         get
@@ -365,7 +365,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<TaxRate>? _taxrates;
+    private FilteredList<TaxRate, Model.Cache.TaxRate>? _taxrates;
     public ListCollectionViewEx<TaxRate> TaxRates
     {
         get
@@ -381,7 +381,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<Currency>? _currencies;
+    private FilteredList<Currency, Model.Cache.Currency>? _currencies;
     public ListCollectionViewEx<Currency> Currencies
     {
         get
@@ -435,7 +435,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<NotificationReceiver>? _notificationReceivers;
+    private FilteredList<NotificationReceiver, Model.Cache.NotificationReceiver>? _notificationReceivers;
     public ListCollectionViewEx<NotificationReceiver> NotificationReceivers
     {
         get
@@ -453,7 +453,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<NotificationTrigger>? _notificationTriggers;
+    private FilteredList<NotificationTrigger, Model.Cache.NotificationTrigger>? _notificationTriggers;
     public ListCollectionViewEx<NotificationTrigger> NotificationTriggers
     {
         get
@@ -469,7 +469,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<FileStorageFileType>? _fileStorageFilesTypes;
+    private FilteredList<FileStorageFileType, Model.Cache.FileStorageFileType>? _fileStorageFilesTypes;
 
     public ListCollectionViewEx<FileStorageFileType> FileStorageFileTypes
     {
@@ -484,7 +484,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<DamageType>? _damageTypes;
+    private FilteredList<DamageType, Model.Cache.DamageType>? _damageTypes;
     public ListCollectionViewEx<DamageType> DamageTypes
     {
         get
@@ -500,7 +500,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<DamageEvent>? _damageEvents;
+    private FilteredList<DamageEvent, Model.Cache.DamageEvent>? _damageEvents;
     public ListCollectionViewEx<DamageEvent> DamageEvents
     {
         get
@@ -514,7 +514,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<DamageReason>? _damageReasons;
+    private FilteredList<DamageReason, Model.Cache.DamageReason>? _damageReasons;
     public ListCollectionViewEx<DamageReason> DamageReasons
     {
         get
@@ -528,7 +528,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<Payer>? _payers;
+    private FilteredList<Payer, Model.Cache.Payer>? _payers;
 
     public ListCollectionViewEx<Payer> Payers
     {
@@ -543,7 +543,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<Trail>? _trails;
+    private FilteredList<Trail, Model.Cache.Trail>? _trails;
     public ListCollectionViewEx<Trail> Trails
     {
         get
@@ -557,7 +557,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<QuerySet>? _querySets;
+    private FilteredList<QuerySet, Model.Cache.QuerySet>? _querySets;
     public ListCollectionViewEx<QuerySet> QuerySets
     {
         get
@@ -580,7 +580,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         return itm.POT_POT_Id_Main == 0;
     }
 
-    private ListCollectionViewEx<PodType>? _mainPodTypes;
+    private FilteredList<PodType, Model.Cache.PodType>? _mainPodTypes;
     public ListCollectionViewEx<PodType> MainPodTypes
     {
         get
@@ -598,7 +598,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<OrderConsolidationType>? _orderConsolidationTypes;
+    private FilteredList<OrderConsolidationType, Model.Cache.OrderConsolidationType>? _orderConsolidationTypes;
     public ListCollectionViewEx<OrderConsolidationType> OrderConsolidationTypes
     {
         get
@@ -612,7 +612,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
     }
 
-    private ListCollectionViewEx<CustomerReference>? _customerReferences;
+    private FilteredList<CustomerReference, Model.Cache.CustomerReference>? _customerReferences;
     public ListCollectionViewEx<CustomerReference>? CustomerReferences
     {
         get

@@ -26,9 +26,9 @@ namespace Cyritia.Main.Order.Data
         {
             set
             {
-                if (_lockRoutePlan != value)
+                if (_LockRoutePlan != value)
                 {
-                    _lockRoutePlan = value;
+                    _LockRoutePlan = value;
                     {
                         OnPropertyChanged("LockRoutePlan");
                     }
@@ -36,7 +36,7 @@ namespace Cyritia.Main.Order.Data
             }
             get
             {
-                return _lockRoutePlan;
+                return _LockRoutePlan;
             }
         }
         
@@ -462,9 +462,9 @@ namespace Cyritia.Main.Order.Data
         {
             long outerStartTime = System.Diagnostics.Stopwatch.GetTimestamp();
             long startTime = System.Diagnostics.Stopwatch.GetTimestamp();
-            if (Util.TimeOutputDebugLevelActive((int)Util.TimeOutputDebugLevel.Detailed))
+            if (Util.TimeOutputDebugLevelActive((int)LogLevels.Level2))
             {
-                Util.AddTimeOutputDebug((int)Util.TimeOutputDebugLevel.Detailed,
+                Util.AddTimeOutputDebug((int)LogLevels.Level2,
                     $"START PerformPendingWorkerTimerTasks (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
             }
 
@@ -484,7 +484,7 @@ namespace Cyritia.Main.Order.Data
                 // WaitForPendingWorkerTimerTasksToComplete until the finally block sets it again.
                 PendingWorkerTimerTasksRunning = true;
                 NoDataChanged = true;
-                Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"Waited (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"Waited (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
 
                 bool success = true;
 
@@ -509,7 +509,7 @@ namespace Cyritia.Main.Order.Data
                     if (!AdjustTimesInProgress && !DoNotUpdateTimesWeb)
                     {
                         AdjustTimes(forceAdjustTimes, false);
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"Adjust times (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"Adjust times (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                     
                 }
@@ -528,7 +528,7 @@ namespace Cyritia.Main.Order.Data
                                            ServiceTypeDataChanged &&
                                            _cache.Offices.GetSingle(OFF_Id).OFF_AutoDispatchExistingOrdersOnServiceChanged);
                         AutoDispatch(forceAdjust);
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"AutoDispatch (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"AutoDispatch (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
 
                     
@@ -539,7 +539,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         AutoUpdateTrail();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"AutoUpdateTrail (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"AutoUpdateTrail (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                 }
 
@@ -548,10 +548,10 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         UpdateNotificationRequests(!this.Settings.NoUserQuestions);
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"UpdateNotificationRequests (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"UpdateNotificationRequests (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
 
                         UpdateAutoCustomerQueryNotifications();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"UpdateAutoCustomerQueryNotifications (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"UpdateAutoCustomerQueryNotifications (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                 }
 
@@ -563,7 +563,7 @@ namespace Cyritia.Main.Order.Data
 					{
 						RefreshConsignmentData();
 						CalculateEmissionEstimate();
-						Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"RefreshConsignmentData (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+						Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"RefreshConsignmentData (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
 					}
 				}
 
@@ -572,7 +572,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         success &= CalculateWeights();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateWeights (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateWeights (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                     
                 }
@@ -582,7 +582,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         success &= CalculatePositionAccuracy();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculatePositionAccuracy (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculatePositionAccuracy (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
 
                 }
@@ -592,7 +592,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         success &= CalculateDistance();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateDistance (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateDistance (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
 
                 }
@@ -602,7 +602,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         AdjustShipmentSharingFactors();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"AdjustShipmentSharingFactors (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"AdjustShipmentSharingFactors (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
 
                 }
@@ -617,7 +617,7 @@ namespace Cyritia.Main.Order.Data
                         if (!AdjustTimesInProgress && !DoNotUpdateTimesWeb)
                         {
                             AdjustTimes(false, false);
-                            Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"AdjustTimes (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                            Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"AdjustTimes (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                         }
                     }
                 }
@@ -627,7 +627,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         success &= CalculateDurationTimes();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateDurationTimes (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateDurationTimes (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
 
                 }
@@ -637,7 +637,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         success &= CalculateZones();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateZones (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateZones (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
 
                 }
@@ -649,7 +649,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         success &= CalculatePrice(USR_Id);
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculatePrice (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculatePrice (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                 }
 
@@ -658,7 +658,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         CalculateServiceTime();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateServiceTime (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateServiceTime (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                 }
 
@@ -679,7 +679,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         CalculateEmissionEstimate();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateEmissionEstimate (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateEmissionEstimate (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                 }
                 
@@ -688,7 +688,7 @@ namespace Cyritia.Main.Order.Data
                     if (!CancellationToken.IsCancellationRequested)
                     {
                         CalculateEmissionForecast();
-                        Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculateEmissionForecast (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                        Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculateEmissionForecast (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                     }
                 }
 
@@ -706,7 +706,7 @@ namespace Cyritia.Main.Order.Data
                         else
                         {
                             CalculatePayerAsync();
-                            Util.AddTimeOutputDebug(ref startTime, (int)Util.TimeOutputDebugLevel.Debug, $"CalculatePayerAsync (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
+                            Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"CalculatePayerAsync (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
                         }
                     }
                     
@@ -731,7 +731,7 @@ namespace Cyritia.Main.Order.Data
                 PendingWorkerTimerTasksRunning = false;
                 NoDataChanged = false;
 
-                Util.AddTimeOutputDebug(ref outerStartTime, (int)Util.TimeOutputDebugLevel.Detailed,
+                Util.AddTimeOutputDebug(ref outerStartTime, (int)LogLevels.Level2,
                     $"END PerformPendingWorkerTimerTasks (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
             }
         }
@@ -1356,7 +1356,7 @@ namespace Cyritia.Main.Order.Data
 
             if (!cu.CUS_RealCustomer)
             {
-                if (OnUserQuestion(QuestionTypes.MainCustomerIsNotRealCustomer))
+                if (OnUserQuestion(QuestionTypes.ConfirmUpgradeToPayingCustomer))
                 {
                     _orderDataSource.SetAsPayingCustomer(cu.OFF_Id, cu.CUS_Id);
                     _cache.Customers.TriggerGlobalCacheRefresh(cu.OFF_Id, cu.CUS_Id, 0, false);
@@ -1371,7 +1371,7 @@ namespace Cyritia.Main.Order.Data
 
             if (!cu.CUS_OrderAllowed && (DEL_CUS_Id != cu.CUS_Id))
             {
-                OnUserQuestion(QuestionTypes.MainCustomerIsNotAllowedForOrder);
+                OnUserQuestion(QuestionTypes.OrderOnCustomerNotAllowed);
                 value = 0;
                 return;
             }
@@ -1411,7 +1411,7 @@ namespace Cyritia.Main.Order.Data
                 }
                 else
                 {
-                    if (OnUserQuestion(QuestionTypes.AssignReferenceCustomerConfirmation))
+                    if (OnUserQuestion(QuestionTypes.ConfirmCopyReferenceCustomerToCustomer))
                     {
                         DEL_CUS_Id = DEL_CUS_Id_Reference;
                     }

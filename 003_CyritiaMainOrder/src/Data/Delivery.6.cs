@@ -106,7 +106,7 @@ namespace Cyritia.Main.Order.Data
                     DataChanged = true;
                     OnPropertyChanged(nameof(DEL_HUB_Id_CollectionFreight));
 
-                    DEL_HUB_Id_CollectionFreight_Action();
+                    DEL_HUB_Id_CollectionFreight_Action(false);
                 }
             }
         }
@@ -194,7 +194,7 @@ namespace Cyritia.Main.Order.Data
                     // notifications for one change.
                     OnPropertyChanged(nameof(DEL_OCT_Id));
 
-                    DEL_OCT_Id_Action();
+                    DEL_OCT_Id_Action(false);
                 }
             }
         }
@@ -257,7 +257,7 @@ namespace Cyritia.Main.Order.Data
 
                     // Follow-up action runs after the derived query-set properties have been
                     // notified.
-                    DEL_QUS_Id_Action();
+                    DEL_QUS_Id_Action(false);
                 }
             }
         }
@@ -507,7 +507,7 @@ namespace Cyritia.Main.Order.Data
 
                     // The follow-up action runs last. By that point the model, the manual and
                     // previous dates, and all flags already hold the new state.
-                    DEL_OrderDate_Action();
+                    DEL_OrderDate_Action(false);
                 }
             }
         }
@@ -541,7 +541,7 @@ namespace Cyritia.Main.Order.Data
                     DataChanged = true;
                     OnPropertyChanged(nameof(DEL_SenderReferenceDate));
 
-                    DEL_SenderReferenceDate_Action();
+                    DEL_SenderReferenceDate_Action(false);
                 }
             }
         }

@@ -118,7 +118,7 @@ namespace Cyritia.Main.Order.Data
                     // rebuilt.
                     if (shi.DLC_Id == 0)
                     {
-                        shi.UpdateResourceCreditingUnits();
+                        shi.UpdateResourceCreditingUnits(false);
                         Util.AddTimeOutputDebug(ref starttime, 6, "Save.Shipment.UpdateResourceCreditingUnits");
                     }
 
@@ -240,7 +240,7 @@ namespace Cyritia.Main.Order.Data
 
                 // Reloads the saved order, so steps after this see the saved values. Notifications
                 // and post-save actions must follow this reload.
-                LoadWithExtraTasks(_model, saveTabIndexDelId: true);
+                LoadWithExtraTasks(_model);
 
                 Util.AddTimeOutputDebug(ref starttime, 6, "Save.LoadWithExtraTasks");
 
@@ -496,7 +496,7 @@ namespace Cyritia.Main.Order.Data
                 {
                     // Resource ids are passed as 0 so the shipment loses its resource; the flag is
                     // cleared so a later save does not repeat this.
-                    _shipmentAction.Update(shi.OFF_Id, shi.SHI_Id, shi.SHI_STS_Id, 0, 0, 0, 0, 0, shi.SHI_ROU_OFF_Id, shi.SHI_ROU_Id, USR_Id);
+                    _shipmentAction.Update(shi.OFF_Id, shi.SHI_Id, shi.SHI_STS_Id, 0, 0, 0, 0, 0, shi.SHI_ROU_OFF_Id, shi.SHI_ROU_Id, USR_Id, false, null, false);
                     shi.ResetStatusAndResourceDueToUnconsign = false;
                 }
                 if (shi.ReadyForDirectDispatch)
@@ -508,7 +508,7 @@ namespace Cyritia.Main.Order.Data
                         // primary or secondary resource are set ready for dispatch.
                         if (!shi.Credited)
                         {
-                            _shipmentAction.Update(shi.OFF_Id, shi.SHI_Id, 0, shi.SHI_OFF_Id_Resource, shi.SHI_EMP_Id, shi.SHI_VHC_Id, shi.SHI_WSE_Id, shi.SHI_SCO_Id, shi.SHI_ROU_OFF_Id, shi.SHI_ROU_Id, USR_Id, true);
+                            _shipmentAction.Update(shi.OFF_Id, shi.SHI_Id, 0, shi.SHI_OFF_Id_Resource, shi.SHI_EMP_Id, shi.SHI_VHC_Id, shi.SHI_WSE_Id, shi.SHI_SCO_Id, shi.SHI_ROU_OFF_Id, shi.SHI_ROU_Id, USR_Id, true, null, false);
                         }
                     }
                 }
@@ -538,7 +538,7 @@ namespace Cyritia.Main.Order.Data
                 TimeStamp = Time.CyritiaToUniversalTime(Time.Now),
                 Username = username,
                 OrderPageHashCode = GetHashCode(),
-                Operation = Main.Model.Orders.Operation.Save,
+                Operation = Main.Model.Orders.Operation.Modify,
                 Id = DEL_Id
             });
         }
@@ -619,7 +619,7 @@ namespace Cyritia.Main.Order.Data
         private void HandleNotifications()
         {
             var notifier = _statusNotificationFactory.Create();
-            notifier.HandleNotifications(OFF_Id, DEL_Id);
+            notifier.HandleNotifications(OFF_Id, DEL_Id, DEL_STS_Id);
         }
 
         /// <summary>
@@ -644,7 +644,7 @@ namespace Cyritia.Main.Order.Data
 
             foreach (var dmg in Damages)
             {
-                dmg.Save(isUpdateOrderSave: false);
+                dmg.Save();
             }
 
             foreach (var shi in Shipments)

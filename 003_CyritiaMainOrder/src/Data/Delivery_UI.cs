@@ -470,7 +470,7 @@ namespace Cyritia.Main.Order.Data
 
                 // The package type comes from the first product marked Default. If there is none,
                 // the factory's value stays.
-                Product defaultForwarderProduct = PriceListHelper.PackageTypes.FirstOrDefault(x => x.Default);
+                var defaultForwarderProduct = PriceListHelper.PackageTypes.FirstOrDefault(x => x.Default);
                 if (defaultForwarderProduct is not null)
                 {
                     newPackage.PAC_PackageType = defaultForwarderProduct.Name;
