@@ -273,7 +273,7 @@ namespace Cyritia.Main.Order.Data
         /// <summary>
         /// This constructor always throws after assigning fields and must not be called directly.
         /// </summary>
-        public Attachment(IAttachmentHelperFactory attachmentHelperFactory, IAttachmentFactory dataAttachmentFactory, ISingleFileStorageCacheFactory singleFileStorageCacheFactory, IOrderDataStructure orderDataStructureDataSource, ICyritiaLogger cyritiaLogger, IFileStorageWrapper fileStorage, ICache cache) : base(cyritiaLogger)
+        public Attachment(IAttachmentHelperFactory attachmentHelperFactory, IAttachmentFactory dataAttachmentFactory, ISingleFileStorageCacheFactory singleFileStorageCacheFactory, IOrderDataStructure orderDataStructureDataSource, ICyritiaLogger cyritiaLogger, IFileStorageWrapper fileStorage, ICache cache) : base(cyritiaLogger, null)
         {
             _attachmentHelperFactory = attachmentHelperFactory;
             _dataAttachmentFactory = dataAttachmentFactory;
@@ -308,7 +308,7 @@ namespace Cyritia.Main.Order.Data
         /// </summary>
         public bool Load(int OFF_Id, int DEA_Id)
         {
-            DataSet dataSet = _orderDataStructureDataSource.GetAttachment(OFF_Id, DEA_Id);
+            System.Data.DataSet dataSet = _orderDataStructureDataSource.GetAttachment(OFF_Id, DEA_Id);
 
             if (Util.DataSetEmpty(dataSet))
                 return false;

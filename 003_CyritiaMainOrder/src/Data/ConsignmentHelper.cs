@@ -161,7 +161,7 @@ public class ConsignmentHelper : IConsignmentHelper
     {
         using var consignment = _dataOrderDeliveryFactory.Value.Create();
         consignment.Load(OFF_Id, DEL_Id);
-        consignment.PerformWorkerTimerTasks(USR_Id: USR_Id, performUpdateAddServices: true, updateStopNumbers: true);
+        consignment.PerformWorkerTimerTasks(USR_Id: USR_Id, consignmentData: true);
 
         if (!consignment.TrashEmptyConsignmentOnSave)
         {
@@ -183,7 +183,7 @@ public class ConsignmentHelper : IConsignmentHelper
         }
         else
         {
-            consignment.Trash(USR_Id, 0, 0);
+            consignment.Trash(USR_Id, 0, 0, false);
         }
     }
 }

@@ -8,6 +8,7 @@ using Cyritia.Main.Model.Order;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.DispatchV2.Action;
 using Cyritia.Main.Order.DispatchV2.Notification;
+using SelectableItem = Cyritia.Main.Common.CacheItems.Implementation.SelectableItem;
 using Cyritia.Main.Order.Lists;
 using Cyritia.Main.Server.Interfaces.Orders;
 using Cyritia.Main.Utility;
@@ -842,7 +843,7 @@ namespace Cyritia.Main.Order.Data
             // Adds wrappers only for packages that are not deleted and not yet wrapped, so calling
             // this again does not create duplicates.
             foreach (Package pac in Delivery.Packages)
-                if (!pac.Delete && !DamagePackageWrappers.FirstOrDefault(dap => (dap.Package == pac)).IsNotNull())
+                if (!pac.Delete && DamagePackageWrappers.FirstOrDefault(dap => (dap.Package == pac)) == null)
                     DamagePackageWrappers.Add(_damagePackageWrapperFactory.Create(this, pac), false);
         }
 
@@ -865,7 +866,7 @@ namespace Cyritia.Main.Order.Data
                     , ICyritiaLogger cyritiaLogger
                     , IShipmentAction shipmentAction
                     , ICache cache
-            ) : base(cyritiaLogger)
+            ) : base(cyritiaLogger, null)
         {
             _damagePackageListFactory = damagePackageListFactory;
             _damageAttachmentListFactory = damageAttachmentListFactory;

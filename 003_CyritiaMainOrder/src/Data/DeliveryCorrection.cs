@@ -470,7 +470,7 @@ namespace Cyritia.Main.Order.Data
                 {
                     // Null when the delivery has no matching invoice information. The INR_*
                     // getters below then return 0.
-                    _firstInvoice = this.Delivery.GetFirstInvoiceInformation(INR_DCO_Id: DCO_Id);
+                    _firstInvoice = this.Delivery.GetFirstInvoiceInformation(PAS_Id: null, PEX_Id: null, DEX_Id: null, DCO_Id: DCO_Id, PIT_Id: null);
                     _firstInvoiceLoaded = true;
                 }
                 return _firstInvoice;
@@ -1063,7 +1063,6 @@ namespace Cyritia.Main.Order.Data
             // Ready-type statuses collapse to Ready. Every other status becomes NotReady.
             switch ((Model.Tables.RCS_ResourceCreditingStatus)rcu.RCU_RCS_Id)
             {
-                case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.Ready:
                 case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.Ready:
                 case Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.DBO:
                     copyRCU.RCU_RCS_Id = (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.Ready;

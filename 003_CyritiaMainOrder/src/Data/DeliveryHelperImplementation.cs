@@ -1326,10 +1326,9 @@ namespace Cyritia.Main.Order.Data
 
             // The price check is skipped here even though the price is marked changed.
             del.PerformWorkerTimerTasks(
-              actionUserType: SystemUser.SystemUserType.System,
-              bDoPriceCheck: false,
-              bDoNotificationCheck: false,
-              bDoRouteOptimization: true);
+              USR_Id: systemUser.Value.GetSystemUser(del.OFF_Id, SystemUser.SystemUserType.System),
+              prices: false,
+              notification: false);
 
             return del.Save(USR_Id);
             #endregion
@@ -1373,7 +1372,7 @@ namespace Cyritia.Main.Order.Data
 
             index = shipmentsList.IndexOf(shi1);	// aktuell etapp
 
-            if (shi1.SHI_STY_Id == ShipmentType.Departure)
+            if (shi1.SHI_STY_Id == STY_ShipmentType.Pickup)
             {
                 if (index < shipmentsList.Count - 1)
                 {
@@ -1389,7 +1388,7 @@ namespace Cyritia.Main.Order.Data
                     toNext = false;
                 }
             }
-            else if (shi1.SHI_STY_Id == ShipmentType.Away)
+            else if (shi1.SHI_STY_Id == STY_ShipmentType.Delivery)
             {
                 if (index >= 1)
                 {
@@ -1477,7 +1476,7 @@ namespace Cyritia.Main.Order.Data
             del.DEL_DIS_Id = DIS_DeliveryInvoiceStatus.ToBeInvoiced;
             del.DEL_NotToBeInvoiced = false;
             del.DEL_NotToBeCredited = false;
-            del.DEL_PAY_Id = Payer.Sender;
+            del.DEL_PAY_Id = PAY_Payer.Sender;
             del.DEL_DCT_Id = DCT_Id;
             del.DEL_REG_Id = o.OFF_REG_Id;
             del.DEL_TRA_Id = o.OFF_TRA_Id;
@@ -2536,13 +2535,13 @@ namespace Cyritia.Main.Order.Data
                 case ShipmentChangeElement.DEL_DistanceKm:
                     // Leg distance is shown for leg-distance pricing, and for consignments unless
                     // order distance is used. Otherwise the order total is shown.
-                    if (del.PriceServiceType.PST_PDS_Id == PriceDistanceType.LegDistance || (del.IsConsignment && del.PriceServiceType.PST_PDS_Id != PriceDistanceType.OrderDistance))
+                    if (del.PriceServiceType.PST_PDS_Id == PDS_PriceDistanceSummarising.Shipment || (del.IsConsignment && del.PriceServiceType.PST_PDS_Id != PDS_PriceDistanceSummarising.Order))
                         return Util.CheckForNullDecimalTwoDecimalsStr(shi.SHI_DistanceKM);
                     else
                         return Util.CheckForNullDecimalTwoDecimalsStr(del.DEL_DistanceKM);
                 case ShipmentChangeElement.DEL_TimeMinutes:
                     // Time uses the leg minutes only for leg-time pricing.
-                    if (del.PriceServiceType.PST_PTS_Id == PriceTimeType.LegTimeMinutes)
+                    if (del.PriceServiceType.PST_PTS_Id == PTS_PriceTimeSummarising.Shipment)
                         return Util.MinutesToString(shi.SHI_TimeMinutes);
                     else
                         return Util.MinutesToString(del.DEL_TimeMinutes);

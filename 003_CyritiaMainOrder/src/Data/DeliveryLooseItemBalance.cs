@@ -31,6 +31,17 @@ public class DeliveryLooseItemBalance : OrderDataItem<Cyritia.Main.Model.Order.D
         XXX_Id_Database = XXX_Id;
     }
 
+    public bool Load(int OFF_Id, int DLB_Id)
+    {
+        System.Data.DataSet ds = _orderDataStructureDataSource.GetDeliveryLooseItemBalance(OFF_Id, DLB_Id);
+        if (Util.DataSetEmpty(ds))
+            return false;
+        var model = new Cyritia.Main.Model.Order.DeliveryLooseItemBalance();
+        model.Load(ds.Tables[0].Rows[0]);
+        Load(model);
+        return true;
+    }
+
     public Delivery Delivery => Parent as Delivery;
 
     public override int XXX_Id { get => DLB_Id; set => DLB_Id = value; }

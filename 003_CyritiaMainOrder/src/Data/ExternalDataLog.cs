@@ -283,7 +283,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
 
     public void OnPropertyChanged([CallerMemberName] string propertyName = "")
     {
-        this.HandleOnPropertyChanged(PropertyChanged, propertyName);
+        Common.ClientUtil.ClientUtil.HandleOnPropertyChanged(this, PropertyChanged, propertyName);
     }
 
     public virtual void ClearEvents()

@@ -758,13 +758,13 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
 
         // Wrappers are added without raising collection changes, and a single property change is
         // raised at the end.
-        SelectionWrappers.Add(new NotificationSelectionWrapper(this, null) { IsAll = true, Name = TerminologyProvider.GetCommonTerminology(TerminologyProvider.CommonTerminology.ComboBox_AnyAll), IsChecked = true }, swapperRaiseCollectionChanged: false);
+        SelectionWrappers.Add(new NotificationSelectionWrapper(this, null) { IsAll = true, Name = TerminologyProvider.GetCommonTerminology(TerminologyProvider.CommonTerminology.ComboBox_AnyAll), IsChecked = true }, supressNotification: true);
 
         NotificationRequestHelper helper = _notificationRequestHelperFactory.Create();
         var wrappers = helper.GetSelection(OFF_Id, (NOG_NotificationTrigger)NOR_NOG_Id);
         foreach (var item in wrappers)
         {
-            SelectionWrappers.Add(new NotificationSelectionWrapper(this, item), swapperRaiseCollectionChanged: false);
+            SelectionWrappers.Add(new NotificationSelectionWrapper(this, item), supressNotification: true);
         }
 
         OnPropertyChanged(nameof(SelectionWrappers));

@@ -274,7 +274,7 @@ namespace Cyritia.Main.Order.Data
             INotificationRequestSelectionFactory notificationRequestSelectionFactory,
             Common.ICache cache,
             IOrderDataStructure orderDataStructureDataSource
-        ) : base(cyritiaLogger)
+        ) : base(cyritiaLogger, null)
         {
             _notificationRequestSelectionFactory = notificationRequestSelectionFactory;
             _cache = cache;

@@ -393,7 +393,7 @@ namespace Cyritia.Main.Order.Data
                 // the old value is returned.
                 if (_firstInvoiceLoaded == false)
                 {
-                    _firstInvoice = this.Delivery.GetFirstInvoiceInformation(PAS_Id);
+                    _firstInvoice = this.Delivery.GetFirstInvoiceInformation(PAS_Id, null, null, null, null);
                     _firstInvoiceLoaded = true;
                 }
                 return _firstInvoice;
@@ -440,7 +440,7 @@ namespace Cyritia.Main.Order.Data
                 // has been deleted.
                 if (_firstReceiptLoaded == false)
                 {
-                    _firstReceipt = this.Delivery.GetFirstReceiptInformation(PAS_Id: PAS_Id);
+                    _firstReceipt = this.Delivery.GetFirstReceiptInformation(PAS_Id, null, null, null);
 
                     _firstReceiptLoaded = true;
                 }
@@ -730,7 +730,7 @@ namespace Cyritia.Main.Order.Data
                 resourceCreditingUnit.RCU_CreditPart = 0.1m;
                 resourceCreditingUnit.AddService = this;
 
-                ResourceCreditingUnits.Add(resourceCreditingUnit, triggerActions: false);
+                ResourceCreditingUnits.Add(resourceCreditingUnit, supressNotification: true);
             }
         }
         #endregion
@@ -803,7 +803,7 @@ namespace Cyritia.Main.Order.Data
             {
                 if (x.ResourceCreditingUnits[i].RCU_RCT_Id != 2 || mode == CopyMode.Exact)
                 {
-                    y.ResourceCreditingUnits.Add(x.ResourceCreditingUnits[i].Copy(y.Delivery, mode), triggerActions: false);
+                    y.ResourceCreditingUnits.Add(x.ResourceCreditingUnits[i].Copy(y.Delivery, mode), supressNotification: true);
                 }
             }
         }
@@ -816,7 +816,7 @@ namespace Cyritia.Main.Order.Data
             {
                 if (r.RCU_Id == 0)
                 {
-                    r.SetResource(OFF_Id_Resource, EMP_Id, VHC_Id, SCO_Id);
+                    r.SetResource(OFF_Id_Resource, EMP_Id, VHC_Id, SCO_Id, 0);
                 }
                 else
                 {

@@ -1524,7 +1524,7 @@ namespace Cyritia.Main.Order.Data
             }
         }
 
-        public ObservableCollectionEx<Product> PackageTypes => Delivery.PriceListHelper.PackageTypes;
+        public List<Product> PackageTypes => Delivery.PriceListHelper.PackageTypes;
 
         /// <summary>
         /// Throws on purpose. It exists only to satisfy the generic constraint.

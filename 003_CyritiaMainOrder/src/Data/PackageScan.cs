@@ -763,12 +763,12 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
 
             if (PSC_Id == 0)
             {
-                throw new ErrorSavingException(orderSave: false, storedProcedureName: "SavePackageScan");
+                throw new ErrorSavingException(false, "SavePackageScan");
             }
         }
         else
         {
-            throw new ErrorSavingException(orderSave: true, storedProcedureName: "SavePackageScan");
+            throw new ErrorSavingException(true, "SavePackageScan");
         }
     }
     [MethodAccess(ACL_AccessLevel.Delete)]
@@ -781,7 +781,7 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
             bool success = _orderDataStructureDataSource.DeletePackageScan(OFF_Id, PSC_Id);
             if (!success)
             {
-                throw new ErrorSavingException(orderSave: true, storedProcedureName: "DeletePackageScan");
+                throw new ErrorSavingException(true, "DeletePackageScan");
             }
         }
     }

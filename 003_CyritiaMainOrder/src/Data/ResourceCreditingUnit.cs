@@ -1425,7 +1425,7 @@ namespace Cyritia.Main.Order.Data
                 y.RCU_PAS_Id = 0;
                 y.RCU_PIT_Id = 0;
                 y.RCU_ADR_Id = 0;
-                y.RCU_RCS_Id = (int)Model.Tables.RCS_ResourceCreditingStatus.InPreparation;
+                y.RCU_RCS_Id = (int)Cyritia.Main.Model.Tables.RCS_ResourceCreditingStatus.InPreparation;
             }
 
             y.OFF_Id = x.OFF_Id;

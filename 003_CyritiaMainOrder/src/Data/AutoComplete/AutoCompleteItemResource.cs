@@ -2,6 +2,7 @@ using Cyritia.Main.Common;
 using Cyritia.Main.Common.AutoComplete;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Model.Cache;
+using Office = Cyritia.Main.Common.CacheItems.SelectableItems.Office;
 
 namespace Cyritia.Main.Order.Data.AutoComplete
 {

@@ -301,7 +301,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
 
         public override List<ColumnInformation> GetColumns()
         {
-            return OrderBaseGetColumns(_address.OFF_Id, _address.ADF_Id, _address.ADS_Id);
+            return OrderBaseGetColumns(_address.OFF_Id, _address.ADF_Id, _address.ADS_Id, false);
         }
 
         /// <summary>
