@@ -1897,7 +1897,7 @@ namespace Cyritia.Main.Order.Data
         ///Only works on entities based on ModelBase
         /// </summary>
         /// <param name="parent">For create prupose. So Create sequence can find added parent in field when no id (parentID) is available.</param>
-        public void UpdateList<M, VM>(IEnumerable<M> sources, ICollection<VM> targets, IOrderDataItem parent, object[] extraCreateParameters = null)
+        public void UpdateList<M, VM>(IEnumerable<M> sources, ICollection<VM> targets, IOrderDataItem parent, params object[] extraCreateParameters)
           where M : OrderModelBase
           where VM : ModelWrapperWithParent<M>
         {

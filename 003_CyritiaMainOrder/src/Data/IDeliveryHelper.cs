@@ -87,7 +87,7 @@ public interface IDeliveryHelper
 	/// Syncs model items into wrapper items under parent. The extra parameters are passed on when
 	/// new wrappers are created.
 	/// </summary>
-	void UpdateList<M, VM>(IEnumerable<M> sources, ICollection<VM> targets, IOrderDataItem parent, object[]? extraCreateParameters = null) where M : Model.Order.OrderModelBase where VM : ModelWrapperWithParent<M>;
+	void UpdateList<M, VM>(IEnumerable<M> sources, ICollection<VM> targets, IOrderDataItem parent, params object[]? extraCreateParameters) where M : Model.Order.OrderModelBase where VM : ModelWrapperWithParent<M>;
 
 	/// <summary>
 	/// Writes wrapped items back into a model list. M needs a parameterless constructor so new
