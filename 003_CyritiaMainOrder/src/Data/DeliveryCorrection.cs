@@ -767,13 +767,13 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                Common.ImagePositions image = Common.ImagePositions.CarFreezerBlue;
+                Common.ImagePositions image = Common.ImagePositions.Correction_PunishOff;
                 bool resourceCreditingUnitInvalid = false;
                 bool resourceCreditingUnitPriceMissing = false;
 
                 if (!DCO_PunishResource)
                 {
-                    image = Common.ImagePositions.CarFreezerBlue;
+                    image = Common.ImagePositions.Correction_PunishOff;
                 }
                 else
                 {
@@ -792,15 +792,15 @@ namespace Cyritia.Main.Order.Data
                     }
                     if (resourceCreditingUnitInvalid)
                     {
-                        image = Common.ImagePositions.CarFreezerRedX;
+                        image = Common.ImagePositions.Correction_PunishResourceMissing;
                     }
                     else if (resourceCreditingUnitPriceMissing)
                     {
-                        image = Common.ImagePositions.CarFreezerYellowExclam;
+                        image = Common.ImagePositions.Correction_PunishPriceMissing;
                     }
                     else
                     {
-                        image = Common.ImagePositions.CarFreezerOrange;
+                        image = Common.ImagePositions.Correction_PunishOk;
                     }
                 }
                 return image;

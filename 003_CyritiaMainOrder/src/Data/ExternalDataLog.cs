@@ -262,7 +262,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
                 data = ImagePositions.Fel;
             else
                 if (EDL_Warnings)
-                data = ImagePositions.Varning;
+                data = ImagePositions.Warning;
             else
                 data = ImagePositions.Avropad;
             return data;

@@ -236,13 +236,13 @@ namespace Cyritia.Main.Order.Data.AutoComplete
         // any other customer row counts as a consignee.
         case Types.Customer:
           if (CUS_RealCustomer && CUS_OrderAllowed)
-            return ImagePositions.MasterAccountRealCustomer;
+            return ImagePositions.Customer;
           else if (CUS_RealCustomer)
-            return ImagePositions.MasterAccountRealCustomerNotOrderable;
+            return ImagePositions.CustomerOrderNotAllowed;
           else
             return ImagePositions.MasterAccountConsignee;
         case Types.Hub:
-          return ImagePositions.MasterHub;
+          return ImagePositions.Hub;
         case Types.AddressStreet:
         case Types.AddressZipCode:
         case Types.AddressCity:
