@@ -7,7 +7,7 @@ namespace Cyritia.Main.Order
     /// </summary>
     public interface IUserOfficeSetting
     {
-        UserOfficeSetting GetUserOfficeSetting(int OFF_Id);
+        Cyritia.Main.Common.CacheItems.DataItems.UserOfficeSetting GetUserOfficeSetting(int OFF_Id);
         void SaveDispatchFilter(int OFF_Id, int UOS_SFI_Id);
         void SaveDispatchSetting(int OFF_Id, int SWG_Id);
         /// <summary>

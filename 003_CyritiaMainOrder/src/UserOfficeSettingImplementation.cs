@@ -112,11 +112,11 @@ public class UserOfficeSettingImplementation : IUserOfficeSetting
         this._cache.UserOfficeSettings.TriggerGlobalCacheRefresh(OFF_Id);
     }
 
-    public UserOfficeSetting GetUserOfficeSetting(int OFF_Id)
+    public Cyritia.Main.Common.CacheItems.DataItems.UserOfficeSetting GetUserOfficeSetting(int OFF_Id)
     {
         // Reads from the cache, not the data source, so it reflects the last refresh for this
         // office and user.
-        List<UserOfficeSetting> UserOfficeSettings = this._cache.UserOfficeSettings.GetAll(OFF_Id, this._globalData.USR_Id);
+        List<Cyritia.Main.Common.CacheItems.DataItems.UserOfficeSetting> UserOfficeSettings = this._cache.UserOfficeSettings.GetAll(OFF_Id, this._globalData.USR_Id);
         // Returns null when the cache has no row; otherwise only the first row counts, even if
         // there are several.
         return UserOfficeSettings == null || UserOfficeSettings.Count == 0 ? null : UserOfficeSettings[0];

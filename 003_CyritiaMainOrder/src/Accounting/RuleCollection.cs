@@ -101,9 +101,9 @@ namespace Cyritia.Main.Order.Accounting
 
 			// Rules of the type set on the line's price item are collected before the configured
 			// order is applied.
-			if ((u.PCC_PAE_Id.HasValue) && (this._hashedRules.TryGetValue(u.PCC_PAE_Id.Value, out var _pa_specific_rules)))
+			if ((u.PCC_PAE_Id != 0) && (this._hashedRules.TryGetValue(u.PCC_PAE_Id, out var _pa_specific_rules)))
 			{
-				int id = this.GetRuleTargetId((Model.Tables.PAE_PriceAccountingType)u.PCC_PAE_Id.Value, u);
+				int id = this.GetRuleTargetId((Model.Tables.PAE_PriceAccountingType)u.PCC_PAE_Id, u);
 
 				if (_pa_specific_rules.ContainsKey(id))
 				{
@@ -111,9 +111,9 @@ namespace Cyritia.Main.Order.Accounting
 				}
 			}
 
-			if (u.PCC_Id.HasValue && this._priceItemRules.ContainsKey(u.PCC_Id.Value))
+			if (u.PCC_Id != 0 && this._priceItemRules.ContainsKey(u.PCC_Id))
 			{
-				rules.AddRange(this._priceItemRules[u.PCC_Id.Value]);
+				rules.AddRange(this._priceItemRules[u.PCC_Id]);
 			}
 
 			var paes = this._cache.PriceAccountingTypes.GetAll(this._OFF_Id, false);
@@ -298,51 +298,51 @@ namespace Cyritia.Main.Order.Accounting
 			{
 				case Model.Tables.PAE_PriceAccountingType.Auftragskunde:
 					// Auftragskunde and Vehicleowner both key on the customer id.
-					return u.CUS_Id.GetValueOrDefault();
+					return u.CUS_Id;
 				case Model.Tables.PAE_PriceAccountingType.PriceItem:
-					return u.PCC_Id.GetValueOrDefault();
+					return u.PCC_Id;
 				case Model.Tables.PAE_PriceAccountingType.VehicleName:
-					return u.VHC_Id.GetValueOrDefault();
+					return u.VHC_Id;
 				case Model.Tables.PAE_PriceAccountingType.VehicleMastername:
-					return u.MAS_Id.GetValueOrDefault();
+					return u.MAS_Id;
 				case Model.Tables.PAE_PriceAccountingType.Vehicleowner:
-					return u.CUS_Id.GetValueOrDefault();
+					return u.CUS_Id;
 				case Model.Tables.PAE_PriceAccountingType.VehiclePriceType:
-					return u.PVT_Id.GetValueOrDefault();
+					return u.PVT_Id;
 				case Model.Tables.PAE_PriceAccountingType.ResourcePriceType:
-					return u.PST_Id.GetValueOrDefault();
+					return u.PST_Id;
 				case Model.Tables.PAE_PriceAccountingType.Resource:
-					return u.EMP_Id.GetValueOrDefault();
+					return u.EMP_Id;
 				case Model.Tables.PAE_PriceAccountingType.SickLetter:
-					return u.SCO_Id.GetValueOrDefault();
+					return u.SCO_Id;
 				case Model.Tables.PAE_PriceAccountingType.Contract:
-					return u.CON_Id.GetValueOrDefault();
+					return u.CON_Id;
 				case Model.Tables.PAE_PriceAccountingType.Pricelist:
-					return u.PLI_Id.GetValueOrDefault();
+					return u.PLI_Id;
 				case Model.Tables.PAE_PriceAccountingType.ActionPatient:
-					return u.PAT_Id.GetValueOrDefault();
+					return u.PAT_Id;
 				case Model.Tables.PAE_PriceAccountingType.ActionPayer:
-					return u.PET_Id.GetValueOrDefault();
+					return u.PET_Id;
 				case Model.Tables.PAE_PriceAccountingType.ActionWunschGemäß:
 					// -1 matches the rule overload, so the type is handled consistently on both
 					// sides.
 					return -1;
 				case Model.Tables.PAE_PriceAccountingType.InvoiceRecipient:
-					return u.INI_Id.GetValueOrDefault();
+					return u.INI_Id;
 				case Model.Tables.PAE_PriceAccountingType.VehicleBase:
-					return u.BAT_Id.GetValueOrDefault();
+					return u.BAT_Id;
 				case Model.Tables.PAE_PriceAccountingType.ProofType:
-					return u.CPR_Id.GetValueOrDefault();
+					return u.CPR_Id;
 				case Model.Tables.PAE_PriceAccountingType.systemPayerType:
-					return u.APR_Id.GetValueOrDefault();
+					return u.APR_Id;
 				case Model.Tables.PAE_PriceAccountingType.PatientRegion:
-					return u.REG_Id.GetValueOrDefault();
+					return u.REG_Id;
 				case Model.Tables.PAE_PriceAccountingType.InvoiceRecipientStreet:
-					return u.ROU_Id.GetValueOrDefault();
+					return u.ROU_Id;
 				case Model.Tables.PAE_PriceAccountingType.VehicleColor:
-					return u.STY_Id.GetValueOrDefault();
+					return u.STY_Id;
 				case Model.Tables.PAE_PriceAccountingType.InvoiceRecipientTown:
-					return u.TRA_Id.GetValueOrDefault();
+					return u.TRA_Id;
 				default:
 					// Types not listed here fall into bucket 0 on both sides.
 					return 0;

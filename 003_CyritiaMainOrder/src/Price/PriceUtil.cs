@@ -1084,27 +1084,27 @@ namespace Cyritia.Main.Order.Price
 
             decimal rate = fuer.FER_Rate;
 
-            // A null field on a rule matches any value. Later matching rules overwrite earlier
+            // A zero (unset) field on a rule matches any value. Later matching rules overwrite earlier
             // ones, so the rule order decides. For example, a base rate of 5, then a rule with
             // rate 7 and no PCC, then a rule with rate 9 for PCC 12, gives {12: 9, 0: 7}.
             foreach (FuelExtraRateRule rule in _cache.FuelExtraRateRules.GetAll(OFF_Id, fuer.FER_Id))
             {
-                if (CheckPriceListMatchFuelExtraRule(OFF_Id, PLI_Id, rule.FRR_PLI_Id.GetValueOrDefault(PLI_Id)))
+                if (CheckPriceListMatchFuelExtraRule(OFF_Id, PLI_Id, rule.FRR_PLI_Id))
                 {
-                    if (rule.FRR_PST_Id.GetValueOrDefault(PST_Id) == PST_Id)
+                    if (rule.FRR_PST_Id == 0 || rule.FRR_PST_Id == PST_Id)
                     {
-                        if (rule.FRR_PVT_Id.GetValueOrDefault(PVT_Id) == PVT_Id)
+                        if (rule.FRR_PVT_Id == 0 || rule.FRR_PVT_Id == PVT_Id)
                         {
-                            if (rule.FRR_COU_Id_Sender.GetValueOrDefault(COU_Id_Sender) == COU_Id_Sender)
+                            if (rule.FRR_COU_Id_Sender == 0 || rule.FRR_COU_Id_Sender == COU_Id_Sender)
                             {
-                                if (rule.FRR_COU_Id_Receiver.GetValueOrDefault(COU_Id_Receiver) == COU_Id_Receiver)
+                                if (rule.FRR_COU_Id_Receiver == 0 || rule.FRR_COU_Id_Receiver == COU_Id_Receiver)
                                 {
-                                    if (rule.FRR_CUS_Id.GetValueOrDefault(CUS_Id) == CUS_Id)
+                                    if (rule.FRR_CUS_Id == 0 || rule.FRR_CUS_Id == CUS_Id)
                                     {
-                                        if (rule.FRR_PCC_Id.GetValueOrDefault(0) == 0)
+                                        if (rule.FRR_PCC_Id == 0)
                                             rate = rule.FRR_Rate;
                                         else
-                                            result[rule.FRR_PCC_Id.Value] = rule.FRR_Rate;
+                                            result[rule.FRR_PCC_Id] = rule.FRR_Rate;
                                     }
                                 }
                             }
@@ -1258,25 +1258,25 @@ namespace Cyritia.Main.Order.Price
 
             decimal rate = cer.CER_Rate;
 
-            // Null rule fields match anything, and the last matching rule wins for each key.
+            // Zero (unset) rule fields match anything, and the last matching rule wins for each key.
             foreach (CurrencyExtraRateRule rule in _cache.CurrencyExtraRateRules.GetAll(OFF_Id, cer.CER_Id))
             {
-                if (rule.CRR_PLI_Id.GetValueOrDefault(PLI_Id) == PLI_Id)
+                if (rule.CRR_PLI_Id == 0 || rule.CRR_PLI_Id == PLI_Id)
                 {
-                    if (rule.CRR_PST_Id.GetValueOrDefault(PST_Id) == PST_Id)
+                    if (rule.CRR_PST_Id == 0 || rule.CRR_PST_Id == PST_Id)
                     {
-                        if (rule.CRR_PVT_Id.GetValueOrDefault(PVT_Id) == PVT_Id)
+                        if (rule.CRR_PVT_Id == 0 || rule.CRR_PVT_Id == PVT_Id)
                         {
-                            if (rule.CRR_COU_Id_Sender.GetValueOrDefault(COU_Id_Sender) == COU_Id_Sender)
+                            if (rule.CRR_COU_Id_Sender == 0 || rule.CRR_COU_Id_Sender == COU_Id_Sender)
                             {
-                                if (rule.CRR_COU_Id_Receiver.GetValueOrDefault(COU_Id_Receiver) == COU_Id_Receiver)
+                                if (rule.CRR_COU_Id_Receiver == 0 || rule.CRR_COU_Id_Receiver == COU_Id_Receiver)
                                 {
-                                    if (rule.CRR_CUS_Id.GetValueOrDefault(CUS_Id) == CUS_Id)
+                                    if (rule.CRR_CUS_Id == 0 || rule.CRR_CUS_Id == CUS_Id)
                                     {
-                                        if (rule.CRR_PCC_Id.GetValueOrDefault(0) == 0)
+                                        if (rule.CRR_PCC_Id == 0)
                                             rate = rule.CRR_Rate;
                                         else
-                                            result[rule.CRR_PCC_Id.Value] = rule.CRR_Rate;
+                                            result[rule.CRR_PCC_Id] = rule.CRR_Rate;
                                     }
                                 }
                             }

@@ -38,6 +38,26 @@ namespace Cyritia.Main.GisProvider.Data
             Distance = distance;
 
         }
+
+        /// <summary>
+        /// A copy with its own way point list, so adding to the copy leaves the original as it is.
+        /// </summary>
+        public Toll(Toll toll) : this(toll.Cost, toll.Distance)
+        {
+            Text = toll.Text;
+            Currency = toll.Currency;
+            Country = toll.Country;
+            TollType = toll.TollType;
+            WayPoints = new List<SimpleCoordinate>(toll.WayPoints);
+            ArrivalTime = toll.ArrivalTime;
+        }
+
+        public Toll Copy() => new Toll(this);
+
+        /// <summary>
+        /// The text for a toll that has none of its own: the name of its type.
+        /// </summary>
+        public static string GetTollTypeText(TollTypes tollType) => tollType.ToString();
         public decimal Cost { get; set; }
         public decimal Distance { get; set; }
         public string Text { get; set; } = string.Empty;

@@ -448,6 +448,11 @@ public class PriceDiscount : CacheItem<Model.Cache.PriceDiscount>
         PDI_AdjustPrice = model.PDI_AdjustPrice;
     }
 
+    /// <summary>
+    /// The price list of PDI_PLI_Id, looked up in the cache on each read.
+    /// </summary>
+    public SelectableItems.PriceList PriceList => _cache.PriceLists.GetSingle(OFF_Id, PDI_PLI_Id, true);
+
     public PriceDiscount()
     {
     }

@@ -98,6 +98,11 @@ public class PriceListServiceType : CacheItem<Model.Cache.PriceListServiceType>
         PLT_PZC_Id = model.PLT_PZC_Id;
     }
 
+    /// <summary>
+    /// The price list of PLT_PLI_Id, looked up in the cache on each read.
+    /// </summary>
+    public SelectableItems.PriceList PriceList => _cache.PriceLists.GetSingle(OFF_Id, PLT_PLI_Id, true);
+
     public PriceListServiceType()
     {
     }

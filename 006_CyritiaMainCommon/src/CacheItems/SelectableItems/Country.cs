@@ -112,6 +112,11 @@ public class Country : CacheItem<Model.Cache.Country>
         COU_Alpha3 = model.COU_Alpha3;
     }
 
+    /// <summary>
+    /// The office's road toll groupings set for this country.
+    /// </summary>
+    public List<DataItems.RoadTollGrouping> RoadTollGroupings => _cache.RoadTollGropings.GetAll(OFF_Id, COU_Id);
+
     public Country()
     {
     }

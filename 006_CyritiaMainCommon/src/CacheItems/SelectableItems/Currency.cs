@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using NodaTime;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
 
@@ -159,6 +160,21 @@ public class Currency : CacheItem<Model.Cache.Currency>
     /// As GetPriceString, with the currency's number of tax decimals.
     /// </summary>
     public string GetPriceTaxString(decimal amount) => WithSymbol(amount.ToString("N" + _model.CUR_NumberOfDecimalsTax));
+
+    /// <summary>
+    /// The factor that turns an amount in this currency into one in CUR_Id_To: the cached rate
+    /// to that currency with the latest CRA_Date on or before date, per unit. 1 for the same
+    /// currency, 0 when no rate applies (callers then leave the amounts as they are).
+    /// </summary>
+    public decimal GetCurrencyRate(int CUR_Id_To, LocalDate date)
+    {
+        if (CUR_Id_To == CUR_Id)
+        {
+            return 1m;
+        }
+        var rate = _cache.CurrencyRates.GetAll(OFF_Id, CUR_Id).Where(x => x.CRA_CUR_Id_To == CUR_Id_To && x.CRA_Date <= date).MaxBy(x => x.CRA_Date);
+        return rate == null ? 0m : rate.CRA_Rate / rate.CRA_Unit;
+    }
 
     private string WithSymbol(string value) => CUR_SymbolBeforeValue ? CUR_Symbol + " " + value : value + " " + CUR_Symbol;
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using NodaTime;
+using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Model.Cache;
 
@@ -40,6 +42,15 @@ public class CurrencyExtraGroup : CacheItem<Model.Cache.CurrencyExtraGroup>
     {
         OFF_Id = model.OFF_Id;
         CEG_Id = model.Id;
+    }
+
+    /// <summary>
+    /// Returns the rate whose CER_DateFrom is the latest one on or before orderDate, or null if
+    /// every rate starts later (as the fuel extra group does for its rates).
+    /// </summary>
+    public CurrencyExtraRate GetCurrencyExtraRate(LocalDate orderDate)
+    {
+        return _cache.CurrencyExtraRates.GetAll(OFF_Id, CEG_Id).OrderByDescending(x => x.CER_DateFrom).FirstOrDefault(x => x.CER_DateFrom <= orderDate);
     }
 
     public CurrencyExtraGroup()

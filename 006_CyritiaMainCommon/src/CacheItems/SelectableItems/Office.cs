@@ -342,6 +342,11 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         public Currency Currency => _cache.Currencies.GetSingle(OFF_Id, OFF_CUR_Id);
 
         /// <summary>
+        /// All road toll groupings of the office, for one country or (RTG_COU_Id 0) for all.
+        /// </summary>
+        public List<DataItems.RoadTollGrouping> RoadTollGroupings => _cache.RoadTollGropings.GetAll(OFF_Id);
+
+        /// <summary>
         /// Loads the row into a new office model and announces every property as changed.
         /// </summary>
         public override void Load(DataRow dr)
