@@ -113,7 +113,9 @@ namespace Cyritia.Main.Common
         NullableMultipliedDecimalToStringConverter,
         BooleanToStarHeightConverter,
         NullableDecimalToStringMultiValueConverter,
-        ZeroIntToEmptyStringConverter
+        ZeroIntToEmptyStringConverter,
+        FromMauiColorToSdDrawingColorConverter,
+        ShipmentRowViewModelGroupingGeometryConverter
     }
 
 

@@ -114,7 +114,9 @@ public static class TerminologyProvider
         No,
         cmdSave,
         ReadyForDelivery,
-        NotReadyForDelivery
+        NotReadyForDelivery,
+        Automatic,
+        ComboBox_AnyAll
     }
     public static string GetCompoundTerminology(string Tag, params object[] Params)
     {

@@ -273,6 +273,12 @@ public class TerminologyProviderImplementation : ITerminologyProvider
             case TerminologyProvider.CommonTerminology.NotReadyForDelivery:
                 strTag = "COMMON_NotReadyForDelivery";
                 break;
+            case TerminologyProvider.CommonTerminology.Automatic:
+                strTag = "COMMON_Automatic";
+                break;
+            case TerminologyProvider.CommonTerminology.ComboBox_AnyAll:
+                strTag = "COMMON_CBO_AnyAll";
+                break;
         }
 
         return GetTerminology(strTag);

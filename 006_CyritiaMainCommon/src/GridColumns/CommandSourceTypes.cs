@@ -6,6 +6,7 @@ namespace Cyritia.Main.Common.GridColumns
     public enum CommandSourceTypes
     {
         GridView,
-        UserControl
+        UserControl,
+        SyncFusionGridPadreContext
     }
 }

@@ -48,7 +48,7 @@ namespace Cyritia.Main.Common.GridColumns
         public bool ShowFieldFilters { get; set; }
         public bool IsResizable { get; set; }
         public bool IsFrozen { get; set; }
-        public int Width { get; set; }
+        public double Width { get; set; }
         public int MaxHeight { get; set; }
         public ValueOrBinding<bool> IsReadOnly { get; set; }
         public bool IsReadonlyGray { get; set; }
@@ -310,7 +310,9 @@ namespace Cyritia.Main.Common.GridColumns
             DoubleMask,
             DoubleExMask,
             TimeSpanMask,
-            TextMask
+            TextMask,
+            RowHeader,
+            GenericColumn
         }
         public enum FilterOperator
         {

@@ -51,14 +51,14 @@ public class Country : CacheItem<Model.Cache.Country>
         }
     }
 
-    public int COU_ADF_Id
+    public Model.Tables.ADF_AddressFormat COU_ADF_Id
     {
-        get => _model.COU_ADF_Id;
+        get => (Model.Tables.ADF_AddressFormat)_model.COU_ADF_Id;
         private set
         {
-            if (_model.COU_ADF_Id != value)
+            if (_model.COU_ADF_Id != (int)value)
             {
-                _model.COU_ADF_Id = value;
+                _model.COU_ADF_Id = (int)value;
                 OnPropertyChanged("COU_ADF_Id");
             }
         }
@@ -107,7 +107,7 @@ public class Country : CacheItem<Model.Cache.Country>
         COU_Id = model.Id;
         COU_Name = model.Name;
         COU_Code = model.Code;
-        COU_ADF_Id = model.COU_ADF_Id;
+        COU_ADF_Id = (Model.Tables.ADF_AddressFormat)model.COU_ADF_Id;
         COU_TAX_Id = model.COU_TAX_Id;
         COU_Alpha3 = model.COU_Alpha3;
     }
