@@ -262,7 +262,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
                 data = ImagePositions.Fel;
             else
                 if (EDL_Warnings)
-                data = ImagePositions.Varning;
+                data = ImagePositions.Warning;
             else
                 data = ImagePositions.Avropad;
             return data;
@@ -283,7 +283,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
 
     public void OnPropertyChanged([CallerMemberName] string propertyName = "")
     {
-        this.HandleOnPropertyChanged(PropertyChanged, propertyName);
+        Common.ClientUtil.ClientUtil.HandleOnPropertyChanged(this, PropertyChanged, propertyName);
     }
 
     public virtual void ClearEvents()
