@@ -2760,7 +2760,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                     {
                         DisplayColumnType = GridViewColumnData.ColumnTypes.GenericColumn,
                         IsReadOnly = new ValueOrBinding<bool> { Value = true },
-                        Width = col.SCW_Width ?? col.SWK_Width,
+                        Width = col.SCW_Width != null ? (double)col.SCW_Width : col.SWK_Width,
                         Header = new ValueOrBinding<object>
                         {
                             Value = col
