@@ -336,10 +336,7 @@ public partial class DispatchViewModel
     {
         var shipment = _shipments[model.OFF_Id, model.SHI_Id];
         if (shipment != null && shipment.SetShipmentUpdateData(model, true))
-        {
             UpdateShipment(shipment);
-            CalculatePendingChangesCount();
-        }
     }
 
     private void IncomingCustomer(Customer model)
