@@ -403,7 +403,7 @@ namespace Cyritia.Main.Order.DispatchV2
                         OFF_Id = this.OFF_Id,
                         FBO_DepartureDate = SelectedDate,
                         FBO_FDE_Id = afde.FDE_Id,
-                        FBO_FBT_Id = (int)Tables.FBT_FerryBookingStatus.Ny,
+                        FBO_FBT_Id = (int)Data.Delivery.FerryBookingStatus.New,
                         FBO_Dirty = false,
                     };
                     var fbvm = _ferryBookingViewModelFactory.Create(fb);
@@ -1112,11 +1112,11 @@ namespace Cyritia.Main.Order.DispatchV2
 
         public void DirtyBooking(FerryBookingViewModel ferryBookingViewModel)
         {
-            // An unsaved placeholder has nothing on the server to flag. Only bookings still Planned
-            // (not booked yet) are flagged, and others are left as they are.
+            // An unsaved placeholder has nothing on the server to flag. Only bookings in NotBooked
+            // status are flagged, and others are left as they are.
             if (ferryBookingViewModel.FBO_Id == 0)
                 return;
-            if (ferryBookingViewModel.Status == Tables.FBT_FerryBookingStatus.Planned)
+            if (ferryBookingViewModel.Status == (Tables.FBT_FerryBookingStatus)Data.Delivery.FerryBookingStatus.NotBooked)
             {
                 this.SetFerryBookingDirty(ferryBookingViewModel.OFF_Id, ferryBookingViewModel.FBO_Id);
             }
