@@ -224,52 +224,60 @@ public partial class DispatchViewModel
     /// </summary>
     private void VerifyData(int minutes)
     {
-        var data = _dispatchV2DataSource.GetVerificationData(OFF_Id, REG_Ids, _lastVerifyDataServerTime, minutes * 60);
-
-        var deliveries = new List<OfficeIdAndId>();
-        foreach (var d in data.Deliveries)
+        // Runs on the incoming message thread, so a failed check is logged and the thread goes on.
+        try
         {
-            var del = _deliveries[d.OFF_Id, d.DEL_Id];
-            var shi = _shipments[d.OFF_Id, d.SHI_Id];
-            if (del == null || shi == null
-                || FirstLaterThanSecond(d.DEL_DeliveryUpdateCounter, del.DEL_DeliveryUpdateCounter)
-                || FirstLaterThanSecond(d.DEL_ScanningStubsUpdateCounter, del.DEL_ScanningStubsUpdateCounter)
-                || FirstLaterThanSecond(d.SHI_ShipmentUpdateCounter, shi.SHI_ShipmentUpdateCounter)
-                || FirstLaterThanSecond(d.SHI_ShipmentCostUpdateCounter, shi.SHI_ShipmentCostUpdateCounter)
-                || FirstLaterThanSecond(d.SHI_ResourceSuggestionUpdateCounter, shi.SHI_ResourceSuggestionUpdateCounter)
-                || FirstLaterThanSecond(d.SHI_SortingAndEstimatedTimesUpdateCounter, shi.SHI_SortingAndEstimatedTimesUpdateCounter))
+            var data = _dispatchV2DataSource.GetVerificationData(OFF_Id, REG_Ids, _lastVerifyDataServerTime, minutes * 60);
+
+            var deliveries = new List<OfficeIdAndId>();
+            foreach (var d in data.Deliveries)
             {
-                if (!deliveries.Exists(x => x.OFF_Id == d.OFF_Id && x.Id == d.DEL_Id))
-                    deliveries.Add(new OfficeIdAndId(d.OFF_Id, d.DEL_Id));
+                var del = _deliveries[d.OFF_Id, d.DEL_Id];
+                var shi = _shipments[d.OFF_Id, d.SHI_Id];
+                if (del == null || shi == null
+                    || FirstLaterThanSecond(d.DEL_DeliveryUpdateCounter, del.DEL_DeliveryUpdateCounter)
+                    || FirstLaterThanSecond(d.DEL_ScanningStubsUpdateCounter, del.DEL_ScanningStubsUpdateCounter)
+                    || FirstLaterThanSecond(d.SHI_ShipmentUpdateCounter, shi.SHI_ShipmentUpdateCounter)
+                    || FirstLaterThanSecond(d.SHI_ShipmentCostUpdateCounter, shi.SHI_ShipmentCostUpdateCounter)
+                    || FirstLaterThanSecond(d.SHI_ResourceSuggestionUpdateCounter, shi.SHI_ResourceSuggestionUpdateCounter)
+                    || FirstLaterThanSecond(d.SHI_SortingAndEstimatedTimesUpdateCounter, shi.SHI_SortingAndEstimatedTimesUpdateCounter))
+                {
+                    if (!deliveries.Exists(x => x.OFF_Id == d.OFF_Id && x.Id == d.DEL_Id))
+                        deliveries.Add(new OfficeIdAndId(d.OFF_Id, d.DEL_Id));
+                }
             }
-        }
-        if (deliveries.Count > 0)
-        {
-            foreach (var delivery in _dispatchV2DataSource.GetMultipleDeliveries(deliveries).Deliveries)
-                IncomingMessage(delivery, true);
-        }
+            if (deliveries.Count > 0)
+            {
+                foreach (var delivery in _dispatchV2DataSource.GetMultipleDeliveries(deliveries).Deliveries)
+                    IncomingMessage(delivery, true);
+            }
 
-        foreach (var ftm in data.FreeTextMessages)
-        {
-            var local = _freeTextMessagesData[ftm.OFF_Id, ftm.FTM_Id];
-            if (local == null || local.FTM_Changed < ftm.FTM_Changed)
-                IncomingMessage(_dispatchV2DataSource.GetSingleFreeTextMessage(ftm.OFF_Id, ftm.FTM_Id), true);
-        }
+            foreach (var ftm in data.FreeTextMessages)
+            {
+                var local = _freeTextMessagesData[ftm.OFF_Id, ftm.FTM_Id];
+                if (local == null || local.FTM_Changed < ftm.FTM_Changed)
+                    IncomingMessage(_dispatchV2DataSource.GetSingleFreeTextMessage(ftm.OFF_Id, ftm.FTM_Id), true);
+            }
 
-        foreach (var sca in data.ShipmentChanges)
-        {
-            if (_shipmentChangesData[sca.OFF_Id, sca.SCA_Id] == null)
-                IncomingMessage(_dispatchV2DataSource.GetSingleShipmentChange(sca.OFF_Id, sca.SCA_Id), true);
-        }
+            foreach (var sca in data.ShipmentChanges)
+            {
+                if (_shipmentChangesData[sca.OFF_Id, sca.SCA_Id] == null)
+                    IncomingMessage(_dispatchV2DataSource.GetSingleShipmentChange(sca.OFF_Id, sca.SCA_Id), true);
+            }
 
-        foreach (var wse in data.WorkingSessions)
-        {
-            var local = _workingSessions[wse.OFF_Id, wse.SWR_WSE_Id];
-            if (local == null || local.SWR_Changed < wse.SWR_Changed)
-                IncomingMessage(_dispatchV2DataSource.GetSingleWorkingSession(wse.OFF_Id, wse.SWR_WSE_Id), true);
-        }
+            foreach (var wse in data.WorkingSessions)
+            {
+                var local = _workingSessions[wse.OFF_Id, wse.SWR_WSE_Id];
+                if (local == null || local.SWR_Changed < wse.SWR_Changed)
+                    IncomingMessage(_dispatchV2DataSource.GetSingleWorkingSession(wse.OFF_Id, wse.SWR_WSE_Id), true);
+            }
 
-        _lastVerifyDataServerTime = data.VerifyDataServerTime;
+            _lastVerifyDataServerTime = data.VerifyDataServerTime;
+        }
+        catch (Exception ex)
+        {
+            _cyritiaLogger.LogError(ex, "");
+        }
     }
 
     #region Incoming records
