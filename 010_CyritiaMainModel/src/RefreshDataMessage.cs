@@ -580,6 +580,8 @@ public class RefreshDataMessage : ModelBase
         WorkingSessionPause = 564,
         ZoneMapSeriesCpq = 565,
         ZoneNameCpq = 566,
+        CustomerConsignmentTypePreference = 567,
+        CustomerConsignmentTypePreferenceDeleted = 568,
     }
 
     #endregion Property(s)

@@ -1235,6 +1235,14 @@ namespace Cyritia.Main.Model
 			Import = 20,
 			PodOrderSpawn = 21,
 			ConsignmentCreated = 22,
+			Normal = 23,
+			Consolidation = 24,
+			WebName = 25,
+			WebTemplate = 26,
+			WebScannedForWebBookingMode = 27,
+			WebImport = 28,
+			CreditorFreightBillImport = 29,
+			PurchaseOrderNumberImport = 30,
 		}
 
 		public enum DIA_DispatchInputAction
@@ -4146,6 +4154,9 @@ namespace Cyritia.Main.Model
 			SCE_DEL_TFR_Id = 96,
 			SCE_DEL_TimeFailureComment = 97,
 			SCE_PIT_Delete = 98,
+			SenderReferenceDate = 99,
+			AddressEarliestTime = 100,
+			AddressLatestTime = 101,
 		}
 
 		public enum SCF_StatisticsColumnFormat

@@ -1356,7 +1356,7 @@ namespace Cyritia.Main.Order.Data
 
             if (!cu.CUS_RealCustomer)
             {
-                if (OnUserQuestion(QuestionTypes.MainCustomerIsNotRealCustomer))
+                if (OnUserQuestion(QuestionTypes.ConfirmUpgradeToPayingCustomer))
                 {
                     _orderDataSource.SetAsPayingCustomer(cu.OFF_Id, cu.CUS_Id);
                     _cache.Customers.TriggerGlobalCacheRefresh(cu.OFF_Id, cu.CUS_Id, 0, false);
@@ -1371,7 +1371,7 @@ namespace Cyritia.Main.Order.Data
 
             if (!cu.CUS_OrderAllowed && (DEL_CUS_Id != cu.CUS_Id))
             {
-                OnUserQuestion(QuestionTypes.MainCustomerIsNotAllowedForOrder);
+                OnUserQuestion(QuestionTypes.OrderOnCustomerNotAllowed);
                 value = 0;
                 return;
             }
@@ -1411,7 +1411,7 @@ namespace Cyritia.Main.Order.Data
                 }
                 else
                 {
-                    if (OnUserQuestion(QuestionTypes.AssignReferenceCustomerConfirmation))
+                    if (OnUserQuestion(QuestionTypes.ConfirmCopyReferenceCustomerToCustomer))
                     {
                         DEL_CUS_Id = DEL_CUS_Id_Reference;
                     }

@@ -708,7 +708,7 @@ namespace Cyritia.Main.Order.Data
             {
                 changed |= priceItem.DefaultValuesChanged();
             }
-            return !changed || OnUserQuestion(QuestionTypes.ListHelperUpdateAllPriceItemsToDefault, "");
+            return !changed || OnUserQuestion(QuestionTypes.ConfirmChangePriceItemsDefaultValues, "");
         }
 
 
@@ -738,7 +738,7 @@ namespace Cyritia.Main.Order.Data
                             // short delay on a background thread makes the bound control read the
                             // old id back, because raising it immediately, while still inside this
                             // setter, would not revert the control.
-                            if (OnUserQuestion(QuestionTypes.ListHelperUpdateArticlesInDelivery, inDescr) == false)
+                            if (OnUserQuestion(QuestionTypes.ConfirmChangePriceItems, inDescr) == false)
                             {
                                 // Because we are inside the model we have to wait a while
                                 new System.Threading.Thread(() =>
@@ -1012,7 +1012,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         var msg = string.Join(", ", notApplicableDeliveryOptionsInList.Select(DEO_Id => _cache.DeliveryOptions.GetSingle(OFF_Id, DEO_Id, true)?.DEO_Name ?? ""));
 
-                        var answer = OnUserQuestion(QuestionTypes.ChoosingCustomerWithDeliveryOptionsThatIsNotValid, msg);
+                        var answer = OnUserQuestion(QuestionTypes.ConfirmChangeHiddenDeliveryOptions, msg);
 
                         // Declining keeps the old customer. The delayed notification makes the
                         // bound control show the old customer again, because raising it now, while

@@ -54,7 +54,7 @@ namespace Cyritia.Main.Order.Data
                         : adr.ShipmentTo;
 
                 //Want to add user-question - changes affect a booked ferry/departure
-                if (!this.OnUserQuestion(QuestionTypes.DeleteShipmentConnectedToFerry, "\n" + serWithFerry.FerryDepartureInformation))
+                if (!this.OnUserQuestion(QuestionTypes.ConfirmDeleteFerryAddress, "\n" + serWithFerry.FerryDepartureInformation))
                 {
                     return false;
                 }
