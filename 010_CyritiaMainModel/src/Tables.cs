@@ -4157,6 +4157,8 @@ namespace Cyritia.Main.Model
 			SenderReferenceDate = 99,
 			AddressEarliestTime = 100,
 			AddressLatestTime = 101,
+			PriceItemUnit1 = 102,
+			PriceItemUnit2 = 103,
 		}
 
 		public enum SCF_StatisticsColumnFormat

@@ -2836,8 +2836,8 @@ namespace Cyritia.Main.Order.Data
                         case ShipmentChangeElement.PIT_ExtraId6:
                         case ShipmentChangeElement.PIT_ExtraId7:
                         case ShipmentChangeElement.PIT_ExtraId8:
-                        case ShipmentChangeElement.PIT_Unit1Quantity:
-                        case ShipmentChangeElement.PIT_Unit2Quantity:
+                        case ShipmentChangeElement.PriceItemUnit1:
+                        case ShipmentChangeElement.PriceItemUnit2:
                         case ShipmentChangeElement.PAC_Text:
                         case ShipmentChangeElement.PAC_PackageType:
                         case ShipmentChangeElement.PAC_GoodsType:
