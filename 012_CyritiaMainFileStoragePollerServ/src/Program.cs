@@ -87,7 +87,16 @@ namespace Cyritia.Main.FileStorage.PollerService
             {
                 // In local mode the service exits without running if a database update is in
                 // progress, so no documents are filed during the update.
-                host.Services.CyritiaInitialize();
+                try
+                {
+                    host.Services.CyritiaInitialize();
+                }
+                catch (InvalidOperationException exception)
+                {
+                    // Without a reachable database the service logs why and stops.
+                    host.Services.GetService<ILogger<Program>>().LogError(exception.Message);
+                    return;
+                }
 
                 IMainService mainService = host.Services.GetService<IMainService>();
                 if (mainService.IsUpdateInProgress())
