@@ -1416,7 +1416,7 @@ namespace Cyritia.Main.Order.Data
         private void ADR_COU_Id_Action(bool load)
         {
             // Falls back to the global address format when the country is not cached.
-            ADF_Id = _cache.Countries.GetSingle(OFF_Id, _model.ADR_COU_Id, true)?.COU_ADF_Id ?? ADF_AddressFormat.GlobalId;
+            ADF_Id = (ADF_AddressFormat?)_cache.Countries.GetSingle(OFF_Id, _model.ADR_COU_Id, true)?.COU_ADF_Id ?? ADF_AddressFormat.GlobalId;
         }
 
         private void ADR_GZO_Id_Action(bool load)
@@ -1514,7 +1514,7 @@ namespace Cyritia.Main.Order.Data
                     // The resource is set from the hub only when the hub names one.
                     if (Hub.HUB_SCO_Id != 0)
                     {
-                        rcu.SetResource(OFF_Id, default(int), default(int), Hub.HUB_SCO_Id);
+                        rcu.SetResource(OFF_Id, default(int), default(int), Hub.HUB_SCO_Id, default(int));
                     }
                 }
             }
@@ -3434,7 +3434,7 @@ namespace Cyritia.Main.Order.Data
 
             // An empty result or a returned id of 0 is treated as a failed save. On success the id
             // returned by the server replaces the local one.
-            if (dataSet.DataSetEmpty())
+            if (Util.DataSetEmpty(dataSet))
             {
                 throw new ErrorSavingException(true, "SaveAddress");
             }

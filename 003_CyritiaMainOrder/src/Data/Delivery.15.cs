@@ -8,6 +8,9 @@ using System.Diagnostics;
 using System.Text.Json;
 using AOB = Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Price;
+using PriceCollectionCalculation = Cyritia.Main.Common.CacheItems.SelectableItems.PriceCollectionCalculation;
+using PriceList = Cyritia.Main.Common.CacheItems.SelectableItems.PriceList;
+using WeightCalculation = Cyritia.Main.Common.CacheItems.SelectableItems.WeightCalculation;
 
 namespace Cyritia.Main.Order.Data
 {
@@ -154,7 +157,7 @@ namespace Cyritia.Main.Order.Data
         var deletePriceItems = PriceItems.Where(p => p.MainPriceItemGuid != null && !priceItemGuids.Contains(p.MainPriceItemGuid.Value)).ToList();
 
         foreach (var deletePriceItem in deletePriceItems)
-          PriceItems.DeletePriceItem(deletePriceItem);
+          PriceItems.DeletePriceItem(deletePriceItem, false);
 
         ret = customerPrice.CalculateDeliveryPrice(this);
 
@@ -379,7 +382,7 @@ namespace Cyritia.Main.Order.Data
       // base with no minimum. Example: minimum 50, three shipments, DirectCost 120 gives 150 >=
       // 120, so each shipment gets a third of DirectIncome.
       var revenueSharesWithMinimumCost = (consignmentMinimumCost * shipmentCCSes.Count) >= DirectCost
-        ? Shipment.ShareAmounts(DirectIncome, shipmentCCSes.Select(s => (SHI_Id: s.SHI_Id, Value: 1m)).ToList())
+        ? Shipment.ShareAmounts(DirectIncome, shipmentCCSes.Select(s => (SHI_Id: s.SHI_Id, Value: 1m)).ToList(), 0m)
         : Shipment.ShareAmounts(DirectIncome, revenueShares, 0m);
 
       var roundedRevenueSharesWithMinimumCost = Shipment.RoundShares(revenueSharesWithMinimumCost,
@@ -964,7 +967,181 @@ namespace Cyritia.Main.Order.Data
 
       return false;
     }
+    /// <summary>
+    /// A copy of the address list, safe to loop over while addresses change; null before the list
+    /// exists.
+    /// </summary>
+    public List<Address>? AddressesClone => _addresses?.ItemsClone;
+
+    /// <summary>
+    /// Geocodes the address through the office's geo service and takes the position, its accuracy
+    /// and the fallback flag of the result; a result without a position keeps the old one.
+    /// </summary>
+    public void UpdateAddressPositionWithGeoService(Address address)
+    {
+      IGeoService geoService = _geoService.GetGeoServiceForOffice(OFF_Id);
+      Coordinate coordinate = geoService.GetAddressLocation(_priceUtilHelper.GetGisProviderAddress(address), new GisProvider.LocationParameters());
+      if (coordinate == null)
+      {
+        return;
+      }
+
+      address.ADR_APA_Id = coordinate.Accuracy;
+      if (coordinate.HavePosition)
+      {
+        // Longitude first: the latitude setter rebuilds the waypoints.
+        address.ADR_Longitude = coordinate.Longitude;
+        address.ADR_Latitude = coordinate.Latitude;
+      }
+      address.IsCoordinateResultOfFallbackSearch = coordinate.IsResultFromFallback;
+    }
+
+    /// <summary>
+    /// The map area that holds every active address with a position; null when none has one.
+    /// </summary>
+    public void CalculateZoomRect()
+    {
+      SimpleLocationRect rect = default;
+      foreach (Address address in _addresses.ActiveItems.ToList())
+      {
+        if (address.ADR_Latitude.HasValue && address.ADR_Longitude.HasValue)
+        {
+          rect = rect.Union(new SimpleLocationRect(address.ADR_Latitude.Value, address.ADR_Longitude.Value, address.ADR_Latitude.Value, address.ADR_Longitude.Value));
+        }
+      }
+      _zoomRect = rect.IsEmpty ? null : rect;
+      OnPropertyChanged("ZoomRect");
+    }
+
     #endregion PositionAccuracy
+
+    #region Emission
+
+    /// <summary>
+    /// Calculated emission of every active shipment in grams: a shipment in a consignment gets its
+    /// share of the consignment's emission, any other its distance (entered before calculated)
+    /// times the order's weight in tonnes (the pricing weight when the service type says so)
+    /// times the emission factor. Returns the shipments whose value changed.
+    /// </summary>
+    public List<(int, decimal?)> CalculateEmissionEstimate()
+    {
+      var changed = new List<(int, decimal?)>();
+      decimal emissionFactor = GetEmissionFactor();
+      decimal? weight = PriceServiceType?.PST_UseEmissionPricingWeight == true ? DEL_PricingWeight : DEL_Weight;
+
+      foreach (Shipment shipment in Shipments.ActiveItems.ToList())
+      {
+        decimal? emission = shipment.CalculateIndirectEmission(false, out _)
+          ?? (shipment.SHI_DistanceKM ?? shipment.SHI_CalculatedDistanceKM) * weight / 1000m * emissionFactor;
+        if (emission.HasValue)
+        {
+          emission = Math.Round(emission.Value, 2);
+        }
+
+        if (shipment.SHI_CalculatedEmissionEstimate != emission)
+        {
+          shipment.SHI_CalculatedEmissionEstimate = emission;
+          changed.Add((shipment.SHI_Id, emission));
+        }
+      }
+
+      EmissionEstimateDataChanged = false;
+      return changed;
+    }
+
+    /// <summary>
+    /// Forecast emission of the whole order in grams: its distance (entered before calculated)
+    /// times its weight in tonnes times the emission factor, as for the estimate.
+    /// </summary>
+    public void CalculateEmissionForecast()
+    {
+      decimal? weight = PriceServiceType?.PST_UseEmissionPricingWeight == true ? DEL_PricingWeight : DEL_Weight;
+      decimal? forecast = (DEL_DistanceKM ?? DEL_CalculatedDistanceKM) * weight / 1000m * GetEmissionFactor();
+      DEL_CalculatedEmissionForecast = forecast.HasValue ? Math.Round(forecast.Value, 2) : null;
+      EmissionForecastDataChanged = false;
+    }
+
+    #endregion Emission
+
+    #region PriceItems
+
+    /// <summary>
+    /// Takes the unit quantities of the active price lines from the order's current weights,
+    /// distances and times, except quantities edited by hand and lines locked for edit.
+    /// </summary>
+    private void UpdateUnitQuantityPriceItems()
+    {
+      foreach (PriceItem pit in PriceItems.ActiveItems.ToList())
+      {
+        if (pit.IsLockedForEdit)
+        {
+          continue;
+        }
+
+        int WCA_Id = pit.PriceCollectionCalculation?.PCC_WCA_Id ?? 0;
+        if (pit.PIT_PCU_Id_Unit1 != 0 && !pit.PIT_ManualEditUnit1Quantity)
+        {
+          pit.PIT_Unit1Quantity = _priceUtilHelper.GetUnitQuantity(pit.PIT_PCU_Id_Unit1, null, this, 0, WCA_Id, pit.PIT_PRO_Id);
+        }
+        if (pit.PIT_PCU_Id_Unit2 != 0 && !pit.PIT_ManualEditUnit2Quantity)
+        {
+          pit.PIT_Unit2Quantity = _priceUtilHelper.GetUnitQuantity(pit.PIT_PCU_Id_Unit2, null, this, 0, WCA_Id, pit.PIT_PRO_Id);
+        }
+      }
+    }
+
+    /// <summary>
+    /// Sums the calculated values of the active price lines into the price line summary:
+    /// customer price, resource price, their difference and the contractors' expected cost.
+    /// </summary>
+    private void UpdatePriceItemsValueAfterPriceCalculation()
+    {
+      var priceItems = PriceItems.ActiveItems.ToList();
+      _priceItemsSummaryTotalPrice = priceItems.Sum(p => p.Price.SumPrice());
+      _priceItemsSummaryTotalPriceResource = priceItems.Sum(p => p.Price.SumPriceResource());
+      _priceItemsSummaryTotalPriceDiff = _priceItemsSummaryTotalPrice - _priceItemsSummaryTotalPriceResource;
+      _priceItemsSummaryContractorExpectedCost = priceItems.Sum(p => p.PIT_ContractorExpectedCost ?? 0m);
+      OnPropertyChanged(nameof(PriceItems));
+    }
+
+    /// <summary>
+    /// Adds the sub lines of a line's article (its sub items) that the order lacks and deletes the
+    /// sub lines whose article is no longer a sub item; a deleted line loses all its sub lines.
+    /// Sub lines point at their main line through MainPriceItemGuid.
+    /// </summary>
+    public void CheckAddRemovePriceItemSubItems(PriceItem pit)
+    {
+      if (pit.Delete)
+      {
+        PriceItems.RemoveSubItems(pit);
+        return;
+      }
+
+      var subPccIds = pit.PriceCollectionCalculation?.SubItems.Select(s => s.PCI_Id).ToList() ?? new List<int>();
+      var subItems = PriceItems.ActiveItems.Where(p => p.MainPriceItemGuid == pit.tmpGuid).ToList();
+
+      foreach (var subItem in subItems.Where(p => !subPccIds.Contains(p.PIT_PCC_Id) && !p.IsLockedForEdit))
+      {
+        PriceItems.DeletePriceItem(subItem, false);
+      }
+
+      foreach (int PCC_Id in subPccIds.Where(id => !subItems.Any(p => p.PIT_PCC_Id == id)))
+      {
+        var subItem = _dataPriceItemFactory.Create(this);
+        subItem.OFF_Id = OFF_Id;
+        subItem.IgnoreUpdatePccData = true;
+        subItem.PIT_PCC_Id = PCC_Id;
+        subItem.UpdatePccIdChanged(true);
+        subItem.IgnoreUpdatePccData = false;
+        subItem.PIT_Automatic = true;
+        subItem.MainPriceItemGuid = pit.tmpGuid;
+        subItem.Shipment = pit.Shipment;
+        subItem.PIT_SHI_Id = pit.PIT_SHI_Id;
+        PriceItems.Add(subItem, false);
+      }
+    }
+
+    #endregion PriceItems
 
     #endregion Methods
 

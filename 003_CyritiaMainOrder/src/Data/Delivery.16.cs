@@ -48,11 +48,11 @@ namespace Cyritia.Main.Order.Data
             // the hub.
             if(hub.HUB_SendDepartureNotificationsSMS && (hub.HUB_NotificationPhone != ""))
             {
-              this.SendTerminalNotification(Messages.MetSendTerminalDepartureSMS, shipment, hub, true);
+              this.SendTerminalNotification(MET_MessageType.SendSMS, shipment, hub, true);
             }
             if(hub.HUB_SendDepartureNotificationsEmail && hub.HUB_NotificationEmailAddress != "")
             {
-              this.SendTerminalNotification(Messages.MetSendShipmentDepartureEmail, shipment, hub, true);
+              this.SendTerminalNotification(MET_MessageType.SendEmail, shipment, hub, true);
             }
           }
           if(shipment.AddressTo.ADR_HUB_Id != 0)
@@ -60,11 +60,11 @@ namespace Cyritia.Main.Order.Data
             var hub = _cache.Hubs.GetSingle(OFF_Id, shipment.AddressTo.ADR_HUB_Id);
             if(hub.HUB_SendArrivalNotificationsSMS && (hub.HUB_NotificationPhone != ""))
             {
-              this.SendTerminalNotification(Messages.MetSendTerminalDepartureSMS, shipment, hub, false);
+              this.SendTerminalNotification(MET_MessageType.SendSMS, shipment, hub, false);
             }
             if(hub.HUB_SendArrivalNotificationsEmail && hub.HUB_NotificationEmailAddress != "")
             {
-              this.SendTerminalNotification(Messages.MetSendShipmentDepartureEmail, shipment, hub, false);
+              this.SendTerminalNotification(MET_MessageType.SendEmail, shipment, hub, false);
             }
           }
         }
@@ -687,7 +687,7 @@ namespace Cyritia.Main.Order.Data
             subOrder.DEL_HUB_Id_CollectionFreight = EndAddress.ADR_HUB_Id;
 
             // Kill preexisting shipments to terminal.
-            subOrder.DeleteShipmentsBeforeTerminal(EndAddress.ADR_HUB_Id, AddressTypes.SubDelivery);
+            subOrder.DeleteShipmentsBeforeTerminal(EndAddress.ADR_HUB_Id);
 
             // Dispatch order if the terminal of the order receiver isn't part of the route.
             bool hasTerminalOnFirstLink = subOrder.Shipments.ActiveItems.Any(x => x.AddressFrom.ADR_HUB_Id == EndAddress.ADR_HUB_Id);

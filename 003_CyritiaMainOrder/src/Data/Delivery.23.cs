@@ -483,11 +483,11 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     {
         get
         {
-            _insertCARAddressAfterCommand ??= new RelayCommand(param =>
+            _InsertCARAddressAfterCommand ??= new RelayCommand(param =>
             {
                 InsertCARAddressAfter(param);
             }, param => CanInsertCARAddressAfter);
-            return _insertCARAddressAfterCommand;
+            return _InsertCARAddressAfterCommand;
         }
     }
 
@@ -549,7 +549,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         {
             _saveShipmentsCommand ??= new RelayCommand(_ =>
             {
-                SaveShipments();
+                SaveShipments(false);
             }, _ => CanSaveShipments);
             return _saveShipmentsCommand;
         }
@@ -676,7 +676,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
 
                 UpdateAddressPositionWithGeoService(afterAdrStart);
 
-                var newShipment = CreateNewShipment(fromAddress: afterAddress, toAddress: afterAdrStart);
+                var newShipment = CreateNewShipment(addressFrom: afterAddress, addressTo: afterAdrStart);
 
                 afterAddress.ShipmentTo = newShipment;
 
@@ -740,7 +740,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
                 newPreShipment.SHI_SharingFactorManualEdit = true;
                 newPreShipment.SHI_ManualPrice = 0;
 
-                AdjustShipmentSharingFactors(OnSave: false);
+                AdjustShipmentSharingFactors();
             }
 
             // Departure and arrival fill only the times and dates that are still empty, so values

@@ -568,5 +568,256 @@ namespace Cyritia.Main.Order.Data
 
             PriceServiceTime = psm;
         }
+    
+        /// <summary>
+        /// Booking states of a ferry booking as the dispatch sets and tests them (FBT values).
+        /// </summary>
+        public enum FerryBookingStatus
+        {
+            NotBooked = FBT_FerryBookingStatus.Planned,
+            New = FBT_FerryBookingStatus.Ny
+        }
+
+        /// <summary>
+        /// Whether a date or time of time type current may be overwritten by a computed one of
+        /// type replacement. Times a person set (manual edit, fixed, after-time) are never
+        /// overwritten, a time of the same source always may be; other computed or unset times
+        /// may be overwritten, but clearing only removes what the replacement's source set.
+        /// </summary>
+        public static bool CanReplaceDateOrTime(TTY_TimeType current, TTY_TimeType replacement, bool clear = false)
+        {
+            if (current == replacement)
+            {
+                return true;
+            }
+
+            switch (current)
+            {
+                case TTY_TimeType.ManualEdit:
+                case TTY_TimeType.Fixed:
+                case TTY_TimeType.AfterTime:
+                    return false;
+            }
+
+            return !clear;
+        }
+
+        /// <summary>
+        /// A date and its time may be replaced only together: both must allow it.
+        /// </summary>
+        public static bool CanReplaceDateAndTime(TTY_TimeType date, TTY_TimeType time, TTY_TimeType replacement)
+        {
+            return CanReplaceDateOrTime(date, replacement) && CanReplaceDateOrTime(time, replacement);
+        }
+
+        /// <summary>
+        /// Tells the views that show the order's kind (general order or consignment) to refresh,
+        /// e.g. after its shipments were added to a consignment.
+        /// </summary>
+        public void RefreshHeaderText()
+        {
+            OnPropertyChanged(nameof(IsConsignment));
+            OnPropertyChanged(nameof(ConsignmentType));
+            OnPropertyChanged(nameof(NumberOfConsignmentChildren));
+        }
+
+        /// <summary>
+        /// Moves the order date to orderDate (the shipment dates follow through DEL_OrderDate), marks
+        /// the reset as done so a later scan does not move it again, and saves the order.
+        /// </summary>
+        public bool ResetOrderDate(LocalDate orderDate, int USR_Id)
+        {
+            DEL_OrderDate = orderDate;
+            DEL_ResetOrderDateOnFirstScan = false;
+            return UpdateOrder(USR_Id);
+        }
+
+        /// <summary>
+        /// Looks up the geo zone of every active address that has a zip code.
+        /// </summary>
+        public bool CalculateZones()
+        {
+            foreach (Address address in _addresses.ActiveItems.ToList())
+            {
+                if (!string.IsNullOrEmpty(address.ADR_ZipCode))
+                {
+                    address.SetZoneFromAddressData();
+                }
+            }
+
+            ZoneDataChanged = false;
+            return true;
+        }
+
+        /// <summary>
+        /// Takes the entered durations of every active shipment as its calculated ones (a change
+        /// queues the duration task, see Shipment.CalculateTimes).
+        /// </summary>
+        public bool CalculateDurationTimes()
+        {
+            foreach (Shipment shipment in Shipments.ActiveItems.ToList())
+            {
+                shipment.CalculateTimes();
+            }
+
+            DurationTimeDataChanged = false;
+            return true;
+        }
+
+        /// <summary>
+        /// The calculated service times of every active address: the sums of the first-stop and
+        /// additional-stop seconds of the articles of the active price lines, null when no
+        /// article sets one.
+        /// </summary>
+        public void CalculateServiceTime()
+        {
+            var pccs = PriceItems.ActiveItems.Select(p => p.PriceCollectionCalculation).Where(p => p != null).ToList();
+            int? firstStop = pccs.Any(p => p.PCC_ServiceTimeFirstStopSeconds != null) ? pccs.Sum(p => p.PCC_ServiceTimeFirstStopSeconds ?? 0) : null;
+            int? additionalStop = pccs.Any(p => p.PCC_ServiceTimeAdditionalStopSeconds != null) ? pccs.Sum(p => p.PCC_ServiceTimeAdditionalStopSeconds ?? 0) : null;
+
+            foreach (Address address in _addresses.ActiveItems.ToList())
+            {
+                address.ADR_CalculatedServiceTimeFirstStopSeconds = firstStop;
+                address.ADR_CalculatedServiceTimeAdditionalStopSeconds = additionalStop;
+            }
+
+            ServiceTimeDataChanged = false;
+        }
+
+        /// <summary>
+        /// Starts the payer's credit check. No credit information service is reachable from the
+        /// order, so the previous customer's status is forgotten and the payer stays unknown
+        /// (CreditWorthy null), which raises no question on save.
+        /// </summary>
+        public void CalculatePayerAsync()
+        {
+            ClearCreditStatus();
+            PayerDataChanged = false;
+        }
+
+        /// <summary>
+        /// The share of the credit (RCU_CreditPart of the active normal crediting units) that the
+        /// given shipments already hold.
+        /// </summary>
+        public decimal GetUsedCreditParts(List<Shipment> shipments)
+        {
+            return shipments.Sum(s => s.ResourceCreditingUnits.ActiveItems
+                .Where(r => r.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.Normal)
+                .Sum(r => r.RCU_CreditPart));
+        }
+
+        /// <summary>
+        /// Brings the notification requests made from notification preferences in line with the
+        /// preferences of the payer, its reference and project, the sender's and receiver's
+        /// customers and the home delivery setting (filtered by create type, duplicates dropped):
+        /// missing requests are added and requests no preference makes any more are deleted. With
+        /// askUser the user confirms before requests are removed (the stronger question when one
+        /// was changed by hand). Manual and query-set requests are not touched.
+        /// </summary>
+        public void UpdateNotificationRequests(bool askUser)
+        {
+            var holders = new List<NotificationRequestHolder>();
+            var sender = StartAddress?.ADR_CUS_Id > 0 ? _cache.Customers.GetSingle(OFF_Id, StartAddress.ADR_CUS_Id, true) : null;
+            var receiver = EndAddress?.ADR_CUS_Id > 0 ? _cache.Customers.GetSingle(OFF_Id, EndAddress.ADR_CUS_Id, true) : null;
+            AddNotificationsIfMatchesCreateTypeAndNotAlreadyExists(holders, Customer?.NotificationPreferencesPayer ?? [], NotificationRequest.Types.Customer);
+            AddNotificationsIfMatchesCreateTypeAndNotAlreadyExists(holders, CustomerReference?.NotificationPreferences ?? [], NotificationRequest.Types.CustomerReference);
+            AddNotificationsIfMatchesCreateTypeAndNotAlreadyExists(holders, sender?.NotificationPreferencesSender ?? [], NotificationRequest.Types.Sender);
+            AddNotificationsIfMatchesCreateTypeAndNotAlreadyExists(holders, receiver?.NotificationPreferencesReceiver ?? [], NotificationRequest.Types.Receiver);
+            AddNotificationsIfMatchesCreateTypeAndNotAlreadyExists(holders, CustomerProject?.NotificationPreferences ?? [], NotificationRequest.Types.CustomerProject);
+            AddNotificationsIfMatchesCreateTypeAndNotAlreadyExists(holders, HomeDeliverySetting?.NotificationPreferences ?? [], NotificationRequest.Types.HomeDelivery);
+
+            var fromPreferences = NotificationRequests.ActiveItems.Where(n => n.NOR_NOP_Id != 0 && !n.NOR_IsAutoCustomerQueryNotification).ToList();
+            var toRemove = fromPreferences.Where(n => !holders.Any(h => NotificationRequestSameAsPreference(h, n, true))).ToList();
+            var toAdd = holders.Where(h => !fromPreferences.Any(n => NotificationRequestSameAsPreference(h, n, true))).ToList();
+
+            if (askUser && toRemove.Count > 0)
+            {
+                var question = toRemove.Any(n => n.ManuallyChanged)
+                    ? Main.Model.UserQuestion.QuestionTypes.ConfirmReplaceNotificationsEvenWithManualChanges
+                    : Main.Model.UserQuestion.QuestionTypes.ConfirmReplaceNotifications;
+                if (!OnUserQuestion(question))
+                {
+                    NotificationDataChanged = false;
+                    return;
+                }
+            }
+
+            foreach (var request in toRemove)
+            {
+                if (request.NOR_Id != 0)
+                {
+                    request.Delete = true;
+                }
+                else
+                {
+                    NotificationRequests.Delete(request);
+                }
+            }
+
+            foreach (var holder in toAdd)
+            {
+                var request = _dataNotificationRequestFactory.Create(this);
+                request.Type = holder.Type;
+                request.SetValuesFromNotificationPreference(holder.NotificationPreference);
+                if (!string.IsNullOrEmpty(holder.Address))
+                {
+                    // Without actions, so the preference's address does not count as typed in.
+                    request.NoActions = true;
+                    request.NOR_Address = holder.Address;
+                    request.NoActions = false;
+                }
+                else
+                {
+                    request.UpdateAddress();
+                }
+                NotificationRequests.Add(request, false);
+            }
+
+            NotificationDataChanged = false;
+        }
+
+        /// <summary>
+        /// An order with a query set and a customer gets one automatic e-mail notification to the
+        /// customer (its reference first) about the query set, with the query set's freight bill
+        /// report; without a query set or customer that notification is removed.
+        /// </summary>
+        public void UpdateAutoCustomerQueryNotifications()
+        {
+            bool wanted = DEL_QUS_Id != 0 && DEL_CUS_Id != 0 && QuerySet != null;
+            var existing = NotificationRequests.ActiveItems.Where(n => n.NOR_IsAutoCustomerQueryNotification).ToList();
+
+            if (!wanted)
+            {
+                foreach (var request in existing)
+                {
+                    if (request.NOR_Id != 0)
+                    {
+                        request.Delete = true;
+                    }
+                    else
+                    {
+                        NotificationRequests.Delete(request);
+                    }
+                }
+                return;
+            }
+
+            if (existing.Count > 0)
+            {
+                return;
+            }
+
+            var notification = _dataNotificationRequestFactory.Create(this);
+            notification.OFF_Id = OFF_Id;
+            notification.NOR_IsAutoCustomerQueryNotification = true;
+            notification.NOR_NOT_Id = (int)NOT_NotificationType.Email;
+            notification.NOR_NOE_Id = (int)NOE_NotificationReceiver.Customer;
+            notification.NOR_NOG_Id = (int)NOG_NotificationTrigger.QuerySet;
+            notification.NOR_MET_Id = (int)MET_MessageType.QuerySetNotificationEmail;
+            notification.NOR_REP_Id_FreightBill = QuerySet.QUS_REP_Id_FreightBill;
+            notification.NOR_AttachFreightBill = QuerySet.QUS_REP_Id_FreightBill != 0;
+            notification.UpdateAddress();
+            NotificationRequests.Add(notification, false);
+        }
     }
 }

@@ -26,9 +26,9 @@ namespace Cyritia.Main.Order.Data
         {
             set
             {
-                if (_lockRoutePlan != value)
+                if (_LockRoutePlan != value)
                 {
-                    _lockRoutePlan = value;
+                    _LockRoutePlan = value;
                     {
                         OnPropertyChanged("LockRoutePlan");
                     }
@@ -36,7 +36,7 @@ namespace Cyritia.Main.Order.Data
             }
             get
             {
-                return _lockRoutePlan;
+                return _LockRoutePlan;
             }
         }
         

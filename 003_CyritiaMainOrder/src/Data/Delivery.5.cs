@@ -204,7 +204,7 @@ namespace Cyritia.Main.Order.Data
                             && pit.PIT_PIY_Id != Cyritia.Main.Model.Tables.PIY_PriceItemType.Expence
                             && !DEL_NotToBeCredited
                             && pit.PIT_Credit
-                            && pit.ResourceMissing
+                            && pit.NoResource
                         )
                     )
                     {

@@ -304,7 +304,7 @@ namespace Cyritia.Main.Order.Data
                             // Sets the shared shipment object, which is the same instance held in
                             // the cached child order's Shipments, so the change is visible through
                             // the child too.
-                            shipment.LoadedConsignmentId = DEL_Id;
+                            shipment.LoadedSHI_DEL_Id_Consignment = DEL_Id;
                             // Added with the second argument false, as LoadConsignmentPODs does
                             // when it fills its list.
                             shipments.Add(shipment, false);

@@ -54,7 +54,7 @@ namespace Cyritia.Main.Order.Data
                         : adr.ShipmentTo;
 
                 //Want to add user-question - changes affect a booked ferry/departure
-                if (!this.OnUserQuestion(QuestionTypes.DeleteShipmentConnectedToFerry, "\n" + serWithFerry.FerryDepartureInformation))
+                if (!this.OnUserQuestion(QuestionTypes.ConfirmDeleteFerryAddress, "\n" + serWithFerry.FerryDepartureInformation))
                 {
                     return false;
                 }
@@ -117,6 +117,232 @@ namespace Cyritia.Main.Order.Data
             }
 
             return MergeShipments(adr.ShipmentTo, adr.ShipmentFrom);
+        }
+
+        /// <summary>
+        /// Joins two neighbouring legs (s1 arriving where s2 leaves) into one and drops the stop
+        /// between them. toNext true keeps s2 (its load moves on to the next leg), false keeps s1;
+        /// without it the leg tied to a ferry is kept, else s1. The kept leg takes the other's
+        /// far stop, its time window at that stop and its sharing factor.
+        /// </summary>
+        public bool MergeShipments(Shipment s1, Shipment s2, bool? toNext = null)
+        {
+            if (s1 == null || s2 == null || s1 == s2 || s1.AddressTo != s2.AddressFrom)
+            {
+                return false;
+            }
+
+            bool keepSecond = toNext ?? (!s1.ConnectedToFerry && s2.ConnectedToFerry);
+            var middle = s1.AddressTo;
+            var kept = keepSecond ? s2 : s1;
+            var removed = keepSecond ? s1 : s2;
+
+            if (keepSecond)
+            {
+                s2.AddressFrom = s1.AddressFrom;
+                s1.AddressFrom.ShipmentFrom = s2;
+                CopyTimes(s2, TimeTypes.Pickup, s1, TimeTypes.Pickup, false);
+            }
+            else
+            {
+                s1.AddressTo = s2.AddressTo;
+                s2.AddressTo.ShipmentTo = s1;
+                CopyTimes(s1, TimeTypes.Delivery, s2, TimeTypes.Delivery, false);
+            }
+
+            middle.ShipmentFrom = null;
+            middle.ShipmentTo = null;
+            kept.SHI_SharingFactor += removed.SHI_SharingFactor;
+            RemoveShipment(removed);
+            DeleteIntermediateAddresses();
+            UpdateAddressAndShipmentDataAfterChanges(kept);
+            return true;
+        }
+
+        /// <summary>
+        /// Deletes a leg. The first leg's next stop becomes the start, the last leg's previous stop
+        /// the end, and a leg in the middle is merged into mergeInto when that is its next leg,
+        /// otherwise into its previous leg. onlyShipment removes the leg alone, for callers that
+        /// relinked the stops themselves. The only leg is not deleted; a leg no longer in the
+        /// order counts as deleted.
+        /// </summary>
+        public bool DeleteShipment(Shipment shipment, Shipment mergeInto = null, bool onlyShipment = false)
+        {
+            if (shipment == null)
+            {
+                return false;
+            }
+
+            if (!_shipments.ActiveItems.Contains(shipment))
+            {
+                return true;
+            }
+
+            if (!onlyShipment)
+            {
+                var previous = shipment.AddressFrom?.ShipmentTo;
+                var next = shipment.AddressTo?.ShipmentFrom;
+
+                if (previous != null && next != null)
+                {
+                    return mergeInto == next ? MergeShipments(shipment, next, true) : MergeShipments(previous, shipment, false);
+                }
+
+                if (previous == null && next == null)
+                {
+                    return false;
+                }
+
+                if (previous == null)
+                {
+                    StartAddress = shipment.AddressTo;
+                    shipment.AddressTo.ShipmentTo = null;
+                }
+                else
+                {
+                    EndAddress = shipment.AddressFrom;
+                    shipment.AddressFrom.ShipmentFrom = null;
+                }
+            }
+
+            _isDeletingShipment = true;
+            try
+            {
+                RemoveShipment(shipment);
+                DeleteIntermediateAddresses();
+            }
+            finally
+            {
+                _isDeletingShipment = false;
+            }
+
+            UpdateAddressAndShipmentDataAfterChanges();
+            UpdateShipmentAndTerminalList();
+            return true;
+        }
+
+        /// <summary>
+        /// A saved leg is flagged for deletion, an unsaved one leaves the list; the automatic cost
+        /// lines of its crediting units go with it.
+        /// </summary>
+        private void RemoveShipment(Shipment shipment)
+        {
+            foreach (var rcu in shipment.ResourceCreditingUnits.ActiveItems.ToList())
+            {
+                CreateOrRemoveAutomaticCostPriceItem(rcu, 0, true);
+            }
+
+            if (shipment.SHI_Id != 0)
+            {
+                shipment.Delete = true;
+            }
+            else
+            {
+                _shipments.Delete(shipment);
+            }
+        }
+
+        /// <summary>
+        /// Deletes every leg except shipmentsToKeep (the stops are tidied by
+        /// DeleteIntermediateAddresses).
+        /// </summary>
+        private bool DeleteAllShipments(List<Shipment> shipmentsToKeep)
+        {
+            foreach (var shipment in _shipments.ActiveItems.ToList())
+            {
+                if (!shipmentsToKeep.Contains(shipment))
+                {
+                    RemoveShipment(shipment);
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Cuts the leg at a new, empty stop in its middle (half the sharing factor each).
+        /// </summary>
+        private bool SplitShipmentWithAddressReturn(Shipment shipment, out Address newAddress)
+        {
+            newAddress = null;
+            if (shipment == null)
+            {
+                return false;
+            }
+
+            newAddress = CreateNewAddress();
+            SplitShipment(shipment, newAddress, 0.5m);
+            return true;
+        }
+
+        /// <summary>
+        /// Leaves the order with one leg from the start to the end address: the first active leg is
+        /// kept (a new one is made when there is none) and all other legs and the stops between are
+        /// deleted. updateSource makes the kept leg leave from StartAddress; otherwise the start
+        /// follows the kept leg's pickup stop. Switches off the automatic auto dispatch, as a
+        /// manual change of the legs does.
+        /// </summary>
+        public void DeleteAndCreateSingleShipment(bool updateSource = true)
+        {
+            _noAutomaticAutoDispatch = true;
+            AutoDispatchDeleteAndCreateSingleShipment(updateSource);
+        }
+
+        /// <summary>
+        /// DeleteAndCreateSingleShipment for the auto dispatch, which rebuilds the legs itself and
+        /// keeps the automatic auto dispatch as it is.
+        /// </summary>
+        public void AutoDispatchDeleteAndCreateSingleShipment(bool updateSource)
+        {
+            var shipment = _shipments.ActiveItems.FirstOrDefault();
+            if (shipment == null)
+            {
+                shipment = CreateNewShipment(StartAddress, EndAddress);
+                _shipments.Add(shipment, false);
+            }
+            else
+            {
+                if (updateSource)
+                {
+                    shipment.AddressFrom = StartAddress;
+                }
+                else
+                {
+                    StartAddress = shipment.AddressFrom;
+                }
+
+                shipment.AddressTo = EndAddress;
+            }
+
+            StartAddress.ShipmentTo = null;
+            StartAddress.ShipmentFrom = shipment;
+            EndAddress.ShipmentFrom = null;
+            EndAddress.ShipmentTo = shipment;
+
+            DeleteShipmentsAndAddresses(new List<Shipment> { shipment });
+            UpdateAddressAndShipmentDataAfterChanges(shipment);
+        }
+
+        /// <summary>
+        /// Drops the legs before the first leg that leaves the terminal HUB_Id, whose stop becomes
+        /// the start address; nothing changes when no leg leaves that terminal. PSY_Id, the scan
+        /// type that found the terminal, is not read.
+        /// </summary>
+        public void DeleteShipmentsBeforeTerminal(int HUB_Id, int PSY_Id = 0)
+        {
+            var active = _shipments.ActiveItems.ToList();
+            int index = active.FindIndex(s => s.AddressFrom?.ADR_HUB_Id == HUB_Id);
+            if (index <= 0)
+            {
+                return;
+            }
+
+            var first = active[index];
+            DeleteAllShipments(active.Skip(index).ToList());
+            StartAddress = first.AddressFrom;
+            StartAddress.ShipmentTo = null;
+            DeleteIntermediateAddresses();
+            UpdateAddressAndShipmentDataAfterChanges(first);
         }
 
         /// <summary>
@@ -842,7 +1068,7 @@ namespace Cyritia.Main.Order.Data
                 }
 
                 var result = dispatcher.PerformAutoDispatch(
-                        this, forceDispatch, out shipmentsUpdated,
+                        this, forceDispatch, ref shipmentsUpdated,
                         homeDeliveryTimeWindowSelection, HUB_Id_Forced_Inclusion);
 
                 RoutePlans = result;

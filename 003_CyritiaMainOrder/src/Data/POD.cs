@@ -966,7 +966,7 @@ namespace Cyritia.Main.Order.Data
 
             try
             {
-                this.Delivery?.UpdateDispatchWindow(save: false);
+                this.Delivery?.UpdateDispatchWindow();
             }
             catch(Exception e)
             {
@@ -1231,11 +1231,11 @@ namespace Cyritia.Main.Order.Data
                 {
                     try
                     {
-                        var consignmentAddresses = new List<ConsignmentAddress>();
+                        var consignmentAddresses = new List<Main.Model.Order.ConsignmentAddress>();
                         var result = _orderDataStructureDataSource.GetConsignmentAddressData(OFF_Id, Delivery.DEL_Id);
                         foreach(DataRow row in result.Tables[0].Rows)
                         {
-                            var consignmentAdress = new ConsignmentAddress();
+                            var consignmentAdress = new Main.Model.Order.ConsignmentAddress();
                             consignmentAdress.Load(row);
                             consignmentAddresses.Add(consignmentAdress);
                         }
@@ -1773,7 +1773,7 @@ namespace Cyritia.Main.Order.Data
 
             
             // Set status for delivery
-            Delivery.Miss(USR_Id);
+            Delivery.Miss(USR_Id, null);
         }
 
         /// <summary>
@@ -1861,11 +1861,11 @@ namespace Cyritia.Main.Order.Data
                         // employee recorded on the status change, when an employee is set.
                         if (this._cache.Offices.GetSingle(this.OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Resource && POD_EMP_Id != 0)
                         {
-                            _shipmentAction.SetStatusToPickup(OFF_Id, SHI_Id, POD_EMP_OFF_Id, POD_EMP_Id, 0, 0, USR_Id, actionDateTime: POD_DateTime);
+                            _shipmentAction.SetStatusToPickup(OFF_Id, SHI_Id, POD_EMP_OFF_Id, POD_EMP_Id, 0, 0, USR_Id, null, POD_DateTime);
                         }
                         else
                         {
-                            _shipmentAction.SetStatusToPickup(OFF_Id, SHI_Id, USR_Id, actionDateTime: POD_DateTime);
+                            _shipmentAction.SetStatusToPickup(OFF_Id, SHI_Id, USR_Id, null, POD_DateTime);
                         }
                     }
                 }
@@ -1875,11 +1875,11 @@ namespace Cyritia.Main.Order.Data
                     {
                         if (this._cache.Offices.GetSingle(this.OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Resource && POD_EMP_Id != 0)
                         {
-                            _shipmentAction.SetStatusToDelivery(OFF_Id, SHI_Id, POD_EMP_OFF_Id, POD_EMP_Id, 0, 0, USR_Id, actionDateTime: POD_DateTime);
+                            _shipmentAction.SetStatusToDelivery(OFF_Id, SHI_Id, POD_EMP_OFF_Id, POD_EMP_Id, 0, 0, USR_Id, null, POD_DateTime);
                         }
                         else
                         {
-                            _shipmentAction.SetStatusToDelivery(OFF_Id, SHI_Id, USR_Id, actionDateTime: POD_DateTime);
+                            _shipmentAction.SetStatusToDelivery(OFF_Id, SHI_Id, USR_Id, null, POD_DateTime);
                         }
                     }
                 }
@@ -1887,11 +1887,11 @@ namespace Cyritia.Main.Order.Data
                 {
                     if (this._cache.Offices.GetSingle(this.OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Resource && POD_EMP_Id != 0)
                     {
-                        _shipmentAction.SetStatus(OFF_Id, SHI_Id, customStatusId, USR_Id, POD_EMP_OFF_Id, POD_EMP_Id, 0, 0, 0, 0, 0, setMainAddresses: false, setDisplayAddresses: false, setDispositionAddresses: true, ActionDateTime: POD_DateTime, DispositionDateTime: POD_DateTime, Empty: false);
+                        _shipmentAction.SetStatus(OFF_Id, SHI_Id, customStatusId, USR_Id, POD_EMP_OFF_Id, POD_EMP_Id, 0, 0, 0, 0, 0, false, false, null, nameof(POD), false);
                     }
                     else
                     {
-                        _shipmentAction.SetStatus(OFF_Id, SHI_Id, customStatusId, USR_Id, 0, 0, 0, 0, 0, 0, 0, setMainAddresses: false, setDisplayAddresses: false, setDispositionAddresses: true, ActionDateTime: POD_DateTime, DispositionDateTime: POD_DateTime, Empty: false);
+                        _shipmentAction.SetStatus(OFF_Id, SHI_Id, customStatusId, USR_Id, 0, 0, 0, 0, 0, 0, 0, false, false, null, nameof(POD), false);
                     }
                 }
             }

@@ -161,6 +161,6 @@ public class PackageWeightCorrection : OrderDataItem<Cyritia.Main.Model.Order.Pa
     {
         PWC_Id = _orderDataStructureDataSource.SavePackageWeightCorrection(OFF_Id, _model);
         if (PWC_Id == 0)
-            throw new ErrorSavingException(orderSave: true, storedProcedureName: "SavePackageWeightCorrection");
+            throw new ErrorSavingException(true, "SavePackageWeightCorrection");
     }
 }

@@ -619,6 +619,123 @@ public class PriceItem : OrderDataItem<Cyritia.Main.Model.Order.PriceItem>
     }
 
     /// <summary>
+    /// The article's code and name, e.g. "A1-Freight" (see PCC_CodeAndName of the article).
+    /// </summary>
+    public string PCC_CodeAndName => PriceCollectionCalculation?.PCC_CodeAndName;
+
+    /// <summary>
+    /// The line has calculated price rows.
+    /// </summary>
+    public bool HasDeliveryPrice => Price.PriceObjectCount > 0;
+
+    /// <summary>
+    /// The line is credited through the shipments' supplier bill (set when loading a credited line
+    /// of an order that has a bill number or a closed invoice).
+    /// </summary>
+    public bool CreditedByShipment { get; set; }
+
+    /// <summary>
+    /// Takes over the article's data after PIT_PCC_Id changed (callers set the id with
+    /// IgnoreUpdatePccData and then call this once): type, description, tax, units, copy mode and
+    /// the invoice, credit and extra flags. With setDefaultQuantities the article's default
+    /// quantities replace the line's quantities.
+    /// </summary>
+    public void UpdatePccIdChanged(bool setDefaultQuantities)
+    {
+        var pcc = PriceCollectionCalculation;
+        if (pcc == null)
+            return;
+        PIT_PIY_Id = pcc.PCC_PIY_Id;
+        PIT_Descr = pcc.PCC_Descr;
+        PIT_TAX_Id = pcc.PCC_TAX_Id;
+        PIT_PRG_Id = pcc.PCC_PRG_Id;
+        PIT_RPC_Id = pcc.PCC_RPC_Id;
+        PIT_PCU_Id_Unit1 = pcc.PCU_Id_Unit1;
+        PIT_PCU_Id_Unit2 = pcc.PCU_Id_Unit2;
+        PIT_Invoice = pcc.PCC_Invoice;
+        PIT_Credit = pcc.PCC_Credit;
+        PIT_NoFuelExtra = pcc.PCC_NoFuelExtra;
+        PIT_NoFuelExtraResource = pcc.PCC_NoFuelExtraResource;
+        PIT_NoCurrencyExtra = pcc.PCC_NoCurrencyExtra;
+        PIT_ConstructionService = pcc.PCC_ConstructionServiceItem;
+        PIT_NotResourceConstructionService = pcc.PCC_NotResourceConstructionService;
+        if (setDefaultQuantities)
+        {
+            PIT_Quantity = pcc.PCC_DefaultQuantity;
+            PIT_Unit1Quantity = pcc.PCU_Id_Unit1 != 0 ? pcc.DefaultQuantity_Unit1 : null;
+            PIT_Unit2Quantity = pcc.PCU_Id_Unit2 != 0 ? pcc.DefaultQuantity_Unit2 : null;
+        }
+    }
+
+    /// <summary>
+    /// Whether a value that UpdatePccIdChanged takes from the article differs on the line.
+    /// </summary>
+    public bool DefaultValuesChanged()
+    {
+        var pcc = PriceCollectionCalculation;
+        if (pcc == null)
+            return false;
+        return PIT_PIY_Id != pcc.PCC_PIY_Id || PIT_Descr != pcc.PCC_Descr || PIT_TAX_Id != pcc.PCC_TAX_Id
+            || PIT_PRG_Id != pcc.PCC_PRG_Id || PIT_RPC_Id != pcc.PCC_RPC_Id
+            || PIT_PCU_Id_Unit1 != pcc.PCU_Id_Unit1 || PIT_PCU_Id_Unit2 != pcc.PCU_Id_Unit2
+            || PIT_Invoice != pcc.PCC_Invoice || PIT_Credit != pcc.PCC_Credit
+            || PIT_NoFuelExtra != pcc.PCC_NoFuelExtra || PIT_NoFuelExtraResource != pcc.PCC_NoFuelExtraResource
+            || PIT_NoCurrencyExtra != pcc.PCC_NoCurrencyExtra || PIT_ConstructionService != pcc.PCC_ConstructionServiceItem
+            || PIT_NotResourceConstructionService != pcc.PCC_NotResourceConstructionService;
+    }
+
+    /// <summary>
+    /// Applies the (possibly new) article's values to the line, keeping its quantities.
+    /// </summary>
+    public void SetUpdatedDefaultValues()
+    {
+        UpdatePccIdChanged(false);
+    }
+
+    /// <summary>
+    /// Sets the crediting status of the line's crediting unit: not credited when the order or
+    /// the line's shipment is not to be credited, waiting while the shipment lies in a
+    /// consignment that credits, otherwise to be credited. Manually set and finished statuses
+    /// are kept.
+    /// </summary>
+    public void SetCreditStatus()
+    {
+        var rcu = ResourceCreditingUnit;
+        if (rcu == null)
+            return;
+        switch ((RCS_ResourceCreditingStatus)rcu.RCU_RCS_Id)
+        {
+            case RCS_ResourceCreditingStatus.Credited:
+            case RCS_ResourceCreditingStatus.Exported:
+            case RCS_ResourceCreditingStatus.ManualByUser:
+            case RCS_ResourceCreditingStatus.ManualByUserFixedResource:
+            case RCS_ResourceCreditingStatus.ManualByUserFixedResourceAndPartner:
+                return;
+        }
+        if ((Delivery?.DEL_NotToBeCredited ?? false) || (Shipment?.SHI_NotToBeCredited ?? false) || !PIT_Credit)
+            rcu.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.DoNotCredit;
+        else if (Shipment != null && Shipment.SHI_DEL_Id_Consignment != 0
+            && Delivery.ConsignmentInformations.TryGetValue(Shipment.SHI_DEL_Id_Consignment, out var consignment) && consignment.DEL_CreditConsignment)
+            rcu.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.ResourceCreditingWaitingForConsignment;
+        else
+            rcu.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.ToBeCredited;
+    }
+
+    /// <summary>
+    /// Sends the line's price fields to the web client once the delivery stops holding web
+    /// changes back.
+    /// </summary>
+    public void FlushDeferredWebPropertyChanged()
+    {
+        if (!(Delivery?.WebMode ?? false))
+            return;
+        OnPropertyChangedWeb(nameof(PIT_Quantity));
+        OnPropertyChangedWeb(nameof(PIT_UnitPrice));
+        OnPropertyChangedWeb(nameof(PIT_FixedPrice));
+        OnPropertyChangedWeb(nameof(PIT_Price_Standard));
+    }
+
+    /// <summary>
     /// A service line the calculation added by itself.
     /// </summary>
     public bool AutomaticService => PIT_Automatic && PIT_PIY_Id == PIY_PriceItemType.Service;

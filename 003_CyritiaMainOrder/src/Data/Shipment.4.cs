@@ -462,7 +462,7 @@ namespace Cyritia.Main.Order.Data
                 // With toll distance summarising, the first fixed-price item follows the shipment
                 // resource. It is updated without events so that the change does not set off a
                 // repricing loop.
-                foreach (var priceItem in Delivery.PriceItems.Where(pi => pi.ResourceCreditingUnit.RCU_RCT_Id == (int)ResourceCreditingTypes.FixedPrice && pi.RCU_ID == 1))
+                foreach (var priceItem in Delivery.PriceItems.Where(pi => pi.ResourceCreditingUnit.RCU_RCT_Id == (int)ResourceCreditingTypes.FixedPrice && pi.PIT_RCU_Id == 1))
                 {
                     priceItem.ResourceCreditingUnit.ResourceHelper.SetResourceWithoutTriggeringEvents(OFF_Id_Resource, EMP_Id, VHC_Id, SCO_Id, false);
                 }

@@ -42,8 +42,7 @@ namespace Cyritia.Main.Order.Data
                     case nameof(SHI_CalculatedCustomerDistanceKM):
                     case nameof(SHI_CalculatedCustomerTimeMinutes):
                     case nameof(SHI_CalculatedDistanceKM):
-                    case nameof(SHI_EarliestDeliveryDate):
-                    case nameof(SHI_EarliestDeliveryTime):
+                    case nameof(SHI_EarliestDeliveryDateTime):
                     case nameof(SHI_CalculatedTimeMinutes):
                     case nameof(SHI_ExtraDimension1Weight):
                     case nameof(SHI_ExtraDimension2Weight):
@@ -51,10 +50,8 @@ namespace Cyritia.Main.Order.Data
                     case nameof(SHI_ExtraDimension4Weight):
                     case nameof(SHI_ExtraDimension5Weight):
                     case nameof(SHI_CustomerDistanceKM):
-                    case nameof(SHI_EarliestPickupDate):
-                    case nameof(SHI_EarliestPickupTime):
-                    case nameof(SHI_LatestDeliveryDate):
-                    case nameof(SHI_LatestDeliveryTime):
+                    case nameof(SHI_EarliestPickupDateTime):
+                    case nameof(SHI_LatestDeliveryDateTime):
                     case nameof(SHI_DEL_Id_Consignment):
                     case nameof(SHI_CustomerTimeMinutes):
                     case nameof(SHI_EMP_Id):
@@ -70,8 +67,7 @@ namespace Cyritia.Main.Order.Data
                     case nameof(SHI_LoadMeterWeight):
                     case nameof(SHI_NoCurrencyExtra):
                     case nameof(SHI_OFF_Id_Resource):
-                    case nameof(SHI_LatestPickupDate):
-                    case nameof(SHI_LatestPickupTime):
+                    case nameof(SHI_LatestPickupDateTime):
                     case nameof(SHI_OdometerStart):
                     case nameof(SHI_Order):
                     case nameof(SHI_TripCost):
@@ -121,7 +117,7 @@ namespace Cyritia.Main.Order.Data
             }
         }
 
-        public void UpdateResourceCreditingUnits(bool preventEvents)
+        public void UpdateResourceCreditingUnits(bool preventEvents = false)
         {
             var manager = _resourceCreditingUnitManagerFactory.Create();
             if (!manager.UpdateResourceCreditingUnits(this))
@@ -229,6 +225,33 @@ namespace Cyritia.Main.Order.Data
             //Non-model logic.
             SHI_CalculatedCustomerTimeMinutes = SHI_CustomerTimeMinutes;
             SHI_CalculatedTimeMinutes = SHI_TimeMinutes;
+        }
+
+        /// <summary>
+        /// Moves the set dates of the four time windows by days when the order date moved, if the
+        /// office copies the order date to the addresses; the time types are kept.
+        /// </summary>
+        internal void AdjustTimes(int days, bool copyOrderDateToAddresses)
+        {
+            if (!copyOrderDateToAddresses || days == 0)
+                return;
+            var mode = ApplyTimeTypeMode;
+            ApplyTimeTypeMode = ApplyTimeTypeModes.KeepPrevious;
+            EarliestPickupDate = EarliestPickupDate?.PlusDays(days);
+            LatestPickupDate = LatestPickupDate?.PlusDays(days);
+            EarliestDeliveryDate = EarliestDeliveryDate?.PlusDays(days);
+            LatestDeliveryDate = LatestDeliveryDate?.PlusDays(days);
+            ApplyTimeTypeMode = mode;
+        }
+
+        /// <summary>
+        /// Sets the leg's trail from its two stops, as the delivery does for the whole order.
+        /// </summary>
+        public void AutoUpdateTrail()
+        {
+            if (Delivery == null || AddressFrom == null || AddressTo == null)
+                return;
+            SHI_TRA_Id = Delivery.GetAutoTrail(AddressFrom, AddressTo);
         }
 
         public bool AddToConsignment(Delivery consignment)
@@ -604,7 +627,7 @@ namespace Cyritia.Main.Order.Data
 
             int consignmentId = SHI_DEL_Id_Consignment;
 
-            if (consignmentId == 0 || DispatchingConsignmentType.CNT_CCS_Id_Emission == CCS_ConsignmentCostSplit.Nothing)
+            if (consignmentId == 0 || DispatchingConsignmentType.CNT_CCS_Id_Emission == (int)CCS_ConsignmentCostSplit.Nothing)
             {
                 return null;
             }

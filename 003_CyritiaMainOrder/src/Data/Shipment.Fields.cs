@@ -70,6 +70,18 @@ public partial class Shipment
         Disabled
     }
 
+    /// <summary>
+    /// Crediting unit kinds (RCU_RCT_Id) made for additional services and fixed-price lines,
+    /// numbered after the last member of RCT_ResourceCreditingUnitType.
+    /// </summary>
+    public enum ResourceCreditingTypes
+    {
+        AddService = 14,
+        AddServiceMileage = 15,
+        AddServiceDriveTime = 16,
+        FixedPrice = 17
+    }
+
     public ApplyTimeTypeModes ApplyTimeTypeMode { get; set; } = ApplyTimeTypeModes.SetManualChange;
 
 

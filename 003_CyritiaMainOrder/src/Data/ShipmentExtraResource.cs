@@ -1,3 +1,4 @@
+using System.Data;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.CacheItems.ImplementationV2;
 using Cyritia.Main.Server.Interfaces.Orders;
@@ -145,6 +146,22 @@ public class ShipmentExtraResource : OrderDataItem<Cyritia.Main.Model.Order.Ship
             }
         }
         return changes;
+    }
+
+    /// <summary>
+    /// Stores the row and takes the office and id the server gives back; no row or an id of 0
+    /// throws ErrorSavingException.
+    /// </summary>
+    internal void SaveToDB()
+    {
+        DataSet ds = _orderDataStructureDataSource.SaveShipmenExtraResource(OFF_Id, SER_Id, SER_SHI_Id, SER_OFF_Id_Resource, SER_EMP_Id, SER_VHC_Id, SER_WSE_Id, SER_SCO_Id);
+        if (Util.DataSetEmpty(ds))
+            throw new ErrorSavingException(true, nameof(_orderDataStructureDataSource.SaveShipmenExtraResource));
+        DataRow drRet = ds.Tables[0].Rows[0];
+        OFF_Id = Convert.ToInt32(drRet["OFF_Id"]);
+        SER_Id = Convert.ToInt32(drRet["SER_Id"]);
+        if (SER_Id == 0)
+            throw new ErrorSavingException(false, nameof(_orderDataStructureDataSource.SaveShipmenExtraResource));
     }
 
     internal void DeleteFromDB()

@@ -18,4 +18,9 @@ public class ResourceCreditingUnitList : ListBase<ResourceCreditingUnit>
     /// The active unit of one status sharing, or null.
     /// </summary>
     public ResourceCreditingUnit GetForStatus(int STS_Id) => ActiveItems.FirstOrDefault(r => r.RCU_STS_Id == STS_Id);
+
+    /// <summary>
+    /// The active units of the normal type (RCU_RCT_Id 1).
+    /// </summary>
+    public List<ResourceCreditingUnit> NormalItems => ActiveItems.Where(r => r.RCU_RCT_Id == (int)Model.Tables.RCT_ResourceCreditingUnitType.Normal).ToList();
 }
