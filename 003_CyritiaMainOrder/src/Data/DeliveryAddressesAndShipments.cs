@@ -276,6 +276,74 @@ namespace Cyritia.Main.Order.Data
         }
 
         /// <summary>
+        /// Cuts the leg at a new stop for terminal HUB_Id in its middle (half of the sharing
+        /// factor each) and, with autoDispatch, runs the auto dispatch afterwards.
+        /// </summary>
+        public bool SplitShipment(Shipment shipment, int HUB_Id, bool autoDispatch)
+        {
+            return SplitShipmentAtHub(shipment, HUB_Id, 0.5m) != null && (!autoDispatch || AutoDispatch(true) != null);
+        }
+
+        /// <summary>
+        /// Cuts the leg at terminal HUB_Id as the split dialog asks. AutomaticValues halves the
+        /// sharing factor and leaves resources, areas and main flags alone; otherwise the next leg
+        /// gets NextLegPercent of the sharing factor, the old leg the resources given as _Old and
+        /// REG_Id_Original_SHI, the next leg the other resources, REG_Id_New_SHI and PST_Id, and the
+        /// main-shipment flags are set as given. MakeSharingManual marks both sharing factors as
+        /// edited by hand, and autoDispatch runs the auto dispatch afterwards. HUB_OFF_Id, USR_Id
+        /// and multipleShipments are checked or used by the caller (DeliveryHelper) and not read here.
+        /// </summary>
+        public bool SplitShipment(Shipment shipment, int HUB_OFF_Id, int HUB_Id, int USR_Id, bool AutomaticValues, bool autoDispatch, int PST_Id, int REG_Id_New_SHI, int REG_Id_Original_SHI, int OFF_Id_Resource, int VHC_Id, int VHC_Id_Trailer, int EMP_ID, int SCO_Id, bool multipleShipments, int OFF_Id_Resource_Old, int VHC_Id_Old, int VHC_Id_Trailer_Old, int EMP_ID_Old, int SCO_Id_Old, int WSE_Id_Old, decimal NextLegPercent, bool MakeSharingManual, bool OldLegIsMainShipment, bool NextLegIsMainShipment)
+        {
+            var nextLeg = SplitShipmentAtHub(shipment, HUB_Id, AutomaticValues ? 0.5m : 1m - NextLegPercent / 100m);
+            if (nextLeg == null)
+            {
+                return false;
+            }
+
+            if (!AutomaticValues)
+            {
+                shipment.SetResource(OFF_Id_Resource_Old, EMP_ID_Old, VHC_Id_Old, SCO_Id_Old, WSE_Id_Old);
+                shipment.SHI_VHC_Id_Trailer = VHC_Id_Trailer_Old;
+                nextLeg.SetResource(OFF_Id_Resource, EMP_ID, VHC_Id, SCO_Id);
+                nextLeg.SHI_VHC_Id_Trailer = VHC_Id_Trailer;
+                shipment.SHI_REG_Id = REG_Id_Original_SHI;
+                nextLeg.SHI_REG_Id = REG_Id_New_SHI;
+                if (PST_Id != 0)
+                {
+                    nextLeg.SHI_PST_Id_ResourcePricing = PST_Id;
+                }
+                shipment.SHI_MainShipment = OldLegIsMainShipment;
+                nextLeg.SHI_MainShipment = NextLegIsMainShipment;
+            }
+
+            if (MakeSharingManual)
+            {
+                shipment.SHI_SharingFactorManualEdit = true;
+                nextLeg.SHI_SharingFactorManualEdit = true;
+            }
+
+            return !autoDispatch || AutoDispatch(true) != null;
+        }
+
+        /// <summary>
+        /// Cuts the leg at a new geocoded stop for terminal HUB_Id; the leg keeps splitFactor of
+        /// its sharing factor. Returns the new next leg, or null without a leg or terminal.
+        /// </summary>
+        private Shipment SplitShipmentAtHub(Shipment shipment, int HUB_Id, decimal splitFactor)
+        {
+            if (shipment == null || HUB_Id == 0)
+            {
+                return null;
+            }
+
+            _noAutomaticAutoDispatch = true;
+            var hubAddress = _autoDispatchFactory.Create().CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id);
+            UpdateAddressPositionWithGeoService(hubAddress);
+            return SplitShipment(shipment, hubAddress, splitFactor);
+        }
+
+        /// <summary>
         /// Leaves the order with one leg from the start to the end address: the first active leg is
         /// kept (a new one is made when there is none) and all other legs and the stops between are
         /// deleted. updateSource makes the kept leg leave from StartAddress; otherwise the start
