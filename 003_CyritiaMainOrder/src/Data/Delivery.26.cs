@@ -574,8 +574,8 @@ namespace Cyritia.Main.Order.Data
         /// </summary>
         public enum FerryBookingStatus
         {
-            NotBooked = FBT_FerryBookingStatus.Planned,
-            New = FBT_FerryBookingStatus.Ny
+            NotBooked = (int)FBT_FerryBookingStatus.Planned,
+            New = (int)FBT_FerryBookingStatus.Ny
         }
 
         /// <summary>
