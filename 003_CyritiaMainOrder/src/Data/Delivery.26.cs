@@ -685,14 +685,66 @@ namespace Cyritia.Main.Order.Data
         }
 
         /// <summary>
-        /// Starts the payer's credit check. No credit information service is reachable from the
-        /// order, so the previous customer's status is forgotten and the payer stays unknown
-        /// (CreditWorthy null), which raises no question on save.
+        /// Checks the payer's credit on a background thread, one check at a time, through
+        /// IOrder.CheckCustomerCredit: the open invoice and delivery amounts against the credit
+        /// limit (none when the result has no limit) and the days late against the office's
+        /// allowance. CreditWorthy stays null (unknown) until the answer is in, and after an error
+        /// or when the payer changed meanwhile.
         /// </summary>
         public void CalculatePayerAsync()
         {
-            ClearCreditStatus();
             PayerDataChanged = false;
+            ClearCreditStatus();
+            if (DEL_CUS_Id == 0 || _calculatePayerAsyncThread != null)
+            {
+                return;
+            }
+
+            int off = OFF_Id;
+            int cus = DEL_CUS_Id;
+            _calculatePayerAsyncThread = new Thread(() =>
+            {
+                try
+                {
+                    var ds = _orderDataSource.CheckCustomerCredit(off, cus);
+                    if (Util.DataSetEmpty(ds))
+                    {
+                        return;
+                    }
+
+                    var row = ds.Tables[0].Rows[0];
+                    decimal? creditLimit = Util.CheckForNullableDecimal(row["CUS_CreditLimit"]);
+                    var payer = new PayerStruct
+                    {
+                        invoiceAmount = Util.CheckForNullDecimal(row["invoiceAmount"]),
+                        deliveryAmount = Util.CheckForNullDecimal(row["deliveryAmount"]),
+                        daysLate = Util.CheckForNullInteger(row["daysLate"]),
+                        daysLateAllowed = _cache.Offices.GetSingle(off).OFF_AddPaymentDaysLateAllow ?? 0,
+                        CUS_CreditLimit = creditLimit ?? 0m,
+                    };
+                    payer.totalAmount = payer.invoiceAmount + payer.deliveryAmount;
+                    payer.unusedCredit = payer.CUS_CreditLimit - payer.totalAmount;
+                    payer.creditWorthy = (creditLimit == null || payer.unusedCredit >= 0) && payer.daysLate <= payer.daysLateAllowed;
+
+                    if (cus == DEL_CUS_Id)
+                    {
+                        CreditWorthy = payer.creditWorthy;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    _cyritiaLogger.LogError(ex, nameof(CalculatePayerAsync));
+                }
+                finally
+                {
+                    _calculatePayerAsyncThread = null;
+                }
+            })
+            {
+                Name = nameof(CalculatePayerAsync),
+                IsBackground = true
+            };
+            _calculatePayerAsyncThread.Start();
         }
 
         /// <summary>
