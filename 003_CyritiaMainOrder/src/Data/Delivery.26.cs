@@ -829,13 +829,14 @@ namespace Cyritia.Main.Order.Data
         }
 
         /// <summary>
-        /// An order with a query set and a customer gets one automatic e-mail notification to the
-        /// customer (its reference first) about the query set, with the query set's freight bill
-        /// report; without a query set or customer that notification is removed.
+        /// An order with a customer whose query set asks for an e-mail on completion
+        /// (QUS_NotifyEmailOnComplete) gets one automatic e-mail notification to the customer (its
+        /// reference first) about the query set, with the query set's freight bill report;
+        /// otherwise that notification is removed.
         /// </summary>
         public void UpdateAutoCustomerQueryNotifications()
         {
-            bool wanted = DEL_QUS_Id != 0 && DEL_CUS_Id != 0 && QuerySet != null;
+            bool wanted = DEL_QUS_Id != 0 && DEL_CUS_Id != 0 && !string.IsNullOrWhiteSpace(QuerySet?.QUS_NotifyEmailOnComplete);
             var existing = NotificationRequests.ActiveItems.Where(n => n.NOR_IsAutoCustomerQueryNotification).ToList();
 
             if (!wanted)
