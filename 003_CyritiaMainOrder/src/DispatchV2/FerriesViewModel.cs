@@ -403,7 +403,7 @@ namespace Cyritia.Main.Order.DispatchV2
                         OFF_Id = this.OFF_Id,
                         FBO_DepartureDate = SelectedDate,
                         FBO_FDE_Id = afde.FDE_Id,
-                        FBO_FBT_Id = (Tables.FBT_FerryBookingStatus)Data.Delivery.FerryBookingStatus.New,
+                        FBO_FBT_Id = (int)Data.Delivery.FerryBookingStatus.New,
                         FBO_Dirty = false,
                     };
                     var fbvm = _ferryBookingViewModelFactory.Create(fb);

@@ -1268,7 +1268,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                             if (changed)
                             {
                                 delivery.PriceDataChanged = true;
-                                delivery.PerformWorkerTimerTasks();
+                                delivery.PerformWorkerTimerTasks(_globalData.USR_Id);
                                 delivery.Save(_globalData.USR_Id, true, "AddDeliveryOptionCommandExecute(DEO_Id:" + deo.DEO_Id + ", Mode:" + (mode ? "Add" : "Remove") + ")", 1120L);
 
                             }
