@@ -767,13 +767,13 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                Common.ImagePositions image = Common.ImagePositions.Correction_PunishOff;
+                Common.ImagePositions image = Common.ImagePositions.CarFreezerBlue;
                 bool resourceCreditingUnitInvalid = false;
                 bool resourceCreditingUnitPriceMissing = false;
 
                 if (!DCO_PunishResource)
                 {
-                    image = Common.ImagePositions.Correction_PunishOff;
+                    image = Common.ImagePositions.CarFreezerBlue;
                 }
                 else
                 {
@@ -792,15 +792,15 @@ namespace Cyritia.Main.Order.Data
                     }
                     if (resourceCreditingUnitInvalid)
                     {
-                        image = Common.ImagePositions.Correction_PunishResourceMissing;
+                        image = Common.ImagePositions.CarFreezerRedX;
                     }
                     else if (resourceCreditingUnitPriceMissing)
                     {
-                        image = Common.ImagePositions.Correction_PunishPriceMissing;
+                        image = Common.ImagePositions.CarFreezerYellowExclam;
                     }
                     else
                     {
-                        image = Common.ImagePositions.Correction_PunishOk;
+                        image = Common.ImagePositions.CarFreezerOrange;
                     }
                 }
                 return image;

@@ -262,7 +262,7 @@ public class ExternalDataLog : ModelWrapperWithParent<Model.Order.ExternalDataLo
                 data = ImagePositions.Fel;
             else
                 if (EDL_Warnings)
-                data = ImagePositions.Warning;
+                data = ImagePositions.Varning;
             else
                 data = ImagePositions.Avropad;
             return data;

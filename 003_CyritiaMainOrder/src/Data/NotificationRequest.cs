@@ -610,9 +610,9 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
                 case Types.Receiver:
                     return ImagePositions.Customer;
                 case Types.CustomerReference:
-                    return ImagePositions.CustomerReference;
+                    return ImagePositions.Contact;
                 case Types.CustomerProject:
-                    return ImagePositions.CustomerProject;
+                    return ImagePositions.Project;
                 case Types.HomeDelivery:
                     return ImagePositions.Truck;
                 default:
@@ -758,7 +758,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
 
         // Wrappers are added without raising collection changes, and a single property change is
         // raised at the end.
-        SelectionWrappers.Add(new NotificationSelectionWrapper(this, null) { IsAll = true, Name = TerminologyProvider.GetCommonTerminology(TerminologyProvider.CommonTerminology.cboAll), IsChecked = true }, supressNotification: true);
+        SelectionWrappers.Add(new NotificationSelectionWrapper(this, null) { IsAll = true, Name = TerminologyProvider.GetCommonTerminology(TerminologyProvider.CommonTerminology.ComboBox_AnyAll), IsChecked = true }, supressNotification: true);
 
         NotificationRequestHelper helper = _notificationRequestHelperFactory.Create();
         var wrappers = helper.GetSelection(OFF_Id, (NOG_NotificationTrigger)NOR_NOG_Id);

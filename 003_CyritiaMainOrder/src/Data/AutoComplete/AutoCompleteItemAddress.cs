@@ -236,13 +236,13 @@ namespace Cyritia.Main.Order.Data.AutoComplete
         // any other customer row counts as a consignee.
         case Types.Customer:
           if (CUS_RealCustomer && CUS_OrderAllowed)
-            return ImagePositions.Customer;
+            return ImagePositions.MasterAccountRealCustomer;
           else if (CUS_RealCustomer)
-            return ImagePositions.CustomerOrderNotAllowed;
+            return ImagePositions.MasterAccountRealCustomerNotOrderable;
           else
             return ImagePositions.MasterAccountConsignee;
         case Types.Hub:
-          return ImagePositions.Hub;
+          return ImagePositions.MasterHub;
         case Types.AddressStreet:
         case Types.AddressZipCode:
         case Types.AddressCity:
