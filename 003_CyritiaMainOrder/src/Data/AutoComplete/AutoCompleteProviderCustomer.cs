@@ -116,7 +116,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
         /// </summary>
         public override List<ColumnInformation> GetColumns()
         {
-            return OrderBaseGetColumns(_delivery.OFF_Id, (ADF_AddressFormat)_cache.Countries.GetDefault(_delivery.OFF_Id).COU_ADF_Id, _cache.Offices.GetSingle(_delivery.OFF_Id).OFF_ADS_Id, true);
+            return OrderBaseGetColumns(_delivery.OFF_Id, _cache.Countries.GetDefault(_delivery.OFF_Id).COU_ADF_Id, _cache.Offices.GetSingle(_delivery.OFF_Id).OFF_ADS_Id, true);
         }
 
         public override bool DontCacheKeywordSearches
@@ -129,7 +129,7 @@ namespace Cyritia.Main.Order.Data.AutoComplete
 
         protected override bool DatabaseSearch(string keyword)
         {
-            return OrderBaseDatabaseSearch(_delivery.OFF_Id, (ADF_AddressFormat)_cache.Countries.GetDefault(_delivery.OFF_Id).COU_ADF_Id, _cache.Offices.GetSingle(_delivery.OFF_Id).OFF_ADS_Id, keyword);
+            return OrderBaseDatabaseSearch(_delivery.OFF_Id, _cache.Countries.GetDefault(_delivery.OFF_Id).COU_ADF_Id, _cache.Offices.GetSingle(_delivery.OFF_Id).OFF_ADS_Id, keyword);
         }
 
         /// <summary>
