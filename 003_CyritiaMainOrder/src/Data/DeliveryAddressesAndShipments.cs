@@ -54,7 +54,7 @@ namespace Cyritia.Main.Order.Data
                         : adr.ShipmentTo;
 
                 //Want to add user-question - changes affect a booked ferry/departure
-                if (!this.OnUserQuestion(QuestionTypes.DeleteShipmentConnectedToFerry, "\n" + serWithFerry.FerryDepartureInformation))
+                if (!this.OnUserQuestion(QuestionTypes.ConfirmDeleteFerryAddress, "\n" + serWithFerry.FerryDepartureInformation))
                 {
                     return false;
                 }
@@ -117,6 +117,300 @@ namespace Cyritia.Main.Order.Data
             }
 
             return MergeShipments(adr.ShipmentTo, adr.ShipmentFrom);
+        }
+
+        /// <summary>
+        /// Joins two neighbouring legs (s1 arriving where s2 leaves) into one and drops the stop
+        /// between them. toNext true keeps s2 (its load moves on to the next leg), false keeps s1;
+        /// without it the leg tied to a ferry is kept, else s1. The kept leg takes the other's
+        /// far stop, its time window at that stop and its sharing factor.
+        /// </summary>
+        public bool MergeShipments(Shipment s1, Shipment s2, bool? toNext = null)
+        {
+            if (s1 == null || s2 == null || s1 == s2 || s1.AddressTo != s2.AddressFrom)
+            {
+                return false;
+            }
+
+            bool keepSecond = toNext ?? (!s1.ConnectedToFerry && s2.ConnectedToFerry);
+            var middle = s1.AddressTo;
+            var kept = keepSecond ? s2 : s1;
+            var removed = keepSecond ? s1 : s2;
+
+            if (keepSecond)
+            {
+                s2.AddressFrom = s1.AddressFrom;
+                s1.AddressFrom.ShipmentFrom = s2;
+                CopyTimes(s2, TimeTypes.Pickup, s1, TimeTypes.Pickup, false);
+            }
+            else
+            {
+                s1.AddressTo = s2.AddressTo;
+                s2.AddressTo.ShipmentTo = s1;
+                CopyTimes(s1, TimeTypes.Delivery, s2, TimeTypes.Delivery, false);
+            }
+
+            middle.ShipmentFrom = null;
+            middle.ShipmentTo = null;
+            kept.SHI_SharingFactor += removed.SHI_SharingFactor;
+            RemoveShipment(removed);
+            DeleteIntermediateAddresses();
+            UpdateAddressAndShipmentDataAfterChanges(kept);
+            return true;
+        }
+
+        /// <summary>
+        /// Deletes a leg. The first leg's next stop becomes the start, the last leg's previous stop
+        /// the end, and a leg in the middle is merged into mergeInto when that is its next leg,
+        /// otherwise into its previous leg. onlyShipment removes the leg alone, for callers that
+        /// relinked the stops themselves. The only leg is not deleted; a leg no longer in the
+        /// order counts as deleted.
+        /// </summary>
+        public bool DeleteShipment(Shipment shipment, Shipment mergeInto = null, bool onlyShipment = false)
+        {
+            if (shipment == null)
+            {
+                return false;
+            }
+
+            if (!_shipments.ActiveItems.Contains(shipment))
+            {
+                return true;
+            }
+
+            if (!onlyShipment)
+            {
+                var previous = shipment.AddressFrom?.ShipmentTo;
+                var next = shipment.AddressTo?.ShipmentFrom;
+
+                if (previous != null && next != null)
+                {
+                    return mergeInto == next ? MergeShipments(shipment, next, true) : MergeShipments(previous, shipment, false);
+                }
+
+                if (previous == null && next == null)
+                {
+                    return false;
+                }
+
+                if (previous == null)
+                {
+                    StartAddress = shipment.AddressTo;
+                    shipment.AddressTo.ShipmentTo = null;
+                }
+                else
+                {
+                    EndAddress = shipment.AddressFrom;
+                    shipment.AddressFrom.ShipmentFrom = null;
+                }
+            }
+
+            _isDeletingShipment = true;
+            try
+            {
+                RemoveShipment(shipment);
+                DeleteIntermediateAddresses();
+            }
+            finally
+            {
+                _isDeletingShipment = false;
+            }
+
+            UpdateAddressAndShipmentDataAfterChanges();
+            UpdateShipmentAndTerminalList();
+            return true;
+        }
+
+        /// <summary>
+        /// A saved leg is flagged for deletion, an unsaved one leaves the list; the automatic cost
+        /// lines of its crediting units go with it.
+        /// </summary>
+        private void RemoveShipment(Shipment shipment)
+        {
+            foreach (var rcu in shipment.ResourceCreditingUnits.ActiveItems.ToList())
+            {
+                CreateOrRemoveAutomaticCostPriceItem(rcu, 0, true);
+            }
+
+            if (shipment.SHI_Id != 0)
+            {
+                shipment.Delete = true;
+            }
+            else
+            {
+                _shipments.Delete(shipment);
+            }
+        }
+
+        /// <summary>
+        /// Deletes every leg except shipmentsToKeep (the stops are tidied by
+        /// DeleteIntermediateAddresses).
+        /// </summary>
+        private bool DeleteAllShipments(List<Shipment> shipmentsToKeep)
+        {
+            foreach (var shipment in _shipments.ActiveItems.ToList())
+            {
+                if (!shipmentsToKeep.Contains(shipment))
+                {
+                    RemoveShipment(shipment);
+                }
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Cuts the leg at a new, empty stop in its middle (half the sharing factor each).
+        /// </summary>
+        private bool SplitShipmentWithAddressReturn(Shipment shipment, out Address newAddress)
+        {
+            newAddress = null;
+            if (shipment == null)
+            {
+                return false;
+            }
+
+            newAddress = CreateNewAddress();
+            SplitShipment(shipment, newAddress, 0.5m);
+            return true;
+        }
+
+        /// <summary>
+        /// Cuts the leg at a new stop for terminal HUB_Id in its middle (half of the sharing
+        /// factor each) and, with autoDispatch, runs the auto dispatch afterwards.
+        /// </summary>
+        public bool SplitShipment(Shipment shipment, int HUB_Id, bool autoDispatch)
+        {
+            return SplitShipmentAtHub(shipment, HUB_Id, 0.5m) != null && (!autoDispatch || AutoDispatch(true) != null);
+        }
+
+        /// <summary>
+        /// Cuts the leg at terminal HUB_Id as the split dialog asks. AutomaticValues halves the
+        /// sharing factor and leaves resources, areas and main flags alone; otherwise the next leg
+        /// gets NextLegPercent of the sharing factor, the old leg the resources given as _Old and
+        /// REG_Id_Original_SHI, the next leg the other resources, REG_Id_New_SHI and PST_Id, and the
+        /// main-shipment flags are set as given. MakeSharingManual marks both sharing factors as
+        /// edited by hand, and autoDispatch runs the auto dispatch afterwards. HUB_OFF_Id, USR_Id
+        /// and multipleShipments are checked or used by the caller (DeliveryHelper) and not read here.
+        /// </summary>
+        public bool SplitShipment(Shipment shipment, int HUB_OFF_Id, int HUB_Id, int USR_Id, bool AutomaticValues, bool autoDispatch, int PST_Id, int REG_Id_New_SHI, int REG_Id_Original_SHI, int OFF_Id_Resource, int VHC_Id, int VHC_Id_Trailer, int EMP_ID, int SCO_Id, bool multipleShipments, int OFF_Id_Resource_Old, int VHC_Id_Old, int VHC_Id_Trailer_Old, int EMP_ID_Old, int SCO_Id_Old, int WSE_Id_Old, decimal NextLegPercent, bool MakeSharingManual, bool OldLegIsMainShipment, bool NextLegIsMainShipment)
+        {
+            var nextLeg = SplitShipmentAtHub(shipment, HUB_Id, AutomaticValues ? 0.5m : 1m - NextLegPercent / 100m);
+            if (nextLeg == null)
+            {
+                return false;
+            }
+
+            if (!AutomaticValues)
+            {
+                shipment.SetResource(OFF_Id_Resource_Old, EMP_ID_Old, VHC_Id_Old, SCO_Id_Old, WSE_Id_Old);
+                shipment.SHI_VHC_Id_Trailer = VHC_Id_Trailer_Old;
+                nextLeg.SetResource(OFF_Id_Resource, EMP_ID, VHC_Id, SCO_Id);
+                nextLeg.SHI_VHC_Id_Trailer = VHC_Id_Trailer;
+                shipment.SHI_REG_Id = REG_Id_Original_SHI;
+                nextLeg.SHI_REG_Id = REG_Id_New_SHI;
+                if (PST_Id != 0)
+                {
+                    nextLeg.SHI_PST_Id_ResourcePricing = PST_Id;
+                }
+                shipment.SHI_MainShipment = OldLegIsMainShipment;
+                nextLeg.SHI_MainShipment = NextLegIsMainShipment;
+            }
+
+            if (MakeSharingManual)
+            {
+                shipment.SHI_SharingFactorManualEdit = true;
+                nextLeg.SHI_SharingFactorManualEdit = true;
+            }
+
+            return !autoDispatch || AutoDispatch(true) != null;
+        }
+
+        /// <summary>
+        /// Cuts the leg at a new geocoded stop for terminal HUB_Id; the leg keeps splitFactor of
+        /// its sharing factor. Returns the new next leg, or null without a leg or terminal.
+        /// </summary>
+        private Shipment SplitShipmentAtHub(Shipment shipment, int HUB_Id, decimal splitFactor)
+        {
+            if (shipment == null || HUB_Id == 0)
+            {
+                return null;
+            }
+
+            _noAutomaticAutoDispatch = true;
+            var hubAddress = _autoDispatchFactory.Create().CreateAddress(del: this, shi: null, OFF_Id: OFF_Id, HUB_Id);
+            UpdateAddressPositionWithGeoService(hubAddress);
+            return SplitShipment(shipment, hubAddress, splitFactor);
+        }
+
+        /// <summary>
+        /// Leaves the order with one leg from the start to the end address: the first active leg is
+        /// kept (a new one is made when there is none) and all other legs and the stops between are
+        /// deleted. updateSource makes the kept leg leave from StartAddress; otherwise the start
+        /// follows the kept leg's pickup stop. Switches off the automatic auto dispatch, as a
+        /// manual change of the legs does.
+        /// </summary>
+        public void DeleteAndCreateSingleShipment(bool updateSource = true)
+        {
+            _noAutomaticAutoDispatch = true;
+            AutoDispatchDeleteAndCreateSingleShipment(updateSource);
+        }
+
+        /// <summary>
+        /// DeleteAndCreateSingleShipment for the auto dispatch, which rebuilds the legs itself and
+        /// keeps the automatic auto dispatch as it is.
+        /// </summary>
+        public void AutoDispatchDeleteAndCreateSingleShipment(bool updateSource)
+        {
+            var shipment = _shipments.ActiveItems.FirstOrDefault();
+            if (shipment == null)
+            {
+                shipment = CreateNewShipment(StartAddress, EndAddress);
+                _shipments.Add(shipment, false);
+            }
+            else
+            {
+                if (updateSource)
+                {
+                    shipment.AddressFrom = StartAddress;
+                }
+                else
+                {
+                    StartAddress = shipment.AddressFrom;
+                }
+
+                shipment.AddressTo = EndAddress;
+            }
+
+            StartAddress.ShipmentTo = null;
+            StartAddress.ShipmentFrom = shipment;
+            EndAddress.ShipmentFrom = null;
+            EndAddress.ShipmentTo = shipment;
+
+            DeleteShipmentsAndAddresses(new List<Shipment> { shipment });
+            UpdateAddressAndShipmentDataAfterChanges(shipment);
+        }
+
+        /// <summary>
+        /// Drops the legs before the first leg that leaves the terminal HUB_Id, whose stop becomes
+        /// the start address; nothing changes when no leg leaves that terminal. PSY_Id, the scan
+        /// type that found the terminal, is not read.
+        /// </summary>
+        public void DeleteShipmentsBeforeTerminal(int HUB_Id, int PSY_Id = 0)
+        {
+            var active = _shipments.ActiveItems.ToList();
+            int index = active.FindIndex(s => s.AddressFrom?.ADR_HUB_Id == HUB_Id);
+            if (index <= 0)
+            {
+                return;
+            }
+
+            var first = active[index];
+            DeleteAllShipments(active.Skip(index).ToList());
+            StartAddress = first.AddressFrom;
+            StartAddress.ShipmentTo = null;
+            DeleteIntermediateAddresses();
+            UpdateAddressAndShipmentDataAfterChanges(first);
         }
 
         /// <summary>
@@ -842,7 +1136,7 @@ namespace Cyritia.Main.Order.Data
                 }
 
                 var result = dispatcher.PerformAutoDispatch(
-                        this, forceDispatch, out shipmentsUpdated,
+                        this, forceDispatch, ref shipmentsUpdated,
                         homeDeliveryTimeWindowSelection, HUB_Id_Forced_Inclusion);
 
                 RoutePlans = result;
