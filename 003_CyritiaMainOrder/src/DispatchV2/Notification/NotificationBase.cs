@@ -177,6 +177,71 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
         }
 
         /// <summary>
+        /// The message group whose reports a notification request uses: the customer reference's
+        /// when the request goes to a reference, else the customer's, else the office's; 0 when none
+        /// is set.
+        /// </summary>
+        public static int GetMEG_Id(Cyritia.Main.Order.Data.NotificationRequest request, Delivery delivery)
+        {
+            int MEG_Id = 0;
+            if ((NOE_NotificationReceiver)request.NOR_NOE_Id is NOE_NotificationReceiver.Reference or NOE_NotificationReceiver.CustomerReference)
+                MEG_Id = delivery.CustomerReference?.CRE_MEG_Id ?? 0;
+            if (MEG_Id == 0)
+                MEG_Id = delivery.Customer?.CUS_MEG_Id ?? 0;
+            if (MEG_Id == 0)
+                MEG_Id = delivery.Office?.OFF_MEG_Id ?? 0;
+            return MEG_Id;
+        }
+
+        /// <summary>
+        /// The notification type a message type is sent as (e-mail or SMS); null for message types
+        /// that are no notifications.
+        /// </summary>
+        public static NOT_NotificationType? GetNotificationType(MET_MessageType MET_Id)
+        {
+            return MET_Id switch
+            {
+                MET_MessageType.NotificationEmail or MET_MessageType.PODEmail or MET_MessageType.HubNotificationEmail
+                    or MET_MessageType.QuerySetNotificationEmail or MET_MessageType.PreNotificationDeliveryWindowEmail
+                    or MET_MessageType.PreNotificationEstimatedEmail or MET_MessageType.PreNotificationChangeDateEmail
+                    or MET_MessageType.DamageEmail or MET_MessageType.PreNotificationInfoEmail or MET_MessageType.RouteOptimizedEmail
+                    or MET_MessageType.FirstScanEmail or MET_MessageType.FirstScanAtLastTerminalEmail
+                    or MET_MessageType.DepartureScanOnLastTerminalEmail => NOT_NotificationType.Email,
+                MET_MessageType.NotificationSMS or MET_MessageType.PODSMS or MET_MessageType.HubNotificationSMS
+                    or MET_MessageType.QuerySetNotificationSMS or MET_MessageType.PreNotificationDeliveryWindowSMS
+                    or MET_MessageType.PreNotificationEstimatedSMS or MET_MessageType.PreNotificationChangeDateSMS
+                    or MET_MessageType.DamageSMS or MET_MessageType.PreNotificationInfoSMS or MET_MessageType.RouteOptimizedSMS
+                    or MET_MessageType.FirstScanSMS or MET_MessageType.FirstScanAtLastTerminalSMS
+                    or MET_MessageType.DepartureScanOnLastTerminalSMS => NOT_NotificationType.SMS,
+                _ => null,
+            };
+        }
+
+        /// <summary>
+        /// The message type of a notification sent as the given type for the given trigger; status
+        /// and other triggers use the general notification message. A type other than e-mail or SMS
+        /// has no message type (0).
+        /// </summary>
+        public static MET_MessageType GetMessageType(NOT_NotificationType NOT_Id, NOG_NotificationTrigger NOG_Id)
+        {
+            if (NOT_Id is not (NOT_NotificationType.Email or NOT_NotificationType.SMS))
+                return 0;
+            bool sms = NOT_Id == NOT_NotificationType.SMS;
+            return NOG_Id switch
+            {
+                NOG_NotificationTrigger.POD => sms ? MET_MessageType.PODSMS : MET_MessageType.PODEmail,
+                NOG_NotificationTrigger.Damage => sms ? MET_MessageType.DamageSMS : MET_MessageType.DamageEmail,
+                NOG_NotificationTrigger.QuerySet or NOG_NotificationTrigger.QueryReply => sms ? MET_MessageType.QuerySetNotificationSMS : MET_MessageType.QuerySetNotificationEmail,
+                NOG_NotificationTrigger.Routed => sms ? MET_MessageType.RouteOptimizedSMS : MET_MessageType.RouteOptimizedEmail,
+                NOG_NotificationTrigger.FirstScan => sms ? MET_MessageType.FirstScanSMS : MET_MessageType.FirstScanEmail,
+                NOG_NotificationTrigger.LastTerminalScan => sms ? MET_MessageType.FirstScanAtLastTerminalSMS : MET_MessageType.FirstScanAtLastTerminalEmail,
+                NOG_NotificationTrigger.DepartureScanOnLastTerminal => sms ? MET_MessageType.DepartureScanOnLastTerminalSMS : MET_MessageType.DepartureScanOnLastTerminalEmail,
+                NOG_NotificationTrigger.OnEtaChange => sms ? MET_MessageType.PreNotificationEstimatedSMS : MET_MessageType.PreNotificationEstimatedEmail,
+                _ => sms ? MET_MessageType.NotificationSMS : MET_MessageType.NotificationEmail,
+            };
+        }
+
+        /// <summary>
         /// Splits a stored address list (separated by semicolons, commas or line breaks) into its
         /// addresses; an empty or missing list gives none. NOT_Id is the notification type the
         /// addresses are for.
