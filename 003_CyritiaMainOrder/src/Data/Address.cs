@@ -1416,7 +1416,7 @@ namespace Cyritia.Main.Order.Data
         private void ADR_COU_Id_Action(bool load)
         {
             // Falls back to the global address format when the country is not cached.
-            ADF_Id = (ADF_AddressFormat?)_cache.Countries.GetSingle(OFF_Id, _model.ADR_COU_Id, true)?.COU_ADF_Id ?? ADF_AddressFormat.GlobalId;
+            ADF_Id = _cache.Countries.GetSingle(OFF_Id, _model.ADR_COU_Id, true)?.COU_ADF_Id ?? ADF_AddressFormat.GlobalId;
         }
 
         private void ADR_GZO_Id_Action(bool load)
