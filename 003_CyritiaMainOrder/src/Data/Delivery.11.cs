@@ -1023,7 +1023,7 @@ namespace Cyritia.Main.Order.Data
                 }
                 else
                 {
-                    estimatedTimeString = Terminology.GetValue("INETC_ORD_OPT_Today") + " ";
+                    estimatedTimeString = TerminologyProvider.Terminology.GetValue("INETC_ORD_OPT_Today") + " ";
                 }
 
                 // If only one end is present, both are ignored and the bare estimate is shown.

@@ -873,9 +873,9 @@ namespace Cyritia.Main.Order.Data
         {
             if (load) //True when loading saved prices 
             {
-                // On load only the saved external deduction prices are restored. Nothing is
+                // On load only the saved correction prices (invoice rows) are restored. Nothing is
                 // recalculated, so stored amounts are kept.
-                Price.LoadSavedPrices(_model.Prices.Where(x => x.PRI_PTY_Id == (int)Common.PriceTypes.InvoiceExternalDeduction));
+                Price.LoadSavedPrices(_model.Prices.Where(x => x.PRI_PTY_Id == (int)Cyritia.Main.Model.Tables.PTY_PriceType.InvoiceRow));
             }
             else
             {

@@ -157,7 +157,7 @@ public class DeliveryExternalField : OrderDataItem<Model.Order.DeliveryExternalF
         // An empty result set means the database stored nothing, so there are no ids to read back.
         if (Util.DataSetEmpty(ds))
         {
-            throw new ErrorSavingException(armLog: true, "SaveDeliveryExternalField");
+            throw new ErrorSavingException(true, "SaveDeliveryExternalField");
         }
 
         try

@@ -161,7 +161,7 @@ namespace Cyritia.Main.Order.Data
         #region Dispose
         public override void Dispose()
         {
-            Dispose(true);
+            DisposeLists();
         }
 
         /// <summary>
