@@ -61,6 +61,7 @@ namespace Cyritia.Main.FileStorage.PollerService
                 {
                     services.AddSingleton<IConnectionSettings, ConnectionSettingsImplementation>();
                     services.AddSingleton<ICyritiaApiLoggerOptions, CyritiaApiLoggerOptions>();
+                    services.AddTransientWithLazy<ICyritiaApiLoggerKeyProvider, CyritiaApiLoggerKeyProvider>();
                 }
                 AdjustedTime.ServicesConfiguration.RegisterServices(services);
                 Api.Model.ServicesConfiguration.RegisterServices(services);

@@ -14,7 +14,7 @@ static class OrderServices
         var services = new ServiceCollection();
         services.AddLogging();
         services.AddSingleton<IConnectionSettings, ConnectionSettingsImplementation>();
-        // The API logger's key provider, which the logging builder registers in the program.
+        // The API logger's key provider, which the program registers beside the options.
         services.AddTransientWithLazy<Common.ApiLogger.ICyritiaApiLoggerKeyProvider, Common.ApiLogger.CyritiaApiLoggerKeyProvider>();
         AdjustedTime.ServicesConfiguration.RegisterServices(services);
         Api.Model.ServicesConfiguration.RegisterServices(services);
