@@ -177,7 +177,7 @@ namespace Cyritia.Main.Update.XMLImport
                                         // terminology key "XML.table.id.column". XmlTextWriter
                                         // throws on text containing "--" or ending in "-", which
                                         // makes the whole export return null.
-                                        xmlWriter.WriteAttributeString("terminologyKey", "XML." + tableName + "." + row[idName].ToString() + "." + dt.Columns[ix].ColumnName);
+                                        xmlWriter.WriteAttributeString("terminologyKey", "XML." + name + "." + row[idName].ToString() + "." + dt.Columns[ix].ColumnName);
                                         xmlWriter.WriteComment(val.ToString());
                                         xmlWriter.WriteEndElement();
                                     }
