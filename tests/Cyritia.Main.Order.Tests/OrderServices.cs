@@ -9,16 +9,19 @@ namespace Cyritia.Main.Order.Tests;
 /// </summary>
 static class OrderServices
 {
-    public static ServiceProvider Create()
+    /// <param name="replace">Registers test stand-ins after the program's own, so they win.</param>
+    public static ServiceProvider Create(Action<IServiceCollection>? replace = null)
     {
         var services = new ServiceCollection();
         services.AddLogging();
         services.AddSingleton<IConnectionSettings, ConnectionSettingsImplementation>();
-        // The API logger's key provider, which the program registers beside the options.
+        // The API logger's options and key provider, as the program registers them in web-API mode.
+        services.AddSingleton<Common.ApiLogger.ICyritiaApiLoggerOptions, Common.ApiLogger.CyritiaApiLoggerOptions>();
         services.AddTransientWithLazy<Common.ApiLogger.ICyritiaApiLoggerKeyProvider, Common.ApiLogger.CyritiaApiLoggerKeyProvider>();
         AdjustedTime.ServicesConfiguration.RegisterServices(services);
         Api.Model.ServicesConfiguration.RegisterServices(services);
         Common.ServicesConfiguration.RegisterServices(services, true);
+        FileStorage.Retriever.Core.ServicesConfiguration.RegisterServices(services);
         GisProvider.ServicesConfiguration.RegisterServices(services);
         Logic.ServicesConfiguration.RegisterServices(services);
         Message.Server.Library.ServicesConfiguration.RegisterServices(services);
@@ -27,6 +30,10 @@ static class OrderServices
         Server.ServicesConfiguration.RegisterServices(services, true);
         ServerProxy.ServicesConfiguration.RegisterServices(services, false);
         Utility.ServicesConfiguration.RegisterServices(services);
-        return services.BuildServiceProvider();
+        replace?.Invoke(services);
+        var sp = services.BuildServiceProvider();
+        // Web-API mode: every optional step off; this sets the terminology provider the caches use.
+        Common.CyritiaConfigurationServicesConfiguration.CyritiaInitialize(sp, false, false, false, false, false, false, false, null, null, null);
+        return sp;
     }
 }
