@@ -44,7 +44,7 @@ namespace Cyritia.Main.Common
         /// matching list by its data type. The concurrent dictionary lets lookups and additions run
         /// while another thread is refreshing, without a separate lock.
         /// </summary>
-        ConcurrentDictionary<RefreshDataMessage.DataTypes, Cyritia.Main.Common.CacheItems.ImplementationV2.ICacheItemList> _caches = new ConcurrentDictionary<RefreshDataMessage.DataTypes, Cyritia.Main.Common.CacheItems.ImplementationV2.ICacheItemList>();
+        ConcurrentDictionary<RefreshDataMessage.DataTypes, Cyritia.Main.Common.CacheItems.ImplementationV2.ICacheItemList> _caches;
 
         /// <summary>
         /// Handles a batch of models announced by the server as changed. A batch can mix model

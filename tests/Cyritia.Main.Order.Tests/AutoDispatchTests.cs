@@ -26,8 +26,8 @@ public class AutoDispatchTests
             // The server's route capacities come back empty: no route is full.
             .AddSingleton(DispatchProxy.Create<Server.Interfaces.Orders.IAutoDispatch, EmptyServerAnswer>()));
         // The service type says "single leg", so the order is planned on direct routes.
-        sp.GetRequiredService<Common.ICache>().ServiceTypes.LoadResults(new Model.Cache.ResultContainer { OFF_Id = 1,
-            Items = { new Model.Cache.PriceServiceType { OFF_Id = 1, Id = 1, PST_AutoDispatchSingleLeg = true } } }, null);
+        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.PriceServiceType,
+            Items = { new Model.Cache.PriceServiceType { OFF_Id = 1, Id = 1, PST_AutoDispatchSingleLeg = true } } }], null, null);
         var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
         var shi = del.AddShipment();
         del.StartAddress = shi.AddressFrom;
