@@ -47,36 +47,7 @@ namespace Cyritia.Main.FileStorage.PollerService
                     options.ValidateScopes = true;
                 }
             })
-            .ConfigureServices((services) =>
-            {
-                services.AddHostedService<Worker>();
-
-                // With no settings file the service uses the local database; otherwise it
-                // registers the connection and API logger options the web API needs.
-                if (pollerSettings == null)
-                {
-                    CyritiaConfigurationServicesConfiguration.CyritiaBasicInitialization(services, ap);
-                }
-                else
-                {
-                    services.AddSingleton<IConnectionSettings, ConnectionSettingsImplementation>();
-                    services.AddSingleton<ICyritiaApiLoggerOptions, CyritiaApiLoggerOptions>();
-                    services.AddTransientWithLazy<ICyritiaApiLoggerKeyProvider, CyritiaApiLoggerKeyProvider>();
-                }
-                AdjustedTime.ServicesConfiguration.RegisterServices(services);
-                Api.Model.ServicesConfiguration.RegisterServices(services);
-                Common.ServicesConfiguration.RegisterServices(services, true);
-                ServicesConfiguration.RegisterServices(services);
-                Retriever.Core.ServicesConfiguration.RegisterServices(services);
-                GisProvider.ServicesConfiguration.RegisterServices(services);
-                Logic.ServicesConfiguration.RegisterServices(services);
-                Message.Server.Library.ServicesConfiguration.RegisterServices(services);
-                Order.ServicesConfiguration.RegisterServices(services);
-                Report.ServicesConfiguration.RegisterServices(services);
-                Server.ServicesConfiguration.RegisterServices(services, true);
-                ServerProxy.ServicesConfiguration.RegisterServices(services, false);
-                Utility.ServicesConfiguration.RegisterServices(services);
-            })
+            .ConfigureServices(services => RegisterServices(services, pollerSettings, ap))
             .ConfigureLogging((hostingContext, logging) =>
             {
                 logging.AddConsole();
@@ -112,6 +83,40 @@ namespace Cyritia.Main.FileStorage.PollerService
             }
 
             await host.RunAsync();
+        }
+
+        /// <summary>
+        /// The services the host runs with; web-API mode when pollerSettings is given.
+        /// </summary>
+        internal static void RegisterServices(IServiceCollection services, PollerSettings pollerSettings, ArgumentParser ap)
+        {
+            services.AddHostedService<Worker>();
+
+            // With no settings file the service uses the local database; otherwise it
+            // registers the connection and API logger options the web API needs.
+            if (pollerSettings == null)
+            {
+                CyritiaConfigurationServicesConfiguration.CyritiaBasicInitialization(services, ap);
+            }
+            else
+            {
+                services.AddSingleton<IConnectionSettings, ConnectionSettingsImplementation>();
+                services.AddSingleton<ICyritiaApiLoggerOptions, CyritiaApiLoggerOptions>();
+                services.AddTransientWithLazy<ICyritiaApiLoggerKeyProvider, CyritiaApiLoggerKeyProvider>();
+            }
+            AdjustedTime.ServicesConfiguration.RegisterServices(services);
+            Api.Model.ServicesConfiguration.RegisterServices(services);
+            Common.ServicesConfiguration.RegisterServices(services, true);
+            ServicesConfiguration.RegisterServices(services);
+            Retriever.Core.ServicesConfiguration.RegisterServices(services);
+            GisProvider.ServicesConfiguration.RegisterServices(services);
+            Logic.ServicesConfiguration.RegisterServices(services);
+            Message.Server.Library.ServicesConfiguration.RegisterServices(services);
+            Order.ServicesConfiguration.RegisterServices(services);
+            Report.ServicesConfiguration.RegisterServices(services);
+            Server.ServicesConfiguration.RegisterServices(services, true);
+            ServerProxy.ServicesConfiguration.RegisterServices(services, false);
+            Utility.ServicesConfiguration.RegisterServices(services);
         }
     }
 }
