@@ -1164,9 +1164,7 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             MaskedPrice_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Price_Customer, this);
             MaskedPrice_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Price_Standard, this);
             MaskedTax_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Tax_Customer, this);
-            // MaskedTax_Standard uses the customer tax value just as MaskedTax_Customer does, so
-            // both display the same figure.
-            MaskedTax_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Tax_Customer, this);
+            MaskedTax_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Tax_Standard, this);
             MaskedPriceTaxIncluded_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_PriceTaxIncluded_Customer, this);
             MaskedPriceTaxIncluded_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_PriceTaxIncluded_Standard, this);
             MaskedDiscount_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Discount_Customer, this);
@@ -1232,7 +1230,7 @@ namespace Cyritia.Main.Order.ReportData.Invoices
             MaskedPrice_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Price_Customer, this);
             MaskedPrice_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Price_Standard, this);
             MaskedTax_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Tax_Customer, this);
-            MaskedTax_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Tax_Customer, this);
+            MaskedTax_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Tax_Standard, this);
             MaskedPriceTaxIncluded_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_PriceTaxIncluded_Customer, this);
             MaskedPriceTaxIncluded_Standard = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_PriceTaxIncluded_Standard, this);
             MaskedDiscount_Customer = new MaskedPrice(MaskedPrice.UsePriceValue.PRI_Discount_Customer, this);

@@ -1,0 +1,118 @@
+using System.Data;
+using System.Reflection;
+using Microsoft.Extensions.DependencyInjection;
+using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Order.AccountPreview;
+using Cyritia.Main.Order.Data;
+using Cyritia.Main.Order.Price;
+using Cyritia.Main.Server.Interfaces.Accounting;
+using Acc = Cyritia.Main.Model.Accounting;
+using Inv = Cyritia.Main.Model.ReportData.Invoices;
+
+namespace Cyritia.Main.Order.Tests;
+
+public class AccountingAndReportDataTests
+{
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void AccountPreview_BooksTheDeliveryPriceOnTheAccountsTheRuleNames(bool internalCustomer)
+    {
+        var rule = new Acc.AccountingRule { ACR_PAE_Id = (int)PAE_PriceAccountingType.PriceCalculationCode, ACR_PCC_Id = 5, TAX_Id = 1,
+            ACR_ART_Id = ART_AccountingRuleTarget.Delivery, PAA_ACC_Id_Delivery = 3010, PAA_ACC_Id_Diff = 3020,
+            ACR_ACC_Id_DeliveryInternal = 3110, ACR_ACC_Id_DiffInternal = 3120, ACR_ACC_Id_DeliveryInternalReverse = 3190, ACR_ACC_Id_DiffInternalReverse = 3190 };
+        // The server's accounting creator, reading rules, tax rates and accounting types from the test.
+        var accounting = Stub<IAccounting>(m => m switch
+        {
+            nameof(IAccounting.GetRulesForOrders) => new List<Acc.AccountingRule> { rule },
+            nameof(IAccounting.GetTaxrates) => new List<Acc.Taxrate> { new() { TAX_Id = 1 } },
+            _ => Enum.GetValues<PAE_PriceAccountingType>().Select(t => new Acc.PriceAccountingType { PAE_Id = (int)t }).ToList(),
+        });
+        using var sp = Services(new Model.Office { OFF_Id = 1, OFF_CUR_Id = 1, OFF_EnableInternalCustomers = true },
+            s => s.AddTransient<IAccountingCreator>(_ => new Server.Accounting.AccountingCreator(null!, accounting)));
+        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Customers,
+            Items = { new Model.Cache.Customer { OFF_Id = 1, Id = 7, CUS_InternalCustomer = internalCustomer } } }], null, null);
+        var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
+        del.DEL_CUS_Id = 7;
+        // The customer pays 100 for a resource value of 80. No crediting unit: the server's creator books its
+        // commission account with RuleSource.Cyritia, which AccountingUnit.SetACC_Id_Commission rejects.
+        var price = sp.GetRequiredService<IPriceObjectFactory>().Create();
+        (price.OFF_Id, price.PRI_TAX_Id, price.PRI_PCC_Id, price.PRI_PPT_Id) = (1, 1, 5, PPT_PricePriceType.FragtRegular);
+        price.PRI_Price_Standard = price.PRI_Price_Customer = 100;
+        price.PRI_ResourceValue_Standard = price.PRI_ResourceValue_Customer = 80;
+        del.DeliveryPrice.AddPrices([price]);
+
+        var rows = sp.GetRequiredService<IAccountPreviewViewModelFactory>().Create(del, 1).Rows;
+
+        // 20 diff (price minus resource value) and 80 sales credited; for an internal customer on the
+        // internal accounts, each mirrored as a debit on the reverse account, so debits and credits balance.
+        var income = internalCustomer
+            ? new[] { (3120, 0m, 20m), (3190, 20m, 0m), (3110, 0m, 80m), (3190, 80m, 0m) }
+            : new[] { (3020, 0m, 20m), (3010, 0m, 80m) };
+        Assert.Equal(income.Select(l => (true, l.Item1, l.Item2, l.Item3)),
+            rows.Select(r => (r.Invoice, r.ACC_Id, r.SLI_Debet, r.SLI_Credit)));
+    }
+
+    [Fact]
+    public void InvoiceHeader_SumsPricesAndTaxPerCurrencyAndTaxRate()
+    {
+        // The server's invoice data: one row with a delivery price and an address price, customer currency at 10 x standard.
+        var model = new Inv.Header { OFF_Id = 1, INH_Id = 9, INH_CUR_Id_Standard = 1, INH_CUR_Id_Customer = 2 };
+        foreach (var f in typeof(Inv.Header).GetFields().Where(f => f.GetValue(model) == null && f.FieldType.IsGenericType))
+            f.SetValue(model, Activator.CreateInstance(f.FieldType)); // lists the server sends empty
+        model.Rows.Add(new Inv.HeaderRow { OFF_Id = 1, INR_Id = 3, INR_INH_Id = 9 });
+        foreach (var (ppt, amount) in new[] { (PPT_PricePriceType.Delivery, 100m), (PPT_PricePriceType.Address, 20m) })
+            model.Prices.Add(new Inv.PriceObject { OFF_Id = 1, PRI_INR_Id = 3, PRI_PPT_Id = ppt, PRI_TAX_Id = 1, PRI_TaxRate = 0.25m,
+                PRI_Price_Standard = amount, PRI_Tax_Standard = amount / 4, PRI_Price_Customer = amount * 10, PRI_Tax_Customer = amount * 10 / 4 });
+        using var sp = Services(new Model.Office { OFF_Id = 1 },
+            s => s.AddSingleton(Stub<Server.Interfaces.Reports.Queries.IInvoice>(_ => model)));
+        var loader = sp.GetRequiredService<ReportData.Invoices.ILoaderFactory>().Create();
+
+        Assert.True(loader.Load(1, 9, 0, false));
+
+        var header = loader.Header!;
+        const int all = int.MaxValue;
+        Assert.Equal((120m, 1200m), (header.MaskedPrice_Standard[all], header.MaskedPrice_Customer[all]));
+        Assert.Equal((30m, 300m), (header.MaskedTax_Standard[all], header.MaskedTax_Customer[all]));
+        Assert.Equal(100m, header.MaskedPrice_Standard[(int)ReportData.Invoices.MaskedPrice.IncludedPriceParts.PPT_Delivery]);
+        var tax = Assert.Single(header.Rows.Single().Taxes);
+        Assert.Equal((120m, 30m, 150m, 1500m), (tax.IHT_Price_Standard, tax.IHT_Tax_Standard, tax.IHT_Total_Standard, tax.IHT_Total_Customer));
+    }
+
+    /// <summary>The program's services, with the server's cache answering the office row and the given stand-ins.</summary>
+    static ServiceProvider Services(Model.Office office, Action<IServiceCollection> replace)
+        => OrderServices.Create(s =>
+        {
+            s.AddSingleton(Stub<Server.Interfaces.ICache>(m => m == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow(office) : null));
+            replace(s);
+        });
+
+    /// <summary>An office row as the server sends it: every office column, plus those the cache item reads itself.</summary>
+    static DataSet OfficeRow(Model.Office office)
+    {
+        var values = typeof(Model.Office).GetProperties().ToDictionary(p => p.Name, p => p.GetValue(office) ?? (p.PropertyType == typeof(string) ? "" : DBNull.Value));
+        foreach (var name in new[] { "OFF_Guid", "SYS_Guid" }) values[name] = Guid.Empty;
+        foreach (var name in new[] { "OFF_HasBackgroundInternetImage", "OFF_HasInternetImage", "OFF_HasLargeImage", "OFF_HasSmallImage" }) values[name] = false;
+        foreach (var name in new[] { "OFF_BackgroundInternetImage", "OFF_InternetImage", "OFF_LargeImage", "OFF_SmallImage" }) values[name] = DBNull.Value;
+        var table = new DataTable();
+        foreach (var name in values.Keys) table.Columns.Add(name, typeof(object));
+        table.Rows.Add(values.Values.ToArray());
+        var ds = new DataSet();
+        ds.Tables.Add(table);
+        return ds;
+    }
+
+    static T Stub<T>(Func<string, object?> reply) where T : class
+    {
+        var proxy = DispatchProxy.Create<T, Answer>();
+        ((Answer)(object)proxy).Reply = reply;
+        return proxy;
+    }
+
+    /// <summary>A server interface answering by method name.</summary>
+    public class Answer : DispatchProxy
+    {
+        public Func<string, object?> Reply = _ => null;
+        protected override object? Invoke(MethodInfo? targetMethod, object?[]? args) => Reply(targetMethod!.Name);
+    }
+}
