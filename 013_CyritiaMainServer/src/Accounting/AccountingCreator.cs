@@ -1688,7 +1688,7 @@ namespace Cyritia.Main.Server.Accounting
                 // one exists.
                 if (!accountingUnit.NoCommissionAccounting && ORP_ACC_Id != 0)
                 {
-                    accountingUnit.SetACC_Id_Commission(ORP_ACC_Id, RuleSource.Cyritia);
+                    accountingUnit.SetACC_Id_Commission(ORP_ACC_Id, RuleSource.VirtualOrpCommission);
                 }
                 accountingUnit.Amount_Standard = amountStandardPortion;
                 accountingUnit.Diff_Standard = diffStandardPortion;
@@ -1909,7 +1909,7 @@ namespace Cyritia.Main.Server.Accounting
                 }
                 else
                 {
-                    accountingUnit.SetACC_Id_Commission(rcu.ORP_ACC_Id, RuleSource.Cyritia);
+                    accountingUnit.SetACC_Id_Commission(rcu.ORP_ACC_Id, RuleSource.VirtualOrpCommission);
                 }
             }
 
