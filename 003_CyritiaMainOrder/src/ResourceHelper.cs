@@ -29,12 +29,14 @@ namespace Cyritia.Main.Order
         private sealed class Ids(Func<int> getOff, Action<int> setOff, Func<int> getEmp, Action<int> setEmp, Func<int> getVhc, Action<int> setVhc,
             Func<int> getTrailer, Action<int> setTrailer, Func<int> getSco, Action<int> setSco, Func<int> getWse, Action<int> setWse)
         {
-            public int OFF_Id_Resource { get => getOff(); set => setOff(value); }
-            public int EMP_Id { get => getEmp(); set => setEmp(value); }
-            public int VHC_Id { get => getVhc(); set => setVhc(value); }
-            public int VHC_Id_Trailer { get => getTrailer(); set => setTrailer(value); }
-            public int SCO_Id { get => getSco(); set => setSco(value); }
-            public int WSE_Id { get => getWse(); set => setWse(value); }
+            // An id the target already holds is not written again: a shipment hands each id it
+            // sets on to its helper, which would write it back to the shipment without end.
+            public int OFF_Id_Resource { get => getOff(); set { if (getOff() != value) setOff(value); } }
+            public int EMP_Id { get => getEmp(); set { if (getEmp() != value) setEmp(value); } }
+            public int VHC_Id { get => getVhc(); set { if (getVhc() != value) setVhc(value); } }
+            public int VHC_Id_Trailer { get => getTrailer(); set { if (getTrailer() != value) setTrailer(value); } }
+            public int SCO_Id { get => getSco(); set { if (getSco() != value) setSco(value); } }
+            public int WSE_Id { get => getWse(); set { if (getWse() != value) setWse(value); } }
         }
 
         private readonly IAutoCompleteProviderResourceHelperFactory _autoCompleteFactory;

@@ -493,7 +493,7 @@ namespace Cyritia.Main.Order.DispatchV2
             // This throws NullReferenceException if OFF_Id is not among the cached offices, so the
             // office cache has to be loaded first (see LoadCaches).
             String OFF_Guid = offices.FirstOrDefault((o) => o.OFF_Id == OFF_Id).OFF_Guid.ToString();
-            _messageServer.Subscribe(OFF_Guid, MessageType.ChatMessage, IncomingMessage, this, REG_Ids);
+            _messageServer.Subscribe(OFF_Guid, MessageType.DataHasUpdated, IncomingMessage, this, REG_Ids);
             if (MobileServerFunctionsEnabled)
             {
                 _messageServer.Subscribe(OFF_Guid, MessageType.MobileMessage, IncomingDriverMessageHandler, this, null);
@@ -575,7 +575,7 @@ namespace Cyritia.Main.Order.DispatchV2
 
         public bool HasIncomingMessages => IncomingMessageQueueCount > 0;
 
-        public IncomingMessageLogger IncomingMessageLog { get; set; }
+        public IncomingMessageLogger IncomingMessageLog { get; set; } = new();
 
         private void IncomingMessageHandler()
         {
