@@ -1,5 +1,7 @@
+using System.Data;
 using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
+using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model.Dispatch;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.DispatchV2;
@@ -11,21 +13,35 @@ namespace Cyritia.Main.Order.Tests;
 public class DispatchAndSaveTests
 {
     [Fact]
-    public void IncomingDelivery_TakesTheShipmentTheServerPutOnAVehicleOffTheUnassignedLists()
+    public void DroppingAShipmentOnAVehicle_SendsTheAssignmentToTheServer_AndItsAnswerMovesTheShipmentToTheVehicle()
     {
-        // The server's dispatch data: one delivery whose one shipment has no resource yet.
-        var board = new DataContainer { Deliveries = { OnBoard(vehicle: 0, counter: 1) } };
-        using var sp = OrderServices.Create(s => s.AddSingleton(Recorder.For<IDispatchV2>((name, _) => name == nameof(IDispatchV2.GetAll) ? board : null)));
+        var handlers = new List<(MessageType Type, NewMessage Handler)>();
+        var shipments = Recorder.For<IShipments>((name, _) => name == nameof(IShipments.Update) ? new DataContainer { Deliveries = { OnBoard(vehicle: 5, counter: 2) } } : null);
+        using var sp = OrderServices.Create(s => OfficeOne(s)
+            .AddSingleton(Recorder.For<IDispatchV2>((name, _) => name == nameof(IDispatchV2.GetAll) ? new DataContainer { Deliveries = { OnBoard(vehicle: 0, counter: 1) } } : null))
+            .AddSingleton(shipments)
+            // The message server hands what is sent to those who subscribed to its type.
+            .AddSingleton(Recorder.For<IMessageServiceV2>((name, a) =>
+            {
+                if (name == "Subscribe") handlers.Add(((MessageType)a[1]!, (NewMessage)a[2]!));
+                if (name == "Send" && a[2] is List<Model.ModelBase> models) handlers.Where(h => h.Type.Equals(a[1])).ToList().ForEach(h => h.Handler(models));
+                return true;
+            })));
+        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Vehicle,
+            Items = { new Model.Cache.Vehicle { OFF_Id = 1, Id = 5 } } }], null, null);
         var dispatch = sp.GetRequiredService<IDispatchViewModelFactory>().Create(1, [], true);
-        dispatch.LoadDataNoUI(subscribe: false);
+        dispatch.LoadDataNoUI(subscribe: true);
+        var (vehicle, shipment) = (dispatch.Resources.GetVehicles(1, 5).Single(), dispatch.ShipmentsClone.Single());
         Assert.True(dispatch.UnassignedShipments.ContainsShipment(1, 11));
 
-        // The server publishes the delivery again after the shipment was assigned to vehicle 5.
-        dispatch.LocalIncomingMessage(OnBoard(vehicle: 5, counter: 2));
+        sp.GetRequiredService<DispatchV2.ScheduleView.IScheduledPlannerViewModelFactory>().Create(dispatch)
+            .Drop(this, new Common.DragDrop.DragEventArgs { Data = shipment, DragDropTargetViewModel = vehicle });
 
+        var update = ((Recorder)(object)shipments).Calls.Single(c => c.Name == nameof(IShipments.Update)).Args;
+        Assert.Equal([1, 11, 1, 5], new[] { update[0], update[1], update[3], update[5] });
+        for (var i = 0; i < 100 && !vehicle.Shipments.ContainsShipment(1, 11); i++) Thread.Sleep(20);
+        Assert.True(vehicle.Shipments.ContainsShipment(1, 11));
         Assert.False(dispatch.UnassignedShipments.ContainsShipment(1, 11));
-        Assert.False(dispatch.UnassignedResourceShipments.ContainsShipment(1, 11));
-        Assert.Equal(5, dispatch.ShipmentsClone.Single(s => s.SHI_Id == 11).SHI_VHC_Id);
     }
 
     static Model.Dispatch.Delivery OnBoard(int vehicle, byte counter) => new()
@@ -44,13 +60,10 @@ public class DispatchAndSaveTests
             nameof(IOrderDataStructure.SaveOrder) => stored = WithIds((Model.Order.Delivery)args[0]!),
             nameof(IOrderDataStructure.Load) => stored,
             // The service type has no crediting rule.
-            nameof(IOrderDataStructure.GetResourceCreditingCandidates) => NoCreditingRule(),
+            nameof(IOrderDataStructure.GetResourceCreditingCandidates) => OneRow([("DLC_Id", DBNull.Value)]),
             _ => null,
         });
-        using var sp = OrderServices.Create(s => s.AddSingleton(server)
-            .AddSingleton(Recorder.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow() : null))
-            .AddSingleton(Recorder.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
-                new Model.SimpleOfficeAndTerminologyData { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] })));
+        using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(server));
         sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.PriceServiceType,
             Items = { new Model.Cache.PriceServiceType { OFF_Id = 1, Id = 9 } } }], null, null);
         var factory = sp.GetRequiredService<IDeliveryFactory>();
@@ -63,10 +76,9 @@ public class DispatchAndSaveTests
 
         Assert.True(del.Save(7));
 
-        var sent = (Model.Order.Delivery)((Recorder)(object)server).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SaveOrder)).Args[0]!;
-        Assert.Equal(7, ((Recorder)(object)server).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SaveOrder)).Args[1]);
-        Assert.Equal("Fragile", sent.DEL_Text);
-        var sentShipment = Assert.Single(sent.Shipments);
+        var save = ((Recorder)(object)server).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SaveOrder)).Args;
+        var (sent, sentShipment) = ((Model.Order.Delivery)save[0]!, ((Model.Order.Delivery)save[0]!).Shipments.Single());
+        Assert.Equal((7, "Fragile"), ((int)save[1]!, sent.DEL_Text));
         Assert.Equal(["Sender Ltd", "Receiver Ltd"], sent.Addresses.Select(a => a.ADR_Company));
         Assert.Equal(("Sender Ltd", "Receiver Ltd", "1001", "2002"),
             (sent.StartAddress.ADR_Company, sent.EndAddress.ADR_Company, sentShipment.AddressFrom.ADR_ZipCode, sentShipment.AddressTo.ADR_ZipCode));
@@ -90,33 +102,30 @@ public class DispatchAndSaveTests
         return saved;
     }
 
-    /// <summary>Office 1 as the server's office query gives it: every column the office cache reads, at its default.</summary>
-    static System.Data.DataSet OfficeRow()
-    {
-        var table = new System.Data.DataTable();
-        var values = new List<object>();
-        foreach (var p in typeof(Model.Office).GetProperties().Where(p => p.Name.StartsWith("OFF_")))
-        {
-            var type = Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType;
-            if (type.IsEnum) type = Enum.GetUnderlyingType(type);
-            if (type != typeof(string) && !type.IsValueType) continue;
-            table.Columns.Add(p.Name, type);
-            values.Add(p.Name == "OFF_Id" ? 1 : type == typeof(string) ? "" : Activator.CreateInstance(type)!);
-        }
-        foreach (var (name, value) in new (string, object)[] { ("OFF_Guid", Guid.NewGuid()), ("SYS_Guid", Guid.Empty), ("OFF_HasBackgroundInternetImage", false),
-            ("OFF_HasInternetImage", false), ("OFF_HasLargeImage", false), ("OFF_HasSmallImage", false), ("OFF_BackgroundInternetImage", DBNull.Value),
-            ("OFF_InternetImage", DBNull.Value), ("OFF_LargeImage", DBNull.Value), ("OFF_SmallImage", DBNull.Value), ("OFF_OvtNumber", ""), ("OFF_VatNumber", "") })
-            if (!table.Columns.Contains(name)) { table.Columns.Add(name, typeof(object)); values.Add(value); }
-        table.Rows.Add(values.ToArray());
-        return new System.Data.DataSet { Tables = { table } };
-    }
+    /// <summary>The server knows one office, 1, the default.</summary>
+    static IServiceCollection OfficeOne(IServiceCollection s) => s
+        .AddSingleton(Recorder.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow() : null))
+        .AddSingleton(Recorder.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
+            new Model.SimpleOfficeAndTerminologyData { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] }));
 
-    static System.Data.DataSet NoCreditingRule()
+    /// <summary>
+    /// Office 1 as the server's office query gives it: each column the office cache reads, the
+    /// model's at their defaults and the images and guids beside them.
+    /// </summary>
+    static DataSet OfficeRow() => OneRow(typeof(Model.Office).GetProperties()
+        .Select(p => (p.Name, Type: Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType))
+        .Where(c => c.Name.StartsWith("OFF_") && (c.Type == typeof(string) || c.Type.IsValueType))
+        .Select(c => (c.Name, c.Name == "OFF_Id" ? 1 : c.Type == typeof(string) ? "" : Activator.CreateInstance(c.Type.IsEnum ? Enum.GetUnderlyingType(c.Type) : c.Type)!))
+        .Concat("OFF_Guid SYS_Guid OFF_HasBackgroundInternetImage OFF_HasInternetImage OFF_HasLargeImage OFF_HasSmallImage OFF_BackgroundInternetImage OFF_InternetImage OFF_LargeImage OFF_SmallImage OFF_OvtNumber OFF_VatNumber"
+            .Split(' ').Select(n => (n, n.EndsWith("Guid") ? Guid.NewGuid() : n.Contains("_Has") ? false : (object)DBNull.Value))));
+
+    static DataSet OneRow(IEnumerable<(string Name, object Value)> columns)
     {
-        var table = new System.Data.DataTable();
-        table.Columns.Add("DLC_Id", typeof(int));
-        table.Rows.Add(DBNull.Value);
-        return new System.Data.DataSet { Tables = { table } };
+        var table = new DataTable();
+        foreach (var (name, _) in columns)
+            table.Columns.Add(name, typeof(object));
+        table.Rows.Add(columns.Select(c => c.Value).ToArray());
+        return new DataSet { Tables = { table } };
     }
 
     /// <summary>Stands in for a server interface: records each call and answers from the test's data.</summary>
