@@ -24,17 +24,20 @@ namespace Cyritia.Main.Order
         }
 
         /// <summary>
-        /// Hands the ids of a typed target on to its own fields.
+        /// Hands the ids of a typed target on to its own fields. The targets' setters write their ids back
+        /// into the helper, so a write that comes back while one is being handed on is dropped.
         /// </summary>
         private sealed class Ids(Func<int> getOff, Action<int> setOff, Func<int> getEmp, Action<int> setEmp, Func<int> getVhc, Action<int> setVhc,
             Func<int> getTrailer, Action<int> setTrailer, Func<int> getSco, Action<int> setSco, Func<int> getWse, Action<int> setWse)
         {
-            public int OFF_Id_Resource { get => getOff(); set => setOff(value); }
-            public int EMP_Id { get => getEmp(); set => setEmp(value); }
-            public int VHC_Id { get => getVhc(); set => setVhc(value); }
-            public int VHC_Id_Trailer { get => getTrailer(); set => setTrailer(value); }
-            public int SCO_Id { get => getSco(); set => setSco(value); }
-            public int WSE_Id { get => getWse(); set => setWse(value); }
+            private bool _setting;
+            private void Set(Action<int> set, int value) { if (_setting) return; _setting = true; try { set(value); } finally { _setting = false; } }
+            public int OFF_Id_Resource { get => getOff(); set => Set(setOff, value); }
+            public int EMP_Id { get => getEmp(); set => Set(setEmp, value); }
+            public int VHC_Id { get => getVhc(); set => Set(setVhc, value); }
+            public int VHC_Id_Trailer { get => getTrailer(); set => Set(setTrailer, value); }
+            public int SCO_Id { get => getSco(); set => Set(setSco, value); }
+            public int WSE_Id { get => getWse(); set => Set(setWse, value); }
         }
 
         private readonly IAutoCompleteProviderResourceHelperFactory _autoCompleteFactory;

@@ -14,13 +14,14 @@ namespace Cyritia.Main.Order.Tests;
 public class AccountingAndReportDataTests
 {
     [Theory]
-    [InlineData(false)]
-    [InlineData(true)]
-    public void AccountPreview_BooksTheDeliveryPriceOnTheAccountsTheRuleNames(bool internalCustomer)
+    [InlineData(false, false)]
+    [InlineData(true, false)]
+    [InlineData(false, true)]
+    public void AccountPreview_BooksTheDeliveryPriceOnTheAccountsTheRuleNames(bool internalCustomer, bool creditingUnit)
     {
         var rule = new Acc.AccountingRule { ACR_PAE_Id = (int)PAE_PriceAccountingType.PriceCalculationCode, ACR_PCC_Id = 5, TAX_Id = 1,
             ACR_ART_Id = ART_AccountingRuleTarget.Delivery, PAA_ACC_Id_Delivery = 3010, PAA_ACC_Id_Diff = 3020,
-            ACR_ACC_Id_DeliveryInternal = 3110, ACR_ACC_Id_DiffInternal = 3120, ACR_ACC_Id_DeliveryInternalReverse = 3190, ACR_ACC_Id_DiffInternalReverse = 3190 };
+            ACR_ACC_Id_DeliveryInternal = 3110, ACR_ACC_Id_DiffInternal = 3120, ACR_ACC_Id_DeliveryInternalReverse = 3190, ACR_ACC_Id_DiffInternalReverse = 3190, PAA_ACC_Id_DeliveryCost = 4010 };
         // The server's accounting creator, reading rules, tax rates and accounting types from the test.
         var accounting = Stub<IAccounting>(m => m switch
         {
@@ -28,19 +29,25 @@ public class AccountingAndReportDataTests
             nameof(IAccounting.GetTaxrates) => new List<Acc.Taxrate> { new() { TAX_Id = 1 } },
             _ => Enum.GetValues<PAE_PriceAccountingType>().Select(t => new Acc.PriceAccountingType { PAE_Id = (int)t }).ToList(),
         });
-        using var sp = Services(new Model.Office { OFF_Id = 1, OFF_CUR_Id = 1, OFF_EnableInternalCustomers = true },
+        using var sp = Services(new Model.Office { OFF_Id = 1, OFF_CUR_Id = 1, OFF_EnableInternalCustomers = true, OFF_CAC_Id = (int)CAC_CommissionAccountingType.CommissionCostSupplier },
             s => s.AddTransient<IAccountingCreator>(_ => new Server.Accounting.AccountingCreator(null!, accounting)));
         sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Customers,
-            Items = { new Model.Cache.Customer { OFF_Id = 1, Id = 7, CUS_InternalCustomer = internalCustomer } } }], null, null);
+            Items = { new Model.Cache.Customer { OFF_Id = 1, Id = 7, CUS_InternalCustomer = internalCustomer } } },
+            new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Subcontractor,
+            Items = { new Model.Cache.Subcontractor { OFF_Id = 1, Id = 2, SCO_RPS_Id = 4 } } }], null, null);
         var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
         del.DEL_CUS_Id = 7;
-        // The customer pays 100 for a resource value of 80. No crediting unit: the server's creator books its
-        // commission account with RuleSource.Cyritia, which AccountingUnit.SetACC_Id_Commission rejects.
-        var price = sp.GetRequiredService<IPriceObjectFactory>().Create();
-        (price.OFF_Id, price.PRI_TAX_Id, price.PRI_PCC_Id, price.PRI_PPT_Id) = (1, 1, 5, PPT_PricePriceType.FragtRegular);
-        price.PRI_Price_Standard = price.PRI_Price_Customer = 100;
-        price.PRI_ResourceValue_Standard = price.PRI_ResourceValue_Customer = 80;
-        del.DeliveryPrice.AddPrices([price]);
+        // The customer pays 100 for a resource value of 80.
+        del.DeliveryPrice.AddPrices([Price(sp, 100, 80)]);
+        if (creditingUnit)
+        {
+            // Subcontractor 2, whose office resource pricing names commission account 4050, drives a shipment
+            // for 80, 10 of it commission; the server's creator books that account as the ORP commission source.
+            var rcu = sp.GetRequiredService<IResourceCreditingUnitFactory>().Create(del);
+            (rcu.RCU_OFF_Id_Resource, rcu.RCU_SCO_Id, rcu.RCU_Active) = (1, 2, true);
+            del.AddShipment().ResourceCreditingUnits.Add(rcu);
+            rcu.ResourcePrice.AddPrices([Price(sp, 80, 70)]);
+        }
 
         var rows = sp.GetRequiredService<IAccountPreviewViewModelFactory>().Create(del, 1).Rows;
 
@@ -49,8 +56,20 @@ public class AccountingAndReportDataTests
         var income = internalCustomer
             ? new[] { (3120, 0m, 20m), (3190, 20m, 0m), (3110, 0m, 80m), (3190, 80m, 0m) }
             : new[] { (3020, 0m, 20m), (3010, 0m, 80m) };
-        Assert.Equal(income.Select(l => (true, l.Item1, l.Item2, l.Item3)),
+        // The resource's 80 is debited on the rule's cost account; the commission of 10 is moved off it
+        // (credit) onto the ORP account (debit), so the resource lines net to its price.
+        var cost = creditingUnit ? new[] { (4010, 80m, 0m), (4010, 0m, 10m), (4050, 10m, 0m) } : [];
+        Assert.Equal(income.Select(l => (true, l.Item1, l.Item2, l.Item3)).Concat(cost.Select(l => (false, l.Item1, l.Item2, l.Item3))),
             rows.Select(r => (r.Invoice, r.ACC_Id, r.SLI_Debet, r.SLI_Credit)));
+        Assert.Equal(creditingUnit ? 80m : 0m, rows.Where(r => !r.Invoice).Sum(r => r.SLI_Debet - r.SLI_Credit));
+    }
+
+    static PriceObject Price(IServiceProvider sp, decimal price, decimal resourceValue)
+    {
+        var p = sp.GetRequiredService<IPriceObjectFactory>().Create();
+        (p.OFF_Id, p.PRI_TAX_Id, p.PRI_PCC_Id, p.PRI_PPT_Id) = (1, 1, 5, PPT_PricePriceType.FragtRegular);
+        (p.PRI_Price_Standard, p.PRI_Price_Customer, p.PRI_ResourceValue_Standard, p.PRI_ResourceValue_Customer) = (price, price, resourceValue, resourceValue);
+        return p;
     }
 
     [Fact]
@@ -79,11 +98,19 @@ public class AccountingAndReportDataTests
         Assert.Equal((120m, 30m, 150m, 1500m), (tax.IHT_Price_Standard, tax.IHT_Tax_Standard, tax.IHT_Total_Standard, tax.IHT_Total_Customer));
     }
 
-    /// <summary>The program's services, with the server's cache answering the office row and the given stand-ins.</summary>
+    /// <summary>The program's services, with the server's cache answering the office row, resource pricing
+    /// setting 4 whose office resource pricing names account 4050, and the given stand-ins.</summary>
     static ServiceProvider Services(Model.Office office, Action<IServiceCollection> replace)
         => OrderServices.Create(s =>
         {
-            s.AddSingleton(Stub<Server.Interfaces.ICache>(m => m == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow(office) : null));
+            s.AddSingleton(Stub<Server.Interfaces.ICache>(m => m switch
+            {
+                nameof(Server.Interfaces.ICache.GetOffices) => OfficeRow(office),
+                nameof(Server.Interfaces.ICache.GetResourcePricingSettings) => Row(new() { ["OFF_Id"] = 1, ["RPS_Id"] = 4, ["RPS_Name"] = "", ["RPS_Active"] = true }),
+                nameof(Server.Interfaces.ICache.GetOfficeResourcePricings) => Row("PLI_Id TAX_Id FeeFactor MinimumPrice MaximumPrice CopyCustomerPriceIfNoPrice AlwaysUseCustomerVAT ConsiderCountryAndTerminalVAT"
+                    .Split().ToDictionary(c => "ORP_" + c, _ => (object)DBNull.Value).Concat(new Dictionary<string, object> { ["OFF_Id"] = 1, ["ORP_Id"] = 1, ["ORP_RPS_Id"] = 4, ["ORP_OFF_Id"] = 1, ["ORP_ACC_Id"] = 4050 }).ToDictionary()),
+                _ => null,
+            }));
             replace(s);
         });
 
@@ -94,6 +121,11 @@ public class AccountingAndReportDataTests
         foreach (var name in new[] { "OFF_Guid", "SYS_Guid" }) values[name] = Guid.Empty;
         foreach (var name in new[] { "OFF_HasBackgroundInternetImage", "OFF_HasInternetImage", "OFF_HasLargeImage", "OFF_HasSmallImage" }) values[name] = false;
         foreach (var name in new[] { "OFF_BackgroundInternetImage", "OFF_InternetImage", "OFF_LargeImage", "OFF_SmallImage" }) values[name] = DBNull.Value;
+        return Row(values);
+    }
+
+    static DataSet Row(Dictionary<string, object> values)
+    {
         var table = new DataTable();
         foreach (var name in values.Keys) table.Columns.Add(name, typeof(object));
         table.Rows.Add(values.Values.ToArray());
