@@ -28,7 +28,7 @@ namespace Cyritia.Main.Order.Data {
             // Access level 2 is the threshold here as well as in SaveOrUpdateWithUserQuestions,
             // where level 2 or more lets a closed order be updated. Keep the two checks in step,
             // or a user could be blocked at validation yet allowed at save, or the reverse.
-            if (InvoiceClosed && _cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.SusesEndedOrdersAndInvoices) < ACL_AccessLevel.ReadWrite) { // Ordern er afsluttet og brugeren har ikke rettigheder til at åbne sende ordrer og fakturaer
+            if (InvoiceClosed && _cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.ModifyInvoicedAndClosedOrders) < ACL_AccessLevel.ReadWrite) { // Ordern er afsluttet og brugeren har ikke rettigheder til at åbne sende ordrer og fakturaer
                 errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.InvoiceClosedBecauseStatus, BlocksSave = true });
             }
 
@@ -411,7 +411,7 @@ namespace Cyritia.Main.Order.Data {
                 // through UpdateOrder; without it the user is told and the save is canceled. This
                 // happens even when validation was skipped.
                 if (InvoiceClosed) {
-                    if (this._cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.SusesEndedOrdersAndInvoices) >= ACL_AccessLevel.ReadWrite) {
+                    if (this._cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.ModifyInvoicedAndClosedOrders) >= ACL_AccessLevel.ReadWrite) {
 
                         if (UpdateOrder(_globalData.USR_Id, callerHashCode)) {
                             return SaveStatus.Success;

@@ -422,7 +422,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELValidOrder, RadioButtonSuggestedValue = valAccepted });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeValidOrder, RadioButtonSuggestedValue = valAccepted });
                     }
                 }
 
@@ -435,7 +435,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELReadyForInvocing, RadioButtonSuggestedValue = valReady });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicing, RadioButtonSuggestedValue = valReady });
                     }
                 }
 
@@ -448,7 +448,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELNotToBeInvoiced, RadioButtonSuggestedValue = valNot });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoiced, RadioButtonSuggestedValue = valNot });
                     }
                 }
             }
@@ -464,7 +464,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELNotToBeCredited, RadioButtonSuggestedValue = valNotCredit });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNotToBeCredited, RadioButtonSuggestedValue = valNotCredit });
                     }
                 }
             }
@@ -482,7 +482,7 @@ namespace Cyritia.Main.Order.Data
                     {
                         // The question needs a non-null suggestion, so a null statistics value is
                         // offered as true, while the silent path keeps null.
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELIncludedInStatistics, RadioButtonSuggestedValue = valIncl ?? true });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatistics, RadioButtonSuggestedValue = valIncl ?? true });
                     }
                 }
 
@@ -494,7 +494,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELHideUntilScanned, RadioButtonSuggestedValue = valHideUntilScanned });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeHideUntilScanned, RadioButtonSuggestedValue = valHideUntilScanned });
                     }
                 }
 
@@ -506,7 +506,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELResetOrderDateOnFirstScan, RadioButtonSuggestedValue = valResetOrderDateOnFirstScan });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScan, RadioButtonSuggestedValue = valResetOrderDateOnFirstScan });
                     }
                 }
 
@@ -518,7 +518,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELNoTerminalEDI, RadioButtonSuggestedValue = valNoTerminalEdi });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDI, RadioButtonSuggestedValue = valNoTerminalEdi });
                     }
                 }
 
@@ -530,7 +530,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELConsolidateOnInscan, RadioButtonSuggestedValue = valConsolidateOnInscan });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscan, RadioButtonSuggestedValue = valConsolidateOnInscan });
                     }
                 }
 
@@ -542,7 +542,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELDoNotExpectPod, RadioButtonSuggestedValue = valDoNotExpectPod });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPod, RadioButtonSuggestedValue = valDoNotExpectPod });
                     }
                 }
 
@@ -554,7 +554,7 @@ namespace Cyritia.Main.Order.Data
                     }
                     else
                     {
-                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DELExcludeFromTimeFailure, RadioButtonSuggestedValue = valExcludeFromTimeFailure });
+                        question.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailure, RadioButtonSuggestedValue = valExcludeFromTimeFailure });
                     }
                 }
             }
@@ -573,37 +573,37 @@ namespace Cyritia.Main.Order.Data
                     {
                         switch (q.QuestionType)
                         {
-                            case Main.Model.UserQuestion.QuestionTypes.DELValidOrder:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeValidOrder:
                                 DEL_ValidOrder = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELReadyForInvocing:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeReadyForInvoicing:
                                 DEL_ReadyForInvoicing = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELNotToBeInvoiced:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNotToBeInvoiced:
                                 DEL_NotToBeInvoiced = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELNotToBeCredited:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNotToBeCredited:
                                 DEL_NotToBeCredited = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELIncludedInStatistics:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeIncludeInStatistics:
                                 DEL_IncludeInStatistics = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELHideUntilScanned:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeHideUntilScanned:
                                 DEL_HideUntilScanned = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELResetOrderDateOnFirstScan:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeResetOrderDateOnFirstScan:
                                 DEL_ResetOrderDateOnFirstScan = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELNoTerminalEDI:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeNoTerminalEDI:
                                 DEL_NoTerminalEDI = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELConsolidateOnInscan:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeConsolidateOnInscan:
                                 DEL_ConsolidateOnInscan = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELDoNotExpectPod:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeDoNotExpectPod:
                                 DEL_DoNotExpectPod = q.RadioButtonSuggestedValue;
                                 break;
-                            case Main.Model.UserQuestion.QuestionTypes.DELExcludeFromTimeFailure:
+                            case Main.Model.UserQuestion.QuestionTypes.ConfirmChangeExludeFromTimeFailure:
                                 DEL_ExcludeFromTimeFailure = q.RadioButtonSuggestedValue;
                                 break;
 

@@ -178,7 +178,7 @@ namespace Cyritia.Main.Order.Data
             // Trashed shipments, or those missing either address, count as direct transport.
             if (SHI_Trashed || _addressFrom == null || _addressTo == null)
             {
-                return STY_ShipmentType.DirectTransport;
+                return STY_ShipmentType.PointToPoint;
             }
 
             // A hub id of 0 means the address is not a hub. The route type follows from which ends
@@ -186,9 +186,9 @@ namespace Cyritia.Main.Order.Data
             switch (_addressFrom.ADR_HUB_Id)
             {
                 case 0 when _addressTo.ADR_HUB_Id != 0:
-                    return STY_ShipmentType.DeliveryToHub;
+                    return STY_ShipmentType.Pickup;
                 case 0 when _addressTo.ADR_HUB_Id == 0:
-                    return STY_ShipmentType.DirectTransport;
+                    return STY_ShipmentType.PointToPoint;
                 default:
                     {
                         if (_addressFrom.ADR_HUB_Id != 0)
@@ -196,9 +196,9 @@ namespace Cyritia.Main.Order.Data
                             switch (_addressTo.ADR_HUB_Id)
                             {
                                 case 0:
-                                    return STY_ShipmentType.PickupFromHub;
+                                    return STY_ShipmentType.Delivery;
                                 default:
-                                    return STY_ShipmentType.TransportViaHub;
+                                    return STY_ShipmentType.LineHaul;
                             }
                         }
                     }

@@ -199,7 +199,7 @@ namespace Cyritia.Main.Order.DispatchV2
                 var userGuid = user.USR_Guid.ToString();
                 var firstName = user.Employee.EMP_FirstName;
                 var lastName = user.Employee.EMP_LastName;
-                var isAdmin = _cache.AccessRights.GetAccess(_dispatchViewModel.OFF_Id, AOB_AccessObject.Users_Users) >= ACL_AccessLevel.Update;
+                var isAdmin = _cache.AccessRights.GetAccess(_dispatchViewModel.OFF_Id, AOB_AccessObject.Users) >= ACL_AccessLevel.Update;
 
                 var link = "System=" + systemGuid +
                            "&Office=" + officeGuid +

@@ -145,7 +145,7 @@ public class FilterViewModel : ViewModelBase
             if (_OFF_Id == 0)
                 return ACL_AccessLevel.Undefined;
             else
-                return _cache.AccessRights.GetAccess(_OFF_Id, AOB_AccessObject.FilterManager);
+                return _cache.AccessRights.GetAccess(_OFF_Id, AOB_AccessObject.Filter);
         }
     }
 

@@ -120,7 +120,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
         public ACL_AccessLevel AccessLevelSettings
         {
-            get { return OFF_Id > 0 ? _cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.DangerousGoodsColumnControlSetting) : ACL_AccessLevel.Denied; }
+            get { return OFF_Id > 0 ? _cache.AccessRights.GetAccess(OFF_Id, AOB_AccessObject.DangerousGoodsEditorSettings) : ACL_AccessLevel.Denied; }
         }
         /// <summary>
         /// Saving needs a level above ReadOnly. With no office, which means OFF_Id of 0 or less,

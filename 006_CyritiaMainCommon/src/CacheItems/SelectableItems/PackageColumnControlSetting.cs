@@ -146,7 +146,7 @@ public class PackageColumnControlSetting : ImplementationV2.CacheItem<Model.Cach
     /// Items with no office (OFF_Id of 0 or less) count as Hidden, so they never pass the write
     /// check in SaveColumnSetting.
     /// </summary>
-    public Cyritia.Main.Model.Tables.ACL_AccessLevel AccessLevelSettings => (OFF_Id > 0) ? _cache.AccessRights.GetAccess(OFF_Id, Cyritia.Main.Model.Tables.AOB_AccessObject.PackageColumnControlSetting) : Cyritia.Main.Model.Tables.ACL_AccessLevel.Hidden;
+    public Cyritia.Main.Model.Tables.ACL_AccessLevel AccessLevelSettings => (OFF_Id > 0) ? _cache.AccessRights.GetAccess(OFF_Id, Cyritia.Main.Model.Tables.AOB_AccessObject.PackageSetting) : Cyritia.Main.Model.Tables.ACL_AccessLevel.Hidden;
 
     [Cyritia.Main.Model.MethodAccess(Cyritia.Main.Model.Tables.ACL_AccessLevel.Admin)]
     private void SaveColumnSetting()
