@@ -340,11 +340,11 @@ namespace Cyritia.Main.Order.Data
                         switch ((Tables.MET_MessageType)row["MET_Id"])
                         {
                             //Normal/condensed
-                            case Tables.MET_MessageType.Freightbill_text:
+                            case Tables.MET_MessageType.FreightBill:
                                 _REP_Id_FreightBill = (int)row["REP_Id"];
                                 break;
                             //Internet
-                            case Tables.MET_MessageType.Freightbill_text_internet:
+                            case Tables.MET_MessageType.FreightBillInternet:
                                 _REP_Id_FreightBillInternet = (int)row["REP_Id"];
                                 break;
                             //Checklist
