@@ -162,7 +162,7 @@ namespace Cyritia.Main.Model
 			Latest = 1,
 			Earliest = 2,
 			EarliestThenLatest = 3,
-			EarliestAndLatest = 4,
+			EarliestAndLatest = EarliestThenLatest,
 		}
 
 		public enum ADF_AddressFormat
@@ -1151,15 +1151,15 @@ namespace Cyritia.Main.Model
 			ByIncome = 3,
 			ByPricingWeightAndDistance = 4,
 			ByDistance = 5,
-			Distance = 6,
-			Nothing = 7,
-			PricingWeightDistanceGross = 8,
-			Income = 9,
-			NumberOfItems = 10,
-			Equally = 11,
-			Weight = 12,
-			OrderValue = 13,
-			TimesWeightAndDistance = 14,
+			Distance = ByDistance,
+			Nothing = None,
+			PricingWeightDistanceGross = ByPricingWeightAndDistance,
+			Income = ByIncome,
+			NumberOfItems = Evenly,
+			Equally = Evenly,
+			Weight = ByPricingWeight,
+			OrderValue = ByIncome,
+			TimesWeightAndDistance = ByPricingWeightAndDistance,
 		}
 
 		public enum COT_CostType
@@ -1930,7 +1930,7 @@ namespace Cyritia.Main.Model
 			Left = 1,
 			Right = 2,
 			Centre = 3,
-			GAL_Center = 4,
+			GAL_Center = Centre,
 		}
 
 		public enum GCC_GeneralColumnControlType
@@ -3090,9 +3090,9 @@ namespace Cyritia.Main.Model
 			PriceItemCost = 3,
 			Consignment = 4,
 			Shipment = 5,
-			DEL = 6,
-			SHI = 7,
-			PIT = 8,
+			DEL = Order,
+			SHI = Shipment,
+			PIT = PriceItemCost,
 		}
 
 		public enum ORT_OrderTabItem
@@ -3712,13 +3712,13 @@ namespace Cyritia.Main.Model
 			Standard = 1,
 			Up = 2,
 			Down = 3,
-			Rounding = 4,
-			RoundingUp = 5,
-			RoundingDown = 6,
-			HigherWay = 7,
-			LowerWay = 8,
-			Up_to_whole_numbers = 9,
-			Down_to_whole_numbers = 10,
+			Rounding = Standard,
+			RoundingUp = Up,
+			RoundingDown = Down,
+			HigherWay = Up,
+			LowerWay = Down,
+			Up_to_whole_numbers = Up,
+			Down_to_whole_numbers = Down,
 		}
 
         /// <summary>
@@ -3731,10 +3731,10 @@ namespace Cyritia.Main.Model
             All = 2,
             Scanned = 3,
             NotScanned = 4,
-            AllPackagesNotMatchingPodTypes = 5,
-            NoPackages = 6,
-            AllPackages = 7,
-            AllPackagesMatchingPodTypes = 8,
+            AllPackagesNotMatchingPodTypes = NotScanned,
+            NoPackages = None,
+            AllPackages = All,
+            AllPackagesMatchingPodTypes = Scanned,
         }
 
 		/// <summary>
@@ -3808,8 +3808,8 @@ namespace Cyritia.Main.Model
 			Area = 3,
 			LoadMeter = 4,
 			Packages = 5,
-			Weight = 6,
-			WeightOneWay = 7,
+			Weight = PricingWeight,
+			WeightOneWay = ActualWeight,
 		}
 
 		/// <summary>
