@@ -540,7 +540,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             // the column holds a value that fits the enum.
             switch ((IPT_InvoicePeriodType)dr["INP_IPT_Id"])
             {
-                case IPT_InvoicePeriodType.Normal:
+                case IPT_InvoicePeriodType.Invoice:
                 case IPT_InvoicePeriodType.HalfMonth:
                 case IPT_InvoicePeriodType.FullMonth:
                 case IPT_InvoicePeriodType.Supplement:
@@ -560,7 +560,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 case IPT_InvoicePeriodType.ManualInvoice:
                     manualInvoice.CompleteInvoiceHeader(OFF_Id, INH_Id, INH_CUS_Id, false, IF_ADM, INH_Text, INH_InvoiceDate);
                     break;
-                case IPT_InvoicePeriodType.ManualInvoiceWithCorrection:
+                case IPT_InvoicePeriodType.ManualCorrectionInvoice:
                     manualInvoice.CompleteInvoiceHeader(OFF_Id, INH_Id, INH_CUS_Id, true, IF_ADM, INH_Text, INH_InvoiceDate);
                     break;
             }
