@@ -2535,12 +2535,12 @@ namespace Cyritia.Main.Model
 		{
 			Vehicle = 1,
 			Employee = 2,
-			MRT_MasterResourceType_Vehicles = 3,
+			MRT_MasterResourceType_Vehicles = Vehicle,
 			Subcontractor = 4,
-			HumanResource = 5,
-			VHC_Vehicle_1 = 6,
-			Resource = 7,
-			Company = 8,
+			HumanResource = Employee,
+			VHC_Vehicle_1 = Vehicle,
+			Resource = Employee,
+			Company = Vehicle,
 		}
 
 		public enum NOE_NotificationReceiver
@@ -2551,9 +2551,9 @@ namespace Cyritia.Main.Model
 			Customer = 4,
 			Reference = 5,
 			Operator = 6,
-			DeliveryAddress = 7,
-			PickupAddress = 8,
-			CustomerReference = 9,
+			DeliveryAddress = Receiver,
+			PickupAddress = Sender,
+			CustomerReference = Reference,
 		}
 
         public enum NOG_NotificationTrigger
@@ -3755,9 +3755,9 @@ namespace Cyritia.Main.Model
 			Scanned = 13,
 			Assigned = 14,
 			Endscan = 15,
-			PSY_PackageDepartedHub = 16,
+			PSY_PackageDepartedHub = Departure,
 			PSY_PackageDepartedForwardingHub = 17,
-			PSY_PackageArrivedHub = 18,
+			PSY_PackageArrivedHub = Arrival,
 			PSY_PackageArrivedAtDestinationHub = 19,
 			Customer_Pickup = 20,
 			Attempted_Pickup = 21,

@@ -737,7 +737,7 @@ namespace Cyritia.Main.Order.Data
                     // EDI imports use the EDI availability, the listed electronic and internet
                     // create types use the internet availability, and every other create type,
                     // manual order reception included, uses the order reception availability.
-                    case DCT_DeliveryCreateType.EDIImport:
+                    case DCT_DeliveryCreateType.EDI:
                         {
                             valid = preference.NOP_AvailEDI;
                             break;

@@ -1420,7 +1420,7 @@ namespace Cyritia.Main.Order.Data
             // packages, dangerous goods and addresses are in place, through
             // PerformWorkerTimerTasks and PerformPendingWorkerTimerTasks further down.
             SpawnDel.SuspendWorkerTimerTasks();
-            SpawnDel.DEL_DCT_Id = DCT_DeliveryCreateType.PodOrderSpawn;
+            SpawnDel.DEL_DCT_Id = DCT_DeliveryCreateType.PODSpawn;
             SpawnDel.DEL_DEL_Id_SpawnParent = this.Delivery.DEL_Id;
             // The spawned order gets its own schedule. Delivery windows and shipment dates copied
             // from the parent are cleared so they do not carry over.
