@@ -30,7 +30,7 @@ namespace Cyritia.Main.Model.Cache
             SingleEntities = 1,
             ByParentKey = 2,
             All = 3,
-            PerOffice = 4,
+            PerOffice = All,
             PerRegion = 5,
         }
     }
