@@ -499,7 +499,7 @@ namespace Cyritia.Main.Order.Data
           rcuDeduction.RCU_PAS_Id = rcuOriginal.RCU_PAS_Id;
           rcuDeduction.RCU_PIT_Id = rcuOriginal.RCU_PIT_Id;
           rcuDeduction.RCU_RCU_Id_MainShipmentDeductionOriginal = rcuOriginal.RCU_Id;
-          rcuDeduction.RCU_RCT_Id = (int)RCT_ResourceCreditingUnitType.RCT_RCS2_SHI_Deduction;
+          rcuDeduction.RCU_RCT_Id = (int)RCT_ResourceCreditingUnitType.MainShipmentDeduction;
           rcuDeduction.RCU_RCS_Id = (int)RCS_ResourceCreditingStatus.RCS2_Supplier;
           rcuDeduction.MainShipmentDeductionOriginalCreditingUnit = rcuOriginal;
           rcuOriginal.Shipment.ResourceCreditingUnits.Add(rcuDeduction, false);

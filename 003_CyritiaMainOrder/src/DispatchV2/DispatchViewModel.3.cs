@@ -694,7 +694,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
         {
             // The office list is computed once and cached. ClearData resets it to null so it is
             // rebuilt from the then current setting.
-            _shipmentChangeOffice ??= GetOffices(DispatchSetting, SOP_StateWindowOfficeSelectionPart.ShipmentChanges);
+            _shipmentChangeOffice ??= GetOffices(DispatchSetting, SOP_StateWindowOfficeSelectionPart.Changes);
 
             return _shipmentChangeOffice;
         }

@@ -55,7 +55,7 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
 
             var report = textReport.GetReport(
                 damage.OFF_Id,
-                _cache.OfficeReports.GetReport(damage.OFF_Id, ROB_ReportObject.DataReportDamage),
+                _cache.OfficeReports.GetReport(damage.OFF_Id, ROB_ReportObject.DamEmailAlert),
                 damage);
 
             // The recipient string may hold several addresses; each is sent separately with no

@@ -37,7 +37,7 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
             }
 
             TextReport factory = _textReportFactory.Create();
-            TextReportReport textReport = factory.GetReport(OFF_Id, _cache.OfficeReports.GetReport(OFF_Id, ROB_ReportObject.Delivery), pod);
+            TextReportReport textReport = factory.GetReport(OFF_Id, _cache.OfficeReports.GetReport(OFF_Id, ROB_ReportObject.PodEmailAlert), pod);
             // The alert text is always parsed with 1 as the notification type, whatever the rule
             // rows hold.
             foreach (string to in ParseAddresses(POT_EmailAlert, 1))

@@ -46,7 +46,7 @@ namespace Cyritia.Main.Order.DispatchV2.Notification
                 // The report is rendered once and reused for every recipient; a null report falls
                 // back to fixed subject and body text.
                 TextReport factory = _textReportFactory.Create();
-                TextReportReport textReport = factory.GetReport(OFF_Id, _cache.OfficeReports.GetReport(OFF_Id, ROB_ReportObject.QuerySet), qur.Delivery);
+                TextReportReport textReport = factory.GetReport(OFF_Id, _cache.OfficeReports.GetReport(OFF_Id, ROB_ReportObject.QuerySetCompleteEmailAlert), qur.Delivery);
                 // One attachment object is built before the loop and the same instance is added to
                 // every message.
                 MailMessageAttachment freightBillAttachment = GetFreightBill(qur);
