@@ -26,7 +26,7 @@ namespace Cyritia.Main.Order.DispatchV2.Filter;
 
 // Choosing a filled in FilterSettings will not show any items that are deleted or not active!
 
-[ClassAccess(AOB_AccessObject.FilterManager)]
+[ClassAccess(AOB_AccessObject.Filter)]
 public class FilterViewModel : ViewModelBase
 {
     protected readonly IObservableCollectionExFactory _observableCollectionExFactory;

@@ -16,7 +16,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
     /// Width and order of one dangerous goods grid column inside one setting, which is the parent.
     /// Access to the type is checked against the same access object that SaveColumnSetting reads.
     /// </summary>
-    [ClassAccess(Cyritia.Main.Model.Tables.AOB_AccessObject.DangerousGoodsColumnControlSetting)]
+    [ClassAccess(Cyritia.Main.Model.Tables.AOB_AccessObject.DangerousGoodsEditorSettings)]
     public class DangerousGoodsColumnControlSetting : CacheImpl.DataItem, CacheImpl.IColumnSizeHandler
     {
         protected readonly ICache _cache;

@@ -3,7 +3,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
 /// <summary>
 /// Package List and Package Details column settings.
 /// </summary>
-[Cyritia.Main.Model.ClassAccess(Cyritia.Main.Model.Tables.AOB_AccessObject.PackageColumnControlSetting)]
+[Cyritia.Main.Model.ClassAccess(Cyritia.Main.Model.Tables.AOB_AccessObject.PackageSetting)]
 public class PackageColumnControlSetting : ImplementationV2.CacheItem<Model.Cache.PackageColumnControlSetting>, Implementation.IColumnSizeHandler
 {
     #region Fields
