@@ -34,12 +34,12 @@ namespace Cyritia.Main.Order.Data {
 
             if (_settings.ResourceMandatory) {
                 if (ResourceMissingShipments && !DEL_Trashed && !InvoiceClosed) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMandatoryButFusk, BlocksSave = true });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ValidationResourceMandatory, BlocksSave = true });
                 }
 
                 if (IsResourceMandatoryFromPriceItems && !DEL_Trashed && !InvoiceClosed) {
                     var priceItemNotes = string.Join(", ", PriceItems.ActiveItems.ToList().Where(x => x.NoResource && x.PCC_ResourceMandatory).Select(x => $"{x.PCC_Code}-{x.PCC_Name}"));
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMandatoryButFusk, BlocksSave = true, Extra = TerminologyProvider.GetTerminology("ORD_TXT_MandatoryPriceItems") + priceItemNotes });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ValidationResourceMandatory, BlocksSave = true, Extra = TerminologyProvider.GetTerminology("ORD_TXT_MandatoryPriceItems") + priceItemNotes });
                 }
             }
 
@@ -71,7 +71,7 @@ namespace Cyritia.Main.Order.Data {
 
                 if (ConsignmentInvoicedCredited)
                 {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DeliveryInConsignmentInvoicedCredited });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveConsignmentInvoicedCredited });
                 }
 
                 // Prices are only checked when the saved price is not reused, or when item pricing
@@ -98,19 +98,19 @@ namespace Cyritia.Main.Order.Data {
                     // is raised. The ready-for-invoicing suggestions are checked in order, and
                     // only the first matching setting produces a question.
                     if (priceIsZeroAndItemHasNoPrice) {
-                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.PriceIsZerowButPriceItemsHasNoPrice });
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveNoPrice });
                     }
                     else if (DEL_ReadyForInvoicing && !DEL_NotToBeInvoiced) {
                         if (saverkliner && this.Settings.ForceNotToBeInvoicedIfZeroPrice) {
-                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DeliveryPriceZero });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveZeroPrice });
                         }
                         else if (priceItemsWithoutSingelPrice && this.Settings.SuggestUncheckReadyForInvoicingIfPriceItemWithoutPrice) {
                             string str = "(" + string.Join(", ", activePriceItemsWithoutDeliveryPrice.Select(p => p.PCC_CodeAndName)) + ")";
-                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.SuggestUncheckReadyForInvoicingIfPriceItemWithoutPrice, Extra = str});
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSavePriceItemsNullPricePriceUnCheckReadyForInvoicing, Extra = str});
                         }
                         else if (priceItemsWithZeroSinglePrice && this.Settings.SuggestUncheckInvoiceOnPriceItemWithZeroPrice) {
                             string str = "(" + string.Join(", ", activePriceItemsWithZeroSinglePrice.Select(p => p.PCC_CodeAndName)) + ")";
-                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.SuggestUncheckInvoiceOnPriceItemWithZeroPrice, Extra = str });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSavePriceItemsZeroPriceUncheckInvoiceOnPriceItems, Extra = str });
                         }
                         else if (isNotItempricing && !allItemsAreItemPriceItem && !hasDeliveryPrice) {
                             errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.OrderZeroPriceNotCopletedOrReady });
@@ -124,15 +124,15 @@ namespace Cyritia.Main.Order.Data {
                 // An inactive customer is only flagged for new orders. Existing orders on an
                 // inactive customer are saved without this question.
                 if (!Customer.CUS_Active && DEL_Id == 0) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CustomerInactive });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerInactive });
                 }
 
                 if (!Customer.CUS_RealCustomer) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CustomerNotRealCustomer });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerOnlyAddress });
                 }
 
                 if (!Customer.CUS_OrderAllowed) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.OrderOnCustomerNotAllowed });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerNotAllowedToOrder });
                 }
 
                 if (Office.OFF_CheckCreditForPayers) {
@@ -140,14 +140,14 @@ namespace Cyritia.Main.Order.Data {
                     // explicit false does.
                     if (this.CreditWorthy != null && this.CreditWorthy == false)
                     {
-                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CreditNotRenewed });
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerNotCreditWorthy });
                     }
                 }
 
                 // The second branch is only tried when the first does not apply, so an order gets
                 // at most one ResourceMissingAndDispatchable question.
                 if (_settings.WarningMissingResource && ResourceMissing && !DEL_Trashed && DEL_ReadyForInvoicing && !InvoiceClosed) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMissingAndDispatchable });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveNoResource });
                 }
                 else if (_settings.WarningWhenAssignedIsMissingResource && ResourceMissing && !DEL_Trashed && PriceServiceType?.DeliveryLifeCycle?.STS_Id_Assignment != null) {
                         // assignedStatus is dereferenced without a null check, whereas
@@ -157,32 +157,32 @@ namespace Cyritia.Main.Order.Data {
                         var currentStatus = _cache.Statuses.GetSingle(OFF_Id, DEL_STS_Id);
                         if (currentStatus != null && currentStatus.STS_Order >= assignedStatus.STS_Order) {
                             string extra = TerminologyProvider.GetTerminology("STS_Status") + @": " + currentStatus.Name;
-                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ResourceMissingAndDispatchable, Extra = extra });
+                            errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveNoResource, Extra = extra });
                         }
                 }
 
                 bool exactly100Percent = CheckIfShipmentsAddUpToHundredPercent();
                 if (!exactly100Percent) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ShipmentSharePercentIncorrect }); 
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveResourceShareTotalIsNot100 }); 
                 }
 
                 bool containerBusy = CheckContainerBusyService();
 
                 if (containerBusy) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ContainerBusyPriceItem });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveContainerBusy });
                 }
 
                 // Regex.IsMatch throws if CPR_Name is null or the customer's pattern is not a
                 // valid expression. Only an empty or null pattern skips the check.
                 if (!string.IsNullOrEmpty(Customer.CUS_CustomerProjectRegexpValidation) &&
                     !Regex.IsMatch(CPR_Name, Customer.CUS_CustomerProjectRegexpValidation)) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.CustomerProjectRegexpValidationFailed });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveCustomerProjectFormatNotValid });
                 }
 
                 if (_settings.WarningVehicleExceedsCapacity) {
                     var vehicleExceedsCapacityReport = CheckIfVehiclesExceedCapacities();
                     if (vehicleExceedsCapacityReport.Count > 0) {
-                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.WarningVehicleExceedsCapacity, Extra = string.Join("\n", vehicleExceedsCapacityReport)});
+                        errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmVehicleCapacityExceeded, Extra = string.Join("\n", vehicleExceedsCapacityReport)});
                     }
                 }
 
@@ -219,13 +219,13 @@ namespace Cyritia.Main.Order.Data {
                 if (Damages.Any(d => d.DataChanged && !d.Delete)) {
                     // The correction and duplicate questions below start with the first radio
                     // button unselected, unlike the defaults of the other questions.
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.DamageCorrectedSeeAlso, FirstRadioButtonSelected = false });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForDamages, FirstRadioButtonSelected = false });
                 }
 
                 // A correction with DCO_Id 0 is new and unsaved, so it triggers the question even
                 // when DataChanged is false.
                 if (DeliveryCorrections.Any(d => d.DCO_Id == 0 || (d.DataChanged && !d.Delete))) {
-                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.FinneCorrectionSeeAlso, FirstRadioButtonSelected = false });
+                    errors.Add(new UserQuestion { QuestionType = Main.Model.UserQuestion.QuestionTypes.ConfirmSaveUnsavedChangesForCorrections, FirstRadioButtonSelected = false });
                 }
 
                 // The argument 0 and the flag true are passed as given to CheckFreightBillExists.
