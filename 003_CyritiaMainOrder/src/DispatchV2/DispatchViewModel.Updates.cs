@@ -34,12 +34,9 @@ public partial class DispatchViewModel
             {
                 _pendingInternetOrders = value;
                 OnPropertyChanged(nameof(PendingInternetOrders));
-                OnPropertyChanged(nameof(HasPendingInternetOrders));
             }
         }
     }
-
-    public bool HasPendingInternetOrders => PendingInternetOrders > 0;
 
     public int RevokedShipments
     {
@@ -50,12 +47,9 @@ public partial class DispatchViewModel
             {
                 _revokedShipments = value;
                 OnPropertyChanged(nameof(RevokedShipments));
-                OnPropertyChanged(nameof(HasRevokedShipments));
             }
         }
     }
-
-    public bool HasRevokedShipments => RevokedShipments > 0;
 
     private void Orders_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
     {
@@ -196,13 +190,13 @@ public partial class DispatchViewModel
     }
 
     /// <summary>
-    /// With null: whether any resource (subcontractor, hub, route, vehicle, trailer or employee) is
-    /// selected; otherwise whether the given resource is one of the selected ones.
+    /// Whether any resource (subcontractor, hub, route, vehicle, trailer or employee) is selected;
+    /// the search asks with null.
     /// </summary>
     private bool IsResourceSelected(object resource)
     {
-        object[] selected = [_selectedSubcontractor, _selectedHub, _selectedRoute, _selectedVehicle, _selectedTrailer, _selectedEmployee];
-        return resource == null ? selected.Any(s => s != null) : selected.Contains(resource);
+        return _selectedSubcontractor != null || _selectedHub != null || _selectedRoute != null
+            || _selectedVehicle != null || _selectedTrailer != null || _selectedEmployee != null;
     }
 
     private bool FilterPackageLabelReport(object item)
