@@ -6,7 +6,7 @@ namespace Cyritia.Main.Common.Tests;
 
 /// <summary>
 /// An HTTP listener on 127.0.0.1 standing in for a remote service: it answers each request with
-/// the handler's reply and records what it received. It stops after the test or a time limit.
+/// the handler's reply (none: 401 Unauthorized) and records what it received. It stops after the test or a time limit.
 /// </summary>
 sealed class LocalListener : IDisposable
 {
@@ -18,7 +18,7 @@ sealed class LocalListener : IDisposable
     public string BaseUrl { get; }
     public int Port { get; }
 
-    public LocalListener(Func<Request, string> handler)
+    public LocalListener(Func<Request, string?> handler)
     {
         var probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
@@ -36,13 +36,14 @@ sealed class LocalListener : IDisposable
                 catch { return; }
                 using var reader = new StreamReader(ctx.Request.InputStream, Encoding.UTF8);
                 var request = new Request(ctx.Request.HttpMethod, ctx.Request.Url!.AbsolutePath, ctx.Request.Headers["Authorization"], await reader.ReadToEndAsync());
-                string reply;
+                string? reply;
                 lock (Requests)
                 {
                     Requests.Add(request);
                     reply = handler(request);
                 }
-                var bytes = Encoding.UTF8.GetBytes(reply);
+                var bytes = Encoding.UTF8.GetBytes(reply ?? "");
+                ctx.Response.StatusCode = reply == null ? 401 : 200;
                 ctx.Response.ContentType = "application/json";
                 ctx.Response.ContentLength64 = bytes.Length;
                 await ctx.Response.OutputStream.WriteAsync(bytes);

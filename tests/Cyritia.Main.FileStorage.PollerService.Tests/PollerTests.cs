@@ -1,8 +1,5 @@
-using System.Collections.Concurrent;
-using System.Net;
-using System.Net.Sockets;
-using System.Text;
 using System.Text.Json;
+using Cyritia.Main.Common.Tests;
 using Cyritia.Main.FileStorage.PollerService.Pollers;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
@@ -65,60 +62,41 @@ public class PollerTests
         var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, fileName);
         File.WriteAllBytes(file, [1, 2, 3]);
         object[] storages = [new { OFF_Id = 1, FST_Id = 3, FST_FFT_Id = (int)type, FST_Name = "Drop", FST_SourceFolder = Path.GetDirectoryName(file), FST_MatchByFreightBillNumber = true, FST_PollerClass = "" }];
-        var received = new ConcurrentQueue<(string Route, JsonElement Body)>();
-        int port;
-        using (var probe = new TcpListener(IPAddress.Loopback, 0)) { probe.Start(); port = ((IPEndPoint)probe.LocalEndpoint).Port; }
-        using var listener = new HttpListener();
-        listener.Prefixes.Add($"http://127.0.0.1:{port}/");
-        listener.Start();
-        _ = Task.Run(async () =>
+        // The token comes back as it is; a call without it is refused, so the client signs in.
+        using var listener = new LocalListener(r => r.Path.Trim('/') switch
         {
-            while (listener.IsListening)
-            {
-                var context = await listener.GetContextAsync();
-                var route = context.Request.Url!.AbsolutePath.Trim('/');
-                var body = await new StreamReader(context.Request.InputStream).ReadToEndAsync();
-                object? answer = route switch
-                {
-                    "Token/Authenticate" => "token-1",
-                    _ when context.Request.Headers["Authorization"] != "Bearer token-1" => null,
-                    "Poller/GetFileStorages" => storages,
-                    "Files/SaveFileAsync" => new { OFF_Id = 1, FSF_Id = 77 },
-                    "Poller/GetMatchingOrdersForFreightBill" => 4567,
-                    "Poller/SaveDeliveryAttachment" => 55,
-                    "Poller/CreateAndSavePodForFileStorageFileType" => true,
-                    "Poller/RegisterAssignmentListById" => 1,
-                    _ => null,
-                };
-                if (answer != null && route is not ("Token/Authenticate" or "Poller/GetFileStorages"))
-                    received.Enqueue((route, JsonDocument.Parse(body).RootElement));
-                context.Response.StatusCode = answer == null ? 401 : 200;
-                context.Response.ContentType = "application/json";
-                await context.Response.OutputStream.WriteAsync(Encoding.UTF8.GetBytes(answer as string ?? JsonSerializer.Serialize(answer)));
-                context.Response.Close();
-            }
+            "Token/Authenticate" => "token-1",
+            _ when r.Authorization != "Bearer token-1" => null,
+            "Poller/GetFileStorages" => JsonSerializer.Serialize(storages),
+            "Files/SaveFileAsync" => JsonSerializer.Serialize(new { OFF_Id = 1, FSF_Id = 77 }),
+            "Poller/GetMatchingOrdersForFreightBill" => "4567",
+            "Poller/SaveDeliveryAttachment" => "55",
+            "Poller/CreateAndSavePodForFileStorageFileType" => "true",
+            "Poller/RegisterAssignmentListById" => "1",
+            _ => null,
         });
+        List<LocalListener.Request> received() { lock (listener.Requests) return listener.Requests
+            .Where(r => r.Authorization == "Bearer token-1" && r.Path.Trim('/') is not ("Token/Authenticate" or "Poller/GetFileStorages")).ToList(); }
         var settingsPath = Path.Combine(Util.GetCurrentDirectory(), "pollersettings.txt");
-        File.WriteAllLines(settingsPath, [$"http://127.0.0.1:{port}/", "key-1"]);
+        File.WriteAllLines(settingsPath, [listener.BaseUrl + "/", "key-1"]);
         var services = new ServiceCollection().AddLogging();
         Program.RegisterServices(services, PollerSettings.GetSettings(), new ArgumentParser([]));
         var worker = services.BuildServiceProvider().GetRequiredService<IHostedService>();
         try
         {
             await worker.StartAsync(default);
-            for (int i = 0; i < 100 && (File.Exists(file) || received.Count < calls.Split(' ').Length); i++)
+            for (int i = 0; i < 100 && (File.Exists(file) || received().Count < calls.Split(' ').Length); i++)
                 await Task.Delay(100);
         }
         finally
         {
             await worker.StopAsync(default);
-            listener.Stop();
             File.Delete(settingsPath);
         }
 
         Assert.False(File.Exists(file));
-        Assert.Equal(calls, string.Join(" ", received.Select(r => r.Route)));
-        JsonElement Sent(string route) => received.Single(r => r.Route == route).Body;
+        Assert.Equal(calls, string.Join(" ", received().Select(r => r.Path.Trim('/'))));
+        JsonElement Sent(string route) => JsonDocument.Parse(received().Single(r => r.Path.Trim('/') == route).Body).RootElement;
         Assert.Equal(fileName, Sent("Files/SaveFileAsync").GetProperty("originalFilename").GetString());
         Assert.Equal([1, 2, 3], Sent("Files/SaveFileAsync").GetProperty("data").GetBytesFromBase64());
         Assert.Equal((int)FileStorageFileTypes.AttachmentPoller, Sent("Files/SaveFileAsync").GetProperty("fileType").GetInt32());

@@ -1,11 +1,10 @@
-using System.Data;
-using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.AccountPreview;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.Price;
 using Cyritia.Main.Server.Interfaces.Accounting;
+using static Cyritia.Main.Order.Tests.OrderServices;
 using Acc = Cyritia.Main.Model.Accounting;
 using Inv = Cyritia.Main.Model.ReportData.Invoices;
 
@@ -23,7 +22,7 @@ public class AccountingAndReportDataTests
             ACR_ART_Id = ART_AccountingRuleTarget.Delivery, PAA_ACC_Id_Delivery = 3010, PAA_ACC_Id_Diff = 3020,
             ACR_ACC_Id_DeliveryInternal = 3110, ACR_ACC_Id_DiffInternal = 3120, ACR_ACC_Id_DeliveryInternalReverse = 3190, ACR_ACC_Id_DiffInternalReverse = 3190, PAA_ACC_Id_DeliveryCost = 4010 };
         // The server's accounting creator, reading rules, tax rates and accounting types from the test.
-        var accounting = Stub<IAccounting>(m => m switch
+        var accounting = ServerStandIn.For<IAccounting>((name, _) => name switch
         {
             nameof(IAccounting.GetRulesForOrders) => new List<Acc.AccountingRule> { rule },
             nameof(IAccounting.GetTaxrates) => new List<Acc.Taxrate> { new() { TAX_Id = 1 } },
@@ -31,10 +30,8 @@ public class AccountingAndReportDataTests
         });
         using var sp = Services(new Model.Office { OFF_Id = 1, OFF_CUR_Id = 1, OFF_EnableInternalCustomers = true, OFF_CAC_Id = (int)CAC_CommissionAccountingType.CommissionCostSupplier },
             s => s.AddTransient<IAccountingCreator>(_ => new Server.Accounting.AccountingCreator(null!, accounting)));
-        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Customers,
-            Items = { new Model.Cache.Customer { OFF_Id = 1, Id = 7, CUS_InternalCustomer = internalCustomer } } },
-            new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Subcontractor,
-            Items = { new Model.Cache.Subcontractor { OFF_Id = 1, Id = 2, SCO_RPS_Id = 4 } } }], null, null);
+        sp.GetRequiredService<Common.ICache>().LoadData([Items(Model.RefreshDataMessage.DataTypes.Customers, new Model.Cache.Customer { Id = 7, CUS_InternalCustomer = internalCustomer }),
+            Items(Model.RefreshDataMessage.DataTypes.Subcontractor, new Model.Cache.Subcontractor { Id = 2, SCO_RPS_Id = 4 })], null, null);
         var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
         del.DEL_CUS_Id = 7;
         // The customer pays 100 for a resource value of 80.
@@ -84,7 +81,7 @@ public class AccountingAndReportDataTests
             model.Prices.Add(new Inv.PriceObject { OFF_Id = 1, PRI_INR_Id = 3, PRI_PPT_Id = ppt, PRI_TAX_Id = 1, PRI_TaxRate = 0.25m,
                 PRI_Price_Standard = amount, PRI_Tax_Standard = amount / 4, PRI_Price_Customer = amount * 10, PRI_Tax_Customer = amount * 10 / 4 });
         using var sp = Services(new Model.Office { OFF_Id = 1 },
-            s => s.AddSingleton(Stub<Server.Interfaces.Reports.Queries.IInvoice>(_ => model)));
+            s => s.AddSingleton(ServerStandIn.For<Server.Interfaces.Reports.Queries.IInvoice>((_, _) => model)));
         var loader = sp.GetRequiredService<ReportData.Invoices.ILoaderFactory>().Create();
 
         Assert.True(loader.Load(1, 9, 0, false));
@@ -103,48 +100,15 @@ public class AccountingAndReportDataTests
     static ServiceProvider Services(Model.Office office, Action<IServiceCollection> replace)
         => OrderServices.Create(s =>
         {
-            s.AddSingleton(Stub<Server.Interfaces.ICache>(m => m switch
+            s.AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name switch
             {
                 nameof(Server.Interfaces.ICache.GetOffices) => OfficeRow(office),
-                nameof(Server.Interfaces.ICache.GetResourcePricingSettings) => Row(new() { ["OFF_Id"] = 1, ["RPS_Id"] = 4, ["RPS_Name"] = "", ["RPS_Active"] = true }),
-                nameof(Server.Interfaces.ICache.GetOfficeResourcePricings) => Row("PLI_Id TAX_Id FeeFactor MinimumPrice MaximumPrice CopyCustomerPriceIfNoPrice AlwaysUseCustomerVAT ConsiderCountryAndTerminalVAT"
-                    .Split().ToDictionary(c => "ORP_" + c, _ => (object)DBNull.Value).Concat(new Dictionary<string, object> { ["OFF_Id"] = 1, ["ORP_Id"] = 1, ["ORP_RPS_Id"] = 4, ["ORP_OFF_Id"] = 1, ["ORP_ACC_Id"] = 4050 }).ToDictionary()),
+                nameof(Server.Interfaces.ICache.GetResourcePricingSettings) => Row(new { OFF_Id = 1, RPS_Id = 4, RPS_Name = "", RPS_Active = true }),
+                nameof(Server.Interfaces.ICache.GetOfficeResourcePricings) => Row(new { OFF_Id = 1, ORP_Id = 1, ORP_RPS_Id = 4, ORP_OFF_Id = 1, ORP_ACC_Id = 4050, ORP_PLI_Id = (int?)null, ORP_TAX_Id = (int?)null,
+                    ORP_FeeFactor = (decimal?)null, ORP_MinimumPrice = (decimal?)null, ORP_MaximumPrice = (decimal?)null,
+                    ORP_CopyCustomerPriceIfNoPrice = (bool?)null, ORP_AlwaysUseCustomerVAT = (bool?)null, ORP_ConsiderCountryAndTerminalVAT = (bool?)null }),
                 _ => null,
             }));
             replace(s);
         });
-
-    /// <summary>An office row as the server sends it: every office column, plus those the cache item reads itself.</summary>
-    static DataSet OfficeRow(Model.Office office)
-    {
-        var values = typeof(Model.Office).GetProperties().ToDictionary(p => p.Name, p => p.GetValue(office) ?? (p.PropertyType == typeof(string) ? "" : DBNull.Value));
-        foreach (var name in new[] { "OFF_Guid", "SYS_Guid" }) values[name] = Guid.Empty;
-        foreach (var name in new[] { "OFF_HasBackgroundInternetImage", "OFF_HasInternetImage", "OFF_HasLargeImage", "OFF_HasSmallImage" }) values[name] = false;
-        foreach (var name in new[] { "OFF_BackgroundInternetImage", "OFF_InternetImage", "OFF_LargeImage", "OFF_SmallImage" }) values[name] = DBNull.Value;
-        return Row(values);
-    }
-
-    static DataSet Row(Dictionary<string, object> values)
-    {
-        var table = new DataTable();
-        foreach (var name in values.Keys) table.Columns.Add(name, typeof(object));
-        table.Rows.Add(values.Values.ToArray());
-        var ds = new DataSet();
-        ds.Tables.Add(table);
-        return ds;
-    }
-
-    static T Stub<T>(Func<string, object?> reply) where T : class
-    {
-        var proxy = DispatchProxy.Create<T, Answer>();
-        ((Answer)(object)proxy).Reply = reply;
-        return proxy;
-    }
-
-    /// <summary>A server interface answering by method name.</summary>
-    public class Answer : DispatchProxy
-    {
-        public Func<string, object?> Reply = _ => null;
-        protected override object? Invoke(MethodInfo? targetMethod, object?[]? args) => Reply(targetMethod!.Name);
-    }
 }

@@ -1,5 +1,3 @@
-using System.Data;
-using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Message.Server.Library;
 using Cyritia.Main.Model.Dispatch;
@@ -7,6 +5,7 @@ using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.DispatchV2;
 using Cyritia.Main.Server.Interfaces.Dispatching;
 using Cyritia.Main.Server.Interfaces.Orders;
+using static Cyritia.Main.Order.Tests.OrderServices;
 
 namespace Cyritia.Main.Order.Tests;
 
@@ -16,19 +15,18 @@ public class DispatchAndSaveTests
     public void DroppingAShipmentOnAVehicle_SendsTheAssignmentToTheServer_AndItsAnswerMovesTheShipmentToTheVehicle()
     {
         var handlers = new List<(MessageType Type, NewMessage Handler)>();
-        var shipments = Recorder.For<IShipments>((name, _) => name == nameof(IShipments.Update) ? new DataContainer { Deliveries = { OnBoard(vehicle: 5, counter: 2) } } : null);
+        var shipments = ServerStandIn.For<IShipments>((name, _) => name == nameof(IShipments.Update) ? new DataContainer { Deliveries = { OnBoard(vehicle: 5, counter: 2) } } : null);
         using var sp = OrderServices.Create(s => OfficeOne(s)
-            .AddSingleton(Recorder.For<IDispatchV2>((name, _) => name == nameof(IDispatchV2.GetAll) ? new DataContainer { Deliveries = { OnBoard(vehicle: 0, counter: 1) } } : null))
+            .AddSingleton(ServerStandIn.For<IDispatchV2>((name, _) => name == nameof(IDispatchV2.GetAll) ? new DataContainer { Deliveries = { OnBoard(vehicle: 0, counter: 1) } } : null))
             .AddSingleton(shipments)
             // The message server hands what is sent to those who subscribed to its type.
-            .AddSingleton(Recorder.For<IMessageServiceV2>((name, a) =>
+            .AddSingleton(ServerStandIn.For<IMessageServiceV2>((name, a) =>
             {
                 if (name == "Subscribe") handlers.Add(((MessageType)a[1]!, (NewMessage)a[2]!));
                 if (name == "Send" && a[2] is List<Model.ModelBase> models) handlers.Where(h => h.Type.Equals(a[1])).ToList().ForEach(h => h.Handler(models));
                 return true;
             })));
-        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Vehicle,
-            Items = { new Model.Cache.Vehicle { OFF_Id = 1, Id = 5 } } }], null, null);
+        sp.GetRequiredService<Common.ICache>().LoadData([Items(Model.RefreshDataMessage.DataTypes.Vehicle, new Model.Cache.Vehicle { Id = 5 })], null, null);
         var dispatch = sp.GetRequiredService<IDispatchViewModelFactory>().Create(1, [], true);
         dispatch.LoadDataNoUI(subscribe: true);
         var (vehicle, shipment) = (dispatch.Resources.GetVehicles(1, 5).Single(), dispatch.ShipmentsClone.Single());
@@ -37,7 +35,7 @@ public class DispatchAndSaveTests
         sp.GetRequiredService<DispatchV2.ScheduleView.IScheduledPlannerViewModelFactory>().Create(dispatch)
             .Drop(this, new Common.DragDrop.DragEventArgs { Data = shipment, DragDropTargetViewModel = vehicle });
 
-        var update = ((Recorder)(object)shipments).Calls.Single(c => c.Name == nameof(IShipments.Update)).Args;
+        var update = ((ServerStandIn)(object)shipments).Calls.Single(c => c.Name == nameof(IShipments.Update)).Args;
         Assert.Equal([1, 11, 1, 5], new[] { update[0], update[1], update[3], update[5] });
         for (var i = 0; i < 100 && !vehicle.Shipments.ContainsShipment(1, 11); i++) Thread.Sleep(20);
         Assert.True(vehicle.Shipments.ContainsShipment(1, 11));
@@ -54,18 +52,17 @@ public class DispatchAndSaveTests
     public void Save_HandsTheServerTheDeliveryWithItsShipmentAndAddresses_AndLoadGivesTheSameDeliveryBack()
     {
         Model.Order.Delivery? stored = null;
-        var server = Recorder.For<IOrderDataStructure>((name, args) => name switch
+        var server = ServerStandIn.For<IOrderDataStructure>((name, args) => name switch
         {
             // The server stores the order and hands it back with its new ids.
             nameof(IOrderDataStructure.SaveOrder) => stored = WithIds((Model.Order.Delivery)args[0]!),
             nameof(IOrderDataStructure.Load) => stored,
             // The service type has no crediting rule.
-            nameof(IOrderDataStructure.GetResourceCreditingCandidates) => OneRow([("DLC_Id", DBNull.Value)]),
+            nameof(IOrderDataStructure.GetResourceCreditingCandidates) => Row(new { DLC_Id = (int?)null }),
             _ => null,
         });
         using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(server));
-        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.PriceServiceType,
-            Items = { new Model.Cache.PriceServiceType { OFF_Id = 1, Id = 9 } } }], null, null);
+        sp.GetRequiredService<Common.ICache>().LoadData([Items(Model.RefreshDataMessage.DataTypes.PriceServiceType, new Model.Cache.PriceServiceType { Id = 9 })], null, null);
         var factory = sp.GetRequiredService<IDeliveryFactory>();
         var del = factory.Create(1);
         var shi = del.AddShipment();
@@ -76,7 +73,7 @@ public class DispatchAndSaveTests
 
         Assert.True(del.Save(7));
 
-        var save = ((Recorder)(object)server).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SaveOrder)).Args;
+        var save = ((ServerStandIn)(object)server).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SaveOrder)).Args;
         var (sent, sentShipment) = ((Model.Order.Delivery)save[0]!, ((Model.Order.Delivery)save[0]!).Shipments.Single());
         Assert.Equal((7, "Fragile"), ((int)save[1]!, sent.DEL_Text));
         Assert.Equal(["Sender Ltd", "Receiver Ltd"], sent.Addresses.Select(a => a.ADR_Company));
@@ -104,48 +101,7 @@ public class DispatchAndSaveTests
 
     /// <summary>The server knows one office, 1, the default.</summary>
     static IServiceCollection OfficeOne(IServiceCollection s) => s
-        .AddSingleton(Recorder.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow() : null))
-        .AddSingleton(Recorder.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
+        .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow(new Model.Office { OFF_Id = 1 }) : null))
+        .AddSingleton(ServerStandIn.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
             new Model.SimpleOfficeAndTerminologyData { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] }));
-
-    /// <summary>
-    /// Office 1 as the server's office query gives it: each column the office cache reads, the
-    /// model's at their defaults and the images and guids beside them.
-    /// </summary>
-    static DataSet OfficeRow() => OneRow(typeof(Model.Office).GetProperties()
-        .Select(p => (p.Name, Type: Nullable.GetUnderlyingType(p.PropertyType) ?? p.PropertyType))
-        .Where(c => c.Name.StartsWith("OFF_") && (c.Type == typeof(string) || c.Type.IsValueType))
-        .Select(c => (c.Name, c.Name == "OFF_Id" ? 1 : c.Type == typeof(string) ? "" : Activator.CreateInstance(c.Type.IsEnum ? Enum.GetUnderlyingType(c.Type) : c.Type)!))
-        .Concat("OFF_Guid SYS_Guid OFF_HasBackgroundInternetImage OFF_HasInternetImage OFF_HasLargeImage OFF_HasSmallImage OFF_BackgroundInternetImage OFF_InternetImage OFF_LargeImage OFF_SmallImage OFF_OvtNumber OFF_VatNumber"
-            .Split(' ').Select(n => (n, n.EndsWith("Guid") ? Guid.NewGuid() : n.Contains("_Has") ? false : (object)DBNull.Value))));
-
-    static DataSet OneRow(IEnumerable<(string Name, object Value)> columns)
-    {
-        var table = new DataTable();
-        foreach (var (name, _) in columns)
-            table.Columns.Add(name, typeof(object));
-        table.Rows.Add(columns.Select(c => c.Value).ToArray());
-        return new DataSet { Tables = { table } };
-    }
-
-    /// <summary>Stands in for a server interface: records each call and answers from the test's data.</summary>
-    public class Recorder : DispatchProxy
-    {
-        public readonly List<(string Name, object?[] Args)> Calls = [];
-        Func<string, object?[], object?> _answer = (_, _) => null;
-
-        public static T For<T>(Func<string, object?[], object?> answer) where T : class
-        {
-            var proxy = Create<T, Recorder>();
-            ((Recorder)(object)proxy)._answer = answer;
-            return proxy;
-        }
-
-        protected override object? Invoke(MethodInfo? method, object?[]? args)
-        {
-            Calls.Add((method!.Name, args ?? []));
-            return _answer(method.Name, args ?? [])
-                ?? (method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null);
-        }
-    }
 }

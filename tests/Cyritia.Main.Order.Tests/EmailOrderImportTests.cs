@@ -38,9 +38,8 @@ public class EmailOrderImportTests
         using var sp = OrderServices.Create(s => s.AddSingleton<ILogicClient>(
             new LogicClient(new StsTokenProvider(listener.BaseUrl), new Credentials(), listener.BaseUrl)));
         sp.GetRequiredService<Common.ICyritiaConfigurationInitialization>().InitializeFileStorageAccess("127.0.0.1", listener.Port.ToString(), "key");
-        sp.GetRequiredService<Common.ICache>().LoadData([new Model.Cache.ResultContainer { OFF_Id = 1, DataType = Model.RefreshDataMessage.DataTypes.Countries, Items = {
-            new Model.Cache.Country { OFF_Id = 1, Id = 46, Code = "SE", Name = "Sweden" },
-            new Model.Cache.Country { OFF_Id = 1, Id = 47, Code = "NO", Name = "Norway" } } }], null, null);
+        sp.GetRequiredService<Common.ICache>().LoadData([OrderServices.Items(Model.RefreshDataMessage.DataTypes.Countries,
+            new Model.Cache.Country { Id = 46, Code = "SE", Name = "Sweden" }, new Model.Cache.Country { Id = 47, Code = "NO", Name = "Norway" })], null, null);
         var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
         var shi = del.AddShipment();
         (del.StartAddress, del.EndAddress) = (shi.AddressFrom, shi.AddressTo);

@@ -7,7 +7,7 @@ namespace Cyritia.Main.Order.Tests;
 public class ListBaseTests
 {
     [Theory]
-    [InlineData(true, true)]
+    [InlineData(true, false)]
     [InlineData(false, true)]
     [InlineData(false, false)]
     public void AddingAnItem_MarksTheDeliveryForRecalculation(bool price, bool weight)

@@ -1,4 +1,7 @@
+using System.Data;
+using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
+using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.Tests;
@@ -35,5 +38,58 @@ static class OrderServices
         // Web-API mode: every optional step off; this sets the terminology provider the caches use.
         Common.CyritiaConfigurationServicesConfiguration.CyritiaInitialize(sp, false, false, false, false, false, false, false, null, null, null);
         return sp;
+    }
+
+    /// <summary>One client-cache list of office 1, for <c>Common.ICache.LoadData</c>.</summary>
+    public static ResultContainer Items(Model.RefreshDataMessage.DataTypes type, params CacheItemModelBase[] items)
+    {
+        foreach (var item in items)
+            item.OFF_Id = 1;
+        return new ResultContainer { OFF_Id = 1, DataType = type, Items = [.. items] };
+    }
+
+    /// <summary>A server table with one row of the parts' properties (none without parts).</summary>
+    public static DataSet Row(params object[] parts)
+    {
+        var table = new DataTable();
+        foreach (var (name, type, value) in parts.SelectMany(o => o.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0)
+                     .Select(p => (p.Name, p.PropertyType, p.GetValue(o)))))
+            if (!table.Columns.Contains(name))
+                table.Columns.Add(name, Nullable.GetUnderlyingType(type) ?? type).DefaultValue = value ?? (type == typeof(string) ? "" : DBNull.Value);
+        if (parts.Length > 0)
+            table.Rows.Add(table.NewRow());
+        return new DataSet { Tables = { table } };
+    }
+
+    /// <summary>An office row as the server's office query gives it: the office's columns, and the images,
+    /// guids and numbers the cache item reads beside them.</summary>
+    public static DataSet OfficeRow(Model.Office office) => Row(office, new
+    {
+        OFF_Guid = Guid.NewGuid(), SYS_Guid = Guid.NewGuid(), OFF_OvtNumber = "", OFF_VatNumber = "",
+        OFF_HasBackgroundInternetImage = false, OFF_HasInternetImage = false, OFF_HasLargeImage = false, OFF_HasSmallImage = false,
+        OFF_BackgroundInternetImage = (byte[]?)null, OFF_InternetImage = (byte[]?)null, OFF_LargeImage = (byte[]?)null, OFF_SmallImage = (byte[]?)null,
+    });
+}
+
+/// <summary>
+/// Stands in for a server interface: records each call and answers from the test's data by method
+/// name; where the test gives nothing, a value type comes back at its default, anything else null.
+/// </summary>
+public class ServerStandIn : DispatchProxy
+{
+    public readonly List<(string Name, object?[] Args)> Calls = [];
+    Func<string, object?[], object?> _answer = (_, _) => null;
+
+    public static T For<T>(Func<string, object?[], object?>? answer = null) where T : class
+    {
+        var proxy = Create<T, ServerStandIn>();
+        ((ServerStandIn)(object)proxy)._answer = answer ?? ((_, _) => null);
+        return proxy;
+    }
+
+    protected override object? Invoke(MethodInfo? method, object?[]? args)
+    {
+        Calls.Add((method!.Name, args ?? []));
+        return _answer(method.Name, args ?? []) ?? (method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null);
     }
 }

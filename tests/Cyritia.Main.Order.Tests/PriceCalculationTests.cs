@@ -1,10 +1,9 @@
-using System.Data;
-using System.Reflection;
 using Microsoft.Extensions.DependencyInjection;
 using NodaTime;
 using Cyritia.Main.Model.Cache;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
+using static Cyritia.Main.Order.Tests.OrderServices;
 using DataTypes = Cyritia.Main.Model.RefreshDataMessage.DataTypes;
 
 namespace Cyritia.Main.Order.Tests;
@@ -23,26 +22,20 @@ public class PriceCalculationTests
         // One price list with one collection holding one package calculation on the order; its
         // generic price row comes from the server.
         using var sp = OrderServices.Create(s => s
-            .AddSingleton(Answering<Server.Interfaces.ICache>(new()
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name switch
             {
-                ["GetOffices"] = Row(new Model.Office { OFF_Id = 1, OFF_Name = "Office", OFF_CUR_Id = 1 }, new
-                {
-                    OFF_Guid = Guid.NewGuid(), SYS_Guid = Guid.NewGuid(), OFF_OvtNumber = "", OFF_VatNumber = "",
-                    OFF_HasBackgroundInternetImage = false, OFF_HasInternetImage = false, OFF_HasLargeImage = false, OFF_HasSmallImage = false,
-                    OFF_BackgroundInternetImage = (byte[]?)null, OFF_InternetImage = (byte[]?)null, OFF_LargeImage = (byte[]?)null, OFF_SmallImage = (byte[]?)null,
-                }),
-                ["GetPriceCollectionMemberCalculations"] = Row(new { OFF_Id = 1, PCM_Id = 1, PCM_PCO_Id = 1, PCM_PCC_Id = 1, PCM_Active = true }),
-                ["GetPriceCalculationPossibilities"] = Row(new { PCP_Id = 1, PCP_PPT_Id = (int)PPT_PricePriceType.Delivery, PCP_PMO_Id = (int)PMO_PriceMode.PackageCalculation, PCP_Name = "Order" }),
+                "GetOffices" => OfficeRow(new Model.Office { OFF_Id = 1, OFF_Name = "Office", OFF_CUR_Id = 1 }),
+                "GetPriceCollectionMemberCalculations" => Row(new { OFF_Id = 1, PCM_Id = 1, PCM_PCO_Id = 1, PCM_PCC_Id = 1, PCM_Active = true }),
+                "GetPriceCalculationPossibilities" => Row(new { PCP_Id = 1, PCP_PPT_Id = (int)PPT_PricePriceType.Delivery, PCP_PMO_Id = (int)PMO_PriceMode.PackageCalculation, PCP_Name = "Order" }),
                 // Per kg: the first unit of the calculation is the weight.
-                ["GetPriceConditions"] = perKg ? Row(new { OFF_Id = 1, APC_Id = 1, APC_PCC_Id = 1, APC_GPC_Id = (int)GPC_GenericPriceCondition.Unit1, APC_PCU_Id = 1, PCU_Name = "kg", PCU_DefaultQuantity = 0m }) : Row(),
-                ["GetPriceCountableUnits"] = Row(new { OFF_Id = 1, PCU_Id = 1, PCU_Name = "kg", PCU_Active = true, PCU_PRD_Id = (int)PRD_PriceDimension.Weight, PCU_PRR_Id = 0, PCU_DimensionFactor = 1m, PCU_LowestUnit = 0m, PCU_Decimals = 0, PCU_DefaultQuantity = (decimal?)null }),
+                "GetPriceConditions" => perKg ? Row(new { OFF_Id = 1, APC_Id = 1, APC_PCC_Id = 1, APC_GPC_Id = (int)GPC_GenericPriceCondition.Unit1, APC_PCU_Id = 1, PCU_Name = "kg", PCU_DefaultQuantity = 0m }) : Row(),
+                "GetPriceCountableUnits" => Row(new { OFF_Id = 1, PCU_Id = 1, PCU_Name = "kg", PCU_Active = true, PCU_PRD_Id = (int)PRD_PriceDimension.Weight, PCU_PRR_Id = 0, PCU_DimensionFactor = 1m, PCU_LowestUnit = 0m, PCU_Decimals = 0, PCU_DefaultQuantity = (decimal?)null }),
+                _ => null,
             }))
             // The service type has no crediting rule.
-            .AddSingleton(Answering<Server.Interfaces.Orders.IOrderDataStructure>(new() { ["GetResourceCreditingCandidates"] = Row(new { DLC_Id = (int?)null }) }))
-            .AddSingleton(Answering<Server.Interfaces.Prices.IPrice>(new()
-            {
-                ["GetGenericPrice"] = Row(new Model.PriceGenericPrice { PGP_Id = 1, PGP_PCC_Id = 1, PGP_Scale = perKg, PGP_Price = (decimal)price, PGP_MinimumPrice = (decimal?)minimum }),
-            })));
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.Orders.IOrderDataStructure>((name, _) => name == "GetResourceCreditingCandidates" ? Row(new { DLC_Id = (int?)null }) : null))
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.Prices.IPrice>((name, _) => name == "GetGenericPrice"
+                ? Row(new Model.PriceGenericPrice { PGP_Id = 1, PGP_PCC_Id = 1, PGP_Scale = perKg, PGP_Price = (decimal)price, PGP_MinimumPrice = (decimal?)minimum }) : null)));
         sp.GetRequiredService<Common.ICache>().LoadData([
             Items(DataTypes.PriceServiceType, new PriceServiceType { Id = 1 }),
             Items(DataTypes.Customers, new Customer { Id = 1, CUS_CUR_Id = 1 }),
@@ -64,40 +57,5 @@ public class PriceCalculationTests
         Assert.Equal(perKg ? 250m : null, pri.PRI_UnitQuantity);
         Assert.Equal((decimal)expected, pri.PRI_Price_Pricelist);
         Assert.Equal((decimal)expected, del.DeliveryPrice.Price_Standard);
-    }
-
-    static ResultContainer Items(DataTypes type, CacheItemModelBase item)
-    {
-        item.OFF_Id = 1;
-        return new ResultContainer { OFF_Id = 1, DataType = type, Items = { item } };
-    }
-
-    /// <summary>A server table with one row of the parts' properties (none without parts).</summary>
-    static DataSet Row(params object[] parts)
-    {
-        var table = new DataTable();
-        foreach (var (name, type, value) in parts.SelectMany(o => o.GetType().GetProperties().Where(p => p.GetIndexParameters().Length == 0)
-                     .Select(p => (p.Name, p.PropertyType, p.GetValue(o)))))
-            if (!table.Columns.Contains(name))
-                table.Columns.Add(name, Nullable.GetUnderlyingType(type) ?? type).DefaultValue = value ?? (type == typeof(string) ? "" : DBNull.Value);
-        if (parts.Length > 0)
-            table.Rows.Add(table.NewRow());
-        return new DataSet { Tables = { table } };
-    }
-
-    static T Answering<T>(Dictionary<string, object> byName) where T : class
-    {
-        var proxy = DispatchProxy.Create<T, Answers>();
-        ((Answers)(object)proxy).ByName = byName;
-        return proxy;
-    }
-
-    /// <summary>Answers a server call from the test's data by method name; anything else is empty.</summary>
-    public class Answers : DispatchProxy
-    {
-        public Dictionary<string, object> ByName = new();
-
-        protected override object? Invoke(MethodInfo? m, object?[]? args) => ByName.GetValueOrDefault(m!.Name)
-            ?? (m.ReturnType == typeof(List<ResultContainer>) ? new List<ResultContainer>() : m.ReturnType.IsValueType && m.ReturnType != typeof(void) ? Activator.CreateInstance(m.ReturnType) : null);
     }
 }
