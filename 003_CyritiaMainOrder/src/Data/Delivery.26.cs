@@ -568,7 +568,7 @@ namespace Cyritia.Main.Order.Data
 
             PriceServiceTime = psm;
         }
-    
+
         /// <summary>
         /// Booking states of a ferry booking as the dispatch sets and tests them (FBT values).
         /// </summary>
@@ -753,9 +753,7 @@ namespace Cyritia.Main.Order.Data
         /// </summary>
         public decimal GetUsedCreditParts(List<Shipment> shipments)
         {
-            return shipments.Sum(s => s.ResourceCreditingUnits.ActiveItems
-                .Where(r => r.RCU_RCT_Id == (int)RCT_ResourceCreditingUnitType.Normal)
-                .Sum(r => r.RCU_CreditPart));
+            return shipments.Sum(s => s.ResourceCreditingUnits.NormalItems.Sum(r => r.RCU_CreditPart));
         }
 
         /// <summary>
@@ -794,17 +792,7 @@ namespace Cyritia.Main.Order.Data
                 }
             }
 
-            foreach (var request in toRemove)
-            {
-                if (request.NOR_Id != 0)
-                {
-                    request.Delete = true;
-                }
-                else
-                {
-                    NotificationRequests.Delete(request);
-                }
-            }
+            DeleteNotificationRequests(toRemove);
 
             foreach (var holder in toAdd)
             {
@@ -841,17 +829,7 @@ namespace Cyritia.Main.Order.Data
 
             if (!wanted)
             {
-                foreach (var request in existing)
-                {
-                    if (request.NOR_Id != 0)
-                    {
-                        request.Delete = true;
-                    }
-                    else
-                    {
-                        NotificationRequests.Delete(request);
-                    }
-                }
+                DeleteNotificationRequests(existing);
                 return;
             }
 
@@ -871,6 +849,24 @@ namespace Cyritia.Main.Order.Data
             notification.NOR_AttachFreightBill = QuerySet.QUS_REP_Id_FreightBill != 0;
             notification.UpdateAddress();
             NotificationRequests.Add(notification, false);
+        }
+
+        /// <summary>
+        /// Saved requests are marked deleted, unsaved ones are taken out of the list.
+        /// </summary>
+        private void DeleteNotificationRequests(List<NotificationRequest> requests)
+        {
+            foreach (var request in requests)
+            {
+                if (request.NOR_Id != 0)
+                {
+                    request.Delete = true;
+                }
+                else
+                {
+                    NotificationRequests.Delete(request);
+                }
+            }
         }
     }
 }
