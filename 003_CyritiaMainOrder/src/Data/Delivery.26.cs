@@ -570,15 +570,6 @@ namespace Cyritia.Main.Order.Data
         }
 
         /// <summary>
-        /// Booking states of a ferry booking as the dispatch sets and tests them (FBT values).
-        /// </summary>
-        public enum FerryBookingStatus
-        {
-            NotBooked = (int)FBT_FerryBookingStatus.Planned,
-            New = (int)FBT_FerryBookingStatus.Ny
-        }
-
-        /// <summary>
         /// Whether a date or time of time type current may be overwritten by a computed one of
         /// type replacement. Times a person set (manual edit, fixed, after-time) are never
         /// overwritten, a time of the same source always may be; other computed or unset times

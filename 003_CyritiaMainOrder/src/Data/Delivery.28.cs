@@ -183,6 +183,14 @@ namespace Cyritia.Main.Order.Data
             Pickup,
             Delivery
         }
+        /// <summary>
+        /// Booking states of a ferry booking as the dispatch sets and tests them (FBT values).
+        /// </summary>
+        public enum FerryBookingStatus
+        {
+            NotBooked = (int)FBT_FerryBookingStatus.Planned,
+            New = (int)FBT_FerryBookingStatus.Ny
+        }
         public delegate void RoutePlansChangedEventHandler(List<RoutePlan> routePlans);
     }
 }
