@@ -9,7 +9,7 @@ namespace Cyritia.Main.CustomControls.Utils
     /// WPF helpers of the client: running work on the UI thread, letting the UI repaint while the
     /// UI thread is busy, and brushes from stored colours.
     /// </summary>
-    public static class ClientUtil
+    public static partial class ClientUtil
     {
         /// <summary>
         /// Runs the action at once when there is no Application or the caller is on the UI thread;
