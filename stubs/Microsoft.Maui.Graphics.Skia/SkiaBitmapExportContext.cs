@@ -50,6 +50,7 @@ namespace Microsoft.Maui.Graphics.Skia
         private readonly SKCanvas _canvas;
         private Color _fillColor = Colors.White;
         private Color _fontColor = Colors.Black;
+        private Color _strokeColor = Colors.Black;
 
         public SkiaCanvas(SKCanvas canvas)
         {
@@ -60,12 +61,25 @@ namespace Microsoft.Maui.Graphics.Skia
         public bool Antialias { get; set; }
         public Color FillColor { set => _fillColor = value; }
         public Color FontColor { set => _fontColor = value; }
+        public Color StrokeColor { set => _strokeColor = value; }
         public float FontSize { set; private get; } = 12;
         public IFont Font { set; private get; } = Microsoft.Maui.Graphics.Font.Default;
 
         public void FillRectangle(float x, float y, float width, float height)
         {
             using var paint = new SKPaint { Color = ToSK(_fillColor), IsAntialias = Antialias, Style = SKPaintStyle.Fill };
+            _canvas.DrawRect(x, y, width, height, paint);
+        }
+
+        public void DrawLine(float x1, float y1, float x2, float y2)
+        {
+            using var paint = new SKPaint { Color = ToSK(_strokeColor), IsAntialias = Antialias, Style = SKPaintStyle.Stroke, StrokeWidth = 1 };
+            _canvas.DrawLine(x1, y1, x2, y2, paint);
+        }
+
+        public void DrawRectangle(float x, float y, float width, float height)
+        {
+            using var paint = new SKPaint { Color = ToSK(_strokeColor), IsAntialias = Antialias, Style = SKPaintStyle.Stroke, StrokeWidth = 1 };
             _canvas.DrawRect(x, y, width, height, paint);
         }
 
@@ -125,11 +139,9 @@ namespace Microsoft.Maui.Graphics.Skia
             _canvas.Restore();
         }
 
-        // Not drawn with by the code; not supported by this stand-in.
         public float Alpha { set => throw new NotSupportedException(); }
         public BlendMode BlendMode { set => throw new NotSupportedException(); }
         public float MiterLimit { set => throw new NotSupportedException(); }
-        public Color StrokeColor { set => throw new NotSupportedException(); }
         public float StrokeDashOffset { set => throw new NotSupportedException(); }
         public float[] StrokeDashPattern { set => throw new NotSupportedException(); }
         public LineCap StrokeLineCap { set => throw new NotSupportedException(); }
@@ -140,9 +152,7 @@ namespace Microsoft.Maui.Graphics.Skia
         public void ConcatenateTransform(System.Numerics.Matrix3x2 transform) => throw new NotSupportedException();
         public void DrawArc(float x, float y, float width, float height, float startAngle, float endAngle, bool clockwise, bool closed) => throw new NotSupportedException();
         public void DrawEllipse(float x, float y, float width, float height) => throw new NotSupportedException();
-        public void DrawLine(float x1, float y1, float x2, float y2) => throw new NotSupportedException();
         public void DrawPath(PathF path) => throw new NotSupportedException();
-        public void DrawRectangle(float x, float y, float width, float height) => throw new NotSupportedException();
         public void DrawRoundedRectangle(float x, float y, float width, float height, float cornerRadius) => throw new NotSupportedException();
         public void DrawText(Microsoft.Maui.Graphics.Text.IAttributedText value, float x, float y, float width, float height) => throw new NotSupportedException();
         public void FillArc(float x, float y, float width, float height, float startAngle, float endAngle, bool clockwise) => throw new NotSupportedException();
