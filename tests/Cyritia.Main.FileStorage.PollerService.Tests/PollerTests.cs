@@ -1,8 +1,12 @@
+using System.Data;
 using System.Text.Json;
+using Cyritia.Main.Common;
 using Cyritia.Main.Common.Tests;
 using Cyritia.Main.FileStorage.PollerService.Pollers;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Order.Tests;
+using static Cyritia.Main.Order.Tests.OrderServices;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Hosting;
@@ -112,5 +116,73 @@ public class PollerTests
             attachment.GetProperty("DEA_FFT_Id").GetInt32(), attachment.GetProperty("DEA_FreightBill").GetString()));
         var pod = Sent("Poller/CreateAndSavePodForFileStorageFileType");
         Assert.Equal((55, 4567, (int)type), (pod.GetProperty("DEA_Id").GetInt32(), pod.GetProperty("DEL_Id").GetInt32(), pod.GetProperty("FFT_Id").GetInt32()));
+    }
+
+    static DataTable[] Table(params object[] parts) => [Row(parts).Tables[0]];
+
+    // Local-database mode as Program joins it: no settings file, Program's registrations and start
+    // (CyritiaInitialize), with SQL Server stood in for at IDatabaseAccess by the test's rows (then
+    // these) and the connection check answering yes. Office 1 keeps poller files in the database, its
+    // message server is a closed port on 127.0.0.1, and a file of type POD makes a POD of type 2.
+    static (ServiceProvider provider, TestDatabase db) LocalDatabase(Func<string, DataTable[]?> rows)
+    {
+        File.Delete(Path.Combine(Util.GetCurrentDirectory(), "pollersettings.txt"));
+        DataTable[] cache(RefreshDataMessage.DataTypes type, DataTable[] items) =>
+            [.. Table(new { TableNumber = (int)type, LoadType = (int)Model.Cache.ResultContainer.CacheLoadTypes.All, UpdateTime = DateTime.Now, SubQuery = false, OFF_Id = 1 }), .. items];
+        var (database, db) = TestDatabase.Create(procedure => rows(procedure) ?? procedure switch
+        {
+            "k2_get_office_and_terminology_data" => [.. Table(new { OFF_Id = 1, OFF_Name = "Office", OFF_Default = true, OFF_Active = true }),
+                .. Table(new { DTT_Id = (int)DTT_Terminology.English, DTT_Name = "English", DTT_Default = true })],
+            "k2_cache2_get_systems" => cache(RefreshDataMessage.DataTypes.System, Table(new { SYS_Id = 1, SYS_Guid = Guid.NewGuid(), SYS_FileStorageWebAccessKey = Guid.NewGuid() },
+                new Model.Cache.SystemData { SYS_FTT_Id_Poller = (int)FTT_FileStorageType.Database, SYS_FileRetriever = "direct", SYS_MessageServer = "127.0.0.1", SYS_MessageServerPort = "1" })),
+            "k2_cache_get_offices" => [OfficeRow(new Model.Office { OFF_Id = 1, OFF_Name = "Office", OFF_Active = true }).Tables[0]],
+            "k2_cache_get_file_storage_file_types" => cache(RefreshDataMessage.DataTypes.FileStorageFileTypes,
+                Table(new { FFT_Id = (int)FFT_FileStorageFileType.POD, FFD_POT_Id = 2, FFD_ShowOnWeb = false, FFD_IncludeWithInvoice = false, FFT_Name = "POD" })),
+            "k2_fst_save_attachment" => Table(new { DEA_Id = 55 }),
+            "k2_ods_get_attachment" => Table(new Model.Order.DeliveryAttachment { OFF_Id = 1, DEA_Id = 55, DEA_DEL_Id = 4567 }),
+            "k2_ods_save_pod" => Table(new { OFF_Id = 1, POD_Id = 9, POD_POO_Id = 0, POD_CreateDate = DateTime.Now }),
+            "k2_ods_save_pod_attachment" => Table(new { OFF_Id = 1, PDA_Id = 10 }),
+            _ => null,
+        });
+        var services = new ServiceCollection().AddLogging();
+        Program.RegisterServices(services, null, new ArgumentParser([]));
+        services.AddSingleton(database).AddSingleton(ServerStandIn.For<Server.Interfaces.IDatabaseTools>((name, _) => name == "ValidateDatabaseConnection" ? true : null));
+        var provider = services.BuildServiceProvider();
+        provider.CyritiaInitialize();
+        return (provider, db);
+    }
+
+    [Fact]
+    public async Task Worker_LocalDatabaseMode_FilesDropFolderFileInTheDatabase()
+    {
+        var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "FB 123_4567.pdf");
+        File.WriteAllBytes(file, [1, 2, 3]);
+        var (provider, db) = LocalDatabase(procedure => procedure switch
+        {
+            "k2_fst_get_file_storages_for_polling" => Table(new Model.FileStorage { OFF_Id = 1, FST_Id = 3, FST_Name = "Drop", FST_Active = true, FST_FFT_Id = (int)FFT_FileStorageFileType.POD,
+                FST_SourceFolder = Path.GetDirectoryName(file), FST_MatchByFreightBillNumber = true, FST_PollerClass = "" }),
+            "k2_fsf_save" => Table(new { FSF_Id = 77 }),
+            _ => null,
+        });
+        db.Calls.Clear();
+        var worker = provider.GetRequiredService<IHostedService>();
+        try
+        {
+            await worker.StartAsync(default);
+            for (int i = 0; i < 100 && File.Exists(file); i++)
+                await Task.Delay(100);
+        }
+        finally
+        {
+            await worker.StopAsync(default);
+        }
+
+        Assert.False(File.Exists(file));
+        Assert.Equal("k2_fst_get_file_storages_for_polling k2_fsf_save k2_fst_save_attachment k2_ods_save_pod k2_ods_save_pod_attachment", db.FileAndPodCalls());
+        Assert.Equal((1, "FB 123_4567.pdf", (int)FTT_FileStorageType.Database), (db.Arg("k2_fsf_save", "OFF_Id"), db.Arg("k2_fsf_save", "FSF_OriginalFileName"), db.Arg("k2_fsf_save", "FSF_FTT_Id")));
+        Assert.Equal([1, 2, 3], (byte[])db.Arg("k2_fsf_save", "FSF_Data=varbinary")!);
+        Assert.Equal((4567, 77, "FB123"), (db.Arg("k2_fst_save_attachment", "DEA_DEL_Id"), db.Arg("k2_fst_save_attachment", "DEA_FSF_Id"), db.Arg("k2_fst_save_attachment", "DEA_FreightBill")));
+        Assert.Equal((4567, 2), (db.Arg("k2_ods_save_pod", "POD_DEL_Id"), db.Arg("k2_ods_save_pod", "POD_POT_Id")));
+        Assert.Equal((9, 55), (db.Arg("k2_ods_save_pod_attachment", "PDA_POD_Id"), db.Arg("k2_ods_save_pod_attachment", "PDA_DEA_Id")));
     }
 }

@@ -450,8 +450,8 @@ public class CacheItemsFactory : ICacheItemsFactory
             return (T)(object)new SupplierBillPeriod();
         if (type == typeof(SupplierBillPeriodType))
             return (T)(object)new SupplierBillPeriodType();
-        if (type == typeof(SystemData))
-            return (T)(object)new SystemData();
+        if (type == typeof(CacheItems.SelectableItems.SystemData))
+            return (T)(object)new CacheItems.SelectableItems.SystemData();
         if (type == typeof(TaxRate))
             return (T)(object)new TaxRate();
         if (type == typeof(Terminology))
