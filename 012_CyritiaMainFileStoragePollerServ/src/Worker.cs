@@ -32,7 +32,6 @@ namespace Cyritia.Main.FileStorage.PollerService
         protected readonly IPollerService _pollerService;
         private readonly IPollerAccess _pollerAccess;
         private readonly IFileStorageAccess _fileStorageAccess;
-        private readonly ICyraroOptoPollerDatabaseProvider _cyraroOptoFileProvider;
         private readonly ICyritiaLogger _cyritiaLogger;
         /// <summary>
         /// Used for the waits between polls, so StopWorking can end a wait at once.
@@ -63,9 +62,6 @@ namespace Cyritia.Main.FileStorage.PollerService
             _cyraroOptoPollerDatabaseProviderFactory = cyraroOptoPollerDatabaseProviderFactory;
             _serverDatabaseTools = serverDatabaseTools;
             _cyritiaLogger = cyritiaLogger;
-            // A single database provider instance is shared by every Opto poller this worker
-            // creates.
-            _cyraroOptoFileProvider = _cyraroOptoPollerDatabaseProviderFactory.Create();
             _fileStorageFiles = fileStorageFiles;
             _pollerService = pollerService;
             PollerSettings pollerSettings = PollerSettings.GetSettings();
@@ -193,7 +189,9 @@ namespace Cyritia.Main.FileStorage.PollerService
                     foreach (Model.FileStorage model in fileStorages)
                     {
                         PollerServiceHelper pollerServiceHelper = _pollerServiceHelperFactory.Create();
-                        PollerBase poller = pollerServiceHelper.GetPoller(model, _pollerAccess, _fileStorageAccess, _cyraroOptoFileProvider);
+                        // Each poller gets its own archive-database provider, so every Opto poller
+                        // keeps its own connection string and index table.
+                        PollerBase poller = pollerServiceHelper.GetPoller(model, _pollerAccess, _fileStorageAccess, _cyraroOptoPollerDatabaseProviderFactory.Create());
                         if (poller != null)
                         {
                             _pollers.Add(poller);

@@ -185,4 +185,37 @@ public class PollerTests
         Assert.Equal((4567, 2), (db.Arg("k2_ods_save_pod", "POD_DEL_Id"), db.Arg("k2_ods_save_pod", "POD_POT_Id")));
         Assert.Equal((9, 55), (db.Arg("k2_ods_save_pod_attachment", "PDA_POD_Id"), db.Arg("k2_ods_save_pod_attachment", "PDA_DEA_Id")));
     }
+
+    // The Opto poller as Worker.Init gets it in local-database mode, with the archive query's rows
+    // handed in (its SQL needs SQL Server): it asks for documents after the stored latest id (11),
+    // files each page of document 12 (order 4567, two pages) as a file, an attachment and a POD,
+    // and stores 12 under the same key.
+    [Fact]
+    public void CyraroOptoPoller_FilesEachPageOfNewArchiveDocuments()
+    {
+        var (provider, db) = LocalDatabase(procedure => procedure switch
+        {
+            "k2_fst_get_file_storage_attribute" => Table(new { FSA_IntegerValue = 11 }),
+            "k2_fst_save_file_storage_file" => Table(new { FSF_Id = 78 }),
+            "k2_fsf_get_single_by_dea_id" => Table(new Model.FileStorageFile { OFF_Id = 1, FSF_Id = 78, FSF_FFT_Id = (int)FFT_FileStorageFileType.POD }),
+            _ => null,
+        });
+        var document = new Pollers.CyraroOptoPollerDatabase.CyraroOptoPollerDatabaseFileData();
+        document.Load(Row(new { Pages = 2, DocumentType = (int)FFT_FileStorageFileType.POD, DocumentName = "4567", DocumentID = 12, DocumentPath = @"\\archive\CC\2024\0307\31", DocumentExtension = "tif" }).Tables[0].Rows[0]);
+        var archive = ServerStandIn.For<Pollers.CyraroOptoPollerDatabase.ICyraroOptoPollerDatabaseProvider>((name, _) => name == "GetFileList" ? new List<Pollers.CyraroOptoPollerDatabase.CyraroOptoPollerDatabaseFileData> { document } : null);
+        var pollerAccess = new Retriever.Core.PollerAccess(provider.GetRequiredService<Server.Interfaces.FileStorage.IPollerService>(), provider.GetRequiredService<Order.IOrderPodCreatorProviderFactory>().Create());
+        db.Calls.Clear();
+
+        var poller = provider.GetRequiredService<IPollerServiceHelperFactory>().Create().GetPoller(
+            new Model.FileStorage { OFF_Id = 1, FST_Id = 4, FST_PollerClass = "CyraroOptoPoller", FST_PollerSettings = "archive" }, pollerAccess, null, archive);
+        var results = poller.DoWork();
+
+        Assert.Equal([11], ((ServerStandIn)(object)archive).Calls.Single(c => c.Name == "GetFileList").Args);
+        Assert.Equal(2, results.Count);
+        var perPage = "k2_fst_save_file_storage_file k2_fst_save_attachment k2_fsf_get_single_by_dea_id k2_ods_save_pod k2_ods_save_pod_attachment";
+        Assert.Equal($"k2_fst_get_file_storage_attribute {perPage} {perPage} k2_fst_set_file_storage_attribute", db.FileAndPodCalls());
+        Assert.Equal(["3101.tif", "3102.tif"], db.Values("k2_fst_save_file_storage_file", "FSF_OriginalFileName"));
+        Assert.Equal([4567, 4567], db.Values("k2_ods_save_pod", "POD_DEL_Id"));
+        Assert.Equal(("LatestSavedOptoDocumentID", "LatestSavedOptoDocumentID", 12), (db.Arg("k2_fst_get_file_storage_attribute", "Key"), db.Arg("k2_fst_set_file_storage_attribute", "FSA_Key"), db.Arg("k2_fst_set_file_storage_attribute", "FSA_IntegerValue")));
+    }
 }
