@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Microsoft.Data.SqlClient;
+using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Identity.Client;
 using Newtonsoft.Json;
 using Cyritia.Main.Api.Model;
@@ -66,6 +67,26 @@ public class CallerBase : ICallerBase
             return ConnectionPool || string.IsNullOrEmpty(cs) ? cs : cs + ";Pooling=false";
         }
         set => _connectionString = value;
+    }
+
+    /// <summary>
+    /// The server classes of a local call, each built over the ConnectionString of its creation.
+    /// </summary>
+    public static IServiceProvider LocalServer { get; } = CreateLocalServer();
+
+    private static ServiceProvider CreateLocalServer()
+    {
+        var services = new ServiceCollection();
+        services.AddLogging();
+        Utility.ServicesConfiguration.RegisterServices(services);
+        Server.ServicesConfiguration.RegisterServices(services, true);
+        services.AddTransient(_ =>
+        {
+            var settings = ConnectionSettings?.Copy() ?? new ConnectionSettingsImplementation { LocalCall = true };
+            settings.ConnectionString = ConnectionString;
+            return settings;
+        });
+        return services.BuildServiceProvider();
     }
 
     public static string DatabaseNameFromConnectionString => string.IsNullOrEmpty(ConnectionString) ? "" : new SqlConnectionStringBuilder(ConnectionString).InitialCatalog;

@@ -1,13 +1,17 @@
 namespace Cyritia.Main.ServerProxy
 {
+    using System;
+    using Microsoft.Extensions.DependencyInjection;
     using Cyritia.Main.Server;
 
     /// <summary>
     /// Hands out one service proxy per interface. Each proxy has a static Mock property and a
     /// Create method. The Create method returns the mock when one is set, and otherwise a new
-    /// instance of the class of the same name in Cyritia.Main.Server. The mocks are static, so one
-    /// assigned value applies to every caller in the process (or AppDomain) until it is set back to
-    /// null. Tests that set a mock should clear it afterwards, or later tests get it too.
+    /// instance of the class of the same name in Cyritia.Main.Server with LocalCall, or the REST
+    /// proxy of that name with a remote server (the older proxies choose per call). The mocks are
+    /// static, so one assigned value applies to every caller in the process (or AppDomain) until
+    /// it is set back to null. Tests that set a mock should clear it afterwards, or later tests
+    /// get it too.
     /// </summary>
     public class ServerProxyFactory
     {
@@ -15,6 +19,11 @@ namespace Cyritia.Main.ServerProxy
         /// The caller the created proxies share; its connection and sign-in state are static.
         /// </summary>
         private static readonly ICallerBase Caller = new CallerBase();
+
+        private static T Create<T>(T mock, Func<T> proxy) where T : class
+        {
+            return mock ?? (CallerBase.LocalCall ? CallerBase.LocalServer.GetRequiredService<T>() : proxy());
+        }
 
         #region CreateObject
 
@@ -34,7 +43,7 @@ namespace Cyritia.Main.ServerProxy
         {
             // The null-coalescing operator builds the real object only when no mock is set, so a
             // mock avoids running the real constructor at all.
-            return MockAccessCheck ?? new AccessCheck(Caller);
+            return Create(MockAccessCheck, () => new AccessCheck(Caller));
         }
 
         /// <summary>
@@ -48,14 +57,14 @@ namespace Cyritia.Main.ServerProxy
         /// </summary>
         public static Server.Interfaces.ICache CreateCacheObject()
         {
-            return MockCache ?? new Cache(Caller);
+            return Create(MockCache, () => new Cache(Caller));
         }
 
         public static Server.Interfaces.ICheckTerminology MockCheckTerminology { get; set; }
 
         public static Server.Interfaces.ICheckTerminology CreateCheckTerminologyObject()
         {
-            return MockCheckTerminology ?? new CheckTerminology(Caller);
+            return Create(MockCheckTerminology, () => new CheckTerminology(Caller));
         }
 
         /// <summary>
@@ -67,63 +76,63 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB CreateConnectionStringOfficeAndTerminologyDataDBObject()
         {
-            return MockConnectionStringOfficeAndTerminologyDataDB ?? new ConnectionStringOfficeAndTerminologyDataDB(Caller);
+            return Create(MockConnectionStringOfficeAndTerminologyDataDB, () => new ConnectionStringOfficeAndTerminologyDataDB(Caller));
         }
 
         public static Server.Interfaces.IDatabaseTools MockDatabaseTools { get; set; }
 
         public static Server.Interfaces.IDatabaseTools CreateDatabaseToolsObject()
         {
-            return MockDatabaseTools ?? new DatabaseTools(Caller);
+            return Create(MockDatabaseTools, () => new DatabaseTools(Caller));
         }
 
         public static Server.Interfaces.IDynamicTerminology MockDynamicTerminology { get; set; }
 
         public static Server.Interfaces.IDynamicTerminology CreateDynamicTerminologyObject()
         {
-            return MockDynamicTerminology ?? new DynamicTerminology(Caller);
+            return Create(MockDynamicTerminology, () => new DynamicTerminology(Caller));
         }
 
         public static Server.Interfaces.IExcelExportSetting MockExcelExportSetting { get; set; }
 
         public static Server.Interfaces.IExcelExportSetting CreateExcelExportSettingObject()
         {
-            return MockExcelExportSetting ?? new ExcelExportSetting(Caller);
+            return Create(MockExcelExportSetting, () => new ExcelExportSetting(Caller));
         }
 
         public static Server.Interfaces.IFormFlow MockFormFlow { get; set; }
 
         public static Server.Interfaces.IFormFlow CreateFormFlowObject()
         {
-            return MockFormFlow ?? new FormFlow(Caller);
+            return Create(MockFormFlow, () => new FormFlow(Caller));
         }
 
         public static Server.Interfaces.ILogon MockLogon { get; set; }
 
         public static Server.Interfaces.ILogon CreateLogonObject()
         {
-            return MockLogon ?? new Logon(Caller);
+            return Create(MockLogon, () => new Logon(Caller));
         }
 
         public static Server.Interfaces.IMessageProxyLog MockMessageProxyLog { get; set; }
 
         public static Server.Interfaces.IMessageProxyLog CreateMessageProxyLogObject()
         {
-            return MockMessageProxyLog ?? new MessageProxyLog(Caller);
+            return Create(MockMessageProxyLog, () => new MessageProxyLog(Caller));
         }
 
         public static Server.Interfaces.IRoutingAttributes MockRoutingAttributes { get; set; }
 
         public static Server.Interfaces.IRoutingAttributes CreateRoutingAttributesObject()
         {
-            return MockRoutingAttributes ?? new RoutingAttributes(Caller);
+            return Create(MockRoutingAttributes, () => new RoutingAttributes(Caller));
         }
 
         public static Server.Interfaces.IRoutingLog MockRoutingLog { get; set; }
 
         public static Server.Interfaces.IRoutingLog CreateRoutingLogObject()
         {
-            return MockRoutingLog ?? new RoutingLog(Caller);
+            return Create(MockRoutingLog, () => new RoutingLog(Caller));
         }
 
         public static Interfaces.IXmlImport MockXmlImport { get; set; }
@@ -148,7 +157,7 @@ namespace Cyritia.Main.ServerProxy
             // Accounting.Accounting is resolved relative to Cyritia.Main.ServerProxy or the
             // imported Cyritia.Main.Server namespace. Every namespace-qualified new in this class
             // depends on the same lookup.
-            return MockAccountingAccounting ?? new Accounting.Accounting(Caller);
+            return Create(MockAccountingAccounting, () => new Accounting.Accounting(Caller));
         }
         #endregion
 
@@ -157,7 +166,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Addresses.IAddress CreateAddressesAddressObject()
         {
-            return MockAddressesAddress ?? new Addresses.Address(Caller);
+            return Create(MockAddressesAddress, () => new Addresses.Address(Caller));
         }
         #endregion
 
@@ -175,7 +184,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.CustomerExports.ICustomerExport CreateCustomerExportsCustomerExportObject()
         {
-            return MockCustomerExportsCustomerExport ?? new CustomerExports.CustomerExport(Caller);
+            return Create(MockCustomerExportsCustomerExport, () => new CustomerExports.CustomerExport(Caller));
         }
         #endregion
 
@@ -188,7 +197,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.IDelivery CreateDispatchingDeliveryObject()
         {
-            return MockDispatchingDelivery ?? new Dispatching.Delivery(Caller);
+            return Create(MockDispatchingDelivery, () => new Dispatching.Delivery(Caller));
         }
 
         /// <summary>
@@ -199,63 +208,63 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.IDispatchV2 CreateDispatchingDispatchV2Object()
         {
-            return MockDispatchingDispatchV2 ?? new Dispatching.DispatchV2(Caller);
+            return Create(MockDispatchingDispatchV2, () => new Dispatching.DispatchV2(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IDriverMessage MockDispatchingDriverMessage { get; set; }
 
         public static Server.Interfaces.Dispatching.IDriverMessage CreateDispatchingDriverMessageObject()
         {
-            return MockDispatchingDriverMessage ?? new Dispatching.DriverMessage(Caller);
+            return Create(MockDispatchingDriverMessage, () => new Dispatching.DriverMessage(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IDriverWorkingSession MockDispatchingDriverWorkingSession { get; set; }
 
         public static Server.Interfaces.Dispatching.IDriverWorkingSession CreateDispatchingDriverWorkingSessionObject()
         {
-            return MockDispatchingDriverWorkingSession ?? new Dispatching.DriverWorkingSession(Caller);
+            return Create(MockDispatchingDriverWorkingSession, () => new Dispatching.DriverWorkingSession(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IEmployees MockDispatchingEmployees { get; set; }
 
         public static Server.Interfaces.Dispatching.IEmployees CreateDispatchingEmployeesObject()
         {
-            return MockDispatchingEmployees ?? new Dispatching.Employees(Caller);
+            return Create(MockDispatchingEmployees, () => new Dispatching.Employees(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IFerry MockDispatchingFerry { get; set; }
 
         public static Server.Interfaces.Dispatching.IFerry CreateDispatchingFerryObject()
         {
-            return MockDispatchingFerry ?? new Dispatching.Ferry(Caller);
+            return Create(MockDispatchingFerry, () => new Dispatching.Ferry(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IFilter MockDispatchingFilter { get; set; }
 
         public static Server.Interfaces.Dispatching.IFilter CreateDispatchingFilterObject()
         {
-            return MockDispatchingFilter ?? new Dispatching.Filter(Caller);
+            return Create(MockDispatchingFilter, () => new Dispatching.Filter(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IFreeTextMessage MockDispatchingFreeTextMessage { get; set; }
 
         public static Server.Interfaces.Dispatching.IFreeTextMessage CreateDispatchingFreeTextMessageObject()
         {
-            return MockDispatchingFreeTextMessage ?? new Dispatching.FreeTextMessage(Caller);
+            return Create(MockDispatchingFreeTextMessage, () => new Dispatching.FreeTextMessage(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IFreeTextMessageGroup MockDispatchingFreeTextMessageGroup { get; set; }
 
         public static Server.Interfaces.Dispatching.IFreeTextMessageGroup CreateDispatchingFreeTextMessageGroupObject()
         {
-            return MockDispatchingFreeTextMessageGroup ?? new Dispatching.FreeTextMessageGroup(Caller);
+            return Create(MockDispatchingFreeTextMessageGroup, () => new Dispatching.FreeTextMessageGroup(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IFreeVehicles MockDispatchingFreeVehicles { get; set; }
 
         public static Server.Interfaces.Dispatching.IFreeVehicles CreateDispatchingFreeVehiclesObject()
         {
-            return MockDispatchingFreeVehicles ?? new Dispatching.FreeVehicles(Caller);
+            return Create(MockDispatchingFreeVehicles, () => new Dispatching.FreeVehicles(Caller));
         }
 
         /// <summary>
@@ -265,28 +274,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.IMap CreateDispatchingMapObject()
         {
-            return MockDispatchingMap ?? new Dispatching.Map(Caller);
+            return Create(MockDispatchingMap, () => new Dispatching.Map(Caller));
         }
 
         public static Server.Interfaces.Dispatching.INotifications MockDispatchingNotifications { get; set; }
 
         public static Server.Interfaces.Dispatching.INotifications CreateDispatchingNotificationsObject()
         {
-            return MockDispatchingNotifications ?? new Dispatching.Notifications(Caller);
+            return Create(MockDispatchingNotifications, () => new Dispatching.Notifications(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IPackage MockDispatchingPackage { get; set; }
 
         public static Server.Interfaces.Dispatching.IPackage CreateDispatchingPackageObject()
         {
-            return MockDispatchingPackage ?? new Dispatching.Package(Caller);
+            return Create(MockDispatchingPackage, () => new Dispatching.Package(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IPositionLog MockDispatchingPositionLog { get; set; }
 
         public static Server.Interfaces.Dispatching.IPositionLog CreateDispatchingPositionLogObject()
         {
-            return MockDispatchingPositionLog ?? new Dispatching.PositionLog(Caller);
+            return Create(MockDispatchingPositionLog, () => new Dispatching.PositionLog(Caller));
         }
 
         /// <summary>
@@ -297,7 +306,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.ISettings CreateDispatchingSettingsObject()
         {
-            return MockDispatchingSettings ?? new Dispatching.Settings(Caller);
+            return Create(MockDispatchingSettings, () => new Dispatching.Settings(Caller));
         }
 
         public static Interfaces.Dispatching.IShipment MockDispatchingShipment { get; set; }
@@ -311,14 +320,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.IShipmentChange CreateDispatchingShipmentChangeObject()
         {
-            return MockDispatchingShipmentChange ?? new Dispatching.ShipmentChange(Caller);
+            return Create(MockDispatchingShipmentChange, () => new Dispatching.ShipmentChange(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IShipments MockDispatchingShipments { get; set; }
 
         public static Server.Interfaces.Dispatching.IShipments CreateDispatchingShipmentsObject()
         {
-            return MockDispatchingShipments ?? new Dispatching.Shipments(Caller);
+            return Create(MockDispatchingShipments, () => new Dispatching.Shipments(Caller));
         }
 
         /// <summary>
@@ -330,7 +339,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.ITerminal CreateDispatchingTerminalObject()
         {
-            return MockDispatchingTerminal ?? new Dispatching.Terminal(Caller);
+            return Create(MockDispatchingTerminal, () => new Dispatching.Terminal(Caller));
         }
 
         /// <summary>
@@ -341,7 +350,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.IUpdateDataTest CreateDispatchingUpdateDataTestObject()
         {
-            return MockDispatchingUpdateDataTest ?? new Dispatching.UpdateDataTest(Caller);
+            return Create(MockDispatchingUpdateDataTest, () => new Dispatching.UpdateDataTest(Caller));
         }
 
         /// <summary>
@@ -352,28 +361,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.IUser CreateDispatchingUserObject()
         {
-            return MockDispatchingUser ?? new Dispatching.User(Caller);
+            return Create(MockDispatchingUser, () => new Dispatching.User(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IVehicles MockDispatchingVehicles { get; set; }
 
         public static Server.Interfaces.Dispatching.IVehicles CreateDispatchingVehiclesObject()
         {
-            return MockDispatchingVehicles ?? new Dispatching.Vehicles(Caller);
+            return Create(MockDispatchingVehicles, () => new Dispatching.Vehicles(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IWorkingSession MockDispatchingWorkingSession { get; set; }
 
         public static Server.Interfaces.Dispatching.IWorkingSession CreateDispatchingWorkingSessionObject()
         {
-            return MockDispatchingWorkingSession ?? new Dispatching.WorkingSession(Caller);
+            return Create(MockDispatchingWorkingSession, () => new Dispatching.WorkingSession(Caller));
         }
 
         public static Server.Interfaces.Dispatching.IWorkingSessions MockDispatchingWorkingSessions { get; set; }
 
         public static Server.Interfaces.Dispatching.IWorkingSessions CreateDispatchingWorkingSessionsObject()
         {
-            return MockDispatchingWorkingSessions ?? new Dispatching.WorkingSessions(Caller);
+            return Create(MockDispatchingWorkingSessions, () => new Dispatching.WorkingSessions(Caller));
         }
 
         /// <summary>
@@ -383,7 +392,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.LogData.ILogData CreateDispatchingLogDataLogDataObject()
         {
-            return MockDispatchingLogDataLogData ?? new Dispatching.LogData.LogData(Caller);
+            return Create(MockDispatchingLogDataLogData, () => new Dispatching.LogData.LogData(Caller));
         }
 
         /// <summary>
@@ -394,7 +403,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Dispatching.ShipmentLists.IAccess CreateDispatchingShipmentListsAccessObject()
         {
-            return MockDispatchingShipmentListsAccess ?? new Dispatching.ShipmentLists.Access(Caller);
+            return Create(MockDispatchingShipmentListsAccess, () => new Dispatching.ShipmentLists.Access(Caller));
         }
         #endregion
 
@@ -407,70 +416,70 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IAccount CreateEconomyAccountObject()
         {
-            return MockEconomyAccount ?? new Economy.Account(Caller);
+            return Create(MockEconomyAccount, () => new Economy.Account(Caller));
         }
 
         public static Server.Interfaces.Economy.IAccountingGroup MockEconomyAccountingGroup { get; set; }
 
         public static Server.Interfaces.Economy.IAccountingGroup CreateEconomyAccountingGroupObject()
         {
-            return MockEconomyAccountingGroup ?? new Economy.AccountingGroup(Caller);
+            return Create(MockEconomyAccountingGroup, () => new Economy.AccountingGroup(Caller));
         }
 
         public static Server.Interfaces.Economy.IAccountingProject MockEconomyAccountingProject { get; set; }
 
         public static Server.Interfaces.Economy.IAccountingProject CreateEconomyAccountingProjectObject()
         {
-            return MockEconomyAccountingProject ?? new Economy.AccountingProject(Caller);
+            return Create(MockEconomyAccountingProject, () => new Economy.AccountingProject(Caller));
         }
 
         public static Server.Interfaces.Economy.IAccountingRule MockEconomyAccountingRule { get; set; }
 
         public static Server.Interfaces.Economy.IAccountingRule CreateEconomyAccountingRuleObject()
         {
-            return MockEconomyAccountingRule ?? new Economy.AccountingRule(Caller);
+            return Create(MockEconomyAccountingRule, () => new Economy.AccountingRule(Caller));
         }
 
         public static Server.Interfaces.Economy.IAccountingScheme MockEconomyAccountingScheme { get; set; }
 
         public static Server.Interfaces.Economy.IAccountingScheme CreateEconomyAccountingSchemeObject()
         {
-            return MockEconomyAccountingScheme ?? new Economy.AccountingScheme(Caller);
+            return Create(MockEconomyAccountingScheme, () => new Economy.AccountingScheme(Caller));
         }
 
         public static Server.Interfaces.Economy.IAccountsReceivableGroup MockEconomyAccountsReceivableGroup { get; set; }
 
         public static Server.Interfaces.Economy.IAccountsReceivableGroup CreateEconomyAccountsReceivableGroupObject()
         {
-            return MockEconomyAccountsReceivableGroup ?? new Economy.AccountsReceivableGroup(Caller);
+            return Create(MockEconomyAccountsReceivableGroup, () => new Economy.AccountsReceivableGroup(Caller));
         }
 
         public static Server.Interfaces.Economy.IBankAccount MockEconomyBankAccount { get; set; }
 
         public static Server.Interfaces.Economy.IBankAccount CreateEconomyBankAccountObject()
         {
-            return MockEconomyBankAccount ?? new Economy.BankAccount(Caller);
+            return Create(MockEconomyBankAccount, () => new Economy.BankAccount(Caller));
         }
 
         public static Server.Interfaces.Economy.IBillAdditionType MockEconomyBillAdditionType { get; set; }
 
         public static Server.Interfaces.Economy.IBillAdditionType CreateEconomyBillAdditionTypeObject()
         {
-            return MockEconomyBillAdditionType ?? new Economy.BillAdditionType(Caller);
+            return Create(MockEconomyBillAdditionType, () => new Economy.BillAdditionType(Caller));
         }
 
         public static Server.Interfaces.Economy.ICorrectionCommentType MockEconomyCorrectionCommentType { get; set; }
 
         public static Server.Interfaces.Economy.ICorrectionCommentType CreateEconomyCorrectionCommentTypeObject()
         {
-            return MockEconomyCorrectionCommentType ?? new Economy.CorrectionCommentType(Caller);
+            return Create(MockEconomyCorrectionCommentType, () => new Economy.CorrectionCommentType(Caller));
         }
 
         public static Server.Interfaces.Economy.ICurrency MockEconomyCurrency { get; set; }
 
         public static Server.Interfaces.Economy.ICurrency CreateEconomyCurrencyObject()
         {
-            return MockEconomyCurrency ?? new Economy.Currency(Caller);
+            return Create(MockEconomyCurrency, () => new Economy.Currency(Caller));
         }
 
         /// <summary>
@@ -481,7 +490,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IGeoZone CreateEconomyGeoZoneObject()
         {
-            return MockEconomyGeoZone ?? new Economy.GeoZone(Caller);
+            return Create(MockEconomyGeoZone, () => new Economy.GeoZone(Caller));
         }
 
         /// <summary>
@@ -491,28 +500,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IGeoZoneCollection CreateEconomyGeoZoneCollectionObject()
         {
-            return MockEconomyGeoZoneCollection ?? new Economy.GeoZoneCollection(Caller);
+            return Create(MockEconomyGeoZoneCollection, () => new Economy.GeoZoneCollection(Caller));
         }
 
         public static Server.Interfaces.Economy.IPayment MockEconomyPayment { get; set; }
 
         public static Server.Interfaces.Economy.IPayment CreateEconomyPaymentObject()
         {
-            return MockEconomyPayment ?? new Economy.Payment(Caller);
+            return Create(MockEconomyPayment, () => new Economy.Payment(Caller));
         }
 
         public static Server.Interfaces.Economy.IPaymentImport MockEconomyPaymentImport { get; set; }
 
         public static Server.Interfaces.Economy.IPaymentImport CreateEconomyPaymentImportObject()
         {
-            return MockEconomyPaymentImport ?? new Economy.PaymentImport(Caller);
+            return Create(MockEconomyPaymentImport, () => new Economy.PaymentImport(Caller));
         }
 
         public static Server.Interfaces.Economy.IPriceAccountingType MockEconomyPriceAccountingType { get; set; }
 
         public static Server.Interfaces.Economy.IPriceAccountingType CreateEconomyPriceAccountingTypeObject()
         {
-            return MockEconomyPriceAccountingType ?? new Economy.PriceAccountingType(Caller);
+            return Create(MockEconomyPriceAccountingType, () => new Economy.PriceAccountingType(Caller));
         }
 
         /// <summary>
@@ -522,7 +531,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceAddServiceType CreateEconomyPriceAddServiceTypeObject()
         {
-            return MockEconomyPriceAddServiceType ?? new Economy.PriceAddServiceType(Caller);
+            return Create(MockEconomyPriceAddServiceType, () => new Economy.PriceAddServiceType(Caller));
         }
 
         /// <summary>
@@ -532,7 +541,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceCollectionCalculation CreateEconomyPriceCollectionCalculationObject()
         {
-            return MockEconomyPriceCollectionCalculation ?? new Economy.PriceCollectionCalculation(Caller);
+            return Create(MockEconomyPriceCollectionCalculation, () => new Economy.PriceCollectionCalculation(Caller));
         }
 
         /// <summary>
@@ -542,7 +551,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceExpenseType CreateEconomyPriceExpenseTypeObject()
         {
-            return MockEconomyPriceExpenseType ?? new Economy.PriceExpenseType(Caller);
+            return Create(MockEconomyPriceExpenseType, () => new Economy.PriceExpenseType(Caller));
         }
 
         /// <summary>
@@ -553,7 +562,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceList CreateEconomyPriceListObject()
         {
-            return MockEconomyPriceList ?? new Economy.PriceList(Caller);
+            return Create(MockEconomyPriceList, () => new Economy.PriceList(Caller));
         }
 
         /// <summary>
@@ -563,7 +572,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceServiceType CreateEconomyPriceServiceTypeObject()
         {
-            return MockEconomyPriceServiceType ?? new Economy.PriceServiceType(Caller);
+            return Create(MockEconomyPriceServiceType, () => new Economy.PriceServiceType(Caller));
         }
 
         /// <summary>
@@ -573,7 +582,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceVehicleType CreateEconomyPriceVehicleTypeObject()
         {
-            return MockEconomyPriceVehicleType ?? new Economy.PriceVehicleType(Caller);
+            return Create(MockEconomyPriceVehicleType, () => new Economy.PriceVehicleType(Caller));
         }
 
         /// <summary>
@@ -583,7 +592,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceZone CreateEconomyPriceZoneObject()
         {
-            return MockEconomyPriceZone ?? new Economy.PriceZone(Caller);
+            return Create(MockEconomyPriceZone, () => new Economy.PriceZone(Caller));
         }
 
         /// <summary>
@@ -593,21 +602,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IPriceZoneCollection CreateEconomyPriceZoneCollectionObject()
         {
-            return MockEconomyPriceZoneCollection ?? new Economy.PriceZoneCollection(Caller);
+            return Create(MockEconomyPriceZoneCollection, () => new Economy.PriceZoneCollection(Caller));
         }
 
         public static Server.Interfaces.Economy.IProductGroup MockEconomyProductGroup { get; set; }
 
         public static Server.Interfaces.Economy.IProductGroup CreateEconomyProductGroupObject()
         {
-            return MockEconomyProductGroup ?? new Economy.ProductGroup(Caller);
+            return Create(MockEconomyProductGroup, () => new Economy.ProductGroup(Caller));
         }
 
         public static Server.Interfaces.Economy.IRegion MockEconomyRegion { get; set; }
 
         public static Server.Interfaces.Economy.IRegion CreateEconomyRegionObject()
         {
-            return MockEconomyRegion ?? new Economy.Region(Caller);
+            return Create(MockEconomyRegion, () => new Economy.Region(Caller));
         }
 
         /// <summary>
@@ -617,21 +626,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.IRuralDistrict CreateEconomyRuralDistrictObject()
         {
-            return MockEconomyRuralDistrict ?? new Economy.RuralDistrict(Caller);
+            return Create(MockEconomyRuralDistrict, () => new Economy.RuralDistrict(Caller));
         }
 
         public static Server.Interfaces.Economy.ISalesLedger MockEconomySalesLedger { get; set; }
 
         public static Server.Interfaces.Economy.ISalesLedger CreateEconomySalesLedgerObject()
         {
-            return MockEconomySalesLedger ?? new Economy.SalesLedger(Caller);
+            return Create(MockEconomySalesLedger, () => new Economy.SalesLedger(Caller));
         }
 
         public static Server.Interfaces.Economy.ISalesLedgerExport MockEconomySalesLedgerExport { get; set; }
 
         public static Server.Interfaces.Economy.ISalesLedgerExport CreateEconomySalesLedgerExportObject()
         {
-            return MockEconomySalesLedgerExport ?? new Economy.SalesLedgerExport(Caller);
+            return Create(MockEconomySalesLedgerExport, () => new Economy.SalesLedgerExport(Caller));
         }
 
         /// <summary>
@@ -641,7 +650,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.ITariff CreateEconomyTariffObject()
         {
-            return MockEconomyTariff ?? new Economy.Tariff(Caller);
+            return Create(MockEconomyTariff, () => new Economy.Tariff(Caller));
         }
 
         /// <summary>
@@ -651,14 +660,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.ITariffCollection CreateEconomyTariffCollectionObject()
         {
-            return MockEconomyTariffCollection ?? new Economy.TariffCollection(Caller);
+            return Create(MockEconomyTariffCollection, () => new Economy.TariffCollection(Caller));
         }
 
         public static Server.Interfaces.Economy.ITaxRate MockEconomyTaxRate { get; set; }
 
         public static Server.Interfaces.Economy.ITaxRate CreateEconomyTaxRateObject()
         {
-            return MockEconomyTaxRate ?? new Economy.TaxRate(Caller);
+            return Create(MockEconomyTaxRate, () => new Economy.TaxRate(Caller));
         }
 
         /// <summary>
@@ -669,35 +678,35 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit1 CreateEconomyEconomicUnitEconomicUnit1Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit1 ?? new Economy.EconomicUnit.EconomicUnit1(Caller);
+            return Create(MockEconomyEconomicUnitEconomicUnit1, () => new Economy.EconomicUnit.EconomicUnit1(Caller));
         }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit2 MockEconomyEconomicUnitEconomicUnit2 { get; set; }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit2 CreateEconomyEconomicUnitEconomicUnit2Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit2 ?? new Economy.EconomicUnit.EconomicUnit2(Caller);
+            return Create(MockEconomyEconomicUnitEconomicUnit2, () => new Economy.EconomicUnit.EconomicUnit2(Caller));
         }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit3 MockEconomyEconomicUnitEconomicUnit3 { get; set; }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit3 CreateEconomyEconomicUnitEconomicUnit3Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit3 ?? new Economy.EconomicUnit.EconomicUnit3(Caller);
+            return Create(MockEconomyEconomicUnitEconomicUnit3, () => new Economy.EconomicUnit.EconomicUnit3(Caller));
         }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit4 MockEconomyEconomicUnitEconomicUnit4 { get; set; }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit4 CreateEconomyEconomicUnitEconomicUnit4Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit4 ?? new Economy.EconomicUnit.EconomicUnit4(Caller);
+            return Create(MockEconomyEconomicUnitEconomicUnit4, () => new Economy.EconomicUnit.EconomicUnit4(Caller));
         }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit5 MockEconomyEconomicUnitEconomicUnit5 { get; set; }
 
         public static Server.Interfaces.Economy.EconomicUnit.IEconomicUnit5 CreateEconomyEconomicUnitEconomicUnit5Object()
         {
-            return MockEconomyEconomicUnitEconomicUnit5 ?? new Economy.EconomicUnit.EconomicUnit5(Caller);
+            return Create(MockEconomyEconomicUnitEconomicUnit5, () => new Economy.EconomicUnit.EconomicUnit5(Caller));
         }
 
         /// <summary>
@@ -708,28 +717,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.Invoices.IAutomaticPayment CreateEconomyInvoicesAutomaticPaymentObject()
         {
-            return MockEconomyInvoicesAutomaticPayment ?? new Economy.Invoices.AutomaticPayment(Caller);
+            return Create(MockEconomyInvoicesAutomaticPayment, () => new Economy.Invoices.AutomaticPayment(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.ICorrectionInvoice MockEconomyInvoicesCorrectionInvoice { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.ICorrectionInvoice CreateEconomyInvoicesCorrectionInvoiceObject()
         {
-            return MockEconomyInvoicesCorrectionInvoice ?? new Economy.Invoices.CorrectionInvoice(Caller);
+            return Create(MockEconomyInvoicesCorrectionInvoice, () => new Economy.Invoices.CorrectionInvoice(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.ICurrencyExtraGroup MockEconomyInvoicesCurrencyExtraGroup { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.ICurrencyExtraGroup CreateEconomyInvoicesCurrencyExtraGroupObject()
         {
-            return MockEconomyInvoicesCurrencyExtraGroup ?? new Economy.Invoices.CurrencyExtraGroup(Caller);
+            return Create(MockEconomyInvoicesCurrencyExtraGroup, () => new Economy.Invoices.CurrencyExtraGroup(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.ICustomerInvoiceInterval MockEconomyInvoicesCustomerInvoiceInterval { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.ICustomerInvoiceInterval CreateEconomyInvoicesCustomerInvoiceIntervalObject()
         {
-            return MockEconomyInvoicesCustomerInvoiceInterval ?? new Economy.Invoices.CustomerInvoiceInterval(Caller);
+            return Create(MockEconomyInvoicesCustomerInvoiceInterval, () => new Economy.Invoices.CustomerInvoiceInterval(Caller));
         }
 
         /// <summary>
@@ -747,112 +756,112 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.Invoices.IFuelExtraGroup CreateEconomyInvoicesFuelExtraGroupObject()
         {
-            return MockEconomyInvoicesFuelExtraGroup ?? new Economy.Invoices.FuelExtraGroup(Caller);
+            return Create(MockEconomyInvoicesFuelExtraGroup, () => new Economy.Invoices.FuelExtraGroup(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInterestInvoice MockEconomyInvoicesInterestInvoice { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInterestInvoice CreateEconomyInvoicesInterestInvoiceObject()
         {
-            return MockEconomyInvoicesInterestInvoice ?? new Economy.Invoices.InterestInvoice(Caller);
+            return Create(MockEconomyInvoicesInterestInvoice, () => new Economy.Invoices.InterestInvoice(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoice MockEconomyInvoicesInvoice { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoice CreateEconomyInvoicesInvoiceObject()
         {
-            return MockEconomyInvoicesInvoice ?? new Economy.Invoices.Invoice(Caller);
+            return Create(MockEconomyInvoicesInvoice, () => new Economy.Invoices.Invoice(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceArchive MockEconomyInvoicesInvoiceArchive { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceArchive CreateEconomyInvoicesInvoiceArchiveObject()
         {
-            return MockEconomyInvoicesInvoiceArchive ?? new Economy.Invoices.InvoiceArchive(Caller);
+            return Create(MockEconomyInvoicesInvoiceArchive, () => new Economy.Invoices.InvoiceArchive(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceCorrectionLimit MockEconomyInvoicesInvoiceCorrectionLimit { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceCorrectionLimit CreateEconomyInvoicesInvoiceCorrectionLimitObject()
         {
-            return MockEconomyInvoicesInvoiceCorrectionLimit ?? new Economy.Invoices.InvoiceCorrectionLimit(Caller);
+            return Create(MockEconomyInvoicesInvoiceCorrectionLimit, () => new Economy.Invoices.InvoiceCorrectionLimit(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceCreator MockEconomyInvoicesInvoiceCreator { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceCreator CreateEconomyInvoicesInvoiceCreatorObject()
         {
-            return MockEconomyInvoicesInvoiceCreator ?? new Economy.Invoices.InvoiceCreator(Caller);
+            return Create(MockEconomyInvoicesInvoiceCreator, () => new Economy.Invoices.InvoiceCreator(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceInformation MockEconomyInvoicesInvoiceInformation { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceInformation CreateEconomyInvoicesInvoiceInformationObject()
         {
-            return MockEconomyInvoicesInvoiceInformation ?? new Economy.Invoices.InvoiceInformation(Caller);
+            return Create(MockEconomyInvoicesInvoiceInformation, () => new Economy.Invoices.InvoiceInformation(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceInterestRate MockEconomyInvoicesInvoiceInterestRate { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceInterestRate CreateEconomyInvoicesInvoiceInterestRateObject()
         {
-            return MockEconomyInvoicesInvoiceInterestRate ?? new Economy.Invoices.InvoiceInterestRate(Caller);
+            return Create(MockEconomyInvoicesInvoiceInterestRate, () => new Economy.Invoices.InvoiceInterestRate(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceItem MockEconomyInvoicesInvoiceItem { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceItem CreateEconomyInvoicesInvoiceItemObject()
         {
-            return MockEconomyInvoicesInvoiceItem ?? new Economy.Invoices.InvoiceItem(Caller);
+            return Create(MockEconomyInvoicesInvoiceItem, () => new Economy.Invoices.InvoiceItem(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceNumberSeries MockEconomyInvoicesInvoiceNumberSeries { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceNumberSeries CreateEconomyInvoicesInvoiceNumberSeriesObject()
         {
-            return MockEconomyInvoicesInvoiceNumberSeries ?? new Economy.Invoices.InvoiceNumberSeries(Caller);
+            return Create(MockEconomyInvoicesInvoiceNumberSeries, () => new Economy.Invoices.InvoiceNumberSeries(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoicePaymentCondition MockEconomyInvoicesInvoicePaymentCondition { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoicePaymentCondition CreateEconomyInvoicesInvoicePaymentConditionObject()
         {
-            return MockEconomyInvoicesInvoicePaymentCondition ?? new Economy.Invoices.InvoicePaymentCondition(Caller);
+            return Create(MockEconomyInvoicesInvoicePaymentCondition, () => new Economy.Invoices.InvoicePaymentCondition(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoicePeriodType MockEconomyInvoicesInvoicePeriodType { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoicePeriodType CreateEconomyInvoicesInvoicePeriodTypeObject()
         {
-            return MockEconomyInvoicesInvoicePeriodType ?? new Economy.Invoices.InvoicePeriodType(Caller);
+            return Create(MockEconomyInvoicesInvoicePeriodType, () => new Economy.Invoices.InvoicePeriodType(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceReminder MockEconomyInvoicesInvoiceReminder { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceReminder CreateEconomyInvoicesInvoiceReminderObject()
         {
-            return MockEconomyInvoicesInvoiceReminder ?? new Economy.Invoices.InvoiceReminder(Caller);
+            return Create(MockEconomyInvoicesInvoiceReminder, () => new Economy.Invoices.InvoiceReminder(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceSummary MockEconomyInvoicesInvoiceSummary { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IInvoiceSummary CreateEconomyInvoicesInvoiceSummaryObject()
         {
-            return MockEconomyInvoicesInvoiceSummary ?? new Economy.Invoices.InvoiceSummary(Caller);
+            return Create(MockEconomyInvoicesInvoiceSummary, () => new Economy.Invoices.InvoiceSummary(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IManualInvoice MockEconomyInvoicesManualInvoice { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IManualInvoice CreateEconomyInvoicesManualInvoiceObject()
         {
-            return MockEconomyInvoicesManualInvoice ?? new Economy.Invoices.ManualInvoice(Caller);
+            return Create(MockEconomyInvoicesManualInvoice, () => new Economy.Invoices.ManualInvoice(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.IRecalculateInvoicePrices MockEconomyInvoicesRecalculateInvoicePrices { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.IRecalculateInvoicePrices CreateEconomyInvoicesRecalculateInvoicePricesObject()
         {
-            return MockEconomyInvoicesRecalculateInvoicePrices ?? new Economy.Invoices.RecalculateInvoicePrices(Caller);
+            return Create(MockEconomyInvoicesRecalculateInvoicePrices, () => new Economy.Invoices.RecalculateInvoicePrices(Caller));
         }
 
         /// <summary>
@@ -862,21 +871,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExport CreateEconomyInvoicesExportsInvoiceExportObject()
         {
-            return MockEconomyInvoicesExportsInvoiceExport ?? new Economy.Invoices.Exports.InvoiceExport(Caller);
+            return Create(MockEconomyInvoicesExportsInvoiceExport, () => new Economy.Invoices.Exports.InvoiceExport(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting MockEconomyInvoicesExportsInvoiceExportCollectionSetting { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportCollectionSetting CreateEconomyInvoicesExportsInvoiceExportCollectionSettingObject()
         {
-            return MockEconomyInvoicesExportsInvoiceExportCollectionSetting ?? new Economy.Invoices.Exports.InvoiceExportCollectionSetting(Caller);
+            return Create(MockEconomyInvoicesExportsInvoiceExportCollectionSetting, () => new Economy.Invoices.Exports.InvoiceExportCollectionSetting(Caller));
         }
 
         public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportLog MockEconomyInvoicesExportsInvoiceExportLog { get; set; }
 
         public static Server.Interfaces.Economy.Invoices.Exports.IInvoiceExportLog CreateEconomyInvoicesExportsInvoiceExportLogObject()
         {
-            return MockEconomyInvoicesExportsInvoiceExportLog ?? new Economy.Invoices.Exports.InvoiceExportLog(Caller);
+            return Create(MockEconomyInvoicesExportsInvoiceExportLog, () => new Economy.Invoices.Exports.InvoiceExportLog(Caller));
         }
 
         public static Interfaces.Economy.Invoices.Exports.IInvoiceExportSetting MockEconomyInvoicesExportsInvoiceExportSetting { get; set; }
@@ -890,7 +899,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.Invoices.Exports.IInvoicePeriodExport CreateEconomyInvoicesExportsInvoicePeriodExportObject()
         {
-            return MockEconomyInvoicesExportsInvoicePeriodExport ?? new Economy.Invoices.Exports.InvoicePeriodExport(Caller);
+            return Create(MockEconomyInvoicesExportsInvoicePeriodExport, () => new Economy.Invoices.Exports.InvoicePeriodExport(Caller));
         }
 
         /// <summary>
@@ -907,7 +916,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.Invoices.InvoiceAdminFees.IInvoiceAdminFeeGroup CreateEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroupObject()
         {
-            return MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup ?? new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFeeGroup(Caller);
+            return Create(MockEconomyInvoicesInvoiceAdminFeesInvoiceAdminFeeGroup, () => new Economy.Invoices.InvoiceAdminFees.InvoiceAdminFeeGroup(Caller));
         }
 
         /// <summary>
@@ -935,7 +944,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.PriceLists.IAdjustPrices CreateEconomyPriceListsAdjustPricesObject()
         {
-            return MockEconomyPriceListsAdjustPrices ?? new Economy.PriceLists.AdjustPrices(Caller);
+            return Create(MockEconomyPriceListsAdjustPrices, () => new Economy.PriceLists.AdjustPrices(Caller));
         }
 
         public static Interfaces.Economy.PriceLists.IGeoZone MockEconomyPriceListsGeoZone { get; set; }
@@ -963,7 +972,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.PriceLists.IMatrixPrice CreateEconomyPriceListsMatrixPriceObject()
         {
-            return MockEconomyPriceListsMatrixPrice ?? new Economy.PriceLists.MatrixPrice(Caller);
+            return Create(MockEconomyPriceListsMatrixPrice, () => new Economy.PriceLists.MatrixPrice(Caller));
         }
 
         public static Interfaces.Economy.PriceLists.IOffTime MockEconomyPriceListsOffTime { get; set; }
@@ -1019,14 +1028,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForCustomer CreateEconomyPriceListsPriceDiscountForCustomerObject()
         {
-            return MockEconomyPriceListsPriceDiscountForCustomer ?? new Economy.PriceLists.PriceDiscountForCustomer(Caller);
+            return Create(MockEconomyPriceListsPriceDiscountForCustomer, () => new Economy.PriceLists.PriceDiscountForCustomer(Caller));
         }
 
         public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForGroup MockEconomyPriceListsPriceDiscountForGroup { get; set; }
 
         public static Server.Interfaces.Economy.PriceLists.IPriceDiscountForGroup CreateEconomyPriceListsPriceDiscountForGroupObject()
         {
-            return MockEconomyPriceListsPriceDiscountForGroup ?? new Economy.PriceLists.PriceDiscountForGroup(Caller);
+            return Create(MockEconomyPriceListsPriceDiscountForGroup, () => new Economy.PriceLists.PriceDiscountForGroup(Caller));
         }
 
         public static Interfaces.Economy.PriceLists.IPriceDiscountSearchCustomers MockEconomyPriceListsPriceDiscountSearchCustomers { get; set; }
@@ -1061,7 +1070,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.PriceLists.IPriceList CreateEconomyPriceListsPriceListObject()
         {
-            return MockEconomyPriceListsPriceList ?? new Economy.PriceLists.PriceList(Caller);
+            return Create(MockEconomyPriceListsPriceList, () => new Economy.PriceLists.PriceList(Caller));
         }
 
         public static Interfaces.Economy.PriceLists.IPriceServiceType MockEconomyPriceListsPriceServiceType { get; set; }
@@ -1124,7 +1133,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.PriceLists.IServiceList CreateEconomyPriceListsServiceListObject()
         {
-            return MockEconomyPriceListsServiceList ?? new Economy.PriceLists.ServiceList(Caller);
+            return Create(MockEconomyPriceListsServiceList, () => new Economy.PriceLists.ServiceList(Caller));
         }
 
         public static Interfaces.Economy.PriceLists.ISpecificPrice MockEconomyPriceListsSpecificPrice { get; set; }
@@ -1204,14 +1213,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.Salaries.IAgreement CreateEconomySalariesAgreementObject()
         {
-            return MockEconomySalariesAgreement ?? new Economy.Salaries.Agreement(Caller);
+            return Create(MockEconomySalariesAgreement, () => new Economy.Salaries.Agreement(Caller));
         }
 
         public static Server.Interfaces.Economy.Salaries.ISalary MockEconomySalariesSalary { get; set; }
 
         public static Server.Interfaces.Economy.Salaries.ISalary CreateEconomySalariesSalaryObject()
         {
-            return MockEconomySalariesSalary ?? new Economy.Salaries.Salary(Caller);
+            return Create(MockEconomySalariesSalary, () => new Economy.Salaries.Salary(Caller));
         }
 
         /// <summary>
@@ -1222,70 +1231,70 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.SupplierBills.IBillAddition CreateEconomySupplierBillsBillAdditionObject()
         {
-            return MockEconomySupplierBillsBillAddition ?? new Economy.SupplierBills.BillAddition(Caller);
+            return Create(MockEconomySupplierBillsBillAddition, () => new Economy.SupplierBills.BillAddition(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.IBillAdditionImport MockEconomySupplierBillsBillAdditionImport { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.IBillAdditionImport CreateEconomySupplierBillsBillAdditionImportObject()
         {
-            return MockEconomySupplierBillsBillAdditionImport ?? new Economy.SupplierBills.BillAdditionImport(Caller);
+            return Create(MockEconomySupplierBillsBillAdditionImport, () => new Economy.SupplierBills.BillAdditionImport(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.IExternalCredit MockEconomySupplierBillsExternalCredit { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.IExternalCredit CreateEconomySupplierBillsExternalCreditObject()
         {
-            return MockEconomySupplierBillsExternalCredit ?? new Economy.SupplierBills.ExternalCredit(Caller);
+            return Create(MockEconomySupplierBillsExternalCredit, () => new Economy.SupplierBills.ExternalCredit(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.IPeriodSummary MockEconomySupplierBillsPeriodSummary { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.IPeriodSummary CreateEconomySupplierBillsPeriodSummaryObject()
         {
-            return MockEconomySupplierBillsPeriodSummary ?? new Economy.SupplierBills.PeriodSummary(Caller);
+            return Create(MockEconomySupplierBillsPeriodSummary, () => new Economy.SupplierBills.PeriodSummary(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.IPredefinedBillAddition MockEconomySupplierBillsPredefinedBillAddition { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.IPredefinedBillAddition CreateEconomySupplierBillsPredefinedBillAdditionObject()
         {
-            return MockEconomySupplierBillsPredefinedBillAddition ?? new Economy.SupplierBills.PredefinedBillAddition(Caller);
+            return Create(MockEconomySupplierBillsPredefinedBillAddition, () => new Economy.SupplierBills.PredefinedBillAddition(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.IResourceCrediting MockEconomySupplierBillsResourceCrediting { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.IResourceCrediting CreateEconomySupplierBillsResourceCreditingObject()
         {
-            return MockEconomySupplierBillsResourceCrediting ?? new Economy.SupplierBills.ResourceCrediting(Caller);
+            return Create(MockEconomySupplierBillsResourceCrediting, () => new Economy.SupplierBills.ResourceCrediting(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.IResourceLoan MockEconomySupplierBillsResourceLoan { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.IResourceLoan CreateEconomySupplierBillsResourceLoanObject()
         {
-            return MockEconomySupplierBillsResourceLoan ?? new Economy.SupplierBills.ResourceLoan(Caller);
+            return Create(MockEconomySupplierBillsResourceLoan, () => new Economy.SupplierBills.ResourceLoan(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.ISupplierBill MockEconomySupplierBillsSupplierBill { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.ISupplierBill CreateEconomySupplierBillsSupplierBillObject()
         {
-            return MockEconomySupplierBillsSupplierBill ?? new Economy.SupplierBills.SupplierBill(Caller);
+            return Create(MockEconomySupplierBillsSupplierBill, () => new Economy.SupplierBills.SupplierBill(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.ISupplierBillInterval MockEconomySupplierBillsSupplierBillInterval { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.ISupplierBillInterval CreateEconomySupplierBillsSupplierBillIntervalObject()
         {
-            return MockEconomySupplierBillsSupplierBillInterval ?? new Economy.SupplierBills.SupplierBillInterval(Caller);
+            return Create(MockEconomySupplierBillsSupplierBillInterval, () => new Economy.SupplierBills.SupplierBillInterval(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.ISupplierBillPeriodType MockEconomySupplierBillsSupplierBillPeriodType { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.ISupplierBillPeriodType CreateEconomySupplierBillsSupplierBillPeriodTypeObject()
         {
-            return MockEconomySupplierBillsSupplierBillPeriodType ?? new Economy.SupplierBills.SupplierBillPeriodType(Caller);
+            return Create(MockEconomySupplierBillsSupplierBillPeriodType, () => new Economy.SupplierBills.SupplierBillPeriodType(Caller));
         }
 
         /// <summary>
@@ -1296,28 +1305,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExport CreateEconomySupplierBillsExportsSupplierBillExportObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillExport ?? new Economy.SupplierBills.Exports.SupplierBillExport(Caller);
+            return Create(MockEconomySupplierBillsExportsSupplierBillExport, () => new Economy.SupplierBills.Exports.SupplierBillExport(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillExportCollectionSetting CreateEconomySupplierBillsExportsSupplierBillExportCollectionSettingObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting ?? new Economy.SupplierBills.Exports.SupplierBillExportCollectionSetting(Caller);
+            return Create(MockEconomySupplierBillsExportsSupplierBillExportCollectionSetting, () => new Economy.SupplierBills.Exports.SupplierBillExportCollectionSetting(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport MockEconomySupplierBillsExportsSupplierBillPeriodExport { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillPeriodExport CreateEconomySupplierBillsExportsSupplierBillPeriodExportObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillPeriodExport ?? new Economy.SupplierBills.Exports.SupplierBillPeriodExport(Caller);
+            return Create(MockEconomySupplierBillsExportsSupplierBillPeriodExport, () => new Economy.SupplierBills.Exports.SupplierBillPeriodExport(Caller));
         }
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport MockEconomySupplierBillsExportsSupplierBillSummaryExport { get; set; }
 
         public static Server.Interfaces.Economy.SupplierBills.Exports.ISupplierBillSummaryExport CreateEconomySupplierBillsExportsSupplierBillSummaryExportObject()
         {
-            return MockEconomySupplierBillsExportsSupplierBillSummaryExport ?? new Economy.SupplierBills.Exports.SupplierBillSummaryExport(Caller);
+            return Create(MockEconomySupplierBillsExportsSupplierBillSummaryExport, () => new Economy.SupplierBills.Exports.SupplierBillSummaryExport(Caller));
         }
         #endregion
 
@@ -1326,14 +1335,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.FileStorage.IMoveFilesToAnotherFileStorage CreateFileStorageMoveFilesToAnotherFileStorageObject()
         {
-            return MockFileStorageMoveFilesToAnotherFileStorage ?? new FileStorage.MoveFilesToAnotherFileStorage(Caller);
+            return Create(MockFileStorageMoveFilesToAnotherFileStorage, () => new FileStorage.MoveFilesToAnotherFileStorage(Caller));
         }
 
         public static Server.Interfaces.FileStorage.IPollerService MockFileStoragePollerService { get; set; }
 
         public static Server.Interfaces.FileStorage.IPollerService CreateFileStoragePollerServiceObject()
         {
-            return MockFileStoragePollerService ?? new FileStorage.PollerService(Caller);
+            return Create(MockFileStoragePollerService, () => new FileStorage.PollerService(Caller));
         }
         #endregion
 
@@ -1345,21 +1354,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Gis.ICache CreateGisCacheObject()
         {
-            return MockGisCache ?? new Gis.Cache(Caller);
+            return Create(MockGisCache, () => new Gis.Cache(Caller));
         }
 
         public static Server.Interfaces.Gis.IItella MockGisItella { get; set; }
 
         public static Server.Interfaces.Gis.IItella CreateGisItellaObject()
         {
-            return MockGisItella ?? new Gis.Itella(Caller);
+            return Create(MockGisItella, () => new Gis.Itella(Caller));
         }
 
         public static Server.Interfaces.Gis.IStreetData MockGisStreetData { get; set; }
 
         public static Server.Interfaces.Gis.IStreetData CreateGisStreetDataObject()
         {
-            return MockGisStreetData ?? new Gis.StreetData(Caller);
+            return Create(MockGisStreetData, () => new Gis.StreetData(Caller));
         }
 
         /// <summary>
@@ -1369,7 +1378,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Gis.IVv CreateGisVvObject()
         {
-            return MockGisVv ?? new Gis.Vv(Caller);
+            return Create(MockGisVv, () => new Gis.Vv(Caller));
         }
         #endregion
 
@@ -1378,14 +1387,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Mobile.IAddressTranslation CreateMobileAddressTranslationObject()
         {
-            return MockMobileAddressTranslation ?? new Mobile.AddressTranslation(Caller);
+            return Create(MockMobileAddressTranslation, () => new Mobile.AddressTranslation(Caller));
         }
 
         public static Server.Interfaces.Mobile.IMobile MockMobileMobile { get; set; }
 
         public static Server.Interfaces.Mobile.IMobile CreateMobileMobileObject()
         {
-            return MockMobileMobile ?? new Mobile.Mobile(Caller);
+            return Create(MockMobileMobile, () => new Mobile.Mobile(Caller));
         }
         #endregion
 
@@ -1394,7 +1403,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.OrderExports.IOrderExport CreateOrderExportsOrderExportObject()
         {
-            return MockOrderExportsOrderExport ?? new OrderExports.OrderExport(Caller);
+            return Create(MockOrderExportsOrderExport, () => new OrderExports.OrderExport(Caller));
         }
         #endregion
 
@@ -1407,70 +1416,70 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Orders.IAttachments CreateOrdersAttachmentsObject()
         {
-            return MockOrdersAttachments ?? new Orders.Attachments(Caller);
+            return Create(MockOrdersAttachments, () => new Orders.Attachments(Caller));
         }
 
         public static Server.Interfaces.Orders.IAutoDispatch MockOrdersAutoDispatch { get; set; }
 
         public static Server.Interfaces.Orders.IAutoDispatch CreateOrdersAutoDispatchObject()
         {
-            return MockOrdersAutoDispatch ?? new Orders.AutoDispatch(Caller);
+            return Create(MockOrdersAutoDispatch, () => new Orders.AutoDispatch(Caller));
         }
 
         public static Server.Interfaces.Orders.ICollectionFreightCheck MockOrdersCollectionFreightCheck { get; set; }
 
         public static Server.Interfaces.Orders.ICollectionFreightCheck CreateOrdersCollectionFreightCheckObject()
         {
-            return MockOrdersCollectionFreightCheck ?? new Orders.CollectionFreightCheck(Caller);
+            return Create(MockOrdersCollectionFreightCheck, () => new Orders.CollectionFreightCheck(Caller));
         }
 
         public static Server.Interfaces.Orders.IConsignmentPicker MockOrdersConsignmentPicker { get; set; }
 
         public static Server.Interfaces.Orders.IConsignmentPicker CreateOrdersConsignmentPickerObject()
         {
-            return MockOrdersConsignmentPicker ?? new Orders.ConsignmentPicker(Caller);
+            return Create(MockOrdersConsignmentPicker, () => new Orders.ConsignmentPicker(Caller));
         }
 
         public static Server.Interfaces.Orders.ICorrection MockOrdersCorrection { get; set; }
 
         public static Server.Interfaces.Orders.ICorrection CreateOrdersCorrectionObject()
         {
-            return MockOrdersCorrection ?? new Orders.Correction(Caller);
+            return Create(MockOrdersCorrection, () => new Orders.Correction(Caller));
         }
 
         public static Server.Interfaces.Orders.ICreditingCorrection MockOrdersCreditingCorrection { get; set; }
 
         public static Server.Interfaces.Orders.ICreditingCorrection CreateOrdersCreditingCorrectionObject()
         {
-            return MockOrdersCreditingCorrection ?? new Orders.CreditingCorrection(Caller);
+            return Create(MockOrdersCreditingCorrection, () => new Orders.CreditingCorrection(Caller));
         }
 
         public static Server.Interfaces.Orders.IDailyConfirmation MockOrdersDailyConfirmation { get; set; }
 
         public static Server.Interfaces.Orders.IDailyConfirmation CreateOrdersDailyConfirmationObject()
         {
-            return MockOrdersDailyConfirmation ?? new Orders.DailyConfirmation(Caller);
+            return Create(MockOrdersDailyConfirmation, () => new Orders.DailyConfirmation(Caller));
         }
 
         public static Server.Interfaces.Orders.IFileStorageFiles MockOrdersFileStorageFiles { get; set; }
 
         public static Server.Interfaces.Orders.IFileStorageFiles CreateOrdersFileStorageFilesObject()
         {
-            return MockOrdersFileStorageFiles ?? new Orders.FileStorageFiles(Caller);
+            return Create(MockOrdersFileStorageFiles, () => new Orders.FileStorageFiles(Caller));
         }
 
         public static Server.Interfaces.Orders.IInternetOrders MockOrdersInternetOrders { get; set; }
 
         public static Server.Interfaces.Orders.IInternetOrders CreateOrdersInternetOrdersObject()
         {
-            return MockOrdersInternetOrders ?? new Orders.InternetOrders(Caller);
+            return Create(MockOrdersInternetOrders, () => new Orders.InternetOrders(Caller));
         }
 
         public static Server.Interfaces.Orders.IObjectSchedule MockOrdersObjectSchedule { get; set; }
 
         public static Server.Interfaces.Orders.IObjectSchedule CreateOrdersObjectScheduleObject()
         {
-            return MockOrdersObjectSchedule ?? new Orders.ObjectSchedule(Caller);
+            return Create(MockOrdersObjectSchedule, () => new Orders.ObjectSchedule(Caller));
         }
 
         /// <summary>
@@ -1480,35 +1489,35 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Orders.IOrder CreateOrdersOrderObject()
         {
-            return MockOrdersOrder ?? new Orders.Order(Caller);
+            return Create(MockOrdersOrder, () => new Orders.Order(Caller));
         }
 
         public static Server.Interfaces.Orders.IOrderAgreement MockOrdersOrderAgreement { get; set; }
 
         public static Server.Interfaces.Orders.IOrderAgreement CreateOrdersOrderAgreementObject()
         {
-            return MockOrdersOrderAgreement ?? new Orders.OrderAgreement(Caller);
+            return Create(MockOrdersOrderAgreement, () => new Orders.OrderAgreement(Caller));
         }
 
         public static Server.Interfaces.Orders.IOrderDataStructure MockOrdersOrderDataStructure { get; set; }
 
         public static Server.Interfaces.Orders.IOrderDataStructure CreateOrdersOrderDataStructureObject()
         {
-            return MockOrdersOrderDataStructure ?? new Orders.OrderDataStructure(Caller);
+            return Create(MockOrdersOrderDataStructure, () => new Orders.OrderDataStructure(Caller));
         }
 
         public static Server.Interfaces.Orders.IPod MockOrdersPod { get; set; }
 
         public static Server.Interfaces.Orders.IPod CreateOrdersPodObject()
         {
-            return MockOrdersPod ?? new Orders.Pod(Caller);
+            return Create(MockOrdersPod, () => new Orders.Pod(Caller));
         }
 
         public static Server.Interfaces.Orders.IResourcePositionSchedule MockOrdersResourcePositionSchedule { get; set; }
 
         public static Server.Interfaces.Orders.IResourcePositionSchedule CreateOrdersResourcePositionScheduleObject()
         {
-            return MockOrdersResourcePositionSchedule ?? new Orders.ResourcePositionSchedule(Caller);
+            return Create(MockOrdersResourcePositionSchedule, () => new Orders.ResourcePositionSchedule(Caller));
         }
 
         /// <summary>
@@ -1519,7 +1528,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Orders.IRoute CreateOrdersRouteObject()
         {
-            return MockOrdersRoute ?? new Orders.Route(Caller);
+            return Create(MockOrdersRoute, () => new Orders.Route(Caller));
         }
 
         /// <summary>
@@ -1529,49 +1538,49 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Orders.IRouteGroup CreateOrdersRouteGroupObject()
         {
-            return MockOrdersRouteGroup ?? new Orders.RouteGroup(Caller);
+            return Create(MockOrdersRouteGroup, () => new Orders.RouteGroup(Caller));
         }
 
         public static Server.Interfaces.Orders.ISearch MockOrdersSearch { get; set; }
 
         public static Server.Interfaces.Orders.ISearch CreateOrdersSearchObject()
         {
-            return MockOrdersSearch ?? new Orders.Search(Caller);
+            return Create(MockOrdersSearch, () => new Orders.Search(Caller));
         }
 
         public static Server.Interfaces.Orders.ITerminalPrinting MockOrdersTerminalPrinting { get; set; }
 
         public static Server.Interfaces.Orders.ITerminalPrinting CreateOrdersTerminalPrintingObject()
         {
-            return MockOrdersTerminalPrinting ?? new Orders.TerminalPrinting(Caller);
+            return Create(MockOrdersTerminalPrinting, () => new Orders.TerminalPrinting(Caller));
         }
 
         public static Server.Interfaces.Orders.ITransferPackages MockOrdersTransferPackages { get; set; }
 
         public static Server.Interfaces.Orders.ITransferPackages CreateOrdersTransferPackagesObject()
         {
-            return MockOrdersTransferPackages ?? new Orders.TransferPackages(Caller);
+            return Create(MockOrdersTransferPackages, () => new Orders.TransferPackages(Caller));
         }
 
         public static Server.Interfaces.Orders.ITrash MockOrdersTrash { get; set; }
 
         public static Server.Interfaces.Orders.ITrash CreateOrdersTrashObject()
         {
-            return MockOrdersTrash ?? new Orders.Trash(Caller);
+            return Create(MockOrdersTrash, () => new Orders.Trash(Caller));
         }
 
         public static Server.Interfaces.Orders.IUnknownPackages MockOrdersUnknownPackages { get; set; }
 
         public static Server.Interfaces.Orders.IUnknownPackages CreateOrdersUnknownPackagesObject()
         {
-            return MockOrdersUnknownPackages ?? new Orders.UnknownPackages(Caller);
+            return Create(MockOrdersUnknownPackages, () => new Orders.UnknownPackages(Caller));
         }
 
         public static Server.Interfaces.Orders.IWrongLocationLog MockOrdersWrongLocationLog { get; set; }
 
         public static Server.Interfaces.Orders.IWrongLocationLog CreateOrdersWrongLocationLogObject()
         {
-            return MockOrdersWrongLocationLog ?? new Orders.WrongLocationLog(Caller);
+            return Create(MockOrdersWrongLocationLog, () => new Orders.WrongLocationLog(Caller));
         }
 
         /// <summary>
@@ -1581,28 +1590,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Orders.DriverSummaries.IDriverSummary CreateOrdersDriverSummariesDriverSummaryObject()
         {
-            return MockOrdersDriverSummariesDriverSummary ?? new Orders.DriverSummaries.DriverSummary(Caller);
+            return Create(MockOrdersDriverSummariesDriverSummary, () => new Orders.DriverSummaries.DriverSummary(Caller));
         }
 
         public static Server.Interfaces.Orders.OrderCheck.IOrderCheck MockOrdersOrderCheckOrderCheck { get; set; }
 
         public static Server.Interfaces.Orders.OrderCheck.IOrderCheck CreateOrdersOrderCheckOrderCheckObject()
         {
-            return MockOrdersOrderCheckOrderCheck ?? new Orders.OrderCheck.OrderCheck(Caller);
+            return Create(MockOrdersOrderCheckOrderCheck, () => new Orders.OrderCheck.OrderCheck(Caller));
         }
 
         public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches MockOrdersOrderCheckOrderCheckSettingSearches { get; set; }
 
         public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearches CreateOrdersOrderCheckOrderCheckSettingSearchesObject()
         {
-            return MockOrdersOrderCheckOrderCheckSettingSearches ?? new Orders.OrderCheck.OrderCheckSettingSearches(Caller);
+            return Create(MockOrdersOrderCheckOrderCheckSettingSearches, () => new Orders.OrderCheck.OrderCheckSettingSearches(Caller));
         }
 
         public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections MockOrdersOrderCheckOrderCheckSettingSearchesSelections { get; set; }
 
         public static Server.Interfaces.Orders.OrderCheck.IOrderCheckSettingSearchesSelections CreateOrdersOrderCheckOrderCheckSettingSearchesSelectionsObject()
         {
-            return MockOrdersOrderCheckOrderCheckSettingSearchesSelections ?? new Orders.OrderCheck.OrderCheckSettingSearchesSelections(Caller);
+            return Create(MockOrdersOrderCheckOrderCheckSettingSearchesSelections, () => new Orders.OrderCheck.OrderCheckSettingSearchesSelections(Caller));
         }
 
         /// <summary>
@@ -1642,7 +1651,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.OrderService.IOrderService CreateOrderServiceOrderServiceObject()
         {
-            return MockOrderServiceOrderService ?? new OrderService.OrderService(Caller);
+            return Create(MockOrderServiceOrderService, () => new OrderService.OrderService(Caller));
         }
         #endregion
 
@@ -1651,7 +1660,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Prices.IPrice CreatePricesPriceObject()
         {
-            return MockPricesPrice ?? new Prices.Price(Caller);
+            return Create(MockPricesPrice, () => new Prices.Price(Caller));
         }
         #endregion
 
@@ -1664,42 +1673,42 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.IBank CreateRegistersBankObject()
         {
-            return MockRegistersBank ?? new Registers.Bank(Caller);
+            return Create(MockRegistersBank, () => new Registers.Bank(Caller));
         }
 
         public static Server.Interfaces.Registers.IChatGroup MockRegistersChatGroup { get; set; }
 
         public static Server.Interfaces.Registers.IChatGroup CreateRegistersChatGroupObject()
         {
-            return MockRegistersChatGroup ?? new Registers.ChatGroup(Caller);
+            return Create(MockRegistersChatGroup, () => new Registers.ChatGroup(Caller));
         }
 
         public static Server.Interfaces.Registers.IChatGroupMember MockRegistersChatGroupMember { get; set; }
 
         public static Server.Interfaces.Registers.IChatGroupMember CreateRegistersChatGroupMemberObject()
         {
-            return MockRegistersChatGroupMember ?? new Registers.ChatGroupMember(Caller);
+            return Create(MockRegistersChatGroupMember, () => new Registers.ChatGroupMember(Caller));
         }
 
         public static Server.Interfaces.Registers.IContainer MockRegistersContainer { get; set; }
 
         public static Server.Interfaces.Registers.IContainer CreateRegistersContainerObject()
         {
-            return MockRegistersContainer ?? new Registers.Container(Caller);
+            return Create(MockRegistersContainer, () => new Registers.Container(Caller));
         }
 
         public static Server.Interfaces.Registers.IContainerType MockRegistersContainerType { get; set; }
 
         public static Server.Interfaces.Registers.IContainerType CreateRegistersContainerTypeObject()
         {
-            return MockRegistersContainerType ?? new Registers.ContainerType(Caller);
+            return Create(MockRegistersContainerType, () => new Registers.ContainerType(Caller));
         }
 
         public static Server.Interfaces.Registers.ICountry MockRegistersCountry { get; set; }
 
         public static Server.Interfaces.Registers.ICountry CreateRegistersCountryObject()
         {
-            return MockRegistersCountry ?? new Registers.Country(Caller);
+            return Create(MockRegistersCountry, () => new Registers.Country(Caller));
         }
 
         /// <summary>
@@ -1709,21 +1718,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.ICustomer CreateRegistersCustomerObject()
         {
-            return MockRegistersCustomer ?? new Registers.Customer(Caller);
+            return Create(MockRegistersCustomer, () => new Registers.Customer(Caller));
         }
 
         public static Server.Interfaces.Registers.ICustomerProject MockRegistersCustomerProject { get; set; }
 
         public static Server.Interfaces.Registers.ICustomerProject CreateRegistersCustomerProjectObject()
         {
-            return MockRegistersCustomerProject ?? new Registers.CustomerProject(Caller);
+            return Create(MockRegistersCustomerProject, () => new Registers.CustomerProject(Caller));
         }
 
         public static Server.Interfaces.Registers.ICustomerProjectNumber MockRegistersCustomerProjectNumber { get; set; }
 
         public static Server.Interfaces.Registers.ICustomerProjectNumber CreateRegistersCustomerProjectNumberObject()
         {
-            return MockRegistersCustomerProjectNumber ?? new Registers.CustomerProjectNumber(Caller);
+            return Create(MockRegistersCustomerProjectNumber, () => new Registers.CustomerProjectNumber(Caller));
         }
 
         /// <summary>
@@ -1733,14 +1742,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.ICustomerReference CreateRegistersCustomerReferenceObject()
         {
-            return MockRegistersCustomerReference ?? new Registers.CustomerReference(Caller);
+            return Create(MockRegistersCustomerReference, () => new Registers.CustomerReference(Caller));
         }
 
         public static Server.Interfaces.Registers.IDeliveryCreateType MockRegistersDeliveryCreateType { get; set; }
 
         public static Server.Interfaces.Registers.IDeliveryCreateType CreateRegistersDeliveryCreateTypeObject()
         {
-            return MockRegistersDeliveryCreateType ?? new Registers.DeliveryCreateType(Caller);
+            return Create(MockRegistersDeliveryCreateType, () => new Registers.DeliveryCreateType(Caller));
         }
 
         /// <summary>
@@ -1750,119 +1759,119 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.IEmployee CreateRegistersEmployeeObject()
         {
-            return MockRegistersEmployee ?? new Registers.Employee(Caller);
+            return Create(MockRegistersEmployee, () => new Registers.Employee(Caller));
         }
 
         public static Server.Interfaces.Registers.IFerryDeparture MockRegistersFerryDeparture { get; set; }
 
         public static Server.Interfaces.Registers.IFerryDeparture CreateRegistersFerryDepartureObject()
         {
-            return MockRegistersFerryDeparture ?? new Registers.FerryDeparture(Caller);
+            return Create(MockRegistersFerryDeparture, () => new Registers.FerryDeparture(Caller));
         }
 
         public static Server.Interfaces.Registers.IGeoLocation MockRegistersGeoLocation { get; set; }
 
         public static Server.Interfaces.Registers.IGeoLocation CreateRegistersGeoLocationObject()
         {
-            return MockRegistersGeoLocation ?? new Registers.GeoLocation(Caller);
+            return Create(MockRegistersGeoLocation, () => new Registers.GeoLocation(Caller));
         }
 
         public static Server.Interfaces.Registers.IHoliday MockRegistersHoliday { get; set; }
 
         public static Server.Interfaces.Registers.IHoliday CreateRegistersHolidayObject()
         {
-            return MockRegistersHoliday ?? new Registers.Holiday(Caller);
+            return Create(MockRegistersHoliday, () => new Registers.Holiday(Caller));
         }
 
         public static Server.Interfaces.Registers.IHub MockRegistersHub { get; set; }
 
         public static Server.Interfaces.Registers.IHub CreateRegistersHubObject()
         {
-            return MockRegistersHub ?? new Registers.Hub(Caller);
+            return Create(MockRegistersHub, () => new Registers.Hub(Caller));
         }
 
         public static Server.Interfaces.Registers.IImage MockRegistersImage { get; set; }
 
         public static Server.Interfaces.Registers.IImage CreateRegistersImageObject()
         {
-            return MockRegistersImage ?? new Registers.Image(Caller);
+            return Create(MockRegistersImage, () => new Registers.Image(Caller));
         }
 
         public static Server.Interfaces.Registers.IInterCompanyCode MockRegistersInterCompanyCode { get; set; }
 
         public static Server.Interfaces.Registers.IInterCompanyCode CreateRegistersInterCompanyCodeObject()
         {
-            return MockRegistersInterCompanyCode ?? new Registers.InterCompanyCode(Caller);
+            return Create(MockRegistersInterCompanyCode, () => new Registers.InterCompanyCode(Caller));
         }
 
         public static Server.Interfaces.Registers.ILink MockRegistersLink { get; set; }
 
         public static Server.Interfaces.Registers.ILink CreateRegistersLinkObject()
         {
-            return MockRegistersLink ?? new Registers.Link(Caller);
+            return Create(MockRegistersLink, () => new Registers.Link(Caller));
         }
 
         public static Server.Interfaces.Registers.ILooseItemType MockRegistersLooseItemType { get; set; }
 
         public static Server.Interfaces.Registers.ILooseItemType CreateRegistersLooseItemTypeObject()
         {
-            return MockRegistersLooseItemType ?? new Registers.LooseItemType(Caller);
+            return Create(MockRegistersLooseItemType, () => new Registers.LooseItemType(Caller));
         }
 
         public static Server.Interfaces.Registers.IMaterialSite MockRegistersMaterialSite { get; set; }
 
         public static Server.Interfaces.Registers.IMaterialSite CreateRegistersMaterialSiteObject()
         {
-            return MockRegistersMaterialSite ?? new Registers.MaterialSite(Caller);
+            return Create(MockRegistersMaterialSite, () => new Registers.MaterialSite(Caller));
         }
 
         public static Server.Interfaces.Registers.INotificationPreference MockRegistersNotificationPreference { get; set; }
 
         public static Server.Interfaces.Registers.INotificationPreference CreateRegistersNotificationPreferenceObject()
         {
-            return MockRegistersNotificationPreference ?? new Registers.NotificationPreference(Caller);
+            return Create(MockRegistersNotificationPreference, () => new Registers.NotificationPreference(Caller));
         }
 
         public static Server.Interfaces.Registers.IProduct MockRegistersProduct { get; set; }
 
         public static Server.Interfaces.Registers.IProduct CreateRegistersProductObject()
         {
-            return MockRegistersProduct ?? new Registers.Product(Caller);
+            return Create(MockRegistersProduct, () => new Registers.Product(Caller));
         }
 
         public static Server.Interfaces.Registers.IRegisterAttachment MockRegistersRegisterAttachment { get; set; }
 
         public static Server.Interfaces.Registers.IRegisterAttachment CreateRegistersRegisterAttachmentObject()
         {
-            return MockRegistersRegisterAttachment ?? new Registers.RegisterAttachment(Caller);
+            return Create(MockRegistersRegisterAttachment, () => new Registers.RegisterAttachment(Caller));
         }
 
         public static Server.Interfaces.Registers.IResourcePricingSetting MockRegistersResourcePricingSetting { get; set; }
 
         public static Server.Interfaces.Registers.IResourcePricingSetting CreateRegistersResourcePricingSettingObject()
         {
-            return MockRegistersResourcePricingSetting ?? new Registers.ResourcePricingSetting(Caller);
+            return Create(MockRegistersResourcePricingSetting, () => new Registers.ResourcePricingSetting(Caller));
         }
 
         public static Server.Interfaces.Registers.ISubcontractor MockRegistersSubcontractor { get; set; }
 
         public static Server.Interfaces.Registers.ISubcontractor CreateRegistersSubcontractorObject()
         {
-            return MockRegistersSubcontractor ?? new Registers.Subcontractor(Caller);
+            return Create(MockRegistersSubcontractor, () => new Registers.Subcontractor(Caller));
         }
 
         public static Server.Interfaces.Registers.ISupplier MockRegistersSupplier { get; set; }
 
         public static Server.Interfaces.Registers.ISupplier CreateRegistersSupplierObject()
         {
-            return MockRegistersSupplier ?? new Registers.Supplier(Caller);
+            return Create(MockRegistersSupplier, () => new Registers.Supplier(Caller));
         }
 
         public static Server.Interfaces.Registers.ISupplierReference MockRegistersSupplierReference { get; set; }
 
         public static Server.Interfaces.Registers.ISupplierReference CreateRegistersSupplierReferenceObject()
         {
-            return MockRegistersSupplierReference ?? new Registers.SupplierReference(Caller);
+            return Create(MockRegistersSupplierReference, () => new Registers.SupplierReference(Caller));
         }
 
         public static Interfaces.Registers.ITerminalMessage MockRegistersTerminalMessage { get; set; }
@@ -1876,28 +1885,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.ITerminalPrintingPlace CreateRegistersTerminalPrintingPlaceObject()
         {
-            return MockRegistersTerminalPrintingPlace ?? new Registers.TerminalPrintingPlace(Caller);
+            return Create(MockRegistersTerminalPrintingPlace, () => new Registers.TerminalPrintingPlace(Caller));
         }
 
         public static Server.Interfaces.Registers.ITrail MockRegistersTrail { get; set; }
 
         public static Server.Interfaces.Registers.ITrail CreateRegistersTrailObject()
         {
-            return MockRegistersTrail ?? new Registers.Trail(Caller);
+            return Create(MockRegistersTrail, () => new Registers.Trail(Caller));
         }
 
         public static Server.Interfaces.Registers.IVehicle MockRegistersVehicle { get; set; }
 
         public static Server.Interfaces.Registers.IVehicle CreateRegistersVehicleObject()
         {
-            return MockRegistersVehicle ?? new Registers.Vehicle(Caller);
+            return Create(MockRegistersVehicle, () => new Registers.Vehicle(Caller));
         }
 
         public static Server.Interfaces.Registers.IVehicleType MockRegistersVehicleType { get; set; }
 
         public static Server.Interfaces.Registers.IVehicleType CreateRegistersVehicleTypeObject()
         {
-            return MockRegistersVehicleType ?? new Registers.VehicleType(Caller);
+            return Create(MockRegistersVehicleType, () => new Registers.VehicleType(Caller));
         }
 
         /// <summary>
@@ -1907,7 +1916,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.Customers.ICostPool CreateRegistersCustomersCostPoolObject()
         {
-            return MockRegistersCustomersCostPool ?? new Registers.Customers.CostPool(Caller);
+            return Create(MockRegistersCustomersCostPool, () => new Registers.Customers.CostPool(Caller));
         }
 
         /// <summary>
@@ -1917,21 +1926,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.Customers.ICustomer CreateRegistersCustomersCustomerObject()
         {
-            return MockRegistersCustomersCustomer ?? new Registers.Customers.Customer(Caller);
+            return Create(MockRegistersCustomersCustomer, () => new Registers.Customers.Customer(Caller));
         }
 
         public static Server.Interfaces.Registers.Customers.ICustomerCategory MockRegistersCustomersCustomerCategory { get; set; }
 
         public static Server.Interfaces.Registers.Customers.ICustomerCategory CreateRegistersCustomersCustomerCategoryObject()
         {
-            return MockRegistersCustomersCustomerCategory ?? new Registers.Customers.CustomerCategory(Caller);
+            return Create(MockRegistersCustomersCustomerCategory, () => new Registers.Customers.CustomerCategory(Caller));
         }
 
         public static Server.Interfaces.Registers.Customers.IStatisticalCustomer MockRegistersCustomersStatisticalCustomer { get; set; }
 
         public static Server.Interfaces.Registers.Customers.IStatisticalCustomer CreateRegistersCustomersStatisticalCustomerObject()
         {
-            return MockRegistersCustomersStatisticalCustomer ?? new Registers.Customers.StatisticalCustomer(Caller);
+            return Create(MockRegistersCustomersStatisticalCustomer, () => new Registers.Customers.StatisticalCustomer(Caller));
         }
 
         /// <summary>
@@ -1941,7 +1950,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.Customers.ITerminal CreateRegistersCustomersTerminalObject()
         {
-            return MockRegistersCustomersTerminal ?? new Registers.Customers.Terminal(Caller);
+            return Create(MockRegistersCustomersTerminal, () => new Registers.Customers.Terminal(Caller));
         }
 
         /// <summary>
@@ -1951,14 +1960,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.Employees.IEmployeeProgressiveTax CreateRegistersEmployeesEmployeeProgressiveTaxObject()
         {
-            return MockRegistersEmployeesEmployeeProgressiveTax ?? new Registers.Employees.EmployeeProgressiveTax(Caller);
+            return Create(MockRegistersEmployeesEmployeeProgressiveTax, () => new Registers.Employees.EmployeeProgressiveTax(Caller));
         }
 
         public static Server.Interfaces.Registers.Employees.IEmployeeSchedule MockRegistersEmployeesEmployeeSchedule { get; set; }
 
         public static Server.Interfaces.Registers.Employees.IEmployeeSchedule CreateRegistersEmployeesEmployeeScheduleObject()
         {
-            return MockRegistersEmployeesEmployeeSchedule ?? new Registers.Employees.EmployeeSchedule(Caller);
+            return Create(MockRegistersEmployeesEmployeeSchedule, () => new Registers.Employees.EmployeeSchedule(Caller));
         }
         #endregion
 
@@ -1967,14 +1976,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Reports.IReport CreateReportsReportObject()
         {
-            return MockReportsReport ?? new Reports.Report(Caller);
+            return Create(MockReportsReport, () => new Reports.Report(Caller));
         }
 
         public static Server.Interfaces.Reports.ITextReport MockReportsTextReport { get; set; }
 
         public static Server.Interfaces.Reports.ITextReport CreateReportsTextReportObject()
         {
-            return MockReportsTextReport ?? new Reports.TextReport(Caller);
+            return Create(MockReportsTextReport, () => new Reports.TextReport(Caller));
         }
 
         /// <summary>
@@ -1985,14 +1994,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Reports.Queries.ICreditNote CreateReportsQueriesCreditNoteObject()
         {
-            return MockReportsQueriesCreditNote ?? new Reports.Queries.CreditNote(Caller);
+            return Create(MockReportsQueriesCreditNote, () => new Reports.Queries.CreditNote(Caller));
         }
 
         public static Server.Interfaces.Reports.Queries.IDriverSummary MockReportsQueriesDriverSummary { get; set; }
 
         public static Server.Interfaces.Reports.Queries.IDriverSummary CreateReportsQueriesDriverSummaryObject()
         {
-            return MockReportsQueriesDriverSummary ?? new Reports.Queries.DriverSummary(Caller);
+            return Create(MockReportsQueriesDriverSummary, () => new Reports.Queries.DriverSummary(Caller));
         }
 
         /// <summary>
@@ -2002,7 +2011,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Reports.Queries.IInvoice CreateReportsQueriesInvoiceObject()
         {
-            return MockReportsQueriesInvoice ?? new Reports.Queries.Invoice(Caller);
+            return Create(MockReportsQueriesInvoice, () => new Reports.Queries.Invoice(Caller));
         }
 
         /// <summary>
@@ -2012,14 +2021,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Reports.Queries.IInvoiceSummary CreateReportsQueriesInvoiceSummaryObject()
         {
-            return MockReportsQueriesInvoiceSummary ?? new Reports.Queries.InvoiceSummary(Caller);
+            return Create(MockReportsQueriesInvoiceSummary, () => new Reports.Queries.InvoiceSummary(Caller));
         }
 
         public static Server.Interfaces.Reports.Queries.ISalary MockReportsQueriesSalary { get; set; }
 
         public static Server.Interfaces.Reports.Queries.ISalary CreateReportsQueriesSalaryObject()
         {
-            return MockReportsQueriesSalary ?? new Reports.Queries.Salary(Caller);
+            return Create(MockReportsQueriesSalary, () => new Reports.Queries.Salary(Caller));
         }
         #endregion
 
@@ -2032,28 +2041,28 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.IAddressSetting CreateSettingsAddressSettingObject()
         {
-            return MockSettingsAddressSetting ?? new Settings.AddressSetting(Caller);
+            return Create(MockSettingsAddressSetting, () => new Settings.AddressSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IBinaryProgramInstallation MockSettingsBinaryProgramInstallation { get; set; }
 
         public static Server.Interfaces.Settings.IBinaryProgramInstallation CreateSettingsBinaryProgramInstallationObject()
         {
-            return MockSettingsBinaryProgramInstallation ?? new Settings.BinaryProgramInstallation(Caller);
+            return Create(MockSettingsBinaryProgramInstallation, () => new Settings.BinaryProgramInstallation(Caller));
         }
 
         public static Server.Interfaces.Settings.ICapacityType MockSettingsCapacityType { get; set; }
 
         public static Server.Interfaces.Settings.ICapacityType CreateSettingsCapacityTypeObject()
         {
-            return MockSettingsCapacityType ?? new Settings.CapacityType(Caller);
+            return Create(MockSettingsCapacityType, () => new Settings.CapacityType(Caller));
         }
 
         public static Server.Interfaces.Settings.ICityDistance MockSettingsCityDistance { get; set; }
 
         public static Server.Interfaces.Settings.ICityDistance CreateSettingsCityDistanceObject()
         {
-            return MockSettingsCityDistance ?? new Settings.CityDistance(Caller);
+            return Create(MockSettingsCityDistance, () => new Settings.CityDistance(Caller));
         }
 
         public static Interfaces.Settings.IConsignmentGroup MockSettingsConsignmentGroup { get; set; }
@@ -2067,70 +2076,70 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.IConsignmentType CreateSettingsConsignmentTypeObject()
         {
-            return MockSettingsConsignmentType ?? new Settings.ConsignmentType(Caller);
+            return Create(MockSettingsConsignmentType, () => new Settings.ConsignmentType(Caller));
         }
 
         public static Server.Interfaces.Settings.ICustomerImportSetting MockSettingsCustomerImportSetting { get; set; }
 
         public static Server.Interfaces.Settings.ICustomerImportSetting CreateSettingsCustomerImportSettingObject()
         {
-            return MockSettingsCustomerImportSetting ?? new Settings.CustomerImportSetting(Caller);
+            return Create(MockSettingsCustomerImportSetting, () => new Settings.CustomerImportSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IDamageEvent MockSettingsDamageEvent { get; set; }
 
         public static Server.Interfaces.Settings.IDamageEvent CreateSettingsDamageEventObject()
         {
-            return MockSettingsDamageEvent ?? new Settings.DamageEvent(Caller);
+            return Create(MockSettingsDamageEvent, () => new Settings.DamageEvent(Caller));
         }
 
         public static Server.Interfaces.Settings.IDamageEventReason MockSettingsDamageEventReason { get; set; }
 
         public static Server.Interfaces.Settings.IDamageEventReason CreateSettingsDamageEventReasonObject()
         {
-            return MockSettingsDamageEventReason ?? new Settings.DamageEventReason(Caller);
+            return Create(MockSettingsDamageEventReason, () => new Settings.DamageEventReason(Caller));
         }
 
         public static Server.Interfaces.Settings.IDamageReason MockSettingsDamageReason { get; set; }
 
         public static Server.Interfaces.Settings.IDamageReason CreateSettingsDamageReasonObject()
         {
-            return MockSettingsDamageReason ?? new Settings.DamageReason(Caller);
+            return Create(MockSettingsDamageReason, () => new Settings.DamageReason(Caller));
         }
 
         public static Server.Interfaces.Settings.IDamageType MockSettingsDamageType { get; set; }
 
         public static Server.Interfaces.Settings.IDamageType CreateSettingsDamageTypeObject()
         {
-            return MockSettingsDamageType ?? new Settings.DamageType(Caller);
+            return Create(MockSettingsDamageType, () => new Settings.DamageType(Caller));
         }
 
         public static Server.Interfaces.Settings.IDamageTypeEvent MockSettingsDamageTypeEvent { get; set; }
 
         public static Server.Interfaces.Settings.IDamageTypeEvent CreateSettingsDamageTypeEventObject()
         {
-            return MockSettingsDamageTypeEvent ?? new Settings.DamageTypeEvent(Caller);
+            return Create(MockSettingsDamageTypeEvent, () => new Settings.DamageTypeEvent(Caller));
         }
 
         public static Server.Interfaces.Settings.IDangerousGoodsSetting MockSettingsDangerousGoodsSetting { get; set; }
 
         public static Server.Interfaces.Settings.IDangerousGoodsSetting CreateSettingsDangerousGoodsSettingObject()
         {
-            return MockSettingsDangerousGoodsSetting ?? new Settings.DangerousGoodsSetting(Caller);
+            return Create(MockSettingsDangerousGoodsSetting, () => new Settings.DangerousGoodsSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IDataMaskActions MockSettingsDataMaskActions { get; set; }
 
         public static Server.Interfaces.Settings.IDataMaskActions CreateSettingsDataMaskActionsObject()
         {
-            return MockSettingsDataMaskActions ?? new Settings.DataMaskActions(Caller);
+            return Create(MockSettingsDataMaskActions, () => new Settings.DataMaskActions(Caller));
         }
 
         public static Server.Interfaces.Settings.IDeliveryOption MockSettingsDeliveryOption { get; set; }
 
         public static Server.Interfaces.Settings.IDeliveryOption CreateSettingsDeliveryOptionObject()
         {
-            return MockSettingsDeliveryOption ?? new Settings.DeliveryOption(Caller);
+            return Create(MockSettingsDeliveryOption, () => new Settings.DeliveryOption(Caller));
         }
 
         /// <summary>
@@ -2140,14 +2149,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.IFileStorage CreateSettingsFileStorageObject()
         {
-            return MockSettingsFileStorage ?? new Settings.FileStorage(Caller);
+            return Create(MockSettingsFileStorage, () => new Settings.FileStorage(Caller));
         }
 
         public static Server.Interfaces.Settings.IFileStorageFileType MockSettingsFileStorageFileType { get; set; }
 
         public static Server.Interfaces.Settings.IFileStorageFileType CreateSettingsFileStorageFileTypeObject()
         {
-            return MockSettingsFileStorageFileType ?? new Settings.FileStorageFileType(Caller);
+            return Create(MockSettingsFileStorageFileType, () => new Settings.FileStorageFileType(Caller));
         }
 
         public static Interfaces.Settings.IFormControl MockSettingsFormControl { get; set; }
@@ -2161,35 +2170,35 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.IHomeDeliverySetting CreateSettingsHomeDeliverySettingObject()
         {
-            return MockSettingsHomeDeliverySetting ?? new Settings.HomeDeliverySetting(Caller);
+            return Create(MockSettingsHomeDeliverySetting, () => new Settings.HomeDeliverySetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IInternetOrderSetting MockSettingsInternetOrderSetting { get; set; }
 
         public static Server.Interfaces.Settings.IInternetOrderSetting CreateSettingsInternetOrderSettingObject()
         {
-            return MockSettingsInternetOrderSetting ?? new Settings.InternetOrderSetting(Caller);
+            return Create(MockSettingsInternetOrderSetting, () => new Settings.InternetOrderSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IMailSearch MockSettingsMailSearch { get; set; }
 
         public static Server.Interfaces.Settings.IMailSearch CreateSettingsMailSearchObject()
         {
-            return MockSettingsMailSearch ?? new Settings.MailSearch(Caller);
+            return Create(MockSettingsMailSearch, () => new Settings.MailSearch(Caller));
         }
 
         public static Server.Interfaces.Settings.IMobileDataSetting MockSettingsMobileDataSetting { get; set; }
 
         public static Server.Interfaces.Settings.IMobileDataSetting CreateSettingsMobileDataSettingObject()
         {
-            return MockSettingsMobileDataSetting ?? new Settings.MobileDataSetting(Caller);
+            return Create(MockSettingsMobileDataSetting, () => new Settings.MobileDataSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IMobileDeviceType MockSettingsMobileDeviceType { get; set; }
 
         public static Server.Interfaces.Settings.IMobileDeviceType CreateSettingsMobileDeviceTypeObject()
         {
-            return MockSettingsMobileDeviceType ?? new Settings.MobileDeviceType(Caller);
+            return Create(MockSettingsMobileDeviceType, () => new Settings.MobileDeviceType(Caller));
         }
 
         public static Interfaces.Settings.INotificationType MockSettingsNotificationType { get; set; }
@@ -2203,140 +2212,140 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.IOCRNumberType CreateSettingsOCRNumberTypeObject()
         {
-            return MockSettingsOCRNumberType ?? new Settings.OCRNumberType(Caller);
+            return Create(MockSettingsOCRNumberType, () => new Settings.OCRNumberType(Caller));
         }
 
         public static Server.Interfaces.Settings.IOfficeWPF MockSettingsOfficeWPF { get; set; }
 
         public static Server.Interfaces.Settings.IOfficeWPF CreateSettingsOfficeWPFObject()
         {
-            return MockSettingsOfficeWPF ?? new Settings.OfficeWPF(Caller);
+            return Create(MockSettingsOfficeWPF, () => new Settings.OfficeWPF(Caller));
         }
 
         public static Server.Interfaces.Settings.IOrderCheckSetting MockSettingsOrderCheckSetting { get; set; }
 
         public static Server.Interfaces.Settings.IOrderCheckSetting CreateSettingsOrderCheckSettingObject()
         {
-            return MockSettingsOrderCheckSetting ?? new Settings.OrderCheckSetting(Caller);
+            return Create(MockSettingsOrderCheckSetting, () => new Settings.OrderCheckSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IOrderCombinationType MockSettingsOrderCombinationType { get; set; }
 
         public static Server.Interfaces.Settings.IOrderCombinationType CreateSettingsOrderCombinationTypeObject()
         {
-            return MockSettingsOrderCombinationType ?? new Settings.OrderCombinationType(Caller);
+            return Create(MockSettingsOrderCombinationType, () => new Settings.OrderCombinationType(Caller));
         }
 
         public static Server.Interfaces.Settings.IPackageIdCalculation MockSettingsPackageIdCalculation { get; set; }
 
         public static Server.Interfaces.Settings.IPackageIdCalculation CreateSettingsPackageIdCalculationObject()
         {
-            return MockSettingsPackageIdCalculation ?? new Settings.PackageIdCalculation(Caller);
+            return Create(MockSettingsPackageIdCalculation, () => new Settings.PackageIdCalculation(Caller));
         }
 
         public static Server.Interfaces.Settings.IPackageIdExtension MockSettingsPackageIdExtension { get; set; }
 
         public static Server.Interfaces.Settings.IPackageIdExtension CreateSettingsPackageIdExtensionObject()
         {
-            return MockSettingsPackageIdExtension ?? new Settings.PackageIdExtension(Caller);
+            return Create(MockSettingsPackageIdExtension, () => new Settings.PackageIdExtension(Caller));
         }
 
         public static Server.Interfaces.Settings.IPackageSetting MockSettingsPackageSetting { get; set; }
 
         public static Server.Interfaces.Settings.IPackageSetting CreateSettingsPackageSettingObject()
         {
-            return MockSettingsPackageSetting ?? new Settings.PackageSetting(Caller);
+            return Create(MockSettingsPackageSetting, () => new Settings.PackageSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IPODEditorSetting MockSettingsPODEditorSetting { get; set; }
 
         public static Server.Interfaces.Settings.IPODEditorSetting CreateSettingsPODEditorSettingObject()
         {
-            return MockSettingsPODEditorSetting ?? new Settings.PODEditorSetting(Caller);
+            return Create(MockSettingsPODEditorSetting, () => new Settings.PODEditorSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IPODSetting MockSettingsPODSetting { get; set; }
 
         public static Server.Interfaces.Settings.IPODSetting CreateSettingsPODSettingObject()
         {
-            return MockSettingsPODSetting ?? new Settings.PODSetting(Caller);
+            return Create(MockSettingsPODSetting, () => new Settings.PODSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IPriceItemSetting MockSettingsPriceItemSetting { get; set; }
 
         public static Server.Interfaces.Settings.IPriceItemSetting CreateSettingsPriceItemSettingObject()
         {
-            return MockSettingsPriceItemSetting ?? new Settings.PriceItemSetting(Caller);
+            return Create(MockSettingsPriceItemSetting, () => new Settings.PriceItemSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IProofOfDeliveryTimeLimit MockSettingsProofOfDeliveryTimeLimit { get; set; }
 
         public static Server.Interfaces.Settings.IProofOfDeliveryTimeLimit CreateSettingsProofOfDeliveryTimeLimitObject()
         {
-            return MockSettingsProofOfDeliveryTimeLimit ?? new Settings.ProofOfDeliveryTimeLimit(Caller);
+            return Create(MockSettingsProofOfDeliveryTimeLimit, () => new Settings.ProofOfDeliveryTimeLimit(Caller));
         }
 
         public static Server.Interfaces.Settings.IProofOfDeliveryType MockSettingsProofOfDeliveryType { get; set; }
 
         public static Server.Interfaces.Settings.IProofOfDeliveryType CreateSettingsProofOfDeliveryTypeObject()
         {
-            return MockSettingsProofOfDeliveryType ?? new Settings.ProofOfDeliveryType(Caller);
+            return Create(MockSettingsProofOfDeliveryType, () => new Settings.ProofOfDeliveryType(Caller));
         }
 
         public static Server.Interfaces.Settings.IQuerySetSettings MockSettingsQuerySetSettings { get; set; }
 
         public static Server.Interfaces.Settings.IQuerySetSettings CreateSettingsQuerySetSettingsObject()
         {
-            return MockSettingsQuerySetSettings ?? new Settings.QuerySetSettings(Caller);
+            return Create(MockSettingsQuerySetSettings, () => new Settings.QuerySetSettings(Caller));
         }
 
         public static Server.Interfaces.Settings.IResourcePriceAccess MockSettingsResourcePriceAccess { get; set; }
 
         public static Server.Interfaces.Settings.IResourcePriceAccess CreateSettingsResourcePriceAccessObject()
         {
-            return MockSettingsResourcePriceAccess ?? new Settings.ResourcePriceAccess(Caller);
+            return Create(MockSettingsResourcePriceAccess, () => new Settings.ResourcePriceAccess(Caller));
         }
 
         public static Server.Interfaces.Settings.IRouteOptimizerSetting MockSettingsRouteOptimizerSetting { get; set; }
 
         public static Server.Interfaces.Settings.IRouteOptimizerSetting CreateSettingsRouteOptimizerSettingObject()
         {
-            return MockSettingsRouteOptimizerSetting ?? new Settings.RouteOptimizerSetting(Caller);
+            return Create(MockSettingsRouteOptimizerSetting, () => new Settings.RouteOptimizerSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IScheduleSetting MockSettingsScheduleSetting { get; set; }
 
         public static Server.Interfaces.Settings.IScheduleSetting CreateSettingsScheduleSettingObject()
         {
-            return MockSettingsScheduleSetting ?? new Settings.ScheduleSetting(Caller);
+            return Create(MockSettingsScheduleSetting, () => new Settings.ScheduleSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.IServiceTimeGroup MockSettingsServiceTimeGroup { get; set; }
 
         public static Server.Interfaces.Settings.IServiceTimeGroup CreateSettingsServiceTimeGroupObject()
         {
-            return MockSettingsServiceTimeGroup ?? new Settings.ServiceTimeGroup(Caller);
+            return Create(MockSettingsServiceTimeGroup, () => new Settings.ServiceTimeGroup(Caller));
         }
 
         public static Server.Interfaces.Settings.IShipmentChangeElement MockSettingsShipmentChangeElement { get; set; }
 
         public static Server.Interfaces.Settings.IShipmentChangeElement CreateSettingsShipmentChangeElementObject()
         {
-            return MockSettingsShipmentChangeElement ?? new Settings.ShipmentChangeElement(Caller);
+            return Create(MockSettingsShipmentChangeElement, () => new Settings.ShipmentChangeElement(Caller));
         }
 
         public static Server.Interfaces.Settings.IShipmentType MockSettingsShipmentType { get; set; }
 
         public static Server.Interfaces.Settings.IShipmentType CreateSettingsShipmentTypeObject()
         {
-            return MockSettingsShipmentType ?? new Settings.ShipmentType(Caller);
+            return Create(MockSettingsShipmentType, () => new Settings.ShipmentType(Caller));
         }
 
         public static Server.Interfaces.Settings.ISystemSettings MockSettingsSystemSettings { get; set; }
 
         public static Server.Interfaces.Settings.ISystemSettings CreateSettingsSystemSettingsObject()
         {
-            return MockSettingsSystemSettings ?? new Settings.SystemSettings(Caller);
+            return Create(MockSettingsSystemSettings, () => new Settings.SystemSettings(Caller));
         }
 
         /// <summary>
@@ -2347,14 +2356,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.ITerminology CreateSettingsTerminologyObject()
         {
-            return MockSettingsTerminology ?? new Settings.Terminology(Caller);
+            return Create(MockSettingsTerminology, () => new Settings.Terminology(Caller));
         }
 
         public static Server.Interfaces.Settings.ITimeFailureReason MockSettingsTimeFailureReason { get; set; }
 
         public static Server.Interfaces.Settings.ITimeFailureReason CreateSettingsTimeFailureReasonObject()
         {
-            return MockSettingsTimeFailureReason ?? new Settings.TimeFailureReason(Caller);
+            return Create(MockSettingsTimeFailureReason, () => new Settings.TimeFailureReason(Caller));
         }
 
         /// <summary>
@@ -2365,21 +2374,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Registers.ITripCostGroup CreateRegistersTripCostGroupObject()
         {
-            return MockRegistersTripCostGroup ?? new Registers.TripCostGroup(Caller);
+            return Create(MockRegistersTripCostGroup, () => new Registers.TripCostGroup(Caller));
         }
 
         public static Server.Interfaces.Settings.ITripStatus MockSettingsTripStatus { get; set; }
 
         public static Server.Interfaces.Settings.ITripStatus CreateSettingsTripStatusObject()
         {
-            return MockSettingsTripStatus ?? new Settings.TripStatus(Caller);
+            return Create(MockSettingsTripStatus, () => new Settings.TripStatus(Caller));
         }
 
         public static Server.Interfaces.Settings.IUserOfficeSetting MockSettingsUserOfficeSetting { get; set; }
 
         public static Server.Interfaces.Settings.IUserOfficeSetting CreateSettingsUserOfficeSettingObject()
         {
-            return MockSettingsUserOfficeSetting ?? new Settings.UserOfficeSetting(Caller);
+            return Create(MockSettingsUserOfficeSetting, () => new Settings.UserOfficeSetting(Caller));
         }
 
         public static Interfaces.Settings.IWebLogonTimeGroup MockSettingsWebLogonTimeGroup { get; set; }
@@ -2393,21 +2402,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.IWebStyleSheet CreateSettingsWebStyleSheetObject()
         {
-            return MockSettingsWebStyleSheet ?? new Settings.WebStyleSheet(Caller);
+            return Create(MockSettingsWebStyleSheet, () => new Settings.WebStyleSheet(Caller));
         }
 
         public static Server.Interfaces.Settings.IWorkType MockSettingsWorkType { get; set; }
 
         public static Server.Interfaces.Settings.IWorkType CreateSettingsWorkTypeObject()
         {
-            return MockSettingsWorkType ?? new Settings.WorkType(Caller);
+            return Create(MockSettingsWorkType, () => new Settings.WorkType(Caller));
         }
 
         public static Server.Interfaces.Settings.IZoneDirectionCode MockSettingsZoneDirectionCode { get; set; }
 
         public static Server.Interfaces.Settings.IZoneDirectionCode CreateSettingsZoneDirectionCodeObject()
         {
-            return MockSettingsZoneDirectionCode ?? new Settings.ZoneDirectionCode(Caller);
+            return Create(MockSettingsZoneDirectionCode, () => new Settings.ZoneDirectionCode(Caller));
         }
 
         /// <summary>
@@ -2417,84 +2426,84 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.Access.IAccessManager CreateSettingsAccessAccessManagerObject()
         {
-            return MockSettingsAccessAccessManager ?? new Settings.Access.AccessManager(Caller);
+            return Create(MockSettingsAccessAccessManager, () => new Settings.Access.AccessManager(Caller));
         }
 
         public static Server.Interfaces.Settings.Access.IUser MockSettingsAccessUser { get; set; }
 
         public static Server.Interfaces.Settings.Access.IUser CreateSettingsAccessUserObject()
         {
-            return MockSettingsAccessUser ?? new Settings.Access.User(Caller);
+            return Create(MockSettingsAccessUser, () => new Settings.Access.User(Caller));
         }
 
         public static Server.Interfaces.Settings.Access.IUserGroup MockSettingsAccessUserGroup { get; set; }
 
         public static Server.Interfaces.Settings.Access.IUserGroup CreateSettingsAccessUserGroupObject()
         {
-            return MockSettingsAccessUserGroup ?? new Settings.Access.UserGroup(Caller);
+            return Create(MockSettingsAccessUserGroup, () => new Settings.Access.UserGroup(Caller));
         }
 
         public static Server.Interfaces.Settings.AddressImport.IImporter MockSettingsAddressImportImporter { get; set; }
 
         public static Server.Interfaces.Settings.AddressImport.IImporter CreateSettingsAddressImportImporterObject()
         {
-            return MockSettingsAddressImportImporter ?? new Settings.AddressImport.Importer(Caller);
+            return Create(MockSettingsAddressImportImporter, () => new Settings.AddressImport.Importer(Caller));
         }
 
         public static Server.Interfaces.Settings.DispatchSettings.IStateWindowGroup MockSettingsDispatchSettingsStateWindowGroup { get; set; }
 
         public static Server.Interfaces.Settings.DispatchSettings.IStateWindowGroup CreateSettingsDispatchSettingsStateWindowGroupObject()
         {
-            return MockSettingsDispatchSettingsStateWindowGroup ?? new Settings.DispatchSettings.StateWindowGroup(Caller);
+            return Create(MockSettingsDispatchSettingsStateWindowGroup, () => new Settings.DispatchSettings.StateWindowGroup(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataCustomer MockSettingsEdiSettingsExternalDataCustomer { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataCustomer CreateSettingsEdiSettingsExternalDataCustomerObject()
         {
-            return MockSettingsEdiSettingsExternalDataCustomer ?? new Settings.EdiSettings.ExternalDataCustomer(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataCustomer, () => new Settings.EdiSettings.ExternalDataCustomer(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormat MockSettingsEdiSettingsExternalDataFormat { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormat CreateSettingsEdiSettingsExternalDataFormatObject()
         {
-            return MockSettingsEdiSettingsExternalDataFormat ?? new Settings.EdiSettings.ExternalDataFormat(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataFormat, () => new Settings.EdiSettings.ExternalDataFormat(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormatTextField MockSettingsEdiSettingsExternalDataFormatTextField { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataFormatTextField CreateSettingsEdiSettingsExternalDataFormatTextFieldObject()
         {
-            return MockSettingsEdiSettingsExternalDataFormatTextField ?? new Settings.EdiSettings.ExternalDataFormatTextField(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataFormatTextField, () => new Settings.EdiSettings.ExternalDataFormatTextField(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataLog MockSettingsEdiSettingsExternalDataLog { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataLog CreateSettingsEdiSettingsExternalDataLogObject()
         {
-            return MockSettingsEdiSettingsExternalDataLog ?? new Settings.EdiSettings.ExternalDataLog(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataLog, () => new Settings.EdiSettings.ExternalDataLog(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataStatusCheck MockSettingsEdiSettingsExternalDataStatusCheck { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataStatusCheck CreateSettingsEdiSettingsExternalDataStatusCheckObject()
         {
-            return MockSettingsEdiSettingsExternalDataStatusCheck ?? new Settings.EdiSettings.ExternalDataStatusCheck(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataStatusCheck, () => new Settings.EdiSettings.ExternalDataStatusCheck(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransfer MockSettingsEdiSettingsExternalDataTransfer { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransfer CreateSettingsEdiSettingsExternalDataTransferObject()
         {
-            return MockSettingsEdiSettingsExternalDataTransfer ?? new Settings.EdiSettings.ExternalDataTransfer(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataTransfer, () => new Settings.EdiSettings.ExternalDataTransfer(Caller));
         }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransport MockSettingsEdiSettingsExternalDataTransport { get; set; }
 
         public static Server.Interfaces.Settings.EdiSettings.IExternalDataTransport CreateSettingsEdiSettingsExternalDataTransportObject()
         {
-            return MockSettingsEdiSettingsExternalDataTransport ?? new Settings.EdiSettings.ExternalDataTransport(Caller);
+            return Create(MockSettingsEdiSettingsExternalDataTransport, () => new Settings.EdiSettings.ExternalDataTransport(Caller));
         }
 
         /// <summary>
@@ -2504,70 +2513,70 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Settings.EdiSettings.IOrderAgreement CreateSettingsEdiSettingsOrderAgreementObject()
         {
-            return MockSettingsEdiSettingsOrderAgreement ?? new Settings.EdiSettings.OrderAgreement(Caller);
+            return Create(MockSettingsEdiSettingsOrderAgreement, () => new Settings.EdiSettings.OrderAgreement(Caller));
         }
 
         public static Server.Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup MockSettingsLifeCyclesDeliveryLifeCycleGroup { get; set; }
 
         public static Server.Interfaces.Settings.LifeCycles.IDeliveryLifeCycleGroup CreateSettingsLifeCyclesDeliveryLifeCycleGroupObject()
         {
-            return MockSettingsLifeCyclesDeliveryLifeCycleGroup ?? new Settings.LifeCycles.DeliveryLifeCycleGroup(Caller);
+            return Create(MockSettingsLifeCyclesDeliveryLifeCycleGroup, () => new Settings.LifeCycles.DeliveryLifeCycleGroup(Caller));
         }
 
         public static Server.Interfaces.Settings.LifeCycles.IStatus MockSettingsLifeCyclesStatus { get; set; }
 
         public static Server.Interfaces.Settings.LifeCycles.IStatus CreateSettingsLifeCyclesStatusObject()
         {
-            return MockSettingsLifeCyclesStatus ?? new Settings.LifeCycles.Status(Caller);
+            return Create(MockSettingsLifeCyclesStatus, () => new Settings.LifeCycles.Status(Caller));
         }
 
         public static Server.Interfaces.Settings.Messages.IMessageGroup MockSettingsMessagesMessageGroup { get; set; }
 
         public static Server.Interfaces.Settings.Messages.IMessageGroup CreateSettingsMessagesMessageGroupObject()
         {
-            return MockSettingsMessagesMessageGroup ?? new Settings.Messages.MessageGroup(Caller);
+            return Create(MockSettingsMessagesMessageGroup, () => new Settings.Messages.MessageGroup(Caller));
         }
 
         public static Server.Interfaces.Settings.OrderSettings.IOrderEntrySetting MockSettingsOrderSettingsOrderEntrySetting { get; set; }
 
         public static Server.Interfaces.Settings.OrderSettings.IOrderEntrySetting CreateSettingsOrderSettingsOrderEntrySettingObject()
         {
-            return MockSettingsOrderSettingsOrderEntrySetting ?? new Settings.OrderSettings.OrderEntrySetting(Caller);
+            return Create(MockSettingsOrderSettingsOrderEntrySetting, () => new Settings.OrderSettings.OrderEntrySetting(Caller));
         }
 
         public static Server.Interfaces.Settings.OrderSettings.IOrderRule MockSettingsOrderSettingsOrderRule { get; set; }
 
         public static Server.Interfaces.Settings.OrderSettings.IOrderRule CreateSettingsOrderSettingsOrderRuleObject()
         {
-            return MockSettingsOrderSettingsOrderRule ?? new Settings.OrderSettings.OrderRule(Caller);
+            return Create(MockSettingsOrderSettingsOrderRule, () => new Settings.OrderSettings.OrderRule(Caller));
         }
 
         public static Server.Interfaces.Settings.OrderSettings.IOrderSetting MockSettingsOrderSettingsOrderSetting { get; set; }
 
         public static Server.Interfaces.Settings.OrderSettings.IOrderSetting CreateSettingsOrderSettingsOrderSettingObject()
         {
-            return MockSettingsOrderSettingsOrderSetting ?? new Settings.OrderSettings.OrderSetting(Caller);
+            return Create(MockSettingsOrderSettingsOrderSetting, () => new Settings.OrderSettings.OrderSetting(Caller));
         }
 
         public static Server.Interfaces.Settings.WeightCalculation.ILengthRuleSet MockSettingsWeightCalculationLengthRuleSet { get; set; }
 
         public static Server.Interfaces.Settings.WeightCalculation.ILengthRuleSet CreateSettingsWeightCalculationLengthRuleSetObject()
         {
-            return MockSettingsWeightCalculationLengthRuleSet ?? new Settings.WeightCalculation.LengthRuleSet(Caller);
+            return Create(MockSettingsWeightCalculationLengthRuleSet, () => new Settings.WeightCalculation.LengthRuleSet(Caller));
         }
 
         public static Server.Interfaces.Settings.WeightCalculation.IRoundingRuleSet MockSettingsWeightCalculationRoundingRuleSet { get; set; }
 
         public static Server.Interfaces.Settings.WeightCalculation.IRoundingRuleSet CreateSettingsWeightCalculationRoundingRuleSetObject()
         {
-            return MockSettingsWeightCalculationRoundingRuleSet ?? new Settings.WeightCalculation.RoundingRuleSet(Caller);
+            return Create(MockSettingsWeightCalculationRoundingRuleSet, () => new Settings.WeightCalculation.RoundingRuleSet(Caller));
         }
 
         public static Server.Interfaces.Settings.WeightCalculation.IWeightCalculation MockSettingsWeightCalculationWeightCalculation { get; set; }
 
         public static Server.Interfaces.Settings.WeightCalculation.IWeightCalculation CreateSettingsWeightCalculationWeightCalculationObject()
         {
-            return MockSettingsWeightCalculationWeightCalculation ?? new Settings.WeightCalculation.WeightCalculation(Caller);
+            return Create(MockSettingsWeightCalculationWeightCalculation, () => new Settings.WeightCalculation.WeightCalculation(Caller));
         }
         #endregion
 
@@ -2576,21 +2585,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Statistics.IStatistic CreateStatisticsStatisticObject()
         {
-            return MockStatisticsStatistic ?? new Statistics.Statistic(Caller);
+            return Create(MockStatisticsStatistic, () => new Statistics.Statistic(Caller));
         }
 
         public static Server.Interfaces.Statistics.IStatisticsInputControl MockStatisticsStatisticsInputControl { get; set; }
 
         public static Server.Interfaces.Statistics.IStatisticsInputControl CreateStatisticsStatisticsInputControlObject()
         {
-            return MockStatisticsStatisticsInputControl ?? new Statistics.StatisticsInputControl(Caller);
+            return Create(MockStatisticsStatisticsInputControl, () => new Statistics.StatisticsInputControl(Caller));
         }
 
         public static Server.Interfaces.Statistics.IStatisticsQuery MockStatisticsStatisticsQuery { get; set; }
 
         public static Server.Interfaces.Statistics.IStatisticsQuery CreateStatisticsStatisticsQueryObject()
         {
-            return MockStatisticsStatisticsQuery ?? new Statistics.StatisticsQuery(Caller);
+            return Create(MockStatisticsStatisticsQuery, () => new Statistics.StatisticsQuery(Caller));
         }
         #endregion
 
@@ -2602,7 +2611,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Terminal.ITerminal CreateTerminalTerminalObject()
         {
-            return MockTerminalTerminal ?? new Terminal.Terminal(Caller);
+            return Create(MockTerminalTerminal, () => new Terminal.Terminal(Caller));
         }
         #endregion
 
@@ -2611,21 +2620,21 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Update.IInstallationTool CreateUpdateInstallationToolObject()
         {
-            return MockUpdateInstallationTool ?? new Update.InstallationTool(Caller);
+            return Create(MockUpdateInstallationTool, () => new Update.InstallationTool(Caller));
         }
 
         public static Server.Interfaces.Update.IMainService MockUpdateMainService { get; set; }
 
         public static Server.Interfaces.Update.IMainService CreateUpdateMainServiceObject()
         {
-            return MockUpdateMainService ?? new Update.MainService(Caller);
+            return Create(MockUpdateMainService, () => new Update.MainService(Caller));
         }
 
         public static Server.Interfaces.Update.ISatellite MockUpdateSatellite { get; set; }
 
         public static Server.Interfaces.Update.ISatellite CreateUpdateSatelliteObject()
         {
-            return MockUpdateSatellite ?? new Update.Satellite(Caller);
+            return Create(MockUpdateSatellite, () => new Update.Satellite(Caller));
         }
 
         #endregion
@@ -2650,35 +2659,35 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Web.Customer.ICustomerReference CreateWebCustomerCustomerReferenceObject()
         {
-            return MockWebCustomerCustomerReference ?? new Web.Customer.CustomerReference(Caller);
+            return Create(MockWebCustomerCustomerReference, () => new Web.Customer.CustomerReference(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IDelivery MockWebCustomerDelivery { get; set; }
 
         public static Server.Interfaces.Web.Customer.IDelivery CreateWebCustomerDeliveryObject()
         {
-            return MockWebCustomerDelivery ?? new Web.Customer.Delivery(Caller);
+            return Create(MockWebCustomerDelivery, () => new Web.Customer.Delivery(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IDocuments MockWebCustomerDocuments { get; set; }
 
         public static Server.Interfaces.Web.Customer.IDocuments CreateWebCustomerDocumentsObject()
         {
-            return MockWebCustomerDocuments ?? new Web.Customer.Documents(Caller);
+            return Create(MockWebCustomerDocuments, () => new Web.Customer.Documents(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IInternetFrequentAddress MockWebCustomerInternetFrequentAddress { get; set; }
 
         public static Server.Interfaces.Web.Customer.IInternetFrequentAddress CreateWebCustomerInternetFrequentAddressObject()
         {
-            return MockWebCustomerInternetFrequentAddress ?? new Web.Customer.InternetFrequentAddress(Caller);
+            return Create(MockWebCustomerInternetFrequentAddress, () => new Web.Customer.InternetFrequentAddress(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IInvoice MockWebCustomerInvoice { get; set; }
 
         public static Server.Interfaces.Web.Customer.IInvoice CreateWebCustomerInvoiceObject()
         {
-            return MockWebCustomerInvoice ?? new Web.Customer.Invoice(Caller);
+            return Create(MockWebCustomerInvoice, () => new Web.Customer.Invoice(Caller));
         }
 
         /// <summary>
@@ -2688,35 +2697,35 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Web.Customer.ILogin CreateWebCustomerLoginObject()
         {
-            return MockWebCustomerLogin ?? new Web.Customer.Login(Caller);
+            return Create(MockWebCustomerLogin, () => new Web.Customer.Login(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IMap MockWebCustomerMap { get; set; }
 
         public static Server.Interfaces.Web.Customer.IMap CreateWebCustomerMapObject()
         {
-            return MockWebCustomerMap ?? new Web.Customer.Map(Caller);
+            return Create(MockWebCustomerMap, () => new Web.Customer.Map(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IOrder MockWebCustomerOrder { get; set; }
 
         public static Server.Interfaces.Web.Customer.IOrder CreateWebCustomerOrderObject()
         {
-            return MockWebCustomerOrder ?? new Web.Customer.Order(Caller);
+            return Create(MockWebCustomerOrder, () => new Web.Customer.Order(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.IProofOfDelivery MockWebCustomerProofOfDelivery { get; set; }
 
         public static Server.Interfaces.Web.Customer.IProofOfDelivery CreateWebCustomerProofOfDeliveryObject()
         {
-            return MockWebCustomerProofOfDelivery ?? new Web.Customer.ProofOfDelivery(Caller);
+            return Create(MockWebCustomerProofOfDelivery, () => new Web.Customer.ProofOfDelivery(Caller));
         }
 
         public static Server.Interfaces.Web.Customer.ISettings MockWebCustomerSettings { get; set; }
 
         public static Server.Interfaces.Web.Customer.ISettings CreateWebCustomerSettingsObject()
         {
-            return MockWebCustomerSettings ?? new Web.Customer.Settings(Caller);
+            return Create(MockWebCustomerSettings, () => new Web.Customer.Settings(Caller));
         }
 
         /// <summary>
@@ -2727,14 +2736,14 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Web.Driver.IShipment CreateWebDriverShipmentObject()
         {
-            return MockWebDriverShipment ?? new Web.Driver.Shipment(Caller);
+            return Create(MockWebDriverShipment, () => new Web.Driver.Shipment(Caller));
         }
 
         public static Server.Interfaces.Web.Filter.IWebFilter MockWebFilterWebFilter { get; set; }
 
         public static Server.Interfaces.Web.Filter.IWebFilter CreateWebFilterWebFilterObject()
         {
-            return MockWebFilterWebFilter ?? new Web.Filter.WebFilter(Caller);
+            return Create(MockWebFilterWebFilter, () => new Web.Filter.WebFilter(Caller));
         }
 
         /// <summary>
@@ -2744,7 +2753,7 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Web.Login.ILogin CreateWebLoginLoginObject()
         {
-            return MockWebLoginLogin ?? new Web.Login.Login(Caller);
+            return Create(MockWebLoginLogin, () => new Web.Login.Login(Caller));
         }
 
         /// <summary>
@@ -2754,77 +2763,77 @@ namespace Cyritia.Main.ServerProxy
 
         public static Server.Interfaces.Web.New.ITT CreateWebNewTTObject()
         {
-            return MockWebNewTT ?? new Web.New.TT(Caller);
+            return Create(MockWebNewTT, () => new Web.New.TT(Caller));
         }
 
         public static Server.Interfaces.Web.Resource.ICustomer MockWebResourceCustomer { get; set; }
 
         public static Server.Interfaces.Web.Resource.ICustomer CreateWebResourceCustomerObject()
         {
-            return MockWebResourceCustomer ?? new Web.Resource.Customer(Caller);
+            return Create(MockWebResourceCustomer, () => new Web.Resource.Customer(Caller));
         }
 
         public static Server.Interfaces.Web.Resource.IProofOfDelivery MockWebResourceProofOfDelivery { get; set; }
 
         public static Server.Interfaces.Web.Resource.IProofOfDelivery CreateWebResourceProofOfDeliveryObject()
         {
-            return MockWebResourceProofOfDelivery ?? new Web.Resource.ProofOfDelivery(Caller);
+            return Create(MockWebResourceProofOfDelivery, () => new Web.Resource.ProofOfDelivery(Caller));
         }
 
         public static Server.Interfaces.Web.Resource.IShipmentSearch MockWebResourceShipmentSearch { get; set; }
 
         public static Server.Interfaces.Web.Resource.IShipmentSearch CreateWebResourceShipmentSearchObject()
         {
-            return MockWebResourceShipmentSearch ?? new Web.Resource.ShipmentSearch(Caller);
+            return Create(MockWebResourceShipmentSearch, () => new Web.Resource.ShipmentSearch(Caller));
         }
 
         public static Server.Interfaces.Web.Subcontractor.IShipment MockWebSubcontractorShipment { get; set; }
 
         public static Server.Interfaces.Web.Subcontractor.IShipment CreateWebSubcontractorShipmentObject()
         {
-            return MockWebSubcontractorShipment ?? new Web.Subcontractor.Shipment(Caller);
+            return Create(MockWebSubcontractorShipment, () => new Web.Subcontractor.Shipment(Caller));
         }
 
         public static Server.Interfaces.Web.Subcontractor.ISubcontractorBills MockWebSubcontractorSubcontractorBills { get; set; }
 
         public static Server.Interfaces.Web.Subcontractor.ISubcontractorBills CreateWebSubcontractorSubcontractorBillsObject()
         {
-            return MockWebSubcontractorSubcontractorBills ?? new Web.Subcontractor.SubcontractorBills(Caller);
+            return Create(MockWebSubcontractorSubcontractorBills, () => new Web.Subcontractor.SubcontractorBills(Caller));
         }
 
         public static Server.Interfaces.Web.Supplier.IShipment MockWebSupplierShipment { get; set; }
 
         public static Server.Interfaces.Web.Supplier.IShipment CreateWebSupplierShipmentObject()
         {
-            return MockWebSupplierShipment ?? new Web.Supplier.Shipment(Caller);
+            return Create(MockWebSupplierShipment, () => new Web.Supplier.Shipment(Caller));
         }
 
         public static Server.Interfaces.Web.Supplier.ISupplierBills MockWebSupplierSupplierBills { get; set; }
 
         public static Server.Interfaces.Web.Supplier.ISupplierBills CreateWebSupplierSupplierBillsObject()
         {
-            return MockWebSupplierSupplierBills ?? new Web.Supplier.SupplierBills(Caller);
+            return Create(MockWebSupplierSupplierBills, () => new Web.Supplier.SupplierBills(Caller));
         }
 
         public static Server.Interfaces.Web.Terminal.IShipment MockWebTerminalShipment { get; set; }
 
         public static Server.Interfaces.Web.Terminal.IShipment CreateWebTerminalShipmentObject()
         {
-            return MockWebTerminalShipment ?? new Web.Terminal.Shipment(Caller);
+            return Create(MockWebTerminalShipment, () => new Web.Terminal.Shipment(Caller));
         }
 
         public static Server.Interfaces.Web.Terminal.IStatistics MockWebTerminalStatistics { get; set; }
 
         public static Server.Interfaces.Web.Terminal.IStatistics CreateWebTerminalStatisticsObject()
         {
-            return MockWebTerminalStatistics ?? new Web.Terminal.Statistics(Caller);
+            return Create(MockWebTerminalStatistics, () => new Web.Terminal.Statistics(Caller));
         }
 
         public static Server.Interfaces.Web.Vehicle.IShipment MockWebVehicleShipment { get; set; }
 
         public static Server.Interfaces.Web.Vehicle.IShipment CreateWebVehicleShipmentObject()
         {
-            return MockWebVehicleShipment ?? new Web.Vehicle.Shipment(Caller);
+            return Create(MockWebVehicleShipment, () => new Web.Vehicle.Shipment(Caller));
         }
         #endregion
     }

@@ -138,7 +138,7 @@ namespace Cyritia.Main.Update
         Settings.SetValues(null, destination);
         // Client_Server goes through the update tool with mock dialogs that always answer Yes, so
         // it raises no prompts of its own.
-        var updateTool = new UpdateTool(this, new ProgressBarDialogMock(), new MessageboxDialogServiceMock(MyMessageBoxResult.Yes), true);
+        var updateTool = new UpdateTool(this, new ProgressBarDialogMock(), new MessageboxDialogServiceMock(MyMessageBoxResult.Yes), true, null);
         
         return updateTool.DownloadFile(version, UpdateClient.FileTypes.ClientZip, null, null, destination);
       }

@@ -10,7 +10,7 @@ public class MainMessageHandlerTests
     [Fact]
     public void StartServer_StartParametersSelectSecondStepAndAfterSelfUpdate()
     {
-        var handler = new MainMessageHandler(null, new ProgressBarDialogMock(), new MessageboxDialogServiceMock(), null, null);
+        var handler = new MainMessageHandler(null, new ProgressBarDialogMock(), new MessageboxDialogServiceMock(), null, null, null);
         try
         {
             Assert.True(handler.StartServer(new[] { "/second", "/afterselfupdate" }, false));

@@ -589,6 +589,14 @@ namespace Cyritia.Main.ServerProxy.Update
             OFF_Id = OFF_Id});
         }
 
+        public System.Data.DataSet GetInvoiceLog(int OFF_Id)
+        {
+            return _callerBase.RestCall<System.Data.DataSet>(
+            "/UpdateMainService/GetInvoiceLog/",
+            new MainServiceGetInvoiceLogParameter{
+            OFF_Id = OFF_Id});
+        }
+
         public System.Data.DataSet GetActiveDevices(int OFF_Id)
         {
             return _callerBase.RestCall<System.Data.DataSet>(
@@ -604,6 +612,15 @@ namespace Cyritia.Main.ServerProxy.Update
             new MainServiceSaveLastLogIdSentParameter{
             OFF_Id = OFF_Id,
             DLO_Id = DLO_Id});
+        }
+
+        public bool SaveLastInvoiceLogSent(int OFF_Id, DateTime INH_CreateDate)
+        {
+            return _callerBase.RestCall<bool>(
+            "/UpdateMainService/SaveLastInvoiceLogSent/",
+            new MainServiceSaveLastInvoiceLogSentParameter{
+            OFF_Id = OFF_Id,
+            INH_CreateDate = INH_CreateDate});
         }
 
         /// <summary>

@@ -440,6 +440,11 @@ namespace Cyritia.Main.Server.Update
 		}
 		
 		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]
+		public DataSet GetInvoiceLog(int OFF_Id) {
+			return _databaseAccess.ExecuteDataSet("k2_sys_get_invoice_log", "OFF_Id", OFF_Id);
+		}
+		
+		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]
 		public DataSet GetActiveDevices(int OFF_Id) {
 			return _databaseAccess.ExecuteDataSet(new ExecuteSettings{ TimeoutSeconds = 300 }, "k2_sys_get_active_devices", "OFF_Id", OFF_Id);
 		}
@@ -449,6 +454,13 @@ namespace Cyritia.Main.Server.Update
 			return _databaseAccess.ExecuteNonQuery("k2_sys_save_last_log_id_sent",
                 "OFF_Id", OFF_Id,
                 "DLO_Id", DLO_Id);
+		}
+		
+		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]
+		public bool SaveLastInvoiceLogSent(int OFF_Id, DateTime INH_CreateDate) {
+			return _databaseAccess.ExecuteNonQuery("k2_sys_save_last_invoice_log_sent",
+                "OFF_Id", OFF_Id,
+                "INH_CreateDate", INH_CreateDate);
 		}
 		
 		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]

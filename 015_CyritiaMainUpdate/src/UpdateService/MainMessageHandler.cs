@@ -9,6 +9,7 @@ using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ProgressBar;
+using Cyritia.Main.Order.Data;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.ServerProxy.Settings;
 using Cyritia.Main.ServerProxy.Update;
@@ -39,11 +40,11 @@ namespace Cyritia.Main.Update.UpdateService
 		private readonly IGlobalData _globalData;
 		private readonly ICache _cache;
 
-		public MainMessageHandler(ILog log, IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, IGlobalData globalData, ICache cache)
+		public MainMessageHandler(ILog log, IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, IGlobalData globalData, ICache cache, IDeliveryHelper deliveryHelper)
 		{
 			_globalData = globalData;
 			_cache = cache;
-			_updateTool = new UpdateTool(log, progressBarDialog, messageboxDialogService, gui: false);
+			_updateTool = new UpdateTool(log, progressBarDialog, messageboxDialogService, gui: false, deliveryHelper);
 		}
 
 		public int OFF_Id

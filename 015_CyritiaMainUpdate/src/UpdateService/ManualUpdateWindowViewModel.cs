@@ -7,6 +7,7 @@ using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.ProgressBar;
+using Cyritia.Main.Order.Data;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Update.UpdateService.UpdateServerApi.Data;
 using Cyritia.Main.ServerProxy.Update;
@@ -282,13 +283,13 @@ namespace Cyritia.Main.Update.UpdateService
         /// target version is looked up; with no offices at all, SelectedOffice stays null and line
         /// 270 throws.
         /// </summary>
-        public ManualUpdateWindowViewModel(IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, IObservableCollectionExFactory observableCollectionExFactory, IGlobalData globalData)
+        public ManualUpdateWindowViewModel(IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, IObservableCollectionExFactory observableCollectionExFactory, IGlobalData globalData, IDeliveryHelper deliveryHelper)
         {
             _globalData = globalData;
             _updateActions = observableCollectionExFactory.Create<UpdateActionViewModel>();
             _offices = observableCollectionExFactory.Create<OfficeViewModel>();
             _output = observableCollectionExFactory.Create<string>();
-            _updateTool = new UpdateTool(this, progressBarDialog, messageboxDialogService, false);
+            _updateTool = new UpdateTool(this, progressBarDialog, messageboxDialogService, false, deliveryHelper);
 
             LoadOffices();
             LoadDailyTaskOptions();

@@ -4,6 +4,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Cyritia.Main.Common;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ProgressBar;
+using Cyritia.Main.Order.Data;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Utility;
 
@@ -26,29 +27,56 @@ namespace Cyritia.Main.Update.UpdateService
 
         public static void Main(string[] args)
         {
-            ArgumentParser ap = new(args);
             Util.AddTraceListener(Util.TraceListeners.BaseDirectory);
+            var mainMessageHandler = CreateMainMessageHandler(new ArgumentParser(args));
+            if (Environment.UserInteractive)
+            {
+                // From a console, as in the poller, the service ends when it cannot read the office
+                // and terminology data (no server reachable); as a Windows service the worker waits
+                // for the database.
+                try
+                {
+                    _ = mainMessageHandler.OFF_Id;
+                }
+                catch (Exception exception)
+                {
+                    Util.LogError(exception);
+                    return;
+                }
+
+                mainMessageHandler.StartServer(args, false);
+            }
+            else
+                Run(new Program(mainMessageHandler));
+        }
+
+        /// <summary>
+        /// The parts' registrations and the handler over them: the server classes with LocalCall,
+        /// the REST proxies with a remote server.
+        /// </summary>
+        internal static MainMessageHandler CreateMainMessageHandler(ArgumentParser ap)
+        {
             var services = new ServiceCollection();
-            CyritiaConfigurationServicesConfiguration.CyritiaBasicInitialization(services, ap);
+            var settings = CyritiaConfigurationServicesConfiguration.CyritiaBasicInitialization(services, ap);
             AdjustedTime.ServicesConfiguration.RegisterServices(services);
             Api.Model.ServicesConfiguration.RegisterServices(services);
             Common.ServicesConfiguration.RegisterServices(services, true);
             FileStorage.Retriever.Core.ServicesConfiguration.RegisterServices(services);
             GisProvider.ServicesConfiguration.RegisterServices(services);
+            Logic.ServicesConfiguration.RegisterServices(services);
             Message.Server.Library.ServicesConfiguration.RegisterServices(services);
-            Server.ServicesConfiguration.RegisterServices(services, true);
-            ServerProxy.ServicesConfiguration.RegisterServices(services, false);
+            Order.ServicesConfiguration.RegisterServices(services);
+            Report.ServicesConfiguration.RegisterServices(services);
+            Server.ServicesConfiguration.RegisterServices(services, settings.LocalCall);
+            ServerProxy.ServicesConfiguration.RegisterServices(services, !settings.LocalCall);
             Utility.ServicesConfiguration.RegisterServices(services);
             var provider = services.BuildServiceProvider();
             // The proxies from ServerProxyFactory share the static connection values, which the
             // injected caller sets from the connection settings.
             provider.GetService<ICallerBase>();
-            // The service has no window, so the update tool gets no log.
-            var mainMessageHandler = new MainMessageHandler(null, provider.GetService<IProgressBarDialog>(), provider.GetService<IMessageboxDialogService>(), provider.GetService<IGlobalData>(), provider.GetService<ICache>());
-            if (Environment.UserInteractive)
-                mainMessageHandler.StartServer(args, false);
-            else
-                Run(new Program(mainMessageHandler));
+            // The update tool's log (7-Zip's output among it) goes to the console, as the
+            // service's other output does.
+            return new MainMessageHandler(new ConsoleWriteLineLog(), provider.GetService<IProgressBarDialog>(), provider.GetService<IMessageboxDialogService>(), provider.GetService<IGlobalData>(), provider.GetService<ICache>(), provider.GetService<IDeliveryHelper>());
         }
 
         protected override void OnStart(string[] args) => _mainMessageHandler.StartServer(args, true);

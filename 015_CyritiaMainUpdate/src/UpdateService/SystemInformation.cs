@@ -18,6 +18,7 @@ namespace Cyritia.Main.Update.UpdateService
         public Guid SYS_Guid { get; set; }
         public string SYS_DatabaseBackupPath { get; set; }
         public int SYS_ExternalOrderLogDaysUntilCleanup { get; set; }
+        public int SYS_GenerateScheduledOrdersFutureDays { get; set; }
         public bool SYS_NoNightlyBackup { get; set; }
         public string SYS_FileStoragePath { get; set; }
         public string SYS_BlobStorageConnectionString { get; set; }
@@ -88,6 +89,7 @@ namespace Cyritia.Main.Update.UpdateService
             SYS_Guid = Guid.Parse(dr["SYS_Guid"].ToString());
             SYS_DatabaseBackupPath = (string)dr["SYS_DatabaseBackupPath"];
             SYS_ExternalOrderLogDaysUntilCleanup = GetInteger(dr, "SYS_ExternalOrderLogDaysUntilCleanup");
+            SYS_GenerateScheduledOrdersFutureDays = GetInteger(dr, "SYS_GenerateScheduledOrdersFutureDays");
             SYS_NoNightlyBackup = GetBool(dr, "SYS_NoNightlyBackup");
             SYS_FileStoragePath = GetString(dr, "SYS_FileStoragePath");
             SYS_BlobStorageConnectionString = GetString(dr, "SYS_BlobStorageConnectionString");

@@ -11,6 +11,7 @@ using System.Threading;
 using Cyritia.Main.Common.MessageBox;
 using Cyritia.Main.Common.ProgressBar;
 using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Order.Data;
 using Cyritia.Main.ServerProxy;
 using Cyritia.Main.Server.Interfaces.Update;
 using Cyritia.Main.Update.Compare;
@@ -86,18 +87,20 @@ namespace Cyritia.Main.Update.UpdateService
         private readonly IProgressBarDialog _progressBarDialog;
         private readonly IMessageboxDialogService _messageboxDialogService;
         private readonly bool _gui;
+        private readonly IDeliveryHelper _deliveryHelper;
 
         /// <summary>
         /// The version the change steps start from; read from the database unless set.
         /// </summary>
         public string CurrentVersion { get; set; }
 
-        public UpdateTool(ILog log, IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, bool gui)
+        public UpdateTool(ILog log, IProgressBarDialog progressBarDialog, IMessageboxDialogService messageboxDialogService, bool gui, IDeliveryHelper deliveryHelper)
         {
             _log = log;
             _progressBarDialog = progressBarDialog;
             _messageboxDialogService = messageboxDialogService;
             _gui = gui;
+            _deliveryHelper = deliveryHelper;
         }
 
         private IMainService Access => ServerProxyFactory.CreateUpdateMainServiceObject();
@@ -807,12 +810,30 @@ namespace Cyritia.Main.Update.UpdateService
         }
 
         /// <summary>
-        /// Orders are made by the order logic, which is built after this part; the update service
-        /// only sees whether any are due, and reports due ones as not generated.
+        /// Generates the office's automatically generated scheduled orders that have no order yet,
+        /// from today up to SYS_GenerateScheduledOrdersFutureDays ahead; a failed one is logged and
+        /// the others still run.
         /// </summary>
         public GenerateScheduledOrdersResult GenerateScheduledOrders(int OFF_Id)
         {
-            return Util.DataSetEmpty(Access.GetAutoGenerateTimes()) ? GenerateScheduledOrdersResult.FoundNoOrdersToGenerate : GenerateScheduledOrdersResult.Failed;
+            var objectSchedule = ServerProxyFactory.CreateOrdersObjectScheduleObject();
+            bool generated = false, failed = false;
+            for (int day = 0; day <= new SystemInformation(Access).SYS_GenerateScheduledOrdersFutureDays; day++)
+            {
+                var date = Time.TodayLocalDate.PlusDays(day);
+                foreach (var order in objectSchedule.GetAllScheduledOrders(OFF_Id, date).Where(o => o.AutoGenerate && o.Existing == 0))
+                {
+                    if (_deliveryHelper.GenerateScheduledOrder(OFF_Id, date, out string message, order.DEL_Id) > 0)
+                        generated = true;
+                    else
+                    {
+                        failed = true;
+                        LogStepStatus(OFF_Id, "Generating scheduled order " + order.DEL_Id + " failed", true, message);
+                    }
+                }
+            }
+
+            return failed ? GenerateScheduledOrdersResult.Failed : generated ? GenerateScheduledOrdersResult.SuccessfullyGeneratedOrders : GenerateScheduledOrdersResult.FoundNoOrdersToGenerate;
         }
 
         public bool UploadDailyTasksResults(List<DailyTaskStepResult> results)
@@ -876,8 +897,8 @@ namespace Cyritia.Main.Update.UpdateService
         }
 
         /// <summary>
-        /// Steps with no source in this part (invoice log, EDI data, order log cleanup, scheduled
-        /// orders) are reported as not performed.
+        /// The external order log cleanup has nothing that says what to delete, so it is reported
+        /// as not performed.
         /// </summary>
         private void PerformDailyTask(int OFF_Id, DailyTaskStepResult result)
         {
@@ -922,6 +943,16 @@ namespace Cyritia.Main.Update.UpdateService
                                     && access.SaveLastLogIdSent(OFF_Id, logs.Max(dr => (int)dr["DLO_Id"]));
                     return;
                 }
+                case DailyTaskStepResult.Steps.SendInvoiceLog:
+                {
+                    var ds = access.GetInvoiceLog(OFF_Id);
+                    if (Util.DataSetEmpty(ds))
+                        return;
+                    var logs = ds.Tables[0].Rows.Cast<DataRow>().ToList();
+                    result.Result = new LicensingClient(null, ApiKey).SaveInvoiceLogs(logs.Select(dr => new LicensingInvoiceLog(dr)).ToList())
+                                    && access.SaveLastInvoiceLogSent(OFF_Id, logs.Max(dr => (DateTime)dr["INH_CreateDate"]));
+                    return;
+                }
                 case DailyTaskStepResult.Steps.SendActiveDevices:
                 {
                     var ds = access.GetActiveDevices(OFF_Id);
@@ -939,6 +970,23 @@ namespace Cyritia.Main.Update.UpdateService
                         var answer = access.RunSqlAndReturnScalarRollbacked(query.Query, 600);
                         client.SaveRespose(officeGuid, query.Id, Util.CheckForNullInteger(answer, 0));
                     }
+                    return;
+                }
+                case DailyTaskStepResult.Steps.AutoGenerateScheduledOrders:
+                {
+                    var generated = GenerateScheduledOrders(OFF_Id);
+                    if (generated == GenerateScheduledOrdersResult.SuccessfullyGeneratedOrders)
+                        SaveGenerateOrdersLog(OFF_Id);
+                    result.Result = generated != GenerateScheduledOrdersResult.Failed;
+                    return;
+                }
+                case DailyTaskStepResult.Steps.SendEDIData:
+                {
+                    var client = new EDIClient(null, ApiKey);
+                    var transfers = ServerProxyFactory.CreateSettingsEdiSettingsExternalDataTransferObject().Search(OFF_Id, false);
+                    var formats = ServerProxyFactory.CreateSettingsEdiSettingsExternalDataFormatObject().Search(OFF_Id, false);
+                    result.Result = client.SaveExternalDataTransfers(transfers.Select(t => new ExternalDataTransfer { OFF_Id = OFF_Id, Id = t.EDT_Id, CUS_Id = t.EDT_CUS_Id, EDF_Id = t.EDT_EDF_Id, EDF_Id_Response = t.EDT_EDF_Id_Response, Name = t.EDT_Name, Active = t.EDT_Active }).ToList())
+                                    && client.SaveExternalDataFormats(formats.Select(f => new ExternalDataFormat { Id = f.EDF_Id, Name = f.EDF_Name, ClassName = f.EDF_ClassName, FilePrefix = f.EDF_FilePrefix, UserId = f.EDF_UserId, TransformTemplate = f.EDF_TransformTemplate }).ToList());
                     return;
                 }
                 default:

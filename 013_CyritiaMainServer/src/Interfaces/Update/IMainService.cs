@@ -101,8 +101,10 @@ namespace Cyritia.Main.Server.Interfaces.Update
         bool RunDailyTasksStoredProcedure(string commandText);
         DataSet GetDispatchSnapshot(int OFF_Id);
         DataSet GetDispatchLog(int OFF_Id);
+        DataSet GetInvoiceLog(int OFF_Id);
         DataSet GetActiveDevices(int OFF_Id);
         bool SaveLastLogIdSent(int OFF_Id, int DLO_Id);
+        bool SaveLastInvoiceLogSent(int OFF_Id, DateTime INH_CreateDate);
         /// <summary>
         /// Every version part is nullable, so any part may be left unset. Each platform has a
         /// required triple and an optional triple.
