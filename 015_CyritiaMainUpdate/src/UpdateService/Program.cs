@@ -74,6 +74,8 @@ namespace Cyritia.Main.Update.UpdateService
             // The proxies from ServerProxyFactory share the static connection values, which the
             // injected caller sets from the connection settings.
             provider.GetService<ICallerBase>();
+            // Sets the terminology provider the caches read; the office data is read on first use.
+            provider.CyritiaInitialize(false, false, false, false, false, false, false);
             // The update tool's log (7-Zip's output among it) goes to the console, as the
             // service's other output does.
             return new MainMessageHandler(new ConsoleWriteLineLog(), provider.GetService<IProgressBarDialog>(), provider.GetService<IMessageboxDialogService>(), provider.GetService<IGlobalData>(), provider.GetService<ICache>(), provider.GetService<IDeliveryHelper>());

@@ -817,8 +817,9 @@ namespace Cyritia.Main.Update.UpdateService
         public GenerateScheduledOrdersResult GenerateScheduledOrders(int OFF_Id)
         {
             var objectSchedule = ServerProxyFactory.CreateOrdersObjectScheduleObject();
+            var futureDays = new SystemInformation(Access).SYS_GenerateScheduledOrdersFutureDays;
             bool generated = false, failed = false;
-            for (int day = 0; day <= new SystemInformation(Access).SYS_GenerateScheduledOrdersFutureDays; day++)
+            for (int day = 0; day <= futureDays; day++)
             {
                 var date = Time.TodayLocalDate.PlusDays(day);
                 foreach (var order in objectSchedule.GetAllScheduledOrders(OFF_Id, date).Where(o => o.AutoGenerate && o.Existing == 0))
