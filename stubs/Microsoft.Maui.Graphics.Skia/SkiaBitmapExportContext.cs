@@ -73,15 +73,17 @@ namespace Microsoft.Maui.Graphics.Skia
 
         public void DrawLine(float x1, float y1, float x2, float y2)
         {
-            using var paint = new SKPaint { Color = ToSK(_strokeColor), IsAntialias = Antialias, Style = SKPaintStyle.Stroke, StrokeWidth = 1 };
+            using var paint = StrokePaint();
             _canvas.DrawLine(x1, y1, x2, y2, paint);
         }
 
         public void DrawRectangle(float x, float y, float width, float height)
         {
-            using var paint = new SKPaint { Color = ToSK(_strokeColor), IsAntialias = Antialias, Style = SKPaintStyle.Stroke, StrokeWidth = 1 };
+            using var paint = StrokePaint();
             _canvas.DrawRect(x, y, width, height, paint);
         }
+
+        private SKPaint StrokePaint() => new() { Color = ToSK(_strokeColor), IsAntialias = Antialias, Style = SKPaintStyle.Stroke, StrokeWidth = 1 };
 
         public void SetFillPaint(Paint paint, RectF rectangle)
         {

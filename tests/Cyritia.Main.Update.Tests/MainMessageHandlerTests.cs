@@ -45,7 +45,7 @@ public class MainMessageHandlerTests
             "DatabaseTools/ValidateDatabaseConnection" or "AccessCheck/CheckAlterPermission" => Reply(true),
             "ConnectionStringOfficeAndTerminologyDataDB/GetOfficeAndTerminologyDataFromDatabase2" => Reply(OfficeOne()),
             "UpdateMainService/ShouldBackupOrDailyTasksBePerformedNow" => Reply(false),
-            "UpdateMainService/GetSystemInformation" => Reply(Table(("SYS_DTT_Id", 1), ("SYS_Guid", Guid.NewGuid().ToString()), ("SYS_DatabaseBackupPath", "B:\\backup"))),
+            "UpdateMainService/GetSystemInformation" => Reply(OrderServices.Row(new { SYS_DTT_Id = 1, SYS_Guid = Guid.NewGuid().ToString(), SYS_DatabaseBackupPath = "B:\\backup" })),
             "UpdateMainService/GetDatabaseEdition" => Stop(handler!),
             _ => Reply(null),
         });
@@ -79,7 +79,7 @@ public class MainMessageHandlerTests
             "ConnectionStringOfficeAndTerminologyDataDB/GetOfficeAndTerminologyDataFromDatabase2" => Reply(OfficeOne()),
             // Asked once for the days ahead; asked again only for the update server's key, after a
             // failure, which it refuses so that the update server is never called.
-            "UpdateMainService/GetSystemInformation" when systemInformationAsked++ == 0 => Reply(Table(("SYS_DTT_Id", 1), ("SYS_Guid", Guid.NewGuid().ToString()), ("SYS_DatabaseBackupPath", ""), ("SYS_GenerateScheduledOrdersFutureDays", 0))),
+            "UpdateMainService/GetSystemInformation" when systemInformationAsked++ == 0 => Reply(OrderServices.Row(new { SYS_DTT_Id = 1, SYS_Guid = Guid.NewGuid().ToString(), SYS_DatabaseBackupPath = "", SYS_GenerateScheduledOrdersFutureDays = 0 })),
             "OrdersObjectSchedule/GetAllScheduledOrders" => Reply(new List<ScheduledOrder>
             {
                 new ScheduledOrder { OSC_Id = 1, DEL_Id = 10, AutoGenerate = true },
@@ -151,14 +151,5 @@ public class MainMessageHandlerTests
             table.Columns.Add(column.ColumnName, typeof(string));
         }
         return set;
-    }
-
-    static DataSet Table(params (string Name, object Value)[] columns)
-    {
-        var table = new DataTable();
-        foreach (var (name, value) in columns)
-            table.Columns.Add(name, value.GetType());
-        table.Rows.Add(columns.Select(c => c.Value).ToArray());
-        return new DataSet { Tables = { table } };
     }
 }
