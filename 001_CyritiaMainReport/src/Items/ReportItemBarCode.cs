@@ -203,7 +203,7 @@ namespace Cyritia.Main.Report.Items
                     }
                     return;
                 }
-                else if (Symbology == "128" || Symbology.ToLower(CultureInfo.InvariantCulture) == "gs1" || GS1code.Length > 0)
+                else if (Symbology == "128" || Symbology.ToLower(CultureInfo.InvariantCulture) == "gs1" || !string.IsNullOrEmpty(GS1code))
                 {
                     bool isGS1 = !string.IsNullOrEmpty(GS1code);
                     string s = isGS1 ? $"{_fnc1}{GS1code}{Name}" : Name;
