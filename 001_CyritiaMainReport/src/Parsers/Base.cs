@@ -424,9 +424,8 @@ public abstract class Base(Report report)
                     return reverseCondition;
                 else if (o is byte[])
                 {
-                    // A byte array passes when it is non-empty; the reverse flag is not applied
-                    // here.
-                    return o != null && ((byte[])o).Length != 0;
+                    // A byte array passes when it is non-empty, flipped when reversed.
+                    return (o != null && ((byte[])o).Length != 0) != reverseCondition;
                 }
                 else if (Util.IsNumeric(o))
                 {
