@@ -287,9 +287,10 @@ namespace Cyritia.Main.Report.Parsers
                         //
                         ritem = (LocationItem)item;
 
-                        // In this overload the border is drawn at the child's own Location, not
-                        // shifted by indexOffset. The data overload below adds indexOffset.
-                        ritem.CreateBorder(ritem.Location, itemList, size);
+                        // The border is drawn at the child's Location shifted by indexOffset, as
+                        // in the data overload below.
+                        ritem.CreateBorder(new PointF(ritem.Location.X + indexOffset.X, ritem.Location.Y + indexOffset.Y)
+                            , itemList, size);
 
                         // The extent is measured from the child's Location and does not include
                         // the PositionBelow shift. A stacked child therefore only grows totalSize
