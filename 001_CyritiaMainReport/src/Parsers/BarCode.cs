@@ -127,7 +127,10 @@ namespace Cyritia.Main.Report.Parsers
                     // Data part. Numeric values are also recorded so later summary items can total
                     // them.
                     CurrentObject = GetValue(obj, cb, blockSummaryKeyValues);
-                    UpdateValue(itemList, CurrentObject, cb);
+                    if (sa.Length < 2 || CheckCondition(obj, i))
+                    {
+                        UpdateValue(itemList, CurrentObject, cb);
+                    }
                     tr = prepend + CurrentObject + append;
                     counter++;
                 }

@@ -263,7 +263,10 @@ namespace Cyritia.Main.Report.Parsers
                         // Numeric plain-field values are also stored under the field name so that
                         // later @name items and block totals can see them. Calculated values are
                         // never stored.
-                        UpdateValue(itemList, value, item);
+                        if (fields.Length < 2 || (CheckCondition(obj, i)))
+                        {
+                            UpdateValue(itemList, value, item);
+                        }
                     }
                     else
                     {
@@ -316,22 +319,25 @@ namespace Cyritia.Main.Report.Parsers
 
                 previous = item;
 
-                // The part is dropped when its per-index condition fails. Its value may already
-                // have been added to totals by UpdateValue.
+                // The part is dropped when its per-index condition fails. Its value is then not
+                // added to totals by UpdateValue either.
                 if (fields.Length < 2 || (CheckCondition(obj, i)))
                 {
                     itemsWithNoComma = itemsWithNoComma + itemsWithNoCommaTemp;
                 }
             }
 
-            // A URL that does not start with http is taken as a field name and replaced by that
-            // field's value.
+            // A URL that does not start with http is taken as a field name, and that field's value
+            // is used for this record.
+            string urlSetting = _url;
             if (!string.IsNullOrWhiteSpace(_url) && !_url.StartsWith("http"))
             {
                 _url = (string)GetValue(obj, _url);
             }
 
-            return CreateReportItemText(itemsWithNoComma, offset, obj, itemList);
+            var textSize = CreateReportItemText(itemsWithNoComma, offset, obj, itemList);
+            _url = urlSetting;
+            return textSize;
         }
 
         //【機能追加】演算
@@ -445,8 +451,8 @@ namespace Cyritia.Main.Report.Parsers
                 }
             }
 
-            // With a one-link chain the loop never runs, p1 stays null, and this line throws.
-            result = p1.Value;
+            // The single link left in the chain holds the result.
+            result = ((CalcLink)CalcChain[0]).Value;
             return result;
         }
 
@@ -703,8 +709,8 @@ namespace Cyritia.Main.Report.Parsers
 
         /// <summary>
         /// Text-output version for one record. Unlike CreateDataItem, it checks per-index
-        /// conditions before building, so a dropped part never reaches UpdateValue. It also does no
-        /// arithmetic, and it matches formats by i rather than by a count of plain items.
+        /// conditions before building; in both, a dropped part never reaches UpdateValue. It also
+        /// does no arithmetic, and it matches formats by i rather than by a count of plain items.
         /// </summary>
         private Size CreateTextDataItem(Point offset, ReportItemList itemList, object obj, Dictionary<string, object> blockSummaryKeyValues)
         {
@@ -917,10 +923,10 @@ namespace Cyritia.Main.Report.Parsers
             {
                 if (string.Equals(format, "pricestring", StringComparison.OrdinalIgnoreCase))
                 {
-                    // These casts require the office and currency fields to hold boxed ints. If
-                    // either id is 0, the price prints as "".
-                    int off = ResolveOfficeIdForCurrencyLookup((int)GetValue(obj, _office, blockSummaryKeyValues));
-                    int cur = (int)GetValue(obj, _currency, blockSummaryKeyValues);
+                    // These casts require the office and currency fields to hold boxed ints or null.
+                    // If either id is 0 or null, the price prints as "".
+                    int off = ResolveOfficeIdForCurrencyLookup((int?)GetValue(obj, _office, blockSummaryKeyValues) ?? 0);
+                    int cur = (int?)GetValue(obj, _currency, blockSummaryKeyValues) ?? 0;
                     if (off != 0 && cur != 0)
                     {
                         retVal = _cache.Currencies.GetSingle(off, cur, true).GetPriceString(System.Convert.ToDecimal(v));
@@ -928,8 +934,8 @@ namespace Cyritia.Main.Report.Parsers
                 }
                 else if (string.Equals(format, "taxstring", StringComparison.OrdinalIgnoreCase))
                 {
-                    int off = ResolveOfficeIdForCurrencyLookup((int)GetValue(obj, _office, blockSummaryKeyValues));
-                    int cur = (int)GetValue(obj, _currency, blockSummaryKeyValues);
+                    int off = ResolveOfficeIdForCurrencyLookup((int?)GetValue(obj, _office, blockSummaryKeyValues) ?? 0);
+                    int cur = (int?)GetValue(obj, _currency, blockSummaryKeyValues) ?? 0;
                     if (off != 0 && cur != 0)
                     {
                         retVal = _cache.Currencies.GetSingle(off, cur, true).GetPriceTaxString(System.Convert.ToDecimal(v));
