@@ -101,6 +101,11 @@ namespace Cyritia.Main.Report.Parsers
 				// fresh page does not leave an empty page behind.
 				if ( PageBreakRequired(data) || (data.CurrentRow.NewPageForFirstItem && !firstRow))
 				{
+					if ( (data.PreviousRow != null) && (data.CurrentRow.DataItemId.ToString() != data.PreviousRow.DataItemId.ToString()) )
+					{
+						CreateDataItemSummaries(offset, data);
+						AddSummaries(offset, data);
+					}
 					// Page-break blocks are rebuilt from the current row and the previous row's
 					// values before the page-end block is added, so the end block shows the totals
 					// of the page being closed.
@@ -390,8 +395,9 @@ namespace Cyritia.Main.Report.Parsers
 				return;
 			}
 
-			if (data.CurrentRow.DataItemSummaries == null )
+			if ((data.PreviousRow ?? data.CurrentRow).DataItemSummaries == null )
 			{
+				data.Summary = null;
 				return;
 			}
 			// For the first row the summary is built from the current row with no values. Later it
