@@ -92,6 +92,9 @@ namespace Cyritia.Main.Report.Parsers
             System.Data.DataSet officeImages = _serverReport.GetOfficeImages(OFF_Id);
             if (Util.DataSetEmpty(officeImages))
             {
+                _smallImage = null;
+                _largeImage = null;
+                _lastOFF_IdImagesLoaded = null;
                 return;
             }
 
