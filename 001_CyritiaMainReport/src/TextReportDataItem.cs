@@ -79,6 +79,7 @@ namespace Cyritia.Main.Report
         {
             _cyritiaLogger = cyritiaLogger;
             _cache = cache;
+            _baseData = dr;
             _CUR_Id = GetCurrency(dr);
             _OFF_Id = GetOffice(dr);
             // The column must exist. An unknown name throws ArgumentException here, while the
@@ -169,9 +170,8 @@ namespace Cyritia.Main.Report
 
             if (_condition != "")
             {
-                // _baseData is only set by the object constructor, so row-bound items hand a null
-                // object to this lookup.
-                object d = ReflectionUtil.GetObjectData(_baseData, _condition);
+                // Row-bound items look the condition up in the row, others in the whole object.
+                object d = GetBaseValue(_condition);
                 if (!Parsers.Base.EvaluateCondition(d, _condition, _reverseCondition))
                 {
                     return "";
@@ -244,7 +244,7 @@ namespace Cyritia.Main.Report
                     else
                     {
                         // A member that resolves to null yields an empty value, giving "name=".
-                        value = ReflectionUtil.GetObjectData(_baseData, value)?.ToString();
+                        value = GetBaseValue(value)?.ToString();
                     }
 
                     // The first parameter opens the query with '?'. A base that already holds '?'
@@ -260,6 +260,17 @@ namespace Cyritia.Main.Report
                 }
             }
             return result;
+        }
+
+        private object GetBaseValue(string member)
+        {
+            // A row is read by column; a condition such as "Amount>=100" names its column before
+            // the operator, as the object lookup reads it.
+            if (_baseData is DataRow row)
+            {
+                return row[ReflectionUtil.SplitString(member)[0]];
+            }
+            return ReflectionUtil.GetObjectData(_baseData, member);
         }
 
         private string FormatString(object v, string lformat)
