@@ -23,7 +23,7 @@ internal partial class NetCoreBinderSerializationBinder : DefaultSerializationBi
         return base.BindToType(assemblyName, typeName);
     }
     
-    [GeneratedRegex("System\\.Private\\.CoreLib(, Version=[\\d\\.]+)?(, Culture=[\\w-]+)(, PublicKeyToken=[\\w\\d]+)?")]
+    [GeneratedRegex("System\\.Private\\.CoreLib(, Version=[\\d\\.]+)?(, Culture=[\\w-]+)?(, PublicKeyToken=[\\w\\d]+)?")]
     private static partial Regex MyRegex();
 
     static readonly Regex regex = MyRegex();
