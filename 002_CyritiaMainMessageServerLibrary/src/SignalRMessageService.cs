@@ -316,7 +316,18 @@ namespace Cyritia.Main.Message.Server.Library
                     {
                         return;
                     }
-                    await action.Invoke().ConfigureAwait(false);
+                    try
+                    {
+                        await action.Invoke().ConfigureAwait(false);
+                    }
+                    catch (Exception ex)
+                    {
+                        _cyritiaLogger.LogError(ex, "");
+                        if (_connection.State != HubConnectionState.Connected)
+                        {
+                            return;
+                        }
+                    }
                     _messageQueue.TryDequeue(out _);
                 }
             }
