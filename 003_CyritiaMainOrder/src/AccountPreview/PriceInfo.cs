@@ -113,6 +113,7 @@ public class PriceInfo {
         PriceItem = item;
         MAS_Id = item.PIT_MAS_Id;
         ACR_Id = item.PIT_ACR_Id;
+        PCC_Id = item.PIT_PCC_Id;
         var pcc = _cache.PriceCollectionCalculations.GetSingle(del.OFF_Id, item.PIT_PCC_Id, true);
         if (pcc == null) { break; }
         PAE_Id = pcc.PCC_PAE_Id;
