@@ -127,11 +127,13 @@ namespace Cyritia.Main.Order.Accounting
             var matchingRules = _rules.GetMatchingRules(unit);
             if (invoice.InternalCustomer)
             {
+                ApplyRules(t, matchingRules, unit.TAX_Id ?? 0, 0, RuleAspect.Sales, true);
                 SetDebetAndCredit(t, unit.Amount_Standard, unit.Amount_Customer);
                 result.Add(t);
             }
             else
             {
+                ApplyRules(t, matchingRules, unit.TAX_Id ?? 0, 0, RuleAspect.Sales);
                 SetDebetAndCredit(t, unit.Amount_Standard, unit.Amount_Customer);
                 result.Add(t);
             }
@@ -552,7 +554,7 @@ namespace Cyritia.Main.Order.Accounting
 
 
         /// <summary>
-        /// The fee amount is put on the unit, but it is not copied onto the returned line. The
+        /// The fee amount is put on the unit and posted on the returned line as a credit. The
         /// account comes from the scheme's admin-fee price group for the fee's tax rate, and falls
         /// back to that tax rate's sales account. The fallback casts TAX_Id, so the invoice needs
         /// an admin-fee tax rate whenever the price group yields no account.
@@ -603,6 +605,7 @@ namespace Cyritia.Main.Order.Accounting
                 t.ACC_Id = taxRate.TAX_ACC_Id_Sales;
             }
 
+            SetDebetAndCredit(t, -unit.Amount_Standard, -unit.Amount_Customer);
             result.Add(t);
 
             if (invoice.InternalCustomer)
