@@ -82,9 +82,9 @@ namespace Cyritia.Main.Order.Accounting
 
 			if (useAdvancedRules && this._hashedRules.TryGetValue((int)Model.Tables.PAE_PriceAccountingType.ActionWunschGemäß, out var _advancedRules))
 			{
-				// Passing type 0 yields the unit's target id for whatever type 0 maps to, or 0
-				// through the default branch.
-				int id = this.GetRuleTargetId(0, u);
+				// Passing this type yields the same target id that the rule overload uses for
+				// its rules.
+				int id = this.GetRuleTargetId(Model.Tables.PAE_PriceAccountingType.ActionWunschGemäß, u);
 
 				if (_advancedRules.ContainsKey(id))
 				{
@@ -155,9 +155,9 @@ namespace Cyritia.Main.Order.Accounting
 			// This lookup does not check useAdvancedRules.
 			if (this._hashedRules.TryGetValue((int)Model.Tables.PAE_PriceAccountingType.ActionWunschGemäß, out var _pi_rules))
 			{
-				// The list is read by the ASC id rather than by a target id. The dictionary
-				// indexer throws if no list is stored under that key.
-				rules.AddRange(_pi_rules[this._ASC_Id]);
+				// The list is read by the target id that rules of this type are stored under.
+				// The dictionary indexer throws if no list is stored under that key.
+				rules.AddRange(_pi_rules[this.GetRuleTargetId(Model.Tables.PAE_PriceAccountingType.ActionWunschGemäß, u)]);
 			}
 
 			// Walking backwards keeps RemoveAt from shifting entries that have not been checked
