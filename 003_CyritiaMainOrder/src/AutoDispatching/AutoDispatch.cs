@@ -157,16 +157,15 @@ namespace Cyritia.Main.Order.AutoDispatching
             return false;
           if (route.Route2.ROU_Id != shipment.SHI_ROU_Id)
             return false;
-          // A differing latest pickup time only counts as a mismatch when the time is not fixed
-          // but the date is. The delivery check below returns false when neither the time nor the
-          // date is fixed, so the two checks are not symmetric.
+          // A differing latest pickup time only counts as a mismatch when neither the time nor the
+          // date is fixed, the same as the delivery check below.
           if (route.LatestPickupTime.HasValue)
           {
             if (route.LatestPickupTime != shipment.SHI_LatestPickupDateTime)
             {
               if (shipment.SHI_TTY_Id_LatestPickupTime != TTY_TimeType.Fixed)
               {
-                if (shipment.SHI_TTY_Id_LatestPickupDate == TTY_TimeType.Fixed)
+                if (shipment.SHI_TTY_Id_LatestPickupDate != TTY_TimeType.Fixed)
                   return false;
               }
             }
@@ -450,9 +449,8 @@ namespace Cyritia.Main.Order.AutoDispatching
           if (!del.DEL_NoAutoDispatchPickup || route.Route2 == null || route.Route2.HUB_Id_From != 0)
           {
             totalSharingPoints += route.ROU_TempSharingPoints;
-            // Route2 is read without a null check here and at the HUB_Id_To check below, so every
-            // route handled in this loop is expected to carry a route definition.
-            if (route.Route2.HUB_Id_From != 0)
+            // A route without a route definition adds no hub here or at the HUB_Id_To check below.
+            if (route.Route2 != null && route.Route2.HUB_Id_From != 0)
             {
               hubs.Add(route.Route2.HUB_Id_From);
             }
@@ -479,7 +477,7 @@ namespace Cyritia.Main.Order.AutoDispatching
           totalSharingPoints += route.ROU_TempSharingPoints;
         }
 
-        if (route.Route2.HUB_Id_To != 0)
+        if (route.Route2 != null && route.Route2.HUB_Id_To != 0)
         {
           hubs.Add(route.Route2.HUB_Id_To);
         }
@@ -1061,7 +1059,7 @@ namespace Cyritia.Main.Order.AutoDispatching
           forcedInclusionRoutePlan =
             routePlans.Find(
               r => r.ValidAutoDispatchStartTime(del.Settings.CurrentTimeEarliestAutoDispatchTime) &&
-                   r.Routes.Any(x => x.Route2.HUB_Id_From == HUB_Id_Forced_Inclusion.Value));
+                   r.Routes.Any(x => x.Route2?.HUB_Id_From == HUB_Id_Forced_Inclusion.Value));
         }
         else
         {
@@ -1276,7 +1274,7 @@ namespace Cyritia.Main.Order.AutoDispatching
 
         ActionLog.AutoDispatch.AddLogEntry($"Found {(directRoutes == null ? "null" : directRoutes.Count.ToString())} direct routes");
 
-        foreach (var thisRoute in directRoutes)
+        foreach (var thisRoute in directRoutes ?? Enumerable.Empty<Route>())
         {
           ActionLog.AutoDispatch.AddLogEntry("     (" + thisRoute.ROU_Id + ") " + thisRoute.ROU_Name);
         }
@@ -1284,7 +1282,7 @@ namespace Cyritia.Main.Order.AutoDispatching
       lineHaulRoutes = CleanRouteArray(_routes.GetLineHaulRoutes(del.OFF_Id, timeAfterPickup.ToNodaLocalDate(), routeInstanceDays), routeGroupId, routeTypes);
 
       ActionLog.AutoDispatch.AddLogEntry($"Found {(lineHaulRoutes == null ? "null" : lineHaulRoutes.Count.ToString())} linehaul routes");
-      foreach (var thisRoute in lineHaulRoutes)
+      foreach (var thisRoute in lineHaulRoutes ?? Enumerable.Empty<Route>())
         ActionLog.AutoDispatch.AddLogEntry("     (" + thisRoute.ROU_Id + ") " + thisRoute.ROU_Name + " (" + thisRoute.TerminalFrom?.Code + " --> " + thisRoute.TerminalTo?.Code + ")");
 
       if (lineHaulRoutes == null)
@@ -1299,7 +1297,7 @@ namespace Cyritia.Main.Order.AutoDispatching
 
         ActionLog.AutoDispatch.AddLogEntry($"Found {(pickupRoutes == null ? "null" : pickupRoutes.Count.ToString())} pickup routes");
 
-        foreach (var thisRoute in pickupRoutes)
+        foreach (var thisRoute in pickupRoutes ?? Enumerable.Empty<Route>())
         {
           ActionLog.AutoDispatch.AddLogEntry("     (" + thisRoute.ROU_Id + ") " + thisRoute.ROU_Name);
         }
@@ -1332,7 +1330,7 @@ namespace Cyritia.Main.Order.AutoDispatching
           var pickup = CleanRouteArray(_routes.GetPickupRoutes(del.OFF_Id, from.ADR_COU_Id, timeAfterPickup.ToNodaLocalDate(), routeInstanceDays,
             from.ADR_ZipCode, from.ADR_City, from.ADR_Street, from.ADR_StreetNo), routeGroupId, routeTypes);
 
-          foreach (var thisRoute in pickup)
+          foreach (var thisRoute in pickup ?? Enumerable.Empty<Route>())
           {
             if (existingShipment.Shipment.AddressTo.ADR_HUB_Id == thisRoute.HUB_Id_To)
             {
@@ -1354,7 +1352,7 @@ namespace Cyritia.Main.Order.AutoDispatching
 
         ActionLog.AutoDispatch.AddLogEntry($"Found {(deliveryRoutes == null ? "null" : deliveryRoutes.Count.ToString())} delivery routes");
 
-        foreach (var thisRoute in deliveryRoutes)
+        foreach (var thisRoute in deliveryRoutes ?? Enumerable.Empty<Route>())
         {
           ActionLog.AutoDispatch.AddLogEntry("     (" + thisRoute.ROU_Id + ") " + thisRoute.ROU_Name);
         }
@@ -1505,7 +1503,7 @@ namespace Cyritia.Main.Order.AutoDispatching
             }
           }
         }
-        if (item.Level < maxDepth)
+        if (item.Level < maxDepth && item.Route.NextRoutes != null)
         {
           // NextRoutes is locked and copied because the route objects appear to be shared, so
           // others may change the list during the search.
