@@ -68,8 +68,8 @@ namespace Cyritia.Main.Order.AutoDispatching
                     (!schedule.OSC_ValidUntilDate.HasValue ||
                     pickup.RouteDateLocal <= schedule.OSC_ValidUntilDate.Value))
                 {
-                    // Here the valid-from day itself is accepted (>=), unlike the hub pickup,
-                    // which requires a day strictly after OSC_ValidFromDate.
+                    // Here the valid-from day itself is accepted (>=), as in the hub pickup,
+                    // which also accepts OSC_ValidFromDate itself.
                     if (pickup.RouteDateLocal >= schedule.OSC_ValidFromDate)
                     {
                         // Only pickup schemas whose latest time is unset or still later than the
@@ -145,7 +145,7 @@ namespace Cyritia.Main.Order.AutoDispatching
                 // Hub opening is checked first; a null hub or a hub without opening hours always
                 // passes, so only schedule and capacity then decide.
                 if (CheckHubOpenOnDay(hub, retVal.RouteDate, offTime) &&
-                    retVal.RouteDateLocal > schedule.OSC_ValidFromDate &&
+                    retVal.RouteDateLocal >= schedule.OSC_ValidFromDate &&
                     (!schedule.OSC_ValidUntilDate.HasValue ||
                     retVal.RouteDateLocal <= schedule.OSC_ValidUntilDate.Value) &&
                     schedule.ValidForDay(retVal.RouteDateLocal, false) &&
