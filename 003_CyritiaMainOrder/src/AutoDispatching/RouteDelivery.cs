@@ -68,12 +68,13 @@ namespace Cyritia.Main.Order.AutoDispatching
                 {
                     LocalDeliveryDate = LocalDeliveryDate.AddDays(1);
                     DeliveryDate = LocalDeliveryDate.ToDateTime();
+                    DeliveryDateTime = DeliveryDate;
                 }
                 var hoh = hub.GetOpeningHours(DeliveryDate, offTime);
 
-                // Of the hub opening time and the configured earliest time, Min picks the earlier
-                // one here, while pickups use Max for the same bound.
-                EarliestDeliveryTime = LocalDeliveryDate.ChangeTime(hoh.HOH_Open.Min(_earliestTime));
+                // Of the hub opening time and the configured earliest time, the later one is taken,
+                // as pickups do for the same bound.
+                EarliestDeliveryTime = LocalDeliveryDate.ChangeTime(hoh.HOH_Open.Max(_earliestTime));
                 // If neither close time nor latest time exists, the window ends at midnight of the
                 // delivery date plus the plus days.
                 LatestDeliveryTime = LocalDeliveryDate.ChangeTime(hoh.HOH_Close.Min(_latestTime))?.AddDays(_plusDays) ?? DeliveryDate.AddDays(_plusDays);
