@@ -59,7 +59,7 @@ namespace Cyritia.Main.Order.AutoDispatching
                 _latestTime ??= hoh.HOH_Close;
 
                 CutoffDateTime = RouteDateLocal.ChangeTime(_latestTimeOrDeadline) ?? RouteDateTime;
-                EarliestPickupTime = RouteDateLocal.ChangeTime(hoh.HOH_Open.Min(_earliestTime));
+                EarliestPickupTime = RouteDateLocal.ChangeTime(hoh.HOH_Open.Max(_earliestTime));
                 LatestPickupTime = RouteDateLocal.ChangeTime(hoh.HOH_Close.Min(_latestTime));
             }
             else
@@ -102,6 +102,7 @@ namespace Cyritia.Main.Order.AutoDispatching
                 {
                     RouteDateLocal = RouteDateLocal.AddDays(1);
                     RouteDate = RouteDateLocal.ToDateTime();
+                    RouteDateTime = RouteDate;
                 }
 
                 var hoh = hub.GetOpeningHours(RouteDate, offTime);
