@@ -423,9 +423,8 @@ namespace Cyritia.Main.Order.AutoDispatching
                     }
                 }
 
-                // Route2 is read here without the null check used above, so every leg must have a
-                // route by now.
-                if (r.Route2.ROU_ScheduledTemplate)
+                // A leg without a route is timed as an unscheduled leg.
+                if (r.Route2 != null && r.Route2.ROU_ScheduledTemplate)
                 {
 
                     // Scheduled routes may wait up to 14 days for a usable instance.
@@ -436,7 +435,7 @@ namespace Cyritia.Main.Order.AutoDispatching
                     totalTime = r.SetFirstInstanceValues(totalTime, offTimeFrom, offTimeTo);
                 }
 
-                if(r.Route2.OFF_Id != 0)
+                if(r.Route2 != null && r.Route2.OFF_Id != 0)
                 {
                     // A leg landing past its office's allowed number of instance days, counted in
                     // whole dates from startDate, is marked invalid.
