@@ -35,6 +35,7 @@ namespace Cyritia.Main.Order.AutoDispatching
         private readonly ConcurrentDictionary<int, List<Route>> _scheduledDeliveryRoutes = new ConcurrentDictionary<int, List<Route>>();
         private readonly ConcurrentDictionary<int, List<Route>> _scheduledLineHaulRoutes = new ConcurrentDictionary<int, List<Route>>();
         private readonly ConcurrentDictionary<int, List<Route>> _scheduledDirectRoutes = new ConcurrentDictionary<int, List<Route>>();
+        private readonly object _connectRoutesLock = new object();
 
         #endregion
 
@@ -196,8 +197,7 @@ namespace Cyritia.Main.Order.AutoDispatching
             StreetNo_From = CleanStreetNumber(StreetNo_From);
             StreetNo_To = CleanStreetNumber(StreetNo_To);
 
-            // The street numbers are left out of this key, so addresses that differ only by number
-            // share the first cached result, even though the query below receives the numbers.
+            // The cleaned street numbers are part of this key, as the query below receives them.
             var hash = GetHashCode(
                 [
                     OFF_Id,
@@ -206,10 +206,12 @@ namespace Cyritia.Main.Order.AutoDispatching
                     ZipCode_From,
                     City_From,
                     Street_From,
+                    StreetNo_From,
                     COU_Id_To,
                     ZipCode_To,
                     City_To,
-                    Street_To
+                    Street_To,
+                    StreetNo_To
                 ]);
 
             var routes = _directRoutes.GetOrAdd(hash, _ =>
@@ -251,7 +253,10 @@ namespace Cyritia.Main.Order.AutoDispatching
 
             // ConnectRoutes clears and rebuilds NextRoutes on the shared cached route objects, so
             // each call relinks routes that earlier callers already hold.
-            ConnectRoutes(routes);
+            lock (_connectRoutesLock)
+            {
+                ConnectRoutes(routes);
+            }
             return routes;
         }
 
