@@ -49,27 +49,24 @@ namespace Cyritia.Main.Order.CalculateWeights
             // locally below instead.
             DataSet ds = _orderDataStructureDataSource.CalcCollectionFreightWeights(del.OFF_Id, del.DEL_Id, unsavedDelInvId);
 
-            // A missing DataSet is a failure, while an empty one counts as success with all totals
-            // zero.
+            // A missing DataSet is a failure, while an empty one counts as success with zero
+            // stored totals.
             if (Util.DataSetNothing(ds))
                 return false;
 
-            if (Util.DataSetEmpty(ds))
-                return true;
-
             try
             {
-                var row = ds.Tables[0].Rows[0];
-                // A null DEL_Id in the first row means no child deliveries, which gives success
-                // with zero totals.
-                if (row["DEL_Id"] == DBNull.Value)
-                    return true;
-
-                calcWeight = Convert.ToDecimal(row["DEL_CalculatedWeight"]);
-                calcVolume = Convert.ToDecimal(row["DEL_CalculatedVolume"]);
-                calcArea = Convert.ToDecimal(row["DEL_CalculatedArea"]);
-                calcLoadMeter = Convert.ToDecimal(row["DEL_CalculatedLoadMeter"]);
-                expectedFreights = Convert.ToInt32(row["ExpectedFreights"]);
+                var row = Util.DataSetEmpty(ds) ? null : ds.Tables[0].Rows[0];
+                // A null DEL_Id in the first row means no stored child deliveries, which leaves
+                // the stored totals at zero.
+                if (row != null && row["DEL_Id"] != DBNull.Value)
+                {
+                    calcWeight = Convert.ToDecimal(row["DEL_CalculatedWeight"]);
+                    calcVolume = Convert.ToDecimal(row["DEL_CalculatedVolume"]);
+                    calcArea = Convert.ToDecimal(row["DEL_CalculatedArea"]);
+                    calcLoadMeter = Convert.ToDecimal(row["DEL_CalculatedLoadMeter"]);
+                    expectedFreights = Convert.ToInt32(row["ExpectedFreights"]);
+                }
             }
             catch (Exception ex)
             {
