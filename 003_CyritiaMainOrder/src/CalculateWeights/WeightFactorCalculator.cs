@@ -112,8 +112,8 @@ namespace Cyritia.Main.Order.CalculateWeights
 
         /// <summary>
         /// Recalculates every dimension and weight of the delivery and writes them back, including
-        /// per-package values. Returns false when no weight calculation could be resolved; the
-        /// calculated dimensions and package values are still written in that case. A Weight worker
+        /// per-package values. Returns false when no weight calculation could be resolved; only
+        /// package types and product quantities are refreshed in that case. A Weight worker
         /// task is queued only when the pricing weight, any calculated value or the product summary
         /// changed.
         /// </summary>
@@ -143,6 +143,10 @@ namespace Cyritia.Main.Order.CalculateWeights
             // Must run before GetCalculatedDimensionData and before the second product summary,
             // because it changes product quantities that both read.
             RefreshDeliveryProducts(del);
+
+            //If weight calculation is not found skip all dimension calculations
+            if (weightCalculation == null)
+                return false;
 
             //Parse weights into single WeightData collection
             DimensionDataWithPackages calculatedDimensions = GetCalculatedDimensionData(del, weightCalculation);
