@@ -1721,6 +1721,7 @@ namespace Cyritia.Main.Order.Data
         public string PZO_Name
         {
             get { return _cache.PriceZones.GetName(OFF_Id, ADR_PZO_Id ?? 0); }
+            private set { } // Dummy setter needed for serialization
         }
 
         private ADF_AddressFormat _ADF_Id;
