@@ -254,9 +254,9 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
         if (data is AutoCompleteItemAddress item)
         {
             bool startsWithAsterisk = false;
-            // This starts as true, so a keyword with no asterisks is matched as a prefix. For
+            // A keyword with no asterisks is matched as a prefix. For
             // example, "ber" matches "Bergen" but not "Oberhausen".
-            bool endsWithAsterisk = true;
+            bool endsWithAsterisk = false;
             // A leading asterisk is removed before the trailing one is checked. So "*ab*" becomes
             // "ab" and is matched anywhere in the keyword, and "*ab" matches only at the end.
             if (keyword.StartsWith('*'))
@@ -287,7 +287,7 @@ public abstract class AutoCompleteOrderBase : AutoCompleteProviderBase
                     if (s.EndsWith(keyword, StringComparison.CurrentCultureIgnoreCase))
                         return true;
                 }
-                else if (endsWithAsterisk)
+                else
                 {
                     if (s.StartsWith(keyword, StringComparison.CurrentCultureIgnoreCase))
                         return true;
