@@ -41,9 +41,9 @@ namespace Cyritia.Main.Order.Data.Comparers
       if (x.OFF_Id == _OFF_Id && y.OFF_Id != _OFF_Id) return -1;
       if (x.OFF_Id != _OFF_Id && y.OFF_Id == _OFF_Id) return 1;
 
-      // Dates and ids are compared as text, not as values, so the order follows the string form,
+      // Dates are compared as values; ids are compared as text, not as values, so the order follows the string form,
       // e.g. id "10" sorts before "9".
-      int dateDiff = string.Compare(x.QUR_CreateDate.ToString(), y.QUR_CreateDate.ToString());
+      int dateDiff = Comparer<object>.Default.Compare(x.QUR_CreateDate, y.QUR_CreateDate);
       if (dateDiff != 0) return dateDiff;
 
       if (x.QuerySet == null && y.QuerySet == null) return 0;
