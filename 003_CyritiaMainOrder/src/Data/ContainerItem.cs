@@ -191,12 +191,13 @@ public class ContainerItem : OrderDataItem<Model.Order.ContainerItem>
     [DependsOn(nameof(OFF_Id))]
     public ListCollectionViewEx<Container> Containers
     {
-        // A new filtered list is built on every read. The previous one is replaced without
-        // ClearEvents, and only the last one is cleared on Dispose.
+        // A new filtered list is built on every read. The previous one has its events cleared
+        // before it is replaced, and the last one is cleared on Dispose.
         get
         {
             // Always update container list when COI_COT_Id change.
             // This also ensures that a new container of the same container type as the existing one, updates the list.
+            _containers?.ClearEvents();
             _containers = _implementationV2FilteredListFactory.Create<Container, Model.Cache.Container>();
             _containers.Filter = CorrectContainerType;
             _cache.Containers.LoadSelectableItems(OFF_Id, Common.CacheItems.Implementation.SelectableItem.Types.Containers, _containers);
