@@ -386,9 +386,11 @@ namespace Cyritia.Main.Order.Data
                     return "";
                 if (DAM_USR_Id == _cache.Offices.GetSingle(OFF_Id).OFF_USR_Id_MDC || DAM_USR_Id == _cache.Offices.GetSingle(OFF_Id).OFF_USR_Id_TerminalApplication)
                     return _cache.Employees.GetSingle(DAM_OFF_Id_Resource_Created, DAM_EMP_Id_Created)?.NumberAndName ?? "";
-                // Assumes every other user id is found in the cache; the user is dereferenced
-                // without a null check.
+                // For every other user, the employee linked to the cached user is shown; a user
+                // missing from the cache shows no name.
                 ApplicationUser user = _cache.ApplicationUsers.GetSingle(OFF_Id, DAM_USR_Id);
+                if (user == null)
+                    return "";
                 return _cache.Employees.GetSingle(user.USR_EMP_OFF_Id, user.USR_EMP_Id)?.NumberAndName ?? "";
             }
         }
@@ -1141,9 +1143,9 @@ namespace Cyritia.Main.Order.Data
                 if (DataChanged)
                 {
                     SaveToDB();
-                    // Passes DAM_DEL_Id from the model, not the delivery id that SaveToDB sends to
-                    // the database, so the two can differ if the field was never set.
-                    _shipmentAction.UpdateDelivery(OFF_Id, DAM_DEL_Id);
+                    // Passes the parent delivery id that SaveToDB sends to the database, falling
+                    // back to DAM_DEL_Id from the model when there is no parent.
+                    _shipmentAction.UpdateDelivery(OFF_Id, Delivery?.DEL_Id ?? DAM_DEL_Id);
 
                     // The flag is only raised here and only lowered by PerformPostSaveActions, so
                     // a caller who saves without triggering the alerts can send them later.
