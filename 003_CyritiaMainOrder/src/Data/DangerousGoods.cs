@@ -758,7 +758,7 @@ namespace Cyritia.Main.Order.Data
             }
 
             // Wenn ID gleich ist, ist auch der Gefahrgut gleich
-            if (DGO_Id == dangerousGoods.DGO_Id)
+            if (DGO_Id != 0 && DGO_Id == dangerousGoods.DGO_Id)
             {
                 return true;
             }
