@@ -23,6 +23,7 @@ namespace Cyritia.Main.Order.Data
             // The EDI import id is read before shi may be replaced by the template shipment below.
             // It is kept for a consignment created for an EDI import.
             int EDT_Id_EdiImport = shi.Delivery.DEL_EDT_Id_EdiImport;
+            Shipment shipmentToConsign = shi;
             Delivery deliveryFromTemplateData = null;
             Delivery consignmentDeliveryData = null;
 
@@ -90,7 +91,7 @@ namespace Cyritia.Main.Order.Data
                     }
                 }
                 // Add shipment to the consignment
-                if (!shi.AddToConsignment(consignmentDeliveryData))
+                if (!shipmentToConsign.AddToConsignment(consignmentDeliveryData))
                 {
                     return false;
                 }
@@ -695,6 +696,8 @@ namespace Cyritia.Main.Order.Data
             // The new stop takes the child's address data and then takes over the existing
             // connection.
             Address.Copy(ca.ChildAddress, newAddress, CopyMode.Consignment); // Copy child address data into the new address
+            adr.Connections.Remove(ca);
+            ca.CAR_ADR_Id_Consignment = newAddress.ADR_Id;
             newAddress.Connections.Add(ca);
 
             OnPropertyChanged("Addresses");
