@@ -205,12 +205,12 @@ namespace Cyritia.Main.Order.Data
 
 					try
 					{
-						// This reads the backing field, not StartAddress, so the start address is
-						// not lazily loaded here; it must already be set or this line throws.
+						// This reads StartAddress, so the start address is lazily loaded here; with
+						// no start address the country is left unset.
 						// DisableSetPriceDataChanged is raised around the assignment so copying
 						// the country does not mark price data as changed, and the finally block
 						// restores the previous value even if the assignment throws.
-						__consignorAddress.ADR_COU_Id = __startAddress.ADR_COU_Id;
+						if (StartAddress != null) { __consignorAddress.ADR_COU_Id = StartAddress.ADR_COU_Id; }
 					}
 					finally
 					{
@@ -253,10 +253,10 @@ namespace Cyritia.Main.Order.Data
 
 					try
 					{
-						// Same as the consignor address: the country comes from the already loaded
-						// start address field, with price change tracking suppressed and restored
+						// Same as the consignor address: the country comes from the lazily loaded
+						// start address, when there is one, with price change tracking suppressed and restored
 						// around the assignment.
-						__consigneeAddress.ADR_COU_Id = __startAddress.ADR_COU_Id;
+						if (StartAddress != null) { __consigneeAddress.ADR_COU_Id = StartAddress.ADR_COU_Id; }
 					}
 					finally
 					{
