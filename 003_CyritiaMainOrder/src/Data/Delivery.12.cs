@@ -27,7 +27,7 @@ public partial class Delivery // DEL
             return time;
         }
         var rounding = HomeDeliverySetting?.HSE_EstimatedTimesRoundingMinutes;
-        if (rounding is null)
+        if (rounding is null or 0)
         {
             return time;
         }
@@ -63,7 +63,7 @@ public partial class Delivery // DEL
         }
         // Only the time of day is rounded and the date is kept. Example: 14:38 with 15-minute
         // rounding is 878 minutes, 878/15 is about 58.53, which rounds to 59, giving 885 minutes
-        // or 14:45. A rounding value of 0 divides by zero here and gives NaN.
+        // or 14:45.
         double timeOfDayMinutes = time!.Value.TimeOfDay.TotalMinutes;
         // Math.Round uses banker's rounding, so an exact midpoint goes to the even multiple.
         // Example: 7:30 with rounding 15 is 450 minutes, 450/15 = 30, so it stays 7:30. With
