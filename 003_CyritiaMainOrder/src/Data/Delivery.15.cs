@@ -369,9 +369,9 @@ namespace Cyritia.Main.Order.Data
 
       decimal sumShipmentEmissionCostSplitBaseWhenCalculatedIsFalse = Shipments.Sum(s => s.SHI_CalculatedEmissionEstimate.GetValueOrDefault());
 
-      // consignmentType comes from a null-conditional lookup above, but here it is dereferenced
-      // directly, so a consignment type missing from the cache throws at this point.
-      decimal consignmentMinimumCost = consignmentType.CNT_MinimumCost.GetValueOrDefault();
+      // consignmentType comes from a null-conditional lookup above; a consignment type missing
+      // from the cache gives no minimum cost.
+      decimal consignmentMinimumCost = consignmentType?.CNT_MinimumCost.GetValueOrDefault() ?? 0m;
 
       int currencyDecimalPlaces = CurrencyNumberOfDecimals;
 
@@ -756,7 +756,7 @@ namespace Cyritia.Main.Order.Data
       if (pit.PIT_Id == 0)
       {
         // Neu hinzugefügt, brauchen nicht aus der DB gelöscht zu werden
-        Task.Run(() => this.PriceItems.Delete(pit));
+        this.PriceItems.Delete(pit);
       }
       else
       {
@@ -808,8 +808,8 @@ namespace Cyritia.Main.Order.Data
     {
       const string threadName = "CalculateDistanceSimpleWithoutDatachanged";
 
-      // Only one distance thread runs at a time. The field is cleared only when the run ends
-      // normally, so after an exception or abort no new thread is started.
+      // Only one distance thread runs at a time. The field is cleared when the run ends, so a
+      // later call can start a new thread.
       if (_calculateDistanceSimpleAsyncThread != null)
       {
         return;
@@ -858,8 +858,6 @@ namespace Cyritia.Main.Order.Data
             shipment.WayPoints = waypoints;
           }
         }
-
-        _calculateDistanceSimpleAsyncThread = null;
       }
       catch (ThreadAbortException)
       {
@@ -868,6 +866,10 @@ namespace Cyritia.Main.Order.Data
       catch (Exception ex)
       {
         _cyritiaLogger.LogError(ex, "");
+      }
+      finally
+      {
+        _calculateDistanceSimpleAsyncThread = null;
       }
     }
 
