@@ -390,9 +390,9 @@ public partial class Delivery : OrderDataItem<ModelOrder>
         {
             var packageScans = model.PackageScans.Where(i => i.OFF_Id == pac.OFF_Id && i.PSC_PAC_Id == pac.PAC_Id);
             _deliveryHelper.UpdateList(packageScans, pac.PackageScans, this, [pac]);
-            // Re-enables data-changed events that were suppressed on the package earlier in the
+            // Re-enables data-changed events that were suppressed on the package scans earlier in the
             // load.
-            pac.PreventDataChangedEvents = false;
+            pac.PackageScans.PrevedDataChangedEvents = false;
             state.AddRange(pac.PackageScans);
         }
 
