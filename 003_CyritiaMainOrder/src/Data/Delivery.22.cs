@@ -708,7 +708,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
         }
 
         //Update the deliveryprice
-        if (CalculatePrice(USR_Id) && !DeliveryPrice.SavePrices(this.OFF_Id, this.DEL_Id))
+        if (!CalculatePrice(USR_Id) || !DeliveryPrice.SavePrices(this.OFF_Id, this.DEL_Id))
         {
             return false;
         }
