@@ -678,7 +678,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
 
                 var newShipment = CreateNewShipment(addressFrom: afterAddress, addressTo: afterAdrStart);
 
-                afterAddress.ShipmentTo = newShipment;
+                afterAddress.ShipmentFrom = newShipment;
 
                 // Both ends of the new leg are linked back to it, so neighbour navigation through
                 // ShipmentFrom and ShipmentTo stays consistent. The move logic depends on those
@@ -719,7 +719,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
                 SplitShipment(shipment, afterAdrStart, new decimal(0.5));
 
                 newPreShipment = shipment.AddressFrom.ShipmentFrom;
-                newAfterShipment = newPreShipment.AddressFrom.ShipmentTo;
+                newAfterShipment = newPreShipment.AddressTo.ShipmentFrom;
             }
 
             // A leg that already runs from departure terminal to arrival terminal is itself the
