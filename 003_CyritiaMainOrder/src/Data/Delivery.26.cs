@@ -85,6 +85,9 @@ namespace Cyritia.Main.Order.Data
 
             LocalDate? orderDateBase = null;
 
+            if (st == null)
+                DEL_ServiceTimeRemark = "";
+
             // With no service time and no manual order date, the order date falls back to today
             // with no cut-off or working-day check.
             if (st == null && !_manualOrderDate.HasValue)
@@ -166,8 +169,6 @@ namespace Cyritia.Main.Order.Data
                         times.LatestDelivery.SetTime(shi);
                     }
                 }
-                else
-                    DEL_ServiceTimeRemark = "";
 
                 // Clamping runs after propagation, because the added offsets can leave a latest
                 // time before its earliest time.
