@@ -468,6 +468,7 @@ namespace Cyritia.Main.Order.Data
                     $"START PerformPendingWorkerTimerTasks (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
             }
 
+            bool ownsRun = false;
             try
             {
                 if (_pendingWorkerTimerTasksRunning)
@@ -483,6 +484,7 @@ namespace Cyritia.Main.Order.Data
                 // Setting this resets the wait handle so concurrent callers block in
                 // WaitForPendingWorkerTimerTasksToComplete until the finally block sets it again.
                 PendingWorkerTimerTasksRunning = true;
+                ownsRun = true;
                 NoDataChanged = true;
                 Util.AddTimeOutputDebug(ref startTime, (int)LogLevels.Level3, $"Waited (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
 
@@ -726,10 +728,13 @@ namespace Cyritia.Main.Order.Data
             }
             finally
             {
-                // Always released, also on failure, so later runs and SuspendWorkerTimerTasks are
-                // not left waiting out their timeouts.
-                PendingWorkerTimerTasksRunning = false;
-                NoDataChanged = false;
+                // Always released by the run that set it, also on failure, so later runs and
+                // SuspendWorkerTimerTasks are not left waiting out their timeouts.
+                if (ownsRun)
+                {
+                    PendingWorkerTimerTasksRunning = false;
+                    NoDataChanged = false;
+                }
 
                 Util.AddTimeOutputDebug(ref outerStartTime, (int)LogLevels.Level2,
                     $"END PerformPendingWorkerTimerTasks (DEL_Id={DEL_Id} DEL_Guid:{DEL_Guid})");
