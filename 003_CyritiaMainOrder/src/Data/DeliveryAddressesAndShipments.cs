@@ -1249,6 +1249,7 @@ namespace Cyritia.Main.Order.Data
 
         public bool AutoDispatch(RoutePlan rp)
         {
+            var started = false;
             try
             {
                 if (rp == null)
@@ -1256,11 +1257,12 @@ namespace Cyritia.Main.Order.Data
                     return true;
                 }
 
-                // Reentry is rejected and false is returned. Note that finally still clears the
-                // in-progress flag.
+                // Reentry is rejected and false is returned. Finally clears the in-progress flag
+                // only when this call set it.
                 if (!AutoDispatchInProgress)
                 {
                     AutoDispatchInProgress = true;
+                    started = true;
                     _dontAutoDispatchNewRoutePlan = true;
 
 
@@ -1284,8 +1286,11 @@ namespace Cyritia.Main.Order.Data
             }
             finally
             {
-                _dontAutoDispatchNewRoutePlan = false;
-                AutoDispatchInProgress = false;
+                if (started)
+                {
+                    _dontAutoDispatchNewRoutePlan = false;
+                    AutoDispatchInProgress = false;
+                }
             }
         }
 
