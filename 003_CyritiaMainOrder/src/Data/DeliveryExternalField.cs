@@ -195,9 +195,9 @@ public class DeliveryExternalField : OrderDataItem<Model.Order.DeliveryExternalF
     public static void Copy(DeliveryExternalField x, DeliveryExternalField y, CopyMode mode)
     {
         y.NoActions = true;
-        // CopyMode.New keeps the source ids; any other mode sets them to zero so that y is saved
+        // CopyMode.Exact keeps the source ids; any other mode sets them to zero so that y is saved
         // as new rows under its own delivery.
-        if (mode == CopyMode.New)
+        if (mode == CopyMode.Exact)
         {
             y.DEF_Id = x.DEF_Id;
             y.DEF_DEL_Id = x.DEF_DEL_Id;

@@ -78,9 +78,9 @@ public class DeliveryMergedExternalId : OrderDataItem<Model.Order.DeliveryMerged
     {
         DeliveryMergedExternalId y = _deliveryMergedExternalIdFactory.Create(target);
         y.NoActions = true;
-        // CopyMode.New keeps the source ids; any other mode saves the copy as a new row.
-        y.DEI_Id = mode == CopyMode.New ? DEI_Id : 0;
-        y.DEI_DEL_Id = mode == CopyMode.New ? DEI_DEL_Id : 0;
+        // CopyMode.Exact keeps the source ids; any other mode saves the copy as a new row.
+        y.DEI_Id = mode == CopyMode.Exact ? DEI_Id : 0;
+        y.DEI_DEL_Id = mode == CopyMode.Exact ? DEI_DEL_Id : 0;
         y.OFF_Id = OFF_Id;
         y.DEI_ExternalId = DEI_ExternalId;
         y.DEI_ExternalSubId = DEI_ExternalSubId;
