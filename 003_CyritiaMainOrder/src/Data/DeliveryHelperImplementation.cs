@@ -791,9 +791,9 @@ namespace Cyritia.Main.Order.Data
                 Dictionary<GoodsItem, GoodsItem> goodsItemDictionary = new Dictionary<GoodsItem, GoodsItem>();
                 Dictionary<Package, Package> packageDictionary = new Dictionary<Package, Package>();
 
-                // Consignment and template-web copies skip this whole block. Their single-leg
+                // Consignment copies skip this whole block. Their single-leg
                 // structure was already built above.
-                if (mode != CopyMode.Consignment && mode != CopyMode.CopyWebTemplateMode) //Annars redan gjort ovan
+                if (mode != CopyMode.Consignment) //Annars redan gjort ovan
                 {
                     #region KOPIERA LEVASTÄLLEN
                     if (mode == CopyMode.Exact || mode == CopyMode.NewWithPrice || mode == CopyMode.Scheduled || mode == CopyMode.CopyWebMode)
@@ -2725,11 +2725,11 @@ namespace Cyritia.Main.Order.Data
                     break;
                 case ShipmentChangeElement.DAM_DAT_Id:
                     if (dam != null)
-                        dam.DAM_DAT_Id = (int)scv.SCV_Value;
+                        return dam.DAM_DAT_Id.ToString();
                     break;
                 case ShipmentChangeElement.DAM_Comment:
                     if (dam != null)
-                        dam.DAM_Comment = (string)scv.SCV_Value;
+                        return dam.DAM_Comment;
                     break;
                 case ShipmentChangeElement.DLB_LIT_Id:
                     if (dlb != null)
