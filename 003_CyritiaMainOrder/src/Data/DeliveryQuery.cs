@@ -299,7 +299,7 @@ namespace Cyritia.Main.Order.Data
 		{
 			var sc = new SyncChanges();
 			// Check for changes in the actual model
-            var changes = _model.GetChanges<Model.Order.QueryReply>();
+            var changes = _model.GetChanges<Model.Order.DeliveryQuery>();
 			// Only the query, status and external id set the flag. Changes to other fields are
 			// ignored.
 			foreach (var change in changes)
