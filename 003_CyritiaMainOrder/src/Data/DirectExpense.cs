@@ -216,7 +216,7 @@ namespace Cyritia.Main.Order.Data
         {
             get
             {
-                if (!_firstReceiptLoaded)
+                if (!_firstReceiptLoaded && Delivery != null)
                 {
                     _firstReceipt = Delivery.GetFirstReceiptInformation(null, null, DEX_Id, null);
                     _firstReceiptLoaded = true;
