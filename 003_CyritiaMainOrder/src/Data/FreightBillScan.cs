@@ -615,6 +615,11 @@ namespace Cyritia.Main.Order.Data
 
             y.FBS_HUB_Id = x.FBS_HUB_Id;
             y.FBS_USR_Id = x.FBS_USR_Id;
+            y.FBS_OFF_Id_Resource = x.FBS_OFF_Id_Resource;
+            y.FBS_EMP_Id = x.FBS_EMP_Id;
+            y.FBS_VHC_Id = x.FBS_VHC_Id;
+            y.FBS_SCO_Id = x.FBS_SCO_Id;
+            y.FBS_Comment = x.FBS_Comment;
 
             y.FBS_ScanTime = x.FBS_ScanTime;
             y.FBS_UndoScanTime = x.FBS_UndoScanTime;

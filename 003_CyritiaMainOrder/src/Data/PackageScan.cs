@@ -816,12 +816,16 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
             y.DEL_Id = 0;
             y.PSC_PAC_Id = 0;
         }
-        // Comment, batch id, resource office, employee, vehicle, subcontractor and load carrier
-        // are not copied and keep their defaults on the copy.
+        // Batch id and load carrier are not copied and keep their defaults on the copy.
         y.OFF_Id = x.OFF_Id;
 
         y.PSC_HUB_Id = x.PSC_HUB_Id;
         y.PSC_USR_Id = x.PSC_USR_Id;
+        y.PSC_OFF_Id_Resource = x.PSC_OFF_Id_Resource;
+        y.PSC_EMP_Id = x.PSC_EMP_Id;
+        y.PSC_VHC_Id = x.PSC_VHC_Id;
+        y.PSC_SCO_Id = x.PSC_SCO_Id;
+        y.PSC_Comment = x.PSC_Comment;
         y.PSC_ScanTime = x.PSC_ScanTime;
         y.PSC_UndoScanTime = x.PSC_UndoScanTime;
         y.UPS_Id = x.UPS_Id;
