@@ -1244,6 +1244,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
         // NoActions is raised so that the NOR_Address write below does not run NOR_Address_Action,
         // which would flag the address as manual and force the receiver to manual; DataChanged is
         // saved and put back so a refresh from the order contacts never counts as a user edit.
+        var lastNoActions = NoActions;
         NoActions = true;
         var lastDataChanged = DataChanged;
         var emailAddress = "";
@@ -1339,7 +1340,7 @@ public class NotificationRequest : OrderDataItem<Model.Order.NotificationRequest
         // Reset after the address write, so an address taken from the contacts or the preference
         // is always treated as derived and is overwritten again on the next refresh.
         NOR_ManualAddress = false;
-        NoActions = false;
+        NoActions = lastNoActions;
 
         return notificationAddressUpdatedByNotificationRules;
     }
