@@ -826,8 +826,8 @@ namespace Cyritia.Main.Order.Data
         }
 
         /// <summary>
-        /// Only a change to the type, description, quantity or a manual price marks the item for
-        /// repricing. Other field changes leave Pricing false.
+        /// Only a change to the type, description, quantity, off-time factor or a manual price
+        /// marks the item for repricing. Other field changes leave Pricing false.
         /// </summary>
         internal SyncChanges CheckChanges()
         {
@@ -841,6 +841,7 @@ namespace Cyritia.Main.Order.Data
                     case "PAS_PAT_Id":
                     case "PAS_Descr":
                     case "PAS_Quantity":
+                    case "PAS_PFactorOffTime":
                     case "PAS_ManualPrice":
                     case "PAS_ManualPriceResource":
                         result.Pricing = true;
