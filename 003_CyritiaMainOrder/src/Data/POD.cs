@@ -2157,6 +2157,7 @@ namespace Cyritia.Main.Order.Data
                     case "POD_POD_Id_Combination":
                     case "POD_POT_Id":
                     case "POD_Date":
+                    case "POD_DateTime":
                     case "POD_Time":
                     case "POD_Name":
                     case "POD_PackageCount":
@@ -2291,6 +2292,11 @@ namespace Cyritia.Main.Order.Data
             if (_podTypes != null)
             {
                 this._podTypes.ClearEvents();
+            }
+
+            if (_subPodTypesFilter != null)
+            {
+                this._subPodTypesFilter.ClearEvents();
             }
 
             this._packagePods.Clear();
