@@ -1473,7 +1473,7 @@ namespace Cyritia.Main.Order.Data
                 if (Delivery == null) return 0;
                 for (int i = 0; i < Delivery.Packages.ActiveItems.Count; i++)
                 {
-                    if (ReferenceEquals(Delivery.Packages[i], this))
+                    if (ReferenceEquals(Delivery.Packages.ActiveItems.ElementAt(i), this))
                         return i + 1;
                 }
                 return 0;
