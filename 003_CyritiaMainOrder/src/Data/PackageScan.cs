@@ -230,8 +230,8 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
     }
     
     /// <summary>
-    /// Unlike the other key setters, this one does not set DataChanged, so changing only the load
-    /// carrier does not mark the scan as changed.
+    /// Like the other key setters, this one sets DataChanged, so changing only the load carrier
+    /// marks the scan as changed.
     /// </summary>
     public int PSC_LCA_Id
     {
@@ -245,6 +245,7 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
             if (_model.PSC_LCA_Id != value)
             {
                 _model.PSC_LCA_Id = value;
+                this.DataChanged = true;
                 OnPropertyChanged(nameof(PSC_LCA_Id));
             }
         }
@@ -555,9 +556,9 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
             // The name is looked up only while the cached value is null. After the lookup an empty
             // string is stored, so a scan with no POD never searches again until PodReceiverName
             // is set.
-            if (_podReceiverName == null)
+            if (_podReceiverName == null && this.Package?.Delivery != null)
             {
-                // Package and its Delivery are not null-checked here, unlike in HasPod and
+                // Without a package or delivery there is nothing to search, as in HasPod and
                 // HasFinalPod.
                 foreach (POD pod in this.Package.Delivery.PODs)
                 {
@@ -747,7 +748,8 @@ public class PackageScan : ScanBase<Cyritia.Main.Model.Order.PackageScan>, IComp
     internal void SaveToDB()
     {
         // PSC_PSY_Id is passed twice, once in the scan type position and again after _UPS_Id; both
-        // receive the same int value.
+        // receive the same int value. The server hands only the second one, PSY_Id, to the stored
+        // procedure, and the save has no load carrier parameter.
         System.Data.DataSet ds = _orderDataStructureDataSource.SavePackageScan(OFF_Id, PSC_Id, PSC_PAC_Id, PSC_HUB_Id, PSC_USR_Id, PSC_OFF_Id_Resource, PSC_EMP_Id, PSC_VHC_Id, PSC_SCO_Id, (int)PSC_PSY_Id, PSC_ScanTime, PSC_UndoScanTime, PSC_Comment, PSC_BatchId, _UPS_Id, (int)PSC_PSY_Id, PSC_Latitude, PSC_Longitude);
 
         // An empty result set means the stored procedure returned nothing, which is reported as a
