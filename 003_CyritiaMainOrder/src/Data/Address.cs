@@ -4191,6 +4191,7 @@ namespace Cyritia.Main.Order.Data
                 _countries.ClearEvents();
             }
 
+            _hubs?.ClearEvents();
             ResourceCreditingUnits.Clear();
             ResourceCreditingUnits.ClearEvents();
             _locks.Clear();

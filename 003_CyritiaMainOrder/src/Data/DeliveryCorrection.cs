@@ -1391,6 +1391,7 @@ namespace Cyritia.Main.Order.Data
             // not hold on to this object.
             _correctionCreditingUnits.Clear();
             _correctionCreditingUnits.ClearEvents();
+            _taxrates?.ClearEvents();
             base.Dispose();
         }
 

@@ -288,7 +288,7 @@ namespace Cyritia.Main.Order.Data
                                     // Prices of addresses that have their own crediting units are
                                     // credited there. The address's sharing factor already sits in
                                     // the divisor instead.
-                                    if (ad.ResourceCreditingUnits.Count > 0)
+                                    if (ad.ResourceCreditingUnits.ActiveItems.Count > 0)
                                     {
                                         continue;
                                     }
@@ -907,6 +907,7 @@ namespace Cyritia.Main.Order.Data
             _tripCostGroups?.ClearEvents();
             _taxRates?.ClearEvents();
             _currencies?.ClearEvents();
+            _trails?.ClearEvents();
             _resourceCreditingUnits.Clear();
             _resourceCreditingUnits.ClearEvents();
             _extraResources.Clear();
