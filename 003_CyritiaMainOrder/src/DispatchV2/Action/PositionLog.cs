@@ -159,23 +159,15 @@ namespace Cyritia.Main.Order.DispatchV2.Action
                 zonePointLookup[gzoId].AddVertex(new PointF((float)(decimal)row["GZV_Longitude"], (float)(decimal)row["GZV_Latitude"]));
             }
 
-            // Another thread may have added the list first; in that case zones are merged into the
-            // existing list.
-            if (_polygonZones.ContainsKey(OFF_Id) ||
-                _polygonZones.TryAdd(OFF_Id, new List<PolygonZone>()))
+            // The list is filled locally and published only once complete. Another thread may
+            // have added its list first; in that case that list is kept as it is.
+            List<PolygonZone> zones = new List<PolygonZone>();
+            foreach (PolygonZone z in zonePointLookup.Values)
             {
-                foreach (PolygonZone z in zonePointLookup.Values)
-                {
-                    z.DetermineBoundingBox();
-                    // The zone objects here are always new instances, so this reference check
-                    // never finds a match. Two concurrent loads can each add the same zone.
-                    if (!_polygonZones[OFF_Id].Contains(z))
-                    {
-                        _polygonZones[OFF_Id].Add(z);
-                    }
-                }
+                z.DetermineBoundingBox();
+                zones.Add(z);
             }
-            else
+            if (!_polygonZones.TryAdd(OFF_Id, zones) && !_polygonZones.ContainsKey(OFF_Id))
             {
                 Cyritia.Main.Utility.Util.LogError(new Exception(), "No polygonZones for OFF_Id " + OFF_Id.ToString() + " and failed to add new list.");
             }

@@ -39,8 +39,7 @@ public class PositionLogImplementation : Messaging, IPositionLogAction
                                        DateTime POL_Time)
     {
         // The zones are loaded lazily on the first position for an office; concurrent first calls
-        // may both load them, and the Contains check on line 471 prevents duplicates only when the
-        // same instances are added.
+        // may both load them, and the first complete list added is kept.
         if (!_polygonZones.ContainsKey(OFF_Id))
         {
             LoadPolygonZones(OFF_Id);
@@ -125,22 +124,17 @@ public class PositionLogImplementation : Messaging, IPositionLogAction
             hubZone.AddVertex(new PointF((float)(decimal)row["GZV_Longitude"], (float)(decimal)row["GZV_Latitude"]));
         }
 
-        // The list is created when it is missing; a failing TryAdd is only logged, and the zones
-        // stay unloaded.
-        if (_polygonZones.ContainsKey(OFF_Id) || _polygonZones.TryAdd(OFF_Id, []))
+        // The list is filled locally and published only once complete. Another thread may have
+        // added its list first; in that case that list is kept as it is.
+        List<PolygonZone> zones = [];
+        foreach (PolygonZone hubZone in polygonZones.Values)
         {
-            foreach (PolygonZone hubZone in polygonZones.Values)
-            {
-                // The bounding box must be computed before ContainsPoint; until then it is empty
-                // and the check on line 525 is skipped.
-                hubZone.DetermineBoundingBox();
-                if (!_polygonZones[OFF_Id].Contains(hubZone))
-                {
-                    _polygonZones[OFF_Id].Add(hubZone);
-                }
-            }
+            // The bounding box must be computed before ContainsPoint; until then it is empty
+            // and the check on line 525 is skipped.
+            hubZone.DetermineBoundingBox();
+            zones.Add(hubZone);
         }
-        else
+        if (!_polygonZones.TryAdd(OFF_Id, zones) && !_polygonZones.ContainsKey(OFF_Id))
         {
             _cyritiaLogger.LogError(new Exception(), $"No polygonZones for OFF_Id {OFF_Id} and failed to add new list.");
         }
