@@ -38,10 +38,10 @@ namespace Cyritia.Main.Order.DispatchV2.Action
 
         public static bool UpdateToNextStatus(int OFF_Id, int SHI_Id, int OFF_Id_Resource, int EMP_Id, int VHC_Id, int WSE_Id, int SCO_Id, int ROU_OFF_Id, int ROU_Id, int USR_Id, bool? sendPushMessage, int STS_Id_Local)
         {
-            var result = UpdateToNextStatusData(OFF_Id, SHI_Id, OFF_Id_Resource, EMP_Id, VHC_Id, WSE_Id, SCO_Id, ROU_OFF_Id, ROU_Id, USR_Id, sendPushMessage, STS_Id_Local);
-            // Success needs both a non-null result and an empty ValidationIssues list. A result
-            // with issues still goes through UpdateResult first.
-            return result != null && result.ValidationIssues.Count == 0;
+            var result = _shipmentsDataSource.UpdateToNextStatus(OFF_Id, SHI_Id, OFF_Id_Resource, EMP_Id, VHC_Id, WSE_Id, SCO_Id, ROU_OFF_Id, ROU_Id, USR_Id, sendPushMessage, STS_Id_Local);
+            // Success needs UpdateResult to succeed, a non-null result and an empty ValidationIssues
+            // list. A result with issues still goes through UpdateResult first.
+            return UpdateResult( result ) && result != null && result.ValidationIssues.Count == 0;
         }
         /// <summary>
         /// UpdateResult is called whatever the outcome, and the raw container is returned so
