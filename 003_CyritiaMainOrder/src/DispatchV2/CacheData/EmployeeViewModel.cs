@@ -309,12 +309,15 @@ namespace Cyritia.Main.Order.DispatchV2.CacheData
             }
             set
             {
-                // Besides Vehicle itself, the three secondary-resource properties depend on it and
-                // are notified here.
+                // Besides Vehicle itself, the vehicle type and the three secondary-resource
+                // properties depend on it and are notified here.
                 if (_vehicle != value)
                 {
                     _vehicle = value;
                     OnPropertyChanged(nameof(Vehicle));
+                    OnPropertyChanged(nameof(TypeCode));
+                    OnPropertyChanged(nameof(TypeCodeTooltip));
+                    OnPropertyChanged(nameof(VHT_Id));
 
                     OnPropertyChanged(nameof(SecondaryResourceCode));
                     OnPropertyChanged(nameof(SecondaryResourceName));
