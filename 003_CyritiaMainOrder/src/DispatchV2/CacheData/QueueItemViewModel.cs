@@ -203,8 +203,9 @@ namespace Cyritia.Main.Order.DispatchV2.CacheData
             this.VHT_Id = VHT_Id;
             this.GZO_Id = GZO_Id;
             this.REG_Id = REG_Id;
-            // Called once more so Key exists even when every id is null and no setter ran.
+            // Called once more so Key and Name exist even when every id is null and no setter ran.
             SetKey();
+            SetName();
 
             // Subscribing last means the collection starts empty and raises no events during
             // construction.
