@@ -527,7 +527,7 @@ public abstract class VehicleDriverResourceBaseViewModel : ResourceBaseViewModel
 	/// <summary>
 	/// A null remainder compares as false, so without a target cost this is always false.
 	/// </summary>
-	public bool IsTargetCostSurpassed => RemainingToTargetCost > 0;
+	public bool IsTargetCostSurpassed => RemainingToTargetCost < 0;
 
 	#endregion
 
@@ -846,7 +846,7 @@ public abstract class VehicleDriverResourceBaseViewModel : ResourceBaseViewModel
 	{
 		// Shipment values are recalculated only once a run has finished, so the ETA figures raised
 		// below reflect the finished optimisation rather than a partial one.
-		if (!ETALastOptimizationReport!.Starting)
+		if (ETALastOptimizationReport is not null && !ETALastOptimizationReport.Starting)
 		{
 			Shipments.CalculateValues(false);
 		}
@@ -892,7 +892,12 @@ public abstract class VehicleDriverResourceBaseViewModel : ResourceBaseViewModel
 
 	private void SetETAColorAndTooltip()
 	{
-		if (ETALastOptimizationReport.Starting)
+		if (ETALastOptimizationReport is null)
+		{
+			ETAColor = Colors.WhiteSmoke;
+			ETATooltip = "";
+		}
+		else if (ETALastOptimizationReport.Starting)
 		{
 			ETAColor = Colors.LightBlue;
 			ETATooltip = TerminologyProvider.GetTerminology("DSW_TTT_OptimizationInProgress");
