@@ -657,7 +657,7 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
         /// <summary>
         /// Copies every field through the setters, so only fields that differ raise notifications,
         /// set DataChanged and re-run lookups. OFF_Id is copied first, so the later id setters
-        /// resolve against the new value. ADR_Fax and ADR_EmailAddress are not copied.
+        /// resolve against the new value.
         /// </summary>
         public void UpdateData(Address model)
         {
@@ -680,6 +680,8 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
             ADR_State = model.ADR_State;
             ADR_EntreCode = model.ADR_EntreCode;
             ADR_Phone = model.ADR_Phone;
+            ADR_Fax = model.ADR_Fax;
+            ADR_EmailAddress = model.ADR_EmailAddress;
             ADR_Longitude = model.ADR_Longitude;
             ADR_Latitude = model.ADR_Latitude;
             ADR_Order = model.ADR_Order;
