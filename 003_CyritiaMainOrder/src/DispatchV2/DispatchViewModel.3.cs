@@ -234,7 +234,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
             // On first access only, the first item is preselected when nothing is chosen yet. The
             // list is reached through dynamic because Vehicles and Employees have different
             // element types. Clearing firstLoad keeps a later deselection from being overridden.
-            if (firstLoad && MasterResource == null)
+            if (firstLoad && MasterResource == null && (int)((dynamic)response).Count > 0)
             {
                 MasterResource = (ICacheItemInterface)((dynamic)response).GetItemAt(0);
                 //Hack to redraw transportationPlan window when it's openened
