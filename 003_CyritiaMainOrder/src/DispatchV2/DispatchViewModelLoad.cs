@@ -215,8 +215,11 @@ namespace Cyritia.Main.Order.DispatchV2
             _backgroundTaskWorker.Start();
             // IncomingMessage may already have started the handler thread, and starting a second
             // one would drain the same queue twice.
-            if (_incomingMessageThread == null)
-                StartIncomingMessageHandler();
+            using (_incomingMessageLock.EnterScope())
+            {
+                if (_incomingMessageThread == null)
+                    StartIncomingMessageHandler();
+            }
             AddDataLoadInformation("Started subscriptions", innerStart);
             innerStart = Environment.TickCount;
             ShowShipmentWindowsControl = true;
@@ -547,11 +550,12 @@ namespace Cyritia.Main.Order.DispatchV2
         #region Handle messages in background thread
         public void StartIncomingMessageHandler()
         {
-            _incomingMessageThread = new Thread(IncomingMessageHandler);
-            _incomingMessageThread.IsBackground = true;
             _incomingMessageStopped = false;
             _incomingMessageReset = new AutoResetEvent(false);
-            _incomingMessageThread.Name = "IncomingMessageHandler";
+            Thread thread = new Thread(IncomingMessageHandler);
+            thread.IsBackground = true;
+            thread.Name = "IncomingMessageHandler";
+            _incomingMessageThread = thread;
             _incomingMessageThread.Start();
         }
 
