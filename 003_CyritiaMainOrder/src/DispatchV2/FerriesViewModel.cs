@@ -641,7 +641,7 @@ namespace Cyritia.Main.Order.DispatchV2
                 ferryBooking.ShowBusyIndicator = true;
                 if (ferryBooking.FerryDeparture.FDE_SplitOnTerminals)
                 {
-                    var _ = this.UnSplitShipmentsConnectedtoFerryBooking(ferryBooking, ferryBooking.Shipments.ToList());
+                    var _ = this.UnSplitShipmentsConnectedtoFerryBooking(ferryBooking, shipments);
                 }
                 foreach (var shi in shipments)
                 {
@@ -678,14 +678,14 @@ namespace Cyritia.Main.Order.DispatchV2
                     shipmentViewModel.AddressTo.ADR_HUB_Id == ferryBookingToDelete.FerryDeparture.FDE_HUB_Id_To)
                 {
                     Delivery detachedDel = null;
-                    if (deliveriesByShipment.TryGetValue(shipmentViewModel.SHI_DEL_Id, out var del))
+                    if (deliveriesByShipment.TryGetValue(shipmentViewModel.SHI_DEL_Id, out var del) && del != null)
                     {
                         detachedDel = del;
                     }
                     else
                     {
-                        // Not in the batch result, so the delivery is loaded on its own by
-                        // shipment id.
+                        // Not in the batch result, or loaded as null, so the delivery is loaded on
+                        // its own by shipment id.
                         detachedDel = _dataOrderDeliveryFactory.Create();
                         detachedDel.LoadByShipmentId(shipmentViewModel.OFF_Id, shipmentViewModel.SHI_Id);
                     }
@@ -823,20 +823,19 @@ namespace Cyritia.Main.Order.DispatchV2
 
         private void DeleteSelectedShipmentCommandExecute()
         {
+            var ferryBooking = SelectedFerryBooking;
             try
             {
+                ferryBooking.ShowBusyIndicator = true;
                 // Runs on a thread-pool thread without being awaited. Exceptions inside are logged
                 // by DeleteSelectedShipmentFromFerryBooking, not by this catch.
                 Task.Run(() => 
-                    DeleteSelectedShipmentFromFerryBooking(SelectedFerryBooking));
+                    DeleteSelectedShipmentFromFerryBooking(ferryBooking));
             }
             catch (Exception exc)
             {
                 _cyritiaLogger.LogError(exc);
-            }
-            finally
-            {
-                SelectedFerryBooking.ShowBusyIndicator = false;
+                ferryBooking.ShowBusyIndicator = false;
             }
         }
 
@@ -900,7 +899,7 @@ namespace Cyritia.Main.Order.DispatchV2
             ferryBookingViewModel.ShowBusyIndicator = true;
             // FBR_Id 0 asks for a new resource row. Nothing is added locally unless the server
             // returns a positive id.
-            var FBR_Id = SaveFerryBookingResource(ferryBookingViewModel.OFF_Id, 0, ferryBookingViewModel.FBO_Id, OFF_Id_Resource, EMP_Id, VHC_Id, true);
+            var FBR_Id = SaveFerryBookingResource(ferryBookingViewModel.OFF_Id, 0, ferryBookingViewModel.FBO_Id, OFF_Id_Resource, EMP_Id, VHC_Id, includeOrExlude);
             if (FBR_Id > 0)
             {
                 var fb = new FerryBookingResource() { OFF_Id = ferryBookingViewModel.OFF_Id, FBR_Id = FBR_Id, FBR_VHC_Id=VHC_Id, FBR_EMP_Id = EMP_Id, FBR_FBO_Id = ferryBookingViewModel.FBO_Id, FBR_IncludeOrExclude = includeOrExlude };
@@ -996,6 +995,8 @@ namespace Cyritia.Main.Order.DispatchV2
                     if (del != null) { del.Dispose(); }
                 }
             }
+
+            ferryBooking.ShowBusyIndicator = false;
         }
 
         public int FerrySplit(FerryBookingViewModel ferryBooking, ShipmentViewModel shi, Delivery del)
