@@ -773,6 +773,9 @@ public class FilterViewModel : ViewModelBase
                 SetAllListsDataChangedToTrue();
             }
 
+            var queuedRows = new[] { _vehicleTypes, _vehicleRegions, _employeeRegions, _shipmentServiceTypes, _shipmentVehicleTypes, _shipmentRegions, _shipmentTrails, _hubsFrom, _hubsTo }
+                .SelectMany(l => l).Where(itm => !itm.IsHeader && itm.DataChanged).ToList();
+
             SaveSettings(sfi, _vehicleTypes, SFT_StateWindowFilterSettingType.VehicleType);
             SaveSettings(sfi, _vehicleRegions, SFT_StateWindowFilterSettingType.VehicleRegion);
             SaveSettings(sfi, _employeeRegions, SFT_StateWindowFilterSettingType.EmployeeRegion);
@@ -784,13 +787,18 @@ public class FilterViewModel : ViewModelBase
             SaveSettings(sfi, _hubsTo, SFT_StateWindowFilterSettingType.ShipmentHubTo);
 
             // The change flags are cleared only when the data source reports success. On failure
-            // they stay set, so the user can try to save again.
+            // the queued rows are marked changed again, so the user can try to save again.
             await Task.Run(() =>
             {
                 if (_filterDataSource.Save(sfi))
                 {
                     SetAllListsDataChangedToFalse();
                     DataChanged = false;
+                }
+                else
+                {
+                    foreach (var itm in queuedRows)
+                        itm.DataChanged = true;
                 }
             });
             // The cache is first marked dirty for this filter, then a global refresh is triggered,
