@@ -186,7 +186,7 @@ namespace Cyritia.Main.Order.DispatchV2
             var office = _cache.Offices.GetSingle(_OFF_Id);
             _partnershipApiCaller = new Utility.LinkApiService.PartnershipApiCaller(office.OFF_Guid.ToString());
 
-            Task.Run(InitLink).GetAwaiter().GetResult();
+            _ = InitLink();
         }
 
         public Uri StartupUri
