@@ -25,6 +25,7 @@ public class LinePushPin : ToolTipPushPin
             if (this._strokeDashArray != value)
             {
                 this._strokeDashArray = value;
+                this.OnPropertyChanged(nameof(this.StrokeDashArray));
             }
         }
     }
@@ -37,6 +38,7 @@ public class LinePushPin : ToolTipPushPin
             if (this._strokeThickness != value)
             {
                 this._strokeThickness = value;
+                this.OnPropertyChanged(nameof(this.StrokeThickness));
             }
         }
     }
