@@ -138,6 +138,7 @@ namespace Cyritia.Main.Order.DispatchV2
                 item.ClearEvents();
             }
             _queueLookup.Clear();
+            ClearCache();
         }
 
         /// <summary>
@@ -353,7 +354,9 @@ namespace Cyritia.Main.Order.DispatchV2
                             // leave nothing to clean up afterwards.
                             if (emp.EMP_Driver)
                             {
-                                Add(_cacheDataEmployeeViewModelFactory.Create(orsb, (Employee)itf, _dispatchViewModel));
+                                var empVm = _cacheDataEmployeeViewModelFactory.Create(orsb, (Employee)itf, _dispatchViewModel);
+                                Add(empVm);
+                                UpdateQueue(empVm);
                             }
                             _employeeLookup.Clear();
                             _employeesLookup.Clear();
@@ -378,6 +381,10 @@ namespace Cyritia.Main.Order.DispatchV2
             foreach (var item in toRemove)
             {
                 Remove(item);
+            }
+            if (toRemove.Count > 0)
+            {
+                ClearCache();
             }
         }
 
