@@ -732,12 +732,14 @@ public class RouteOptimizer
         {
             if (!l.Item1) // geht die Pickups durch 
             {
-                // latitude and longitude are never assigned, so this check never fires and every
-                // pickup before the first delivery is collected.
+                // latitude and longitude hold the first pickup's location; a pickup elsewhere
+                // before the first delivery stops without change.
                 if ((latitude != null && latitude != l.Item3.LatitudeFrom) ||
                     (longitude != null && longitude != l.Item3.LongitudeFrom))
                     return; // wenn pickup im bestimmten bereich ist, dann wird pickup der Liste "pickups[]" übergegeben
 
+                latitude = l.Item3.LatitudeFrom;
+                longitude = l.Item3.LongitudeFrom;
                 pickups.Add(l.Item3);
             }
             else // geht die Delivery von der sortierte Liste durch
