@@ -301,9 +301,10 @@ public class ScheduledPlannerViewModel : INotifyPropertyChanged, IDragDropManage
         _dispatchViewModel = dispatchViewModel;
         Zoom = 1d;
         _resources = _resourceListViewModelFactory.Create(_dispatchViewModel);
-        // Only the vehicle flag is set here, and SetDataSource is not called for the initial
-        // source.
-        _resources.IncludeVehicles = true;
+        // Only the vehicle and employee flags are set here, from the initial source, and
+        // SetDataSource is not called for it.
+        _resources.IncludeVehicles = _selectedDataSource.Type == DispatchViewModel.DataSource.Vehicles;
+        _resources.IncludeEmployees = _selectedDataSource.Type == DispatchViewModel.DataSource.Employees;
 
     }
 
