@@ -291,7 +291,8 @@ public class ShipmentContainerViewModel : IKeyProvider, INotifyPropertyChanged
             }
         }
 
-        // Reads the flag as last set on add or remove, because it is not recomputed here.
+        // Recomputes the flags first, so they match the shipments visible now.
+        CalculateContainsVisibleProperties();
         var w = this._containsMultipleVisibleShipments ? 10 : 0;
 
         X = x;
