@@ -314,8 +314,9 @@ namespace Cyritia.Main.Order.DispatchV2
 
         private void RebuildShipmentContainers()
         {
-            // A rebuild only refreshes an existing set of containers. With none, it does nothing.
-            if (_shipmentContainers.Count == 0) return;
+            // A rebuild creates or refreshes containers for the current shipments. With no shipments
+            // and no containers, it does nothing.
+            if (Count == 0 && _shipmentContainers.Count == 0) return;
 
             // Containers that no current shipment maps to are removed. Existing containers are
             // returned by AddToShipmentContainer and kept, so their state survives the rebuild.
