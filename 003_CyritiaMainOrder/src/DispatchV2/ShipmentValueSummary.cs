@@ -473,19 +473,18 @@ namespace Cyritia.Main.Order.DispatchV2
 
                     if (shipment.ShipmentConsignmentType == ShipmentViewModel.ShipmentConsignmentTypes.Consiged)
                     {
-                        // The consignment side already owns this entry. This continue skips the
-                        // row's money and its measures below.
-                        if (consignments.ContainsKey(shipment.SHI_DEL_Id_Consignment) && !consignments[shipment.SHI_DEL_Id_Consignment].Consigned)
+                        // When the consignment side already owns this entry, the row's money is
+                        // skipped; its measures below are still counted.
+                        if (!consignments.ContainsKey(shipment.SHI_DEL_Id_Consignment) || consignments[shipment.SHI_DEL_Id_Consignment].Consigned)
                         {
-                            continue;
+                            if (!consignments.ContainsKey(shipment.SHI_DEL_Id_Consignment))
+                            {
+                                consignments[shipment.SHI_DEL_Id_Consignment] = new ConsignmentSummaryInfo { Container = false, Consigned = true };
+                            }
+                            consignments[shipment.SHI_DEL_Id_Consignment].Income += shipment.TotalIncome;
+                            consignments[shipment.SHI_DEL_Id_Consignment].Cost += shipment.TotalCost;
+                            consignments[shipment.SHI_DEL_Id_Consignment].Result += shipment.TotalResult;
                         }
-                        if (!consignments.ContainsKey(shipment.SHI_DEL_Id_Consignment))
-                        {
-                            consignments[shipment.SHI_DEL_Id_Consignment] = new ConsignmentSummaryInfo { Container = false, Consigned = true };
-                        }
-                        consignments[shipment.SHI_DEL_Id_Consignment].Income += shipment.TotalIncome;
-                        consignments[shipment.SHI_DEL_Id_Consignment].Cost += shipment.TotalCost;
-                        consignments[shipment.SHI_DEL_Id_Consignment].Result += shipment.TotalResult;
                     }
 
                     // Rows tied to a consignment add no money here. Their money reaches the totals
