@@ -1206,8 +1206,8 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                         }
                     }
 
-                    // deliveries is indexed directly below, so any order missing from the loaded
-                    // result throws and is logged for that order only.
+                    // deliveries is looked up below, and any order missing from the loaded
+                    // result is skipped.
                     ConcurrentDictionary<int, Delivery> deliveries = _deliveryHelper.MultiLoadOrders(deliveryDictionary.Values.ToList());
 
                     bool mode = !shis.TrueForAll(shi => shi.Shipment.Delivery.DeliveryDeliveryOptions.Exists(ddo => ddo.DDO_DEO_Id == deo.DEO_Id));
@@ -1221,7 +1221,8 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                             continue;
                         handledDeliveries.Add(shipment.DEL_Id);
 
-                        Delivery delivery = deliveries[shipment.DEL_Id];
+                        if (!deliveries.TryGetValue(shipment.DEL_Id, out Delivery? delivery))
+                            continue;
 
                         try//2021-07-29: Some del id might not be order anymore due to missing shipments.
                         {
@@ -2133,9 +2134,9 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                         // consignment view.
                         if (SWW_FilterOnConsignment && !SWW_IncludeConsignmentsShipments && !SWW_IncludeConsignmentsSourceShipments && !SWW_IncludeConsignmentsExtraShipments && _shipmentSearch.DEL_Id_Consignment != 0)
                         {//A lead shipment in the consignment are allways shown if consignment is selected (cause its the parent)
-                            if (shi.ShipmentConsignmentType == ShipmentViewModel.ShipmentConsignmentTypes.Consiged && _shipmentSearch.DEL_Id != shi.SHI_DEL_Id_Consignment)
+                            if (shi.ShipmentConsignmentType == ShipmentViewModel.ShipmentConsignmentTypes.Consiged && _shipmentSearch.DEL_Id_Consignment != shi.SHI_DEL_Id_Consignment)
                                 return false;
-                            if (shi.ShipmentConsignmentType == ShipmentViewModel.ShipmentConsignmentTypes.Consignment && _shipmentSearch.DEL_Id != shi.SHI_DEL_Id)
+                            if (shi.ShipmentConsignmentType == ShipmentViewModel.ShipmentConsignmentTypes.Consignment && _shipmentSearch.DEL_Id_Consignment != shi.SHI_DEL_Id)
                                 return false;
                         }
                         if (SWW_FilterOnEmployee && _shipmentSearch.EMP_Id != 0 && (_shipmentSearch.EMP_Id != shi.SHI_EMP_Id || _shipmentSearch.EMP_OFF_Id != shi.SHI_OFF_Id_Resource))
