@@ -116,6 +116,10 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                 return false;
             }
             var containerFound = GetContainerKey(shipment);
+            if (containerFound is null)
+            {
+                return false;
+            }
             if (toInclude && !shipmentFound)
             {
                 var newItem = _shipmentRowViewModelFactory.Create(shipment, _type, window);
@@ -136,7 +140,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
                     }
                     else
                     {
-                        _containersLookup.Add(containerFound, newItem);
+                        _containersLookup.TryAdd(containerFound, newItem);
                     }
                 }
                 else
@@ -332,7 +336,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
             var containerChildrenWereAdded = false;
             // A shipment that lists itself as a candidate stays included while its container has
             // other non-associated children.
-            if (shipmentFound && !toInclude && associatedShipmentCandidates is not null && associatedShipmentCandidates.Count > 0)
+            if (containerExists && shipmentFound && !toInclude && associatedShipmentCandidates is not null && associatedShipmentCandidates.Count > 0)
             {
                 foreach (var candidate in associatedShipmentCandidates)
                 {
