@@ -34,6 +34,8 @@ namespace Cyritia.Main.Order
             {
             }
 
+            DisplayErrorMessage(errorMessage);
+
             
         }
 
