@@ -122,6 +122,7 @@ namespace Cyritia.Main.Order.Lists
       switch (e.Action)
       {
         case NotifyCollectionChangedAction.Add:
+        case NotifyCollectionChangedAction.Replace:
           foreach (T itm in e.NewItems)
           {
             var item = itm as IOrderDataItem;
@@ -137,6 +138,10 @@ namespace Cyritia.Main.Order.Lists
                 }
               }
 
+              // A Replace also comes for an item already in the list (each Sort swap), so the
+              // handlers are detached first to keep one subscription per item.
+              item.DeleteIsChanged -= odi_DeleteIsChanged;
+              item.ActiveIsChanged -= odi_ActiveIsChanged;
               item.DeleteIsChanged += odi_DeleteIsChanged;
               item.ActiveIsChanged += odi_ActiveIsChanged;
             }
@@ -245,7 +250,7 @@ namespace Cyritia.Main.Order.Lists
             var item = itm as IOrderDataItem;
             if (item != null)
             {
-              if (item.XXX_Id != 0)
+              if (item.XXX_Id != 0 && !_itemsBeingRemoved.Contains(itm))
                 item.Delete = true;
               else if (!_itemsBeingRemoved.Contains(itm) && Contains(itm))
               {
