@@ -2651,7 +2651,7 @@ namespace Cyritia.Main.Order.Price
                         pri = AddDiscountPriceObject(PPT_Id, prices);
                         pri.PRI_Price_Pricelist = (decimal)d.PDI_AdjustPrice * quantity;
                         // The discount object's resource value is rounded to cents.
-                        pri.PRI_ResourceValue_Pricelist = Math.Round(pri.PRI_ResourceValue_Pricelist * pricefactor, 2);
+                        pri.PRI_ResourceValue_Pricelist = Math.Round(pri.PRI_Price_Pricelist * pricefactor, 2);
                         pri.PRI_Discount_Pricelist = (decimal)d.PDI_AdjustPrice * quantity;
                         pri.PRI_NoFuelExtra = responsibleForFuel;
                         used = true;
@@ -2774,7 +2774,7 @@ namespace Cyritia.Main.Order.Price
                 }
                 else if ((d.PDI_FixedDriverExtra ?? 0) != 0)
                 {
-                    if (STY_Id == STY_ShipmentType.All && PCC_Id != 0)
+                    if (STY_Id == STY_ShipmentType.All && PCC_Id == 0)
                     {
                         if (pri == null)
                         {
