@@ -546,7 +546,7 @@ namespace Cyritia.Main.Order.Price
                     mainDistances = GetDeliveryDistance(del, includeWayPointsInResult, detailedDeliveryTolls);
                     Util.AddTimeOutputDebug(ref routingTimeOutputDebugTicks, 3, "CalculateAndSetDistances.GetDeliveryDistance");
                 }
-                var distancesPricing = mainDistances;
+                var distancesPricing = mainDistances ?? new DistanceData();
 
                 // When distances are summed per shipment, and for consignments unless they are
                 // summed per consignment, the totals come from the shipments instead of the
@@ -566,8 +566,8 @@ namespace Cyritia.Main.Order.Price
                 }
                 else if (del.PriceServiceType.PST_PDS_Id_Toll == PDS_PriceDistanceSummarising.Delivery)
                 {
-                    distancesPricing.TollDistance = mainDistances.TollDistance; //Since this was calculated for the entire route
-                    distancesPricing.TollDistances = mainDistances.TollDistances;
+                    distancesPricing.TollDistance = mainDistances?.TollDistance; //Since this was calculated for the entire route
+                    distancesPricing.TollDistances = mainDistances?.TollDistances;
                 }
                 else if (del.PriceServiceType.PST_PDS_Id_Toll == PDS_PriceDistanceSummarising.Consignment)
                 {
