@@ -715,7 +715,7 @@ public class PriceUtilHelperImplementation : IPriceUtilHelper
         // over.
         foreach (PriceItem priceItem in tollPriceItems ?? Enumerable.Empty<PriceItem>())
         {
-            if (del.PriceServiceType.PST_PDS_Id ==
+            if (del.PriceServiceType.PST_PDS_Id_Toll ==
                 PDS_PriceDistanceSummarising.SummarizeByCollectionGroup)
             {
                 if (!hasMoreThanOneShipment || resourcesDelShipments.Count != 1)
