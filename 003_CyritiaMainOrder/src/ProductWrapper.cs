@@ -35,8 +35,8 @@ namespace Cyritia.Main.Order
         }
 
         /// <summary>
-        /// Shows the quantity only when it was entered by hand. The setter writes Quantity but
-        /// never sets DPR_QuantityManualEdit.
+        /// Shows the quantity only when it was entered by hand. The setter writes Quantity and
+        /// sets DPR_QuantityManualEdit when a value is given.
         /// </summary>
         public int? ManualQuantity
         {
@@ -54,6 +54,10 @@ namespace Cyritia.Main.Order
             set
             {
                 Quantity = value;
+                if (value != null)
+                {
+                    DeliveryProduct.DPR_QuantityManualEdit = true;
+                }
                 OnPropertyChanged("ManualQuantity");
             }
         }
