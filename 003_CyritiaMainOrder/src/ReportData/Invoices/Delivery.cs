@@ -1619,7 +1619,7 @@ public class Delivery : IKeyProvider
 		get
 		{
 			if (Shipments.ActiveItems.Count > 0)
-				return Shipments.ActiveItems[0].SHI_EarliestDeliveryDateTime;
+				return Shipments.ActiveItems[Shipments.ActiveItems.Count - 1].SHI_EarliestDeliveryDateTime;
 			return null;
 		}
 	}
@@ -1629,7 +1629,7 @@ public class Delivery : IKeyProvider
 		get
 		{
 			if (Shipments.ActiveItems.Count > 0)
-				return Shipments.ActiveItems[0].SHI_LatestDeliveryDateTime;
+				return Shipments.ActiveItems[Shipments.ActiveItems.Count - 1].SHI_LatestDeliveryDateTime;
 			return null;
 		}
 	}
