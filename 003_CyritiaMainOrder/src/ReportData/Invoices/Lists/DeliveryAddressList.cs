@@ -17,6 +17,8 @@ public class DeliveryAddressList : List<DeliveryAddress>
 
     private readonly List<DeliveryAddService> _accumulatedAddServices = new();
 
+    private readonly HashSet<Key> _assignedKeys = new();
+
     public DeliveryAddressList(Delivery del)
     {
         _delivery = del;
@@ -58,22 +60,22 @@ public class DeliveryAddressList : List<DeliveryAddress>
             if (adr.ADR_CustomerVisible == true)
             {
                 Add(adr);
-                if (!sender)
-                {
-                    // The visible address takes all distance gathered since the last visible stop,
-                    // and the running total then restarts at zero.
-                    adr.Distance = _accumulatedDistanceKM;
-                    _accumulatedDistanceKM = default;
-                    adr.AddServices = new AddressAddServiceList(adr);
-                    foreach (DeliveryAddService deliveryaddservice in _accumulatedAddServices)
-                    {
-                        adr.AddServices.Add(deliveryaddservice);
-                    }
-                    _accumulatedAddServices.Clear();
-                }
             }
             invoicesDeliveryAddress = adr;
             _lookup[key] = invoicesDeliveryAddress;
+        }
+        if (!sender && invoicesDeliveryAddress.ADR_CustomerVisible == true && _assignedKeys.Add(key))
+        {
+            // The visible address takes all distance gathered since the last visible stop,
+            // and the running total then restarts at zero.
+            invoicesDeliveryAddress.Distance = _accumulatedDistanceKM;
+            _accumulatedDistanceKM = default;
+            invoicesDeliveryAddress.AddServices = new AddressAddServiceList(invoicesDeliveryAddress);
+            foreach (DeliveryAddService deliveryaddservice in _accumulatedAddServices)
+            {
+                invoicesDeliveryAddress.AddServices.Add(deliveryaddservice);
+            }
+            _accumulatedAddServices.Clear();
         }
         invoicesDeliveryAddress.ConnectShipment(adr, sender);
     }
