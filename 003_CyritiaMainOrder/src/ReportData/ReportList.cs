@@ -78,9 +78,9 @@ public abstract class ReportDataListWithLookup<T> : List<T> where T : IKeyProvid
 
     public void Remove(T itm)
     {
-        if (_lookup.Remove(itm.Key))
+        if (_lookup.Remove(itm.Key, out T? stored))
         {
-            base.Remove(itm);
+            base.Remove(stored!);
         }
     }
 }
