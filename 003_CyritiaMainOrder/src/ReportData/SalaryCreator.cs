@@ -242,10 +242,11 @@ namespace Cyritia.Main.Order.ReportData
 
 
         /// <summary>
-        /// Set once per instance. Later calls with a different OFF_Id reuse the first company's
-        /// holidays.
+        /// Set once the holidays for LoadHolidayData_OFF_Id are loaded. A call with a different
+        /// OFF_Id reloads the list.
         /// </summary>
         private bool LoadHolidayData_IsLoaded = false;
+        private int LoadHolidayData_OFF_Id = 0;
 
         /// <summary>
         /// Read all holidays for company into a cached object
@@ -257,10 +258,11 @@ namespace Cyritia.Main.Order.ReportData
             DataSet dataSet = null;
             HolidayInfo holInfo = null;
 
-            if (LoadHolidayData_IsLoaded)
+            if (LoadHolidayData_IsLoaded && LoadHolidayData_OFF_Id == OFF_Id)
             {
                 return true;
             }
+            LoadHolidayData_IsLoaded = false;
 
             // The list is cleared before the read, so a failed read leaves a partial list and the
             // flag stays false.
@@ -287,6 +289,7 @@ namespace Cyritia.Main.Order.ReportData
                 return false;
             }
             LoadHolidayData_IsLoaded = true;
+            LoadHolidayData_OFF_Id = OFF_Id;
             return true;
         }
 
@@ -586,9 +589,9 @@ namespace Cyritia.Main.Order.ReportData
             spi.SPI_GrossSalary += spi.SPI_AddTimeValue;
             spi.SPI_GrossSalary += spi.SPI_CommissionValue;
             spi.SPI_GrossSalary += spi.SPI_OverTimeValue;
-            // Undertime is subtracted as stored. CalculateWeeklyOverTime builds it from
+            // Undertime is added as stored, since CalculateWeeklyOverTime builds it from
             // non-positive weekly sums.
-            spi.SPI_GrossSalary -= spi.SPI_UnderTimeValue;
+            spi.SPI_GrossSalary += spi.SPI_UnderTimeValue;
 
             return true;
         }
@@ -658,10 +661,9 @@ namespace Cyritia.Main.Order.ReportData
 
                     if (hol == null)
                     {
-                        // The schedule is indexed by the NodaTime IsoDayOfWeek value, Monday 1 to
-                        // Sunday 7. TraverseWorkingSessions indexes by System.DayOfWeek instead,
-                        // Sunday 0 to Saturday 6.
-                        sps = spi.SPSs[(int)date.DayOfWeek];
+                        // The schedule is indexed by System.DayOfWeek, Sunday 0 to Saturday 6,
+                        // as in TraverseWorkingSessions.
+                        sps = spi.SPSs[(int)date.ToDateTimeUnspecified().DayOfWeek];
                         if (sps.Workday)
                         {
                             // Holidays and non-workdays add no normal hours.
