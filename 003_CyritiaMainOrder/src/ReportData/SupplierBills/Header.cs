@@ -2006,10 +2006,9 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                     if (shi == null)
                     {
                         shi = CreateForPriceItem(priceItem, idOffsetForVirtualEntities);
-                        // The employee is looked up in the resource office but the vehicle in the
-                        // shipment's office, which is pit.OFF_Id.
+                        // The employee and the vehicle are both looked up in the resource office.
                         shi.Employee = Employees[shi.OFF_Id_Resource, shi.EMP_Id];
-                        shi.Vehicle = Vehicles[shi.OFF_Id, shi.VHC_Id];
+                        shi.Vehicle = Vehicles[shi.OFF_Id_Resource, shi.VHC_Id];
                         idOffsetForVirtualEntities--;
                     }
                     priceItem.ShipmentKey = shi.Key;
@@ -2020,8 +2019,8 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                 if (row.RCU_VHC_Id > 0)
                     row.Vehicle = Vehicles[row.OFF_Id, row.RCU_VHC_Id];
 
-				// The per-day key joins the id and the short date with no separator. For example,
-				// employee 12 on a date printed "3/4/2024" gives "123/4/2024".
+				// The per-day key joins the id and the short date with a '|' separator. For example,
+				// employee 12 on a date printed "3/4/2024" gives "12|3/4/2024".
 				if (SBP_SPT_Id == 1)
 				{
 					if (row.RCU_EMP_Id != 0)
@@ -2049,7 +2048,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
 						empSumTotal.SumActualCommission_Customer += row.ActualCommission_Customer;
 
                         // The key's date format follows the current culture's short date pattern.
-                        string key = row.RCU_EMP_Id.ToString() + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate.ToShortDateString();
+                        string key = row.RCU_EMP_Id.ToString() + "|" + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate.ToShortDateString();
 
 						EmployeeSummary empSumPerDay;
 						if (!employeeSummaryPerDay.TryGetValue(key, out empSumPerDay))
@@ -2106,7 +2105,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                         vehSumTotal.SumActualCommission_Standard += row.ActualCommission_Standard;
 						vehSumTotal.SumActualCommission_Customer += row.ActualCommission_Customer;
 
-						string key = row.RCU_VHC_Id.ToString() + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate.ToShortDateString();
+						string key = row.RCU_VHC_Id.ToString() + "|" + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate.ToShortDateString();
 
 						VehicleSummary vehSumPerDay;
                         if (!vehicleSummaryPerDay.TryGetValue(key, out vehSumPerDay))
