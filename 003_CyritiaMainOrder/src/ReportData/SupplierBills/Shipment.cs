@@ -1162,7 +1162,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                             invoicedPrice += r.SBR_InvoicedAmount / r.RCU_CreditPart;
                         }
                     }
-                    else if (r.RCU_PIT_Id != 0 && Header.PriceItems[r.OFF_Id, r.RCU_PIT_Id].ShipmentKey == Key) {
+                    else if (r.RCU_PIT_Id != 0 && Header.PriceItems[r.SBR_RCU_OFF_Id, r.RCU_PIT_Id].ShipmentKey == Key) {
                         price += r.Price_Standard;
                         if (r.RCU_CreditPart != 0) {
                             invoicedPrice += (r.SBR_InvoicedAmount / r.RCU_CreditPart);
