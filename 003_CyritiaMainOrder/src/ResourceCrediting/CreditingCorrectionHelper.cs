@@ -242,10 +242,15 @@ namespace Cyritia.Main.Order.ResourceCrediting
                 {
                     Load(model);
                 }
-                // Both units are always replaced here with fresh unsaved ones, including after
-                // Load.
-                RCU_Take = this.NewCredUnit();
-                RCU_Give = this.NewCredUnit();
+                // A unit that Load did not find is set to a fresh unsaved one.
+                if (RCU_Take == null)
+                {
+                    RCU_Take = this.NewCredUnit();
+                }
+                if (RCU_Give == null)
+                {
+                    RCU_Give = this.NewCredUnit();
+                }
             }
 
             private ResourceCreditingUnit NewCredUnit()
