@@ -435,8 +435,14 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
                 Load(model);
             }
             // NewCredUnit copies OFF_Id, so these run after the office id is set and after Load.
-            RCU_Take = NewCredUnit();
-            RCU_Give = NewCredUnit();
+            if (RCU_Take == null)
+            {
+                RCU_Take = NewCredUnit();
+            }
+            if (RCU_Give == null)
+            {
+                RCU_Give = NewCredUnit();
+            }
         }
 
         /// <summary>
