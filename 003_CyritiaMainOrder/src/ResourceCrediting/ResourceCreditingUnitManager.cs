@@ -233,6 +233,10 @@ namespace Cyritia.Main.Order.ResourceCrediting
 			// Split crediting with no status rows removes all units, including non-base ones.
 			if (rct.Tables[1].Rows.Count == 0)
 			{
+				if (shi.ResourceCreditingUnits.Count > 0)
+				{
+					_dataChanged = true;
+				}
 				DeleteAllUnits(shi);
 				return true;
 			}
