@@ -299,6 +299,12 @@ namespace Cyritia.Main.Order.ScheduledObjects
             _objectScheduleDataSource = objectScheduleDataSource;
             _cyritiaLogger = cyritiaLogger;
             _cache = cache;
+            Breaks.ListChanged += Breaks_ListChanged;
+        }
+
+        private void Breaks_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            DataChanged = true;
         }
 
         public ObjectSchedule(IObjectScheduleFactory objectScheduleFactory, IObjectSchedule objectScheduleDataSource, ICyritiaLogger cyritiaLogger, ICache cache, Model.Order.ObjectSchedule model)
@@ -393,11 +399,13 @@ namespace Cyritia.Main.Order.ScheduledObjects
                     }
                 }
 
+                Breaks.ListChanged -= Breaks_ListChanged;
                 Breaks.Clear();
                 foreach (var breakModel in _model.Breaks)
                 {
                     Breaks.Add(new ObjectScheduleBreak(breakModel));
                 }
+                Breaks.ListChanged += Breaks_ListChanged;
             }
             catch (Exception ex)
             {
@@ -467,6 +475,7 @@ namespace Cyritia.Main.Order.ScheduledObjects
             // Id 0 makes the copy save as a new schedule. Its breaks are likewise reset to id 0 so
             // they attach to the new row.
             model.OSC_Id = 0;
+            model.OSC_Options = GetOptionsString();
 
             model.Breaks = new List<Model.Order.ObjectScheduleBreak>();
             foreach (var item in this.Breaks)
