@@ -78,7 +78,7 @@ namespace Cyritia.Main.Order.ScheduledObjects
         #region Copy
 
         /// <summary>
-        /// CUR_Id and SLT_Id are not copied and stay 0 in the copy. PBA_Date takes the given date,
+        /// CUR_Id and SLT_Id are copied along with the other ids. PBA_Date takes the given date,
         /// and Schedule is not carried over.
         /// </summary>
         public PBA CreateCopy(LocalDate copyDate)
@@ -91,12 +91,14 @@ namespace Cyritia.Main.Order.ScheduledObjects
             copy.SUP_Id = SUP_Id;
             copy.EMP_Id = EMP_Id;
             copy.VHC_Id = VHC_Id;
+            copy.SLT_Id = SLT_Id;
 
             copy.LatestDate = LatestDate;
             copy.Value = Value;
 
             copy.BAT_Id = BAT_Id;
             copy.REG_Id = REG_Id;
+            copy.CUR_Id = CUR_Id;
 
             copy.Descr = Descr;
             copy.PBA_Date = copyDate;
