@@ -30,8 +30,8 @@ namespace Cyritia.Main.Order.TrackAndTrace
     {
       OFF_Id = (int)dr["OFF_Id"];
       DEA_Id = (int)dr["DEA_Id"];
-      // A DBNull create time fails this cast, so the column must be non-null.
-      DEA_CreateTime = (DateTime?)dr["DEA_CreateTime"];
+      // A DBNull create time reads as null.
+      DEA_CreateTime = dr["DEA_CreateTime"] == DBNull.Value ? null : (DateTime?)dr["DEA_CreateTime"];
       // A null file type id reads as 0 and takes the unknown-name branch.
       int integer = Util.CheckForNullInteger(dr["DEA_FFT_Id"]);
       if (integer != 0)
