@@ -475,7 +475,7 @@ public class SearchResult
             {
                 if (packageStatusData.Statuses[index2].Status == packageStatusData.Statuses[index2 - 1].Status)
                 {
-                    if (packageStatusData.Statuses[index2].Time.Subtract(packageStatusData.Statuses[index2-1].Time).TotalMinutes < 60)
+                    if (packageStatusData.Statuses[index2 - 1].Time.Subtract(packageStatusData.Statuses[index2].Time).TotalMinutes < 60)
                     {
                         packageStatusData.Statuses.RemoveAt(index2);
                     }
@@ -574,8 +574,9 @@ public class SearchResult
                 // matches the scan's hub name, ignoring case. Null hub names count as equal here,
                 // and entries with ADR_HUB_Id_To 0 are always kept. The date compares as a culture
                 // formatted string, so it matches per calendar day, not within 24 hours.
-                OrderStatuses.RemoveAll(o => o.Time.ToShortDateString() == OrderStatuses[index1].Time.ToShortDateString() &&
-                    Util.CheckForNullString(o.HUB_Name).Equals(Util.CheckForNullString(OrderStatuses[index1].HUB_Name),StringComparison.CurrentCultureIgnoreCase) &&
+                StatusData sortedScan = OrderStatuses[index1];
+                OrderStatuses.RemoveAll(o => o.Time.ToShortDateString() == sortedScan.Time.ToShortDateString() &&
+                    Util.CheckForNullString(o.HUB_Name).Equals(Util.CheckForNullString(sortedScan.HUB_Name),StringComparison.CurrentCultureIgnoreCase) &&
                     o.ADR_HUB_Id_To != 0 && o.Filter == StatusData.FilterStatuses.Delivered);
             }
         }
