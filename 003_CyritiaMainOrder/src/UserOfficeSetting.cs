@@ -78,7 +78,7 @@ namespace Cyritia.Main.Order
 
         public static void SaveOrderCheckSettingsConsignment(int OFF_Id, int OCS_Id)
         {
-            _userOfficeSettingDataSource.SaveOrderCheckSettingsConsolidation(OFF_Id, GlobalData.USR_Id, OCS_Id);
+            _userOfficeSettingDataSource.SaveOrderCheckSettingsConsignment(OFF_Id, GlobalData.USR_Id, OCS_Id);
             UserOfficeSettings.TriggerGlobalCacheRefresh(OFF_Id, 0, 0);
         }
 
