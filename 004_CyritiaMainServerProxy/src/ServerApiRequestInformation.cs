@@ -16,8 +16,9 @@ public record ServerApiRequestInformation
     {
         get
         {
-            // Parameters must hold valid JSON, or Deserialize throws; a null Parameters also
-            // throws.
+            // Parameters must hold valid JSON, or Deserialize throws; a null Parameters gives
+            // empty text.
+            if (Parameters == null) return string.Empty;
             var o = JsonSerializer.Deserialize<object>(Parameters!);
             // Deserializing and then serializing again only reformats the JSON as indented text,
             // e.g. {"a":1} becomes several indented lines.
