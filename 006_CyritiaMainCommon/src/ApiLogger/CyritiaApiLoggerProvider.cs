@@ -129,9 +129,10 @@ namespace Cyritia.Main.Common.ApiLogger
                         }
                         else
                         {
-                            // On failure the buffer is kept and resent after one second; since it
-                            // is already full or ticked, it is retried again and again until a
-                            // send succeeds.
+                            // A batch the server answered with an error status is dropped; when no
+                            // response came, the buffer is kept and resent after one second.
+                            if (response != null)
+                                buffer.Clear();
                             await Task.Delay(1000, ct);
                         }
                     }
