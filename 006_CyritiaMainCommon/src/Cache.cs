@@ -33,7 +33,7 @@ namespace Cyritia.Main.Common
             {
                 if (_caches == null)
                 {
-                    _caches = new ConcurrentDictionary<DataTypes, ICacheItemList>();
+                    var caches = new ConcurrentDictionary<DataTypes, ICacheItemList>();
                     var fields = typeof(Cache).GetFields();
                     foreach (var field in fields)
                     {
@@ -41,10 +41,11 @@ namespace Cyritia.Main.Common
                         {
                             if (field.GetValue(null) is ICacheItemList item)
                             {
-                                _caches[item.RefreshDataType] = item;
+                                caches[item.RefreshDataType] = item;
                             }
                         }
                     }
+                    Interlocked.CompareExchange(ref _caches, caches, null);
                 }
 
                 return _caches;
