@@ -496,10 +496,9 @@ public partial class CacheImplementation : ICache
                     if (_caches != null)
                         return _caches;
 
-                    // The field is assigned before it is filled. Only threads inside the lock can
-                    // see it half-built, because the outer check only skips the lock once the
-                    // field is set.
-                    _caches = new ConcurrentDictionary<RefreshDataMessage.DataTypes, ICacheItemList>();
+                    // The dictionary is filled in a local and only assigned to the field once
+                    // complete, so no thread can see it half-built.
+                    var caches = new ConcurrentDictionary<RefreshDataMessage.DataTypes, ICacheItemList>();
                     // GetProperties with no binding flags returns only public properties, so a
                     // cache list exposed through a non-public property is never registered here.
                     var properties = typeof(CacheImplementation).GetProperties();
@@ -520,10 +519,11 @@ public partial class CacheImplementation : ICache
                                 // This uses the indexer rather than TryAdd, so a duplicate
                                 // RefreshDataType silently replaces the earlier entry instead of
                                 // throwing.
-                                _caches[cacheObj.RefreshDataType] = cacheObj;
+                                caches[cacheObj.RefreshDataType] = cacheObj;
                             }
                         }
                     }
+                    _caches = caches;
                 }
 
             // After the first build this returns the same instance every time, so callers share
