@@ -28,13 +28,16 @@ public class FormFlowInfo
     public ObservableCollectionEx<FormUserControl> Controls => _controls;
 
     /// <summary>
-    /// Returns null when no control has this name or before Load has run; reads the lookup without
-    /// taking the lock.
+    /// Returns null when no control has this name or before Load has run; reads the lookup under
+    /// the lock.
     /// </summary>
     public FormUserControl? GetControl(string key)
     {
-        if (_lookup.TryGetValue(key, out var control))
-            return control;
+        using (_lock.EnterScope())
+        {
+            if (_lookup.TryGetValue(key, out var control))
+                return control;
+        }
 
         return null;
     }
