@@ -30,13 +30,14 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
        public Matches Match { get; set; }
 
        /// <summary>
-       /// GZC_Id is never set here and keeps its previous value. Only Match is cast directly and
+       /// Every id column, GZC_Id included, is read with a null check. Only Match is cast directly and
        /// throws on DBNull.
        /// </summary>
        public void Load(DataRow dr)
        {
            OFF_Id = Util.CheckForNullInteger(dr["OFF_Id"]);
            GZO_Id = Util.CheckForNullInteger(dr["GZO_Id"]);
+           GZC_Id = Util.CheckForNullInteger(dr["GZC_Id"]);
            PZO_Id = Util.CheckForNullInteger(dr["PZO_Id"]);
            PZC_Id = Util.CheckForNullInteger(dr["PZC_Id"]);
            SEL_Id = Util.CheckForNullInteger(dr["SEL_Id"]);
