@@ -545,7 +545,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         /// </summary>
         public decimal RoundValue(decimal input)
         {
-            if (CUS_LowestUnitPrice == null || CUS_PRR_Id_Price == 0)
+            if (CUS_LowestUnitPrice == null || CUS_LowestUnitPrice.Value == 0 || CUS_PRR_Id_Price == 0)
                 return input;
             else
             {
@@ -554,8 +554,8 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
                 int mult = Math.Sign(input);
 
                 input = Math.Abs(input);
-                // A CUS_LowestUnitPrice of 0 makes this decimal division throw
-                // DivideByZeroException. Only null bypasses the rounding.
+                // A CUS_LowestUnitPrice of null or 0 bypasses the rounding above, so the divisor
+                // here is never zero.
                 input /= CUS_LowestUnitPrice.Value;
 
                 switch ((PRR_PriceRoundingType)CUS_PRR_Id_Price)
