@@ -188,11 +188,11 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
                 if (iResult != 0)
                 {
                     // Then compare on active.
-                    if (!_cache.PriceZones.GetSingle(a.OFF_Id, a.PSM_PZO_Id_From, true).Active)
+                    if (!_cache.PriceZones.GetSingle(a.OFF_Id, a.PSM_PZO_Id_From, true).Active && zoneB.Active)
                     {
                         iResult = 1;
                     }
-                    else if (!_cache.PriceZones.GetSingle(b.OFF_Id, b.PSM_PZO_Id_From, true).Active)
+                    else if (!_cache.PriceZones.GetSingle(b.OFF_Id, b.PSM_PZO_Id_From, true).Active && zoneA.Active)
                     {
                         iResult = -1;
                     }
@@ -327,11 +327,11 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
                 if (iResult != 0)
                 {
                     // Then compare on active.
-                    if (!_cache.PriceZones.GetSingle(a.OFF_Id, a.PSM_PZO_Id_To, true).Active)
+                    if (!_cache.PriceZones.GetSingle(a.OFF_Id, a.PSM_PZO_Id_To, true).Active && zoneB.Active)
                     {
                         iResult = 1;
                     }
-                    else if (!_cache.PriceZones.GetSingle(b.OFF_Id, b.PSM_PZO_Id_To, true).Active)
+                    else if (!_cache.PriceZones.GetSingle(b.OFF_Id, b.PSM_PZO_Id_To, true).Active && zoneA.Active)
                     {
                         iResult = -1;
                     }
