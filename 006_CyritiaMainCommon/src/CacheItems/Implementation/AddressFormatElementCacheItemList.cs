@@ -47,6 +47,9 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
         public AddressFormatElement GetElement(Int32 OFF_Id, ADF_AddressFormat ADF_Id, Int32 ADS_Id, AET_AddressElementType AET_Id)
         {
             List<T> allInADF = GetAll(OFF_Id, ADF_Id, ADS_Id);
+            if(allInADF == null){
+                return null;
+            }
 
             foreach(T dataItem in allInADF){
                 AddressFormatElement addressFormatElement = dataItem  as AddressFormatElement;
