@@ -435,7 +435,8 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
                         t.LastUpdateTime = Time.Now;
                         if (oldParentId != t.ParentKey)
                         {
-                            RemoveItemFromParentIdList(oldParentId, tmin);
+                            RemoveItemFromParentIdList(oldParentId, t);
+                            GetOrCreateListForParentId(t.ParentKey).Add(t);
                         }
                     }
                     else
