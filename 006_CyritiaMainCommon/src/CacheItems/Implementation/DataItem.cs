@@ -153,6 +153,10 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
                     dest.Move(dstIndex, i);
                     deleteList.Remove(item);
                 }
+                else
+                {
+                    deleteList.Remove(item);
+                }
 
                 i++;
             }
