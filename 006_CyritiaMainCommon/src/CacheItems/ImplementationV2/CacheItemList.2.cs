@@ -49,7 +49,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
         private readonly Object _officeLockObject = new Object();
         /// <summary>
         /// Written only under _officeLockObject in GetOffice; the CacheUpdateInProgress loops read
-        /// Values without that lock.
+        /// a copy of Values taken under that lock.
         /// </summary>
         protected Dictionary<Int32, CacheItemListOffice<T, M>> _offices = new Dictionary<Int32, CacheItemListOffice<T, M>>();
         private MTypes.CacheLoadTypes _cacheLoadType = MTypes.CacheLoadTypes.AutomaticSaveAndLoad;
@@ -75,14 +75,19 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
             CacheItemListOffice<T, M> newOffice = null;
             // The office is built outside the lock so the locked section stays short; when another
             // thread adds the key first, this instance is dropped and the stored one is returned.
-            if (_offices.ContainsKey(OFF_Id) == false & createNew)
+            Boolean missing;
+            lock (_officeLockObject)
+            {
+                missing = _offices.ContainsKey(OFF_Id) == false;
+            }
+            if (missing & createNew)
             {
                 newOffice = new CacheItemListOffice<T, M>(OFF_Id, _refreshDataType, _cacheLoadType);
             }
 
             lock (_officeLockObject)
             {
-                // Checked again under the lock, since the test above ran without it.
+                // Checked again under the lock, since another thread may have added it meanwhile.
                 if (_offices.ContainsKey(OFF_Id) == false)
                 {
                     if (!createNew)
@@ -519,10 +524,18 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
             }
             else
             {
-                foreach (var office in _offices.Values)
+                foreach (var office in GetOfficesSnapshot())
                 {
                     office.CacheUpdateInProgress = value;
                 }
+            }
+        }
+
+        private List<CacheItemListOffice<T, M>> GetOfficesSnapshot()
+        {
+            lock (_officeLockObject)
+            {
+                return _offices.Values.ToList();
             }
         }
 
@@ -530,7 +543,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
         {
             get
             {
-                foreach (var office in _offices.Values)
+                foreach (var office in GetOfficesSnapshot())
                 {
                     if (office.CacheUpdateInProgress)
                     {
