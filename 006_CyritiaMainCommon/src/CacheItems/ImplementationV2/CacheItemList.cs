@@ -85,13 +85,18 @@ public class CacheItemList<I, T, M> : ICacheItemList<I, M>, ICacheItemList where
         // construction. If two threads race, both may build one, but only the first added is kept
         // and returned; the other is dropped.
         CacheItemListOffice<I, T, M>? newOffice = null;
-        if (!_offices.ContainsKey(OFF_Id) && createNew)
+        bool exists;
+        using (_officeLockObject.EnterScope())
+        {
+            exists = _offices.ContainsKey(OFF_Id);
+        }
+        if (!exists && createNew)
         {
             newOffice = _implementationV2CacheItemListOfficeFactory.Create<I, T, M>(_cache, OFF_Id, _refreshDataType, _cacheLoadType);
         }
 
         // The lookup is repeated under the lock because another thread may have added the office
-        // after the unlocked check.
+        // after the first check.
         using (_officeLockObject.EnterScope())
         {
             if (!_offices.TryGetValue(OFF_Id, out var office))
@@ -514,9 +519,9 @@ public class CacheItemList<I, T, M> : ICacheItemList<I, M>, ICacheItemList where
         }
         else
         {
-            // _offices is enumerated without _officeLockObject, so a concurrent GetOffice that
-            // adds an office can make this throw.
-            foreach (var office in _offices.Values)
+            // A copy of _offices taken under _officeLockObject is enumerated, so a concurrent
+            // GetOffice that adds an office cannot make this throw.
+            foreach (var office in GetOfficesSnapshot())
             {
                 office.CacheUpdateInProgress = value;
             }
@@ -525,13 +530,13 @@ public class CacheItemList<I, T, M> : ICacheItemList<I, M>, ICacheItemList where
 
     /// <summary>
     /// True while any branch has an update pending. Like SetCacheUpdateInProgress, it reads
-    /// _offices without the lock.
+    /// a copy of _offices taken under the lock.
     /// </summary>
     public bool CacheUpdateInProgress
     {
         get
         {
-            foreach (var office in _offices.Values)
+            foreach (var office in GetOfficesSnapshot())
             {
                 if (office.CacheUpdateInProgress)
                 {
@@ -539,6 +544,14 @@ public class CacheItemList<I, T, M> : ICacheItemList<I, M>, ICacheItemList where
                 }
             }
             return false;
+        }
+    }
+
+    private List<CacheItemListOffice<I, T, M>> GetOfficesSnapshot()
+    {
+        using (_officeLockObject.EnterScope())
+        {
+            return new List<CacheItemListOffice<I, T, M>>(_offices.Values);
         }
     }
 
