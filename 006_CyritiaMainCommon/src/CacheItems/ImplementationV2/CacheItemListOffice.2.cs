@@ -444,7 +444,14 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
                             else
                             {
                                 reload = false;
-                                _itemsLookup.TryRemove(id, out var dummy);
+                                if (_itemsLookup.TryRemove(id, out var dummy))
+                                {
+                                    _items.Remove(dummy);
+                                    foreach (var parentGroup in _itemsGroupedByParentKey.Values)
+                                    {
+                                        parentGroup.Remove(dummy);
+                                    }
+                                }
                             }
                         }
                         else if (_itemsLookup.ContainsKey(id) || _items.CacheState == ItemList<T, M>.CacheStates.AllDataLoaded)
@@ -455,7 +462,14 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2
                             }
                             else
                             {
-                                _itemsLookup.TryRemove(id, out var dummy);
+                                if (_itemsLookup.TryRemove(id, out var dummy))
+                                {
+                                    _items.Remove(dummy);
+                                    foreach (var parentGroup in _itemsGroupedByParentKey.Values)
+                                    {
+                                        parentGroup.Remove(dummy);
+                                    }
+                                }
                             }
                         }
                     }

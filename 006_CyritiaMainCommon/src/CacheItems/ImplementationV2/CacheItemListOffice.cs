@@ -497,8 +497,8 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                 else if (parentId != 0)
                 {
                     // A child of a fully loaded parent is reloaded together with that parent.
-                    // Otherwise it is just removed from the lookup, to be loaded on its next
-                    // request.
+                    // Otherwise it is removed from the lookup and every list, to be loaded on its
+                    // next request.
                     if (_itemsGroupedByParentKey.TryGetValue(parentId, out var grp) && grp.CacheState == ItemList<I, T, M>.CacheStates.AllDataLoaded)
                     {
                         //Load immediatly if this is a child of the selected parent
@@ -509,7 +509,14 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                     {
                         //Do not load immediatly if this is not a child of the selected parent
                         loadImmediatly = false;
-                        _itemsLookup.TryRemove(id, out _);
+                        if (_itemsLookup.TryRemove(id, out var old))
+                        {
+                            _items.Remove(old);
+                            foreach (var parentGroup in _itemsGroupedByParentKey.Values)
+                            {
+                                parentGroup.Remove(old);
+                            }
+                        }
                     }
                 }
                 else if (_itemsLookup.ContainsKey(id) || _items.CacheState == ItemList<I, T, M>.CacheStates.AllDataLoaded)
@@ -518,9 +525,13 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                     {
                         ids = Util.GetIdListFromId(id);
                     }
-                    else
+                    else if (_itemsLookup.TryRemove(id, out var old))
                     {
-                        _itemsLookup.TryRemove(id, out _);
+                        _items.Remove(old);
+                        foreach (var parentGroup in _itemsGroupedByParentKey.Values)
+                        {
+                            parentGroup.Remove(old);
+                        }
                     }
                 }
 
