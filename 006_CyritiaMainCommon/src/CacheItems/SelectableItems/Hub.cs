@@ -1103,9 +1103,9 @@ public class Hub(ICache cache) : ImplementationV2.CacheItem<Model.Cache.Hub>, IS
         // cache contents.
         List<DataItems.HubOpeningHours> openingHours = _cache.HubOpeningHours.GetAll(OFF_Id, HUB_Id);
         WDY_WeekDay WDY_Id = GetWeekDayId(d);
-        // Only rows for the date's weekday or for all days count here. Rows with no weekday are
-        // not matched, unlike in GetOpeningHours.
-        return openingHours.Where(hoh => hoh.HOH_WDY_Id == WDY_Id || hoh.HOH_WDY_Id == WDY_WeekDay.All)
+        // Only rows for the date's weekday, for all days, or with no weekday count here, as in
+        // GetOpeningHours.
+        return openingHours.Where(hoh => hoh.HOH_WDY_Id == WDY_Id || hoh.HOH_WDY_Id == WDY_WeekDay.All || hoh.HOH_WDY_Id == null)
                            .Any(hoh => hoh.HOH_Open != null || (hoh.HOH_OffTime && offTime));
     }
 
