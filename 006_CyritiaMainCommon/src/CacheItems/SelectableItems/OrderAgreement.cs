@@ -303,14 +303,17 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
             OAG_CurrentTimeEarliestAutoDispatchTime = Util.CheckForNullableBool(dr["OAG_CurrentTimeEarliestAutoDispatchTime"]);
 
             // Casting DBNull to byte[] throws InvalidCastException, so the image is only assigned
-            // when the column holds data. On a null column the property is not touched by this
-            // method.
+            // when the column holds data. On a null column the property is reset to null.
             if (dr["OAG_DefaultPodSignatureImage"] != DBNull.Value)
             {
                 // The array is taken as returned by the row. The setter compares references, not
                 // contents, so a new array with the same bytes still counts as a change and raises
                 // a notification.
                 OAG_DefaultPodSignatureImage = (byte[])dr["OAG_DefaultPodSignatureImage"];
+            }
+            else
+            {
+                OAG_DefaultPodSignatureImage = null;
             }
 
             // Default and Active are written through the aliases to the base members, and the
