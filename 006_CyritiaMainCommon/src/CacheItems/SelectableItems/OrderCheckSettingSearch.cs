@@ -1140,9 +1140,9 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
     {
         get
         {
-            // Reading Length requires OSS_NameTag to be non-null. An empty tag falls back to the
+            // A null or empty tag falls back to the
             // stored name, and any other tag is resolved through TerminologyProvider.
-            if (OSS_NameTag.Length > 0)
+            if (!string.IsNullOrEmpty(OSS_NameTag))
             {
                 return TerminologyProvider.GetTerminology(OSS_NameTag);
             }
@@ -1160,9 +1160,9 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems;
     {
         get
         {
-            // Same rule as DisplayName. OSS_CategoryTag must be non-null, and only an empty tag
+            // Same rule as DisplayName. A null or empty OSS_CategoryTag
             // yields the stored OSS_Category.
-            if (OSS_CategoryTag.Length > 0)
+            if (!string.IsNullOrEmpty(OSS_CategoryTag))
             {
                 return TerminologyProvider.GetTerminology(OSS_CategoryTag);
             }
