@@ -165,9 +165,10 @@ public class PackageColumnControlSetting : ImplementationV2.CacheItem<Model.Cach
                                                   PGO_Width,
                                                   true);
 
-        // The server result replaces PGO_Id. For a setting that was not stored yet, this gives it
+        // A positive server result replaces PGO_Id. For a setting that was not stored yet, this gives it
         // the new id, so the next save updates that row instead of inserting again.
-        PGO_Id = outcome;
+        if (outcome > 0)
+            PGO_Id = outcome;
 
         // Only a positive id triggers the refresh, so a zero or negative result refreshes no cache
         // for other clients.
