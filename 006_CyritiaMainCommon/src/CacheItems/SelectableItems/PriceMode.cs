@@ -116,7 +116,7 @@ public class PriceMode : SelectableItem
                 break;
             case (int)PMO_PriceMode.Prirabex:
             default:
-                Active = true;
+                Active = (bool)dr["PMO_Active"];
                 break;
         }
     }
