@@ -88,14 +88,14 @@ public class TripCostGroup : SelectableItem
 	}
 
 	/// <summary>
-	/// TCG_Code is nullable, yet the direct string cast throws on DBNull.
+	/// TCG_Code is nullable; DBNull is read as null.
 	/// </summary>
 	public override void Load(DataRow dr)
 	{
 		OFF_Id = (int)dr[nameof(OFF_Id)];
 		TCG_Id = (int)dr[nameof(TCG_Id)];
 		TCG_Name = (string)dr[nameof(TCG_Name)];
-		TCG_Code = (string)dr[nameof(TCG_Code)];
+		TCG_Code = dr[nameof(TCG_Code)] as string;
 		TCG_Active = (bool)dr[nameof(TCG_Active)];
 	}
 }
