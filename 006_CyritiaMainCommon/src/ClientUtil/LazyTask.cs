@@ -121,7 +121,10 @@ public class LazyTask {
             CancellationTokenSource.Cancel();
             CancellationTokenSource.Dispose();
         }
-        _task?.Dispose();
+        if (_task != null && _task.IsCompleted) {
+            _task.Dispose();
+        }
+        _task = null;
         Action = null!;
         _reportProgressAction = null;
     }
