@@ -227,7 +227,7 @@ public class CyritiaConfigurationInitialization : ICyritiaConfigurationInitializ
         }
         if (initializeFileStorageAccess)
         {
-            InitializeFileStorageAccess(sys!.SYS_FileRetriever!, sys!.SYS_FileRetrieverPort!, sys!.SYS_FileStorageWebAccessKey!);
+            InitializeFileStorageAccess(fileStorageServer ?? sys!.SYS_FileRetriever!, sys!.SYS_FileRetrieverPort!, sys!.SYS_FileStorageWebAccessKey!);
         }
         if (initializeGeoServices)
         {
