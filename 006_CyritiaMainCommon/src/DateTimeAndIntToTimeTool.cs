@@ -62,7 +62,7 @@ namespace Cyritia.Main.Common
                     }
 
                     // Add driving time factor if it is set
-                    if (values[2] is decimal?)
+                    if (values.Length > 2 && values[2] is decimal?)
                     {
                         if (((decimal?)values[2]).HasValue)
                         {
@@ -146,7 +146,7 @@ namespace Cyritia.Main.Common
                     {
                         result[1] = 0;
                     }
-                    else if (result[0] is not null) // a time was given, so the offset is a number of days
+                    else if (result[0] is not null && p2.AsSpan().IndexOfAnyExcept(_anyDigit) < 0) // a time and a plain number were given, so the offset is a number of days
                     {
                         // Values should always start with a digit so we remove this junk
                         p2 = p2.Substring(p2.AsSpan().IndexOfAny(_anyDigit));
@@ -247,8 +247,8 @@ namespace Cyritia.Main.Common
                             }
                             else
                             {
-                                // With three or more chunks, only the first three are used, with
-                                // default units of days, hours and minutes.
+                                // With three or more chunks, only the first three give the offset,
+                                // with default units of days, hours and minutes.
                                 minutes += GetHintedMinutes(DHP.Item1, DHP.Item2, 1440);
                             }
                             DHP = GetDigitHintPair(tempList[1]);
@@ -268,6 +268,11 @@ namespace Cyritia.Main.Common
                             else
                             {
                                 minutes += GetHintedMinutes(DHP.Item1, DHP.Item2, 1);
+                            }
+                            for (int i = 3; i < tempList.Count; i++)
+                            {
+                                DHP = GetDigitHintPair(tempList[i]);
+                                if (IsDigitHintPairDrivingTime(DHP)) result[2] = DHP.Item1;
                             }
                             result[1] = minutes;
                         }
