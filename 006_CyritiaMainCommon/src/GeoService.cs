@@ -622,7 +622,7 @@ namespace Cyritia.Main.Common
 					// Versuchen, ID der Fähre zu finden:
 					string newCombinedTransportId = GetCombinedTransportIdForFerry(parameters);
 
-					if (newCombinedTransportId != null)
+					if (!string.IsNullOrEmpty(newCombinedTransportId))
 					{
 						// The retry writes the new id into the caller's parameters, so the
 						// caller's parameters keep this id after the call.
