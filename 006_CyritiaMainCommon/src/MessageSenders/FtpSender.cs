@@ -99,7 +99,7 @@ namespace Cyritia.Main.Common.MessageSenders
                     }
                     ftpClient.Connect();
 
-                    return ftpClient.GetNameListing();
+                    return Array.ConvertAll(ftpClient.GetNameListing(DownloadFolder.Trim('/')), System.IO.Path.GetFileName);
                 }
             }
             catch (Exception ex)
@@ -184,11 +184,11 @@ namespace Cyritia.Main.Common.MessageSenders
         public string AddExtension()
         {
             // Renames the file in whichever folder Upload left it, the target folder if one is
-            // set; the new path is FileName plus the extension with no folder, so it is resolved
-            // against the server's working directory.
+            // set; the new path is the old path plus the extension, so the file stays in its
+            // folder.
             var fromPath = UploadTargetFolder != "" ? UploadTargetFolder.Trim('/') + '/' + FileName : UploadFolder.Trim('/') + '/' + FileName;
 
-            return MoveFile(fromPath, FileName + UploadTargetExtension);
+            return MoveFile(fromPath, fromPath + UploadTargetExtension);
         }
         private string UploadAttempt(string file)
         {
