@@ -55,6 +55,8 @@ namespace Cyritia.Main.Common.MessageSenders
 
         private static DateTime _expireTime;
 
+        private static (string username, string password) _tokenOwner;
+
         private readonly ICyritiaLogger _cyritiaLogger;
 
         private readonly bool _moveOnlyToLedger;
@@ -122,8 +124,8 @@ namespace Cyritia.Main.Common.MessageSenders
             try
             {
                 // The cached token is shared across all instances and reused for up to 15 minutes
-                // after login, whatever the username and password.
-                if (!string.IsNullOrEmpty(_token) && _expireTime > Time.Now)
+                // after login with the same username and password.
+                if (!string.IsNullOrEmpty(_token) && _expireTime > Time.Now && _tokenOwner == (username, password))
                 {
                     return _token;
                 }
@@ -143,6 +145,7 @@ namespace Cyritia.Main.Common.MessageSenders
 
                 var loginResponse = JsonConvert.DeserializeAnonymousType(responseContent, new { cookie = string.Empty });
                 _token = loginResponse.cookie;
+                _tokenOwner = (username, password);
                 // Fifteen minutes is assumed here, not read from the response.
                 _expireTime = Time.Now.AddMinutes(15);
 
@@ -313,15 +316,15 @@ namespace Cyritia.Main.Common.MessageSenders
 
             // Validation errors report the invoice number and the number of failing fields; any
             // other error reports its code and message.
-            if (heerosError.messageType == HeerosMessageType.VALIDATION)
+            if (heerosError?.messageType == HeerosMessageType.VALIDATION)
             {
                 var message2 = TerminologyProvider.GetTerminology("IEM_HeerosValidationError", heerosError.payload.invoiceNumber, heerosError.fieldMessageList.Length);
                 _cyritiaLogger.LogError(new Exception(message2), string.Join(Environment.NewLine, heerosError.fieldMessageList.ToList()));
                 return message2;
             }
 
-            var message1 = TerminologyProvider.GetTerminology("IEM_HeerosError", heerosError.code, heerosError.message);
-            _cyritiaLogger.LogError(new Exception(message1), heerosError.developerMessage);
+            var message1 = TerminologyProvider.GetTerminology("IEM_HeerosError", heerosError?.code ?? (int)message.StatusCode, heerosError?.message ?? json);
+            _cyritiaLogger.LogError(new Exception(message1), heerosError?.developerMessage);
             return message1;
         }
 
