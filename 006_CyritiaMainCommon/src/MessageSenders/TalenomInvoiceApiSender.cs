@@ -60,10 +60,8 @@ public class TalenomInvoiceApiSender
             payload = GetNewInvoicePayload();
         }
 
-        // The source file is deleted before sending, so a failed request leaves no local copy to
-        // retry from.
-        File.Delete(_filePath);
-
+        // The source file is deleted only after the service accepts the invoice, so a failed
+        // request leaves a local copy to retry from.
         try
         {
             using (var content = new StringContent(payload, Encoding.UTF8, "text/xml"))
@@ -87,6 +85,8 @@ public class TalenomInvoiceApiSender
                     var errormessage = resultNodes.Attributes.GetNamedItem("ReturnMessage").InnerText;
                     if (statelabel.Equals("error", StringComparison.CurrentCultureIgnoreCase))
                         return errormessage;
+
+                    File.Delete(_filePath);
                 }
             }
         }
@@ -129,12 +129,12 @@ public class TalenomInvoiceApiSender
         // before it is sent.
         var doc = new XmlDocument();
         doc.LoadXml(gson);
-        using (var stringWriter = new StringWriter())
-        using (var xmlTextWriter = XmlWriter.Create(stringWriter))
+        using (var memoryStream = new MemoryStream())
+        using (var xmlTextWriter = XmlWriter.Create(memoryStream, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))
         {
             doc.WriteTo(xmlTextWriter);
             xmlTextWriter.Flush();
-            return stringWriter.GetStringBuilder().ToString();
+            return Encoding.UTF8.GetString(memoryStream.ToArray());
         }
     }
 
@@ -159,7 +159,6 @@ public class TalenomInvoiceApiSender
         var unzipFileName = Path.GetFileNameWithoutExtension(_filePath);
 
         Util.Unzip(_filePath, tempDirectory);
-        File.Delete(_filePath);
         Directory.CreateDirectory(tempDirectory + "\\Attachments");
 
         foreach (var file in Directory.GetFiles(tempDirectory, "*.pdf"))
@@ -171,9 +170,11 @@ public class TalenomInvoiceApiSender
         File.Delete(tempDirectory + "\\" + unzipFileName);
         File.WriteAllText(tempDirectory + "\\NewInvoice.xml", gson2.Replace("<INVOICE>", "<INVOICE xmlns=\"\">"));
 
-        // The temporary directory is left on disk after zipping.
-        ZipFile.CreateFromDirectory(tempDirectory, _filePath, CompressionLevel.Optimal, false);
-        var encrypt = File.ReadAllBytes(_filePath);
+        // The temporary directory is left on disk after zipping. The upload zip is built beside
+        // it, so the original zip stays to retry from until the service accepts the invoice.
+        ZipFile.CreateFromDirectory(tempDirectory, tempDirectory + ".zip", CompressionLevel.Optimal, false);
+        var encrypt = File.ReadAllBytes(tempDirectory + ".zip");
+        File.Delete(tempDirectory + ".zip");
         var bytePayload = Convert.ToBase64String(encrypt);
 
         gson = gson.Replace("{_userName}", _userName);
