@@ -69,10 +69,10 @@ namespace Cyritia.Main.Common
                     // check next step
                     case "designs":
                     case "design":
-                        // Returns after the first designs or design element, so siblings after it
-                        // are never processed.
+                        // Recurses into each designs or design element, and siblings after it
+                        // are processed as well.
                         LoopFindSectionNode(item, OFF_Id, includedDetailView, includedSummary, includedPOD, includedScan, includedScanDetailView, includedConsignment, includedConsignmentSummary);
-                        return;
+                        break;
                     case "expanded":
                         LoopNodes(item, includedDetailView);
                         break;
@@ -244,10 +244,9 @@ namespace Cyritia.Main.Common
                                         // any value that is not part of included
                                         if (!included.Select(x => x.DSP_PropName.Replace("_", ".")).Contains(andSplitTrim))
                                         {
-                                            // Replace removes every occurrence of the untrimmed
-                                            // text, including matching substrings inside other
-                                            // names.
-                                            itemnameValue = itemnameValue.Replace(andSplit, "");
+                                            // Every comma-separated segment equal to the untrimmed
+                                            // text is emptied; other names are left untouched.
+                                            itemnameValue = string.Join(",", itemnameValue.Split(',').Select(part => part == andSplit ? "" : part));
                                         }
                                     }
                                 }
