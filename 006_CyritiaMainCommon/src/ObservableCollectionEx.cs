@@ -50,7 +50,7 @@ public class ObservableCollectionEx<T>(ICyritiaLogger cyritiaLogger, IGlobalData
     protected override void OnPropertyChanged(PropertyChangedEventArgs e)
     {
         // While a suppressed add or range operation runs, neither the normal nor the weak event
-        // fires, so bound views miss those changes and receive no reset afterwards.
+        // fires, so bound views miss those changes; only RemoveRange raises a reset afterwards.
         if (SupressNotification)
         {
             return;
@@ -186,6 +186,9 @@ public class ObservableCollectionEx<T>(ICyritiaLogger cyritiaLogger, IGlobalData
         finally
         {
             SupressNotification = false;
+            OnPropertyChanged(new PropertyChangedEventArgs("Count"));
+            OnPropertyChanged(new PropertyChangedEventArgs("Item[]"));
+            OnCollectionChanged(new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
     }
 
