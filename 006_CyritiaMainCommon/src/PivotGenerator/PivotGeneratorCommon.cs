@@ -155,10 +155,13 @@ public class PivotResult<TModel, TViewModel, TValueType> where TViewModel : Pivo
         // Cells are indexed by Column.Index, which CreatePivot sets after sorting the columns.
         PivotResultData<TModel, TValueType> data = row.Data[column.Index];
         data.SourceData = model;
+        bool parentChanged = data.Parent != null && data.Parent.DataChanged;
         data.Value = value;
         // Setting Value marks the cell as changed. Clearing the flag afterwards records a loaded
         // value rather than an edit.
         data.DataChanged = false;
+        if (data.Parent != null)
+            data.Parent.DataChanged = parentChanged;
     }
 
     public void AddColumn(string key, string displayName)
@@ -226,7 +229,7 @@ public class PivotResultData<TModel, TValueType> : INotifyPropertyChanged
 
     public virtual string DisplayName
     {
-        get => _value.ToString();
+        get => _value?.ToString();
         // Assignments are ignored, because the text always comes from Value.
         set { }
     }
