@@ -190,6 +190,12 @@ public class SignatureImageCreatorBase
             areaWidth / (float)signatureWidth,
             areaHeight / (float)signatureHeight);
 
+        // a signature with no extent on either axis has nothing to stretch, so keep it unscaled
+        if (double.IsInfinity(scaleFactor))
+        {
+            scaleFactor = 1;
+        }
+
         // calculate how much we have scaling the width and height 
         // so we can center the signature horizontally and/or vertically
         int xpad = Math.Max(0, (int)(areaWidth - (signatureWidth * scaleFactor)) / 2);
