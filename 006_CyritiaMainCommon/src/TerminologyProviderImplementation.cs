@@ -107,12 +107,12 @@ public class TerminologyProviderImplementation : ITerminologyProvider
         {
             // The selector is switched before the entry is created and loaded.
             TerminologySelector.CurrentDTT_Id = DTT_Id;
-            if (!_dynamicTerminologies.ContainsKey(DTT_Id) && !forceReload)
+            if (!_dynamicTerminologies.ContainsKey(DTT_Id))
                 _dynamicTerminologies[DTT_Id] =
                     new DynamicTerminology(_dynamicTerminologyDataSource!, OFF_Id, DTT_Id);
             // LoadTerminology runs on every call in this branch, including when the entry was
-            // already cached, and uses its default arguments.
-            _dynamicTerminologies[DTT_Id].LoadTerminology();
+            // already cached, and passes noFallbackOrCustom.
+            _dynamicTerminologies[DTT_Id].LoadTerminology(noFallbackOrCustom);
         }
         return true;
     }
