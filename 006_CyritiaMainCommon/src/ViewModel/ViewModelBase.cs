@@ -90,19 +90,16 @@ namespace Cyritia.Main.Common.ViewModel
                 if (_dataChanged != value)
                 {
                     _dataChanged = value;
-                    if (PropertyChanged != null)
-                    {
-                        PropertyChanged.Invoke(this, new PropertyChangedEventArgs(nameof(DataChanged)));
-                        _propertyChangedEventSource.Raise(this, new PropertyChangedEventArgs(nameof(DataChanged)));
-                    }
+                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(DataChanged)));
+                    _propertyChangedEventSource.Raise(this, new PropertyChangedEventArgs(nameof(DataChanged)));
                     if (value)
                         OnDataIsChanged();
                 }
                 // "DataChangedTrue" is raised on every assignment of true, even when the value was
                 // already true.
-                if (value && PropertyChanged != null)
+                if (value)
                 {
-                    PropertyChanged.Invoke(this, new PropertyChangedEventArgs("DataChangedTrue"));
+                    PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("DataChangedTrue"));
                     _propertyChangedEventSource.Raise(this, new PropertyChangedEventArgs("DataChangedTrue"));
                 }
             }
