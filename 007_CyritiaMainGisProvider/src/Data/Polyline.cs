@@ -73,7 +73,7 @@ public class Polyline
 
         for (int i = 1; i < coords.Count - 1; i++)
         {
-            SimpleCoordinate a = coords[i - 1];
+            SimpleCoordinate a = result[result.Count - 1];
             SimpleCoordinate b = coords[i];
             SimpleCoordinate c = coords[i + 1];
 
