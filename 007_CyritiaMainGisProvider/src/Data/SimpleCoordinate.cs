@@ -95,12 +95,12 @@ namespace Cyritia.Main.GisProvider.Data
         }
 
         /// <summary>
-        /// Hashes the same zero-defaulted strings that == compares, so coordinates that compare
+        /// Hashes the same zero-defaulted values that == compares, so coordinates that compare
         /// equal also hash equal.
         /// </summary>
         public override int GetHashCode()
         {
-            var hash = (LongitudeOrZero.ToString() + "_" + LatitudeOrZero.ToString()).GetHashCode();
+            var hash = unchecked((LongitudeOrZero.GetHashCode() * 397) ^ LatitudeOrZero.GetHashCode());
             return hash;
         }
 
