@@ -35,7 +35,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         {
             get
             {
-                var url = _customUrl ?? DefaultBaseUrl;
+                var url = String.IsNullOrEmpty(_customUrl) ? DefaultBaseUrl : _customUrl;
                 return url.Contains("routing.example", StringComparison.OrdinalIgnoreCase);
             }
         }
