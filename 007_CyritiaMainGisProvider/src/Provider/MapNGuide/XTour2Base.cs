@@ -150,12 +150,12 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         protected static void AddAlreadyAssignedShipments(List<Data.Vehicle> vehicles, List<ShipmentCoordinates> shipments)
         {
             bool anyAlreadyAssigned = vehicles.Any(aas => aas?.AlreadyAssignedShipments?.Count > 0);
-            // This early return is what keeps the loop below from reading a null
-            // AlreadyAssignedShipments when no vehicle has any. Once any vehicle has some, a null
-            // list on another vehicle throws.
+            // This early return skips the loop below when no vehicle has any. Vehicles with a null
+            // AlreadyAssignedShipments list are skipped in the loop.
             if (!anyAlreadyAssigned) return;
             foreach (var vhc in vehicles)
             {
+                if (vhc?.AlreadyAssignedShipments == null) continue;
                 foreach (var shi in vhc.AlreadyAssignedShipments)
                 {
                     if (!shipments.Any(s => s.Id == shi.Id))
