@@ -70,12 +70,12 @@ public class ProxyTools
             }
 
             // Only List<> properties are walked, so arrays and other collections are skipped. A
-            // null list throws in the foreach.
+            // null list is skipped.
             if (pType.IsGenericType && pType.GetGenericTypeDefinition() == typeof(List<>))
             {
-                IEnumerable list = (IEnumerable)ReflectionUtil.GetObjectData(o, pi.Name)!;
+                IEnumerable? list = (IEnumerable?)ReflectionUtil.GetObjectData(o, pi.Name);
 
-                foreach (object li in list)
+                foreach (object li in list ?? Array.Empty<object>())
                 {
                     GetReturnValues(res, li);
                 }
@@ -144,9 +144,9 @@ public class ProxyTools
 
             if (pType.IsGenericType && pType.GetGenericTypeDefinition() == typeof(List<>))
             {
-                IEnumerable list = (IEnumerable)ReflectionUtil.GetObjectData(o, pi.Name)!;
+                IEnumerable? list = (IEnumerable?)ReflectionUtil.GetObjectData(o, pi.Name);
 
-                foreach (object li in list)
+                foreach (object li in list ?? Array.Empty<object>())
                 {
                     SetReturnValues(lookup, li);
                 }
