@@ -24,6 +24,7 @@ namespace Cyritia.Main.Utility.ComputerStatus
         /// Layout must match the native OSVERSIONINFOEX structure field for field, since
         /// RtlGetVersion fills it in place.
         /// </summary>
+        [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
         internal struct OSVERSIONINFOEX
         {
             // The OSVersionInfoSize field must be set to Marshal.SizeOf(this)
