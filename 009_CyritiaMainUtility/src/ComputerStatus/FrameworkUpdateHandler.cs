@@ -61,8 +61,8 @@ namespace Cyritia.Main.Utility.ComputerStatus
             try
             {
                 string url = "https://go.microsoft.com/fwlink/?linkid=780600";
-                // A fixed file name, so each download overwrites the previous one in temp.
-                string path = Path.GetTempPath() + "framework462.exe";
+                // A unique file name for each download in temp.
+                string path = Path.Combine(Path.GetTempPath(), "framework462_" + Guid.NewGuid().ToString("N") + ".exe");
 
                 using (WebClient wc = new WebClient())
                 {
