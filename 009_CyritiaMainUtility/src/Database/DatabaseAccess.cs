@@ -199,9 +199,9 @@ namespace Cyritia.Main.Utility.Database
                 }
             }
 
-            // An Int output parameter is always added when a name is given, even if a pair with
-            // that name was added above.
-            if (!string.IsNullOrEmpty(outputParameterName))
+            // An Int output parameter is added when a name is given, unless a pair with that name
+            // was added above.
+            if (!string.IsNullOrEmpty(outputParameterName) && !cmd.Parameters.Contains("@" + outputParameterName))
             {
                 SqlParameter outputParam = new SqlParameter(parameterName: "@" + outputParameterName, dbType: SqlDbType.Int)
                 {

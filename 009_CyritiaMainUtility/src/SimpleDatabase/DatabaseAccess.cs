@@ -333,7 +333,7 @@ namespace Cyritia.Main.Utility.SimpleDatabase
                     p.Direction = ParameterDirection.Output;
                 }
             }
-            if (!string.IsNullOrEmpty(outputParameterName))
+            if (!string.IsNullOrEmpty(outputParameterName) && !cmd.Parameters.Contains("@" + outputParameterName))
             {
                 var outputParameter = new SqlParameter("@" + outputParameterName, SqlDbType.Int)
                 {
