@@ -166,16 +166,14 @@ namespace Cyritia.Main.Utility
                     ds.DateTo = Time.Today.AddDays(-1);
                     break;
                 case Ranges.ThisWeek:
-                    // Weeks run Monday to Sunday, except on a Sunday where DayOfWeek is 0: for
-                    // Sunday the 14th this gives Monday the 15th to Sunday the 21st.
-                    ds.DateFrom = Time.Today.AddDays(1 - (int)Time.Today.DayOfWeek);
-                    ds.DateTo = Time.Today.AddDays(7 - (int)Time.Today.DayOfWeek);
+                    // Weeks run Monday to Sunday; a Sunday counts as the last day of its week.
+                    ds.DateFrom = Time.Today.AddDays(-(((int)Time.Today.DayOfWeek + 6) % 7));
+                    ds.DateTo = Time.Today.AddDays(6 - (((int)Time.Today.DayOfWeek + 6) % 7));
                     break;
                 case Ranges.LastWeek:
-                    // Relies on the same DayOfWeek numbering, so a Sunday again counts as the
-                    // start of the next week.
-                    ds.DateFrom = Time.Today.AddDays(-6 - (int)Time.Today.DayOfWeek);
-                    ds.DateTo = Time.Today.AddDays(0 - (int)Time.Today.DayOfWeek);
+                    // Uses the same Monday-based counting, so a Sunday belongs to the current week.
+                    ds.DateFrom = Time.Today.AddDays(-7 - (((int)Time.Today.DayOfWeek + 6) % 7));
+                    ds.DateTo = Time.Today.AddDays(-1 - (((int)Time.Today.DayOfWeek + 6) % 7));
                     break;
                 case Ranges.ThisMonth:
                     ds.DateFrom = Time.Today.AddDays(1 - Time.Today.Day);
