@@ -21,9 +21,19 @@ namespace Cyritia.Main.Utility
         public static void WriteMessage(string str)
         {
             var removeClients = new ArrayList();
+            lock (_clients)
+            {
             foreach (TcpClient client in _clients)
             {
-                var stream = client.GetStream();
+                NetworkStream stream;
+                try
+                {
+                    stream = client.GetStream();
+                }
+                catch (Exception)
+                {
+                    stream = null;
+                }
                 if (stream != null && client.Connected)
                 {
                     var buffer = Encoding.ASCII.GetBytes(str + "\r\n");
@@ -44,6 +54,7 @@ namespace Cyritia.Main.Utility
             foreach (TcpClient client in removeClients)
             {
                 _clients.Remove(client);
+            }
             }
 #if TRACE
             Trace.WriteLine(str);
@@ -96,7 +107,10 @@ namespace Cyritia.Main.Utility
                     try
                     {
                         WriteMessage("Listener Client Scraping");
-                        _clients.Add(client);
+                        lock (_clients)
+                        {
+                            _clients.Add(client);
+                        }
                         WriteMessage("PPC Client Connected");
                     }
                     catch (Exception ex)
