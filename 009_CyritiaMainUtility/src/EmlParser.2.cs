@@ -116,7 +116,7 @@ namespace Cyritia.Main.Utility
             if (encoding.Equals("base64", StringComparison.OrdinalIgnoreCase))
                 return Convert.FromBase64String(body.Replace("\r\n", "").Replace("\n", "").Replace(" ", ""));
             if (encoding.Equals("quoted-printable", StringComparison.OrdinalIgnoreCase))
-                return System.Text.Encoding.UTF8.GetBytes(DecodeQuotedPrintable(body));
+                return System.Text.Encoding.Latin1.GetBytes(DecodeQuotedPrintable(body));
             return System.Text.Encoding.UTF8.GetBytes(body);
         }
 
@@ -132,7 +132,7 @@ namespace Cyritia.Main.Utility
                         return textPart;
                 }
             }
-            return DecodeBody(body, encoding);
+            return DecodeBody(body, encoding, contentType);
         }
 
         private static string FindMultipartTextPlain(string body, string boundary)
@@ -152,7 +152,7 @@ namespace Cyritia.Main.Utility
                 var partEncoding = GetEmlHeader(partHeaders, "Content-Transfer-Encoding") ?? "";
 
                 if (partContentType.StartsWith("text/plain", StringComparison.OrdinalIgnoreCase))
-                    return DecodeBody(partBody, partEncoding);
+                    return DecodeBody(partBody, partEncoding, partContentType);
 
                 // Recurse into nested multipart blocks (e.g. multipart/alternative).
                 if (partContentType.Contains("multipart/", StringComparison.OrdinalIgnoreCase))
@@ -170,10 +170,18 @@ namespace Cyritia.Main.Utility
             return null;
         }
 
-        private static string DecodeBody(string body, string encoding)
+        private static string DecodeBody(string body, string encoding, string contentType)
         {
             if (encoding.Equals("quoted-printable", StringComparison.OrdinalIgnoreCase))
-                return DecodeQuotedPrintable(body);
+            {
+                // The decoded bytes are read in the part's charset, UTF-8 when none is named and
+                // one byte per character when the runtime does not know it.
+                var charset = GetMimeParameter(contentType, "charset");
+                System.Text.Encoding enc;
+                try { enc = charset != null ? System.Text.Encoding.GetEncoding(charset) : System.Text.Encoding.UTF8; }
+                catch { enc = System.Text.Encoding.Latin1; }
+                return enc.GetString(System.Text.Encoding.Latin1.GetBytes(DecodeQuotedPrintable(body)));
+            }
             if (encoding.Equals("base64", StringComparison.OrdinalIgnoreCase))
             {
                 try
@@ -306,7 +314,9 @@ namespace Cyritia.Main.Utility
 
                 result.Append(value.Substring(i, start - i));
 
-                var end = value.IndexOf("?=", start + 2, StringComparison.Ordinal);
+                var q1 = value.IndexOf('?', start + 2);
+                var q2 = q1 < 0 ? -1 : value.IndexOf('?', q1 + 1);
+                var end = q2 < 0 ? -1 : value.IndexOf("?=", q2 + 1, StringComparison.Ordinal);
                 if (end < 0)
                 {
                     result.Append(value.Substring(start));
