@@ -137,7 +137,7 @@ namespace Cyritia.Main.Utility
             {
                 byte[] originalHmac = new byte[hmac.HashSize / 8];
 
-                using (FileStream fs = new FileStream(sourceFile, FileMode.Open))
+                using (FileStream fs = new FileStream(sourceFile, FileMode.Open, FileAccess.Read))
                 {
                     fs.Read(originalHmac, 0, originalHmac.Length);
                     byte[] computedHmac = hmac.ComputeHash(fs);
