@@ -111,7 +111,7 @@ public class Style
         foreach (var b in _borders) s += b;
         s += $":NumberFormat={NumberFormat}";
         // Colour, background, underline and italic are not part of this text.
-        s += $":Font;name={_font.Name};size={_font.Size};bold={_font.Bold};strikeout={_font.Strikeout}";
+        s += $":Font;name={_font?.Name};size={_font?.Size};bold={_font?.Bold};strikeout={_font?.Strikeout}";
         return s;
     }
 
