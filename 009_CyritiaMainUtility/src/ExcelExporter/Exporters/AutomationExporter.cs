@@ -44,6 +44,7 @@ public class AutomationExporter : Exporter
             file.CopyTo(memeoryStream);
 
         // The stream's position is at its end after the copy; set it to zero before reading.
+        memeoryStream.Position = 0;
         return memeoryStream;
     }
 
