@@ -179,11 +179,14 @@ public class StylesContainer
             }
             case "DateTime":
             case "LocalDate":
-            // DateTime and LocalTime values are also given the date-only format, so the time of
-            // day is not shown.
-            case "LocalTime":
+            // DateTime values are also given the date-only format, so the time of day is not
+            // shown.
             {
                 return Date;
+            }
+            case "LocalTime":
+            {
+                return Time;
             }
         }
 
