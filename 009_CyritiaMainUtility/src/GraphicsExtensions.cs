@@ -423,7 +423,7 @@ public static class GraphicsExtensions
 		if ((dpi == 0) && (widthInch != 0) && (heightInch != 0))
 		{
 			// For example 2000 pixels across 2 inches gives 1000.
-			dpi = Math.Max(widthinPixels / widthInch, widthinPixels / heightInch);
+			dpi = Math.Max(widthinPixels / widthInch, heightinPixels / heightInch);
 
 			// An estimate above 1000 is capped at 1000; anything else becomes 0, which leaves the
 			// image unchanged below.
@@ -450,7 +450,8 @@ public static class GraphicsExtensions
 
 		using var output = new MemoryStream();
 
-		// The image is re-encoded as PNG at its current pixel size.
+		// The image is resized to the target pixel size and re-encoded as PNG.
+		image = image.Downsize((float)newWidth, (float)newHeight, true);
 		image.Save(output, ImageFormat.Png);
 
 		return new ImageData()
