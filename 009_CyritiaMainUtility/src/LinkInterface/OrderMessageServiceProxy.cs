@@ -50,9 +50,8 @@ public class OrderMessageServiceProxy
         binding.ReaderQuotas.MaxStringContentLength = oldSizeLimitations;
         binding.ReaderQuotas.MaxNameTableCharCount = oldSizeLimitations;
 
-        // Only an empty string selects the default proxy; a null Proxy also takes this branch and
-        // fails in the Uri constructor.
-        if (Proxy != "")
+        // An empty or null Proxy selects the default proxy.
+        if (!string.IsNullOrEmpty(Proxy))
         {
             binding.UseDefaultWebProxy = false;
             binding.ProxyAddress = new Uri(Proxy);
@@ -64,14 +63,28 @@ public class OrderMessageServiceProxy
 
         var channelFactory = new ChannelFactory<IOrderMessageService>(binding, endpoint);
         IOrderMessageService service = channelFactory.CreateChannel();
+        ((ICommunicationObject)service).Closed += (s, e) => channelFactory.Abort();
 
         return service;
+    }
+
+    private static void CloseChannel(IOrderMessageService service)
+    {
+        var channel = (ICommunicationObject)service;
+        if (channel.State == CommunicationState.Faulted)
+        {
+            channel.Abort();
+            return;
+        }
+        try { channel.Close(); }
+        catch { channel.Abort(); }
     }
 
     public SendMessageResponseData SendMessage(string systemId, string senderOfficeId, string receiverOfficeId, string message)
     {
         IOrderMessageService service = GetChannel();
-        return service.SendMessage(systemId, senderOfficeId, receiverOfficeId, message);
+        try { return service.SendMessage(systemId, senderOfficeId, receiverOfficeId, message); }
+        finally { CloseChannel(service); }
     }
 
     public List<MessageData> PollMessages(string systemId, string receiverOfficeId)
@@ -80,13 +93,15 @@ public class OrderMessageServiceProxy
         List<MessageData> list = new List<MessageData>();
         // Copies the service's result into a new list so callers get a List regardless of what
         // collection the service returns.
-        list.AddRange(service.PollMessages(systemId, receiverOfficeId));
+        try { list.AddRange(service.PollMessages(systemId, receiverOfficeId)); }
+        finally { CloseChannel(service); }
         return list;
     }
 
     public bool SetMessageHandled(string systemId, string messageId)
     {
         IOrderMessageService service = GetChannel();
-        return service.SetMessageHandled(systemId, messageId);
+        try { return service.SetMessageHandled(systemId, messageId); }
+        finally { CloseChannel(service); }
     }
 }
