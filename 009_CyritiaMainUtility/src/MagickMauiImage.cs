@@ -52,7 +52,7 @@ public class MagickMauiImage : IImage, IDrawable, IDisposable
     {
         // The image is resized in place and this same instance is returned; disposeOriginal is
         // ignored.
-        _magickImage.Resize(new MagickGeometry((uint)maxWidth, (uint)maxHeight));
+        _magickImage.Resize(new MagickGeometry((uint)maxWidth, (uint)maxHeight) { Greater = true });
         return this;
     }
 
