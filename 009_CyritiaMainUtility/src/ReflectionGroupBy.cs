@@ -284,7 +284,7 @@ public partial class ReflectionGroupBy
             {
                 container = (ValueContainer)list[index];
 
-                // Fields and zero starting values are taken only from the group's first item.
+                // Fields and starting values are taken only from the group's first item.
                 if (index == 0)
                 {
                     for (int lp = 0; lp < container.FieldCount; lp++)
@@ -297,7 +297,7 @@ public partial class ReflectionGroupBy
                     {
                         vp = container.GetValue(lp);
                         // Two aggregations with the same target name would make this Add throw.
-                        valueResult.Values.Add(vp.ValueData.TargetName, 0);
+                        valueResult.Values.Add(vp.ValueData.TargetName, vp.ValueData.Method == ValueData.Methods.Sum || vp.ValueData.Method == ValueData.Methods.Count ? (object)0 : null);
                     }
                 }
 
@@ -339,8 +339,8 @@ public partial class ReflectionGroupBy
                             // gives "a\nb\nc".
                             if (index < list.Count - 1)
                             {
-                                // The starting 0 is part of the text, so the first joined value is
-                                // prefixed with "0".
+                                // Append targets start as null, so the first joined value has no
+                                // prefix.
                                 valueResult.Values[vp.ValueData.TargetName] = valueResult.Values[vp.ValueData.TargetName]?.ToString() + vp.Value.ToString() + Environment.NewLine;
                             }
                             else
