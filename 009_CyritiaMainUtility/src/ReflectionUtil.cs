@@ -203,6 +203,8 @@ public class ReflectionUtil
         if (fi != null) fi.SetValue(tempObj, value);
 
         var pi = GetPropertyInfo(tempObj.GetType(), pathItems[pathItems.Count - 1]);
+        if (fi == null && pi == null)
+            return false;
         if (pi != null)
         {
             if (pi.SetMethod != null)
