@@ -21,20 +21,27 @@ namespace Cyritia.Main.Utility
 
         public void Wait()
         {
-            if (_mainSemaphore.CurrentCount == 0)
+            SemaphoreSlim tempSemaphore = null;
+            lock (_lockObject)
             {
-                var tempSemaphore = new SemaphoreSlim(0, 1);
-                _semaphoreQueue.Enqueue(tempSemaphore);
-                tempSemaphore.Wait();
+                if (_mainSemaphore.CurrentCount == 0)
+                {
+                    tempSemaphore = new SemaphoreSlim(0, 1);
+                    _semaphoreQueue.Enqueue(tempSemaphore);
+                }
             }
+            tempSemaphore?.Wait();
             _mainSemaphore.Wait();
         }
 
         public void Release()
         {
-            _semaphoreQueue.TryDequeue(out var tempSemaphore);
-            tempSemaphore?.Release();
-            _mainSemaphore.Release();
+            lock (_lockObject)
+            {
+                _semaphoreQueue.TryDequeue(out var tempSemaphore);
+                tempSemaphore?.Release();
+                _mainSemaphore.Release();
+            }
         }
     }
 }
