@@ -694,6 +694,9 @@ namespace Cyritia.Main.Server
                             // If it's not something we're expecting, just throw it up the stack.
                             throw;
                     }
+                    // The last retry failed too: the error goes up rather than a default result.
+                    if (remainingRetries <= 0)
+                        throw;
                 }
             }
             return result;

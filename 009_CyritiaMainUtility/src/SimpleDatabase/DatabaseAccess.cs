@@ -207,9 +207,17 @@ namespace Cyritia.Main.Utility.SimpleDatabase
                         () => cmd.ExecuteXmlReader());
 
                     var builder = new StringBuilder();
-                    while (reader.Read())
+                    reader.Read();
+                    while (!reader.EOF)
                     {
-                        builder.AppendLine(reader.ReadOuterXml());
+                        if (reader.NodeType == XmlNodeType.Element)
+                        {
+                            builder.AppendLine(reader.ReadOuterXml());
+                        }
+                        else
+                        {
+                            reader.Read();
+                        }
                     }
 
                     var timeNow = Environment.TickCount;
@@ -369,18 +377,21 @@ namespace Cyritia.Main.Utility.SimpleDatabase
                     if (ex.Number == 1204) //lock resources exhausted
                     {
                         numberOfAttempts--;
+                        if (numberOfAttempts <= 0) throw;
                         Thread.Sleep(500);
                         continue;
                     }
                     if (ex.Number == 1205) //deadlock
                     {
                         numberOfAttempts--;
+                        if (numberOfAttempts <= 0) throw;
                         Thread.Sleep(500);
                         continue;
                     }
                     if (ex.Number == -2) //timeout
                     {
                         numberOfAttempts = --numberOfRetriesOnTimeout;
+                        if (numberOfAttempts <= 0) throw;
                         Thread.Sleep(500);
                         continue;
                     }
