@@ -50,7 +50,9 @@ public static class StringCipher
 		var memoryStream = new MemoryStream(cipherTextBytes);
 		var cryptoStream = new CryptoStream(memoryStream, decryptor, CryptoStreamMode.Read);
 		var plainTextBytes = new byte[cipherTextBytes.Length];
-		var decryptedByteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+		var decryptedByteCount = 0;
+		int read;
+		while ((read = cryptoStream.Read(plainTextBytes, decryptedByteCount, plainTextBytes.Length - decryptedByteCount)) > 0) decryptedByteCount += read;
 		memoryStream.Close();
 		cryptoStream.Close();
 		return Encoding.UTF8.GetString(plainTextBytes, 0, decryptedByteCount);
