@@ -11,7 +11,7 @@ namespace Cyritia.Main.Utility;
 
 /// <summary>
 /// <see cref="IStsTokenProvider"/> implementation that talks to the STS
-/// OAuth2 token endpoint. Tokens are cached per scope and granted scopes are
+/// OAuth2 token endpoint. Tokens are cached per client and scope and granted scopes are
 /// tracked from the response.
 /// </summary>
 public class StsTokenProvider : IStsTokenProvider
@@ -20,6 +20,9 @@ public class StsTokenProvider : IStsTokenProvider
     private readonly HttpClient _client;
     private readonly ConcurrentDictionary<string, string> _tokens = new();
     private readonly ConcurrentDictionary<string, string[]> _grantedScopes = new();
+    private readonly ConcurrentDictionary<string, DateTimeOffset> _expiries = new();
+
+    private static string CacheKey(string clientId, string scope) => scope + "\0" + clientId;
 
     public StsTokenProvider(string stsUrl = "https://sts.example")
     {
@@ -30,22 +33,28 @@ public class StsTokenProvider : IStsTokenProvider
     public async Task<string?> GetTokenAsync(string clientId, string clientSecret, string scope,
         CancellationToken ct = default)
     {
-        if (_tokens.TryGetValue(scope, out var cached) && !string.IsNullOrEmpty(cached))
+        var key = CacheKey(clientId, scope);
+        if (_tokens.TryGetValue(key, out var cached) && !string.IsNullOrEmpty(cached)
+            && (!_expiries.TryGetValue(key, out var expiry) || DateTimeOffset.UtcNow < expiry))
             return cached;
 
         var (token, grantedScopes) = await FetchTokenAsync(clientId, clientSecret, scope, ct);
         if (!string.IsNullOrEmpty(token))
         {
-            _tokens[scope] = token;
-            _grantedScopes[scope] = grantedScopes;
+            _tokens[key] = token;
+            _grantedScopes[key] = grantedScopes;
         }
         return token;
     }
 
     public void InvalidateToken(string scope)
     {
-        _tokens.TryRemove(scope, out _);
-        _grantedScopes.TryRemove(scope, out _);
+        foreach (var key in _tokens.Keys.Where(k => k.StartsWith(scope + "\0", StringComparison.Ordinal)).ToArray())
+        {
+            _tokens.TryRemove(key, out _);
+            _grantedScopes.TryRemove(key, out _);
+            _expiries.TryRemove(key, out _);
+        }
     }
 
     public async Task<bool> IsScopeGrantedAsync(string clientId, string clientSecret, string scope,
@@ -53,7 +62,7 @@ public class StsTokenProvider : IStsTokenProvider
     {
         var token = await GetTokenAsync(clientId, clientSecret, scope, ct);
         if (string.IsNullOrEmpty(token)) return false;
-        return _grantedScopes.TryGetValue(scope, out var granted) &&
+        return _grantedScopes.TryGetValue(CacheKey(clientId, scope), out var granted) &&
                granted.Contains(scope, StringComparer.OrdinalIgnoreCase);
     }
 
@@ -80,6 +89,10 @@ public class StsTokenProvider : IStsTokenProvider
             var grantedScopes = doc.RootElement.TryGetProperty("scope", out var scopeProp)
                 ? (scopeProp.GetString() ?? string.Empty).Split(' ', StringSplitOptions.RemoveEmptyEntries)
                 : Array.Empty<string>();
+            if (doc.RootElement.TryGetProperty("expires_in", out var expProp) && expProp.ValueKind == JsonValueKind.Number && expProp.TryGetInt64(out var expSecs))
+                _expiries[CacheKey(clientId, scope)] = DateTimeOffset.UtcNow.AddSeconds(expSecs);
+            else
+                _expiries.TryRemove(CacheKey(clientId, scope), out _);
             return (token, grantedScopes);
         }
     }
