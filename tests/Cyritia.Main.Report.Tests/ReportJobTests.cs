@@ -19,6 +19,22 @@ public class ReportJobTests
         public string OrderNo { get; set; } = "ORD4711";
     }
 
+    public class Line
+    {
+        public string Item { get; set; } = "";
+        public int Qty { get; set; }
+        public bool Counted { get; set; } = true;
+        public decimal Price { get; set; } = 12.5m;
+        public int? OFF_Id { get; set; }
+        public int? CUR_Id { get; set; }
+    }
+
+    public class Consignment
+    {
+        public List<Line> Lines { get; set; } = [new() { Item = "Pallet", Qty = 2 }, new() { Item = "Crate", Qty = 5, Counted = false }];
+        public List<Line> Returns { get; set; } = [new() { Item = "Box", Qty = 1 }];
+    }
+
     /// <summary>Answers interface calls by member name; any interface the answer returns is faked the same way.</summary>
     public class Fake : DispatchProxy
     {
@@ -94,6 +110,43 @@ public class ReportJobTests
             """, new Order());
 
         Assert.Equal($"  ABC{Environment.NewLine}   ORD4711{Environment.NewLine}", report.GetTextDataReport());
+    }
+
+    // The data items of a data set over the consignment's lines, laid out as a PDF.
+    [Theory]
+    // A line whose condition hides its quantity leaves it out of the item's total.
+    [InlineData("""<dataitem command="Lines"><data name="Item,' ',Qty" condition="Counted,Counted,Counted" x="0" y="0" width="80" height="8"/><dataitemsummary><data name="'Total ',@Qty" x="0" y="0" width="80" height="8"/></dataitemsummary></dataitem>""", "Pallet 2 Total 2")]
+    // A calculation left with one operand prints that operand.
+    [InlineData("""<dataitem command="Returns"><data name="Qty+" x="0" y="0" width="80" height="8"/></dataitem>""", "1")]
+    // A price whose office and currency are not set prints nothing.
+    [InlineData("""<dataitem command="Returns"><data name="Item,Price" format="'','pricestring'" office="OFF_Id" currency="CUR_Id" x="0" y="0" width="80" height="8"/></dataitem>""", "Box")]
+    // An item that starts on a new page still closes the previous item with its total.
+    [InlineData("""<dataitem command="Lines"><data name="Qty" x="0" y="0" width="80" height="8"/><dataitemsummary><data name="'Total ',@Qty" x="0" y="0" width="80" height="8"/></dataitemsummary></dataitem><dataitem command="Returns" newpage="true"><data name="Item" x="0" y="0" width="80" height="8"/></dataitem>""", "2 5 Total 7 Box")]
+    public void GetPDFReport_DataItems(string dataItems, string expectedWords)
+    {
+        var (report, services) = CreateReport($"""<template><dataset x="10" y="10" width="180" height="250">{dataItems}</dataset></template>""", new Consignment());
+
+        var pdf = services.GetRequiredService<ICreatePdfReportFactory>().Create(report).GetPDFReport(DocumentGeneratorBase.Targets.PDF);
+
+        using var document = PdfDocument.Open(pdf);
+        Assert.Equal(expectedWords, string.Join(" ", document.GetPages().SelectMany(p => p.GetWords()).Select(w => w.Text)));
+    }
+
+    [Fact]
+    public void TextReport_FromRows_FillsLinkParametersAndConditionsFromTheRow()
+    {
+        var table = new System.Data.DataTable();
+        table.Columns.Add("OrderNo");
+        table.Columns.Add("Qty", typeof(int));
+        table.Rows.Add("ORD4711", 3);
+        var rows = new System.Data.DataSet();
+        rows.Tables.Add(table);
+        var template = new CachedReport(new Model.Cache.Report());
+
+        var mail = Services(template).GetRequiredService<ITextReportFactory>().Create()
+            .DoParse("""<item name="OrderNo" shortlink="http://localhost/track,no:OrderNo"/> for <item name="OrderNo" condition="Qty>1"/>""", null, rows);
+
+        Assert.Equal("http://localhost/track?no=ORD4711 for ORD4711", mail!.Body);
     }
 
     [Theory]
