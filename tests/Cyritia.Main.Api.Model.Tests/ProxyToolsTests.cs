@@ -45,6 +45,19 @@ public class ProxyToolsTests
         Assert.Equal([301, 302], client.Lines.Select(l => l.PIT_Id));
     }
 
+    [Fact]
+    public void GraphWithAnUnsetList_StillGetsItsIds()
+    {
+        var client = new TestOrder { Lines = null! };
+        var server = JsonSerializer.Deserialize<TestOrder>(JsonSerializer.Serialize(client))!;
+        server.DEL_Id = 100;
+        server.Address.ADR_Id = 200;
+
+        ProxyTools.SetReturnValues(ProxyTools.GetReturnValues(server), client);
+
+        Assert.Equal((100, 200), (client.DEL_Id, client.Address.ADR_Id));
+    }
+
     [Theory]
     [InlineData("DEL_Id", true)]
     [InlineData("OFF_Id", true)]
