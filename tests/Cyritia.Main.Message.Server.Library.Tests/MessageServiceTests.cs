@@ -19,29 +19,36 @@ public class MessageServiceTests
         public Task SendData2(string OFF_Guid, string messageType, object data, List<int> REG_Ids) => Clients.OthersInGroup(OFF_Guid + messageType).ReceiveData2(OFF_Guid, messageType, REG_Ids, data);
     }
 
-    [Fact]
-    public async Task RefreshData_SentByOneClient_ReachesTheSubscriber()
+    private static async Task<WebApplication> StartRelayHub()
     {
         var builder = WebApplication.CreateSlimBuilder();
         builder.WebHost.UseUrls("http://127.0.0.1:0");
         builder.Services.AddSignalR();
-        await using var app = builder.Build();
+        var app = builder.Build();
         app.MapHub<RelayHub>("/messages");
         await app.StartAsync();
+        return app;
+    }
 
-        async Task<IMessageServiceV2> Connect()
-        {
-            var services = new ServiceCollection().AddLogging();
-            Utility.ServicesConfiguration.RegisterServices(services);
-            ServicesConfiguration.RegisterServices(services);
-            var client = services.BuildServiceProvider().GetRequiredService<IMessageServiceV2>();
-            var connected = new TaskCompletionSource();
-            client.Connected += (_, _) => connected.TrySetResult();
-            client.Initialize(app.Urls.Single() + "/messages", null);
-            await connected.Task.WaitAsync(TimeSpan.FromSeconds(10));
-            return client;
-        }
-        var (subscriber, sender) = (await Connect(), await Connect());
+    /// <summary>A client built through the part's ServicesConfiguration, once the hub has greeted it.</summary>
+    private static async Task<IMessageServiceV2> Connect(WebApplication app)
+    {
+        var services = new ServiceCollection().AddLogging();
+        Utility.ServicesConfiguration.RegisterServices(services);
+        ServicesConfiguration.RegisterServices(services);
+        var client = services.BuildServiceProvider().GetRequiredService<IMessageServiceV2>();
+        var connected = new TaskCompletionSource();
+        client.Connected += (_, _) => connected.TrySetResult();
+        client.Initialize(app.Urls.Single() + "/messages", null);
+        await connected.Task.WaitAsync(TimeSpan.FromSeconds(10));
+        return client;
+    }
+
+    [Fact]
+    public async Task RefreshData_SentByOneClient_ReachesTheSubscriber()
+    {
+        await using var app = await StartRelayHub();
+        var (subscriber, sender) = (await Connect(app), await Connect(app));
         var received = new TaskCompletionSource<List<ModelBase>>();
         subscriber.Subscribe("office", MessageType.RefreshData, received.SetResult, this);
         Assert.True(SpinWait.SpinUntil(() => subscriber.OutputQueueCount == 0, 10000));
@@ -50,5 +57,23 @@ public class MessageServiceTests
         var message = Assert.IsType<RefreshDataMessage>(Assert.Single(await received.Task.WaitAsync(TimeSpan.FromSeconds(10))));
         Assert.Equal((7, RefreshDataMessage.DataTypes.Vehicle), (message.XXX_Id, message.DataType));
         await Task.WhenAll(subscriber.DisconnectAsync(true), sender.DisconnectAsync(true));
+    }
+
+    [Fact]
+    public async Task RefreshData_SentAfterACallTheServerRejects_ReachesTheSubscriber()
+    {
+        await using var app = await StartRelayHub();
+        var clients = new List<IMessageServiceV2> { await Connect(app), await Connect(app) };
+        var received = new TaskCompletionSource<List<ModelBase>>();
+        clients[0].Subscribe("office", MessageType.RefreshData, received.SetResult, this);
+        // The relay hub has no UnsubscribeAsync2, so the server rejects the sender's unsubscribe.
+        var screen = new object();
+        clients[1].Subscribe("elsewhere", MessageType.RefreshData, _ => { }, screen);
+        clients[1].Unsubscribe(screen);
+        Assert.True(SpinWait.SpinUntil(() => clients[0].OutputQueueCount == 0, 10000));
+        clients[1].RefreshData("office", 1, 7, 0, RefreshDataMessage.DataTypes.Vehicle, false);
+
+        Assert.IsType<RefreshDataMessage>(Assert.Single(await received.Task.WaitAsync(TimeSpan.FromSeconds(10))));
+        await Task.WhenAll(clients.Select(c => c.DisconnectAsync(true)));
     }
 }

@@ -14,4 +14,11 @@ public class SerializationBinderTests
     {
         Assert.Equal(expected, new NetCoreBinderSerializationBinder().BindToType(CoreLib, typeName));
     }
+
+    // The simple assembly format writes the core library by its short name alone.
+    [Fact]
+    public void BindToType_RewritesTheShortCoreLibName()
+    {
+        Assert.Equal(typeof(System.Collections.Queue), new NetCoreBinderSerializationBinder().BindToType("System.Private.CoreLib", "System.Collections.Queue"));
+    }
 }
