@@ -116,6 +116,7 @@ public class ReportJobTests
     [Theory]
     // A line whose condition hides its quantity leaves it out of the item's total.
     [InlineData("""<dataitem command="Lines"><data name="Item,' ',Qty" condition="Counted,Counted,Counted" x="0" y="0" width="80" height="8"/><dataitemsummary><data name="'Total ',@Qty" x="0" y="0" width="80" height="8"/></dataitemsummary></dataitem>""", "Pallet 2 Total 2")]
+    [InlineData("""<dataitem command="Lines"><barcode name="Item,Qty" condition="Counted,Counted" symbology="128" internetbaseuri="http://localhost" x="0" y="0" width="60" height="15"/><dataitemsummary><data name="'Total ',@Qty" x="0" y="0" width="80" height="8"/></dataitemsummary></dataitem>""", "Total 2")]
     // A calculation left with one operand prints that operand.
     [InlineData("""<dataitem command="Returns"><data name="Qty+" x="0" y="0" width="80" height="8"/></dataitem>""", "1")]
     // A price whose office and currency are not set prints nothing.
