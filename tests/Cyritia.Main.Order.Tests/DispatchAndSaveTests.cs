@@ -88,6 +88,69 @@ public class DispatchAndSaveTests
             (loaded.StartAddress.ADR_Company, loaded.StartAddress.ADR_ZipCode, loaded.EndAddress.ADR_Company, loaded.EndAddress.ADR_ZipCode));
     }
 
+    [Fact]
+    public void ADamageSavedUnderALoadedOrder_HasDispatchFetchTheOrderItWasSavedAgainst()
+    {
+        var shipments = ServerStandIn.For<IShipments>((_, _) => new DataContainer());
+        using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(OrderServer()).AddSingleton(shipments));
+        var loaded = SavedAndLoaded(sp);
+        var damage = sp.GetRequiredService<IDamageFactory>().Create(loaded);
+        damage.DAM_DAT_Id = 3;
+        loaded.Damages.Add(damage);
+        var calls = ((ServerStandIn)(object)shipments).Calls;
+        calls.Clear();
+
+        Assert.True(damage.Save());
+
+        Assert.Equal(100, ((ServerStandIn)(object)sp.GetRequiredService<IOrderDataStructure>()).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SaveDamage)).Args[2]);
+        var fetch = calls.Single(c => c.Name == nameof(IShipments.GetSingleDelivery)).Args;
+        Assert.Equal([1, 100], new[] { fetch[0], fetch[1] });
+    }
+
+    [Fact]
+    public void SavingAPackageScanWithALoadCarrier_SendsItsScanTypeWhereTheServerTakesTheType()
+    {
+        using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(OrderServer()));
+        var scan = sp.GetRequiredService<IPackageScanFactory>().Create(sp.GetRequiredService<IDeliveryFactory>().Create(1));
+        (scan.PSC_PSY_Id, scan.PSC_LCA_Id) = (Model.Tables.PSY_PackageScanType.Arrival, 4);
+
+        Assert.True(scan.Save());
+
+        // The server hands the value after UPS_Id to the stored procedure as the scan type.
+        var save = ((ServerStandIn)(object)sp.GetRequiredService<IOrderDataStructure>()).Calls.Single(c => c.Name == nameof(IOrderDataStructure.SavePackageScan)).Args;
+        Assert.Equal([5, 5], new[] { save[9], save[15] });
+    }
+
+    /// <summary>The order server: it stores a saved order, hands it back with its new ids, and stores a damage as damage 5 and a package scan as scan 8.</summary>
+    static IOrderDataStructure OrderServer()
+    {
+        Model.Order.Delivery? stored = null;
+        return ServerStandIn.For<IOrderDataStructure>((name, args) => name switch
+        {
+            nameof(IOrderDataStructure.SaveOrder) => stored = WithIds((Model.Order.Delivery)args[0]!),
+            nameof(IOrderDataStructure.Load) => stored,
+            nameof(IOrderDataStructure.GetResourceCreditingCandidates) => Row(new { DLC_Id = (int?)null }),
+            nameof(IOrderDataStructure.SaveDamage) => Row(new { DAM_Id = 5, DAM_CreateDate = DateTime.Now, DAM_ModifiedDate = (DateTime?)null }),
+            nameof(IOrderDataStructure.SavePackageScan) => Row(new { OFF_Id = 1, PSC_Id = 8 }),
+            _ => null,
+        });
+    }
+
+    /// <summary>An order saved through the order server and loaded back as order 100.</summary>
+    static Data.Delivery SavedAndLoaded(IServiceProvider sp)
+    {
+        sp.GetRequiredService<Common.ICache>().LoadData([Items(Model.RefreshDataMessage.DataTypes.PriceServiceType, new Model.Cache.PriceServiceType { Id = 9 })], null, null);
+        var factory = sp.GetRequiredService<IDeliveryFactory>();
+        var del = factory.Create(1);
+        var shi = del.AddShipment();
+        (del.StartAddress, del.EndAddress) = (shi.AddressFrom, shi.AddressTo);
+        del.DEL_PST_Id = 9;
+        Assert.True(del.Save(7));
+        var loaded = factory.Create(1);
+        Assert.True(loaded.Load(1, 100));
+        return loaded;
+    }
+
     static Model.Order.Delivery WithIds(Model.Order.Delivery sent)
     {
         var saved = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.Order.Delivery>(Newtonsoft.Json.JsonConvert.SerializeObject(sent))!;
