@@ -38,6 +38,45 @@ public class AutoDispatchTests
         Assert.Equal(expectedRoute, plans.Select(p => p.Routes.Single().ROU_Id).SingleOrDefault());
     }
 
+    [Fact]
+    public void GetRoutePlans_FindsTheDirectRoute_WhenTheRepositoryHasNoPickupLineHaulOrDeliveryList()
+    {
+        using var sp = OrderServices.Create(s => s
+            .AddSingleton<IRoutes, OnlyADirectRoute>()
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.Orders.IAutoDispatch>()));
+        sp.GetRequiredService<Common.ICache>().LoadData([OrderServices.Items(Model.RefreshDataMessage.DataTypes.PriceServiceType,
+            new Model.Cache.PriceServiceType { Id = 1, PST_AutoDispatchSingleLeg = true })], null, null);
+        var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
+        var shi = del.AddShipment();
+        (del.StartAddress, del.EndAddress, del.DEL_PST_Id, del.DEL_OrderDate) = (shi.AddressFrom, shi.AddressTo, 1, Day);
+        (shi.SHI_EarliestPickupDateTime, shi.SHI_TTY_Id_EarliestPickupTime) = (Day.ToDateTimeUnspecified().AddHours(10), TTY_TimeType.ManualEdit);
+
+        var plans = sp.GetRequiredService<IAutoDispatchFactory>().Create().GetRoutePlans(del);
+
+        Assert.Equal(1, plans.Single().Routes.Single().ROU_Id);
+    }
+
+    [Fact]
+    public void GetDirectRoutes_GivesEachStreetNumberTheRoutesTheServerFindsForIt()
+    {
+        // The server's direct route for an address is numbered after its street number.
+        using var sp = OrderServices.Create(s => s.AddSingleton(ServerStandIn.For<Server.Interfaces.Orders.IAutoDispatch>((name, a) =>
+            name == nameof(Server.Interfaces.Orders.IAutoDispatch.GetDirectRoutesModel)
+                ? new Model.AutoDispatch.RoutesResult { Routes = [new() { OFF_Id = 1, ROU_Id = int.Parse((string)a[7]!) }] } : null)));
+        var routes = sp.GetRequiredService<IRoutes>();
+        int RouteFrom(string streetNo) => routes.GetDirectRoutes(1, Day, 0, 1, "1001", "Town", "Main Street", streetNo, 1, "2002", "City", "High Street", "1").Single().ROU_Id;
+
+        Assert.Equal((12, 14), (RouteFrom("12"), RouteFrom("14")));
+    }
+
+    /// <summary>The direct route below, while the repository hands back no pickup, line-haul or delivery list.</summary>
+    class OnlyADirectRoute(IRouteFactory routeFactory) : OneDirectRoute(routeFactory)
+    {
+        public override List<Route> GetPickupRoutes(int OFF_Id, int COU_Id, LocalDate ROU_Date, int instanceRouteDays, string ZipCode, string City, string Street, string StreetNo) => null!;
+        public override List<Route> GetDeliveryRoutes(int OFF_Id, int COU_Id, LocalDate ROU_Date, int instanceRouteDays, string ZipCode, string City, string Street, string StreetNo) => null!;
+        public override List<Route> GetLineHaulRoutes(int OFF_Id, LocalDate ROU_Date, int instanceRouteDays) => null!;
+    }
+
     /// <summary>One direct route, 08:00 to 16:00 pickup, that the server finds for any pair of addresses.</summary>
     class OneDirectRoute : IRoutes
     {
@@ -58,9 +97,9 @@ public class AutoDispatchTests
             return [dated];
         }
         // Direct routes only: nothing via a terminal.
-        public List<Route> GetPickupRoutes(int OFF_Id, int COU_Id, LocalDate ROU_Date, int instanceRouteDays, string ZipCode, string City, string Street, string StreetNo) => [];
-        public List<Route> GetDeliveryRoutes(int OFF_Id, int COU_Id, LocalDate ROU_Date, int instanceRouteDays, string ZipCode, string City, string Street, string StreetNo) => [];
-        public List<Route> GetLineHaulRoutes(int OFF_Id, LocalDate ROU_Date, int instanceRouteDays) => [];
+        public virtual List<Route> GetPickupRoutes(int OFF_Id, int COU_Id, LocalDate ROU_Date, int instanceRouteDays, string ZipCode, string City, string Street, string StreetNo) => [];
+        public virtual List<Route> GetDeliveryRoutes(int OFF_Id, int COU_Id, LocalDate ROU_Date, int instanceRouteDays, string ZipCode, string City, string Street, string StreetNo) => [];
+        public virtual List<Route> GetLineHaulRoutes(int OFF_Id, LocalDate ROU_Date, int instanceRouteDays) => [];
         public Route GetRoute(int OFF_Id, int ROU_Id) => _route;
         public void ClearCache() { }
     }
