@@ -58,4 +58,21 @@ public class PriceCalculationTests
         Assert.Equal((decimal)expected, pri.PRI_Price_Pricelist);
         Assert.Equal((decimal)expected, del.DeliveryPrice.Price_Standard);
     }
+
+    [Fact]
+    public void ManualDistanceAndTime_AreUsedWhenNoRouteIsNeeded()
+    {
+        using var sp = OrderServices.Create(s => s
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == "GetOffices" ? OfficeRow(new Model.Office { OFF_Id = 1, OFF_Name = "Office", OFF_CUR_Id = 1 }) : null)));
+        sp.GetRequiredService<Common.ICache>().LoadData([Items(DataTypes.PriceServiceType, new PriceServiceType { Id = 1 })], null, null);
+        var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
+        del.DEL_PST_Id = 1;
+        // Both entered by hand, so no route is asked for.
+        (del.DEL_DistanceKM, del.DEL_DrivingTimeMinutes) = (120, 90);
+
+        del.CalculateDistance();
+
+        Assert.Equal(120m, del.DEL_CalculatedDistanceKM);
+        Assert.Equal(90m, del.DEL_CalculatedDrivingTimeMinutes);
+    }
 }

@@ -35,4 +35,22 @@ public class WeightTests
         Assert.Equal(300m, weights.Volume);
         Assert.Equal(chargeable, calculator.CalculatePricingWeight(weights, del, wca));
     }
+
+    [Fact]
+    public void ACollectionFreight_TakesTheValuesOfItsFirstUnsavedChild()
+    {
+        // The server holds no other child of the collection freight.
+        using var sp = OrderServices.Create(s => s
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == "GetOffices" ? OrderServices.OfficeRow(new Model.Office { OFF_Id = 1 }) : null))
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.Orders.IOrderDataStructure>((name, _) => name == "CalcCollectionFreightWeights" ? OrderServices.Row(new { DEL_Id = (int?)null }) : null)));
+        var deliveries = sp.GetRequiredService<IDeliveryFactory>();
+        var parent = deliveries.Create(1);
+        var child = deliveries.Create(1);
+        (child.DEL_CalculatedWeight, child.DEL_CalculatedVolume, child.DEL_CalculatedArea, child.DEL_CalculatedLoadMeter) = (250, 1.5m, 2, 3);
+
+        parent.UpdateCollectionFreightDimensions(child);
+
+        Assert.Equal<(decimal?, decimal?, decimal?, decimal?)>((250m, 1.5m, 2m, 3m), (parent.DEL_Weight, parent.DEL_Volume, parent.DEL_Area, parent.DEL_LoadMeter));
+        Assert.Equal(1, parent.DEL_ExpectedFreights);
+    }
 }
