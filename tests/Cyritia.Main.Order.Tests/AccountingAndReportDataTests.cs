@@ -95,6 +95,28 @@ public class AccountingAndReportDataTests
         Assert.Equal((120m, 30m, 150m, 1500m), (tax.IHT_Price_Standard, tax.IHT_Tax_Standard, tax.IHT_Total_Standard, tax.IHT_Total_Customer));
     }
 
+    [Fact]
+    public void InvoiceDelivery_TakesItsDeliveryTimesFromTheLastShipment()
+    {
+        // One delivered order in two legs: the goods reach the receiver on the second leg.
+        var model = new Inv.Header { OFF_Id = 1, INH_Id = 9, INH_CUR_Id_Standard = 1, INH_CUR_Id_Customer = 1 };
+        foreach (var f in typeof(Inv.Header).GetFields().Where(f => f.GetValue(model) == null && f.FieldType.IsGenericType))
+            f.SetValue(model, Activator.CreateInstance(f.FieldType)); // lists the server sends empty
+        model.Deliveries.Add(new Inv.Delivery { OFF_Id = 1, DEL_Id = 4 });
+        foreach (var (id, earliest, latest) in new[] { (1, 8, 10), (2, 13, 15) })
+            model.Shipments.Add(new Inv.DeliveryShipment { OFF_Id = 1, SHI_Id = id, SHI_DEL_Id = 4,
+                SHI_EarliestDeliveryDateTime = new DateTime(2040, 1, 2, earliest, 0, 0), SHI_LatestDeliveryDateTime = new DateTime(2040, 1, 2, latest, 0, 0) });
+        using var sp = Services(new Model.Office { OFF_Id = 1 },
+            s => s.AddSingleton(ServerStandIn.For<Server.Interfaces.Reports.Queries.IInvoice>((_, _) => model)));
+        var loader = sp.GetRequiredService<ReportData.Invoices.ILoaderFactory>().Create();
+
+        Assert.True(loader.Load(1, 9, 0, false));
+
+        var del = loader.Header!.Deliveries[1, 4]!;
+        Assert.Equal(new DateTime(2040, 1, 2, 13, 0, 0), del.EarliestDeliveryDateTime);
+        Assert.Equal(new DateTime(2040, 1, 2, 15, 0, 0), del.LatestDeliveryDateTime);
+    }
+
     /// <summary>The program's services, with the server's cache answering the office row, resource pricing
     /// setting 4 whose office resource pricing names account 4050, and the given stand-ins.</summary>
     static ServiceProvider Services(Model.Office office, Action<IServiceCollection> replace)
