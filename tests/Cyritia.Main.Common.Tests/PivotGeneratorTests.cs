@@ -1,4 +1,5 @@
 using Cyritia.Main.Common.PivotGenerator;
+using Cyritia.Main.Common.ViewModel;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.Logging.Abstractions;
 
@@ -64,5 +65,20 @@ public class PivotGeneratorTests
 
         var cell = Assert.Single(Assert.Single(pivot.Rows).Data);
         Assert.Equal(100m, cell.Value);
+    }
+
+    sealed class Screen : ViewModelBase;
+
+    [Fact]
+    public void CreatePivot_ForAScreen_LeavesTheScreenWithoutUnsavedChanges()
+    {
+        var screen = new Screen();
+
+        NewGenerator().CreatePivot(1, [new MonthSum("Acme", 1, 100m)],
+            s => new RowColumnData { Key = "M" + s.Month },
+            s => new RowColumnData { Key = s.Customer },
+            s => s.Sum, null, null, true, true, new CellFactory(), screen);
+
+        Assert.False(screen.DataChanged);
     }
 }
