@@ -1,5 +1,6 @@
 using System.Text;
 using ClosedXML.Excel;
+using Cyritia.Main.Common.Tests;
 using Cyritia.Main.Utility.ExcelExporter.Data;
 using Cyritia.Main.Utility.ExcelExporter.Exporters;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -66,6 +67,22 @@ public class UtilityJobTests
         Assert.Equal("%PDF-1.4 test", Encoding.ASCII.GetString(attachment.Data));
     }
 
+    [Theory]
+    [InlineData("utf-8", "K=C3=A4se")]
+    [InlineData("iso-8859-1", "K=E4se")]
+    public void EmlParse_QuotedPrintable_DecodesSubjectBodyAndAttachment(string charset, string cheese)
+    {
+        var raw = "From: a@b.fi\r\nSubject: =?utf-8?Q?=C3=84pfel?= order\r\nContent-Type: multipart/mixed; boundary=\"XX\"\r\n\r\n" +
+                  $"--XX\r\nContent-Type: text/plain; charset={charset}\r\nContent-Transfer-Encoding: quoted-printable\r\n\r\n{cheese} 2 kg\r\n" +
+                  "--XX\r\nContent-Type: application/octet-stream; name=\"a.bin\"\r\nContent-Transfer-Encoding: quoted-printable\r\n\r\n=FF=E4A=\r\n--XX--\r\n";
+
+        var result = EmlParser.Parse(raw);
+
+        Assert.Contains("Subject: \u00C4pfel order", result.Body);
+        Assert.Contains("K\u00E4se 2 kg", result.Body);
+        Assert.Equal(new byte[] { 0xFF, 0xE4, 0x41 }, Assert.Single(result.Attachments).Data);
+    }
+
     [Fact]
     public void HashString_SameParametersSameHash_OtherPasswordOtherHash()
     {
@@ -107,6 +124,37 @@ public class UtilityJobTests
         Assert.Equal("A-1", sheet.Cell(2, 1).GetString());
         Assert.Equal(12.5, sheet.Cell(2, 2).GetDouble());
         Assert.True(sheet.Cell(1, 1).Style.Font.Bold);
+    }
+
+    public record Line(string Key, string Name);
+
+    [Fact]
+    public void GroupBy_AppendJoinsTheGroupsValuesOnly()
+    {
+        var lines = new[] { new Line("A", "x"), new Line("A", "y"), new Line("B", "z") };
+
+        var groups = new ReflectionGroupBy().GroupBy(lines, "Key", "APPENDCOMMA(Name) AS Names").Cast<ReflectionGroupBy.ValueResult>().ToList();
+
+        Assert.Equal("x,y", groups.Single(g => (string)g.GetField("Key") == "A").GetValue("Names"));
+        Assert.Equal("z", groups.Single(g => (string)g.GetField("Key") == "B").GetValue("Names"));
+    }
+
+    [Fact]
+    public async Task StsToken_CachedPerClient_AndFetchedAgainOnceExpired()
+    {
+        var count = 0;
+        using var sts = new LocalListener(r =>
+        {
+            var client = r.Body.Split('&').Single(p => p.StartsWith("client_id="))["client_id=".Length..];
+            return $$"""{"access_token":"{{client}}-{{++count}}","scope":"ai","expires_in":{{(client == "short" ? 0 : 3600)}}}""";
+        });
+        var provider = new StsTokenProvider(sts.BaseUrl);
+
+        Assert.Equal("a-1", await provider.GetTokenAsync("a", "secret", "ai"));
+        Assert.Equal("b-2", await provider.GetTokenAsync("b", "secret", "ai"));
+        Assert.Equal("a-1", await provider.GetTokenAsync("a", "secret", "ai"));
+        Assert.Equal("short-3", await provider.GetTokenAsync("short", "secret", "ai"));
+        Assert.Equal("short-4", await provider.GetTokenAsync("short", "secret", "ai"));
     }
 
     [Fact]
