@@ -1,7 +1,11 @@
+using Cyritia.Main.Common.Tests;
 using Cyritia.Main.GisProvider;
 using Cyritia.Main.GisProvider.Data;
 using Cyritia.Main.GisProvider.Interfaces;
+using Cyritia.Main.GisProvider.Provider.MapNGuide;
 using Cyritia.Main.Model.Tables;
+using Cyritia.Main.Utility;
+using Microsoft.Extensions.Logging.Abstractions;
 
 namespace Cyritia.Main.GisProvider.Tests;
 
@@ -46,5 +50,45 @@ public class GisProviderJobTests
 
         Assert.Same(coordinate, cache.Get(new Address { Street = "Hauptstraße", StreetNo = "12", City = "Berlin" }));
         Assert.False(cache.TryGetValue(new Address { Street = "Lindenallee", City = "Berlin" }, out _));
+    }
+
+    [Fact]
+    public void Polyline_GentleCurveKeepsItsShape()
+    {
+        // A quarter circle in 2-degree steps: no single point turns by more than the tolerance.
+        var arc = Enumerable.Range(0, 46).Select(i => new SimpleCoordinate(52m + 0.01m * (decimal)Math.Sin(i * Math.PI / 90), 13m + 0.016m * (decimal)Math.Cos(i * Math.PI / 90))).ToList();
+
+        var decoded = Polyline.Decode(Polyline.Encode(arc));
+
+        // The middle of the arc stays on the route instead of being cut off by a straight chord.
+        Assert.Contains(decoded, p => Math.Abs(p.LatitudeOrZero - arc[23].LatitudeOrZero) < 0.001m && Math.Abs(p.LongitudeOrZero - arc[23].LongitudeOrZero) < 0.001m);
+    }
+
+    private sealed class Credentials : IStsCredentialProvider
+    {
+        public StsCredentials GetCredentials() => new() { ClientId = "client", ClientSecret = "secret" };
+    }
+
+    [Fact]
+    public async Task RequestSender_EmptyCustomUrl_SignsInToTheHostedServiceWithABearerToken()
+    {
+        using var listener = new LocalListener(r => r.Path == "/token" ? """{"access_token":"tok"}""" : r.Authorization == "Bearer tok" ? "{}" : null);
+        HttpClientRequestSender.TestBaseUrl = listener.BaseUrl;
+        try
+        {
+            var sender = new HttpClientRequestSender(new CyritiaLoggerImplementation(NullLogger<CyritiaLoggerImplementation>.Instance), new StsTokenProvider(listener.BaseUrl), new Credentials());
+            sender.SetCustomUrl("");
+            sender.Init();
+
+            var (reply, message) = await sender.SendRequest<Dictionary<string, object>>("XLocate", "searchLocations", new StringContent("{}"));
+
+            Assert.Equal("", message);
+            Assert.NotNull(reply);
+            Assert.Equal("Bearer tok", listener.Requests.Last().Authorization);
+        }
+        finally
+        {
+            HttpClientRequestSender.TestBaseUrl = null;
+        }
     }
 }
