@@ -51,16 +51,7 @@ public class DispatchAndSaveTests
     [Fact]
     public void Save_HandsTheServerTheDeliveryWithItsShipmentAndAddresses_AndLoadGivesTheSameDeliveryBack()
     {
-        Model.Order.Delivery? stored = null;
-        var server = ServerStandIn.For<IOrderDataStructure>((name, args) => name switch
-        {
-            // The server stores the order and hands it back with its new ids.
-            nameof(IOrderDataStructure.SaveOrder) => stored = WithIds((Model.Order.Delivery)args[0]!),
-            nameof(IOrderDataStructure.Load) => stored,
-            // The service type has no crediting rule.
-            nameof(IOrderDataStructure.GetResourceCreditingCandidates) => Row(new { DLC_Id = (int?)null }),
-            _ => null,
-        });
+        var server = OrderServer();
         using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(server));
         sp.GetRequiredService<Common.ICache>().LoadData([Items(Model.RefreshDataMessage.DataTypes.PriceServiceType, new Model.Cache.PriceServiceType { Id = 9 })], null, null);
         var factory = sp.GetRequiredService<IDeliveryFactory>();
@@ -121,7 +112,8 @@ public class DispatchAndSaveTests
         Assert.Equal([5, 5], new[] { save[9], save[15] });
     }
 
-    /// <summary>The order server: it stores a saved order, hands it back with its new ids, and stores a damage as damage 5 and a package scan as scan 8.</summary>
+    /// <summary>The order server: it stores a saved order and hands it back with its new ids, finds no crediting rule
+    /// for the service type, and stores a damage as damage 5 and a package scan as scan 8.</summary>
     static IOrderDataStructure OrderServer()
     {
         Model.Order.Delivery? stored = null;
@@ -161,10 +153,4 @@ public class DispatchAndSaveTests
         saved.Shipments.ForEach(s => (s.SHI_Id, s.SHI_DEL_Id, s.SHI_ADR_Id_From, s.SHI_ADR_Id_To) = (200, 100, s.AddressFrom.ADR_Id, s.AddressTo.ADR_Id));
         return saved;
     }
-
-    /// <summary>The server knows one office, 1, the default.</summary>
-    static IServiceCollection OfficeOne(IServiceCollection s) => s
-        .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow(new Model.Office { OFF_Id = 1 }) : null))
-        .AddSingleton(ServerStandIn.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
-            new Model.SimpleOfficeAndTerminologyData { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] }));
 }

@@ -9,11 +9,7 @@ public class DispatchViewModelTests
     public void MasterResources_OfAnOfficeWithoutVehicles_IsTheEmptyListWithNothingSelected()
     {
         // The server knows office 1, whose master resources are vehicles, and no vehicle of it.
-        using var sp = OrderServices.Create(s => s
-            .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices)
-                ? OrderServices.OfficeRow(new Model.Office { OFF_Id = 1, OFF_MRT_Id = (int)Model.Tables.MRT_MasterResourceType.Vehicle }) : null))
-            .AddSingleton(ServerStandIn.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
-                new Model.SimpleOfficeAndTerminologyData { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] })));
+        using var sp = OrderServices.Create(s => OrderServices.OfficeOne(s, new Model.Office { OFF_Id = 1, OFF_MRT_Id = (int)Model.Tables.MRT_MasterResourceType.Vehicle }));
         var dispatch = sp.GetRequiredService<IDispatchViewModelFactory>().Create(1, [], true);
 
         Assert.Empty((IEnumerable<object>)dispatch.MasterResources);

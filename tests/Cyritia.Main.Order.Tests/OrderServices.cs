@@ -61,6 +61,12 @@ static class OrderServices
         return new DataSet { Tables = { table } };
     }
 
+    /// <summary>The server knows one office, 1 unless the test gives another, the default.</summary>
+    public static IServiceCollection OfficeOne(IServiceCollection s, Model.Office? office = null) => s
+        .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == nameof(Server.Interfaces.ICache.GetOffices) ? OfficeRow(office ?? new Model.Office { OFF_Id = 1 }) : null))
+        .AddSingleton(ServerStandIn.For<Server.Interfaces.IConnectionStringOfficeAndTerminologyDataDB>((_, _) =>
+            new Model.SimpleOfficeAndTerminologyData { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] }));
+
     /// <summary>An office row as the server's office query gives it: the office's columns, and the images,
     /// guids and numbers the cache item reads beside them.</summary>
     public static DataSet OfficeRow(Model.Office office) => Row(office, new

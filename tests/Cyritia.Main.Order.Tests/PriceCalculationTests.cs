@@ -62,8 +62,7 @@ public class PriceCalculationTests
     [Fact]
     public void ManualDistanceAndTime_AreUsedWhenNoRouteIsNeeded()
     {
-        using var sp = OrderServices.Create(s => s
-            .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == "GetOffices" ? OfficeRow(new Model.Office { OFF_Id = 1, OFF_Name = "Office", OFF_CUR_Id = 1 }) : null)));
+        using var sp = OrderServices.Create(s => OfficeOne(s, new Model.Office { OFF_Id = 1, OFF_Name = "Office", OFF_CUR_Id = 1 }));
         sp.GetRequiredService<Common.ICache>().LoadData([Items(DataTypes.PriceServiceType, new PriceServiceType { Id = 1 })], null, null);
         var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
         del.DEL_PST_Id = 1;

@@ -67,7 +67,7 @@ public class SchedulesAndCreditingTests
     [Fact]
     public void ASavedCorrection_KeepsTheCreditingUnitsItWasSavedWith()
     {
-        using var sp = OrderServices.Create(s => s.AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == "GetOffices" ? OfficeRow(new Model.Office { OFF_Id = 1 }) : null)));
+        using var sp = OrderServices.Create(s => OfficeOne(s));
         var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
         var shi = del.AddShipment();
         var units = sp.GetRequiredService<IResourceCreditingUnitFactory>();

@@ -40,8 +40,7 @@ public class WeightTests
     public void ACollectionFreight_TakesTheValuesOfItsFirstUnsavedChild()
     {
         // The server holds no other child of the collection freight.
-        using var sp = OrderServices.Create(s => s
-            .AddSingleton(ServerStandIn.For<Server.Interfaces.ICache>((name, _) => name == "GetOffices" ? OrderServices.OfficeRow(new Model.Office { OFF_Id = 1 }) : null))
+        using var sp = OrderServices.Create(s => OrderServices.OfficeOne(s)
             .AddSingleton(ServerStandIn.For<Server.Interfaces.Orders.IOrderDataStructure>((name, _) => name == "CalcCollectionFreightWeights" ? OrderServices.Row(new { DEL_Id = (int?)null }) : null)));
         var deliveries = sp.GetRequiredService<IDeliveryFactory>();
         var parent = deliveries.Create(1);

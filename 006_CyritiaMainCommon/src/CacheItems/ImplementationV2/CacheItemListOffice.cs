@@ -70,6 +70,21 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
     }
 
     /// <summary>
+    /// Takes the item out of the lookup, the full list and every parent group.
+    /// </summary>
+    private void RemoveItem(int id)
+    {
+        if (_itemsLookup.TryRemove(id, out var itm))
+        {
+            _items.Remove(itm);
+            foreach (var grp in _itemsGroupedByParentKey.Values)
+            {
+                grp.Remove(itm);
+            }
+        }
+    }
+
+    /// <summary>
     /// Drops the parent group once it is empty, so a later lookup sees no group instead of an empty
     /// one.
     /// </summary>
@@ -484,15 +499,7 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                 else if (delete)
                 {
                     loadImmediatly = false;
-                    if (_itemsLookup.TryGetValue(id, out var itm))
-                    {
-                        _items.Remove(itm);
-                        foreach (var grp in _itemsGroupedByParentKey.Values)
-                        {
-                            grp.Remove(itm);
-                        }
-                        _itemsLookup.TryRemove(id, out _);
-                    }
+                    RemoveItem(id);
                 }
                 else if (parentId != 0)
                 {
@@ -509,14 +516,7 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                     {
                         //Do not load immediatly if this is not a child of the selected parent
                         loadImmediatly = false;
-                        if (_itemsLookup.TryRemove(id, out var old))
-                        {
-                            _items.Remove(old);
-                            foreach (var parentGroup in _itemsGroupedByParentKey.Values)
-                            {
-                                parentGroup.Remove(old);
-                            }
-                        }
+                        RemoveItem(id);
                     }
                 }
                 else if (_itemsLookup.ContainsKey(id) || _items.CacheState == ItemList<I, T, M>.CacheStates.AllDataLoaded)
@@ -525,13 +525,9 @@ public class CacheItemListOffice<I, T, M> where I : ICacheItem<M> where T : Cach
                     {
                         ids = Util.GetIdListFromId(id);
                     }
-                    else if (_itemsLookup.TryRemove(id, out var old))
+                    else
                     {
-                        _items.Remove(old);
-                        foreach (var parentGroup in _itemsGroupedByParentKey.Values)
-                        {
-                            parentGroup.Remove(old);
-                        }
+                        RemoveItem(id);
                     }
                 }
 
