@@ -10,9 +10,9 @@ namespace Cyritia.Main.Utility
 
         static TestBasePathHelper()
         {
-            var path = Util.GetCurrentDirectory().ToLower();
-            while (!path.EndsWith("main") && !path.EndsWith("/s")
-                   && !path.EndsWith("\\s") && path != null)
+            var path = Util.GetCurrentDirectory();
+            while (!path.ToLower().EndsWith("main") && !path.ToLower().EndsWith("/s")
+                   && !path.ToLower().EndsWith("\\s") && path != null)
             {
                 path = Directory.GetParent(path).FullName;
             }
