@@ -1846,7 +1846,7 @@ namespace Cyritia.Main.Utility
         public static string MinutesToString(int minutes)
         {
             var absMinute = Math.Abs(minutes % 60);
-            var hour = Math.Sign(minutes) * Math.Abs((minutes - absMinute) / 60);
+            var hour = Math.Abs(minutes / 60);
 
             if (minutes < 0)
             {
@@ -2138,9 +2138,9 @@ namespace Cyritia.Main.Utility
         {
             try
             {
-                // OpenOrCreate does not truncate, so bytes beyond data.Length from a longer
-                // existing file remain. Any I/O failure is reported as false.
-                using (var stream = new FileStream(filePath, FileMode.OpenOrCreate, FileAccess.Write))
+                // Create truncates an existing file, so no bytes from a longer earlier file
+                // remain. Any I/O failure is reported as false.
+                using (var stream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
                 {
                     stream.Write(data, 0, data.Length);
                     stream.Flush();
@@ -2629,6 +2629,10 @@ namespace Cyritia.Main.Utility
                     }
                     var directoryName = Path.GetDirectoryName(completeFileName);
                     Directory.CreateDirectory(directoryName);
+                    if (string.IsNullOrEmpty(file.Name))
+                    {
+                        continue;
+                    }
                     // FileMode.Create truncates an existing file of the same name, so extracting
                     // twice overwrites earlier output.
                     using (BinaryWriter writer = new BinaryWriter(File.Open(completeFileName, FileMode.Create)))
