@@ -42,7 +42,7 @@ namespace Cyritia.Main.Utility
             // The indexer matches the qualified attribute name, so a prefixed attribute is found
             // only by its prefixed name.
             XmlAttribute? x = n.Attributes![attribute]; // because this doesn't handle namespaces
-            return x is null ? defaultValue : x.ToString();
+            return x is null ? defaultValue : x.Value;
         }
 
         public static string DateStringUTC(DateTime d)
