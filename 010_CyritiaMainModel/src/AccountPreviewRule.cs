@@ -169,10 +169,8 @@ namespace Cyritia.Main.Model
             OFF_Id = Util.CheckForNullableInteger(dr["OFF_Id"]);
             ACR_Id = Util.CheckForNullableInteger(dr["ACR_Id"]);
             TAX_Id = Util.CheckForNullableInteger(dr["TAX_Id"]);
-            // This is an unboxing cast, so the column must hold a non-null int even though the
-            // property is nullable. A DBNull or a value of another numeric type throws
-            // InvalidCastException.
-            ACR_ART_Id = (int)dr["ACR_ART_Id"];
+            // An empty column is stored as null, as for the other filter ids.
+            ACR_ART_Id = Util.CheckForNullableInteger(dr["ACR_ART_Id"]);
 
             ACR_PAE_Id = Util.CheckForNullableInteger(dr["ACR_PAE_Id"]);
             ACR_ASC_Id = Util.CheckForNullableInteger(dr["ACR_ASC_Id"]);
@@ -247,7 +245,7 @@ namespace Cyritia.Main.Model
 
             ACR_Order = Util.CheckForNullableInteger(dr["ACR_Order"]);
 
-            // These are unboxing casts as well, so each flag column must be a non-null boolean. A
+            // These are unboxing casts, so each flag column must be a non-null boolean. A
             // DBNull or an integer 0/1 throws InvalidCastException.
             PAA_ACC_Id_DeliveryApplied = (bool)dr["PAA_ACC_Id_DeliveryApplied"];
             PAA_ACC_Id_FuelExtraApplied = (bool)dr["PAA_ACC_Id_FuelExtraApplied"];
