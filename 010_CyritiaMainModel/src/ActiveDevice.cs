@@ -104,12 +104,12 @@ namespace Cyritia.Main.Model
         }
 
         /// <summary>
-        /// Equality is only a hash comparison, so it also holds for any other object whose hash is
-        /// equal, including hash collisions and objects of other types.
+        /// Equality holds for another device with the same office, employee and vehicle ids,
+        /// the same values that the hash combines.
         /// </summary>
         public override bool Equals(object obj)
         {
-            return obj != null && obj.GetHashCode() == this.GetHashCode();
+            return obj is ActiveDevice other && other.OFF_Id == OFF_Id && other.ACD_EMP_Id == ACD_EMP_Id && other.ACD_VHC_Id == ACD_VHC_Id;
         }
 
     }
