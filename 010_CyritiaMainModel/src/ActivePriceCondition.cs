@@ -48,7 +48,8 @@ namespace Cyritia.Main.Model
             APC_PCC_Id = (Int32)dr["APC_PCC_Id"];
             APC_GPC_Id = Util.CheckForNullInteger(dr["APC_GPC_Id"]);
             APC_PCU_Id = Util.CheckForNullInteger(dr["APC_PCU_Id"]);
-            // APC_RowHeader is not read from the row and keeps its default.
+            // APC_RowHeader is read from the row like the column header.
+            APC_RowHeader = (bool)dr["APC_RowHeader"];
             APC_ColumnHeader = (bool)dr["APC_ColumnHeader"];
             APC_Mandatory = (bool)dr["APC_Mandatory"];
         }
