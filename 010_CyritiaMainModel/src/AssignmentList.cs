@@ -100,8 +100,9 @@ namespace Cyritia.Main.Model
             this.ALI_GroupByHub = (bool)dr["ALI_GroupByHub"];
             // The batch id keeps null, unlike the ids above.
             this.ALI_ScanningBatchId = Util.CheckForNullableInteger(dr["ALI_ScanningBatchId"]);
-            // A direct cast, so a null comment or URL in the database throws.
-            this.ALI_ScanningBatchComment = (string)dr["ALI_ScanningBatchComment"];
+            // A null comment becomes null; the URL is a direct cast, so a null URL in the database
+            // throws.
+            this.ALI_ScanningBatchComment = dr["ALI_ScanningBatchComment"] as string;
             this.ALI_IncludeShipmentsWithoutWorkingSession = (bool)dr["ALI_IncludeShipmentsWithoutWorkingSession"];
             this.ALI_Url = (string)dr["ALI_Url"];
             this.ALI_Printed = (bool)dr["ALI_Printed"];
