@@ -46,7 +46,7 @@ namespace Cyritia.Main.Model.Cache
          Order = (int)dr["BAN_Order"];
          BAN_ClearingCode = (string)dr["BAN_ClearingCode"];
          Name = (string)dr["BAN_Name"];
-         BAN_Descr = (string)dr["BAN_Descr"];
+         BAN_Descr = dr["BAN_Descr"] as string;
          // IsDefault and IsActive both come from the row, replacing the base default of active.
          IsDefault = (bool)dr["BAN_Default"];
          IsActive = (bool)dr["BAN_Active"];
