@@ -196,10 +196,9 @@ namespace Cyritia.Main.Model.Cache
             this.HUB_SameSubcontractorAfterSplittingOrAssigning = (bool)dr["HUB_SameSubcontractorAfterSplittingOrAssigning"];
             this.HUB_UseManualSplitSharingFactor = (bool)dr["HUB_UseManualSplitSharingFactor"];
             this.HUB_SplitShipments = (bool)dr["HUB_SplitShipments"];
-            // Filled through the same integer helper as the non-nullable id fields, not a nullable
-            // variant.
-            this.HUB_ServiceTimeFirstStopSeconds = Util.CheckForNullInteger(dr["HUB_ServiceTimeFirstStopSeconds"]);
-            this.HUB_ServiceTimeAdditionalStopSeconds = Util.CheckForNullInteger(dr["HUB_ServiceTimeAdditionalStopSeconds"]);
+            // Filled through the nullable integer helper, so an empty column stays null.
+            this.HUB_ServiceTimeFirstStopSeconds = Util.CheckForNullableInteger(dr["HUB_ServiceTimeFirstStopSeconds"]);
+            this.HUB_ServiceTimeAdditionalStopSeconds = Util.CheckForNullableInteger(dr["HUB_ServiceTimeAdditionalStopSeconds"]);
             this.HUB_Longitude = Util.CheckForNullableDecimal(dr["HUB_Longitude"]);
             this.HUB_Latitude = Util.CheckForNullableDecimal(dr["HUB_Latitude"]);
             // The inherited active flag maps to HUB_Active.
