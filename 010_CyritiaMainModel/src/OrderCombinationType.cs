@@ -130,10 +130,8 @@ namespace Cyritia.Main.Model
             OCT_RCS_Id = Util.CheckForNullInteger(dr["OCT_RCS_Id"]);
             OCT_PCA_Id_FreightBill = Util.CheckForNullInteger(dr["OCT_PCA_Id_FreightBill"]);
             OCT_AutoConsolidateLogDeliveryTimeMinutes = Util.CheckForNullableInteger(dr["OCT_AutoConsolidateLogDeliveryTimeMinutes"]);
-            // These two strings are cast directly, so a NULL value throws. Their empty-string
-            // defaults only apply to objects that were never loaded.
-            OCT_CombinationOrderFreightBill = (string)dr["OCT_CombinationOrderFreightBill"];
-            OCT_PODNameToIgnore = (string)dr["OCT_PODNameToIgnore"];
+            OCT_CombinationOrderFreightBill = Util.CheckForNullString(dr["OCT_CombinationOrderFreightBill"]);
+            OCT_PODNameToIgnore = Util.CheckForNullString(dr["OCT_PODNameToIgnore"]);
             OCT_ManualPriceSubOrders = Util.CheckForNullableDecimal(dr["OCT_ManualPriceSubOrders"]);
             OCT_ManualShipmentPriceSubOrders = Util.CheckForNullableDecimal(dr["OCT_ManualShipmentPriceSubOrders"]);
             OCT_NotToBeInvoicedMainOrder = (bool)dr["OCT_NotToBeInvoicedMainOrder"];

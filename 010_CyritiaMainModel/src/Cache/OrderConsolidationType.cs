@@ -61,10 +61,10 @@ public class OrderConsolidationType : CacheItemModelBase
         // Minutes stay nullable, so a missing value is kept as null rather than a number.
         this.OCT_AutoConsolidateLogDeliveryTimeMinutes = Util.CheckForNullableInteger(dr["OCT_AutoConsolidateLogDeliveryTimeMinutes"]);
         this.Name = (string)dr["OCT_Name"];
-        // Name and these text fields use direct string casts, so a DBNull throws even though the
-        // properties allow null.
-        this.OCT_CombinationOrderFreightBill = (string)dr["OCT_CombinationOrderFreightBill"];
-        this.OCT_PODNameToIgnore = (string)dr["OCT_PODNameToIgnore"];
+        // Name uses a direct string cast; these text fields load an empty column as "", which
+        // callers such as the combination order's freight bill check read without a null test.
+        this.OCT_CombinationOrderFreightBill = Util.CheckForNullString(dr["OCT_CombinationOrderFreightBill"]);
+        this.OCT_PODNameToIgnore = Util.CheckForNullString(dr["OCT_PODNameToIgnore"]);
         // Manual prices for sub-orders stay null when the row holds none, which keeps them apart
         // from a stored zero.
         this.OCT_ManualPriceSubOrders = Util.CheckForNullableDecimal(dr["OCT_ManualPriceSubOrders"]);
