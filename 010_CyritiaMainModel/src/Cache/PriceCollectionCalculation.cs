@@ -87,6 +87,7 @@ namespace Cyritia.Main.Model.Cache
 			// Optional references are read through the null-check helper into non-nullable ints.
 			// Callers cannot tell a missing reference from the value that helper returns for
 			// DBNull.
+			PCC_PCC_Id_Override = Cyritia.Main.Utility.Util.CheckForNullInteger(dr["PCC_PCC_Id_Override"]);
 			PCC_STY_Id = Cyritia.Main.Utility.Util.CheckForNullInteger(dr["PCC_STY_Id"]);
 			PCC_PWD_Id = Cyritia.Main.Utility.Util.CheckForNullInteger(dr["PCC_PWD_Id"]);
 			PCC_WCA_Id = Cyritia.Main.Utility.Util.CheckForNullInteger(dr["PCC_WCA_Id"]);
