@@ -92,16 +92,16 @@ namespace Cyritia.Main.Model.Cache
             VHT_UseTruckAttributesMapLayer = (bool)dr["VHT_UseTruckAttributesMapLayer"];
             VHT_EMC_Id_Routing = Util.CheckForNullInteger(dr["VHT_EMC_Id_Routing"]);
             VHT_RoutingCo2EmissionClassEU = Util.CheckForNullInteger(dr["VHT_RoutingCo2EmissionClassEU"]);
-            // The routing dimensions are nullable properties but are filled by
-            // CheckForNullInteger, so after loading they always hold a value and never null.
-            VHT_RoutingTotalWeight = Util.CheckForNullInteger(dr["VHT_RoutingTotalWeight"]);
-            VHT_RoutingAxleWeight = Util.CheckForNullInteger(dr["VHT_RoutingAxleWeight"]);
-            VHT_RoutingNumberOfAxles = Util.CheckForNullInteger(dr["VHT_RoutingNumberOfAxles"]);
-            VHT_RoutingHeight = Util.CheckForNullInteger(dr["VHT_RoutingHeight"]);
-            VHT_RoutingLength = Util.CheckForNullInteger(dr["VHT_RoutingLength"]);
-            VHT_RoutingWidth = Util.CheckForNullInteger(dr["VHT_RoutingWidth"]);
-            VHT_RoutingCylinderCapacity = Util.CheckForNullInteger(dr["VHT_RoutingCylinderCapacity"]);
-            VHT_RoutingHeightAboveFrontAxle = Util.CheckForNullInteger(dr["VHT_RoutingHeightAboveFrontAxle"]);
+            // The routing dimensions are nullable properties filled by
+            // CheckForNullableInteger, so a database null loads as null.
+            VHT_RoutingTotalWeight = Util.CheckForNullableInteger(dr["VHT_RoutingTotalWeight"]);
+            VHT_RoutingAxleWeight = Util.CheckForNullableInteger(dr["VHT_RoutingAxleWeight"]);
+            VHT_RoutingNumberOfAxles = Util.CheckForNullableInteger(dr["VHT_RoutingNumberOfAxles"]);
+            VHT_RoutingHeight = Util.CheckForNullableInteger(dr["VHT_RoutingHeight"]);
+            VHT_RoutingLength = Util.CheckForNullableInteger(dr["VHT_RoutingLength"]);
+            VHT_RoutingWidth = Util.CheckForNullableInteger(dr["VHT_RoutingWidth"]);
+            VHT_RoutingCylinderCapacity = Util.CheckForNullableInteger(dr["VHT_RoutingCylinderCapacity"]);
+            VHT_RoutingHeightAboveFrontAxle = Util.CheckForNullableInteger(dr["VHT_RoutingHeightAboveFrontAxle"]);
             VHT_PreferredRoutesPenalty = (int)dr["VHT_PreferredRoutesPenalty"];
             // A null filter flag loads as a plain bool through CheckForNullBool, not as an
             // exception.
