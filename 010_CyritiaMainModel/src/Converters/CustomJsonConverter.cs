@@ -103,7 +103,7 @@ namespace Cyritia.Main.Model.Converters
             }
 
             // Int64/long and Int32/int are the same types under two names. All of them, and
-            // object, get the Int32 result of HandleInt64.
+            // object, are read by HandleInt64.
             if (objectType == typeof(Int64) || objectType == typeof(Int32) ||
                 objectType == typeof(long) || objectType == typeof(int) || objectType == typeof(Object))
             {
@@ -115,9 +115,9 @@ namespace Cyritia.Main.Model.Converters
         }
 
         /// <summary>
-        /// Despite the name, this returns a boxed Int32 for integer tokens, even when the target is
-        /// long or object. A value outside the Int32 range, for example 3000000000, makes
-        /// Convert.ToInt32 throw OverflowException.
+        /// Returns a boxed Int64 for long targets. For object targets it returns a boxed Int32 when
+        /// the value fits, else the reader's value. For int targets a value outside the Int32
+        /// range makes Convert.ToInt32 throw OverflowException.
         /// </summary>
         private static object HandleInt64(JsonReader reader, Type objectType, JsonSerializer serializer)
         {
@@ -125,6 +125,9 @@ namespace Cyritia.Main.Model.Converters
             // outer serializer with no target type. This gives Json.NET's default value for that
             // token.
             if (reader.TokenType != JsonToken.Integer) return serializer.Deserialize(reader);
+            if (objectType == typeof(long)) return Convert.ToInt64(reader.Value);
+            var v = reader.Value;
+            if (objectType == typeof(Object) && (!(v is long) || (long)v > int.MaxValue || (long)v < int.MinValue)) return v;
             var t = Convert.ToInt32(reader.Value);
             return t;
         }
