@@ -88,6 +88,18 @@ namespace Cyritia.Main.Model.Converters
                 return null;
             }
 
+            if (objectType == typeof(DataSet))
+            {
+                var ds = existingValue as DataSet ?? new DataSet();
+                reader.Read();
+                while (reader.TokenType == JsonToken.PropertyName)
+                {
+                    ds.Tables.Add((DataTable) ReadJson(reader, typeof(DataTable), null, serializer));
+                    reader.Read();
+                }
+                return ds;
+            }
+
             // Base on DataTable type, but if we don't have one, grab the type
             // from the given type and create an instance using options.
             DataTable result = existingValue as DataTable ?? (objectType == typeof(DataTable) ? new DataTable() : (DataTable) Activator.CreateInstance(objectType));
@@ -149,7 +161,7 @@ namespace Cyritia.Main.Model.Converters
 
                         if (!_types.TryGetValue(propertyDataType, out t))
                         {
-                            t = Type.GetType(propertyDataType);
+                            t = Type.GetType(propertyDataType) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(propertyDataType)).FirstOrDefault(x => x != null);
                             // Only the types accepted by IsColumnDataType may be created from a
                             // name in the JSON.
                             if (t != null && !IsColumnDataType(t))
@@ -166,7 +178,7 @@ namespace Cyritia.Main.Model.Converters
                         // When no type is given, an integer token becomes an int column and a
                         // float token becomes a decimal column. For example 42 gives int and 1.5
                         // gives decimal.
-                        if (t == typeof(long))
+                        if (t == typeof(long) && reader.Value is long n && n >= int.MinValue && n <= int.MaxValue)
                             t = typeof(int);
                         if (t == typeof(double))
                             t = typeof(decimal);
@@ -180,8 +192,12 @@ namespace Cyritia.Main.Model.Converters
 
 
 
+                if (reader.TokenType == JsonToken.Null)
+                {
+                    row[propertyName] = DBNull.Value;
+                }
                 // A nested table's rows are read recursively up to its EndArray.
-                if (col.DataType == typeof(DataTable))
+                else if (col.DataType == typeof(DataTable))
                 {
                     if (reader.TokenType == JsonToken.StartArray)
                         reader.Read();
@@ -203,7 +219,7 @@ namespace Cyritia.Main.Model.Converters
                     var array = new List<object>();
                     while (reader.TokenType != JsonToken.EndArray)
                     {
-                        array.Add(reader.Value);
+                        array.Add(serializer.Deserialize(reader, col.DataType.GetElementType()));
                         reader.Read();
                     }
                     Array destinationArray = Array.CreateInstance(col.DataType.GetElementType(), array.Count);

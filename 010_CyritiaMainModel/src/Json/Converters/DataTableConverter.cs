@@ -248,8 +248,9 @@ public class DataTableConverter : JsonConverter<DataTable>
         if (!TypeCache.TryGetValue(typeName, out var cachedType))
         {
             // Type.GetType resolves names from the core library or the calling assembly, or with
-            // an assembly-qualified name; unresolved names fall back to string.
-            cachedType = Type.GetType(typeName) ?? typeof(string);
+            // an assembly-qualified name; other names are looked up in the loaded assemblies, e.g.
+            // System.Data.DataTable of a nested table, and unresolved names fall back to string.
+            cachedType = Type.GetType(typeName) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null) ?? typeof(string);
             if (!IsSupportedColumnType(cachedType))
                 throw new JsonException($"Unsupported column type '{typeName}' in DataTable");
             TypeCache[typeName] = cachedType;

@@ -120,7 +120,7 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                     } else {
                         valueType = GetColumnDataType(reader);
                         // Changed because of a lack of implicit cast.
-                        if (valueType == typeof(Int64)) valueType = typeof(Int32);
+                        if (valueType == typeof(Int64) && reader.Value is long n && n >= int.MinValue && n <= int.MaxValue) valueType = typeof(Int32);
                         if (valueType == typeof(Double)) valueType = typeof(decimal);
                         if (valueType == typeof(DateTime)) valueType = typeof(System.DateTime);
 
@@ -129,7 +129,9 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                     dt.Columns.Add(col);
                 }
 
-                if (col.DataType == typeof(DataTable)) {
+                if (reader.TokenType == JsonToken.Null) {
+                    row[colName] = DBNull.Value;
+                } else if (col.DataType == typeof(DataTable)) {
                     if (reader.TokenType == JsonToken.StartArray) {
                         reader.Read();
                     }
