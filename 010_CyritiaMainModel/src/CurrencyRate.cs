@@ -36,11 +36,6 @@ public class CurrencyRate : ModelBase
     public void LoadAsSearchResult(DataRow dr)
     {
         OFF_Id = (int)dr["OFF_Id"];
-    }
-
-    public void Load(DataRow dr)
-    {
-        LoadAsSearchResult(dr);
         CRA_Id = (int)dr["CRA_Id"];
         CRA_CUR_Id_From = (int)dr["CRA_CUR_Id_From"];
         CRA_CUR_Id_To = (int)dr["CRA_CUR_Id_To"];
@@ -49,5 +44,10 @@ public class CurrencyRate : ModelBase
         CRA_Date = Util.CheckForNullLocalDate(dr["CRA_Date"]);
         // Reset after the load so a freshly read rate shows no pending date change.
         OldDate = CRA_Date;
+    }
+
+    public void Load(DataRow dr)
+    {
+        LoadAsSearchResult(dr);
     }
 }
