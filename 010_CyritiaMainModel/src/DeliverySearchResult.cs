@@ -51,6 +51,7 @@ namespace Cyritia.Main.Model
             this.DEL_CNT_Id = Util.CheckForNullableInteger(dr["DEL_CNT_Id"]);
             this.DEL_DCT_Id = (int)dr["DEL_DCT_Id"];
             this.DEL_STS_Id = (int)dr["DEL_STS_Id"];
+            this.DEL_DIS_Id = (int)dr["DEL_DIS_Id"];
             this.DEL_OSC_Id = Util.CheckForNullableInteger(dr["DEL_OSC_Id"]);
             this.DEL_OrderDate = Util.CheckForNullLocalDate(dr["DEL_OrderDate"]);
             // Convert.ToBoolean accepts integer or bit columns here, unlike a direct bool cast.
