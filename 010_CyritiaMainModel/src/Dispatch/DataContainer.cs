@@ -167,6 +167,7 @@ public class DataContainer : ModelBase
             dataContainer.DriverMessages.AddRange(d.DriverMessages);
             dataContainer.NotificationRequests.AddRange(d.NotificationRequests);
             dataContainer.VehicleScanNotifications.AddRange(d.VehicleScanNotifications);
+            dataContainer.SubcontractorAlertNotifications.AddRange(d.SubcontractorAlertNotifications);
             dataContainer.DeliveryScanningStubs.AddRange(d.DeliveryScanningStubs);
             dataContainer.ShipmentUpdates.AddRange(d.ShipmentUpdates);
             dataContainer.FerryDepartures.AddRange(d.FerryDepartures);
