@@ -106,6 +106,7 @@ namespace Cyritia.Main.Model.Dispatch
             SAS_Revoked = (bool)dr["SAS_Revoked"];
             SAS_RevokedConfirmed = (bool)dr["SAS_RevokedConfirmed"];
             SAS_Created = (DateTime)dr["SAS_Created"];
+            SAS_Changed = Util.CheckForNullDate(dr["SAS_Changed"]);
             // LoadWithResourceChange is not a table column, so the query feeding this row must add
             // it explicitly, or the indexer throws.
             LoadWithResourceChange = (bool)dr["LoadWithResourceChange"];
