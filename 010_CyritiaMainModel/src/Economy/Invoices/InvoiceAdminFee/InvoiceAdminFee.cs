@@ -33,11 +33,13 @@ namespace Cyritia.Main.Model.Economy.Invoices.InvoiceAdminFee
         }
 
         /// <summary>
-        /// IAF_IAG_Id is never read from the row, so it keeps whatever was set before.
+        /// Reads the ids, the group id IAF_IAG_Id and the amounts from the row.
         /// </summary>
         public void Load(DataRow dr)
         {
             LoadAsSearchResult(dr);
+
+            IAF_IAG_Id          = (int)dr["IAF_IAG_Id"];
 
             IAF_NetValueFrom    = (decimal)dr["IAF_NetValueFrom"];                    
             IAF_Fee             = (decimal)dr["IAF_Fee"];                    
