@@ -111,14 +111,14 @@ namespace Cyritia.Main.Model
             SYA_IsCopy = Util.CheckForNullableBool(dr["SYA_IsCopy"]);
             SYA_EDL_Id_Resend = Util.CheckForNullInteger(dr["SYA_EDL_Id_Resend"]);
             SYA_SSS_Id = Util.CheckForNullInteger(dr["SYA_SSS_Id"]);
-            // Read from the sync-action column but cast directly, so the row must always carry a
-            // batch count.
-            BatchCount = (int)dr["SYA_BatchCount"];
+            // Read from the sync-action column with a null check, so a row without a sync action
+            // loads with a batch count of zero.
+            BatchCount = Util.CheckForNullInteger(dr["SYA_BatchCount"]);
             
-            // Both file names are cast directly and throw if null, unlike the log text fields that
-            // use ToString.
-            FSF_OriginalFileName = (string) dr["FSF_OriginalFileName"];
-            FSF_OriginalFileName_StandardXml = (string)dr["FSF_OriginalFileName_StandardXml"];
+            // Both file names are read with as and stay null when there is no stored file, unlike
+            // the log text fields that use ToString.
+            FSF_OriginalFileName = dr["FSF_OriginalFileName"] as string;
+            FSF_OriginalFileName_StandardXml = dr["FSF_OriginalFileName_StandardXml"] as string;
         }
     }
 }

@@ -82,9 +82,8 @@ public class ExternalDataLog : OrderModelBase
         EDR_Count = (int)dr["EDR_Count"];
         SYA_IsCopy = (bool)dr["SYA_IsCopy"];
         SYA_EDL_Id_Resend = (int)dr["SYA_EDL_Id_Resend"];
-        // Both file names are cast directly and throw when the row holds null, unlike the message
-        // columns above.
-        FSF_OriginalFileName = (string)dr["FSF_OriginalFileName"];
-        FSF_OriginalFileName_StandardXml = (string)dr["FSF_OriginalFileName_StandardXml"];
+        // Both file names stay null when there is no stored file.
+        FSF_OriginalFileName = dr["FSF_OriginalFileName"] as string;
+        FSF_OriginalFileName_StandardXml = dr["FSF_OriginalFileName_StandardXml"] as string;
     }
 }
