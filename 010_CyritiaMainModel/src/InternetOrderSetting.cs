@@ -373,6 +373,7 @@ public class InternetOrderSetting : ModelBase
         IOS_ResourceShowUnassignedShipments = (bool)dr["IOS_ResourceShowUnassignedShipments"];
         IOS_ResourceShowOrderInfo = (bool)dr["IOS_ResourceShowOrderInfo"];
         IOS_ResourceShowCustomerInfo = (bool)dr["IOS_ResourceShowCustomerInfo"];
+        IOS_AllowSupplierOrderPage = (bool)dr["IOS_AllowSupplierOrderPage"];
         IOS_PopupFreightBill = (bool)dr["IOS_PopupFreightBill"];
         IOS_PopupPackageLabel = (bool)dr["IOS_PopupPackageLabel"];
         IOS_ManualOrderDate = (bool)dr["IOS_ManualOrderDate"];
