@@ -303,9 +303,9 @@ public class DataTableConverter : JsonConverter<DataTable>
         // byte[] is excluded so the serializer reads it in its own Base64 string form.
         if (column.DataType.IsArray && column.DataType != typeof(byte[]))
         {
-            // Elements are taken as raw JSON values and copied into a typed array; CopyTo throws
-            // if a value does not fit the element type, e.g. a long into int[].
-            return ReadArray(ref reader, column.DataType.GetElementType()!);
+            // Elements are read as values of the element type and copied into a typed array;
+            // object[] keeps the raw JSON values.
+            return ReadArray(ref reader, column.DataType.GetElementType()!, options);
         }
 
         return JsonSerializer.Deserialize(ref reader, column.DataType, options) ?? DBNull.Value;
@@ -331,7 +331,7 @@ public class DataTableConverter : JsonConverter<DataTable>
         return nestedTable;
     }
 
-    private static Array ReadArray(ref Utf8JsonReader reader, Type elementType)
+    private static Array ReadArray(ref Utf8JsonReader reader, Type elementType, JsonSerializerOptions options)
     {
         if (reader.TokenType != JsonTokenType.StartArray)
             throw new JsonException("Expected StartArray for array column");
@@ -339,7 +339,7 @@ public class DataTableConverter : JsonConverter<DataTable>
         var list = new List<object?>();
         while (reader.Read() && reader.TokenType != JsonTokenType.EndArray)
         {
-            list.Add(GetReaderValue(ref reader));
+            list.Add(elementType == typeof(object) ? GetReaderValue(ref reader) : JsonSerializer.Deserialize(ref reader, elementType, options));
         }
 
         var array = Array.CreateInstance(elementType, list.Count);
@@ -352,9 +352,10 @@ public class DataTableConverter : JsonConverter<DataTable>
         switch (reader.TokenType)
         {
             case JsonTokenType.Number:
-                // Any value that fits in a long is typed int, so a later value above int range
-                // fails when it is stored in that column.
-                if (reader.TryGetInt64(out _)) return typeof(int);
+                // A value that fits in an int is typed int, one that fits in a long is typed long,
+                // so a later value above int range fails when it is stored in an int column.
+                if (reader.TryGetInt32(out _)) return typeof(int);
+                if (reader.TryGetInt64(out _)) return typeof(long);
                 return typeof(decimal);
             case JsonTokenType.String:
                 if (reader.TryGetDateTime(out _)) return typeof(DateTime);
@@ -390,7 +391,7 @@ public class DataTableConverter : JsonConverter<DataTable>
                 return reader.GetDouble();
             case JsonTokenType.True: return true;
             case JsonTokenType.False: return false;
-            case JsonTokenType.Null: return DBNull.Value;
+            case JsonTokenType.Null: return null;
             default: throw new JsonException($"Unexpected token {reader.TokenType} in array column");
         }
     }
