@@ -114,8 +114,10 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                     Type valueType = null;
                     if (colType.Length > 0) {
                         if (!_types.TryGetValue(colType, out valueType)) {
-                            valueType = Type.GetType(colType);
-                            _types[colType] = valueType;
+                            valueType = Type.GetType(colType) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(colType)).FirstOrDefault(t => t != null);
+                            if (valueType != null) {
+                                _types[colType] = valueType;
+                            }
                         }
                     } else {
                         valueType = GetColumnDataType(reader);
@@ -150,7 +152,7 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
 
                     var list = new List<object>();
                     while (reader.TokenType != JsonToken.EndArray) {
-                        list.Add(reader.Value);
+                        list.Add(serializer.Deserialize(reader, col.DataType.GetElementType()));
                         reader.Read();
                     }
 
@@ -158,7 +160,7 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                     ((System.Collections.ICollection)list).CopyTo(arr, 0);
                     row[colName] = arr;
                 } else {
-                    row[colName] = reader.Value == null
+                    row[colName] = reader.TokenType == JsonToken.Undefined
                         ? (object)DBNull.Value
                         : serializer.Deserialize(reader, col.DataType) ?? DBNull.Value;
                 }
