@@ -822,6 +822,8 @@ public class Office : ModelBase
         OFF_PackageMissingTimeout = (int)dr["OFF_PackageMissingTimeout"];
         OFF_TerminalWorkTimeout = (int)dr["OFF_TerminalWorkTimeout"];
         OFF_TerminalLogonAsHub = (bool)dr["OFF_TerminalLogonAsHub"];
+        OFF_TerminalCurrentBatchId = Cyritia.Main.Utility.Util.CheckForNullInteger(dr["OFF_TerminalCurrentBatchId"]);
+        OFF_EarlyPrintOnInScan = (bool)dr["OFF_EarlyPrintOnInScan"];
         OFF_ScalePrintoutsToPrintArea = (bool)dr["OFF_ScalePrintoutsToPrintArea"];
         OFF_OffsetPrintoutsX = (decimal)dr["OFF_OffsetPrintoutsX"];
         OFF_OffsetPrintoutsY = (decimal)dr["OFF_OffsetPrintoutsY"];
