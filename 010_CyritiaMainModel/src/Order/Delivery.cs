@@ -839,6 +839,7 @@ namespace Cyritia.Main.Model.Order
 			DEL_CodFreight = Util.CheckForNullableDecimal(dr["DEL_CodFreight"]);
 			DEL_CodFee = Util.CheckForNullableDecimal(dr["DEL_CodFee"]);
 			DEL_CodTax = Util.CheckForNullableDecimal(dr["DEL_CodTax"]);
+			DEL_CodTotal = Util.CheckForNullableDecimal(dr["DEL_CodTotal"]);
 			DEL_ExtraDimension1 = Util.CheckForNullableDecimal(dr["DEL_ExtraDimension1"]);
 			DEL_ExtraDimension2 = Util.CheckForNullableDecimal(dr["DEL_ExtraDimension2"]);
 			DEL_ExtraDimension3 = Util.CheckForNullableDecimal(dr["DEL_ExtraDimension3"]);
@@ -986,8 +987,8 @@ namespace Cyritia.Main.Model.Order
 			del.GoodsItems.ForEach(goi => goi.Package = del.Packages.Find(x => x.IdentityId == goi.Package?.IdentityId));
 			del.PackageScans.ForEach(psc => psc.Package = del.Packages.Find(x => x.IdentityId == psc.Package?.IdentityId));
 			// Each load carrier's Packages is rebuilt as a new list of the packages whose
-			// IdentityId equals the carrier's own IdentityId. Any list it held before is replaced.
-			del.LoadCarriers.ForEach(lca => lca.Packages = del.Packages.Where(x => x.IdentityId == lca.IdentityId).ToList());
+			// IdentityId equals that of a package the carrier already held. Any list it held before is replaced.
+			del.LoadCarriers.ForEach(lca => lca.Packages = del.Packages.Where(x => lca.Packages?.Any(p => p?.IdentityId == x.IdentityId) == true).ToList());
 			del.DamageAttachments.ForEach(daa =>
 			{
 				daa.Damage = del.Damages.Find(x => x.IdentityId == daa.Damage?.IdentityId);
