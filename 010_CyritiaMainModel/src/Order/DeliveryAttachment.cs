@@ -71,12 +71,12 @@ namespace Cyritia.Main.Model.Order
             DEA_NoExport = (bool)dr["" + nameof(DEA_NoExport) + ""];
             DEA_ShowOnWeb = Util.CheckForNullableBool(dr["" + nameof(DEA_ShowOnWeb) + ""]);
             DEA_IncludeWithInvoice = Util.CheckForNullableBool(dr["" + nameof(DEA_IncludeWithInvoice) + ""]);
-            // These four columns are cast directly even though the properties are nullable, so a
-            // DBNull here throws rather than giving null.
-            DEA_OrderId = (string)dr["" + nameof(DEA_OrderId) + ""];
-            DEA_FreightBill = (string)dr["" + nameof(DEA_FreightBill) + ""];
-            DEA_ExternalId = (string)dr["" + nameof(DEA_ExternalId) + ""];
-            DEA_PackageId = (string)dr["" + nameof(DEA_PackageId) + ""];
+            // These four columns are read with "as" because the properties are nullable, so a
+            // DBNull here gives null.
+            DEA_OrderId = dr["" + nameof(DEA_OrderId) + ""] as string;
+            DEA_FreightBill = dr["" + nameof(DEA_FreightBill) + ""] as string;
+            DEA_ExternalId = dr["" + nameof(DEA_ExternalId) + ""] as string;
+            DEA_PackageId = dr["" + nameof(DEA_PackageId) + ""] as string;
             FSF_OriginalFileName = Util.CheckForNullString(dr["" + nameof(FSF_OriginalFileName) + ""]);
             // Called last so the recorded original values match the fully loaded row.
             this.SetOriginalValues<DeliveryAttachment> (null);
