@@ -50,8 +50,8 @@ public class DeliveryRouteOptimizationLog : OrderModelBase
         ETA_Automatic = (bool)dr["ETA_Automatic"];
         ETA_EstimatedPickupTime = Util.CheckForNullableDate(dr["ETA_EstimatedPickupTime"]);
         ETA_EstimatedDeliveryTime = Util.CheckForNullableDate(dr["ETA_EstimatedDeliveryTime"]);
-        ETA_AddressIndexFrom = Util.CheckForNullInteger(dr["ETA_AddressIndexFrom"]);
-        ETA_AddressIndexTo = Util.CheckForNullInteger(dr["ETA_AddressIndexTo"]);
+        ETA_AddressIndexFrom = Util.CheckForNullableInteger(dr["ETA_AddressIndexFrom"]);
+        ETA_AddressIndexTo = Util.CheckForNullableInteger(dr["ETA_AddressIndexTo"]);
         // Must stay the last step, so the stored original values match the row just loaded and
         // later change tracking compares against them.
         this.SetOriginalValues<DeliveryRouteOptimizationLog>(null);
