@@ -25,6 +25,7 @@ namespace Cyritia.Main.Model {
             OFF_Id = (int)dr["OFF_Id"];
             OAA_PAT_Id = (int)dr["OAA_PAT_Id"];
             if (dr["OAA_Id"] != DBNull.Value) {
+                OAA_OAG_Id = (int)dr["OAA_OAG_Id"];
                 OAA_Code = Util.CheckForNullString(dr["OAA_Code"]);
                 OAA_Default = Util.CheckForNullBool(dr["OAA_Default"]);
             }
