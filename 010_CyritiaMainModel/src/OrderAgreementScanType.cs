@@ -22,6 +22,7 @@ namespace Cyritia.Main.Model {
             OAY_Id = Util.CheckForNullInteger(dr["OAY_Id"]);
             OAY_PSY_Id = (int)dr["OAY_PSY_Id"];
             if (OAY_Id != 0) {
+                OAY_OAG_Id = Util.CheckForNullInteger(dr["OAY_OAG_Id"]);
                 OAY_HubOnly = Util.CheckForNullBool(dr["OAY_HubOnly"]);
                 OAY_NoHubOnly = Util.CheckForNullBool(dr["OAY_NoHubOnly"]);
                 OAY_NoExport = Util.CheckForNullBool(dr["OAY_NoExport"]);
