@@ -1548,10 +1548,9 @@ namespace Cyritia.Main.Model
             SHI_DEL_Id_StatisticsConsignment = Util.CheckForNullInteger(dr["SHI_DEL_Id_StatisticsConsignment"]);
             SHI_REG_Id = Util.CheckForNullInteger(dr["SHI_REG_Id"]);
             SHI_ShipmentDate = Util.CheckForNullableLocalDate(dr["SHI_ShipmentDate"]);
-            // This is a direct cast, so a DBNull in SHI_OFF_Id_Resource throws an
-            // InvalidCastException. Every other resource id in this method goes through Util
-            // instead. This assignment replaces the consignment resource set by Load.
-            OFF_Id_Resource = (int)dr["SHI_OFF_Id_Resource"];
+            // SHI_OFF_Id_Resource is read through Util like every other resource id in this
+            // method. This assignment replaces the consignment resource set by Load.
+            OFF_Id_Resource = Util.CheckForNullInteger(dr["SHI_OFF_Id_Resource"]);
             // EMP_Id, VHC_Id, VHC_Id_Trailer and SCO_Id are overwritten with the shipment's
             // resources. WSE_Id is not, so it keeps whatever Load read for the consignment.
             EMP_Id = Util.CheckForNullInteger(dr["SHI_EMP_Id"]);
