@@ -2048,7 +2048,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
 						empSumTotal.SumActualCommission_Customer += row.ActualCommission_Customer;
 
                         // The key's date format follows the current culture's short date pattern.
-                        string key = row.RCU_EMP_Id.ToString() + "|" + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate.ToShortDateString();
+                        string key = row.RCU_EMP_Id.ToString() + "|" + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id]?.DEL_OrderDate.ToShortDateString();
 
 						EmployeeSummary empSumPerDay;
 						if (!employeeSummaryPerDay.TryGetValue(key, out empSumPerDay))
@@ -2059,7 +2059,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                             {
                                 Employee = row.Employee,
                                 Header = this,
-                                OrderDate = Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate
+                                OrderDate = Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id]?.DEL_OrderDate ?? default
                             };
 							employeeSummaryPerDay.Add(key, empSumPerDay);
 						}
@@ -2105,7 +2105,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                         vehSumTotal.SumActualCommission_Standard += row.ActualCommission_Standard;
 						vehSumTotal.SumActualCommission_Customer += row.ActualCommission_Customer;
 
-						string key = row.RCU_VHC_Id.ToString() + "|" + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate.ToShortDateString();
+						string key = row.RCU_VHC_Id.ToString() + "|" + Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id]?.DEL_OrderDate.ToShortDateString();
 
 						VehicleSummary vehSumPerDay;
                         if (!vehicleSummaryPerDay.TryGetValue(key, out vehSumPerDay))
@@ -2114,7 +2114,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
                             {
                                 Vehicle = row.Vehicle,
                                 Header = this,
-                                OrderDate = Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id].DEL_OrderDate
+                                OrderDate = Deliveries[row.SBR_RCU_OFF_Id, row.RCU_DEL_Id]?.DEL_OrderDate ?? default
                             };
                             vehicleSummaryPerDay.Add(key, vehSumPerDay);
 						}

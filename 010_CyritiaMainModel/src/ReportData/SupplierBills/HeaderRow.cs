@@ -60,9 +60,9 @@ namespace Cyritia.Main.Model.ReportData.SupplierBills
             RCU_EMP_Id = Util.CheckForNullInteger(dr["RCU_EMP_Id"]);
             RCU_VHC_Id = Util.CheckForNullInteger(dr["RCU_VHC_Id"]);
             RCU_SCO_Id = Util.CheckForNullInteger(dr["RCU_SCO_Id"]);
-            // Unlike the other RCU ids, the delivery id is cast directly, so a row without a
-            // delivery fails to load.
-            RCU_DEL_Id = (int)dr["RCU_DEL_Id"];
+            // Like the other RCU ids, the delivery id may be null when the row has no
+            // delivery.
+            RCU_DEL_Id = Util.CheckForNullInteger(dr["RCU_DEL_Id"]);
             RCU_SHI_Id = Util.CheckForNullInteger(dr["RCU_SHI_Id"]);
 
             RCU_PAS_Id = Util.CheckForNullInteger(dr["RCU_PAS_Id"]);
