@@ -37,9 +37,8 @@ namespace Cyritia.Main.Model.ReportData.SupplierBills
             POD_DEL_Id = (int)dr["POD_DEL_Id"];
 
             POD_POT_Id = (int)dr["POD_POT_Id"];
-            // Reads the same POD_POT_Id column as the line above, so the two fields always hold
-            // the same value.
-            POD_POT_Id_Sub = Util.CheckForNullInteger(dr["POD_POT_Id"]);
+            // Reads the sub-type column, which is null-checked rather than cast directly.
+            POD_POT_Id_Sub = Util.CheckForNullInteger(dr["POD_POT_Id_Sub"]);
             POD_CreateDate = (DateTime)dr["POD_CreateDate"];
             POD_DateTime = (DateTime)dr["POD_DateTime"];
             // Name, description and comment are cast directly and throw on a null column.
