@@ -380,6 +380,7 @@ namespace Cyritia.Main.Model.Settings.OrderSettings
             OSE_Descr = (string)dr["OSE_Descr"];
             OSE_ShowCustomerCodeAddressFrom = (bool)dr["OSE_ShowCustomerCodeAddressFrom"];
             OSE_ShowCustomerCodeAddressTo = (bool)dr["OSE_ShowCustomerCodeAddressTo"];
+            OSE_ShowCustomerCodeAddressList = (bool)dr["OSE_ShowCustomerCodeAddressList"];
             OSE_AskToSaveChangedPrice = (bool)dr["OSE_AskToSaveChangedPrice"];
             OSE_AutoFreightBillNumber = (bool)dr["OSE_AutoFreightBillNumber"];
             OSE_ForceNotToBeInvoicedIfZeroPrice = (bool)dr["OSE_ForceNotToBeInvoicedIfZeroPrice"];
