@@ -57,7 +57,7 @@ namespace Cyritia.Main.Model.Order
             this.PSC_EMP_Id = Util.CheckForNullInteger(dr["PSC_EMP_Id"]);
             this.PSC_VHC_Id = Util.CheckForNullInteger(dr["PSC_VHC_Id"]);
             this.PSC_SCO_Id = Util.CheckForNullInteger(dr["PSC_SCO_Id"]);
-            this.PSC_Comment = (string)dr["PSC_Comment"];
+            this.PSC_Comment = dr["PSC_Comment"] as string;
             this.PSC_BatchId = Util.CheckForNullableInteger(dr["PSC_BatchId"]);
             this.PSC_ScanTime = (DateTime)dr["PSC_ScanTime"];
             this.PSC_UndoScanTime = Util.CheckForNullableDate(dr["PSC_UndoScanTime"]);

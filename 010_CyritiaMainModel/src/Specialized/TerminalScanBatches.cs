@@ -24,8 +24,8 @@ namespace Cyritia.Main.Model.Specialized
         public TerminalScanBatches() { }
 
         /// <summary>
-        /// The casts run in order inside the try. If one fails, for example on an empty comment,
-        /// the fields after it are skipped without any error.
+        /// The casts run in order inside the try. Empty comment or routes load as null;
+        /// if any other cast fails, the error is passed on to the caller.
         /// </summary>
         public void Load(DataRow dr)
         {
@@ -34,11 +34,11 @@ namespace Cyritia.Main.Model.Specialized
                 PSC_BatchId = (int)dr["PSC_BatchId"];
                 PSC_HUB_Id = (int)dr["PSC_HUB_Id"];
                 PSC_PSY_Id = (int)dr["PSC_PSY_Id"];
-                PSC_Comment = (string)dr["PSC_Comment"];
-                PSC_Routes = (string)dr["PSC_Routes"];
+                PSC_Comment = dr["PSC_Comment"] as string;
+                PSC_Routes = dr["PSC_Routes"] as string;
                 PSC_ScanTime = (DateTime)dr["PSC_ScanTime"];
             }
-            catch { }
+            catch { throw; }
         }
     }
 }
