@@ -213,9 +213,9 @@ namespace Cyritia.Main.Model
             VHC_AllowToRecalculateRouteAutomatically = (bool)dr["VHC_AllowToRecalculateRouteAutomatically"];
             VHC_ZoneEntryTime = Util.CheckForNullableDate(dr["VHC_ZoneEntryTime"]);
             VHC_EmptyTime = Util.CheckForNullableDate(dr["VHC_EmptyTime"]);
-            // The queue position goes through the non-nullable integer helper, so a null column is
-            // stored as that helper's value and not as null, even though the property is nullable.
-            VHC_QueuePosition = Util.CheckForNullInteger(dr["VHC_QueuePosition"]);
+            // The queue position goes through the nullable integer helper, so a null column stays
+            // null, as the property allows.
+            VHC_QueuePosition = Util.CheckForNullableInteger(dr["VHC_QueuePosition"]);
             // Direct string casts from here on require non-null columns. A DBNull here throws,
             // unlike VHC_CargoHold, which goes through the nullable helper.
             VHC_Descr = (string)dr["VHC_Descr"];
