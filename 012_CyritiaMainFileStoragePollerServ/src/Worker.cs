@@ -176,13 +176,14 @@ namespace Cyritia.Main.FileStorage.PollerService
             return _serverDatabaseTools.ValidateDatabaseConnection();
         }
         /// <summary>
-        /// Adds to _pollers without clearing it first. Returns false when no poller could be
+        /// Clears _pollers, then adds to it. Returns false when no poller could be
         /// created or loading throws.
         /// </summary>
         private bool Init()
         {
             try
             {
+                _pollers.Clear();
                 List<Model.FileStorage> fileStorages = _pollerAccess.GetFileStorages();
                 if (fileStorages != null)
                 {
