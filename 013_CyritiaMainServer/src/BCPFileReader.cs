@@ -3,7 +3,7 @@ using System.Globalization;
 
 namespace Cyritia.Main.Server;
 
-public class BCPFileReader
+public class BCPFileReader : IDisposable
 {
     private StreamReader sr;
     private DataTable dest;
@@ -15,6 +15,11 @@ public class BCPFileReader
     {
         this.sr = new StreamReader(path);
         this.dest = dest;
+    }
+
+    public void Dispose()
+    {
+        sr.Dispose();
     }
 
     /// <summary>

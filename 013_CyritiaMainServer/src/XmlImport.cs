@@ -106,7 +106,7 @@ namespace Cyritia.Main.Server
         /// </summary>
         public bool BulkInsert(string path, string table)
         {
-            BCPFileReader BCPFR;
+            BCPFileReader BCPFR = null;
             DataSet bulk;
             DataTable dataTable;
             SqlConnection conn = null;
@@ -165,6 +165,7 @@ namespace Cyritia.Main.Server
             }
             finally
             {
+                BCPFR?.Dispose();
                 if (conn != null)
                 {
                     _databaseAccess.ReleaseDatabaseConnection(conn);
