@@ -16,7 +16,7 @@ namespace Cyritia.Main.Server.CustomerExports
 			_databaseAccess = databaseAccess;
 		}
 
-		[MethodAccess(AOB_AccessObject.Api, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Api, ACL_AccessLevel.Write)]
 		public int Save(CustomerExportSetting ces)
 		{
 			// CES_Id is passed as given and the saved id is returned. A NULL result comes back
