@@ -663,7 +663,7 @@ namespace Cyritia.Main.Server
                         if (numberOfRetriesOnTimeout <= 0)
                             throw;
                     }
-                    else if (remainingRetries <= 0)
+                    else if (remainingRetries <= 1)
                         throw;
 
                     switch (e.Number)
@@ -686,7 +686,7 @@ namespace Cyritia.Main.Server
                             // allow up to 3 calls in total.
                             _cyritiaLogger.LogWarning("(-2 Client timeout) remainingRetries = " + numberOfRetriesOnTimeout + "\n" + procedure + "\n");
                             numberOfRetriesOnTimeout--;
-                            remainingRetries = numberOfRetriesOnTimeout;
+                            remainingRetries = numberOfRetriesOnTimeout + 1;
                             System.Threading.Thread.Sleep(500);
                             break;
                         
@@ -694,9 +694,6 @@ namespace Cyritia.Main.Server
                             // If it's not something we're expecting, just throw it up the stack.
                             throw;
                     }
-                    // The last retry failed too: the error goes up rather than a default result.
-                    if (remainingRetries <= 0)
-                        throw;
                 }
             }
             return result;

@@ -390,7 +390,7 @@ namespace Cyritia.Main.Utility.SimpleDatabase
                     }
                     if (ex.Number == -2) //timeout
                     {
-                        numberOfAttempts = --numberOfRetriesOnTimeout;
+                        numberOfAttempts = numberOfRetriesOnTimeout--;
                         if (numberOfAttempts <= 0) throw;
                         Thread.Sleep(500);
                         continue;
