@@ -13,8 +13,8 @@ namespace Cyritia.Main.Server
 {
     /// <summary>
     /// Server-level database maintenance and inspection. Methods that work on whole databases
-    /// briefly point the shared connection settings at master and always restore the previous
-    /// string in a finally block, so an exception never leaves other callers on master.
+    /// run their statement on a connection to master and leave the shared connection settings
+    /// as they are, so other callers never run on master.
     /// </summary>
     public class DatabaseTools : IDatabaseTools, IDatabaseAccesssProperty
     {
@@ -70,8 +70,8 @@ namespace Cyritia.Main.Server
                 string elasticPoolName = "optercloudelasticpool";
 
                 // The pool name is the first label of the server host. For example
-                // "Server=tcp:abc.database.windows.net,1433" splits to "tcp:abc" and the pool
-                // becomes "tcp:abc", so any prefix before the host stays in the name.
+                // "Server=tcp:abc.database.windows.net,1433" splits to "tcp:abc"; the prefix up to
+                // the colon is dropped, so the pool becomes "abc".
                 foreach (string block in spolitted)
                 {
                     if (block.Contains(".windows.net"))
@@ -87,34 +87,19 @@ namespace Cyritia.Main.Server
                             if (third.Length > 1)
                             {
                                 // máme name severu 
-                                elasticPoolName = third[0];
+                                elasticPoolName = third[0].Substring(third[0].LastIndexOf(':') + 1).Trim();
                             }
                         }
                     }
                 }
-                // The pool name is inserted unquoted into the statement.
-                sql += $" (SERVICE_OBJECTIVE = ELASTIC_POOL(name = {elasticPoolName}));";
+                // The pool name is inserted as a bracketed identifier into the statement.
+                sql += $" (SERVICE_OBJECTIVE = ELASTIC_POOL(name = [{elasticPoolName.Replace("]", "]]")}]));";
             }
 
-            string previousConnectionString = _connectionSettings.ConnectionString;
-
-            try
-            {
-                // vytvoříme spojení k master databázi
-                SqlConnectionStringBuilder connectionStringBuilder = new SqlConnectionStringBuilder
-                    (_connectionSettings.ConnectionString);
-                // CREATE DATABASE has to run from master, not from the database the application
-                // normally uses.
-                connectionStringBuilder.InitialCatalog = "master";
-                _connectionSettings.ConnectionString = connectionStringBuilder.ConnectionString;
-
-                return _databaseAccess.ExecuteSQLNoResult(sql);
-            }
-            finally
-            {
-                // vrátíme spojení k původní databázi
-                _connectionSettings.ConnectionString = previousConnectionString;
-            }
+            // vytvoříme spojení k master databázi
+            // CREATE DATABASE has to run from master, not from the database the application
+            // normally uses.
+            return _databaseAccess.ExecuteSQLNoResult(sql, useMaster: true);
         }
 
         [MethodAccess(AOB_AccessObject.DatabaseTools, ACL_AccessLevel.Update)]
@@ -136,23 +121,8 @@ namespace Cyritia.Main.Server
                                $"END";
 
 
-            string previousConnectionString = _connectionSettings.ConnectionString;
-
-            try
-            {
-                // vytvoříme spojení k master databázi
-                SqlConnectionStringBuilder connectionStringBuilder = new SqlConnectionStringBuilder
-                    (_connectionSettings.ConnectionString);
-                connectionStringBuilder.InitialCatalog = "master";
-                _connectionSettings.ConnectionString = connectionStringBuilder.ConnectionString;
-
-                return _databaseAccess.ExecuteSQLNoResult(sql);
-            }
-            finally
-            {
-                // vrátíme spojení k původní databázi
-                _connectionSettings.ConnectionString = previousConnectionString;
-            }
+            // vytvoříme spojení k master databázi
+            return _databaseAccess.ExecuteSQLNoResult(sql, useMaster: true);
         }
 
         [MethodAccess(AOB_AccessObject.DatabaseTools, ACL_AccessLevel.Read)]
@@ -161,31 +131,17 @@ namespace Cyritia.Main.Server
             List<string> names = new List<string>();
             string sql = @"SELECT name FROM sys.databases";
 
-            string previousConnectionString = _connectionSettings.ConnectionString;
+            // vytvoříme spojení k master databázi
+            DataSet ds = _databaseAccess.ExecuteSQLDataSet(sql, useMaster: true);
 
-            try
+            // Assumes the first result table holds the rows; a null DataSet or no tables
+            // throws here.
+            foreach (DataRow row in ds.Tables[0].Rows)
             {
-                // vytvoříme spojení k master databázi
-                SqlConnectionStringBuilder connectionStringBuilder = new SqlConnectionStringBuilder
-                    (_connectionSettings.ConnectionString);
-                connectionStringBuilder.InitialCatalog = "master";
-                _connectionSettings.ConnectionString = connectionStringBuilder.ConnectionString;
-
-                DataSet ds = _databaseAccess.ExecuteSQLDataSet(sql);
-
-                // Assumes the first result table holds the rows; a null DataSet or no tables
-                // throws here, after the finally block has restored the connection.
-                foreach (DataRow row in ds.Tables[0].Rows)
-                {
-                    names.Add((string)row["name"]);
-                }
-
-                return names;
+                names.Add((string)row["name"]);
             }
-            finally
-            {
-                _connectionSettings.ConnectionString = previousConnectionString;
-            }
+
+            return names;
         }
 
         [MethodAccess(AOB_AccessObject.DatabaseTools, ACL_AccessLevel.Read)]
@@ -194,24 +150,10 @@ namespace Cyritia.Main.Server
             string sql = "SELECT count(*) FROM master.dbo.sysdatabases " +
                 $"WHERE Name = '{dbName?.Replace("'", "''")}'";
 
-            string previousConnectionString = _connectionSettings.ConnectionString;
-
-            try
-            {
-                // vytvoříme spojení k master databázi
-                SqlConnectionStringBuilder connectionStringBuilder =
-                    new SqlConnectionStringBuilder(_connectionSettings.ConnectionString);
-                connectionStringBuilder.InitialCatalog = "master";
-                _connectionSettings.ConnectionString = connectionStringBuilder.ConnectionString;
-
-                // count(*) is 0 or 1 for an exact name; the helper turns it into a nullable bool,
-                // so null stands for an unreadable result.
-                return Util.CheckForNullableBool(_databaseAccess.ExecuteSQLScalar(sql));
-            }
-            finally
-            {
-                _connectionSettings.ConnectionString = previousConnectionString;
-            }
+            // vytvoříme spojení k master databázi
+            // count(*) is 0 or 1 for an exact name; the helper turns it into a nullable bool,
+            // so null stands for an unreadable result.
+            return Util.CheckForNullableBool(_databaseAccess.ExecuteSQLScalar(sql, useMaster: true));
         }
 
         [MethodAccess(AOB_AccessObject.DatabaseTools, ACL_AccessLevel.Read)]
