@@ -518,10 +518,12 @@ namespace Cyritia.Main.Server.Dispatching
                                     var object_pak = new PackageStub();
                                     object_pak.Load(item_pak);
                                     var deliveryKey = Util.GetKeyFromId(object_pak.OFF_Id, object_pak.PAC_DEL_Id);
-                                    // There is no TryGetValue here. A package stub whose scanning
-                                    // stub was not read earlier throws KeyNotFoundException and
-                                    // aborts the whole parse.
-                                    deliveryScanningStubsLookup[deliveryKey].PackagesStubs.Add(object_pak);
+                                    // A package stub whose scanning stub was not read earlier is
+                                    // skipped.
+                                    if (deliveryScanningStubsLookup.TryGetValue(deliveryKey, out var matchedStub))
+                                    {
+                                        matchedStub.PackagesStubs.Add(object_pak);
+                                    }
                                 }
                                 break;
                             case 40:
