@@ -139,7 +139,7 @@ namespace Cyritia.Main.Server.Dispatching
 
 
     //Add new working session
-    [MethodAccess(AOB_AccessObject.State, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.State, ACL_AccessLevel.ReadWrite)]
     public int AddWorkingSession2(int OFF_Id,
                                               int WSE_VHC_Id,
                                               int WSE_WOT_Id,
