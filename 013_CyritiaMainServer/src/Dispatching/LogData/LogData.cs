@@ -142,13 +142,13 @@ namespace Cyritia.Main.Server.Dispatching.LogData
 			}
 
 			// Positions must be ordered by time. Each reading takes the latest position strictly
-			// earlier than its own time, or the one carried over from the previous reading. The
-			// count minus one bound means the final position is never assigned; with positions at
-			// 10:00, 10:05 and 10:10, only the first two can be used.
+			// earlier than its own time, or the one carried over from the previous reading. Every
+			// position up to and including the final one can be assigned; with positions at
+			// 10:00, 10:05 and 10:10, all three can be used.
 			int positionIndex = 0;
 			Position position1 = null;
 			Position position2 = null;
-			if (positionIndex < sum.Positions.Count - 1)
+			if (positionIndex < sum.Positions.Count)
 			{
 				position1 = sum.Positions[positionIndex];
 			}
@@ -160,7 +160,7 @@ namespace Cyritia.Main.Server.Dispatching.LogData
 					data1.Position = position1;
 					position2 = position1;
 					positionIndex++;
-					if (positionIndex < sum.Positions.Count - 1)
+					if (positionIndex < sum.Positions.Count)
 					{
 						position1 = sum.Positions[positionIndex];
 					}
