@@ -32,9 +32,9 @@ namespace Cyritia.Main.Server.Economy
         }
 
         /// <summary>
-        /// Changing the active flag needs only Read access on ProjektVerrechnung, not Create.
+        /// Changing the active flag needs Create access on ProjektVerrechnung.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.ProjektVerrechnung, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.ProjektVerrechnung, ACL_AccessLevel.Create)]
         public bool SetActive(int OFF_Id, int APR_Id, bool APR_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_apr_set_active",
