@@ -35,7 +35,7 @@ public class CorrectionCommentType : ICorrectionCommentType
     /// <summary>
     /// Always returns an empty list, so callers reload to see the new default.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.Economy_Correction_Comment_Type, ACL_AccessLevel.Reader)]
+    [MethodAccess(AOB_AccessObject.Economy_Correction_Comment_Type, ACL_AccessLevel.Editor)]
     public List<Model.CorrectionCommentType> SetDefault(int OFF_Id, int CCT_Id)
     {
         // Make the default
