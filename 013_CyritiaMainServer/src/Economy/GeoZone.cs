@@ -56,7 +56,7 @@ public class GeoZone : IEditorDataAccess, IGeoZone, IDatabaseAccesssProperty
         return new List<Model.GeoZone>();
     }
 
-    [MethodAccess(AOB_AccessObject.Main_geo_zone, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Main_geo_zone, ACL_AccessLevel.Update)]
     /// <inheritdoc />
     public bool SetActive(int OFF_Id, int GZO_Id, bool GZO_Active)
     {
