@@ -53,7 +53,7 @@ public class GeoZoneCollection : IEditorDataAccess, IGeoZoneCollection, IDatabas
             "OFF_Id", OFF_Id,
             "GZC_Id", GZC_Id,
         });
-        return new List<Model.GeoZoneCollection>();
+        return FillModelList(ds);
     }
 
     [MethodAccess(AOB_AccessObject.Main_geo_zone, ACL_AccessLevel.Read)]
