@@ -35,7 +35,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             };
         }
 
-        [MethodAccess(AOB_AccessObject.CustomerInterval, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.CustomerInterval, ACL_AccessLevel.Edit)]
         public List<Model.CustomerInvoiceInterval> SetDefault(int OFF_Id, int CII_Id)
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_cii_set_default", 
@@ -43,7 +43,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return new List<Model.CustomerInvoiceInterval>();
         }
 
-        [MethodAccess(AOB_AccessObject.CustomerInterval, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.CustomerInterval, ACL_AccessLevel.Edit)]
         public bool SetActive(int OFF_Id, int CII_Id, bool CII_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cii_set_active",
@@ -58,7 +58,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 new object[] { "OFF_Id", OFF_Id, "CII_Id", CII_Id })) == 0;
         }
 
-        [MethodAccess(AOB_AccessObject.CustomerInterval, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.CustomerInterval, ACL_AccessLevel.Edit)]
         public bool Delete(int OFF_Id, int CII_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_cii_delete",
