@@ -433,8 +433,9 @@ namespace Cyritia.Main.Server.Economy.Invoices
         public bool RecalculateInvoices(int OFF_Id, List<int> invoiceIds, int USR_Id)
         {
             // Any exception, whether from the delete pass or the recalculation pass, is logged and
-            // reported as false. Invoices processed before the failure keep their changes, because
-            // each DeleteInvoiceRows call commits its own transaction.
+            // reported as false. Each DeleteInvoiceRows call commits its own transaction, so every
+            // invoice whose rows were deleted is still rebuilt when a later step fails.
+            bool ok = true;
             try
             {
                 // Rows are deleted for every invoice first, and only then is each invoice rebuilt.
@@ -446,10 +447,11 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 foreach (int invoiceId in invoiceIds)
                 {
                     var del_ids = DeleteInvoiceRows(OFF_Id, invoiceId);
-                    h_del_ids[invoiceId] = [];
                     // DeleteInvoiceRows returns null when no transaction could be opened or the
-                    // procedure failed. In that case this dereference throws, and the outer catch
-                    // turns it into false.
+                    // procedure failed. In that case no further rows are deleted, the invoices
+                    // already deleted are rebuilt, and false is returned.
+                    if (del_ids == null) { ok = false; break; }
+                    h_del_ids[invoiceId] = [];
                     foreach (DataRow dr in del_ids.Tables[0].Rows)
                     {
                         h_del_ids[invoiceId].Add((int)dr["DEL_Id"]);
@@ -457,9 +459,18 @@ namespace Cyritia.Main.Server.Economy.Invoices
                 }
                 foreach (int invoiceId in invoiceIds)
                 {
-                    RecalculateInvoice(OFF_Id, invoiceId, USR_Id, h_del_ids[invoiceId]);
+                    if (!h_del_ids.ContainsKey(invoiceId)) continue;
+                    try
+                    {
+                        RecalculateInvoice(OFF_Id, invoiceId, USR_Id, h_del_ids[invoiceId]);
+                    }
+                    catch (Exception _e)
+                    {
+                        _cyritiaLogger.LogError(_e, "");
+                        ok = false;
+                    }
                 }
-                return true;
+                return ok;
             }
             catch (Exception _e)
             {
