@@ -201,7 +201,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 IAG_Id
             });
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)1)]
+        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
         public bool SetActive(int OFF_Id, int IAG_Id, bool IAG_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iag_set_active", new object[6]
@@ -214,7 +214,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 IAG_Active
             });
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)1)]
+        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
         public bool SetDefault(int OFF_Id, int IAG_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iag_set_default", new object[4]
