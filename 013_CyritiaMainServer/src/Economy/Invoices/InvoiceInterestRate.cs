@@ -35,7 +35,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             return retVal;
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.kAccessLevelUse)]
+        [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
         public List<Model.InvoiceInterestRate> SetDefault(int OFF_Id, int IIR_Id)
         {
             // The procedure's result set is discarded and an empty list is always returned.
@@ -98,7 +98,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         {
             var ds = _databaseAccess.ExecuteDataSet("k2_iir_get_all",
                 "OFF_Id", OFF_Id,
-                "ShowInactive", activeOnly);
+                "ShowInactive", !activeOnly);
             return FillModelList(ds);
         }
 
