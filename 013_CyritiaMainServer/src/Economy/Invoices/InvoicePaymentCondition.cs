@@ -68,10 +68,10 @@ namespace Cyritia.Main.Server.Economy.Invoices
         public List<InvoicePaymentConditionModel> Search(int OFF_Id, bool activeOnly)
         {
             // activeOnly is passed under the name ShowInactive, so the procedure receives the
-            // flag's value under that parameter name.
+            // negated flag under that parameter name.
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ipc_get_all", [
                  "OFF_Id", OFF_Id,
-                 "ShowInactive", activeOnly]);
+                 "ShowInactive", !activeOnly]);
             return FillModelList(ds);
         }
         /// <summary>
