@@ -145,10 +145,10 @@ namespace Cyritia.Main.Server.Economy.Invoices
         }
 
         /// <summary>
-        /// Guarded by Read access although it changes data, so any user with read rights on
+        /// Guarded by Modify access since it changes data, so only users with modify rights on
         /// occasions can close one.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.InvoiceReminderOccasion, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceReminderOccasion, ACL_AccessLevel.Modify)]
         public bool CloseOccasion(int OFF_Id, int IRO_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_inv_rem_close_occasion",
