@@ -46,7 +46,7 @@ namespace Cyritia.Main.Server.Economy
 			return FillModelList(ds);
 		}
 
-		[MethodAccess(AOB_AccessObject.PaymentImport, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.PaymentImport, ACL_AccessLevel.Update)]
 		public bool SetActive(int OFF_Id, int PAI_Id, bool PAI_Active)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_pai_set_active", "OFF_Id", OFF_Id, "PAI_Id", PAI_Id, "PAI_Active", PAI_Active);
