@@ -33,7 +33,7 @@ namespace Cyritia.Main.Server.Economy
             return mod;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.PriceCollectionCalculation, Tables.ACL_AccessLevel.Display)]
+        [MethodAccess(Tables.AOB_AccessObject.PriceCollectionCalculation, Tables.ACL_AccessLevel.Modify)]
         public bool SetActive(int OFF_Id, int PCU_Id, bool PCU_Active)
         {
             return _databaseAccess.ExecuteNonQuery(
