@@ -320,6 +320,10 @@ public class PriceList : IEditorDataAccess, IPriceList, IDatabaseAccesssProperty
                                 // Unless the copied pricelist has a parent.
                                 break;
                         }
+                        if (sub.PCI_PCC_Id != pcc.PCC_Id)
+                        {
+                            sub.PCI_Id = 0;
+                        }
                         sub.PCI_PCC_Id = pcc.PCC_Id;
                         sub.PCI_Id = (int)_databaseAccess.ExecuteScalar("k2_pcc_save_price_collection_calculation_sub_item", "OFF_Id", sub.OFF_Id, "PCI_Id", sub.PCI_Id, "PCI_PCC_Id", sub.PCI_PCC_Id, "PCI_PCC_Id_SubItem", sub.PCI_PCC_Id_SubItem, "PCI_Order", sub.PCI_Order
                             );
