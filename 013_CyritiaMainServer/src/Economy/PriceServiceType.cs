@@ -35,7 +35,7 @@ namespace Cyritia.Main.Server.Economy
         }
 
         // k2_pst_set_default
-        [MethodAccess(AOB_AccessObject.PEnum, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.PEnum, ACL_AccessLevel.Change)]
         public List<Model.PriceServiceType> SetDefault(int OFF_Id, int PST_Id)
         {
             // The procedure's result is discarded, and the method always returns an empty list.
@@ -44,7 +44,7 @@ namespace Cyritia.Main.Server.Economy
         }
 
         // k2_pst_set_active
-        [MethodAccess(AOB_AccessObject.PEnum, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.PEnum, ACL_AccessLevel.Change)]
         public bool SetActive(int OFF_Id, int PST_Id, bool PST_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_pst_set_active", "OFF_Id", OFF_Id, "PST_Id", PST_Id, "PST_Active", PST_Active);
