@@ -37,7 +37,7 @@ public class PriceZoneCollection : IEditorDataAccess, IPriceZoneCollection, IDat
     }
     [MethodAccess(
         AOB_AccessObject.Preiszonen,
-        ACL_AccessLevel.Lesen
+        ACL_AccessLevel.Schreiben
     )]
     public bool SetActive(int OFF_Id, int PZC_Id, bool PZC_Active)
     {
