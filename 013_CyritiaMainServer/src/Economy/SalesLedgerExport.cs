@@ -128,7 +128,7 @@ namespace Cyritia.Main.Server.Economy
         /// Returns the scalar result converted by CheckForNullInteger. The parameters must match
         /// CheckCreateExport exactly so that a successful check predicts this call.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.AccountsExportAccessObject, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.AccountsExportAccessObject, ACL_AccessLevel.Update)]
         public int CreateExport(int OFF_Id, int SLE_REG_Id, int SLE_USR_Id, bool SLE_Invoices, bool SLE_Payments, bool SLE_CreditNotes, NodaTime.LocalDate SLE_UntilDate)
         {
             // SLE_UntilDate is a NodaTime LocalDate passed to ExecuteScalar without conversion
