@@ -96,7 +96,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
                                                                 "SII_Id", SII_Id);
         }
 
-        [MethodAccess(AOB_AccessObject.SupplierBillIntervalAOB, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.SupplierBillIntervalAOB, ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int SII_Id, bool SII_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_sii_set_active",
@@ -105,7 +105,7 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
                                                                 "SII_Active", SII_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.SupplierBillIntervalAOB, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.SupplierBillIntervalAOB, ACL_AccessLevel.Update)]
         public bool SetDefault(int OFF_Id, int SII_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_sii_set_default",
