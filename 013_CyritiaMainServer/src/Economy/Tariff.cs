@@ -43,7 +43,7 @@ public class Tariff(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITariff
     #endregion
     #region Setzt den Status auf aktiv/inaktiv
 
-    [MethodAccess(AOB_AccessObject.Fares, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Fares, ACL_AccessLevel.Full)]
     public bool SetActive(int OFF_Id, int TAR_Id, bool TAR_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_tar_set_active", "OFF_Id", OFF_Id, "TAR_Id", TAR_Id, "TAR_Active", TAR_Active);
