@@ -144,7 +144,7 @@ namespace Cyritia.Main.Server.Orders {
         /// <param name="ReadyForInvoicingOnly">
         /// true if only orders which are ready for invoicing are selected
         /// </param>
-        [MethodAccess(AOB_AccessObject.prm_dailycheck, ACL_AccessLevel.Reading)]
+        [MethodAccess(AOB_AccessObject.prm_dailycheck, ACL_AccessLevel.Writing)]
         public bool SetAsSent(
                 int OFF_Id,
                 int CUS_Id,
@@ -155,7 +155,7 @@ namespace Cyritia.Main.Server.Orders {
                 bool ReadyForInvoicingOnly
         ) {
             // The same filter values used for the query must be passed here, so that exactly the
-            // orders listed are marked as sent. This write is guarded only by reading access to
+            // orders listed are marked as sent. This write requires writing access to
             // prm_dailycheck.
             bool result = _databaseAccess.ExecuteNonQuery(
                 "k2_dco_set_as_sent",
