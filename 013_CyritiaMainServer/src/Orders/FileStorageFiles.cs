@@ -58,7 +58,7 @@ namespace Cyritia.Main.Server.Orders {
             );
         }
 
-        [MethodAccess(AOB_AccessObject.prm_assignment, ACL_AccessLevel.Reading)]
+        [MethodAccess(AOB_AccessObject.prm_assignment, ACL_AccessLevel.Writing)]
         public int Save(FileStorageFile fsf) {
             // Zero or empty type ids are sent as DB null, so 0 never reaches the procedure as a
             // foreign key. "=varbinary" in the name sets the SQL type for the binary data.
