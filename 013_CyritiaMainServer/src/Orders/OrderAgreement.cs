@@ -658,8 +658,8 @@ namespace Cyritia.Main.Server.Orders
 			                                            "OFF_Id", OFF_Id,
 			                                            "ETP_Id", ETP_Id
 			                                           );
-			if (ds != null)
-				return (string)ds.Tables[0].Rows[0]["ETP_TransformTemplate"];
+			if (!Util.DataSetEmpty(ds))
+				return Util.CheckForNullString(ds.Tables[0].Rows[0]["ETP_TransformTemplate"]);
 
 			return "";
 		}
@@ -672,8 +672,8 @@ namespace Cyritia.Main.Server.Orders
 			                                            "OFF_Id", OFF_Id,
 			                                            "ETP_Id", ETP_Id
 			                                           );
-			if (ds != null)
-		return (string)ds.Tables[0].Rows[0]["ETP_PollMessage"];
+			if (!Util.DataSetEmpty(ds))
+		return Util.CheckForNullString(ds.Tables[0].Rows[0]["ETP_PollMessage"]);
 			
 			return "";
 		}
