@@ -137,9 +137,8 @@ namespace Cyritia.Main.Server.Orders
 						DCO_Id,
 						transaction))
 				{
-					// Returning here leaves the transaction open without commit or rollback; any
-					// change to this path must keep in mind that the connection is not closed on
-					// this branch.
+					// Returning here rolls back the transaction and closes its connection.
+					_databaseAccess.RollbackTransactionAndCloseConnection(transaction);
 					return false;
 				}
 				// Add items for selected pricing (if any)
@@ -309,8 +308,9 @@ namespace Cyritia.Main.Server.Orders
 					RCU_Id,
 					transaction))
 				{
-					// As in the archive path, a false result from the delete returns without
-					// committing or rolling back the open transaction.
+					// As in the archive path, a false result from the delete rolls back the open
+					// transaction before returning.
+					_databaseAccess.RollbackTransactionAndCloseConnection(transaction);
 					return false;
 				}
 				// Add items for selected pricing (if any)
