@@ -635,7 +635,7 @@ namespace Cyritia.Main.Server.Orders
                         if (item.PIT_RCU_Id != (item.ResourceCreditingUnit?.RCU_Id ?? 0))
                         {
                             item.PIT_USR_Id = USR_Id;
-                            item.PIT_RCU_Id = item.ResourceCreditingUnit.RCU_Id;
+                            item.PIT_RCU_Id = item.ResourceCreditingUnit?.RCU_Id ?? 0;
                             item.SaveAction = SaveActions.Save;
                             InnerSavePriceItem(item, EDT_Id, objTran);
                         }
