@@ -131,7 +131,7 @@ namespace Cyritia.Main.Server.Orders
                         InnerUpdateResourceCreditingUnit(
                             origRcu.OFF_Id,
                             origRcu.RCU_Id,
-                            origRcu.RCU_RCS_Id,
+                            2,
                             origRcu.RCU_OFF_Id_Resource,
                             origRcu.RCU_EMP_Id,
                             origRcu.RCU_SCO_Id,
@@ -445,7 +445,7 @@ namespace Cyritia.Main.Server.Orders
             );
         }
 
-        [MethodAccess(AOB_AccessObject.MainAccessObjecId, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.MainAccessObjecId, ACL_AccessLevel.Edit)]
         public DataSet? SaveDeliveryCapacity(
             int OFF_Id,
             int DCA_Id,
