@@ -57,7 +57,7 @@ namespace Cyritia.Main.Server.Orders
             return result;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.INF_PriceInformation, Tables.ACL_AccessLevel.View)]
+        [MethodAccess(Tables.AOB_AccessObject.INF_PriceInformation, Tables.ACL_AccessLevel.Edit)]
         public bool SetActive(
                 int OFF_Id,
                 int ROU_Id,
