@@ -88,9 +88,9 @@ namespace Cyritia.Main.Server.Registers
         [MethodAccess(AOB_AccessObject.ACL_ACCESS_LEVELS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerProjectModel> Search(int OFF_Id, int CPR_CUS_Id, bool activeOnly)
         {
-            // The activeOnly argument is passed as the ShowInactive parameter, so its meaning
-            // follows that procedure, not the argument name.
-            var ds = _databaseAccess.ExecuteDataSet("k2_cpr_get_all", "OFF_Id", OFF_Id, "CPR_CUS_Id", CPR_CUS_Id, "ShowInactive", activeOnly);
+            // The activeOnly argument is passed negated as the ShowInactive parameter, so inactive
+            // projects are included only when activeOnly is false.
+            var ds = _databaseAccess.ExecuteDataSet("k2_cpr_get_all", "OFF_Id", OFF_Id, "CPR_CUS_Id", CPR_CUS_Id, "ShowInactive", !activeOnly);
             return FillModelList(ds);
         }
 

@@ -214,8 +214,8 @@ public class Report(IDatabaseAccess databaseAccess) : IReport
     }
 
     /// <summary>
-    /// activeOnly is sent as the ShowInactive parameter. With true, the procedure therefore
-    /// receives ShowInactive = true.
+    /// activeOnly is sent negated as the ShowInactive parameter, so inactive reports are
+    /// included only when activeOnly is false.
     /// </summary>
     [MethodAccess(AOB_AccessObject.Reports, ACL_AccessLevel.General)]
     public List<Model.Report> Search(int OFF_Id, bool activeOnly)
@@ -224,7 +224,7 @@ public class Report(IDatabaseAccess databaseAccess) : IReport
             "k2_rep_get_all",
             [
                 "OFF_Id", OFF_Id,
-                "ShowInactive", activeOnly
+                "ShowInactive", !activeOnly
             ]);
         return FillModelList(ds);
     }
