@@ -76,9 +76,9 @@ namespace Cyritia.Main.Server.Registers
         [MethodAccess(AOB_AccessObject.MESSAGE_CURRENTS, ACL_AccessLevel.ReadOnly)]
         public List<CustomerReferenceModel> Search(int OFF_Id, int CRE_CUS_Id, bool activeOnly)
         {
-            // The customer id is sent as CUS_Id, not CRE_CUS_Id, and activeOnly goes in as
-            // ShowInactive.
-            var ds = _databaseAccess.ExecuteDataSet("k2_cre_get_all", "OFF_Id", OFF_Id, "CUS_Id", CRE_CUS_Id, "ShowInactive", activeOnly);
+            // The customer id is sent as CUS_Id, not CRE_CUS_Id, and ShowInactive is the
+            // negation of activeOnly.
+            var ds = _databaseAccess.ExecuteDataSet("k2_cre_get_all", "OFF_Id", OFF_Id, "CUS_Id", CRE_CUS_Id, "ShowInactive", !activeOnly);
             return FillModelList(ds);
         }
 
