@@ -716,12 +716,12 @@ namespace Cyritia.Main.Server.Registers
         public int GetOrCreatePaymentCondition(int OFF_Id, string IPC_Days)
         {
             if (IPC_Days == "") return 0;
-            // This check guards the int.Parse below against text it cannot read.
+            // This check guards the decimal.Parse below against text it cannot read.
             if (!Util.IsNumeric(IPC_Days)) return 0;
 
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_cus_imp_get_or_create_payment_condition",
                                                                         "OFF_Id", OFF_Id,
-                                                                        "IPC_Days", int.Parse(IPC_Days)));
+                                                                        "IPC_Days", (int)decimal.Parse(IPC_Days)));
         }
 
         /// <summary>

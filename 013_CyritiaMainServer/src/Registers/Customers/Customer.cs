@@ -70,9 +70,10 @@ namespace Cyritia.Main.Server.Registers.Customers
             {
                 return 0;
             }
-            // Days are parsed as int, so a value such as "30.5" can pass IsNumeric yet throw here.
+            // Days are parsed as decimal and truncated to whole days, so a value such as "30.5"
+            // becomes 30.
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_cus_imp_get_or_create_payment_condition",
-                                                                           ["OFF_Id", OFF_Id, "IPC_Days", int.Parse(IPC_Days)]));
+                                                                           ["OFF_Id", OFF_Id, "IPC_Days", (int)decimal.Parse(IPC_Days)]));
         }
 
         [MethodAccess(Tables.AOB_AccessObject.Productions, Tables.ACL_AccessLevel.Access)]
