@@ -39,7 +39,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
         return mod;
     }
 
-    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
     public bool SetActive(int OFF_Id, int EMP_Id, bool EMP_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_emp_set_active",
@@ -352,8 +352,9 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
 
         foreach (ActiveDevice activeDevice in mod.ActiveDevices)
         {
-            // Unlike working sessions, devices are not stamped with the employee id here, so the
-            // device's own ACD_EMP_Id is what gets saved.
+            // Like working sessions, devices are stamped with the employee id so devices added to
+            // a new employee point at the id just generated.
+            activeDevice.ACD_EMP_Id = mod.EMP_Id;
             switch (activeDevice.SaveAction)
             {
                 case ModelBase.SaveActions.Save:
@@ -491,7 +492,7 @@ public class Employee : IEditorDataAccess, IDatabaseAccesssProperty, IEmployee
         return modCollection;
     }
 
-    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Win_Register, ACL_AccessLevel.Write)]
     public bool MergeWorkingSession(int OFF_Id, int firstWSE_Id, int secondWSE_Id)
     {
         return _databaseAccess.ExecuteNonQuery(
