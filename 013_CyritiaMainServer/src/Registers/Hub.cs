@@ -53,7 +53,7 @@ namespace Cyritia.Main.Server.Registers
                 "OFF_Id", OFF_Id,
                 "HUB_Id", HUB_Id);
 
-            return new List<Cyritia.Main.Model.Hub>();
+            return FillModelList(ds);
         }
 
         [MethodAccess(AOB_AccessObject.Terminal)]
