@@ -43,7 +43,7 @@ public class Subcontractor : IEditorDataAccess, ISubcontractor, IDatabaseAccesss
         return subcontractor;
     }
 
-    [MethodAccess(Tables.AOB_AccessObject.RDHSubcontractor, Tables.ACL_AccessLevel.Read)]
+    [MethodAccess(Tables.AOB_AccessObject.RDHSubcontractor, Tables.ACL_AccessLevel.Write)]
     public bool SetActive(int OFF_Id, int SCO_Id, bool SCO_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_sco_set_active",
