@@ -26,7 +26,7 @@ public class Supplier(IDatabaseAccess databaseAccess) : IEditorDataAccess, ISupp
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.CLIENT_SUPPLIER, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CLIENT_SUPPLIER, ACL_AccessLevel.Write)]
     public bool SetActive(int OFF_Id, int SUP_Id, bool SUP_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_sup_set_active", [
@@ -226,14 +226,21 @@ public class Supplier(IDatabaseAccess databaseAccess) : IEditorDataAccess, ISupp
     [MethodAccess(AOB_AccessObject.CLIENT_SUPPLIER, ACL_AccessLevel.Read)]
     public List<Model.Supplier> GetAllForExcelExport(int OFF_Id)
     {
-        // A null SUP_Id makes the same procedure return every supplier of the office, and all of
-        // them go through the loader that attaches attachments. The result is empty only when the
-        // office has no suppliers, in which case one blank supplier comes back.
+        // A null SUP_Id makes the same procedure return every supplier of the office. Each row
+        // becomes its own supplier without attachments, so repeated suppliers are kept, and an
+        // office with no suppliers gives an empty list.
         var ds = _databaseAccess.ExecuteDataSet("k2_sup_get_single", [
                "OFF_Id", OFF_Id,
                "SUP_Id", null
            ]);
-        return LoadDataSet(OFF_Id, ds);
+        List<Model.Supplier> ret = [];
+        foreach (DataRow dr in ds.Tables[0].Rows)
+        {
+            var supplier = new Model.Supplier();
+            supplier.Load(dr);
+            ret.Add(supplier);
+        }
+        return ret;
     }
 
 
