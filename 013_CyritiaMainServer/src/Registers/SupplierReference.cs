@@ -37,7 +37,7 @@ public class SupplierReference(IDatabaseAccess databaseAccess) : IEditorDataAcce
         return [];
     }
 
-    [MethodAccess(AOB_AccessObject.CLIENT_SUPREFERENCE, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.CLIENT_SUPREFERENCE, ACL_AccessLevel.Write)]
     public bool SetActive(int OFF_Id, int SRE_Id, bool SRE_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_sre_set_active", [
@@ -83,7 +83,7 @@ public class SupplierReference(IDatabaseAccess databaseAccess) : IEditorDataAcce
         var ds = _databaseAccess.ExecuteDataSet("k2_sre_get_all", [
                "OFF_Id", OFF_Id,
                "SUP_Id", SRE_SUP_Id,
-               "ShowInactive", activeOnly
+               "ShowInactive", !activeOnly
            ]);
 
         return FillModelList(ds);
