@@ -439,9 +439,12 @@ namespace Cyritia.Main.Server.Registers
       /// Save ActiveDevice models
       foreach (ActiveDevice acd in mod.ActiveDevices)
       {
-        // Unlike the other children, active devices keep their own ACD_VHC_Id and it is not
-        // overwritten with mod.VHC_Id. On a newly created vehicle this value stays whatever the
-        // client sent.
+        // Unlike the other children, active devices keep their own ACD_VHC_Id when it is set, and
+        // it is not overwritten with mod.VHC_Id. A zero id is filled with this vehicle's id.
+        if (acd.ACD_VHC_Id == 0)
+        {
+          acd.ACD_VHC_Id = mod.VHC_Id;
+        }
         switch (acd.SaveAction)
         {
           case ModelBase.SaveActions.Save:
