@@ -41,12 +41,12 @@ namespace Cyritia.Main.Server.Settings
         }
 
         /// <summary>
-        /// The OFF_Id argument is not used; the model's own OFF_Id is sent.
+        /// The OFF_Id argument is sent; the model's own OFF_Id is not used.
         /// </summary>
         private bool Delete(int OFF_Id, Model.CustomerImportSetting model) =>
          _databaseAccess.ExecuteNonQuery(
                 "k2_cis_delete",
-                "OFF_Id", model.OFF_Id,
+                "OFF_Id", OFF_Id,
                 "CIS_Id", model.CIS_Id
             );
 
@@ -57,7 +57,7 @@ namespace Cyritia.Main.Server.Settings
             // zero result means the save failed and leaves the model's id unchanged.
             var CIS_Id = _databaseAccess.ExecuteScalar(
                  "k2_cis_save",
-                "OFF_Id", model.OFF_Id,
+                "OFF_Id", OFF_Id,
                 "CIS_Id", _databaseAccess.NullIfZeroOrEmpty(model.CIS_Id),
                 "CIS_Key", model.CIS_Key,
                 "CIS_Value", model.CIS_Value
