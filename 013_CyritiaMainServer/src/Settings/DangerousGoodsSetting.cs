@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Settings
         public List<Model.DangerousGoodsSetting> SetDefault(int OFF_Id, int DGS_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_dgs_set_default", "OFF_Id", OFF_Id, "DGS_Id", DGS_Id);
-            return new List<Model.DangerousGoodsSetting>();
+            return FillModelList(ds);
         }
 
         [MethodAccess(AOB_AccessObject.DangerousGoodsSettings, ACL_AccessLevel.ReadWrite)]
