@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Settings
         public List<Model.DeliveryOption> SetDefault(int OFF_Id, int DEO_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_deo_set_default", "OFF_Id", OFF_Id, "DEO_Id", DEO_Id);
-            return new List<Model.DeliveryOption>();
+            return FillModelList(ds);
         }
 
         [MethodAccess(AOB_AccessObject.DeliveryOptions, ACL_AccessLevel.ReadWrite)]
