@@ -45,7 +45,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
         return result;
     }
 
-    [MethodAccess(AOB_AccessObject.StateWindowGroup, ACL_AccessLevel.Search)]
+    [MethodAccess(AOB_AccessObject.StateWindowGroup, ACL_AccessLevel.Change)]
     public bool SetActive(int OFF_Id, int SWG_Id, bool SWG_Active)
     {
         // Returns the result reported by ExecuteNonQuery for the activation change of group SWG_Id
