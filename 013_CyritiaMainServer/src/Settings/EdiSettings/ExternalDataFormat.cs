@@ -180,7 +180,7 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
                     "OFF_Id", mod.OFF_Id,
                     "EDF_Id", mod.EDF_Id,
                     "EDF_EFT_Id", _databaseAccess.NullIfZeroOrEmpty(mod.EDF_EFT_Id),
-                    "EDF_EFF_Id_Selector", null,
+                    "EDF_EFF_Id_Selector", _databaseAccess.NullIfZeroOrEmpty(mod.EDF_EFF_Id_Selector),
                     "EDF_FileNameIndexFreightBillNumber", mod.EDF_FileNameIndexFreightBillNumber,
                     "EDF_FileNameIndexInternalOrderId", mod.EDF_FileNameIndexInternalOrderId,
                     "EDF_FileNameIndexExternalOrderId", mod.EDF_FileNameIndexExternalOrderId,
