@@ -7,7 +7,7 @@ using System.Data;
 namespace Cyritia.Main.Server.Settings.EdiSettings
 {
     /// <summary>
-    /// Lists sync actions and pollers and runs actions on them. The mutating calls only need Read
+    /// Lists sync actions and pollers and runs actions on them. Most calls only need Read
     /// access on the access objects.
     /// </summary>
     public class ExternalDataStatusCheck : IExternalDataStatusCheck, IDatabaseAccesssProperty
@@ -80,8 +80,8 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
             return _databaseAccess.ExecuteNonQuery("k2_esc_reimport_external_data_log", "OFF_Id", OFF_Id, "EDL_Id", EDL_Id, "USR_Id", USR_Id, "AllOrders", AllOrders);
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Read)]
-        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Update)]
+        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Update)]
         public bool CancelSyncAction(int OFF_Id, int SYA_Id, int USR_Id, string messageType)
         {
             return _databaseAccess.ExecuteNonQuery("k2_esc_cancel_sync_action", "OFF_Id", OFF_Id, "SYA_Id", SYA_Id, "USR_Id", USR_Id, "MessageType", messageType);
