@@ -33,7 +33,7 @@ namespace Cyritia.Main.Server.Settings
             return new Cyritia.Main.Model.InternetOrderSetting () { OFF_Id = OFF_Id };
         }
 
-        [MethodAccess(AOB_AccessObject.Web_Utstillerkonfigurasjoner, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.Web_Utstillerkonfigurasjoner, ACL_AccessLevel.Edit)]
         public List<Cyritia.Main.Model.InternetOrderSetting> SetDefault(int OFF_Id, int IOS_Id)
         {
             // The data set this procedure returns is never read. The caller always gets back an
