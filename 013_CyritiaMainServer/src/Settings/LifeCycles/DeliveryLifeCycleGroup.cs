@@ -36,10 +36,9 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public List<DeliveryLifeCycle> SetDefault(Int32 OFF_Id, Int32 DLC_Id)
 		{
-			// The procedure's result set is not read. The caller always gets an empty list, not
-			// the refreshed lifecycles.
+			// The procedure's result set is read and returned as the refreshed lifecycles.
 			var ds = _databaseAccess.ExecuteDataSet("k2_dlc_set_default", "OFF_Id", OFF_Id, "DLC_Id", DLC_Id);   
-			return new List<DeliveryLifeCycle>();
+			return FillModelList(ds);
 		}
 
 		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
