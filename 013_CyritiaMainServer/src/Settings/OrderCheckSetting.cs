@@ -31,7 +31,7 @@ namespace Cyritia.Main.Server.Settings
             return mod;
         }
 
-        [MethodAccess(Tables.AOB_AccessObject.OrderCheckSetting, Tables.ACL_AccessLevel.Read)]
+        [MethodAccess(Tables.AOB_AccessObject.OrderCheckSetting, Tables.ACL_AccessLevel.Write)]
         public List<OrderCheckSettingModel> SetDefault(int OFF_Id, int OCS_Id)
         {
             // The procedure's result set is read into ds but not used; callers always get an empty
