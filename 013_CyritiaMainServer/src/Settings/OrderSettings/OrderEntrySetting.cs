@@ -30,7 +30,7 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
             return new OrderEntrySettingsModel {OFF_Id = OFF_Id,};
         }
 
-        [MethodAccess(AOB_AccessObject.Settings, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.Settings, ACL_AccessLevel.Update)]
         public List<OrderEntrySettingsModel> SetDefault(int OFF_Id, int OSE_Id)
         {
             // The returned data set is not read, and the method always returns an empty list.
@@ -38,7 +38,7 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
             return new List<OrderEntrySettingsModel>();
         }
 
-        [MethodAccess(AOB_AccessObject.Settings, ACL_AccessLevel.View)]
+        [MethodAccess(AOB_AccessObject.Settings, ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int OSE_Id, bool OSE_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ose_set_active", "OFF_Id", OFF_Id, "OSE_Id", OSE_Id, "OSE_Active", OSE_Active);
