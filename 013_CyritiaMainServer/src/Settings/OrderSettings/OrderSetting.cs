@@ -92,7 +92,7 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
 		/// <summary>
 		/// Copies this user's settings for the given computer into the shared defaults for OSE_Id.
 		/// </summary>
-		[MethodAccess(AOB_AccessObject.Order_And_Request, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Order_And_Request, ACL_AccessLevel.Edit)]
 		public bool MakePersonalSettingsDefault(int OFF_Id, int OSE_Id, int USR_Id, string ComputerName)
 		{
 			return _databaseAccess.ExecuteNonQuery("k2_ose_save_my_settings_as_default"
