@@ -57,6 +57,7 @@ namespace Cyritia.Main.Server.Settings
                 // with SaveAction Save inserts each column as a new row.
                 mod.Columns.Add(new PodEditorColumnControlSetting()
                 {
+                    OFF_Id = mod.OFF_Id,
                     PCL_PCT_Id = (int)column,
                     PCL_Width = 60,
                     PCL_Order = PCL_Order++
