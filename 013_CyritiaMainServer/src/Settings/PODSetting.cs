@@ -59,7 +59,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">The off_ id.</param>
         /// <param name="POS_Id">The POS_ id.</param>
         /// <returns></returns>
-        [MethodAccess(AOB_AccessObject.ProofOfDeliverySetup, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.ProofOfDeliverySetup, ACL_AccessLevel.Write)]
         public List<PodSetting> SetDefault(int OFF_Id, int POS_Id)
         {
             // The procedure receives the office id and the setup id. Rows returned from it are not
@@ -76,7 +76,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="POS_Id">The POS_ id.</param>
         /// <param name="POS_Active">if set to <c>true</c> [POS_ active].</param>
         /// <returns></returns>
-        [MethodAccess(AOB_AccessObject.ProofOfDeliverySetup, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.ProofOfDeliverySetup, ACL_AccessLevel.Write)]
         public bool SetActive(int OFF_Id, int POS_Id, bool POS_Active)
         {
             // The active flag is passed to the procedure unchanged. The result reports whether the
