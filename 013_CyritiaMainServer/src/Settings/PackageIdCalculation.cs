@@ -71,7 +71,7 @@ namespace Cyritia.Main.Server.Settings
         [MethodAccessAttribute(AOB_AccessObject.PackageIdCalculation, ACL_AccessLevel.Delete)]
         public bool CheckDelete(int OFF_Id, int PCA_Id)
         {
-            return (bool)_databaseAccess.ExecuteScalar("k2_pie_get_ok_to_delete", new object[] { "OFF_Id", OFF_Id, "PIE_Id", PCA_Id });
+            return (bool)_databaseAccess.ExecuteScalar("k2_pca_get_ok_to_delete", new object[] { "OFF_Id", OFF_Id, "PCA_Id", PCA_Id });
         }
 
         /// <summary>
