@@ -57,7 +57,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="OFF_Id">The off_ id.</param>
         /// <param name="PTL_Id">The PTL_ id.</param>
         /// <returns></returns>
-        [MethodAccess(AOB_AccessObject.ProofOfDeliveryTimeLimits, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.ProofOfDeliveryTimeLimits, ACL_AccessLevel.Write)]
         public List<PodType> SetDefault(int OFF_Id, int PTL_Id)
         {
             // The procedure receives the office id and the limit id. Rows returned from it are not
@@ -74,7 +74,7 @@ namespace Cyritia.Main.Server.Settings
         /// <param name="PTL_Id">The PTL_ id.</param>
         /// <param name="PTL_Active">if set to <c>true</c> [PTL_ active].</param>
         /// <returns></returns>
-        [MethodAccess(AOB_AccessObject.ProofOfDeliveryTimeLimits, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.ProofOfDeliveryTimeLimits, ACL_AccessLevel.Write)]
         public bool SetActive(int OFF_Id, int PTL_Id, bool PTL_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ptl_set_active", "OFF_Id", OFF_Id, "PTL_Id", PTL_Id, "PTL_Active", PTL_Active);
