@@ -42,12 +42,12 @@ public class RouteOptimizerSetting(IDatabaseAccess databaseAccess) : IEditorData
 
 
     // Check if possible to delete RouteOptimizerSetting
-    [MethodAccess(AOB_AccessObject.Analysis_Drivetime, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Main_Optimize_Settings, ACL_AccessLevel.Delete)]
     public bool CheckDelete(int OFF_Id, int ROS_Id) =>
         Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ros_check_delete", "OFF_Id", OFF_Id, "ROS_Id", ROS_Id)) == 0;
 
     // Delete RouteOptimizerSetting
-    [MethodAccess(AOB_AccessObject.Analysis_Drivetime, ACL_AccessLevel.Delete)]
+    [MethodAccess(AOB_AccessObject.Main_Optimize_Settings, ACL_AccessLevel.Delete)]
     public bool Delete(int OFF_Id, int ROS_Id) =>
         _databaseAccess.ExecuteNonQuery("k2_ros_delete", "OFF_Id", OFF_Id, "ROS_Id", ROS_Id);
 
