@@ -26,7 +26,7 @@ namespace Cyritia.Main.Server.Settings
       return new Model.ServiceTimeGroup() { OFF_Id = OFF_Id };
     }
 
-    [MethodAccess(AOB_AccessObject._2570_ServiceTimeGroupRule, ACL_AccessLevel.View)]
+    [MethodAccess(AOB_AccessObject._2570_ServiceTimeGroupRule, ACL_AccessLevel.Edit)]
     public bool SetActive(int OFF_Id, int STG_Id, bool STG_Active)
     {
       return _databaseAccess.ExecuteNonQuery("k2_stg_set_active", new object[] {
