@@ -146,7 +146,7 @@ namespace Cyritia.Main.Server.Settings
           "SYS_UseCyritiaAuthenticationProvider", mod.SYS_UseCyritiaAuthenticationProvider
         });
     }
-    [MethodAccess( AOB_AccessObject.NA_Null, ACL_AccessLevel.View)]
+    [MethodAccess(AOB_AccessObject._2571_SetupType, ACL_AccessLevel.Edit)]
     public bool SetUpdateServerAndDownloadFolder(string SYS_UpdateServer, string SYS_UpdateDownloadFolder)
     {
       return _databaseAccess.ExecuteNonQuery("k2_sys_set_update_server_and_download_folder", new object[] {
