@@ -21,9 +21,9 @@ public class ZoneDirectionCode(IDatabaseAccess databaseAccess) : IEditorDataAcce
     [MethodAccess(Tables.AOB_AccessObject.ZoneDirectionCode, Tables.ACL_AccessLevel.System)]
     public List<Model.ZoneDirectionCode> SetDefault(int OFF_Id, int ZDC_Id)
     {
-        // The data set is never read; the method always returns an empty list.
+        // The data set returned by the procedure is loaded into the list that is returned.
         var ds = _databaseAccess.ExecuteDataSet("k2_zdc_set_default", new object[] { "OFF_Id", OFF_Id, "ZDC_Id", ZDC_Id });
-        return [];
+        return FillModelList(ds);
     }
     [MethodAccess(Tables.AOB_AccessObject.ZoneDirectionCode, Tables.ACL_AccessLevel.System)]
     public bool SetActive(int OFF_Id, int ZDC_Id, bool ZDC_Active)
