@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Update
 
 		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]
 		public bool CmdShellDeleteFile(string fullpath) {
-			var commandText = "exec xp_cmdshell 'DEL " + fullpath?.Replace("'", "''") + "'";
+			var commandText = "exec xp_cmdshell 'DEL \"" + fullpath?.Replace("'", "''") + "\"'";
 			return _databaseAccess.ExecuteSQLNoResult(commandText.ToString(), 7200);
 		}
 
@@ -48,7 +48,7 @@ namespace Cyritia.Main.Server.Update
 		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]
 		public List<string> CmdShellListFiles(string folderpath){
 			var fileList = new List<string>();
-			var commandText = "exec xp_cmdshell 'dir " + folderpath?.Replace("'", "''") + " /A-D /B'";
+			var commandText = "exec xp_cmdshell 'dir \"" + folderpath?.Replace("'", "''") + "\" /A-D /B'";
 			var result = _databaseAccess.ExecuteSQLDataSet(commandText, 7200);
 			foreach (DataRow dr in result.Tables[0].Rows) {
 				if (dr["output"] != DBNull.Value) {
@@ -94,7 +94,7 @@ namespace Cyritia.Main.Server.Update
 			commandText.AppendLine("end catch");
 			commandText.AppendLine("ALTER DATABASE [" + escapedName + "] SET MULTI_USER WITH ROLLBACK IMMEDIATE");
 			commandText.AppendLine("select @res");
-			return _databaseAccess.ExecuteSQLNoResult(commandText.ToString(), 7200);
+			return Util.CheckForNullBool(_databaseAccess.ExecuteSQLScalar(commandText.ToString(), 7200));
 		}
 		
 		[MethodAccess(AOB_AccessObject.UpdateServerService, ACL_AccessLevel.Read)]
