@@ -80,12 +80,12 @@ namespace Cyritia.Main.Server
             stb.AppendLine("@name = name");
             stb.AppendLine("from\tsysobjects ");
             stb.AppendLine("where\tname like '" + tableType + "_%'");
-            // Re-assigns @id. If the column is missing it stays at the table's id, so the check
-            // below can still pass.
-            stb.AppendLine("select\t@id = id");
+            // Re-assigns @id. If the column is missing it becomes null, so the check
+            // below fails.
+            stb.AppendLine("select\t@id = (select id");
             stb.AppendLine("from\tsyscolumns");
             stb.AppendLine("where\tid = @id ");
-            stb.AppendLine("and\t\tname = '" + tableType + "_Default'");
+            stb.AppendLine("and\t\tname = '" + tableType + "_Default')");
             stb.AppendLine("if @name is not null and @id is not null begin");
             stb.AppendLine("exec ('select " + tableType + "_Id from ' + @name + ' WHERE OFF_Id=" +
                            OFF_Id.ToString() + " AND " + tableType + "_Default=1') ");
