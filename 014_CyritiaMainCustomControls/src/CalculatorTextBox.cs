@@ -91,7 +91,14 @@ namespace Cyritia.Main.CustomControls
 							cLink.method = ArithMethods.Addition;
 							break;
 						case ("-"):
-							cLink.method = ArithMethods.Subtraction;
+							if (string.IsNullOrEmpty(numeric))
+							{
+								// A minus with no number text before it is the sign of the next number.
+								numeric = numeric + "-";
+								isMethod = false;
+							}
+							else
+								cLink.method = ArithMethods.Subtraction;
 							break;
 						case ("*"):
 							cLink.method = ArithMethods.Multiplication;
@@ -114,7 +121,7 @@ namespace Cyritia.Main.CustomControls
 					}
 
 					// A link is added only when an operator or the end of text follows number
-					// text. A second operator in a row overwrites the pending one.
+					// text. A second operator in a row, other than a minus, overwrites the pending one.
 					if (isMethod && Util.IsNumeric(numeric))
 					{
 						cLink.Value = double.Parse(numeric);
