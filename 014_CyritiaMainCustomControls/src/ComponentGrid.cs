@@ -317,6 +317,7 @@ namespace Cyritia.Main.CustomControls
             mChangedRows.Clear();
             mTagHashTable.Clear();
             mRows.Clear();
+            mControlToRows.Clear();
             // Clear(true) leaves no columns, so AddColumn must be called again before the next
             // AddControl.
             if (ClearColumns) {
