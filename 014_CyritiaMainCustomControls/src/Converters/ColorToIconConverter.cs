@@ -36,8 +36,10 @@ namespace Cyritia.Main.CustomControls.Converters
                 // Clear fills every pixel with the colour, so the bitmap holds a single uniform
                 // colour.
                 gx.Clear(clr);
+                gx.Dispose();
 
                 var image = ToDrawingImage(this.ConvertToBitMapSource(bitmap));
+                bitmap.Dispose();
 
                 return new System.Windows.Controls.Image()
                 {
