@@ -57,6 +57,12 @@ namespace Cyritia.Main.CustomControls.Converters
                         hour = Util.IntegerOrZero(parts[0]);
                         minute = 0;
                     }
+                    else if (parts.Length > 3)
+                    {
+                        // Text carrying a date ahead of the time keeps the time in the last two parts.
+                        hour = Util.IntegerOrZero(parts[parts.Length - 2]);
+                        minute = Util.IntegerOrZero(parts[parts.Length - 1]);
+                    }
                     else if (parts.Length >= 2)
                     {
                         hour = Util.IntegerOrZero(parts[0]);
