@@ -29,6 +29,8 @@ namespace Cyritia.Main.CustomControls.Converters
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
+            if (value == null)
+                return null;
             TimeSpan ts = (TimeSpan)value;
             // The date part is a fixed placeholder day; only hours, minutes and seconds carry
             // over, and days or milliseconds are dropped.
