@@ -17,10 +17,9 @@ namespace Cyritia.Main.CustomControls.Converters
         {
             try
             {
-                // HasFlag is true when every bit of the parameter is set in the value. A
-                // zero-valued parameter therefore always matches. Differing enum types throw and
-                // leave the binding unset.
-                return ((Enum)value).HasFlag((Enum)parameter);
+                // True only when the value equals the parameter. Differing enum types compare
+                // as unequal.
+                return value.Equals(parameter);
             }
             catch (Exception ex)
             {
