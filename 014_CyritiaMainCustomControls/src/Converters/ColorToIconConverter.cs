@@ -69,14 +69,14 @@ namespace Cyritia.Main.CustomControls.Converters
                 new System.Drawing.Rectangle(0, 0, bitmap.Width, bitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadOnly,
                 bitmap.PixelFormat);
 
-            // Reads the locked memory as Pbgra32; the buffer size is stride times height, for
+            // Reads the locked memory as Bgra32; the buffer size is stride times height, for
             // example 64 times 16 is 1024 bytes for a 16 pixel wide row of 4 bytes each.
             BitmapSource bitmapSource = BitmapSource.Create(
                 bitmapData.Width,
                 bitmapData.Height,
                 bitmap.HorizontalResolution,
                 bitmap.VerticalResolution,
-                PixelFormats.Pbgra32,
+                PixelFormats.Bgra32,
                 null,
                 bitmapData.Scan0,
                 bitmapData.Stride * bitmapData.Height,

@@ -93,15 +93,15 @@ namespace Cyritia.Main.CustomControls.Converters
             System.Drawing.Imaging.BitmapData bitmapData = bitmap.LockBits(
                                         new Rectangle(0, 0, bitmap.Width, bitmap.Height), 
                                         System.Drawing.Imaging.ImageLockMode.ReadOnly,
-                                        bitmap.PixelFormat);
+                                        System.Drawing.Imaging.PixelFormat.Format32bppArgb);
 
-            // The pixels are read as Pbgra32 whatever the bitmap's real pixel format, so only
-            // 32-bit, 4-byte-per-pixel bitmaps keep the right buffer size.
+            // The pixels are locked as 32-bit ARGB whatever the bitmap's real pixel format and
+            // read as Bgra32, so every bitmap gives a 4-byte-per-pixel buffer of the right size.
             BitmapSource bitmapsource = BitmapSource.Create(bitmapData.Width,
                                                         bitmapData.Height,
                                                         bitmap.HorizontalResolution,
                                                         bitmap.VerticalResolution,
-                                                        System.Windows.Media.PixelFormats.Pbgra32,
+                                                        System.Windows.Media.PixelFormats.Bgra32,
                                                         null,
                                                         bitmapData.Scan0,
                                                         bitmapData.Stride * bitmapData.Height,
