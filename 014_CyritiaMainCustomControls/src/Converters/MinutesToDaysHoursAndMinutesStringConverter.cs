@@ -91,9 +91,9 @@ namespace Cyritia.Main.CustomControls.Converters
                 result = input.Split(',');
                 if (result.Length > 1)//if has decimal format
                 {
-                    // Decimal days: "1,5" gives 1440 + 5 * 1440 / 10 = 2160.0, boxed as a double,
-                    // not an int.
-                    return Util.IntegerOrZero(result[0]) * 1440 + Util.IntegerOrZero(result[1]) * 1440 / Math.Pow(10, result[1].Length);
+                    // Decimal days: "1,5" gives 1440 + 5 * 1440 / 10 = 2160, rounded to whole
+                    // minutes and returned as an int.
+                    return (int)Math.Round(Util.IntegerOrZero(result[0]) * 1440 + Util.IntegerOrZero(result[1]) * 1440 / Math.Pow(10, result[1].Length));
                 }
                 else //if is day count
                 {
