@@ -71,7 +71,7 @@ namespace Cyritia.Main.CustomControls.Converters
                     int decPart = System.Convert.ToInt32((double)len * (Math.Pow(10, len.ToString().Length - 2)));
                     // Scales the fraction digits to minutes: 5 gives 5 * 60 / 10 = 30, and 25
                     // gives 25 * 60 / 100 = 15.
-                    min = decPart * 60 / (int)Math.Pow(10, decPart.ToString().Length);
+                    min = decPart * 60 / (int)Math.Pow(10, Math.Max(0, len.ToString().Length - 2));
                 }
 
                 return h * 60 + min;
