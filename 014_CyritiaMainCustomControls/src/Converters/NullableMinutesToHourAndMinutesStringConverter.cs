@@ -80,7 +80,7 @@ namespace Cyritia.Main.CustomControls.Converters
                         int minutesInt = System.Convert.ToInt32((double)minutesDecimal * Math.Pow(10, minutesDecimal.ToString().Length - 2));
                         // The fraction digits are scaled to minutes: 5 × 60 / 10 is 30, so "1.5"
                         // means 90 minutes.
-                        minutes = minutesInt * 60 / (int)Math.Pow(10, minutesInt.ToString().Length);
+                        minutes = minutesInt * 60 / (int)Math.Pow(10, Math.Max(0, minutesDecimal.ToString().Length - 2));
                     }
 
                     // Returned as decimal, matching the decimal source the display side also
