@@ -131,7 +131,7 @@ namespace Cyritia.Main.CustomControls.FormFlow {
 
         /// <summary>
         /// Returns null for a control that was never added, and SetFocusToAdjacent then
-        /// dereferences that null.
+        /// does nothing.
         /// </summary>
         private FormControl GetFormControl(System.Windows.Forms.Control c) {
             if (mControlLookup.Contains(c)) {
@@ -221,12 +221,10 @@ namespace Cyritia.Main.CustomControls.FormFlow {
 		/// <param name="frm">frm that this FormFlow component will use to find contorls</param>
 		/// <returns>true if the initialization was successful, false otherwise</returns>
 		public bool Initialize(int OFF_Id, int FOS_Id, Form frm) {
-			// Always returns false, even when loading succeeds, so a caller cannot tell success
-			// from failure through this overload.
+			// Returns the result of loading the settings for the screen.
 			mOFF_Id = OFF_Id;
 			mFrm = frm;
-			LoadSettings(OFF_Id, FOS_Id);
-			return false;
+			return LoadSettings(OFF_Id, FOS_Id);
 		}
 
         /// <summary>
@@ -319,6 +317,9 @@ namespace Cyritia.Main.CustomControls.FormFlow {
             if (mControlLookup.Contains(c)) {
                 fc = (FormControl) mControlLookup[c];
                 mControls.Remove(fc);
+                if (c is IFormFlowComponent) {
+                    ((IFormFlowComponent) c).FormFlowData.ExitFormFlow -= HandleNextControlDataLink_ExitFormFlow;
+                }
                 mControlLookup.Remove(c);
                 mControlNames.Remove(fc.FOC_ControlName);
             }
@@ -380,8 +381,9 @@ namespace Cyritia.Main.CustomControls.FormFlow {
                     fcFC.Mandatory = fc.FOC_Mandatory;
                     fcFC.FormFlowData.FormFlowParent = this;
 
-                    // The handler is attached every time the control is added. Adding the same
-                    // control twice subscribes it twice, so one exit moves focus twice.
+                    // The handler is detached before it is attached, so adding the same
+                    // control twice leaves a single subscription.
+                    fcFC.FormFlowData.ExitFormFlow -= HandleNextControlDataLink_ExitFormFlow;
                     fcFC.FormFlowData.ExitFormFlow += HandleNextControlDataLink_ExitFormFlow;
                 }
                 
@@ -466,7 +468,7 @@ namespace Cyritia.Main.CustomControls.FormFlow {
         /// <param name="dest">Destination code</param>
         /// <param name="noValidCheck">whether to allow to check or not</param>
         public void SetFocusToAdjacent(Form form, FormControl origin, Destinations dest, bool noValidCheck) {
-            if (form == null) {
+            if (form == null || origin == null) {
                 return;
             }
             FormControl fc = null;
