@@ -12,15 +12,22 @@ namespace Cyritia.Main.CustomControls
     public class ImprovedCheckBox : CheckBox, IFormFlowComponent
     {
         /// <summary>
-        /// Protected and settable: replacing it through FormFlowData leaves the ExitFormFlow
-        /// subscription on the old instance.
+        /// Protected and settable: replacing it through FormFlowData moves the ExitFormFlow
+        /// subscription to the new instance.
         /// </summary>
         protected FormFlowControlData _formFlowData = new FormFlowControlData();
 
         public FormFlowControlData FormFlowData
         {
             get { return _formFlowData; }
-            set { _formFlowData = value; }
+            set
+            {
+                if (_formFlowData != null)
+                    _formFlowData.ExitFormFlow -= new ExitFormFlowEventHandler(_formFlowData_ExitFormFlow);
+                _formFlowData = value;
+                if (_formFlowData != null)
+                    _formFlowData.ExitFormFlow += new ExitFormFlowEventHandler(_formFlowData_ExitFormFlow);
+            }
         }
 
         public ImprovedCheckBox()

@@ -510,7 +510,11 @@ namespace Cyritia.Main.CustomControls
             }
             set
             {
+                if (_formFlowData != null)
+                    _formFlowData.ExitFormFlow -= new ExitFormFlowEventHandler(_formFlowData_ExitFormFlow);
                 _formFlowData = value;
+                if (_formFlowData != null)
+                    _formFlowData.ExitFormFlow += new ExitFormFlowEventHandler(_formFlowData_ExitFormFlow);
             }
         }
 
