@@ -436,8 +436,7 @@ namespace Cyritia.Main.CustomControls
             this.MultiSearch = MultiSearch;
             this.SortOnSearch = SortOnSearch;
             DropDownStyle = ComboBoxStyle.DropDown;
-            // The parameterless constructor chains here and subscribes again, so instances built
-            // that way raise ExitFormFlow twice per exit.
+            // The parameterless constructor chains here, so this is the only subscription.
             _formFlowData.ExitFormFlow += new ExitFormFlowEventHandler(_formFlowData_ExitFormFlow);
         }
 
@@ -451,7 +450,6 @@ namespace Cyritia.Main.CustomControls
 
         public ImprovedComboBox() : this(false, false)
         {
-            _formFlowData.ExitFormFlow += new ExitFormFlowEventHandler(_formFlowData_ExitFormFlow);
         }
 
         //Control overrides dispose to clean up the component list.
@@ -785,7 +783,7 @@ namespace Cyritia.Main.CustomControls
         {
             get
             {
-                if (this.DesignMode)
+                if (this.DesignMode || this.SelectedItem == null)
                     return 0;
                 else
                     return this.SelectedItem.ItemId;
