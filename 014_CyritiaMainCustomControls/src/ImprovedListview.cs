@@ -191,7 +191,9 @@ namespace Cyritia.Main.CustomControls
             selectedItem = lvw.SelectedItems[0];
             // The selection is cleared before the handler runs, so during BeforeSelectedChange the
             // old item is the selected one.
+            ListViewItem oldItem = this.mOldItem;
             lvw.SelectedItems.Clear();
+            this.mOldItem = oldItem;
 
             if (mOldItem != null)
             {
@@ -355,6 +357,9 @@ namespace Cyritia.Main.CustomControls
                          };
 
                 this.DoDragDrop(di, DragDropEffects.Move);
+
+                mDragDropOriginalIndex = -1;
+                mDragDropLatestIndex = -1;
             }
             else
             {
@@ -496,15 +501,15 @@ namespace Cyritia.Main.CustomControls
             }
 
             di = (DraggedItem)drgevent.Data.GetData(new DraggedItem().GetType());
-            // This is read before the owner check, so the index of a payload from another list is
-            // looked up in this list's items.
-            dragItem = Items[di.Index];
 
             if (di.Listview != this)
             {
                 drgevent.Effect = DragDropEffects.None;
                 return;
             }
+
+            // This is read after the owner check, so the index always refers to this list's items.
+            dragItem = Items[di.Index];
             
             dropItem.EnsureVisible();
 
