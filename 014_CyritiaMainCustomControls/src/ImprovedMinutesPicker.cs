@@ -387,10 +387,12 @@ namespace Cyritia.Main.CustomControls
             {
                 int total = Convert.ToInt32(times);
 
-                // The C# remainder keeps the dividend's sign, so -90 splits into H = -1 and M =
-                // -30, and 135 splits into H = 2 and M = 15, shown as "02" and "15".
+                // The C# remainder keeps the dividend's sign, so the minutes are made positive
+                // when the hours are negative: -90 splits into H = -1 and M = 30, and 135 splits
+                // into H = 2 and M = 15, shown as "02" and "15".
                 M = total % 60;
                 H = (total - M) / 60;
+                if (H < 0) M = -M;
 
                 txtHour.Text = H.ToString("00");
                 txtMinute.Text = M.ToString("00");

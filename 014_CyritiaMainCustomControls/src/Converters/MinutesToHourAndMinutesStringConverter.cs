@@ -74,7 +74,7 @@ namespace Cyritia.Main.CustomControls.Converters
                     min = decPart * 60 / (int)Math.Pow(10, Math.Max(0, len.ToString().Length - 2));
                 }
 
-                return h * 60 + min;
+                return input.TrimStart().StartsWith("-") ? h * 60 - min : h * 60 + min;
             }
             catch (Exception ex)
             {

@@ -85,7 +85,7 @@ namespace Cyritia.Main.CustomControls.Converters
 
                     // Returned as decimal, matching the decimal source the display side also
                     // accepts.
-                    return (decimal)(hour * 60 + minutes);
+                    return (decimal)(input.TrimStart().StartsWith("-") ? hour * 60 - minutes : hour * 60 + minutes);
                 }
             }
             catch (Exception ex)
