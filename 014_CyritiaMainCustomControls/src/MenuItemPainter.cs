@@ -63,13 +63,16 @@ namespace Cyritia.Main.CustomControls
         {
             foreach (MenuItem itm in mnu.MenuItems)
             {
+                itm.MeasureItem += mnu_MeasureItem;
+                itm.DrawItem += mnu_DrawItem;
+                itm.OwnerDraw = true;
                 AddHandlersToMenuAndSubMenus(itm);
             }
         }
 
         /// <summary>
-        /// Only items beneath the items passed in become owner-drawn. The top-level items of the
-        /// menu keep their system drawing.
+        /// Only items beneath the items passed in become owner-drawn. The top-level items of a
+        /// main menu keep their system drawing.
         /// </summary>
         private void AddHandlersToMenuAndSubMenus(MenuItem m)
         {
