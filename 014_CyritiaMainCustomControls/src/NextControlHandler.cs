@@ -122,8 +122,8 @@ namespace Cyritia.Main.CustomControls
             }
 
             /// <summary>
-            /// TabIndex is set to -1 whenever no tab control is given, and the handler never reads
-            /// it for a Link.
+            /// TabIndex is set to -1 whenever no tab control is given, and the handler reads it
+            /// only when a tab control is set.
             /// </summary>
             public Link(Control previousLogical, Control nextLogical, Control previousStrict, Control nextStrict)
             {
@@ -179,6 +179,10 @@ namespace Cyritia.Main.CustomControls
         /// Maps an origin control to its Link, which drives arrow, Enter and Tab handling on KeyUp.
         /// </summary>
         private readonly Hashtable mLinks = new Hashtable();
+        /// <summary>
+        /// The origin that took the last Tab key down as input, so only its KeyUp moves focus.
+        /// </summary>
+        private Control mTabOrigin;
 
         public void AddLink(Control origin, Control previousLogical, Control nextLogical)
         {
@@ -202,13 +206,24 @@ namespace Cyritia.Main.CustomControls
 
         /// <summary>
         /// Hashtable.Add throws ArgumentException when the origin already has a link, so each
-        /// origin can be registered once; the exception is raised before the KeyUp handler is
+        /// origin can be registered once; the exception is raised before the key handlers are
         /// attached, so a rejected call leaves no extra subscription.
         /// </summary>
         public void AddLink(Control Origin, Link Target)
         {
             mLinks.Add(Origin, Target);
             Origin.KeyUp += HandleNextControlDataLink_KeyUp;
+            Origin.PreviewKeyDown += HandleNextControlDataLink_PreviewKeyDown;
+        }
+
+        private void HandleNextControlDataLink_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            Link l = FindLink((Control)sender);
+            if (e.KeyCode == Keys.Tab && l != null && (e.Shift ? l.PreviousStrict : l.NextStrict) != null)
+            {
+                e.IsInputKey = true;
+                mTabOrigin = (Control)sender;
+            }
         }
 
         /// <summary>
@@ -480,6 +495,12 @@ namespace Cyritia.Main.CustomControls
 
                 case Keys.Tab:
                     {
+                        // A Tab that moved focus here on key down is not handled again here.
+                        if (sender != mTabOrigin)
+                        {
+                            break;
+                        }
+                        mTabOrigin = null;
                         if (e.Shift)
                         {
                             SetFocus((Control)sender, Destinations.PreviousStrict);
@@ -541,13 +562,17 @@ namespace Cyritia.Main.CustomControls
         }
 
         /// <summary>
-        /// The tab page stored in the Link is not selected here; only the destination control is
+        /// The tab page stored in the Link is selected first, then the destination control is
         /// focused.
         /// </summary>
         private void SetFocusToControl(Control dest, Link l)
         {
             if (dest != null)
             {
+                if (l.TabControl != null)
+                {
+                    l.TabControl.SelectedIndex = l.TabIndex;
+                }
                 dest.Focus();
             }
         }
@@ -562,7 +587,7 @@ namespace Cyritia.Main.CustomControls
 
 
         /// <summary>
-        /// Unsubscribes KeyUp from every linked origin before the tables are cleared, since the
+        /// Unsubscribes KeyUp and PreviewKeyDown from every linked origin before the tables are cleared, since the
         /// origins are the table keys. KeyPress handlers on destination start controls stay
         /// attached, but after the clear FindDestination returns null for them and they do nothing.
         /// </summary>
@@ -573,6 +598,7 @@ namespace Cyritia.Main.CustomControls
             while (e.MoveNext())
             {
                 ((Control)e.Key).KeyUp -= HandleNextControlDataLink_KeyUp;
+                ((Control)e.Key).PreviewKeyDown -= HandleNextControlDataLink_PreviewKeyDown;
             }
             // clear hashtable
             mNextControlHash.Clear();
