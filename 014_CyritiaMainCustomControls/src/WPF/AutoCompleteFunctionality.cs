@@ -429,6 +429,10 @@ namespace Cyritia.Main.CustomControls.WPF
             {
                 Search(false, false, "");
                 AutoCompleteProvider.FilterSearch(Text);
+                if (_searchResultListView == null)
+                {
+                    return;
+                }
                 if (_searchResultListView.Items.Count == 0)
                 {
                     AutoCompleteProvider.FilterSearch("");
