@@ -181,13 +181,13 @@ namespace Cyritia.Main.CustomControls.WPF
 				int localPositionColumn = 1;
 				foreach (var column in grid.Columns)
 				{
-					if (column.Visibility == Visibility.Visible)
+					if (column.Visibility == Visibility.Visible && column.ClipboardContentBinding is Binding binding)
 					{
 						ws.AddCell(1, localPositionColumn, column.Header, StylesContainer.Header);
-						// Each exported column needs a plain Binding as its
-						// ClipboardContentBinding. The path is read as a single property name on
+						// Only columns with a plain Binding as their ClipboardContentBinding are
+						// exported. The path is read as a single property name on
 						// the row item, so a nested path would not resolve with GetProperty.
-						var propName = ((Binding)column.ClipboardContentBinding).Path.Path;
+						var propName = binding.Path.Path;
 
 						for (int localPositionRow = 0; localPositionRow < grid.Items.Count; localPositionRow++)
 						{
@@ -535,8 +535,9 @@ namespace Cyritia.Main.CustomControls.WPF
 
 						// The index of the removed row now points at the row that followed it; the
 						// clamp moves to the new last row when the removed row was the end. An
-						// empty grid gives Count - 1 = -1, clamped to 0, and indexing Items would
-						// then throw.
+						// empty grid has no row to move to, so nothing more is done.
+						if (grid.Items.Count == 0)
+							break;
 						currRowIndex = Math.Max(0, Math.Min(grid.Items.Count - 1, currRowIndex));
 						var currRowCell = new DataGridCellInfo(grid.Items[currRowIndex], currCellMinus.Column);
 						grid.CurrentItem = null;
@@ -620,7 +621,9 @@ namespace Cyritia.Main.CustomControls.WPF
 				if (e.Key == Key.Space)
 				{
 					var cellLocation = GetRowAndColumn(grid);
-					var cellTemplButton = GetVisualChild<Button>(GetCell(grid, cellLocation.Item1, cellLocation.Item2));
+					var cellTemplButton = cellLocation.Item1 < grid.Items.Count && cellLocation.Item2 < grid.Columns.Count
+						? GetVisualChild<Button>(GetCell(grid, cellLocation.Item1, cellLocation.Item2))
+						: null;
 
 					if (cellTemplButton != null)
 					{
