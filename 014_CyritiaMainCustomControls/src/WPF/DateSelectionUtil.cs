@@ -439,15 +439,15 @@ namespace Cyritia.Main.CustomControls.WPF
                         Name = TerminologyProvider.GetTerminology("DAS_CBO_ThisWeek");
                         // DayOfWeek counts Sunday as 0. On a Wednesday (3), From is today minus 2
                         // (Monday) and To is today plus 4 (Sunday).
-                        FromDate = Time.Today.AddDays(1 - (int) Time.Today.DayOfWeek);
-                        ToDate = Time.Today.AddDays(7 - (int) Time.Today.DayOfWeek);
+                        FromDate = Time.Today.AddDays(-(((int) Time.Today.DayOfWeek + 6) % 7));
+                        ToDate = Time.Today.AddDays(6 - ((int) Time.Today.DayOfWeek + 6) % 7);
                         break;
                     case DateIntervals.LastWeek:
                         Name = TerminologyProvider.GetTerminology("DAS_CBO_LastWeek");
                         // On a Wednesday, From is today minus 9 (the previous Monday) and To is
                         // today minus 3 (the previous Sunday).
-                        FromDate = Time.Today.AddDays(-6 - (int) Time.Today.DayOfWeek);
-                        ToDate = Time.Today.AddDays(-(int) Time.Today.DayOfWeek);
+                        FromDate = Time.Today.AddDays(-7 - ((int) Time.Today.DayOfWeek + 6) % 7);
+                        ToDate = Time.Today.AddDays(-1 - ((int) Time.Today.DayOfWeek + 6) % 7);
                         break;
                     case DateIntervals.ThisMonth:
                         Name = TerminologyProvider.GetTerminology("DAS_CBO_ThisMonth");
