@@ -322,7 +322,7 @@ namespace Cyritia.Main.CustomControls.WPF
                 // 696. This cap is applied last, so it wins over MinWidth.
                 if(newWidth > panel.ActualWidth - matrixTransform.Matrix.OffsetX - Thickness)
                 {
-                    newWidth = panel.ActualWidth - matrixTransform.Matrix.OffsetX - Thickness;
+                    newWidth = Math.Max(0, panel.ActualWidth - matrixTransform.Matrix.OffsetX - Thickness);
                 }
             }
 
@@ -354,7 +354,7 @@ namespace Cyritia.Main.CustomControls.WPF
             {
                 if (newHeight > panel.ActualHeight - matrixTransform.Matrix.OffsetY - Thickness)
                 {
-                    newHeight = panel.ActualHeight - matrixTransform.Matrix.OffsetY - Thickness;
+                    newHeight = Math.Max(0, panel.ActualHeight - matrixTransform.Matrix.OffsetY - Thickness);
                 }
             }
             
