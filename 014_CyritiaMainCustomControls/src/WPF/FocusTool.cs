@@ -126,7 +126,10 @@ namespace Cyritia.Main.CustomControls.WPF
                     return;
                 // SystemKey is read because WPF reports an Alt chord as Key.System and puts the
                 // pressed key in SystemKey; the first match in depth-first logical order wins.
-                DependencyObject dpo = FindLogicalChild(startDpo, e.SystemKey);
+                var key = e.Key == Key.System ? e.SystemKey : e.Key;
+                if (key == Key.None)
+                    return;
+                DependencyObject dpo = FindLogicalChild(startDpo, key);
                 if (dpo != null)
                 {
                     if (FormFlow.SetTabs(dpo))
