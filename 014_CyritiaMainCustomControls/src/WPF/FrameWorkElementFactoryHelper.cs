@@ -659,7 +659,7 @@ namespace Cyritia.Main.CustomControls.WPF
             // secondary vehicle, then trailer.
             if (showTrailer)
             {
-                InnerCreateResourcePicker(wp, binding + ".TrailerEditorCode", binding + ".TrailerEditorCodeStatusImage", binding + ".TrailerEditorCodeStatusImage", "TrailerContextMenu", binding,
+                InnerCreateResourcePicker(wp, binding + ".TrailerEditorCode", binding + ".AutoCompleteTrailer", binding + ".TrailerEditorCodeStatusImage", "TrailerContextMenu", binding,
                 mandatory, majorStop, exitContentMajorStop);
             }
 
