@@ -522,11 +522,11 @@ namespace Cyritia.Main.CustomControls.WPF
                     var itemsSource2 = targetListView.ItemsSource;
 
                     // For an ICollectionView the SourceCollection is used; a source that is not an
-                    // IList gives null, and the resulting exception is logged.
+                    // IList gives null, and then nothing is moved.
                     var list1 = GetList(itemsSource1);
                     var list2 = GetList(itemsSource2);
                     var lvDdlb = sender as ListView;
-                    if (lvDdlb != null && lvDdlb.SelectedItem != null)
+                    if (lvDdlb != null && lvDdlb.SelectedItem != null && list1 != null && list2 != null)
                     {
                         var ddTarget = lvDdlb.SelectedItem;
                         list1.Remove(ddTarget);
