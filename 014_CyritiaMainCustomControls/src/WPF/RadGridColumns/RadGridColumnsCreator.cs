@@ -721,13 +721,15 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
             if (adjustedValue != null)
             {
                 // In the edit template the date is only written back to the source, and never read
-                // from it. The mode is set on the shared value definition, so any later use of
-                // that definition also gets OneWayToSource.
+                // from it. The mode is set on the shared value definition only while this binding
+                // is made, and the previous mode is put back afterwards.
+                var previousBindingMode = adjustedValue.BindingMode;
                 if (preferEditValue == true)
                 {
                     adjustedValue.BindingMode = GridBindingMode.OneWayToSource;
                 }
                 adjustedValue.SetValue(ctl, RadDateTimePicker.SelectedDateProperty, GridUpdateSourceTrigger.PropertyChanged);
+                adjustedValue.BindingMode = previousBindingMode;
             }
 
             return ctl;
