@@ -79,6 +79,10 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
             try
             {
+                // The built-in paste is cancelled before any await, since the grid reads this flag
+                // as soon as the handler yields.
+                e.Cancel = true;
+
                 var pasteData = ParseClipboardData();
                 if (pasteData == null || pasteData.Count == 0)
                 {
@@ -148,8 +152,8 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
 
                 // Limit the column offset if it falls off the end of the grid columns
                 var numGridColumns = rgv.Columns.Count() - 1;
-                // numGridColumns is the last valid DisplayIndex, not the column count. Columns[i]
-                // below is indexed by DisplayIndex, so that index has to stay in range.
+                // numGridColumns is the last valid DisplayIndex, not the column count. The column at
+                // DisplayIndex i is looked up below, so that index has to stay in range.
                 if (colOffset > numGridColumns)
                 {
                     colOffset = numGridColumns;
@@ -177,13 +181,13 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                     // if no, add it to the column mapping.
                     if (!columnDataLookup.ContainsKey(i))
                     {
-                        var columnData = RadGridViewUtils.GetColumnData(rgv.Columns[i]);
+                        var columnData = RadGridViewUtils.GetColumnData(rgv.Columns.First(c => c.DisplayIndex == i));
 
                         // A skipped column does not consume a pasted value. j is held back so the
                         // next pasteable column gets the same source index. colOffset moves right
                         // by one so the data still fits, but it never goes past the last grid
                         // column.
-                        if (columnData.IgnoreCopyPaste)
+                        if (columnData == null || columnData.IgnoreCopyPaste)
                         {
                             j--;
                             if (colOffset < numGridColumns)
@@ -295,12 +299,12 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                                     // A cell is created for every pasteable column in the range,
                                     // whether or not it was selected. So this path fills the whole
                                     // rectangle.
-                                    var cellInfo = new List<GridViewCellInfo> { new GridViewCellInfo(rgv.Items[i], rgv.Columns[j1], rgv) };
+                                    var cellInfo = new List<GridViewCellInfo> { new GridViewCellInfo(rgv.Items[i], rgv.Columns.First(c => c.DisplayIndex == j1), rgv) };
                                     cellInfoLookup.Add(pasteOrder, cellInfo);
                                 }
                                 else
                                 {
-                                    cellInfoLookup[pasteOrder].Add(new GridViewCellInfo(rgv.Items[i], rgv.Columns[j1], rgv));
+                                    cellInfoLookup[pasteOrder].Add(new GridViewCellInfo(rgv.Items[i], rgv.Columns.First(c => c.DisplayIndex == j1), rgv));
                                 }
                             }
                         }
@@ -347,8 +351,13 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                             {
                                 // pasteDataRowMapping gives each item's offset from the start row.
                                 // That offset picks the matching clipboard line.
-                                Paste(cell.Item, pasteData[pasteDataRowMapping[cell.Item]][pasteDataColumnMapping[cell.Column.DisplayIndex]], columnDataLookup[cell.Column.DisplayIndex], rgv);
-                                cellsPasted.Add(cell);
+                                var rowData = pasteData[pasteDataRowMapping[cell.Item]];
+                                var colIndex = pasteDataColumnMapping[cell.Column.DisplayIndex];
+                                if (colIndex < rowData.Length)
+                                {
+                                    Paste(cell.Item, rowData[colIndex], columnDataLookup[cell.Column.DisplayIndex], rgv);
+                                    cellsPasted.Add(cell);
+                                }
                             }
 
                             // Progress counts distinct rows, not cells, so a row with many pasted
@@ -398,8 +407,13 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                         }
                         else
                         {
-                            Paste(cell.Item, pasteData[pasteDataRowMapping[cell.Item]][pasteDataColumnMapping[cell.Column.DisplayIndex]], columnDataLookup[cell.Column.DisplayIndex], rgv);
-                            cellsPasted.Add(cell);
+                            var rowData = pasteData[pasteDataRowMapping[cell.Item]];
+                            var colIndex = pasteDataColumnMapping[cell.Column.DisplayIndex];
+                            if (colIndex < rowData.Length)
+                            {
+                                Paste(cell.Item, rowData[colIndex], columnDataLookup[cell.Column.DisplayIndex], rgv);
+                                cellsPasted.Add(cell);
+                            }
                         }
 
                         if (vm != null && !progressLookup.Contains(cell.Item))
@@ -524,7 +538,7 @@ namespace Cyritia.Main.CustomControls.WPF.RadGridColumns
                         {
                             // Rows can have different cell counts. The column mapping is built
                             // from the width of row 0, so a shorter later row can index out of
-                            // range. That exception is caught in Paste and logged per cell.
+                            // range. Pasting skips the cells that such a row has no value for.
                             string[] cells = rows[i].Split(new string[] { "\t" }, StringSplitOptions.None);
 
                             if (cells != null)
