@@ -133,7 +133,10 @@ namespace Cyritia.Main.CustomControls.WPF {
                                     if (column.DisplayValue.Converter != null) {
 										// For time columns, the converter's string output replaces
 										// the raw value.
-										value = ConverterUtil.GetConverter(column.DisplayValue.Converter).Convert(value, typeof(string), null, CultureInfo.CurrentCulture);
+										IValueConverter timeConverter = ConverterUtil.GetConverter(column.DisplayValue.Converter);
+										if (timeConverter != null) {
+											value = timeConverter.Convert(value, typeof(string), null, CultureInfo.CurrentCulture);
+										}
                                     }
 									worksheet.AddCell(row, col, value, StylesContainer.Time);
 								}
