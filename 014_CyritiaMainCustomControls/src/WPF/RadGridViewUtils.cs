@@ -1087,9 +1087,8 @@ namespace Cyritia.Main.CustomControls.WPF
                 // the insert.
                 var result = viewModel.AddingNewDataItem(grid.DataContext);
 
-                // result is used here without a null check. The later result?. check does not
-                // protect this line.
-                e.NewObject = result.NewObject;
+                // A null result leaves NewObject unset.
+                e.NewObject = result?.NewObject;
 
                 if (result?.CommitAndEditAndBeginEdit == true)
                 {
