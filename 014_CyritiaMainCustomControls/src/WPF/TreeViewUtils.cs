@@ -20,9 +20,9 @@ namespace Cyritia.Main.CustomControls.WPF
 
         public static void SetDoubleClick(DependencyObject target, ICommand value)
         {
-            // Value is written through ClickBehavior's property, while the getter and change
-            // callback use DoubleClickCommandProperty from this class.
-            target.SetValue(ClickBehavior.DoubleClickCommandProperty, value);
+            // Value is written through DoubleClickCommandProperty from this class, the same
+            // property the getter and change callback use.
+            target.SetValue(DoubleClickCommandProperty, value);
         }
         public static ICommand GetDoubleClick(DependencyObject target)
         {
