@@ -126,12 +126,14 @@ namespace Cyritia.Main.CustomControls.WPF
                         var data = item as IDataErrorInfo;
                         if (data != null)
                         {
-                            // Row errors count as failures only when invalidItems is supplied;
-                            // with a null list a DataGrid with row errors can still report valid.
-                            if (!string.IsNullOrEmpty(data.Error) &&
-                                invalidItems != null)
+                            // Row errors always count as failures; they are collected only when
+                            // invalidItems is supplied.
+                            if (!string.IsNullOrEmpty(data.Error))
                             {
-                                invalidItems.Add(new ValidationError(control, data.Error));
+                                if (invalidItems != null)
+                                {
+                                    invalidItems.Add(new ValidationError(control, data.Error));
+                                }
                                 result = false;
                             }
                         }
