@@ -92,9 +92,11 @@ namespace Cyritia.Main.CustomControls.WPF
 
             if (window != null)
             {
-                // Listener is added on every change, including to false, and is never removed, so
-                // the window stays draggable after DragMove is turned off.
-                MouseLeftButtonDownWeakEventManager.AddListener(window, _handler);
+                // Listener is added when DragMove turns on and removed when it turns off.
+                if ((bool)e.NewValue)
+                    MouseLeftButtonDownWeakEventManager.AddListener(window, _handler);
+                else
+                    MouseLeftButtonDownWeakEventManager.RemoveListener(window, _handler);
             }
         }
 
