@@ -187,7 +187,8 @@ namespace Cyritia.Main.Update.Installation
           var server = cs["server"];
           var userId = cs.ContainsKey("username") ? cs["username"] : null;
           var password = cs.ContainsKey("password") ? cs["password"] : null;
-          var integrated = cs.ContainsKey("integrated security");
+          var integratedValue = cs.ContainsKey("integrated security") ? Convert.ToString(cs["integrated security"]).Trim().ToLowerInvariant() : "false";
+          var integrated = integratedValue != "false" && integratedValue != "no";
           var databaseName = cs["database"];
 
           sb.Append("\"" + toolPath + "\" ");
