@@ -9,6 +9,7 @@ using Cyritia.Main.Update.Installation.InstallPrograms;
 using Cyritia.Main.Utility;
 using System;
 using System.Data.SqlClient;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -259,7 +260,7 @@ namespace Cyritia.Main.Update.InstallationTool
                 // Reapplied because another tab may have moved the global connection to a
                 // different database.
                 ApplyConnectionString();
-                foreach (var d in _installedPrograms)
+                foreach (var d in _installedPrograms.ToArray())
                 {
                     // Every listed program is passed to the tool with this tab's ServerName and
                     // InstanceName. The list is reloaded afterwards.
@@ -329,13 +330,17 @@ namespace Cyritia.Main.Update.InstallationTool
         }
         void LoadInstalledPrograms()
         {
-            // Role flags are not reapplied here; after a reload the list shows the items exactly
-            // as the tool returns them.
+            // Role flags are reapplied after a reload when any role is set; otherwise the list
+            // shows the items exactly as the tool returns them.
             var install = Tool.GetInstalledPrograms(ServerName, InstanceName);
             _installedPrograms.Clear();
             foreach (var i in install)
             {
                 _installedPrograms.Add(i);
+            }
+            if (MainServer || WebServer || ApplicationServer)
+            {
+                SetInstallationPreferences();
             }
         }
     }
