@@ -62,7 +62,7 @@ namespace Cyritia.Main.Update.Tools
 
         private void RemoveOldFiles(string basePath, string path, string oldFolderPath, HashSet<string> filesToKeep, HashSet<string> extensionsNeverSaveToOldFolder, HashSet<string> filesNeverSaveToOldFolder, List<string> excludedFolders)
         {
-            if (path.ToLower() == oldFolderPath.ToLower())
+            if ((path.TrimEnd('\\') + @"\").ToLower() == oldFolderPath.ToLower())
                 return;
 
             if (excludedFolders != null)
