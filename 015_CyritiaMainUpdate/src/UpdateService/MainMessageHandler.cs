@@ -287,13 +287,15 @@ namespace Cyritia.Main.Update.UpdateService
 						AfterSelfUpdate = false;
 					}
 					updateResult = _updateTool.PerformUpdateActions(OFF_Id, cuv.CUU_Id, targetVersion, null, actions);
-					// This process hands over to the copy in the subfolder and stops, so the
-					// update is not marked complete and the actions file stays for the copy to
-					// pick up.
+					// When the copy in the subfolder starts, this process hands over to it and stops;
+					// either way the update is not marked complete and the actions file stays for the
+					// copy, or else this process's next check, to pick up.
 					if (updateResult == UpdateTool.UpdateResult.SelfUpdate)
 					{
-						CreateCopyInSubFolderAndStartV2(OFF_Id);
-						Stopped = true;
+						if (CreateCopyInSubFolderAndStartV2(OFF_Id))
+						{
+							Stopped = true;
+						}
 						return;
 					}
 					_updateTool.SetUpdateComplete(OFF_Id, updateResult);
@@ -452,10 +454,9 @@ namespace Cyritia.Main.Update.UpdateService
 			var binaryDataVersion = dl.GetLatestVersion(Model.Tables.BDP_BinaryDataProgram.Update);
 			foldersToDisregard.Add(Util.GetCurrentDirectory());
 			cleanFiles.RemoveFiles(binaryDataVersion.BDV_Id, destinationPath, foldersToDisregard);
-			_updateTool.CopyUpdateServiceFilesFromDownloadedFiles(OFF_Id, destinationPath, ref errorText);
-			// The result depends on whether a destination path was found, not on the copy result,
-			// so a failed copy can still be logged as a success.
-			if (destinationPath != null)
+			bool copied = _updateTool.CopyUpdateServiceFilesFromDownloadedFiles(OFF_Id, destinationPath, ref errorText);
+			// The result depends on whether a destination path was found and on the copy result.
+			if (destinationPath != null && copied)
 			{
 				_updateTool.LogStepStatus(OFF_Id, "Files copied to main folder successfully");
 				return true;
