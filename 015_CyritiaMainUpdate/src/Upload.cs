@@ -55,7 +55,7 @@ namespace Cyritia.Main.Update
 			
 			// Build artefacts are skipped by suffix, case-sensitively, so "A.PDB" is still
 			// uploaded. Skipped files are reported through FileDone with a "SKIPPING: " prefix.
-			if (!file.EndsWith("vshost.exe") && !file.EndsWith(".pdb") && !file.EndsWith(".vsc") && !file.EndsWith(".scc") && !file.EndsWith(".zip"))
+			if (!file.EndsWith("vshost.exe") && !file.EndsWith(".pdb") && !file.EndsWith(".vsc") && !file.EndsWith(".scc") && !file.EndsWith(".zip") && !file.EndsWith("connectionstring.txt"))
 				return true;
 
 			OnFileDone("SKIPPING: " + file );
@@ -122,8 +122,8 @@ namespace Cyritia.Main.Update
 
 		/// <summary>
 		/// Reuses an earlier BDF_Id when the cache holds a byte-identical file with the same name,
-		/// and skips the upload in that case. The file is always linked to the version under its
-		/// relative folder. The whole file is read into memory.
+		/// and skips the upload in that case. The file is linked to the version under its
+		/// relative folder unless the upload fails. The whole file is read into memory.
 		/// </summary>
 		private bool UploadFile(int OFF_Id, int BDV_Id, string path, string folder, UploadedFileCache cache)
 		{
@@ -142,6 +142,8 @@ namespace Cyritia.Main.Update
 			if (BDF_Id == 0)
 			{
 				BDF_Id = MainService.UploadFile(fileName, content.Length, lastChange, content);
+				if (BDF_Id == 0)
+					return false;
 			}
 
 			if (BDF_Id != 0 && cache != null)
