@@ -334,10 +334,18 @@ public class Import
         string filecontents = null;
         errorMessage = "";
         OnNewStatus(fileName, false);
-        StreamReader sr = new(Util.AdjustedPathForOs(System.IO.Path.Combine(basePath, fileName)));
+        try
+        {
+            StreamReader sr = new(Util.AdjustedPathForOs(System.IO.Path.Combine(basePath, fileName)));
 
-        filecontents = sr.ReadToEnd();
-        sr.Close();
+            filecontents = sr.ReadToEnd();
+            sr.Close();
+        }
+        catch (Exception ex)
+        {
+            errorMessage = errorMessage + "ERROR: " + ex.ToString() + Environment.NewLine;
+            return false;
+        }
         foreach (string statement in Regex.Split(filecontents, "\nGO", RegexOptions.IgnoreCase))
         {
             _xmlImport.RunSqlDataset(statement);
@@ -386,6 +394,7 @@ public class Import
             HashSet<int> Ids = [];
             while (RowList.Count > 0)
             {
+                int countBefore = RowList.Count;
                 // Iterates over a copy because rows are removed from RowList inside the loop.
                 foreach (RowInformation ri in new List<RowInformation>(RowList)) // copying the list
                 {
@@ -396,6 +405,12 @@ public class Import
                         Ids.Add(ri.Id);
                         RowList.Remove(ri);
                     }
+                }
+                // Rows whose parent is not in this table keep their original order at the end.
+                if (RowList.Count == countBefore)
+                {
+                    RearrangedRowList.AddRange(RowList);
+                    break;
                 }
             }
             RowList = RearrangedRowList;
@@ -438,7 +453,13 @@ public class Import
         sb.AppendLine("select tablePrefix, off_id, xmlId, dbId from @ids");
         var tsql = sb.ToString();
 
-        var dt = _xmlImport.RunSqlDataset(tsql).Tables[0];
+        var ds = _xmlImport.RunSqlDataset(tsql);
+        if (_xmlImport.LatestErrorMessage != null || ds == null || ds.Tables.Count == 0)
+        {
+            errorMessage = errorMessage + _xmlImport.LatestErrorMessage + Environment.NewLine;
+            return false;
+        }
+        var dt = ds.Tables[0];
         foreach (DataRow dr in dt.Rows)
         {
             string tablePrefix = (string)dr["tablePrefix"];
