@@ -1,3 +1,4 @@
+using System.IO.Compression;
 using System.Text;
 using ClosedXML.Excel;
 using Cyritia.Main.Common.Tests;
@@ -178,5 +179,31 @@ public class UtilityJobTests
         await limiter.SlidingRateLimitAsync();
         await Assert.ThrowsAnyAsync<OperationCanceledException>(limiter.SlidingRateLimitAsync);
         Assert.Equal(1, limiter.RateLimitReached);
+    }
+
+    // Order's report data and dispatch show times given in minutes this way.
+    [Fact]
+    public void MinutesToString_NegativeMinutes_OneMinusSignAndTheHour()
+    {
+        Assert.Equal("-0:30", Util.MinutesToString(-30));
+    }
+
+    // The invoice API senders unzip archives; many archivers list each folder as an entry.
+    [Fact]
+    public void Unzip_ArchiveWithFolderEntries_ExtractsTheFiles()
+    {
+        var dir = Directory.CreateTempSubdirectory().FullName;
+        var zip = Path.Combine(dir, "a.zip");
+        using (var archive = ZipFile.Open(zip, ZipArchiveMode.Create))
+        {
+            archive.CreateEntry("xml/");
+            using var writer = new StreamWriter(archive.CreateEntry("xml/invoice.xml").Open());
+            writer.Write("<invoice/>");
+        }
+
+        Util.Unzip(zip, Path.Combine(dir, "out"));
+
+        Assert.Equal("<invoice/>", File.ReadAllText(Path.Combine(dir, "out", "xml", "invoice.xml")));
+        Directory.Delete(dir, true);
     }
 }
