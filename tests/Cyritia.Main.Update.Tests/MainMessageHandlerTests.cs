@@ -12,6 +12,7 @@ using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Update.Tests;
 
+[Collection("remote server")]
 public class MainMessageHandlerTests
 {
     // UpdateTool restarts the service with these start parameters; without a database the
@@ -122,7 +123,7 @@ public class MainMessageHandlerTests
     }
 
     /// <summary>The handler made as the program makes it, with remoteserver.txt naming the listener.</summary>
-    static T WithRemoteServer<T>(LocalListener listener, Func<T> create)
+    internal static T WithRemoteServer<T>(LocalListener listener, Func<T> create)
     {
         var path = Path.Combine(Util.GetCurrentDirectory(), "remoteserver.txt");
         File.WriteAllText(path, listener.BaseUrl);
@@ -139,7 +140,7 @@ public class MainMessageHandlerTests
     static SimpleOfficeAndTerminologyData OfficeOne() => new() { Offices = [new() { OFF_Id = 1, OFF_Default = true }], Terminologies = [] };
 
     /// <summary>A server answer as the REST server words it.</summary>
-    static string Reply(object? value) => JsonConvert.SerializeObject(new ResultModel<object> { Result = value }, JsonSerializingSettings.GetSetting());
+    internal static string Reply(object? value) => JsonConvert.SerializeObject(new ResultModel<object> { Result = value }, JsonSerializingSettings.GetSetting());
 
     /// <summary>The row as a database gives it: the columns of other types (NodaTime's) hold text.</summary>
     static DataSet SqlTypesOnly(DataSet set)
