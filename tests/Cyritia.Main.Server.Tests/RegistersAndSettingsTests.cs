@@ -1,0 +1,67 @@
+using System.Globalization;
+using Cyritia.Main.Model;
+
+namespace Cyritia.Main.Server.Tests;
+
+public class RegistersAndSettingsTests
+{
+    public static TheoryData<string, Action<IDatabaseAccess>> ActiveOnlySearches => new()
+    {
+        { "k2_cpr_get_all", db => new Registers.CustomerProject(null!, db).Search(1, 5, true) },
+        { "k2_cre_get_all", db => new Registers.CustomerReference(db).Search(1, 5, true) },
+        { "k2_sre_get_all", db => new Registers.SupplierReference(db).Search(1, 5, true) },
+        { "k2_ipc_get_all", db => new Economy.Invoices.InvoicePaymentCondition(db).Search(1, activeOnly: true) },
+        { "k2_iir_get_all", db => new Economy.Invoices.InvoiceInterestRate(db).Search(1, activeOnly: true) },
+    };
+
+    [Theory]
+    [MemberData(nameof(ActiveOnlySearches))]
+    public void Search_ActiveOnly_DoesNotAskForInactive(string procedure, Action<IDatabaseAccess> search)
+    {
+        var (db, fake) = RecordingDatabase.Create();
+
+        search(db);
+
+        Assert.Equal(false, fake.Sent(procedure, "ShowInactive"));
+    }
+
+    public static TheoryData<string, string, Action<IDatabaseAccess, ActiveDevice>> NewOwnersWithDevice => new()
+    {
+        { "k2_vhc_save", "ACD_VHC_Id", (db, device) => new Registers.Vehicle(null!, db).Save(
+            new Model.Vehicle { OFF_Id = 1, ActiveDevices = [device], AccountingRules = AccountingRuleGroup.GetNewEmpty() }) },
+        { "k2_emp_save", "ACD_EMP_Id", (db, device) => new Registers.Employee(null!, db).Save(
+            new Model.Employee { OFF_Id = 1, ActiveDevices = [device], AccountingRules = AccountingRuleGroup.GetNewEmpty() }) },
+    };
+
+    [Theory]
+    [MemberData(nameof(NewOwnersWithDevice))]
+    public void Save_NewOwner_LinksItsNewDevice(string ownerProcedure, string ownerKey, Action<IDatabaseAccess, ActiveDevice> save)
+    {
+        var (db, fake) = RecordingDatabase.Create();
+        fake.Procedures[ownerProcedure] = _ => 42;
+
+        save(db, new ActiveDevice { OFF_Id = 1, SaveAction = ModelBase.SaveActions.Save });
+
+        Assert.Equal(42, fake.Sent("k2_acd_save", ownerKey));
+    }
+
+    [Fact]
+    public void CustomerImportSetting_Save_StoresUnderTheGivenOffice()
+    {
+        var (db, fake) = RecordingDatabase.Create();
+
+        new Settings.CustomerImportSetting(db).Save(7, [new() { CIS_Key = "Delimiter", CIS_Value = ";", SaveAction = ModelBase.SaveActions.Save }]);
+
+        Assert.Equal(7, fake.Sent("k2_cis_save", "OFF_Id"));
+    }
+
+    [Fact]
+    public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
+    {
+        var (db, fake) = RecordingDatabase.Create();
+
+        new Registers.Customers.Customer(db).GetOrCreatePaymentCondition(1, 30.5m.ToString(CultureInfo.CurrentCulture));
+
+        Assert.Equal(30, fake.Sent("k2_cus_imp_get_or_create_payment_condition", "IPC_Days"));
+    }
+}
