@@ -1,5 +1,6 @@
 using System.Data;
 using Cyritia.Main.Model;
+using Cyritia.Main.Model.Order;
 using NodaTime;
 
 namespace Cyritia.Main.Model.Tests;
@@ -57,5 +58,73 @@ public class ModelJsonTests
 
         Assert.Contains("\"$type\"", json);
         AssertSame(Newtonsoft.Json.JsonConvert.DeserializeObject<ModelBase>(json, settings)!);
+    }
+
+    /// <summary>
+    /// A table with number-array columns and a nested table, and a row of nulls, written and read
+    /// back by the converters of each JSON library.
+    /// </summary>
+    [Theory]
+    [InlineData("Newtonsoft")]
+    [InlineData("System.Text.Json")]
+    public void Array_columns_read_back_as_written(string library)
+    {
+        var table = new DataTable("Rows");
+        table.Columns.Add("Ints", typeof(int[]));
+        table.Columns.Add("Doubles", typeof(double[]));
+        table.Columns.Add("Nested", typeof(DataTable));
+        var nested = new DataTable();
+        nested.Columns.Add("Id", typeof(int));
+        nested.Rows.Add(7);
+        table.Rows.Add(new[] { 1, 2 }, new[] { 1.5, 2 }, nested);
+        table.Rows.Add(DBNull.Value, DBNull.Value, DBNull.Value);
+        var ds = new DataSet();
+        ds.Tables.Add(table);
+
+        DataSet back;
+        if (library == "Newtonsoft")
+        {
+            var settings = NewtosoftJson.JsonSerializingSettings.GetSetting();
+            back = Newtonsoft.Json.JsonConvert.DeserializeObject<DataSet>(Newtonsoft.Json.JsonConvert.SerializeObject(ds, settings), settings)!;
+        }
+        else
+        {
+            var options = Json.JsonSerializingSettings.GetOptions();
+            back = System.Text.Json.JsonSerializer.Deserialize<DataSet>(System.Text.Json.JsonSerializer.Serialize(ds, options), options)!;
+        }
+
+        var row = back.Tables[0].Rows[0];
+        Assert.Equal(new[] { 1, 2 }, row["Ints"]);
+        Assert.Equal(new[] { 1.5, 2 }, row["Doubles"]);
+        Assert.Equal(7, ((DataTable)row["Nested"]).Rows[0]["Id"]);
+        Assert.All(back.Tables[0].Rows[1].ItemArray, cell => Assert.Equal(DBNull.Value, cell));
+    }
+
+    [Fact]
+    public void Order_read_back_keeps_the_packages_of_its_load_carrier()
+    {
+        var package = new Package();
+        var carrier = new LoadCarrier { Packages = [package] };
+        var delivery = new Delivery { Packages = [package, new Package()], LoadCarriers = [carrier] };
+        var options = Json.JsonSerializingSettings.GetOptions();
+
+        var back = System.Text.Json.JsonSerializer.Deserialize<Delivery>(System.Text.Json.JsonSerializer.Serialize(delivery, options), options)!;
+
+        Assert.Same(back.Packages[0], Assert.Single(back.LoadCarriers[0].Packages));
+    }
+
+    [Fact]
+    public void Attachment_row_without_order_references_loads()
+    {
+        var table = new DataTable();
+        foreach (var (name, type) in new[] { ("OFF_Id", typeof(int)), ("DEA_Id", typeof(int)), ("DEA_DEL_Id", typeof(int)), ("DEA_FSF_Id", typeof(int)), ("DEA_FFT_Id", typeof(int)), ("DEA_Comment", typeof(string)), ("DEA_TextData", typeof(string)), ("DEA_CreateTime", typeof(DateTime)), ("DEA_Guid", typeof(Guid)), ("DEA_NoExport", typeof(bool)), ("DEA_ShowOnWeb", typeof(bool)), ("DEA_IncludeWithInvoice", typeof(bool)), ("DEA_OrderId", typeof(string)), ("DEA_FreightBill", typeof(string)), ("DEA_ExternalId", typeof(string)), ("DEA_PackageId", typeof(string)), ("FSF_OriginalFileName", typeof(string)) })
+            table.Columns.Add(name, type);
+        var row = table.Rows.Add(1, 5, 10, 20, 1, "", "", DateTime.Now, Guid.NewGuid(), false, null, null, null, null, null, null, "scan.pdf");
+
+        var attachment = new DeliveryAttachment();
+        attachment.Load(row);
+
+        Assert.Null(attachment.DEA_OrderId);
+        Assert.Null(attachment.DEA_FreightBill);
     }
 }
