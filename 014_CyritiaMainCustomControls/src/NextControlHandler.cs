@@ -587,9 +587,10 @@ namespace Cyritia.Main.CustomControls
 
 
         /// <summary>
-        /// Unsubscribes KeyUp and PreviewKeyDown from every linked origin before the tables are cleared, since the
-        /// origins are the table keys. KeyPress handlers on destination start controls stay
-        /// attached, but after the clear FindDestination returns null for them and they do nothing.
+        /// Unsubscribes KeyUp and PreviewKeyDown from every linked origin before the tables are
+        /// cleared, since the origins are the table keys. KeyPress handlers on destination start
+        /// controls stay attached, but after the clear FindDestination returns null for them and
+        /// they do nothing.
         /// </summary>
         public void Dispose()
         {

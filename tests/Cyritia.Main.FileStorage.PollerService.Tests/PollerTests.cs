@@ -6,6 +6,7 @@ using Cyritia.Main.FileStorage.PollerService.Pollers;
 using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Tests;
+using Cyritia.Main.Server.Tests;
 using static Cyritia.Main.Order.Tests.OrderServices;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.DependencyInjection;

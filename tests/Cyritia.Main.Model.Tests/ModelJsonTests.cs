@@ -117,7 +117,13 @@ public class ModelJsonTests
     public void Attachment_row_without_order_references_loads()
     {
         var table = new DataTable();
-        foreach (var (name, type) in new[] { ("OFF_Id", typeof(int)), ("DEA_Id", typeof(int)), ("DEA_DEL_Id", typeof(int)), ("DEA_FSF_Id", typeof(int)), ("DEA_FFT_Id", typeof(int)), ("DEA_Comment", typeof(string)), ("DEA_TextData", typeof(string)), ("DEA_CreateTime", typeof(DateTime)), ("DEA_Guid", typeof(Guid)), ("DEA_NoExport", typeof(bool)), ("DEA_ShowOnWeb", typeof(bool)), ("DEA_IncludeWithInvoice", typeof(bool)), ("DEA_OrderId", typeof(string)), ("DEA_FreightBill", typeof(string)), ("DEA_ExternalId", typeof(string)), ("DEA_PackageId", typeof(string)), ("FSF_OriginalFileName", typeof(string)) })
+        foreach (var (name, type) in new[] {
+            ("OFF_Id", typeof(int)), ("DEA_Id", typeof(int)), ("DEA_DEL_Id", typeof(int)), ("DEA_FSF_Id", typeof(int)),
+            ("DEA_FFT_Id", typeof(int)), ("DEA_Comment", typeof(string)), ("DEA_TextData", typeof(string)),
+            ("DEA_CreateTime", typeof(DateTime)), ("DEA_Guid", typeof(Guid)), ("DEA_NoExport", typeof(bool)),
+            ("DEA_ShowOnWeb", typeof(bool)), ("DEA_IncludeWithInvoice", typeof(bool)), ("DEA_OrderId", typeof(string)),
+            ("DEA_FreightBill", typeof(string)), ("DEA_ExternalId", typeof(string)), ("DEA_PackageId", typeof(string)),
+            ("FSF_OriginalFileName", typeof(string)) })
             table.Columns.Add(name, type);
         var row = table.Rows.Add(1, 5, 10, 20, 1, "", "", DateTime.Now, Guid.NewGuid(), false, null, null, null, null, null, null, "scan.pdf");
 

@@ -1,4 +1,5 @@
 using System.Data;
+using System.Reflection;
 using Cyritia.Main.Model.Accounting;
 using NodaTime;
 
@@ -10,14 +11,14 @@ public class AccountingTests
         new(ACC_Id) { Debet = debet, Credit = credit, Debet_Customer = debetCustomer, Credit_Customer = creditCustomer };
 
     /// <summary>A scalar answered with the number of rows in the tables sent; any other call is refused.</summary>
-    static object AnswerWithRowCount(string name, object?[] args) => name == "ExecuteScalar"
+    static object AnswerWithRowCount(MethodInfo method, object?[] args) => method.Name == "ExecuteScalar"
         ? ((object[])args[^1]!).OfType<DataTable>().Sum(t => t.Rows.Count)
-        : new NotSupportedException(name);
+        : new NotSupportedException(method.Name);
 
     [Fact]
     public void LocalSaveTransaction_BalancedLines_AreSentAsOneTable()
     {
-        var (db, fake) = RecordingDatabase.Create(AnswerWithRowCount);
+        var (db, fake) = TestDatabase.Create(AnswerWithRowCount);
         var accounting = new Accounting.Accounting(db);
 
         bool saved = accounting.LocalSaveTransaction(1, 2, 0, new LocalDate(2026, 12, 1),
@@ -41,7 +42,7 @@ public class AccountingTests
     [MemberData(nameof(Unbalanced))]
     public void LocalSaveTransaction_RefusesUnbalancedLines(TransactionItem[] lines, string message)
     {
-        var (db, fake) = RecordingDatabase.Create(AnswerWithRowCount);
+        var (db, fake) = TestDatabase.Create(AnswerWithRowCount);
         var accounting = new Accounting.Accounting(db);
 
         var ex = Assert.Throws<InvalidOperationException>(() =>

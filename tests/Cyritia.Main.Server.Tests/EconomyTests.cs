@@ -2,7 +2,7 @@ using Cyritia.Main.Model;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.Logging.Abstractions;
-using static Cyritia.Main.Server.Tests.RecordingDatabase;
+using static Cyritia.Main.Server.Tests.TestDatabase;
 
 namespace Cyritia.Main.Server.Tests;
 
@@ -11,7 +11,7 @@ public class EconomyTests
     [Fact]
     public void GeoZoneCollection_SetDefault_ReturnsTheProcedureRows()
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
         (string, object)[] Row(int id, bool isDefault) =>
             [("OFF_Id", 1), ("GZC_Id", id), ("GZC_SEL_Id", 3), ("GZC_Name", "Zone " + id), ("GZC_Default", isDefault), ("GZC_Active", true)];
         fake.Procedures["k2_gzc_set_default"] = _ => Set(Table(Row(4, false), Row(5, true)));
@@ -24,7 +24,7 @@ public class EconomyTests
     [Fact]
     public void RecalculateInvoices_DeleteOfLaterInvoiceFails_EarlierInvoiceIsStillRebuilt()
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
         fake.Procedures["k2_inv2_delete_invoice_rows"] = kv => Equals(Value(kv, "INH_Id"), 1)
             ? Set(Table([("DEL_Id", 70)]))
             : new InvalidOperationException("deadlock");
@@ -46,7 +46,7 @@ public class EconomyTests
     [Fact]
     public void PriceList_SaveCopy_InsertsSubItemsOfCopiedCalculationsAsNewRows()
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
         fake.Procedures["k2_pli_save"] = _ => 6;
         fake.Procedures["k2_pcc_copy_all"] = _ => Set(Table([("PCC_Id_Old", 12), ("PCC_Id_New", 40)], [("PCC_Id_Old", 13), ("PCC_Id_New", 41)]));
         fake.Procedures["k2_pcc_save_manual"] = _ => 40;
@@ -59,8 +59,8 @@ public class EconomyTests
         new Economy.PriceList(null!, db).Save(copy);
 
         const string saved = "k2_pcc_save_price_collection_calculation_sub_item";
-        Assert.Equal(0, fake.Sent(saved, "PCI_Id"));
-        Assert.Equal(40, fake.Sent(saved, "PCI_PCC_Id"));
-        Assert.Equal(41, fake.Sent(saved, "PCI_PCC_Id_SubItem"));
+        Assert.Equal(0, fake.Arg(saved, "PCI_Id"));
+        Assert.Equal(40, fake.Arg(saved, "PCI_PCC_Id"));
+        Assert.Equal(41, fake.Arg(saved, "PCI_PCC_Id_SubItem"));
     }
 }

@@ -18,11 +18,11 @@ public class RegistersAndSettingsTests
     [MemberData(nameof(ActiveOnlySearches))]
     public void Search_ActiveOnly_DoesNotAskForInactive(string procedure, Action<IDatabaseAccess> search)
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
 
         search(db);
 
-        Assert.Equal(false, fake.Sent(procedure, "ShowInactive"));
+        Assert.Equal(false, fake.Arg(procedure, "ShowInactive"));
     }
 
     public static TheoryData<string, string, Action<IDatabaseAccess, ActiveDevice>> NewOwnersWithDevice => new()
@@ -37,31 +37,31 @@ public class RegistersAndSettingsTests
     [MemberData(nameof(NewOwnersWithDevice))]
     public void Save_NewOwner_LinksItsNewDevice(string ownerProcedure, string ownerKey, Action<IDatabaseAccess, ActiveDevice> save)
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
         fake.Procedures[ownerProcedure] = _ => 42;
 
         save(db, new ActiveDevice { OFF_Id = 1, SaveAction = ModelBase.SaveActions.Save });
 
-        Assert.Equal(42, fake.Sent("k2_acd_save", ownerKey));
+        Assert.Equal(42, fake.Arg("k2_acd_save", ownerKey));
     }
 
     [Fact]
     public void CustomerImportSetting_Save_StoresUnderTheGivenOffice()
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
 
         new Settings.CustomerImportSetting(db).Save(7, [new() { CIS_Key = "Delimiter", CIS_Value = ";", SaveAction = ModelBase.SaveActions.Save }]);
 
-        Assert.Equal(7, fake.Sent("k2_cis_save", "OFF_Id"));
+        Assert.Equal(7, fake.Arg("k2_cis_save", "OFF_Id"));
     }
 
     [Fact]
     public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
     {
-        var (db, fake) = RecordingDatabase.Create();
+        var (db, fake) = TestDatabase.Create();
 
         new Registers.Customers.Customer(db).GetOrCreatePaymentCondition(1, 30.5m.ToString(CultureInfo.CurrentCulture));
 
-        Assert.Equal(30, fake.Sent("k2_cus_imp_get_or_create_payment_condition", "IPC_Days"));
+        Assert.Equal(30, fake.Arg("k2_cus_imp_get_or_create_payment_condition", "IPC_Days"));
     }
 }

@@ -3,7 +3,7 @@ using Cyritia.Main.Server.Dispatching.LogData;
 using Cyritia.Main.Server.Orders;
 using Cyritia.Main.Server.Update;
 using Cyritia.Main.Utility;
-using static Cyritia.Main.Server.Tests.RecordingDatabase;
+using static Cyritia.Main.Server.Tests.TestDatabase;
 
 namespace Cyritia.Main.Server.Tests;
 
@@ -17,7 +17,7 @@ public class ServerCoreTests
             Table([("LDA_LOG_Id", 1), ("LDA_Value", 4.5m), ("LDA_Time", new DateTime(2026, 12, 1, 10, 5, 0))]),
             Table([("POL_Time", new DateTime(2026, 12, 1, 10, 0, 0)), ("POL_Longitude", 18.06m), ("POL_Latitude", 59.33m),
                 ("POL_Altitude", 20m), ("POL_Direction", 90m), ("POL_Speed", 50m)]));
-        var (db, _) = RecordingDatabase.Create((_, _) => ds);
+        var (db, _) = TestDatabase.Create((_, _) => ds);
 
         var summary = new LogData(db).Load(1, 2, 3, new DateTime(2026, 12, 1), new DateTime(2026, 12, 2));
 
@@ -29,7 +29,7 @@ public class ServerCoreTests
     public void RestoreDatabase_FailedRestore_ReportsFalse()
     {
         // The batch itself runs; its catch block sets @res = 0, which the batch selects.
-        var (db, _) = RecordingDatabase.Create((name, _) => name != "ExecuteSQLScalar");
+        var (db, _) = TestDatabase.Create((method, _) => method.Name != "ExecuteSQLScalar");
 
         Assert.False(new MainService(db).RestoreDatabase("Main", @"C:\backup\missing.bak"));
     }
@@ -37,7 +37,7 @@ public class ServerCoreTests
     [Fact]
     public void SavePrices_FailedArchiveOrDelete_RollsBackTheTransaction()
     {
-        var (db, fake) = RecordingDatabase.Create((_, _) => null);
+        var (db, fake) = TestDatabase.Create((_, _) => null);
         var orders = new OrderDataStructure(null, db);
 
         Assert.False(orders.ArchiveOldAndSaveNewPrices(1, 10, 0, 0, 0, 0, 0, []));
@@ -52,7 +52,7 @@ public class ServerCoreTests
         const string connection = "Server=tcp:abc.database.windows.net,1433;Initial Catalog=Main;User ID=u;Password=p";
         var settings = new ConnectionSettingsImplementation { ConnectionString = connection };
         string? seenDuringCall = null;
-        var (db, fake) = RecordingDatabase.Create((_, _) => { seenDuringCall = settings.ConnectionString; return true; });
+        var (db, fake) = TestDatabase.Create((_, _) => { seenDuringCall = settings.ConnectionString; return true; });
 
         Assert.True(new DatabaseTools(null, db, settings).CreateDatabase("Orders"));
 
@@ -68,7 +68,7 @@ public class ServerCoreTests
         var path = Path.GetTempFileName();
         File.WriteAllText(path, "1\n");
         var layout = Set(new DataTable { Columns = { { "Id", typeof(int) } } });
-        var (db, _) = RecordingDatabase.Create((name, _) => name == "ExecuteSQLDataSet" ? layout : null);
+        var (db, _) = TestDatabase.Create((method, _) => method.Name == "ExecuteSQLDataSet" ? layout : null);
 
         Assert.False(new XmlImport(db).BulkInsert(path, "dbo.Target"));
 

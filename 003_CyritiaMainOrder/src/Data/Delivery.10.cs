@@ -254,8 +254,8 @@ namespace Cyritia.Main.Order.Data
 					try
 					{
 						// Same as the consignor address: the country comes from the lazily loaded
-						// start address, when there is one, with price change tracking suppressed and restored
-						// around the assignment.
+						// start address, when there is one, with price change tracking suppressed and
+						// restored around the assignment.
 						if (StartAddress != null) { __consigneeAddress.ADR_COU_Id = StartAddress.ADR_COU_Id; }
 					}
 					finally

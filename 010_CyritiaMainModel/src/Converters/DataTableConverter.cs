@@ -161,7 +161,7 @@ namespace Cyritia.Main.Model.Converters
 
                         if (!_types.TryGetValue(propertyDataType, out t))
                         {
-                            t = Type.GetType(propertyDataType) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(propertyDataType)).FirstOrDefault(x => x != null);
+                            t = FindType(propertyDataType);
                             // Only the types accepted by IsColumnDataType may be created from a
                             // name in the JSON.
                             if (t != null && !IsColumnDataType(t))
@@ -237,6 +237,15 @@ namespace Cyritia.Main.Model.Converters
 
             row.EndEdit();
             dt.Rows.Add(row);
+        }
+
+        /// <summary>
+        /// Type.GetType, else the type of that name in any loaded assembly, e.g.
+        /// System.Data.DataTable of a nested table; null when none has it.
+        /// </summary>
+        internal static Type FindType(string name)
+        {
+            return Type.GetType(name) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
         }
 
         private static bool IsColumnDataType(Type t)

@@ -987,7 +987,8 @@ namespace Cyritia.Main.Model.Order
 			del.GoodsItems.ForEach(goi => goi.Package = del.Packages.Find(x => x.IdentityId == goi.Package?.IdentityId));
 			del.PackageScans.ForEach(psc => psc.Package = del.Packages.Find(x => x.IdentityId == psc.Package?.IdentityId));
 			// Each load carrier's Packages is rebuilt as a new list of the packages whose
-			// IdentityId equals that of a package the carrier already held. Any list it held before is replaced.
+			// IdentityId equals that of a package the carrier already held. Any list it held
+			// before is replaced.
 			del.LoadCarriers.ForEach(lca => lca.Packages = del.Packages.Where(x => lca.Packages?.Any(p => p?.IdentityId == x.IdentityId) == true).ToList());
 			del.DamageAttachments.ForEach(daa =>
 			{

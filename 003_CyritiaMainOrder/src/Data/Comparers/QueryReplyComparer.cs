@@ -41,8 +41,8 @@ namespace Cyritia.Main.Order.Data.Comparers
       if (x.OFF_Id == _OFF_Id && y.OFF_Id != _OFF_Id) return -1;
       if (x.OFF_Id != _OFF_Id && y.OFF_Id == _OFF_Id) return 1;
 
-      // Dates are compared as values; ids are compared as text, not as values, so the order follows the string form,
-      // e.g. id "10" sorts before "9".
+      // Dates are compared as values; ids are compared as text, not as values, so the order
+      // follows the string form, e.g. id "10" sorts before "9".
       int dateDiff = Comparer<object>.Default.Compare(x.QUR_CreateDate, y.QUR_CreateDate);
       if (dateDiff != 0) return dateDiff;
 

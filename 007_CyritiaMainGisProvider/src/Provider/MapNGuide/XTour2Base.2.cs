@@ -205,9 +205,9 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
 
             /// <summary>
             /// Builds the deduplication key from the first opening interval, the coordinate and the
-            /// service time. Only on-road sites work here, and sites without a start/end first interval
-            /// use an empty interval. The string hash varies between processes, so the key is only valid within
-            /// one run. Service times are usually still 0 when this is called.
+            /// service time. Only on-road sites work here, and sites without a start/end first
+            /// interval use an empty interval. The string hash varies between processes, so the key
+            /// is only valid within one run. Service times are usually still 0 when this is called.
             /// </summary>
             public override int GetHashCode()
             {

@@ -250,7 +250,7 @@ public class DataTableConverter : JsonConverter<DataTable>
             // Type.GetType resolves names from the core library or the calling assembly, or with
             // an assembly-qualified name; other names are looked up in the loaded assemblies, e.g.
             // System.Data.DataTable of a nested table, and unresolved names fall back to string.
-            cachedType = Type.GetType(typeName) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(typeName)).FirstOrDefault(t => t != null) ?? typeof(string);
+            cachedType = Model.Converters.DataTableConverter.FindType(typeName) ?? typeof(string);
             if (!IsSupportedColumnType(cachedType))
                 throw new JsonException($"Unsupported column type '{typeName}' in DataTable");
             TypeCache[typeName] = cachedType;

@@ -114,7 +114,7 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                     Type valueType = null;
                     if (colType.Length > 0) {
                         if (!_types.TryGetValue(colType, out valueType)) {
-                            valueType = Type.GetType(colType) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(colType)).FirstOrDefault(t => t != null);
+                            valueType = Model.Converters.DataTableConverter.FindType(colType);
                             if (valueType != null) {
                                 _types[colType] = valueType;
                             }
