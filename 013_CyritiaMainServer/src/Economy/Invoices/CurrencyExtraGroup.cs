@@ -127,23 +127,23 @@ public class CurrencyExtraGroup(IDatabaseAccess databaseAccess) : IEditorDataAcc
 
             foreach (DataRow row in ds.Tables[1].Rows)
             {
-                Model.CurrencyExtraRate attache = new Model.CurrencyExtraRate();
-                attache.Load(row);
-                mod.CurrencyExtraRates.Add(attache);
+                Model.CurrencyExtraRate rate = new Model.CurrencyExtraRate();
+                rate.Load(row);
+                mod.CurrencyExtraRates.Add(rate);
             }
 
             // Rules are attached to their rate by CRR_CER_Id, so the rates must be loaded first.
             foreach (DataRow row in ds.Tables[2].Rows)
             {
-                Model.CurrencyExtraRateRule attache = new Model.CurrencyExtraRateRule();
-                attache.Load(row);
+                Model.CurrencyExtraRateRule rule = new Model.CurrencyExtraRateRule();
+                rule.Load(row);
                 foreach (Model.CurrencyExtraRate rateSetting in mod.CurrencyExtraRates)
                 {
                     // Only the first rate with a matching id gets the rule. A rule with no
                     // matching rate is dropped.
-                    if (rateSetting.CER_Id == attache.CRR_CER_Id)
+                    if (rateSetting.CER_Id == rule.CRR_CER_Id)
                     {
-                        rateSetting.CurrencyExtraRateRules.Add(attache);
+                        rateSetting.CurrencyExtraRateRules.Add(rule);
                         break;
                     }
                 }
