@@ -811,7 +811,7 @@ namespace Cyritia.Main.Server
                 // Strips every "COLLATE name " clause so the statement uses the target database's
                 // default collation.
                 if (removeCollactions)
-                    sql = MyRegex().Replace(sql, "");
+                    sql = CollateClauseRegex().Replace(sql, "");
 
                 // Removes the filegroup clause so that scripted tables don't need a PRIMARY
                 // filegroup for large columns.
@@ -1352,7 +1352,7 @@ EXEC sp_detach_db '{EscapeLiteral(databaseName)}', 'true'";
         }
 
         [GeneratedRegex("COLLATE \\w* ")]
-        private static partial Regex MyRegex();
+        private static partial Regex CollateClauseRegex();
 
         #endregion Methods
     }
