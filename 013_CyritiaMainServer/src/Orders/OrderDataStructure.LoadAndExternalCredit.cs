@@ -123,11 +123,11 @@ namespace Cyritia.Main.Server.Orders
         }   
 
         /// <summary>
-        /// Returns the same value as LoadDelivery2, null included.
+        /// Returns the same value as LoadFirstDelivery, null included.
         /// </summary>
         static Delivery LoadDelivery(DataSet ds)
         {
-            Delivery delivery = LoadDelivery2(ds);
+            Delivery delivery = LoadFirstDelivery(ds);
 
             if (delivery == null)
             {
@@ -142,7 +142,7 @@ namespace Cyritia.Main.Server.Orders
         /// </summary>
         /// <param name="ds"></param>
         /// <returns></returns>
-        internal static Delivery LoadDelivery2(DataSet ds)
+        internal static Delivery LoadFirstDelivery(DataSet ds)
         {
             // Only the first delivery is returned; any more deliveries in the data set are read
             // and then thrown away.

@@ -323,9 +323,9 @@ namespace Cyritia.Main.Server.Terminal
         public Delivery GetOrderByPackageScanId(int OFF_Id, int PSC_Id)
         {
             string sp = "k2_ter_get_order_by_package_scan_id";
-            // The order is built from the returned DataSet by OrderDataStructure.LoadDelivery2,
+            // The order is built from the returned DataSet by OrderDataStructure.LoadFirstDelivery,
             // not handed back raw.
-            return OrderDataStructure.LoadDelivery2(_databaseAccess.ExecuteDataSet(sp,
+            return OrderDataStructure.LoadFirstDelivery(_databaseAccess.ExecuteDataSet(sp,
                 "OFF_Id", OFF_Id,
                 "PSC_Id", PSC_Id));
         }

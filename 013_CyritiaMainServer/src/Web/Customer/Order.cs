@@ -101,7 +101,7 @@ public class Order(IDatabaseAccess databaseAccess) : IOrder, IDatabaseAccesssPro
             "PST_Id", del.DEL_PST_Id,
             "DEL_OrderDate", del.DEL_OrderDate);
 
-        // The result is built by LoadDelivery2 from the returned DataSet and may be null.
-        return OrderDataStructure.LoadDelivery2(ds);
+        // The result is built by LoadFirstDelivery from the returned DataSet and may be null.
+        return OrderDataStructure.LoadFirstDelivery(ds);
     }
 }
