@@ -26,7 +26,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
         
         // Methods (public)
         
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Read)]
         public InvoiceExportModel GetNew(int OFF_Id)
         {
             InvoiceExportModel exp = new InvoiceExportModel();
@@ -34,7 +34,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
 
             return exp;
         }
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Read)]
         public List<InvoiceExportModel> Search(int OFF_Id, bool ActiveOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ies_get_all", new object[4]
@@ -59,7 +59,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             return ieList;
         }
         
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Read)]
         public InvoiceExportModel GetSingle(int OFF_Id, int IES_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_ies_get_single", new object[4]
@@ -88,8 +88,8 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
         /// Returns the raw rows of the same query as GetSingle, also open to callers holding level
         /// 1 on object 149.
         /// </summary>
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)2)]
-        [MethodAccess((AOB_AccessObject)149, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.ReadWrite)]
+        [MethodAccess(AOB_AccessObject.InvoiceExport, ACL_AccessLevel.Read)]
         public DataSet GetSingleDs(int OFF_Id, int IES_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_ies_get_single", new object[4]
@@ -101,8 +101,8 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             });
         }
         
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)2)]
-        [MethodAccess((AOB_AccessObject)149, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.ReadWrite)]
+        [MethodAccess(AOB_AccessObject.InvoiceExport, ACL_AccessLevel.Read)]
         [ReferenceIdValue]
         public void Save(InvoiceExportModel mod)
         {
@@ -252,7 +252,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
                 mod.IES_ApiClientKey
             });
         }
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.ReadWrite)]
         public int SaveCodes(InvoiceExportCodeModel mod)
         {
             // A null result comes back as 0 instead of throwing on a cast.
@@ -287,7 +287,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             }));
         }
         
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)3)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Full)]
         public bool CheckDelete(int OFF_Id, int IES_Id)
         {
             // Null is treated as 0, so deletion is allowed when the check yields nothing or 0.
@@ -300,7 +300,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             })) == 0;
         }
         
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)3)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Full)]
         public bool Delete(int OFF_Id, int IES_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ies_delete", new object[4]
@@ -312,7 +312,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             });
         }
         
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int IES_Id, bool IES_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_ies_set_active", new object[6]
@@ -327,9 +327,10 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
         }
         
         /// <summary>
-        /// Same query as Search, returned as a raw DataSet with access object 0 rather than 155.
+        /// Same query as Search, returned as a raw DataSet with access object NoAccess rather than
+        /// InvoiceExportSetting.
         /// </summary>
-        [MethodAccess((AOB_AccessObject)0, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.NoAccess, ACL_AccessLevel.Read)]
         public DataSet GetAll(int OFF_Id, bool ActiveOnly)
         {
             return _databaseAccess.ExecuteDataSet("k2_ies_get_all", new object[4]
@@ -341,7 +342,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             });
         }
 
-        [MethodAccess((AOB_AccessObject)0, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.NoAccess, ACL_AccessLevel.Read)]
         public DataSet GetAllSingle(int OFF_Id, int IES_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_ies_get_all_single", new object[4]
@@ -353,7 +354,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             });
         }
         
-        [MethodAccess((AOB_AccessObject)0, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.NoAccess, ACL_AccessLevel.Read)]
         public DataSet GetAllReports(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_ies_get_all_reports", new object[2]
@@ -363,7 +364,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             });
         }
 
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Read)]
         public DataSet GetAllTypes(int OFF_Id)
         {
             return _databaseAccess.ExecuteDataSet("k2_ies_get_all_types", new object[2]
@@ -373,7 +374,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             });
         }
         
-        [MethodAccess((AOB_AccessObject)0, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.NoAccess, ACL_AccessLevel.Read)]
         public DataSet GetAllRegions(int OFF_Id)
         {
             // OFF_Id is not passed, so the same rows come back for every office.
@@ -383,9 +384,9 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
         /// <summary>
         /// Readable by callers with level 1 on any of objects 155, 149 or 37.
         /// </summary>
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)1)]
-        [MethodAccess((AOB_AccessObject)149, (ACL_AccessLevel)1)]
-        [MethodAccess((AOB_AccessObject)37, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceExport, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Invoices, ACL_AccessLevel.Read)]
         public List<InvoiceExportCodeModel> GetAllCodes(int OFF_Id, int IES_Id)
         {
             List<InvoiceExportCodeModel> list = new List<InvoiceExportCodeModel>();
@@ -407,13 +408,13 @@ namespace Cyritia.Main.Server.Economy.Invoices.Exports
             return list;
         }
 
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrder(int OFF_Id, int IES_Id, bool Up)
         {
             // Always reports false; export configurations are never reordered here.
             return false;
         }
-        [MethodAccess((AOB_AccessObject)155, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceExportSetting, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             // Always reports false; no alphabetical reordering is done for exports.

@@ -23,7 +23,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
         {
             _databaseAccess = databaseAccess;
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.Read)]
         public InvoiceAdminFeeGroupModel GetNew(int OFF_Id)
         {
             return new InvoiceAdminFeeGroupModel
@@ -31,7 +31,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 OFF_Id = OFF_Id
             };
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)1)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.Read)]
         public List<InvoiceAdminFeeGroupModel> Search(int OFF_Id, bool activeOnly)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_iag2_get_all", new object[4]
@@ -59,7 +59,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
             }
             return list;
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrderAlpha(int OFF_Id, bool falling)
         {
             // Always reports false; no alphabetical reordering is done for fee groups.
@@ -68,8 +68,8 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
         /// <summary>
         /// Readable with either access level 1 or 2 on object 77.
         /// </summary>
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)1)]
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.ReadWrite)]
         public InvoiceAdminFeeGroupModel GetSingle(int OFF_Id, int IAG_Id)
         {
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_iag2_get_single", new object[4]
@@ -99,7 +99,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
             }
             return invoiceAdminFeeGroup;
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.ReadWrite)]
         [ReferenceIdValue]
         public InvoiceAdminFeeGroupModel Save(InvoiceAdminFeeGroupModel mod)
         {
@@ -164,7 +164,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
             // so deleted fees drop out and stored values replace what was sent.
             return GetSingle(mod.OFF_Id, mod.IAG_Id);
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.ReadWrite)]
         public bool ChangeOrder(int OFF_Id, int IAG_Id, bool up)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iag_change_order", new object[6]
@@ -177,7 +177,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 up
             });
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)3)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.Full)]
         public bool CheckDelete(int OFF_Id, int IAG_Id)
         {
             // A null scalar counts as 0, so deletion is allowed when the check returns nothing or
@@ -190,7 +190,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 IAG_Id
             })) == 0;
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)3)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.Full)]
         public bool Delete(int OFF_Id, int IAG_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iag_delete", new object[4]
@@ -201,7 +201,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 IAG_Id
             });
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.ReadWrite)]
         public bool SetActive(int OFF_Id, int IAG_Id, bool IAG_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iag_set_active", new object[6]
@@ -214,7 +214,7 @@ namespace Cyritia.Main.Server.Economy.Invoices.InvoiceAdminFees
                 IAG_Active
             });
         }
-        [MethodAccess((AOB_AccessObject)77, (ACL_AccessLevel)2)]
+        [MethodAccess(AOB_AccessObject.InvoiceAdminFee, ACL_AccessLevel.ReadWrite)]
         public bool SetDefault(int OFF_Id, int IAG_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_iag_set_default", new object[4]
