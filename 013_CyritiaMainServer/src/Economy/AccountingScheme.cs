@@ -312,10 +312,10 @@ namespace Cyritia.Main.Server.Economy
                 }
                 switch (rule.ACR_ART_Id)
                 {
-                    case 1: ruleGroup.Delivery = rule; break;
-                    case 2: ruleGroup.AddService = rule; break;
-                    case 3: ruleGroup.Expense = rule; break;
-                    case 4: ruleGroup.DirectExpense = rule; break;
+                    case (int)ART_AccountingRuleTarget.Delivery: ruleGroup.Delivery = rule; break;
+                    case (int)ART_AccountingRuleTarget.AddService: ruleGroup.AddService = rule; break;
+                    case (int)ART_AccountingRuleTarget.Expense: ruleGroup.Expense = rule; break;
+                    case (int)ART_AccountingRuleTarget.DirectExpense: ruleGroup.DirectExpense = rule; break;
                 }
             }
 

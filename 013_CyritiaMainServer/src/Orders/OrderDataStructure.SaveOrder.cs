@@ -516,7 +516,7 @@ namespace Cyritia.Main.Server.Orders
                             }
 
                             // Resource Creditings with empty emp, vhc, sco ids should not be saved
-                            if (item.PIT_PIY_Id != 2  &&
+                            if (item.PIT_PIY_Id != (int)PIY_PriceItemType.Cost  &&
                                     (item.ResourceCreditingUnit.RCU_EMP_Id 
                                          + item.ResourceCreditingUnit.RCU_VHC_Id 
                                          + item.ResourceCreditingUnit.RCU_SCO_Id) == 0)
@@ -602,7 +602,7 @@ namespace Cyritia.Main.Server.Orders
                         if (!item.SavedPricesLoaded && item.RCU_HasValidPrice && item.SaveAction != SaveActions.Delete)
                         {
                             DeleteCreditingUnitPrices(item.OFF_Id, item.RCU_Id, objTran);
-                            foreach (Model.Order.Price item2 in delivery.Prices.Where(x => x.ResourceCreditingUnit == item && x.PRI_PTY_Id == 4))
+                            foreach (Model.Order.Price item2 in delivery.Prices.Where(x => x.ResourceCreditingUnit == item && x.PRI_PTY_Id == (int)PTY_PriceType.ResourcePrel))
                             {
                                 // Only new price objects (PRI_Id 0) may be inserted here. A stored
                                 // one aborts and rolls back the whole save.
@@ -849,7 +849,7 @@ namespace Cyritia.Main.Server.Orders
                     if (delivery.SavedPricesLoaded == false)
                     {
                         InnerArchivePrices(delivery.OFF_Id, delivery.DEL_Id, 0, 0, 0, 0, 0, objTran);
-                        foreach (Model.Order.Price item in delivery.Prices.Where(x => x.PRI_PTY_Id == 1))
+                        foreach (Model.Order.Price item in delivery.Prices.Where(x => x.PRI_PTY_Id == (int)PTY_PriceType.Price))
                         {
                             if (item.PRI_Id > 0)
                             {
@@ -878,7 +878,7 @@ namespace Cyritia.Main.Server.Orders
                         foreach (Model.Order.PriceItem pit in delivery.PriceItems.Where(x => x.SavedPricesLoaded == false))
                         {
                             InnerArchivePrices(delivery.OFF_Id, delivery.DEL_Id, 0, 0, 0, pit.PIT_Id, 0, objTran);
-                            foreach (Model.Order.Price item in delivery.Prices.Where(x => x.PriceItem == pit && x.PRI_PTY_Id == 1))
+                            foreach (Model.Order.Price item in delivery.Prices.Where(x => x.PriceItem == pit && x.PRI_PTY_Id == (int)PTY_PriceType.Price))
                             {
                                 if (item.PRI_Id > 0)
                                     throw new InvalidOperationException("Attempt to re-save existing price object");

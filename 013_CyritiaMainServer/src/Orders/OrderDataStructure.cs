@@ -39,10 +39,10 @@ namespace Cyritia.Main.Server.Orders
             var returnCopy = JsonConvert.DeserializeObject<DeliveryCorrection>(dcoJson, _converters);
 
             // Ignoring loops during serialization leaves each price with its own copy of its
-            // crediting unit, so type-4 prices are pointed back at the unit instance held in
+            // crediting unit, so ResourcePrel prices are pointed back at the unit instance held in
             // CorrectionCreditingUnits.
             returnCopy.Prices.ForEach(x => {
-                if(x.PRI_PTY_Id == 4)
+                if(x.PRI_PTY_Id == (int)Tables.PTY_PriceType.ResourcePrel)
                 {
                     x.ResourceCreditingUnit = returnCopy.CorrectionCreditingUnits.FirstOrDefault(c => c.ResourceCreditingUnit.IdentityId == x.ResourceCreditingUnit.IdentityId).ResourceCreditingUnit;
                 }
