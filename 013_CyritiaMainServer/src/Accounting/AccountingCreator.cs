@@ -813,7 +813,7 @@ namespace Cyritia.Main.Server.Accounting
                     TAX_Id = ta.TAX_Id,
                     BAT_Id = ta.BAT_Id,
                     REG_Id = regId,
-                    OFF_Id_Resource = ((ModelBase)supplierBill).OFF_Id,
+                    OFF_Id_Resource = supplierBill.OFF_Id,
                     VHC_Id = ta.VHC_Id,
                     EMP_Id = ta.EMP_Id,
                     SCO_Id = supplierBill.SBI_SCO_Id,

@@ -792,8 +792,8 @@ public class Shipments : IShipments, IDatabaseAccesssProperty
             "FBS_Pod", FBS_Pod,
             "Undo", undo,
             "ScanTime", scanTime,
-            "FBS_Latitude", _databaseAccess.NullIfZeroOrEmpty((object)FBS_Latitude),
-            "FBS_Longitude", _databaseAccess.NullIfZeroOrEmpty((object)FBS_Longitude),
+            "FBS_Latitude", _databaseAccess.NullIfZeroOrEmpty(FBS_Latitude),
+            "FBS_Longitude", _databaseAccess.NullIfZeroOrEmpty(FBS_Longitude),
             "FBS_Comment", FBS_Comment ?? string.Empty,
             "FBS_Routes", FBS_Routes,
             "FBS_BatchId", FBS_BatchId

@@ -412,7 +412,7 @@ namespace Cyritia.Main.Server.Orders
                     break;
                 case "CONSIGNMENTCHILDADDRESS":
                     var consignmentChildAddress = new ConsignmentChildAddress();
-                    ((Address)consignmentChildAddress).Load(dr);
+                    consignmentChildAddress.Load(dr);
                     del.ConsignmentChildAddresses.Add(consignmentChildAddress);
                     break;
                 case "DANGEROUSGOODS":

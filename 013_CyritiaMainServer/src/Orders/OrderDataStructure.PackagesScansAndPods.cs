@@ -485,6 +485,6 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         _databaseAccess.ExecuteNonQuery("k2_ods_save_shipment_emission",
             "OFF_Id", OFF_Id,
             "SHI_Id", SHI_Id,
-            "SHI_CalculatedEmissionEstimate", _databaseAccess.NullIfZeroOrEmpty((object)SHI_CalculatedEmissionEstimate));
+            "SHI_CalculatedEmissionEstimate", _databaseAccess.NullIfZeroOrEmpty(SHI_CalculatedEmissionEstimate));
     }
 }

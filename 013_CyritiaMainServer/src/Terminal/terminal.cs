@@ -80,7 +80,7 @@ namespace Cyritia.Main.Server.Terminal
             // a real reference. PRQ_Id, PRQ_HUB_Id and the timestamps are passed unchanged.
             DataSet results =
             _databaseAccess.ExecuteDataSet("k2_ter_save_print_request",
-                "OFF_Id", ((ModelBase)prq).OFF_Id,
+                "OFF_Id", prq.OFF_Id,
                 "PRQ_Id", prq.PRQ_Id,
                 "PRQ_HUB_Id", prq.PRQ_HUB_Id,
                 "PRQ_TPP_Id", _databaseAccess.NullIfZeroOrEmpty(prq.PRQ_TPP_Id),

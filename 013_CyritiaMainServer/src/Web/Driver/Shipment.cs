@@ -30,7 +30,7 @@ namespace Cyritia.Main.Server.Web.Driver
         public DataSet GetDriverSummary(int OFF_Id, int EMP_Id, 
             DateTime DateFrom, DateTime DateTo, bool IncludeFuelExtra)
         {
-            return (DataSet)_databaseAccess.ExecuteDataSet("k2_inete_shi_get_driver_summary",
+            return _databaseAccess.ExecuteDataSet("k2_inete_shi_get_driver_summary",
                 "OFF_Id", OFF_Id,
                 "EMP_Id", EMP_Id,
                 "DateFrom", DateFrom,

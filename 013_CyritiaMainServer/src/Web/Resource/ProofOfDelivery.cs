@@ -66,12 +66,12 @@ namespace Cyritia.Main.Server.Web.Resource
             // on servers with different regional settings.
             if (DateFrom != null)
                 _DateFrom = DateTime.TryParse(DateFrom, out DateTime date)
-                    ? (DateTime?)date
+                    ? date
                     : null;
 
             if (DateTo != null)
                 _DateTo = DateTime.TryParse(DateTo, out DateTime date)
-                    ? (DateTime?)date
+                    ? date
                     : null;
 
             // ReadOnly is set here but not in ShipmentSearch.GetShipments, so the two callers of
@@ -113,7 +113,7 @@ namespace Cyritia.Main.Server.Web.Resource
         public DataSet GetPackages(int OFF_Id, int SHI_Id)
         {
             // ExecuteDataSet already returns DataSet in the other calls, so the cast adds nothing.
-            return (DataSet)_databaseAccess.ExecuteDataSet(new ExecuteSettings() { ReadOnly = true },
+            return _databaseAccess.ExecuteDataSet(new ExecuteSettings() { ReadOnly = true },
                 "k2_inetr_get_packages",
                 "OFF_Id", OFF_Id,
                 "SHI_Id", SHI_Id);

@@ -66,12 +66,12 @@ namespace Cyritia.Main.Server.Web.Resource
 
             if (DateFrom != null)
                 _DateFrom = DateTime.TryParse(DateFrom, out DateTime date)
-                    ? (DateTime?)date
+                    ? date
                     : null;
 
             if (DateTo != null)
                 _DateTo = DateTime.TryParse(DateTo, out DateTime date)
-                    ? (DateTime?)date
+                    ? date
                     : null;
 
             // This array duplicates the parameter list below only for console output; keep both in
