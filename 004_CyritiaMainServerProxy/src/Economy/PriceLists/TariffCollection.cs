@@ -2,7 +2,7 @@ using System.Data;
 
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
-using s = Cyritia.Main.Server.Economy.PriceLists;
+using ServerPriceLists = Cyritia.Main.Server.Economy.PriceLists;
 
 namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 {
@@ -16,18 +16,18 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
         private int _parentId;
 
         /// <summary>
-        /// This cast only holds because CreateServerReferenceInstance below returns an
-        /// s.TariffCollection. Change both together, or every local call fails with an
-        /// InvalidCastException.
+        /// This cast only holds because CreateServerReferenceInstance below returns a
+        /// ServerPriceLists.TariffCollection. Change both together, or every local call fails with
+        /// an InvalidCastException.
         /// </summary>
-        private s.TariffCollection ServerReference
+        private ServerPriceLists.TariffCollection ServerReference
         {
-            get { return (s.TariffCollection)UntypedServerReference; }
+            get { return (ServerPriceLists.TariffCollection)UntypedServerReference; }
         }
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.TariffCollection(ConnectionSettings, CyritiaLogger);
+            return new ServerPriceLists.TariffCollection(ConnectionSettings, CyritiaLogger);
         }
 
         /// <summary>

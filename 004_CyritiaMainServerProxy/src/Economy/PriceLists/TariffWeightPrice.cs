@@ -2,7 +2,7 @@ using System.Data;
 
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
-using s = Cyritia.Main.Server.Economy.PriceLists;
+using ServerPriceLists = Cyritia.Main.Server.Economy.PriceLists;
 
 namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 {
@@ -13,17 +13,17 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
     public class TariffWeightPrice : CallerBase, ITariffWeightPrice
     {
         /// <summary>
-        /// The cast relies on CreateServerReferenceInstance returning s.TariffWeightPrice, so keep
-        /// the two types in step.
+        /// The cast relies on CreateServerReferenceInstance returning
+        /// ServerPriceLists.TariffWeightPrice, so keep the two types in step.
         /// </summary>
-        private s.TariffWeightPrice ServerReference
+        private ServerPriceLists.TariffWeightPrice ServerReference
         {
-            get { return (s.TariffWeightPrice)UntypedServerReference; }
+            get { return (ServerPriceLists.TariffWeightPrice)UntypedServerReference; }
         }
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.TariffWeightPrice(ConnectionSettings, CyritiaLogger);
+            return new ServerPriceLists.TariffWeightPrice(ConnectionSettings, CyritiaLogger);
         }
 
         public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id)

@@ -2,7 +2,7 @@ using System.Data;
 
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
-using s = Cyritia.Main.Server.Economy.PriceLists;
+using ServerPriceLists = Cyritia.Main.Server.Economy.PriceLists;
 
 namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 {
@@ -13,16 +13,17 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
     public class TimePrice : CallerBase, ITimePrice
     {
         /// <summary>
-        /// This cast holds only while CreateServerReferenceInstance creates an s.TimePrice.
+        /// This cast holds only while CreateServerReferenceInstance creates a
+        /// ServerPriceLists.TimePrice.
         /// </summary>
-        private s.TimePrice ServerReference
+        private ServerPriceLists.TimePrice ServerReference
         {
-            get { return (s.TimePrice)UntypedServerReference; }
+            get { return (ServerPriceLists.TimePrice)UntypedServerReference; }
         }
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.TimePrice(ConnectionSettings, CyritiaLogger);
+            return new ServerPriceLists.TimePrice(ConnectionSettings, CyritiaLogger);
         }
 
         public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id)

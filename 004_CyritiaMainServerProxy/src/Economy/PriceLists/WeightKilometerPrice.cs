@@ -2,7 +2,7 @@ using System.Data;
 
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
-using s = Cyritia.Main.Server.Economy.PriceLists;
+using ServerPriceLists = Cyritia.Main.Server.Economy.PriceLists;
 
 namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 {
@@ -13,17 +13,17 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
     public class WeightKilometerPrice : CallerBase, IWeightKilometerPrice
     {
         /// <summary>
-        /// This cast holds only while CreateServerReferenceInstance returns an
-        /// s.WeightKilometerPrice.
+        /// This cast holds only while CreateServerReferenceInstance returns a
+        /// ServerPriceLists.WeightKilometerPrice.
         /// </summary>
-        private s.WeightKilometerPrice ServerReference
+        private ServerPriceLists.WeightKilometerPrice ServerReference
         {
-            get { return (s.WeightKilometerPrice)UntypedServerReference; }
+            get { return (ServerPriceLists.WeightKilometerPrice)UntypedServerReference; }
         }
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.WeightKilometerPrice(ConnectionSettings, CyritiaLogger);
+            return new ServerPriceLists.WeightKilometerPrice(ConnectionSettings, CyritiaLogger);
         }
 
         public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id)

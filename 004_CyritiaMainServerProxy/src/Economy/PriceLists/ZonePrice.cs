@@ -2,7 +2,7 @@ using System.Data;
 
 using Cyritia.Main.Api.Model.Parameters.Economy.PriceLists;
 using Cyritia.Main.ServerProxy.Interfaces.Economy.PriceLists;
-using s = Cyritia.Main.Server.Economy.PriceLists;
+using ServerPriceLists = Cyritia.Main.Server.Economy.PriceLists;
 
 namespace Cyritia.Main.ServerProxy.Economy.PriceLists
 {
@@ -13,16 +13,17 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
     public class ZonePrice : CallerBase, IZonePrice
     {
         /// <summary>
-        /// This cast holds only while CreateServerReferenceInstance returns an s.ZonePrice.
+        /// This cast holds only while CreateServerReferenceInstance returns a
+        /// ServerPriceLists.ZonePrice.
         /// </summary>
-        private s.ZonePrice ServerReference
+        private ServerPriceLists.ZonePrice ServerReference
         {
-            get { return (s.ZonePrice)UntypedServerReference; }
+            get { return (ServerPriceLists.ZonePrice)UntypedServerReference; }
         }
 
         public override Cyritia.Main.Server.DatabaseAccess CreateServerReferenceInstance()
         {
-            return new s.ZonePrice(ConnectionSettings, CyritiaLogger);
+            return new ServerPriceLists.ZonePrice(ConnectionSettings, CyritiaLogger);
         }
 
         public bool CheckIfPriceCollectionIsUnconnected(int OFF_Id, int PCC_Id)
