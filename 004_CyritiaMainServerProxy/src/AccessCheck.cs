@@ -19,7 +19,6 @@ public class AccessCheck : IAccessCheck
     {
         // The parameter object travels as the request body; a failed call returns false, because
         // the default of bool is false, so failure reads as no permission.
-        var result = _callerBase.RestCall<bool>("/AccessCheck/CheckAlterPermission/", new AccessCheckCheckAlterPermissionParameter{ OFF_Id = OFF_Id}, null);
-        return result;
+        return _callerBase.RestCall<bool>("/AccessCheck/CheckAlterPermission/", new AccessCheckCheckAlterPermissionParameter{ OFF_Id = OFF_Id}, null);
     }    
 }

@@ -165,8 +165,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                         SYS_UpdateServer = SYS_UpdateServer,
                         SYS_UpdateDownloadFolder = SYS_UpdateDownloadFolder
                     };
-            var ret = _callerBase.RestCall<bool>("/SettingsSystemSettings/SetUpdateServerAndDownloadFolder/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsSystemSettings/SetUpdateServerAndDownloadFolder/", param);
         }
     }
 }

@@ -40,8 +40,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 OSE_Id = OSE_Id
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderSetting/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderSetting/", param);
         }
 
         public bool SaveRegionSetting(int OFF_Id, int USR_Id, int REG_Id)
@@ -52,8 +51,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 REG_Id = REG_Id
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveRegionSetting/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveRegionSetting/", param);
 
         }
         /// <summary>
@@ -68,8 +66,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 UOS_DispatchRegions = UOS_DispatchRegions
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveDispatchRegions/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveDispatchRegions/", param);
 
         }
         /// <summary>
@@ -99,8 +96,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 UOS_DispatchMapShowSelectedShipments = UOS_DispatchMapShowSelectedShipments,
                 UOS_DispatchMapShowShipmentsWithoutResource = UOS_DispatchMapShowShipmentsWithoutResource
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveMapSetting/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveMapSetting/", param);
 
         }
         /// <summary>
@@ -117,8 +113,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 UOS_PackageLabelPrinter = UOS_PackageLabelPrinter,
                 UOS_AssignmentListPrinter = UOS_AssignmentListPrinter
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SavePrinterSetting/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SavePrinterSetting/", param);
 
         }
         public bool SaveDispatchSetting(int OFF_Id, int USR_Id, int SWG_Id)
@@ -129,8 +124,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 SWG_Id = SWG_Id
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveDispatchSetting/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveDispatchSetting/", param);
 
         }
         public bool SaveOrderCheckSettingsOrder(int OFF_Id, int USR_Id, int OCS_Id_Order)
@@ -141,8 +135,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 OCS_Id_Order = OCS_Id_Order
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsOrder/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsOrder/", param);
 
         }
         public bool SaveOrderCheckSettingsConsolidation(int OFF_Id, int USR_Id, int OCS_Id_Consolidation)
@@ -153,8 +146,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 OCS_Id_Consolidation = OCS_Id_Consolidation
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsConsolidation/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsConsolidation/", param);
         }
         public bool SaveOrderCheckSettingsPriceItemCost(int OFF_Id, int USR_Id, int OCS_Id_PriceItemCost)
         {
@@ -164,8 +156,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 OCS_Id_PriceItemCost = OCS_Id_PriceItemCost
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsPriceItemCost/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsPriceItemCost/", param);
         }
         public bool SaveOrderCheckSettingsConsignment(int OFF_Id, int USR_Id, int OCS_Id_Consignment)
         {
@@ -175,8 +166,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 OCS_Id_Consignment = OCS_Id_Consignment
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsConsignment/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveOrderCheckSettingsConsignment/", param);
         }
         public bool SaveDispatchFilter(int OFF_Id, int USR_Id, int SFI_Id)
         {
@@ -186,8 +176,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 SFI_Id = SFI_Id
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveDispatchFilter/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveDispatchFilter/", param);
         }
         public bool SaveRoutingSetting(int OFF_Id, int USR_Id, int ROS_Id)
         {
@@ -197,8 +186,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 ROS_Id = ROS_Id
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveRoutingSetting/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveRoutingSetting/", param);
         }
         /// <summary>
         /// The printer is added by name. The key it is stored under is read back through
@@ -212,8 +200,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 USR_Id = USR_Id,
                 printer = printer
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/AddUserFreightBillPrinter/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/AddUserFreightBillPrinter/", param);
 
         }
         /// <summary>
@@ -227,8 +214,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                 OFF_Id = OFF_Id,
                 UFP_Id = UFP_Id
             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/DeleteUserFreightBillPrinter/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/DeleteUserFreightBillPrinter/", param);
         }
 
         /// <summary>
@@ -243,8 +229,7 @@ namespace Cyritia.Main.ServerProxy.Settings
                                 USR_Id = USR_Id,
                                 UOS_ClientUIState = UOS_ClientUIState
                             };
-            var ret = _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveClientUIState/", param);
-            return ret;
+            return _callerBase.RestCall<bool>("/SettingsUserOfficeSetting/SaveClientUIState/", param);
 
         }
     }

@@ -78,8 +78,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                 };
                 // The route text must match the server endpoint exactly, including the trailing
                 // slash; the result is deserialised as bool.
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/ChangeOrderAlpha/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/ChangeOrderAlpha/", param);
             }
         }
         /// <summary>
@@ -98,8 +97,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,up = up
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/ChangeOrder/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/ChangeOrder/", param);
             }
         }
         /// <summary>
@@ -118,8 +116,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,targetRDI_Id = targetRDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/ChangeOrderDrag/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/ChangeOrderDrag/", param);
             }
         }
         /// <summary>
@@ -138,8 +135,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/CheckDelete/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/CheckDelete/", param);
             }
         }
         public bool Delete(int OFF_Id, int RDI_Id)
@@ -154,8 +150,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/Delete/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/Delete/", param);
             }
         }
         /// <summary>
@@ -174,8 +169,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,SEL_Id = SEL_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAll/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAll/", param);
             }
         }
         public System.Data.DataSet GetAllSingle(int OFF_Id, int RDI_Id)
@@ -190,8 +184,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllSingle/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllSingle/", param);
             }
         }
         public bool SetActive(int OFF_Id, int RDI_Id, bool RDI_Active)
@@ -207,8 +200,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Active = RDI_Active
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/SetActive/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/SetActive/", param);
             }
         }
         public bool SetDefault(int OFF_Id, int RDI_Id)
@@ -223,8 +215,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/SetDefault/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/SetDefault/", param);
             }
         }
         public bool SetName(int OFF_Id, int RDI_Id, string RDI_Name)
@@ -240,8 +231,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Name = RDI_Name
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/SetName/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/SetName/", param);
             }
         }
         /// <summary>
@@ -261,8 +251,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,SEL_Id_To = SEL_Id_To
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<int>("/EconomyPriceListsRuralDistrict/Copy/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsRuralDistrict/Copy/", param);
             }
         }
         /// <summary>
@@ -284,8 +273,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Descr = RDI_Descr
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<int>("/EconomyPriceListsRuralDistrict/Save/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsRuralDistrict/Save/", param);
             }
         }
         public System.Data.DataSet GetSingle(int OFF_Id, int RDI_Id)
@@ -300,8 +288,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetSingle/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetSingle/", param);
             }
         }
         /// <summary>
@@ -321,8 +308,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,SEL_Id = SEL_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllGeoZones/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllGeoZones/", param);
             }
         }
         public int SaveRuralDistrictGeoZone(int OFF_Id, int RDI_Id, int GZO_Id)
@@ -338,8 +324,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,GZO_Id = GZO_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<int>("/EconomyPriceListsRuralDistrict/SaveRuralDistrictGeoZone/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsRuralDistrict/SaveRuralDistrictGeoZone/", param);
             }
         }
         /// <summary>
@@ -357,8 +342,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDG_Id = RDG_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/DeleteRuralDistrictGeoZone/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/DeleteRuralDistrictGeoZone/", param);
             }
         }
         public System.Data.DataSet GetAllRuralDistrictZipCodes(int OFF_Id, int RDI_Id)
@@ -373,8 +357,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllRuralDistrictZipCodes/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllRuralDistrictZipCodes/", param);
             }
         }
         /// <summary>
@@ -397,8 +380,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,SearchMode = SearchMode
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllZipCodes/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrict/GetAllZipCodes/", param);
             }
         }
         /// <summary>
@@ -419,8 +401,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,zipCity = zipCity
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<int>("/EconomyPriceListsRuralDistrict/SaveRuralDistrictZipCode/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsRuralDistrict/SaveRuralDistrictZipCode/", param);
             }
         }
         /// <summary>
@@ -438,8 +419,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDZ_Id = RDZ_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrict/DeleteRuralDistrictZipCode/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrict/DeleteRuralDistrictZipCode/", param);
             }
         }
    }

@@ -40,8 +40,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrictPrice/CheckIfPriceCollectionIsUnconnected/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrictPrice/CheckIfPriceCollectionIsUnconnected/", param);
             }
         }
 
@@ -58,8 +57,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrictPrice/GetPrices/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrictPrice/GetPrices/", param);
             }
         }
         /// <summary>
@@ -82,8 +80,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,RDI_Id = RDI_Id
                   ,PRP_PriceFactor = PRP_PriceFactor
                 };
-                var result = RestCall<int>("/EconomyPriceListsRuralDistrictPrice/Save/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsRuralDistrictPrice/Save/", param);
             }
         }
    }

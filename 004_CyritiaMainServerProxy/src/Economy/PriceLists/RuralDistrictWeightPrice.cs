@@ -35,8 +35,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrictWeightPrice/CheckIfPriceCollectionIsUnconnected/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrictWeightPrice/CheckIfPriceCollectionIsUnconnected/", param);
             }
         }
 
@@ -62,8 +61,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,PRW_Scale = PRW_Scale
                   ,PRW_Price = PRW_Price
                 };
-                var result = RestCall<int>("/EconomyPriceListsRuralDistrictWeightPrice/Save/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsRuralDistrictWeightPrice/Save/", param);
             }
         }
         /// <summary>
@@ -82,8 +80,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCO_Id = PCO_Id
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrictWeightPrice/GetAllRuralDistricts/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrictWeightPrice/GetAllRuralDistricts/", param);
             }
         }
         /// <summary>
@@ -104,8 +101,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,PCC_Id = PCC_Id
                   ,PRW_Scale = PRW_Scale
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrictWeightPrice/GetAllPriceRows/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsRuralDistrictWeightPrice/GetAllPriceRows/", param);
             }
         }
         /// <summary>
@@ -124,8 +120,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PRW_Id = PRW_Id
                 };
-                var result = RestCall<bool>("/EconomyPriceListsRuralDistrictWeightPrice/Delete/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsRuralDistrictWeightPrice/Delete/", param);
             }
         }
    }

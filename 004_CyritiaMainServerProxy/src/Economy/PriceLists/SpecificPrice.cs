@@ -35,8 +35,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<bool>("/EconomyPriceListsSpecificPrice/CheckIfPriceCollectionIsUnconnected/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsSpecificPrice/CheckIfPriceCollectionIsUnconnected/", param);
             }
         }
 
@@ -53,8 +52,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsSpecificPrice/GetPrices/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsSpecificPrice/GetPrices/", param);
             }
         }
         /// <summary>
@@ -76,8 +74,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,HUB_Id = HUB_Id
                   ,PSP_Price = PSP_Price
                 };
-                var result = RestCall<int>("/EconomyPriceListsSpecificPrice/Save/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsSpecificPrice/Save/", param);
             }
         }
    }

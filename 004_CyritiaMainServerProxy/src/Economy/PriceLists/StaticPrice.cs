@@ -35,8 +35,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<bool>("/EconomyPriceListsStaticPrice/CheckIfPriceCollectionIsUnconnected/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsStaticPrice/CheckIfPriceCollectionIsUnconnected/", param);
             }
         }
 
@@ -57,8 +56,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                    OFF_Id = OFF_Id
                   ,PCC_Id = PCC_Id
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsStaticPrice/GetPrice/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsStaticPrice/GetPrice/", param);
             }
         }
         /// <summary>
@@ -80,8 +78,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,PFP_Price = PFP_Price
                   ,PFP_PriceResource = PFP_PriceResource
                 };
-                var result = RestCall<int>("/EconomyPriceListsStaticPrice/Save/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsStaticPrice/Save/", param);
             }
         }
    }

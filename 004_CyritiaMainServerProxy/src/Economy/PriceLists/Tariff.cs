@@ -65,8 +65,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Id = TAR_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/CheckDelete/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/CheckDelete/", param);
             }
         }
         public bool Delete(int OFF_Id, int TAR_Id)
@@ -81,8 +80,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Id = TAR_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/Delete/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/Delete/", param);
             }
         }
         /// <summary>
@@ -100,8 +98,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TCO_Id = TCO_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsTariff/GetAll/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsTariff/GetAll/", param);
             }
         }
         public System.Data.DataSet GetAllSingle(int OFF_Id, int TAR_Id)
@@ -116,8 +113,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Id = TAR_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsTariff/GetAllSingle/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsTariff/GetAllSingle/", param);
             }
         }
         public bool SetActive(int OFF_Id, int TAR_Id, bool TAR_Active)
@@ -133,8 +129,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Active = TAR_Active
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/SetActive/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/SetActive/", param);
             }
         }
         public bool SetDefault(int OFF_Id, int TAR_Id)
@@ -149,8 +144,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Id = TAR_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/SetDefault/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/SetDefault/", param);
             }
         }
         public bool SetName(int OFF_Id, int TAR_Id, string TAR_Name)
@@ -166,8 +160,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Name = TAR_Name
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/SetName/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/SetName/", param);
             }
         }
         /// <summary>
@@ -186,8 +179,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,x = x
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/ChangeOrderAlpha/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/ChangeOrderAlpha/", param);
             }
         }
         /// <summary>
@@ -206,8 +198,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,up = up
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<bool>("/EconomyPriceListsTariff/ChangeOrder/", param);
-                return result;
+                return RestCall<bool>("/EconomyPriceListsTariff/ChangeOrder/", param);
             }
         }
         public System.Data.DataSet GetSingle(int OFF_Id, int TAR_Id)
@@ -222,8 +213,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Id = TAR_Id
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<System.Data.DataSet>("/EconomyPriceListsTariff/GetSingle/", param);
-                return result;
+                return RestCall<System.Data.DataSet>("/EconomyPriceListsTariff/GetSingle/", param);
             }
         }
         /// <summary>
@@ -246,8 +236,7 @@ namespace Cyritia.Main.ServerProxy.Economy.PriceLists
                   ,TAR_Descr = TAR_Descr
                   ,ParentId_Transport = ParentId
                 };
-                var result = RestCall<int>("/EconomyPriceListsTariff/Save/", param);
-                return result;
+                return RestCall<int>("/EconomyPriceListsTariff/Save/", param);
             }
         }
    }
