@@ -354,7 +354,7 @@ namespace Cyritia.Main.CustomControls
                     try
                     {
                         cItem = (ImprovedComboBoxItem)realMe[i];
-                        if (CompareingObject.Compare((ImprovedComboBoxItem)cItem, Key))
+                        if (CompareingObject.Compare(cItem, Key))
                         {
                             // Converts the visible position into the full-list index.
                             return IndexOf(cItem);

@@ -18,7 +18,7 @@ namespace Cyritia.Main.CustomControls.Converters
             try
             {
                 string param = parameter as string;
-                if (string.IsNullOrEmpty((string)param))
+                if (string.IsNullOrEmpty(param))
                     return System.Windows.FontWeights.Normal;
 
                 if(values[0] == DependencyProperty.UnsetValue)

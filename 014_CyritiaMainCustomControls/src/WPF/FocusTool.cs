@@ -223,7 +223,7 @@ namespace Cyritia.Main.CustomControls.WPF
                 for (int i = 0; i < VisualTreeHelper.GetChildrenCount(depObj); i++)
                 {
                     var child = VisualTreeHelper.GetChild(depObj, i);
-                    if (child != null && GetFocusKey(child as DependencyObject) == key)
+                    if (child != null && GetFocusKey(child) == key)
                     {
                         return child;
                     }
