@@ -27,7 +27,7 @@ namespace Cyritia.Main.CustomControls.Dialog
             // The result is written inside the delegate, so it is only valid if InvokeIfNeeded
             // runs synchronously. Otherwise None is returned.
             ClientUtil.InvokeIfNeeded
-                ((Action)(() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button, (MessageBoxImage)icon, (MessageBoxResult)defaultResult, (MessageBoxOptions)options)), DispatcherPriority.DataBind);
+                (() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button, (MessageBoxImage)icon, (MessageBoxResult)defaultResult, (MessageBoxOptions)options), DispatcherPriority.DataBind);
 
             return result;
         }
@@ -36,7 +36,7 @@ namespace Cyritia.Main.CustomControls.Dialog
         {
             var result = MyMessageBoxResult.None;
             ClientUtil.InvokeIfNeeded
-                ((Action)(() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button, (MessageBoxImage)icon, (MessageBoxResult)defaultResult)), DispatcherPriority.DataBind);
+                (() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button, (MessageBoxImage)icon, (MessageBoxResult)defaultResult), DispatcherPriority.DataBind);
 
             return result;
         }
@@ -45,7 +45,7 @@ namespace Cyritia.Main.CustomControls.Dialog
         {
             var result = MyMessageBoxResult.None;
             ClientUtil.InvokeIfNeeded
-                ((Action)(() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button, (MessageBoxImage)icon)), DispatcherPriority.DataBind);
+                (() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button, (MessageBoxImage)icon), DispatcherPriority.DataBind);
 
             return result;
         }
@@ -54,7 +54,7 @@ namespace Cyritia.Main.CustomControls.Dialog
         {
             var result = MyMessageBoxResult.None;
             ClientUtil.InvokeIfNeeded
-                ((Action)(() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button)), DispatcherPriority.DataBind);
+                (() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption, (MessageBoxButton)button), DispatcherPriority.DataBind);
 
             return result;
         }
@@ -63,7 +63,7 @@ namespace Cyritia.Main.CustomControls.Dialog
         {
             var result = MyMessageBoxResult.None;
             ClientUtil.InvokeIfNeeded
-                ((Action)(() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption)), DispatcherPriority.DataBind);
+                (() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText, caption), DispatcherPriority.DataBind);
 
             return result;
         }
@@ -73,7 +73,7 @@ namespace Cyritia.Main.CustomControls.Dialog
 
             var result = MyMessageBoxResult.None;
             ClientUtil.InvokeIfNeeded
-                ((Action)(() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText)), DispatcherPriority.DataBind);
+                (() => result = (MyMessageBoxResult)MessageBox.Show(messageBoxText), DispatcherPriority.DataBind);
 
             return result;
         }
@@ -86,9 +86,9 @@ namespace Cyritia.Main.CustomControls.Dialog
             var activeControl = this.GetActiveControl();
 
             ClientUtil.InvokeIfNeeded(
-                    (Action)(() => result = (MyMessageBoxResult)MessageBox.Show(TerminologyProvider.GetTerminology("COMMON_SaveChanges"),
+                    () => result = (MyMessageBoxResult)MessageBox.Show(TerminologyProvider.GetTerminology("COMMON_SaveChanges"),
                     TerminologyProvider.GetTerminology("COMMON_CAP_SaveChanges"), MessageBoxButton.YesNoCancel,
-                    MessageBoxImage.Question)), DispatcherPriority.DataBind);
+                    MessageBoxImage.Question), DispatcherPriority.DataBind);
 
             if (activeControl != null) { activeControl.Focus(); }
             return result;
