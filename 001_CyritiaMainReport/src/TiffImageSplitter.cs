@@ -21,9 +21,9 @@ namespace Cyritia.Main.Report
             int pageCount = -1;
             try
             {
-                using (var gg = new MagickImageCollection(fileName))
+                using (var images = new MagickImageCollection(fileName))
                 {
-                    pageCount = gg.Count;
+                    pageCount = images.Count;
                 }
             }
             catch (Exception ex)
@@ -42,9 +42,9 @@ namespace Cyritia.Main.Report
             {
                 // Decodes from the stream's current position. Unlike GetTiffImage(Stream), this
                 // overload does not rewind.
-                using (var gg = new MagickImageCollection(img))
+                using (var images = new MagickImageCollection(img))
                 {
-                    pageCount = gg.Count;
+                    pageCount = images.Count;
                 }
             }
             catch (Exception ex)
@@ -62,9 +62,9 @@ namespace Cyritia.Main.Report
             try
             {
                 using (var sr = img.AsStream())
-                using (var gg = new MagickImageCollection(sr))
+                using (var images = new MagickImageCollection(sr))
                 {
-                    pageCount = gg.Count;
+                    pageCount = images.Count;
                 }
             }
             catch (Exception ex)
@@ -86,12 +86,12 @@ namespace Cyritia.Main.Report
 
                 // The source is re-encoded as TIFF at quality 1 before splitting, so pages come
                 // from that encoding.
-                using (var gg = new MagickImageCollection(sourceImage.AsBytes(Microsoft.Maui.Graphics.ImageFormat.Tiff, 1f)))
+                using (var images = new MagickImageCollection(sourceImage.AsBytes(Microsoft.Maui.Graphics.ImageFormat.Tiff, 1f)))
                 {
-                    var pageCount = gg.Count;
+                    var pageCount = images.Count;
                     // pageNumber is zero-based. An index outside the page count throws, which is
                     // logged and returns null.
-                    var item = gg[pageNumber];
+                    var item = images[pageNumber];
                     item.Write(st, MagickFormat.Tif);
                 }
                 return Cyritia.Main.Utility.GraphicsExtensions.ToImage(st, Microsoft.Maui.Graphics.ImageFormat.Tiff);
@@ -112,10 +112,10 @@ namespace Cyritia.Main.Report
                     // Rewinds so that a stream already read, for example by GetPageCount, decodes
                     // from the start. The stream must be seekable.
                     sourceImage.Position = 0;
-                    using (var gg = new MagickImageCollection(sourceImage))
+                    using (var images = new MagickImageCollection(sourceImage))
                     {
-                        var pageCount = gg.Count;
-                        var item = gg[pageNumber];
+                        var pageCount = images.Count;
+                        var item = images[pageNumber];
                         item.Write(st, MagickFormat.Tif);
                     }
                     // Called inside the using block, so st is still open while the image is built

@@ -30,7 +30,7 @@ namespace Cyritia.Main.Update.Compare
 
             var objects = t.GetObjects(Microsoft.SqlServer.Dac.Model.DacQueryScopes.UserDefined,
                  Table.TypeClass, DefaultConstraint.TypeClass, PrimaryKeyConstraint.TypeClass);
-            var qqq = objects.Count();
+            var objectCount = objects.Count();
             foreach (var v in objects)
             {
                 // Objects whose identifier has no name parts are not copied.
@@ -45,10 +45,10 @@ namespace Cyritia.Main.Update.Compare
 
             // GetTempFileName creates an empty .tmp file. BuildPackage writes the package to that
             // path, and the endpoint reads it from there.
-            string ppp2 = Path.GetTempFileName();
-            DacPackageExtensions.BuildPackage(ppp2, m, new PackageMetadata());
+            string packagePath = Path.GetTempFileName();
+            DacPackageExtensions.BuildPackage(packagePath, m, new PackageMetadata());
 
-            SchemaCompareDacpacEndpoint p = new SchemaCompareDacpacEndpoint(ppp2);
+            SchemaCompareDacpacEndpoint p = new SchemaCompareDacpacEndpoint(packagePath);
 
             return p;
         }

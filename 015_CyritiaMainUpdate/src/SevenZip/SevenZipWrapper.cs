@@ -31,9 +31,9 @@ namespace Cyritia.Main.Update.SevenZip
                 var path = Path.Combine(Util.GetCurrentDirectory(), "7za.exe");
                 // The @ switch makes 7-Zip read names from the list file, which avoids
                 // command-line length limits for long file lists.
-                var arga = $"a -t7z \"{compressedFilePath}\" @\"{fileListPath}\" -m0=LZMA2:d=512m:fb64 -mmt=2 -bsp1";
+                var arguments = $"a -t7z \"{compressedFilePath}\" @\"{fileListPath}\" -m0=LZMA2:d=512m:fb64 -mmt=2 -bsp1";
 
-                var save = RunCommand(path, arga) == 0;
+                var save = RunCommand(path, arguments) == 0;
 
                 // Skipped if RunCommand throws, leaving the list file behind.
                 File.Delete(fileListPath);
@@ -52,10 +52,10 @@ namespace Cyritia.Main.Update.SevenZip
             try
             {
                 var path = Path.Combine(Util.GetCurrentDirectory(), "7za.exe");
-                var arga = $"x \"{compressedFilePath}\" -o\"{folder}\"";
+                var arguments = $"x \"{compressedFilePath}\" -o\"{folder}\"";
 
                 // Only exit code 0 counts as success; 7-Zip warnings give a non-zero code.
-                return RunCommand(path, arga) == 0;
+                return RunCommand(path, arguments) == 0;
             }
             catch (Exception e)
             {
