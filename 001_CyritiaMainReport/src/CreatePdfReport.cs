@@ -37,8 +37,7 @@ namespace Cyritia.Main.Report
             // Null when generation failed, since CreatePDFReport logs and swallows the exception,
             // so GetResult then throws a NullReferenceException.
             var docGenerator = CreatePDFReport(target, content);
-            byte[] returnValue = docGenerator.GetResult();
-            return returnValue;
+            return docGenerator.GetResult();
         }
         /// <summary>
         /// PDFレポートを指定したパスに保存する。
@@ -46,8 +45,7 @@ namespace Cyritia.Main.Report
         public string GetPDFReport(string path, DocumentGeneratorBase.Targets target, DocumentGeneratorBase.Contents content = DocumentGeneratorBase.Contents.All)
         {
             var docGenerator = CreatePDFReport(target, content);
-            string returnValue = docGenerator.SaveResult(path, _report);
-            return returnValue;
+            return docGenerator.SaveResult(path, _report);
         }
 
         /// <summary>

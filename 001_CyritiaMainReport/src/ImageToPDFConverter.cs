@@ -233,8 +233,7 @@ namespace Cyritia.Main.Report
                     imageCollection.Add(magickImage);
                 }
 
-                var magickImageCollection = imageCollection.ToByteArray(new TiffWriteDefines { PreserveCompression = true });
-                return magickImageCollection;
+                return imageCollection.ToByteArray(new TiffWriteDefines { PreserveCompression = true });
             }
             catch (System.Exception ex)
             {

@@ -199,8 +199,7 @@ namespace Cyritia.Main.Report
 
         private static string CreateShortLink(string result)
         {
-            string shortUrl = result;
-            return shortUrl;
+            return result;
         }
 
         private class ShortUrl

@@ -516,8 +516,7 @@ namespace Cyritia.Main.Report.Parsers
                         }
                         else if (value is bool)
                         {
-                            var tmp = (bool)value;
-                            temp.Value = tmp ? 1 : 0;
+                            temp.Value = (bool)value ? 1 : 0;
                         }
                         //【数値チエック】
                         else if (Util.IsNumeric(txtItem))
@@ -945,8 +944,8 @@ namespace Cyritia.Main.Report.Parsers
                 {
                     // The value is in minutes, shown as hours:minutes with the hours not capped.
                     // For example, 125 gives "2:05" and 1500 gives "25:00".
-                    int hour = ((int)System.Convert.ToInt32(v)) / 60;
-                    int minute= ((int)System.Convert.ToInt32(v)) % 60;
+                    int hour = System.Convert.ToInt32(v) / 60;
+                    int minute= System.Convert.ToInt32(v) % 60;
                     return hour.ToString() + ":" + minute.ToString("00");
                 }
                 else

@@ -48,17 +48,13 @@ namespace Cyritia.Main.Update.Compare
             string packagePath = Path.GetTempFileName();
             DacPackageExtensions.BuildPackage(packagePath, m, new PackageMetadata());
 
-            SchemaCompareDacpacEndpoint p = new SchemaCompareDacpacEndpoint(packagePath);
-
-            return p;
+            return new SchemaCompareDacpacEndpoint(packagePath);
         }
 
 
         private SchemaCompareDatabaseEndpoint GetDatabaseEndpoint(string connectionString)
         {
-            SchemaCompareDatabaseEndpoint p = new SchemaCompareDatabaseEndpoint(connectionString);
-
-            return p;
+            return new SchemaCompareDatabaseEndpoint(connectionString);
         }
 
 
