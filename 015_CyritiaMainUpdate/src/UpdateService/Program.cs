@@ -31,9 +31,9 @@ namespace Cyritia.Main.Update.UpdateService
             var mainMessageHandler = CreateMainMessageHandler(new ArgumentParser(args));
             if (Environment.UserInteractive)
             {
-                // From a console, as in the poller, the service ends when it cannot read the office
-                // and terminology data (no server reachable); as a Windows service the worker waits
-                // for the database.
+                // From a console the service ends when it cannot read the office and terminology
+                // data (no server reachable); as a Windows service the worker waits for the
+                // database.
                 try
                 {
                     _ = mainMessageHandler.OFF_Id;
