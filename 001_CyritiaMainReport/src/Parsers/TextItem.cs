@@ -222,7 +222,7 @@ namespace Cyritia.Main.Report.Parsers
             int weight = (bool)fontbold ? FontWeights.Bold : FontWeights.Regular;
             // Only a style exactly equal to Italic yields an italic font, so Bold | Italic maps to
             // FontStyleType.Normal. Weight carries the bold part separately.
-            _calculatedFont = new Font((string)fontname!, weight, (fontstyle == Cyritia.Drawing.FontStyle.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
+            _calculatedFont = new Font(fontname!, weight, (fontstyle == Cyritia.Drawing.FontStyle.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
             _calculatedTextAlignment = (StringAlignment)textalignment;
             _calculatedFontSize = (float)fontsize;
             _calculatedFontStyle = fontstyle;
