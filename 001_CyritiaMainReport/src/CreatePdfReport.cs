@@ -93,8 +93,8 @@ namespace Cyritia.Main.Report
                         {
                             // Passes the extension with its leading dot, for example ".tif" for
                             // "scan.tif", or an empty string when the name has none.
-                            var splitedFileName = Path.GetExtension(attachment.FileName);
-                            docGenerator.AddDocument(fileData, splitedFileName, attachment.Header);
+                            var extension = Path.GetExtension(attachment.FileName);
+                            docGenerator.AddDocument(fileData, extension, attachment.Header);
                         }
                     }
                 }
