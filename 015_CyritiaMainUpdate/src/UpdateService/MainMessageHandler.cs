@@ -145,7 +145,7 @@ namespace Cyritia.Main.Update.UpdateService
 				if (RegisterService)
 				{
 					var satelliteService = ServerProxyFactory.CreateUpdateSatelliteObject();
-					satelliteService.SaveProgramInstallation(0, 3, Environment.MachineName, Util.GetCurrentDirectory());
+					satelliteService.SaveProgramInstallation(0, (int)Model.Tables.BDP_BinaryDataProgram.UpdateServer, Environment.MachineName, Util.GetCurrentDirectory());
 				}
 
 				// One pass per cycle; the wait below is 3 * 60 one-second sleeps, about 3 minutes,
