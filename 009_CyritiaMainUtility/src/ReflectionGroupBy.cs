@@ -402,7 +402,7 @@ public partial class ReflectionGroupBy
     }
 
     [GeneratedRegex(",")]
-    private static partial Regex MyRegex();
+    private static partial Regex CommaRegex();
 
     public ArrayList GroupBy(IEnumerable list, string fields, string values)
     {
@@ -416,9 +416,9 @@ public partial class ReflectionGroupBy
         _data.Clear();
 
         // Splits on commas without trimming, so "A, B" yields the field name " B".
-        arrfields = MyRegex().Split(fields);
+        arrfields = CommaRegex().Split(fields);
         // A comma inside an aggregation, e.g. "SUM(a,b)", splits it into two broken entries.
-        arrvalues = MyRegex().Split(values);
+        arrvalues = CommaRegex().Split(values);
 
         foreach (var str in arrvalues)
         {

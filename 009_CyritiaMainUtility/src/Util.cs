@@ -1186,7 +1186,7 @@ namespace Cyritia.Main.Utility
 
         public static bool StartWithNumber(string s)
         {
-            var arr = MyRegex1().Split(s);
+            var arr = NumberSplitRegex().Split(s);
 
             if (IsNumeric(arr[0]))
             {
@@ -1197,7 +1197,7 @@ namespace Cyritia.Main.Utility
         }
 
         [GeneratedRegex(@"[^\\p{L}0-9']+")]
-        private static partial Regex MyRegex1();
+        private static partial Regex NumberSplitRegex();
 
         private static readonly HashSet<Type> _numericTypes =
         [
@@ -1717,7 +1717,7 @@ namespace Cyritia.Main.Utility
         /// </summary>
         public static string? GetFirstNumber(string s)
         {
-            var arr = MyRegex1().Split(s);
+            var arr = NumberSplitRegex().Split(s);
 
             var i = 0;
 

@@ -136,7 +136,7 @@ public partial class LocationProvider : ILocationProvider
             if (string.IsNullOrEmpty(adrStr))
                 return new List<Address>();
 
-            Regex re = MyRegex();
+            Regex re = CommaAndSpaceRunRegex();
             // A comma run followed by spaces collapses into a single ", ". Spaces are already '+'
             // here, so this mostly leaves the string alone.
             adrStr = re.Replace(adrStr, ", ");
@@ -266,7 +266,7 @@ public partial class LocationProvider : ILocationProvider
     /// Matches one or more runs of commas each followed by spaces.
     /// </summary>
     [GeneratedRegex("([,]+[ ]+)+")]
-    private static partial Regex MyRegex();
+    private static partial Regex CommaAndSpaceRunRegex();
 
 
 

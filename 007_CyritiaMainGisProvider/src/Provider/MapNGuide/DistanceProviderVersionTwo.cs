@@ -560,7 +560,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                     // Subscriptions are normalised before matching, so " ab c" becomes "ABC". The
                     // accepted values are joined with commas.
                     string text = tollSubscription.Replace(" ", "").ToUpper();
-                    if (MyRegex().IsMatch(text))
+                    if (TollSubscriptionRegex().IsMatch(text))
                     {
                         list.Add(text);
                     }
@@ -601,14 +601,14 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
                 resultRaw = resultRaw.Trim();
                
                 // Any non-empty raw body is treated as a fault. JSON objects and arrays become
-                // dynamic objects, and any other text is wrapped in d<string>.
+                // dynamic objects, and any other text is wrapped in FaultText<string>.
                 if (!string.IsNullOrWhiteSpace(resultRaw) && ((resultRaw.StartsWith("{") && resultRaw.EndsWith("}")) || resultRaw.StartsWith("[") && resultRaw.EndsWith("]")))
                 {
                     value = JsonConvert.DeserializeObject<object>(resultRaw);
                 }
                 else
                 {
-                    value = new d<string>(resultRaw);
+                    value = new FaultText<string>(resultRaw);
                 }
 
                 return new APIResult<R>(default(R), value);
@@ -624,7 +624,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
         }
 
         [GeneratedRegex("([A-Z0-9_]+)(,[A-Z0-9_]+)*")]
-        private static partial Regex MyRegex();
+        private static partial Regex TollSubscriptionRegex();
     }
 
 }

@@ -4,12 +4,12 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
     /// Holds a fault reply that is not JSON, so the fault handling can read it through the same
     /// dynamic members as a parsed fault: the text is the message and there is no fault info.
     /// </summary>
-    public class d<T>
+    public class FaultText<T>
     {
         public T message { get; }
         public object faultInfo => null;
 
-        public d(T message)
+        public FaultText(T message)
         {
             this.message = message;
         }

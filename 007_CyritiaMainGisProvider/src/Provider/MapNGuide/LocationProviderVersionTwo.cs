@@ -27,8 +27,8 @@ public partial class LocationProviderVersionTwo : ILocationProvider
     public readonly IRequestSender RequestSender;
 
     /// <summary>
-    /// Same alternation as the GeneratedRegex on MyRegex; it is not used by the matching itself, so
-    /// editing only this copy changes nothing.
+    /// Same alternation as the GeneratedRegex on CountryCodeRegex; it is not used by the matching
+    /// itself, so editing only this copy changes nothing.
     /// </summary>
     private const string pattern = "A[^ABC]|B[^CKPUX]|C[^BEJPQST]|D[EJKMOZ]|E[CEGHRST]|F[IJKMOR]|G[^CJKOVXZ]|H[KMNRTU]|I[DEL-OQ-T]|J[EMOP]|K[EGHIMNPRWYZ]|L[ABCIKR-VY]|M[^BIJ]|N[ACEFGILOPRUZ]|OM|P[AE-HK-NRSTWY]|QA|R[EOSUW]|S[^FPQUW]|T[^ABEIPQSUXY]|U[AGMSYZ]|V[ACEGINU]|WF|WS|YE|YT|Z[AMW]";
 
@@ -336,7 +336,7 @@ public partial class LocationProviderVersionTwo : ILocationProvider
 
         // The regex has no anchors, but the two-letter length check above makes any match cover
         // the whole string.
-        return MyRegex().IsMatch(countryCode.ToUpper());
+        return CountryCodeRegex().IsMatch(countryCode.ToUpper());
     }
 
     public class SearchByTextRequest
@@ -454,7 +454,7 @@ public partial class LocationProviderVersionTwo : ILocationProvider
     }
 
     [GeneratedRegex("A[^ABC]|B[^CKPUX]|C[^BEJPQST]|D[EJKMOZ]|E[CEGHRST]|F[IJKMOR]|G[^CJKOVXZ]|H[KMNRTU]|I[DEL-OQ-T]|J[EMOP]|K[EGHIMNPRWYZ]|L[ABCIKR-VY]|M[^BIJ]|N[ACEFGILOPRUZ]|OM|P[AE-HK-NRSTWY]|QA|R[EOSUW]|S[^FPQUW]|T[^ABEIPQSUXY]|U[AGMSYZ]|V[ACEGINU]|WF|WS|YE|YT|Z[AMW]")]
-    private static partial Regex MyRegex();
+    private static partial Regex CountryCodeRegex();
     /// <summary>
     /// Turns empty and whitespace-only strings into null and returns any other string unchanged.
     /// </summary>

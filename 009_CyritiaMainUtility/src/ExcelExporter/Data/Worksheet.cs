@@ -387,7 +387,7 @@ public partial class Worksheet
             if (!string.IsNullOrEmpty(temp))
             {
                 // Strip a trailing "-N" suffix from the format.
-                temp = MyRegex().Replace(temp, "");
+                temp = TrailingDashNumberRegex().Replace(temp, "");
 
                 // Size the format to the actual decimal count (e.g. 23.12345 keeps its 5 places).
                 temp = temp.Replace("?", new string('0', decimalPlaces.Value));
@@ -920,7 +920,7 @@ public partial class Worksheet
     /// Matches a hyphen followed by digits at the end of the string, such as "-3" in "0.??-3".
     /// </summary>
     [GeneratedRegex(@"[-]\d+$")]
-    private static partial Regex MyRegex();
+    private static partial Regex TrailingDashNumberRegex();
 
     private static ThemableColor ColorToTelerik(ExcelColor c)
         => new ThemableColor(Telerik.Documents.Media.Color.FromRgb(c.R, c.G, c.B));
