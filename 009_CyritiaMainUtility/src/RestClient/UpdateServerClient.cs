@@ -67,12 +67,12 @@ namespace Cyritia.Main.Utility.RestClient
                     // returns default.
                     await CheckToken(_apiKey);
                     using HttpResponseMessage response2 = await _client.PostAsJsonAsync(url, param);
-                    var objectResponse = await cl<R>(response2);
+                    var objectResponse = await ReadResponse<R>(response2);
                     return objectResponse;
                 }
                 else
                 {
-                    var objectResponse = await cl<R>(response);
+                    var objectResponse = await ReadResponse<R>(response);
                     return objectResponse;
                 }
             }
@@ -112,7 +112,7 @@ namespace Cyritia.Main.Utility.RestClient
             return "";
         }
 
-        internal static async Task<R> cl<R>(HttpResponseMessage response)
+        internal static async Task<R> ReadResponse<R>(HttpResponseMessage response)
         {
             if (response.IsSuccessStatusCode)
             {
