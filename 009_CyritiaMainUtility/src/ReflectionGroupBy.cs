@@ -397,8 +397,7 @@ public partial class ReflectionGroupBy
     {
         // Groups add to any data already loaded; only the string overload clears it first.
         LoadValues(list, fields, values);
-        var result = GetGroupedValues();
-        return result;
+        return GetGroupedValues();
     }
 
     [GeneratedRegex(",")]

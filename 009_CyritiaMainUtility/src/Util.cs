@@ -266,8 +266,7 @@ namespace Cyritia.Main.Utility
             }
             else if (value is LocalTime)
             {
-                var l = (LocalTime)value;
-                return l;
+                return (LocalTime)value;
             }
 
             return null;
@@ -287,8 +286,7 @@ namespace Cyritia.Main.Utility
             }
             else if (value is LocalDate)
             {
-                var l = (LocalDate)value;
-                return l;
+                return (LocalDate)value;
             }
 
             return null;

@@ -27,8 +27,7 @@ namespace Cyritia.Main.Utility.ComputerStatus
         {
             var args = new { caller, computerName, frameworkVersion, platform, version };
             // The server answers with a bool that is passed back as is.
-            bool result = await SendRequest<bool>(urlPostFix: "ComputerStatus/SendComputerStatus", param: args);
-            return result;
+            return await SendRequest<bool>(urlPostFix: "ComputerStatus/SendComputerStatus", param: args);
         }
     }
 }

@@ -61,8 +61,7 @@ public class EdiApiCaller : LinkApiCallerBase, IEdiApiCaller
     {
         var url = SetApiRequestUri(requestUri);
         var uri = string.IsNullOrEmpty(query) ? url : $"{url}/{query}";
-        var result = await SendRequestToApi<T>(() => new HttpRequestMessage(HttpMethod.Get, uri));
-        return result;
+        return await SendRequestToApi<T>(() => new HttpRequestMessage(HttpMethod.Get, uri));
     }
 
     public async Task<(T? data, HttpResponseMessage? response)> PutToApi<T>(StringContent content, string requestUri)

@@ -67,13 +67,11 @@ namespace Cyritia.Main.Utility.RestClient
                     // returns default.
                     await CheckToken(_apiKey);
                     using HttpResponseMessage response2 = await _client.PostAsJsonAsync(url, param);
-                    var objectResponse = await ReadResponse<R>(response2);
-                    return objectResponse;
+                    return await ReadResponse<R>(response2);
                 }
                 else
                 {
-                    var objectResponse = await ReadResponse<R>(response);
-                    return objectResponse;
+                    return await ReadResponse<R>(response);
                 }
             }
             catch (TaskCanceledException)
@@ -121,13 +119,11 @@ namespace Cyritia.Main.Utility.RestClient
                 if (typeof(R) == typeof(string))
                 {
                     var rString = await response.Content.ReadAsStringAsync();
-                    var o2 = Convert.ChangeType(rString, typeof(R));
-                    return (R)o2;
+                    return (R)Convert.ChangeType(rString, typeof(R));
                 }
                 else
                 {
-                    var objectResponse = await response.Content.ReadAsAsync<R>();
-                    return objectResponse;
+                    return await response.Content.ReadAsAsync<R>();
                 }
             }
 

@@ -128,8 +128,7 @@ namespace Cyritia.Main.Model.Converters
             if (objectType == typeof(long)) return Convert.ToInt64(reader.Value);
             var v = reader.Value;
             if (objectType == typeof(Object) && (!(v is long) || (long)v > int.MaxValue || (long)v < int.MinValue)) return v;
-            var t = Convert.ToInt32(reader.Value);
-            return t;
+            return Convert.ToInt32(reader.Value);
         }
 
         /// <summary>

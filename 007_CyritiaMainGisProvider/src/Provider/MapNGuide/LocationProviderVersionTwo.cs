@@ -264,8 +264,7 @@ public partial class LocationProviderVersionTwo : ILocationProvider
         };
 
         var serializedAddressRequest = JsonConvert.SerializeObject(byAddressRequest, Newtonsoft.Json.Formatting.Indented, serializeOptions);
-        var content = new StringContent(serializedAddressRequest, Encoding.UTF8, "application/json");
-        return content;
+        return new StringContent(serializedAddressRequest, Encoding.UTF8, "application/json");
     }
 
 

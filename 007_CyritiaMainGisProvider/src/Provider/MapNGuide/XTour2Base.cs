@@ -38,8 +38,7 @@ namespace Cyritia.Main.GisProvider.Provider.MapNGuide
 
         protected async Task<Tuple<R, string>> SendRequest<R>(string service, string operation, HttpContent param)
         {
-            var response = await RequestSender.SendRequest<R>(service, operation, param).ConfigureAwait(false);
-            return response;
+            return await RequestSender.SendRequest<R>(service, operation, param).ConfigureAwait(false);
         }
 
         /// <summary>
