@@ -34,7 +34,7 @@ public class CustomerCategory : ModelBase
 	{
 		OFF_Id = (int)dr["OFF_Id"];
 		CUC_Id = (int)dr["CUC_Id"];
-		CUC_Name = (string)dr["CUC_Name"].ToString();
+		CUC_Name = dr["CUC_Name"].ToString();
 		// Convert.ToBoolean accepts bit or numeric columns, so 1 becomes true. A DBNull here
 		// throws.
 		IsDefault = Convert.ToBoolean(dr["CUC_Default"]);
@@ -45,6 +45,6 @@ public class CustomerCategory : ModelBase
 	{
 		// The search-result fields load first, so Load only adds the description.
 		LoadAsSearchResult(dr);
-		CUC_Descr = (string)dr["CUC_Descr"].ToString();
+		CUC_Descr = dr["CUC_Descr"].ToString();
 	}
 }

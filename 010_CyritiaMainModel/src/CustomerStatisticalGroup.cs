@@ -34,7 +34,7 @@ public class CustomerStatisticalGroup : ModelBase
 		OFF_Id = (int)dr["OFF_Id"];
 		CSG_Id = (int)dr["CSG_Id"];
 		// ToString turns a DBNull name into an empty string, so the cast never fails.
-		CSG_Name = (string)dr["CSG_Name"].ToString();
+		CSG_Name = dr["CSG_Name"].ToString();
 		// Convert.ToBoolean accepts bit or numeric columns. A DBNull throws.
 		IsDefault = Convert.ToBoolean(dr["CSG_Default"]);
 		CSG_Active = (bool)dr["CSG_Active"];
@@ -44,6 +44,6 @@ public class CustomerStatisticalGroup : ModelBase
 	{
 		// The search-result fields load first, then the description.
 		LoadAsSearchResult(dr);
-		CSG_Descr = (string)dr["CSG_Descr"].ToString();
+		CSG_Descr = dr["CSG_Descr"].ToString();
 	}
 }

@@ -44,7 +44,7 @@ namespace Cyritia.Main.Model.Order
             CCU_DCO_Id = (int)dr["CCU_DCO_Id"];
             CCU_RCU_Id = (int)dr["CCU_RCU_Id"];
             CCU_RCU_Id_Original = (int)dr["CCU_RCU_Id_Original"];
-            CCU_ManualPrice = (decimal?)Util.CheckForNullableDecimal(dr["CCU_ManualPrice"]);
+            CCU_ManualPrice = Util.CheckForNullableDecimal(dr["CCU_ManualPrice"]);
 
             this.SetOriginalValues<CorrectionCreditingUnit>(null);
         }

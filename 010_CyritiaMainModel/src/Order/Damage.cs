@@ -109,7 +109,7 @@ namespace Cyritia.Main.Model.Order
             DAM_VHC_Id_Created = Util.CheckForNullInteger(dr["DAM_VHC_Id_Created"]);
             DAM_CreateDate = (DateTime)dr["DAM_CreateDate"];
             // The only nullable date; null means never modified.
-            DAM_ModifiedDate = (DateTime?)Util.CheckForNullableDate(dr["DAM_ModifiedDate"]);
+            DAM_ModifiedDate = Util.CheckForNullableDate(dr["DAM_ModifiedDate"]);
             DAM_Comment = (string)dr["DAM_Comment"];
             DAM_Measure = (string)dr["DAM_Measure"];
             DAM_EvaluationEffect = (string)dr["DAM_EvaluationEffect"];

@@ -96,7 +96,7 @@ namespace Cyritia.Main.Model.Order
             DGO_EnvironmentalHazardous = (bool)dr["DGO_EnvironmentalHazardous"];
             DGO_Radioactive = (bool)dr["DGO_Radioactive"];
             // The only nullable column; snapshotted together with the rest just below.
-            DGO_PackageCount = (int?)Util.CheckForNullableInteger(dr["DGO_PackageCount"]);
+            DGO_PackageCount = Util.CheckForNullableInteger(dr["DGO_PackageCount"]);
             this.SetOriginalValues<DangerousGoods>(null);
         }
         #endregion load from DB functions

@@ -8,7 +8,7 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
 
         public override void WriteJson(JsonWriter writer, DataSet value, JsonSerializer serializer) {
             var tableConverter = new DataTableConverter();
-            var ds = (DataSet)value;
+            var ds = value;
 
             writer.WriteStartObject();
             {

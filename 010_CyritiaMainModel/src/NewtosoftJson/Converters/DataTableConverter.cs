@@ -58,7 +58,7 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                 return;
             }
 
-            var table = (DataTable)value;
+            var table = value;
             writer.WriteStartArray();
             foreach (DataRow row in table.Rows) {
                 writer.WriteStartObject();

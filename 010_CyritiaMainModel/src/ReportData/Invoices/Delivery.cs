@@ -308,7 +308,7 @@ namespace Cyritia.Main.Model.ReportData.Invoices
             this.DEL_ShowPriceDetails = (bool)dr["DEL_ShowPriceDetails"];
 
             // The cast on the helper result repeats what the assignment already requires.
-            this.INH_Reference_Customer = (string)Util.CheckForNullString(dr["INH_Reference_Customer"]);
+            this.INH_Reference_Customer = Util.CheckForNullString(dr["INH_Reference_Customer"]);
 
         }
 	}
