@@ -101,7 +101,7 @@ public class AccountingRule : ModelBase
     {
         ACR_Name = string.Empty;
 
-        ACR_ART_Id = 1;
+        ACR_ART_Id = (int)Tables.ART_AccountingRuleTarget.Delivery;
         ACR_Order = 1;
 
         ACR_Active = true;

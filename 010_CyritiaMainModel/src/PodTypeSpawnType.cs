@@ -48,8 +48,8 @@ namespace Cyritia.Main.Model
         {
             // Defaults used only by the parameterless constructor; a row load overwrites them, and
             // a null column then yields the Util.CheckForNullInteger result, not these values.
-            POX_POP_Id = 1;
-            POX_PSX_Id = 3;
+            POX_POP_Id = (int)Tables.POP_PodTypeSpawn.NewDelivery;
+            POX_PSX_Id = (int)Tables.PSX_PodTypeSpawnPackageCopyMode.Scanned;
         }
 
         /// <summary>

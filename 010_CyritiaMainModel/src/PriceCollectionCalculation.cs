@@ -167,9 +167,9 @@ namespace Cyritia.Main.Model
             
             // Id defaults are overwritten by Load, which casts these three columns directly, so
             // they must not be null in the row.
-            this.PCC_PIY_Id = 1;
-            this.PCC_RPC_Id = 1;
-            this.PCC_PCP_Id = 35;
+            this.PCC_PIY_Id = (int)Tables.PIY_PriceItemType.Service;
+            this.PCC_RPC_Id = (int)Tables.RPC_ResourcePriceCopyMode.Normal;
+            this.PCC_PCP_Id = (int)Tables.PCP_PriceCalculationPossibility.DeliveryMatrixprice;
 
             this.PriceCollectionCalculationSubItems = [];
             this.PriceCollectionMemberCalculations = [];

@@ -40,12 +40,12 @@ public class NotificationPreference : CacheItemModelBase
 
     #region Methods
     /// <summary>
-    /// New instances start with NOP_NOE_Id set to 1 and an empty selection list, ready to be
+    /// New instances start with NOP_NOE_Id set to Manual and an empty selection list, ready to be
     /// filled.
     /// </summary>
     public NotificationPreference()
     {
-        this.NOP_NOE_Id = 1;
+        this.NOP_NOE_Id = (int)Tables.NOE_NotificationReceiver.Manual;
         this.NotificationPreferenceSelections = new List<NotificationPreferenceSelection>();
     }
 

@@ -25,8 +25,8 @@ public class FerryBooking : ModelBase
     public FerryBooking()
     {
         FBO_Descr = string.Empty;
-        // A new booking starts with FBO_FBT_Id 1; Load overwrites it with the stored value.
-        FBO_FBT_Id = 1;
+        // A new booking starts as Planned; Load overwrites it with the stored value.
+        FBO_FBT_Id = (int)Tables.FBT_FerryBookingStatus.Planned;
     }
 
     public void Load(DataRow dr)

@@ -50,7 +50,7 @@ public class NotificationRequest : OrderModelBase
     public NotificationRequest()
     {
         NOR_Address = string.Empty;
-        NOR_NOE_Id = 1;
+        NOR_NOE_Id = (int)Tables.NOE_NotificationReceiver.Manual;
         Selections = [];
     }
 
