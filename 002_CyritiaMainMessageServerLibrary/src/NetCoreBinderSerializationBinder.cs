@@ -24,7 +24,7 @@ internal partial class NetCoreBinderSerializationBinder : DefaultSerializationBi
     }
     
     [GeneratedRegex("System\\.Private\\.CoreLib(, Version=[\\d\\.]+)?(, Culture=[\\w-]+)?(, PublicKeyToken=[\\w\\d]+)?")]
-    private static partial Regex MyRegex();
+    private static partial Regex CoreLibAssemblyNameRegex();
 
-    static readonly Regex regex = MyRegex();
+    static readonly Regex regex = CoreLibAssemblyNameRegex();
 }

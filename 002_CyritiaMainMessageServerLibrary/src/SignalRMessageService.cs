@@ -17,17 +17,17 @@ namespace Cyritia.Main.Message.Server.Library
         public event EventHandler<ChatMessageEventArgs>? ChatMessageReceived;
         public event EventHandler<ChatUserEventArgs>? ChatUserUpdateReceived;
         public bool LogMessageServer { get; set; } = false;
-        public delegate void MessageServerLog(MessageServerInformation c);
+        public delegate void MessageServerLog(MessageServerInformation information);
         public event MessageServerLog? MessageServerLogEvent;
 
-        internal void AddMessageServerLog(MessageServerInformation c)
+        internal void AddMessageServerLog(MessageServerInformation information)
         {
             try
             {
                 if (MessageServerLogEvent != null)
                 {
 
-                    MessageServerLogEvent(c);
+                    MessageServerLogEvent(information);
                 }
             }
             catch
@@ -238,9 +238,9 @@ namespace Cyritia.Main.Message.Server.Library
                         TypeNameHandling = TypeNameHandling.Objects,
                         SerializationBinder = new NetCoreBinderSerializationBinder()
                     };
-                    string JSON_Json = data.ToString();
-                    var models = JsonConvert.DeserializeObject<List<ModelBase>>(JSON_Json, settings);
-                    ReceiveData(OFF_Guid, (MessageType)Enum.Parse(typeof(MessageType), messageType), REG_Ids, models, JSON_Json.Length);
+                    string json = data.ToString();
+                    var models = JsonConvert.DeserializeObject<List<ModelBase>>(json, settings);
+                    ReceiveData(OFF_Guid, (MessageType)Enum.Parse(typeof(MessageType), messageType), REG_Ids, models, json.Length);
                 }
             }
             catch (Exception ex)
@@ -271,14 +271,14 @@ namespace Cyritia.Main.Message.Server.Library
 
         #region Message Queue
 
-        private void SendToQueue(Func<Task> a)
+        private void SendToQueue(Func<Task> action)
         {
             if (_connection == null)
             {
                 return;
             }
 
-            _messageQueue.Enqueue(a);
+            _messageQueue.Enqueue(action);
 
             _ = Task.Run(async () => await SendQueue().ConfigureAwait(false));
         }
@@ -562,13 +562,13 @@ namespace Cyritia.Main.Message.Server.Library
             return true;
         }
 
-        public bool Send(string OFF_Guid, MessageType messsageType, ModelBase model, List<int>? REG_Ids = null)
+        public bool Send(string OFF_Guid, MessageType messageType, ModelBase model, List<int>? REG_Ids = null)
         {
             List<ModelBase> models = new List<ModelBase>
             {
                 model
             };
-            return Send(OFF_Guid, messsageType, models, REG_Ids);
+            return Send(OFF_Guid, messageType, models, REG_Ids);
         }
 
         public bool DirectReceiveData { get; set; }
