@@ -84,7 +84,7 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers
                 {
                     string documentExtension = file.DocumentExtension;
                     string path = file.DocumentPath;
-                    string docName2 = file.DocumentName;
+                    string documentName = file.DocumentName;
                     FFT_FileStorageFileType docType = file.DocumentType;
 
                     int pages = file.Pages;
@@ -92,7 +92,7 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers
                     {
                         string zeros;
                         if ((docType == FFT_FileStorageFileType.POD || docType == FFT_FileStorageFileType.Other)
-                                && !string.IsNullOrEmpty(docName2))
+                                && !string.IsNullOrEmpty(documentName))
                         {
                             zeros = "00000";
                             // Pads the page number so it has one more digit than the page count.
@@ -101,7 +101,7 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers
                             string filePath = path + zeros.Substring(0, nofChars) + i.ToString() + "." + documentExtension;
                             // A document name that is not a number gives delId 0. The file is
                             // still saved, but no POD or result is made.
-                            int.TryParse(docName2, out int delId);
+                            int.TryParse(documentName, out int delId);
 
                             string name = filePath.Substring(filePath.LastIndexOf('\\') + 1);
                             int fsfId = _pollerAccess.SaveFileStorageFile(OFF_Id, 0, FST_Id, (int)docType, name, filePath);
@@ -120,10 +120,10 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers
                             string filePath = path + zeros.Substring(0, nofChars) + i.ToString() + "." + documentExtension;
                             string name = Path.GetFileName(filePath);
                             int fsfId = _pollerAccess.SaveFileStorageFile(OFF_Id, 0, FST_Id, (int)docType, name, filePath);
-                            int assignmentListId = _pollerAccess.RegisterAssignmentListById(OFF_Id, FST_Id, fsfId, docName2);
+                            int assignmentListId = _pollerAccess.RegisterAssignmentListById(OFF_Id, FST_Id, fsfId, documentName);
                             if (assignmentListId != 0)
                             {
-                                _cyritiaLogger.LogInformation("Saved document " + docName2 + " @ " + filePath);
+                                _cyritiaLogger.LogInformation("Saved document " + documentName + " @ " + filePath);
                             }
                             resultList.Add(new PollerAttachmentResult { FileName = file.DocumentName, DEA_Id = 0, FSF_Id = fsfId });
                         }
