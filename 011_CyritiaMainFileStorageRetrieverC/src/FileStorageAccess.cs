@@ -122,14 +122,13 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                 fileData.FileName = fileName;
             }
             var fileStorageFile = _retrieverDataAccess.GetSingle(OFF_Id, FSF_Id);
-            var result = await SaveFileAsync(OFF_Id, fileData.FileName, fileData.Data, FileStorageFileTypes.Transport, fileStorageFile.FSF_FST_Id, fileStorageFile.FSF_FTT_Id);           
-            return result;
+            return await SaveFileAsync(OFF_Id, fileData.FileName, fileData.Data, FileStorageFileTypes.Transport, fileStorageFile.FSF_FST_Id, fileStorageFile.FSF_FTT_Id);
         }
 
         [MethodAccess(ACL_AccessLevel.Edit)]
         public async Task<bool> DeleteFileAsync(int OFF_Id, int FSF_Id)
         {
-            var deleteResult = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 var fileStorageFile = _retrieverDataAccess.GetSingle(OFF_Id, FSF_Id);                
                 var storageManager = GetDataStorageProvider(fileStorageFile.OFF_Id, fileStorageFile.FSF_FTT_Id, fileStorageFile.FSF_FST_Id);
@@ -137,7 +136,6 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                 // && stops at the first false.
                 return storageManager.DeleteFile(fileStorageFile.FSF_StoragePath) && _retrieverDataAccess.Delete(OFF_Id, FSF_Id);
             });
-            return deleteResult;
         }
         /// <summary>
         /// When data is passed it is returned as given without any lookup; otherwise a zero OFF_Id
@@ -145,7 +143,7 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
         /// </summary>
         public async Task<FileStorageData?> GetFileAsync(int OFF_Id, int FSF_Id, string? fileName = null, byte[]? data = null)
         {
-            var getFileResult = await Task.Run(() =>
+            return await Task.Run(() =>
             {
                 if (data != null)
                 {
@@ -173,7 +171,6 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                     return fileData;
                 }
             });
-            return getFileResult;
         }
 
         private static void AddExtensionIfMissing(FileStorageData data)
@@ -214,7 +211,7 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
         [MethodAccess(ACL_AccessLevel.Create)]
         public async Task<SaveFileStorageFileResult?> SaveFileAsync(int OFF_Id, string originalFilename, byte[] data, FileStorageFileTypes fileType, int FST_Id = 0, int FTT_Id = 0, int FFT_Id = 0, string? path = null, int FSF_Id_UpdateDataWhenMoving = 0, bool noDatabaseFallback = false)
         {
-            var saveFileResult = await Task.Run(() =>
+            return await Task.Run(() =>
             {                
                 // The system default is used only when the caller named neither a storage nor a
                 // storage type.
@@ -278,12 +275,11 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                 }
                 else return null;
             });
-            return saveFileResult;
         }
 
         public async Task<bool> CleanEDIFilesAsync(int OFF_Id, DateTime untilDate)
         {
-            var cleanResult = await Task.Run(() =>
+            return await Task.Run(() =>
             {                
                 // Both the file share and blob storage are cleaned on every call, whatever the
                 // system uses; the result is true only if both report success.
@@ -294,7 +290,6 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                 var cleanResultBlobStorage = blobStorageProvider.CleanEDIFiles(untilDate);
                 return cleanResultFileStorage && cleanResultBlobStorage;
             });
-            return cleanResult;
         }
 
         /// <summary>

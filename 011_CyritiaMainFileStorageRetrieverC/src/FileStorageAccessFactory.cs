@@ -34,7 +34,7 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
             var braroLixReaderFactory = _braroLixReaderFactory.Value;
             var blobStorageFactory = _blobStorageFactory.Value;
             var fileStorageFactory = _fileStorageFactory.Value;
-            var retriever = new FileStorageAccess(
+            return new FileStorageAccess(
                 absoluteFilePathReaderFactory,
                 braroLixReaderFactory, 
                 blobStorageFactory, 
@@ -42,7 +42,6 @@ namespace Cyritia.Main.FileStorage.Retriever.Core
                 retrieverDataAccess, 
                 fileStorageSettingsProvider, 
                 azureFileStorageConfigurationData);
-            return retriever;
         }
     }
 }

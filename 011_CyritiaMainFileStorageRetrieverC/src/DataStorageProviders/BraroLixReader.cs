@@ -44,8 +44,7 @@ public class BraroLixReader : IDataStorage
 
             var endpoint = new EndpointAddress(_webServicePath);
 
-            var idocClient = new idocClient(binding, endpoint);
-            return idocClient;
+            return new idocClient(binding, endpoint);
         }
     }
 

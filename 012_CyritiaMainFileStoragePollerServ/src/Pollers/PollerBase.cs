@@ -33,13 +33,12 @@ public abstract class PollerBase
     {
         // Runs the async save on the thread pool and blocks for the result, so callers stay
         // synchronous.
-        var result = Task.Run(() =>
+        return Task.Run(() =>
         {
             return _fileStorageAccess.SaveFileAsync(OFF_Id, originalFileName, data, fileType, FST_Id, FTT_Id,
                 FFT_Id, path);
         }).GetAwaiter()
           .GetResult();
-        return result;
     }
 
     public PollerBase(ICyritiaLogger cyritiaLogger, Retriever.Core.IPollerAccess pollerAccess, Retriever.Core.IFileStorageAccess fileStorageAccess, Model.FileStorage model)
