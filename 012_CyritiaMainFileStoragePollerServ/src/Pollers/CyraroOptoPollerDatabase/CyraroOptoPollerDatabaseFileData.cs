@@ -37,7 +37,7 @@ namespace Cyritia.Main.FileStorage.PollerService.Pollers.CyraroOptoPollerDatabas
         {
             switch (id)
             {
-                case 0:
+                case (int)FFT_FileStorageFileType.None:
                     return FFT_FileStorageFileType.None;
                 case (int)FFT_FileStorageFileType.POD:
                     return FFT_FileStorageFileType.POD;
