@@ -3,8 +3,8 @@ namespace Cyritia.Main.FileStorage.PollerService
     public class ParseIdResult
     {
         /// <summary>
-        /// Not set or read in the code shown; the result is built in a part of the class not shown
-        /// here.
+        /// The order id from the file name, or else from the freight bill lookup; 0 when neither
+        /// gives one, and always 0 for an assignment list.
         /// </summary>
         public int DEL_Id { get; set; }
         public string FreightBill { get; set; }

@@ -3,8 +3,8 @@ using System;
 namespace Cyritia.Main.FileStorage.Retriever.Core.DataStorageProviders;
 
 /// <summary>
-/// Common contract for storage back-ends. Failures come back as null or false rather than as
-/// exceptions in the implementations shown here.
+/// Common contract for storage back-ends. In the file share and blob implementations failures
+/// come back as null or false rather than as exceptions.
 /// </summary>
 public interface IDataStorage
 {
