@@ -1932,50 +1932,50 @@ namespace Cyritia.Main.Order.Data
                     // extraCreateParameters in the order the casts expect.
                     if (typeof(VM) == typeof(ResourceCrediting.CreditingCorrectionHelper.CreditingCorrection))
                     {
-                        Cyritia.Main.Model.Order.CreditingCorrection tmp1 = (Cyritia.Main.Model.Order.CreditingCorrection)(object)source;
+                        Cyritia.Main.Model.Order.CreditingCorrection creditingCorrection = (Cyritia.Main.Model.Order.CreditingCorrection)(object)source;
 
-                        var new_vm = creditingCorrectionFactory.Value.Create((Shipment)(object)parent, tmp1);
-                        new_vm.Load(tmp1);
+                        var new_vm = creditingCorrectionFactory.Value.Create((Shipment)(object)parent, creditingCorrection);
+                        new_vm.Load(creditingCorrection);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Address))
                     {
-                        Cyritia.Main.Model.Order.Address tmp2 = (Cyritia.Main.Model.Order.Address)(object)source;
+                        Cyritia.Main.Model.Order.Address address = (Cyritia.Main.Model.Order.Address)(object)source;
 
-                        var new_vm = addressFactory.Value.Create((Delivery)(object)parent, null, null, tmp2);
-                        new_vm.Load(tmp2);
+                        var new_vm = addressFactory.Value.Create((Delivery)(object)parent, null, null, address);
+                        new_vm.Load(address);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(AddService))
                     {
-                        PriceAddService tmp3 = (PriceAddService)(object)source;
+                        PriceAddService priceAddService = (PriceAddService)(object)source;
 
-                        var new_vm = addServiceFactory.Value.Create((Delivery)(object)parent, tmp3);
-                        new_vm.Load(tmp3);
+                        var new_vm = addServiceFactory.Value.Create((Delivery)(object)parent, priceAddService);
+                        new_vm.Load(priceAddService);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Attachment))
                     {
-                        DeliveryAttachment tmp4 = (DeliveryAttachment)(object)source;
+                        DeliveryAttachment deliveryAttachment = (DeliveryAttachment)(object)source;
 
-                        var new_vm = attachmentFactory.Value.Create((Delivery)(object)parent, tmp4);
-                        new_vm.Load(tmp4);
+                        var new_vm = attachmentFactory.Value.Create((Delivery)(object)parent, deliveryAttachment);
+                        new_vm.Load(deliveryAttachment);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ConsignedAddress))
                     {
-                        Cyritia.Main.Model.Order.Address tmp5 = (Cyritia.Main.Model.Order.Address)(object)source;
+                        Cyritia.Main.Model.Order.Address address = (Cyritia.Main.Model.Order.Address)(object)source;
 
                         var new_vm = consignedAddressFactory.Value.Create((Delivery)(object)parent, (Shipment)extraCreateParameters[0], (Shipment)extraCreateParameters[1]);
-                        new_vm.Load(tmp5);
+                        new_vm.Load(address);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ConsignmentAddress))
                     {
-                        Cyritia.Main.Model.Order.ConsignmentAddress tmp6 = (Cyritia.Main.Model.Order.ConsignmentAddress)(object)source;
+                        Cyritia.Main.Model.Order.ConsignmentAddress consignmentAddress = (Cyritia.Main.Model.Order.ConsignmentAddress)(object)source;
 
-                        var new_vm = consignmentAddressFactory.Value.Create((Delivery)(object)parent, null, tmp6);
-                        new_vm.Load(tmp6);
+                        var new_vm = consignmentAddressFactory.Value.Create((Delivery)(object)parent, null, consignmentAddress);
+                        new_vm.Load(consignmentAddress);
                         targets.Add((VM)(object)new_vm);
                         // Consignment addresses loaded here are marked NoAction so they are not
                         // saved back.
@@ -1983,378 +1983,378 @@ namespace Cyritia.Main.Order.Data
                     }
                     else if (typeof(VM) == typeof(ContainerItem))
                     {
-                        Cyritia.Main.Model.Order.ContainerItem tmp7 = (Cyritia.Main.Model.Order.ContainerItem)(object)source;
+                        Cyritia.Main.Model.Order.ContainerItem containerItem = (Cyritia.Main.Model.Order.ContainerItem)(object)source;
 
-                        var new_vm = containerItemFactory.Value.Create((Delivery)(object)parent, tmp7);
-                        new_vm.Load(tmp7);
+                        var new_vm = containerItemFactory.Value.Create((Delivery)(object)parent, containerItem);
+                        new_vm.Load(containerItem);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(CorrectionCreditingUnit))
                     {
-                        Cyritia.Main.Model.Order.CorrectionCreditingUnit tmp8 = (Cyritia.Main.Model.Order.CorrectionCreditingUnit)(object)source;
+                        Cyritia.Main.Model.Order.CorrectionCreditingUnit correctionCreditingUnit = (Cyritia.Main.Model.Order.CorrectionCreditingUnit)(object)source;
 
-                        var new_vm = correctionCreditingUnitFactory.Value.Create((Delivery)(object)parent, (DeliveryCorrection)extraCreateParameters[0], tmp8);
-                        new_vm.Load(tmp8);
+                        var new_vm = correctionCreditingUnitFactory.Value.Create((Delivery)(object)parent, (DeliveryCorrection)extraCreateParameters[0], correctionCreditingUnit);
+                        new_vm.Load(correctionCreditingUnit);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Damage))
                     {
-                        Cyritia.Main.Model.Order.Damage tmp9 = (Cyritia.Main.Model.Order.Damage)(object)source;
+                        Cyritia.Main.Model.Order.Damage damage = (Cyritia.Main.Model.Order.Damage)(object)source;
 
-                        var new_vm = damageFactory.Value.Create((Delivery)(object)parent, tmp9);
-                        new_vm.Load(tmp9);
+                        var new_vm = damageFactory.Value.Create((Delivery)(object)parent, damage);
+                        new_vm.Load(damage);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(GoodsItem))
                     {
-                        Cyritia.Main.Model.Order.GoodsItem tmp10 = (Cyritia.Main.Model.Order.GoodsItem)(object)source;
+                        Cyritia.Main.Model.Order.GoodsItem goodsItem = (Cyritia.Main.Model.Order.GoodsItem)(object)source;
 
-                        var new_vm = goodsItemFactory.Value.Create((Delivery)(object)parent, tmp10);
-                        new_vm.Load(tmp10);
+                        var new_vm = goodsItemFactory.Value.Create((Delivery)(object)parent, goodsItem);
+                        new_vm.Load(goodsItem);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DamageAttachment))
                     {
-                        Cyritia.Main.Model.Order.DamageAttachment tmp11 = (Cyritia.Main.Model.Order.DamageAttachment)(object)source;
+                        Cyritia.Main.Model.Order.DamageAttachment damageAttachment = (Cyritia.Main.Model.Order.DamageAttachment)(object)source;
 
-                        var new_vm = damageAttachmentFactory.Value.Create((Delivery)(object)parent, tmp11);
-                        new_vm.Load(tmp11);
+                        var new_vm = damageAttachmentFactory.Value.Create((Delivery)(object)parent, damageAttachment);
+                        new_vm.Load(damageAttachment);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DamagePackage))
                     {
-                        Cyritia.Main.Model.Order.DamagePackage tmp12 = (Cyritia.Main.Model.Order.DamagePackage)(object)source;
+                        Cyritia.Main.Model.Order.DamagePackage damagePackage = (Cyritia.Main.Model.Order.DamagePackage)(object)source;
 
-                        var new_vm = damagePackageFactory.Value.Create((Delivery)(object)parent, tmp12);
-                        new_vm.Load(tmp12);
+                        var new_vm = damagePackageFactory.Value.Create((Delivery)(object)parent, damagePackage);
+                        new_vm.Load(damagePackage);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DangerousGoods))
                     {
-                        Cyritia.Main.Model.Order.DangerousGoods tmp13 = (Cyritia.Main.Model.Order.DangerousGoods)(object)source;
+                        Cyritia.Main.Model.Order.DangerousGoods dangerousGoods = (Cyritia.Main.Model.Order.DangerousGoods)(object)source;
 
-                        var new_vm = dangerousGoodsFactory.Value.Create((Delivery)(object)parent, tmp13);
-                        new_vm.Load(tmp13);
+                        var new_vm = dangerousGoodsFactory.Value.Create((Delivery)(object)parent, dangerousGoods);
+                        new_vm.Load(dangerousGoods);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DangerousGoodsPackage))
                     {
-                        Cyritia.Main.Model.Order.DangerousGoodsPackage tmp14 = (Cyritia.Main.Model.Order.DangerousGoodsPackage)(object)source;
+                        Cyritia.Main.Model.Order.DangerousGoodsPackage dangerousGoodsPackage = (Cyritia.Main.Model.Order.DangerousGoodsPackage)(object)source;
 
-                        var new_vm = dangerousGoodsPackageFactory.Value.Create((Delivery)(object)parent, tmp14);
-                        new_vm.Load(tmp14);
+                        var new_vm = dangerousGoodsPackageFactory.Value.Create((Delivery)(object)parent, dangerousGoodsPackage);
+                        new_vm.Load(dangerousGoodsPackage);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Delivery))
                     {
-                        Cyritia.Main.Model.Order.Delivery tmp15 = (Cyritia.Main.Model.Order.Delivery)(object)source;
+                        Cyritia.Main.Model.Order.Delivery delivery = (Cyritia.Main.Model.Order.Delivery)(object)source;
 
-                        var new_vm = deliveryFactory.Value.Create(tmp15.OFF_Id);
-                        new_vm.Load(tmp15);
+                        var new_vm = deliveryFactory.Value.Create(delivery.OFF_Id);
+                        new_vm.Load(delivery);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryCapacity))
                     {
-                        Cyritia.Main.Model.Order.DeliveryCapacity tmp16 = (Cyritia.Main.Model.Order.DeliveryCapacity)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryCapacity deliveryCapacity = (Cyritia.Main.Model.Order.DeliveryCapacity)(object)source;
 
-                        var new_vm = deliveryCapacityFactory.Value.Create((Delivery)(object)parent, tmp16);
-                        new_vm.Load(tmp16);
+                        var new_vm = deliveryCapacityFactory.Value.Create((Delivery)(object)parent, deliveryCapacity);
+                        new_vm.Load(deliveryCapacity);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryCorrection))
                     {
-                        Cyritia.Main.Model.Order.DeliveryCorrection tmp17 = (Cyritia.Main.Model.Order.DeliveryCorrection)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryCorrection deliveryCorrection = (Cyritia.Main.Model.Order.DeliveryCorrection)(object)source;
 
-                        var new_vm = deliveryCorrectionFactory.Value.Create((Delivery)(object)parent, tmp17);
-                        new_vm.Load(tmp17);
+                        var new_vm = deliveryCorrectionFactory.Value.Create((Delivery)(object)parent, deliveryCorrection);
+                        new_vm.Load(deliveryCorrection);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryDeliveryOption))
                     {
-                        Cyritia.Main.Model.Order.DeliveryDeliveryOption tmp18 = (Cyritia.Main.Model.Order.DeliveryDeliveryOption)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryDeliveryOption deliveryDeliveryOption = (Cyritia.Main.Model.Order.DeliveryDeliveryOption)(object)source;
 
-                        var new_vm = deliveryDeliveryOptionFactory.Value.Create((Delivery)(object)parent, tmp18);
-                        new_vm.Load(tmp18);
+                        var new_vm = deliveryDeliveryOptionFactory.Value.Create((Delivery)(object)parent, deliveryDeliveryOption);
+                        new_vm.Load(deliveryDeliveryOption);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryDimensionLog))
                     {
-                        Cyritia.Main.Model.Order.DeliveryDimensionLog tmp19 = (Cyritia.Main.Model.Order.DeliveryDimensionLog)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryDimensionLog deliveryDimensionLog = (Cyritia.Main.Model.Order.DeliveryDimensionLog)(object)source;
 
-                        var new_vm = deliveryDimensionLogFactory.Value.Create((Delivery)(object)parent, tmp19);
-                        new_vm.Load(tmp19);
+                        var new_vm = deliveryDimensionLogFactory.Value.Create((Delivery)(object)parent, deliveryDimensionLog);
+                        new_vm.Load(deliveryDimensionLog);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryExternalField))
                     {
-                        Cyritia.Main.Model.Order.DeliveryExternalField tmp20 = (Cyritia.Main.Model.Order.DeliveryExternalField)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryExternalField deliveryExternalField = (Cyritia.Main.Model.Order.DeliveryExternalField)(object)source;
 
-                        var new_vm = deliveryExternalFieldFactory.Value.Create((Delivery)(object)parent, tmp20);
-                        new_vm.Load(tmp20);
+                        var new_vm = deliveryExternalFieldFactory.Value.Create((Delivery)(object)parent, deliveryExternalField);
+                        new_vm.Load(deliveryExternalField);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryLooseItemBalance))
                     {
-                        Cyritia.Main.Model.Order.DeliveryLooseItemBalance tmp21 = (Cyritia.Main.Model.Order.DeliveryLooseItemBalance)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryLooseItemBalance deliveryLooseItemBalance = (Cyritia.Main.Model.Order.DeliveryLooseItemBalance)(object)source;
 
-                        var new_vm = deliveryLooseItemBalanceFactory.Value.Create((Delivery)(object)parent, tmp21);
-                        new_vm.Load(tmp21);
+                        var new_vm = deliveryLooseItemBalanceFactory.Value.Create((Delivery)(object)parent, deliveryLooseItemBalance);
+                        new_vm.Load(deliveryLooseItemBalance);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryMergedExternalId))
                     {
-                        Cyritia.Main.Model.Order.DeliveryMergedExternalId tmp22 = (Cyritia.Main.Model.Order.DeliveryMergedExternalId)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryMergedExternalId deliveryMergedExternalId = (Cyritia.Main.Model.Order.DeliveryMergedExternalId)(object)source;
 
-                        var new_vm = deliveryMergedExternalIdFactory.Value.Create((Delivery)(object)parent, tmp22);
-                        new_vm.Load(tmp22);
+                        var new_vm = deliveryMergedExternalIdFactory.Value.Create((Delivery)(object)parent, deliveryMergedExternalId);
+                        new_vm.Load(deliveryMergedExternalId);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryProduct))
                     {
-                        DeliveryDeliveryProduct tmp23 = (DeliveryDeliveryProduct)(object)source;
+                        DeliveryDeliveryProduct deliveryDeliveryProduct = (DeliveryDeliveryProduct)(object)source;
 
-                        var new_vm = deliveryProductFactory.Value.Create((Delivery)(object)parent, tmp23);
-                        new_vm.Load(tmp23);
+                        var new_vm = deliveryProductFactory.Value.Create((Delivery)(object)parent, deliveryDeliveryProduct);
+                        new_vm.Load(deliveryDeliveryProduct);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryQuery))
                     {
-                        Cyritia.Main.Model.Order.DeliveryQuery tmp24 = (Cyritia.Main.Model.Order.DeliveryQuery)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryQuery deliveryQuery = (Cyritia.Main.Model.Order.DeliveryQuery)(object)source;
 
-                        var new_vm = deliveryQueryFactory.Value.Create((Delivery)(object)parent, tmp24);
-                        new_vm.Load(tmp24);
+                        var new_vm = deliveryQueryFactory.Value.Create((Delivery)(object)parent, deliveryQuery);
+                        new_vm.Load(deliveryQuery);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryRouteOptimizationLog))
                     {
-                        Cyritia.Main.Model.Order.DeliveryRouteOptimizationLog tmp25 = (Cyritia.Main.Model.Order.DeliveryRouteOptimizationLog)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryRouteOptimizationLog deliveryRouteOptimizationLog = (Cyritia.Main.Model.Order.DeliveryRouteOptimizationLog)(object)source;
 
-                        var new_vm = deliveryRouteOptimizationLogFactory.Value.Create((Delivery)(object)parent, tmp25);
-                        new_vm.Load(tmp25);
+                        var new_vm = deliveryRouteOptimizationLogFactory.Value.Create((Delivery)(object)parent, deliveryRouteOptimizationLog);
+                        new_vm.Load(deliveryRouteOptimizationLog);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DirectExpense))
                     {
-                        Cyritia.Main.Model.Order.DirectExpense tmp26 = (Cyritia.Main.Model.Order.DirectExpense)(object)source;
+                        Cyritia.Main.Model.Order.DirectExpense directExpense = (Cyritia.Main.Model.Order.DirectExpense)(object)source;
 
-                        var new_vm = directExpenseFactory.Value.Create((Delivery)(object)parent, tmp26);
-                        new_vm.Load(tmp26);
+                        var new_vm = directExpenseFactory.Value.Create((Delivery)(object)parent, directExpense);
+                        new_vm.Load(directExpense);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Expense))
                     {
-                        PriceExpense tmp27 = (PriceExpense)(object)source;
+                        PriceExpense priceExpense = (PriceExpense)(object)source;
 
-                        var new_vm = expenseFactory.Value.Create((Delivery)(object)parent, tmp27);
-                        new_vm.Load(tmp27);
+                        var new_vm = expenseFactory.Value.Create((Delivery)(object)parent, priceExpense);
+                        new_vm.Load(priceExpense);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ExternalCreditData))
                     {
-                        Cyritia.Main.Model.Order.ExternalCreditData tmp28 = (Cyritia.Main.Model.Order.ExternalCreditData)(object)source;
+                        Cyritia.Main.Model.Order.ExternalCreditData externalCreditData = (Cyritia.Main.Model.Order.ExternalCreditData)(object)source;
 
-                        var new_vm = externalCreditDataFactory.Value.Create((Delivery)(object)parent, tmp28);
-                        new_vm.Load(tmp28);
+                        var new_vm = externalCreditDataFactory.Value.Create((Delivery)(object)parent, externalCreditData);
+                        new_vm.Load(externalCreditData);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(FreightBillScan))
                     {
-                        Cyritia.Main.Model.Order.FreightBillScan tmp29 = (Cyritia.Main.Model.Order.FreightBillScan)(object)source;
+                        Cyritia.Main.Model.Order.FreightBillScan freightBillScan = (Cyritia.Main.Model.Order.FreightBillScan)(object)source;
 
-                        var new_vm = freightBillScanFactory.Value.Create((Delivery)(object)parent, tmp29);
-                        new_vm.Load(tmp29);
+                        var new_vm = freightBillScanFactory.Value.Create((Delivery)(object)parent, freightBillScan);
+                        new_vm.Load(freightBillScan);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(LoadCarrier))
                     {
-                        Cyritia.Main.Model.Order.LoadCarrier tmp30 = (Cyritia.Main.Model.Order.LoadCarrier)(object)source;
+                        Cyritia.Main.Model.Order.LoadCarrier loadCarrier = (Cyritia.Main.Model.Order.LoadCarrier)(object)source;
 
-                        var new_vm = loadCarrierFactory.Value.Create((Delivery)(object)parent, tmp30);
-                        new_vm.Load(tmp30);
+                        var new_vm = loadCarrierFactory.Value.Create((Delivery)(object)parent, loadCarrier);
+                        new_vm.Load(loadCarrier);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Lock))
                     {
-                        Cyritia.Main.Model.Order.Lock tmp31 = (Cyritia.Main.Model.Order.Lock)(object)source;
+                        Cyritia.Main.Model.Order.Lock lockModel = (Cyritia.Main.Model.Order.Lock)(object)source;
 
-                        var new_vm = lockFactory.Value.Create((Delivery)(object)parent, (Address)extraCreateParameters[0], tmp31);
-                        new_vm.Load(tmp31);
+                        var new_vm = lockFactory.Value.Create((Delivery)(object)parent, (Address)extraCreateParameters[0], lockModel);
+                        new_vm.Load(lockModel);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(NotificationLog))
                     {
-                        Cyritia.Main.Model.Specialized.NotificationLog tmp32 = (Cyritia.Main.Model.Specialized.NotificationLog)(object)source;
+                        Cyritia.Main.Model.Specialized.NotificationLog notificationLog = (Cyritia.Main.Model.Specialized.NotificationLog)(object)source;
 
-                        var new_vm = notificationLogFactory.Value.Create((Delivery)(object)parent, tmp32);
-                        new_vm.Load(tmp32);
+                        var new_vm = notificationLogFactory.Value.Create((Delivery)(object)parent, notificationLog);
+                        new_vm.Load(notificationLog);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(NotificationRequest))
                     {
-                        Cyritia.Main.Model.Order.NotificationRequest tmp33 = (Cyritia.Main.Model.Order.NotificationRequest)(object)source;
+                        Cyritia.Main.Model.Order.NotificationRequest notificationRequest = (Cyritia.Main.Model.Order.NotificationRequest)(object)source;
 
-                        var new_vm = notificationRequestFactory.Value.Create((Delivery)(object)parent, tmp33);
-                        new_vm.Load(tmp33);
+                        var new_vm = notificationRequestFactory.Value.Create((Delivery)(object)parent, notificationRequest);
+                        new_vm.Load(notificationRequest);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(NotificationRequestSelection))
                     {
-                        Cyritia.Main.Model.Order.NotificationRequestSelection tmp34 = (Cyritia.Main.Model.Order.NotificationRequestSelection)(object)source;
+                        Cyritia.Main.Model.Order.NotificationRequestSelection notificationRequestSelection = (Cyritia.Main.Model.Order.NotificationRequestSelection)(object)source;
 
-                        var new_vm = notificationRequestSelectionFactory.Value.Create((Delivery)(object)parent, tmp34);
-                        new_vm.Load(tmp34);
+                        var new_vm = notificationRequestSelectionFactory.Value.Create((Delivery)(object)parent, notificationRequestSelection);
+                        new_vm.Load(notificationRequestSelection);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Package))
                     {
-                        Cyritia.Main.Model.Order.Package tmp35 = (Cyritia.Main.Model.Order.Package)(object)source;
+                        Cyritia.Main.Model.Order.Package package = (Cyritia.Main.Model.Order.Package)(object)source;
 
-                        var new_vm = packageFactory.Value.Create((Delivery)(object)parent, tmp35);
-                        new_vm.Load(tmp35);
+                        var new_vm = packageFactory.Value.Create((Delivery)(object)parent, package);
+                        new_vm.Load(package);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(PackagePOD))
                     {
-                        PackageProofOfDelivery tmp36 = (PackageProofOfDelivery)(object)source;
+                        PackageProofOfDelivery packageProofOfDelivery = (PackageProofOfDelivery)(object)source;
 
-                        var new_vm = packagePODFactory.Value.Create((Delivery)(object)parent, tmp36);
-                        new_vm.Load(tmp36);
+                        var new_vm = packagePODFactory.Value.Create((Delivery)(object)parent, packageProofOfDelivery);
+                        new_vm.Load(packageProofOfDelivery);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(PackageScan))
                     {
-                        Cyritia.Main.Model.Order.PackageScan tmp37 = (Cyritia.Main.Model.Order.PackageScan)(object)source;
+                        Cyritia.Main.Model.Order.PackageScan packageScan = (Cyritia.Main.Model.Order.PackageScan)(object)source;
 
-                        var new_vm = packageScanFactory.Value.Create((Delivery)(object)parent, (Package)extraCreateParameters[0], tmp37);
-                        new_vm.Load(tmp37);
+                        var new_vm = packageScanFactory.Value.Create((Delivery)(object)parent, (Package)extraCreateParameters[0], packageScan);
+                        new_vm.Load(packageScan);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(PackageWeightCorrection))
                     {
-                        Cyritia.Main.Model.Order.PackageWeightCorrection tmp38 = (Cyritia.Main.Model.Order.PackageWeightCorrection)(object)source;
+                        Cyritia.Main.Model.Order.PackageWeightCorrection packageWeightCorrection = (Cyritia.Main.Model.Order.PackageWeightCorrection)(object)source;
 
-                        var new_vm = packageWeightCorrectionFactory.Value.Create((Delivery)(object)parent, (Package)extraCreateParameters[0], tmp38);
-                        new_vm.Load(tmp38);
+                        var new_vm = packageWeightCorrectionFactory.Value.Create((Delivery)(object)parent, (Package)extraCreateParameters[0], packageWeightCorrection);
+                        new_vm.Load(packageWeightCorrection);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(POD))
                     {
-                        ProofOfDelivery tmp39 = (ProofOfDelivery)(object)source;
+                        ProofOfDelivery proofOfDelivery = (ProofOfDelivery)(object)source;
 
-                        var new_vm = podFactory.Value.Create((Delivery)(object)parent, tmp39);
-                        new_vm.Load(tmp39);
+                        var new_vm = podFactory.Value.Create((Delivery)(object)parent, proofOfDelivery);
+                        new_vm.Load(proofOfDelivery);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(PriceItem))
                     {
-                        Cyritia.Main.Model.Order.PriceItem tmp40 = (Cyritia.Main.Model.Order.PriceItem)(object)source;
+                        Cyritia.Main.Model.Order.PriceItem priceItem = (Cyritia.Main.Model.Order.PriceItem)(object)source;
 
-                        var new_vm = priceItemFactory.Value.Create((Delivery)(object)parent, null, tmp40);
-                        new_vm.Load(tmp40);
+                        var new_vm = priceItemFactory.Value.Create((Delivery)(object)parent, null, priceItem);
+                        new_vm.Load(priceItem);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ProofOfDeliveryAttachment))
                     {
-                        Cyritia.Main.Model.Order.ProofOfDeliveryAttachment tmp41 = (Cyritia.Main.Model.Order.ProofOfDeliveryAttachment)(object)source;
+                        Cyritia.Main.Model.Order.ProofOfDeliveryAttachment proofOfDeliveryAttachment = (Cyritia.Main.Model.Order.ProofOfDeliveryAttachment)(object)source;
 
-                        var new_vm = proofOfDeliveryAttachmentFactory.Value.Create((Delivery)(object)parent, tmp41);
-                        new_vm.Load(tmp41);
+                        var new_vm = proofOfDeliveryAttachmentFactory.Value.Create((Delivery)(object)parent, proofOfDeliveryAttachment);
+                        new_vm.Load(proofOfDeliveryAttachment);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(QueryReply))
                     {
-                        Cyritia.Main.Model.Order.QueryReply tmp42 = (Cyritia.Main.Model.Order.QueryReply)(object)source;
+                        Cyritia.Main.Model.Order.QueryReply queryReply = (Cyritia.Main.Model.Order.QueryReply)(object)source;
 
-                        var new_vm = queryReplyFactory.Value.Create((Delivery)(object)parent, tmp42);
-                        new_vm.Load(tmp42);
+                        var new_vm = queryReplyFactory.Value.Create((Delivery)(object)parent, queryReply);
+                        new_vm.Load(queryReply);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ResourceCreditingUnit))
                     {
-                        Cyritia.Main.Model.Order.ResourceCreditingUnit tmp43 = (Cyritia.Main.Model.Order.ResourceCreditingUnit)(object)source;
+                        Cyritia.Main.Model.Order.ResourceCreditingUnit resourceCreditingUnit = (Cyritia.Main.Model.Order.ResourceCreditingUnit)(object)source;
 
-                        var new_vm = resourceCreditingUnitFactory.Value.Create((Delivery)(object)parent, tmp43);
-                        new_vm.Load(tmp43);
+                        var new_vm = resourceCreditingUnitFactory.Value.Create((Delivery)(object)parent, resourceCreditingUnit);
+                        new_vm.Load(resourceCreditingUnit);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(Shipment))
                     {
-                        Cyritia.Main.Model.Order.Shipment tmp44 = (Cyritia.Main.Model.Order.Shipment)(object)source;
+                        Cyritia.Main.Model.Order.Shipment shipment = (Cyritia.Main.Model.Order.Shipment)(object)source;
 
-                        var new_vm = shipmentFactory.Value.Create((Delivery)(object)parent, tmp44);
-                        new_vm.Load(tmp44);
+                        var new_vm = shipmentFactory.Value.Create((Delivery)(object)parent, shipment);
+                        new_vm.Load(shipment);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ShipmentExtraResource))
                     {
-                        Cyritia.Main.Model.Order.ShipmentExtraResource tmp45 = (Cyritia.Main.Model.Order.ShipmentExtraResource)(object)source;
+                        Cyritia.Main.Model.Order.ShipmentExtraResource shipmentExtraResource = (Cyritia.Main.Model.Order.ShipmentExtraResource)(object)source;
 
-                        var new_vm = shipmentExtraResourceFactory.Value.Create((Shipment)(object)parent, tmp45);
-                        new_vm.Load(tmp45);
+                        var new_vm = shipmentExtraResourceFactory.Value.Create((Shipment)(object)parent, shipmentExtraResource);
+                        new_vm.Load(shipmentExtraResource);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ShipmentSyncAction))
                     {
-                        Cyritia.Main.Model.Order.ShipmentSyncAction tmp46 = (Cyritia.Main.Model.Order.ShipmentSyncAction)(object)source;
+                        Cyritia.Main.Model.Order.ShipmentSyncAction shipmentSyncAction = (Cyritia.Main.Model.Order.ShipmentSyncAction)(object)source;
 
-                        var new_vm = shipmentSyncActionFactory.Value.Create((Delivery)(object)parent, tmp46);
-                        new_vm.Load(tmp46);
+                        var new_vm = shipmentSyncActionFactory.Value.Create((Delivery)(object)parent, shipmentSyncAction);
+                        new_vm.Load(shipmentSyncAction);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(HomeDeliveryInformation))
                     {
-                        Cyritia.Main.Model.Order.HomeDeliveryInformation tmp47 = (Cyritia.Main.Model.Order.HomeDeliveryInformation)(object)source;
+                        Cyritia.Main.Model.Order.HomeDeliveryInformation homeDeliveryInformation = (Cyritia.Main.Model.Order.HomeDeliveryInformation)(object)source;
 
-                        var new_vm = homeDeliveryInformationFactory.Value.Create((Delivery)(object)parent, tmp47);
-                        new_vm.Load(tmp47);
+                        var new_vm = homeDeliveryInformationFactory.Value.Create((Delivery)(object)parent, homeDeliveryInformation);
+                        new_vm.Load(homeDeliveryInformation);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryInvoiceInformation))
                     {
-                        Cyritia.Main.Model.Order.DeliveryInvoiceInformation tmp48 = (Cyritia.Main.Model.Order.DeliveryInvoiceInformation)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryInvoiceInformation deliveryInvoiceInformation = (Cyritia.Main.Model.Order.DeliveryInvoiceInformation)(object)source;
 
-                        var new_vm = deliveryInvoiceInformationFactory.Value.Create((Delivery)(object)parent, tmp48);
-                        new_vm.Load(tmp48);
+                        var new_vm = deliveryInvoiceInformationFactory.Value.Create((Delivery)(object)parent, deliveryInvoiceInformation);
+                        new_vm.Load(deliveryInvoiceInformation);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliverySupplierBillInformation))
                     {
-                        Cyritia.Main.Model.Order.DeliverySupplierBillInformation tmp49 = (Cyritia.Main.Model.Order.DeliverySupplierBillInformation)(object)source;
+                        Cyritia.Main.Model.Order.DeliverySupplierBillInformation deliverySupplierBillInformation = (Cyritia.Main.Model.Order.DeliverySupplierBillInformation)(object)source;
 
-                        var new_vm = deliverySupplierBillInformationFactory.Value.Create((Delivery)(object)parent, tmp49);
-                        new_vm.Load(tmp49);
+                        var new_vm = deliverySupplierBillInformationFactory.Value.Create((Delivery)(object)parent, deliverySupplierBillInformation);
+                        new_vm.Load(deliverySupplierBillInformation);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryReceiptInformation))
                     {
-                        Cyritia.Main.Model.Order.DeliveryReceiptInformation tmp50 = (Cyritia.Main.Model.Order.DeliveryReceiptInformation)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryReceiptInformation deliveryReceiptInformation = (Cyritia.Main.Model.Order.DeliveryReceiptInformation)(object)source;
 
-                        var new_vm = deliveryReceiptInformationFactory.Value.Create((Delivery)(object)parent, tmp50);
-                        new_vm.Load(tmp50);
+                        var new_vm = deliveryReceiptInformationFactory.Value.Create((Delivery)(object)parent, deliveryReceiptInformation);
+                        new_vm.Load(deliveryReceiptInformation);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliverySalaryInformation))
                     {
-                        Cyritia.Main.Model.Order.DeliverySalaryInformation tmp51 = (Cyritia.Main.Model.Order.DeliverySalaryInformation)(object)source;
+                        Cyritia.Main.Model.Order.DeliverySalaryInformation deliverySalaryInformation = (Cyritia.Main.Model.Order.DeliverySalaryInformation)(object)source;
 
-                        var new_vm = deliverySalaryInformationFactory.Value.Create((Delivery)(object)parent, tmp51);
-                        new_vm.Load(tmp51);
+                        var new_vm = deliverySalaryInformationFactory.Value.Create((Delivery)(object)parent, deliverySalaryInformation);
+                        new_vm.Load(deliverySalaryInformation);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(ExternalDataLog))
                     {
-                        Cyritia.Main.Model.Order.ExternalDataLog tmp52 = (Cyritia.Main.Model.Order.ExternalDataLog)(object)source;
+                        Cyritia.Main.Model.Order.ExternalDataLog externalDataLog = (Cyritia.Main.Model.Order.ExternalDataLog)(object)source;
 
-                        var new_vm = externalDataLogFactory.Value.Create((Delivery)(object)parent, tmp52);
-                        new_vm.Load(tmp52);
+                        var new_vm = externalDataLogFactory.Value.Create((Delivery)(object)parent, externalDataLog);
+                        new_vm.Load(externalDataLog);
                         targets.Add((VM)(object)new_vm);
                     }
                     else if (typeof(VM) == typeof(DeliveryCustomsInformation))
                     {
-                        Cyritia.Main.Model.Order.DeliveryCustomsInformation tmp53 = (Cyritia.Main.Model.Order.DeliveryCustomsInformation)(object)source;
+                        Cyritia.Main.Model.Order.DeliveryCustomsInformation deliveryCustomsInformation = (Cyritia.Main.Model.Order.DeliveryCustomsInformation)(object)source;
 
-                        var new_vm = deliveryCustomsInformationFactory.Value.Create((Delivery)(object)parent, tmp53);
-                        new_vm.Load(tmp53);
+                        var new_vm = deliveryCustomsInformationFactory.Value.Create((Delivery)(object)parent, deliveryCustomsInformation);
+                        new_vm.Load(deliveryCustomsInformation);
                         targets.Add((VM)(object)new_vm);
                     }
                     else
