@@ -194,7 +194,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     }
 
     // Service item pricing, invoice status and credit status
-    #region DEL-152
+    #region Invoice and credit status
 
     public void UpdateInvoiceStatus()
     {
@@ -473,7 +473,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     #endregion
 
     // Addservices
-    #region DEL-128
+    #region Add services
 
     public bool CreateAddAndSaveNewAddService(Shipment shi, int PAT_Id, int USR_Id, int OFF_Id_Resource, int EMP_Id, int VHC_Id, int SCO_Id, decimal PAS_Quantity, string PAS_Descr)
     {
@@ -566,7 +566,7 @@ public partial class Delivery : OrderDataItem<Model.Order.Delivery>, IDisposable
     #endregion
 
     // Trash and missed
-    #region DEL-145
+    #region Trash and missed
 
     public bool Trash(SystemUser.SystemUserType systemUser, int EDT_Id, bool applyFee)
     {

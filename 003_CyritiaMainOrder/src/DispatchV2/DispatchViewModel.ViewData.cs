@@ -31,7 +31,7 @@ namespace Cyritia.Main.Order.DispatchV2;
 
 public partial class DispatchViewModel : ViewModelBase, IDisposable
 {
-    #region 2–7 View data loading
+    #region View data loading
     /// <summary>
     /// Check which data is used by the state window columns.
     /// </summary>
@@ -370,7 +370,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     }
     #endregion
 
-    #region 3–9 Suggestions
+    #region Suggestions
 
     /// <summary>
     /// Get a new list of suggested shipments.
@@ -485,7 +485,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
 
     #endregion
 
-    #region 3–11 Resource selection
+    #region Resource selection
 
     /// <summary>
     /// Converts acceptable parameters to a list, starting with the Parameter if applicable,
@@ -606,7 +606,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     }
     #endregion
 
-    #region 3–4 Name context
+    #region Name context
 
     public string ExtraDimension1 => _cache.Offices.GetSingle(OFF_Id).OFF_ExtraDimension1Name;
 
@@ -623,7 +623,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
 
     #endregion
 
-    #region 11–3 Free text messages
+    #region Free text messages
 
     /// <summary>
     /// Gets the free text messages.
@@ -686,7 +686,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
     }
     #endregion
 
-    #region 11–4 Shipment changes
+    #region Shipment changes
 
     private List<int> ShipmentChangeOffices
     {
@@ -770,7 +770,7 @@ public partial class DispatchViewModel : ViewModelBase, IDisposable
         //implemented in WpfDispatch
     }
     #endregion
-    #region 6–2 Disposing
+    #region Disposing
     /// <summary>
     /// Disposes the view model.
     /// </summary>

@@ -906,7 +906,7 @@ namespace Cyritia.Main.Order.Price {
           if (!fromCustomer) {
             foreach (var deliveryOption in shi.Delivery.DeliveryOptions) {
               if (shi.Delivery.PriceItems.FirstOrDefault(p => p.PIT_DEO_Id == deliveryOption.DDO_DEO_Id && p.PIT_Automatic)?.Resource != null) {
-                // Do not calculate for options assigned to a resource already because otherwise it is double counted, #9033
+                // Do not calculate for options assigned to a resource already because otherwise it is double counted
                 continue;
               }
 
@@ -1574,7 +1574,7 @@ namespace Cyritia.Main.Order.Price {
           if (!fromCustomer) {
             foreach (var deliveryOption in adr.Delivery.DeliveryOptions) {
               if (adr.Delivery.PriceItems.FirstOrDefault(p => p.PIT_DEO_Id == deliveryOption.DDO_DEO_Id && p.PIT_Automatic)?.Resource != null) {
-                // Do not calculate for options assigned to a resource already because otherwise it is double counted, #9033
+                // Do not calculate for options assigned to a resource already because otherwise it is double counted
                 continue;
               }
 
