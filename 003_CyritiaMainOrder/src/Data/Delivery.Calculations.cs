@@ -362,7 +362,7 @@ namespace Cyritia.Main.Order.Data
         .Select(s => (
           SHI_Id: s.SHI_Id,
           SHI_CostSplitBase: s.GetConsignmentSplitValue(consignmentType?.CNT_CCS_Id ?? 0), // used to split "Allgemeine Kosten", for example "Einnahmen (inkl. Nachberechnungen / anteilige Nebenkosten)"
-          SHI_EmissionCostSplitBase: s.GetConsignmentSplitValue((int)(consignmentType?.CNT_CCS_Id_Emission ?? 0)) // used to split emission cost
+          SHI_EmissionCostSplitBase: s.GetConsignmentSplitValue(consignmentType?.CNT_CCS_Id_Emission ?? 0) // used to split emission cost
           )).ToList();
 
       decimal sumShipmentEmissionCostSplitBase = shipmentCCSes.Sum(s => s.SHI_EmissionCostSplitBase);

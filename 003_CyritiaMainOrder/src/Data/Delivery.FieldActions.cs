@@ -649,7 +649,7 @@ public partial class Delivery // DEL
             }
         }
 
-        List<QuerySetQuery>? querySetQuery = _cache.QuerySetQueries.GetAll(OFF_Id, DEL_QUS_Id) as List<QuerySetQuery> ?? [];
+        List<QuerySetQuery>? querySetQuery = _cache.QuerySetQueries.GetAll(OFF_Id, DEL_QUS_Id) ?? [];
         foreach (QuerySetQuery qsq in querySetQuery)
         {
             DeliveryQuery? deliveryQuery = DeliveryQueries.FirstOrDefault(dq => dq.DQU_QUE_Id == qsq.QSQ_QUE_Id);

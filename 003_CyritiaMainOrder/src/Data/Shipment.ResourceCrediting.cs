@@ -403,10 +403,10 @@ namespace Cyritia.Main.Order.Data
                         // own 50, pool 400, factor 2 of 10, credit part 0.5 give (50 + 80) * 0.5 =
                         // 65.
                         rcu.RCU_Income = (incomeForDelivery + (incomeForDeliveryExWork + incomeForDeliveryExAddress) *
-                                     ((decimal)SHI_SharingFactor / totalCreditingUnits)) * rcu.RCU_CreditPart;
+                                     (SHI_SharingFactor / totalCreditingUnits)) * rcu.RCU_CreditPart;
                         rcu.RCU_ResourceValue = (costForDeliveryFinal +
                                              (costForDeliveryExWork + costForDeliveryExAddress) *
-                                             ((decimal)SHI_SharingFactor / totalCreditingUnits)) * rcu.RCU_CreditPart;
+                                             (SHI_SharingFactor / totalCreditingUnits)) * rcu.RCU_CreditPart;
                     }
                     else
                     {

@@ -236,7 +236,7 @@ namespace Cyritia.Main.Order.Data
 							// STS_Order 5 gives WorkStarted, while current 2 falls through to the
 							// resource check.
 							if (currentStatus != null && status != null)
-								if ((currentStatus as Status).STS_Order >= (status as Status).STS_Order)
+								if (currentStatus.STS_Order >= status.STS_Order)
 								{
 									__progressStatus = ProgressStatuses.WorkStarted;
 									return __progressStatus;

@@ -349,7 +349,7 @@ namespace Cyritia.Main.Order.DispatchV2
                             UpdateQueue(vhc);
                             break;
                         case ResourceTypes.Employee:
-                            var emp = ((Employee)itf as Employee);
+                            var emp = (Employee)itf;
                             // Employees who are not drivers never get a view model. They also
                             // leave nothing to clean up afterwards.
                             if (emp.EMP_Driver)
@@ -738,7 +738,7 @@ namespace Cyritia.Main.Order.DispatchV2
                 {
                     if (((VehicleDriverResourceBaseViewModel)item).WSE_Id == WSE_Id)
                     {
-                        l.Add(((ResourceBaseViewModel)item));
+                        l.Add(item);
                     }
                 }
             }

@@ -2422,7 +2422,7 @@ namespace Cyritia.Main.Order.Price
                                                             // that they stay consistent. For example, a factor
                                                             // of 0.9 on 200 gives 180.
                                                             price = price * (decimal)d.PDI_PFactorPrice;
-                                                            unitPrice = unitPrice * (decimal?)d.PDI_PFactorPrice;
+                                                            unitPrice = unitPrice * d.PDI_PFactorPrice;
                                                             p.tmp_DiscountFactorApplied = true;
                                                         }
                                                     }

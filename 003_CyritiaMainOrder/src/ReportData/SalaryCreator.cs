@@ -305,7 +305,7 @@ namespace Cyritia.Main.Order.ReportData
 
             if (htPeriods.TryGetValue(k, out var c))
             {
-                return c as SalaryPersonalInformation.PeriodData;
+                return c;
             }
             else
             {
@@ -346,7 +346,7 @@ namespace Cyritia.Main.Order.ReportData
                 // The agreement holds calc_ running state from the previous employee, which must
                 // be reset before reuse.
                 c.Clean();
-                return c as SalaryAgreement;
+                return c;
             }
             SalaryAgreement sa = _salaryAgreementFactory.Create();
             if (sa.Load(OFF_Id, SAA_Id))

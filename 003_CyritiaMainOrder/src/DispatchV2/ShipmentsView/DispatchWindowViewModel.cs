@@ -2500,7 +2500,7 @@ namespace Cyritia.Main.Order.DispatchV2.ShipmentsView
 
             string backBinding = "DefaultBackColor";
             string foreBinding = "DefaultForeColor";
-            int id = (int)col.SWK_SWU_Id == 0 ? (int)col.StateWindowColumn.SWC_SWU_Id : (int)col.SWK_SWU_Id;
+            int id = col.SWK_SWU_Id == 0 ? col.StateWindowColumn.SWC_SWU_Id : col.SWK_SWU_Id;
             switch ((Tables.SWU_StateWindowColumnColorType)id)
             {
                 case Tables.SWU_StateWindowColumnColorType.PreStatus:

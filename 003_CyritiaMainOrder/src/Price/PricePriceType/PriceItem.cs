@@ -217,7 +217,7 @@ public class PriceItem : AbstractPriceType
 		{
 			decimal unitPrice = _priceItem.PIT_UnitPrice.Value;
 			priceObject.PRI_UnitPrice_Pricelist = unitPrice;
-			priceObject.PRI_Price_Pricelist = (decimal)unitQuantity * unitPrice;
+			priceObject.PRI_Price_Pricelist = unitQuantity * unitPrice;
 			if (!_priceItem.PIT_ManualEditFixedPrice)
 			{
 				_priceItem.PIT_FixedPrice = null;
@@ -260,7 +260,7 @@ public class PriceItem : AbstractPriceType
 			priceObject.PRI_UnitPriceResource_Pricelist = value;
 			if (_priceItem.PIT_UnitPriceResource.HasValue)
 			{
-				priceObject.PRI_ResourceValue_Pricelist = (decimal)unitQuantity * value;
+				priceObject.PRI_ResourceValue_Pricelist = unitQuantity * value;
 			}
 			if (!_priceItem.PIT_ManualEditFixedPriceResource)
 			{

@@ -563,7 +563,7 @@ namespace Cyritia.Main.Order.ReportData.SupplierBills
         {
             // Compares against the null-date placeholder from Util.CheckForNullDate and gives null
             // for it, so the report shows an empty field.
-            get { return (mPreviousBillDate != (DateTime)Util.CheckForNullDate(System.DBNull.Value)) ? (object)mPreviousBillDate : (object)null; }
+            get { return (mPreviousBillDate != Util.CheckForNullDate(System.DBNull.Value)) ? (object)mPreviousBillDate : (object)null; }
         }
         
         public string AllEmployeeCodes
