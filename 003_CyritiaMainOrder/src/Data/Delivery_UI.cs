@@ -136,11 +136,11 @@ namespace Cyritia.Main.Order.Data
                         DEL_ReceiverReference = (string)shipmentChangeValue.SCV_Value;
                         break;
                     case SCE_ShipmentChangeElement.DEL_DistanceKm:
-                        // Distance is stored on the shipment when PST_PDS_Id is 2, or when this is
-                        // a consignment and PST_PDS_Id is not 0. Otherwise it goes on the
+                        // Distance is stored on the shipment when PST_PDS_Id is Shipment, or when
+                        // this is a consignment and PST_PDS_Id is not None. Otherwise it goes on the
                         // delivery. On the shipment, the driven and customer distances both get
                         // the same value.
-                        if ((int)PriceServiceType.PST_PDS_Id == 2 || (IsConsignment && (int)PriceServiceType.PST_PDS_Id != 0))
+                        if (PriceServiceType.PST_PDS_Id == PDS_PriceDistanceSummarising.Shipment || (IsConsignment && PriceServiceType.PST_PDS_Id != PDS_PriceDistanceSummarising.None))
                         {
                             shipment.SHI_DistanceKM = Convert.ToDecimal(shipmentChangeValue.SCV_Value);
                             shipment.SHI_CustomerDistanceKM = Convert.ToDecimal(shipmentChangeValue.SCV_Value);

@@ -5,14 +5,14 @@ using Cyritia.Main.Utility;
 
 namespace Cyritia.Main.Order.DispatchV2.Action
 {
-  [ClassAccess((AOB_AccessObject)90)]
-  [ClassAccess((AOB_AccessObject)1)]
+  [ClassAccess(AOB_AccessObject.DispatchShipments)]
+  [ClassAccess(AOB_AccessObject.OrderReception)]
   public class TerminalImplementation : Messaging, ITerminalAction
   {
     protected readonly ITerminal _terminalDataSource;
     protected readonly ICyritiaLogger _cyritiaLogger;
 
-    [MethodAccess((ACL_AccessLevel)2)]
+    [MethodAccess(ACL_AccessLevel.Write)]
     public bool RegisterPrintRequest(
       int OFF_Id,
       int HUB_Id,
@@ -35,7 +35,7 @@ namespace Cyritia.Main.Order.DispatchV2.Action
         // The stored request is sent onward rather than the local one, so the notification carries
         // whatever the data source returned from the save.
         printRequest = _terminalDataSource.SavePrintRequest(printRequest);
-        _notificationRequestQueueSender.SendMessage(OFF_Id, (Message.Server.Library.MessageType)22, (ModelBase)printRequest, null);
+        _notificationRequestQueueSender.SendMessage(OFF_Id, Message.Server.Library.MessageType.PrintRequest, (ModelBase)printRequest, null);
         return true;
       }
       catch (Exception ex)

@@ -5,8 +5,8 @@ using Cyritia.Main.Model.Tables;
 
 namespace Cyritia.Main.Order.DispatchV2.Action
 {
-  [ClassAccess((AOB_AccessObject)90)]
-  [ClassAccess((AOB_AccessObject)1)]
+  [ClassAccess(AOB_AccessObject.DispatchShipments)]
+  [ClassAccess(AOB_AccessObject.OrderReception)]
   public class WorkingSessionImplementation : Messaging, IWorkingSessionAction
   {
     protected readonly IWorkingSessions _workingSessionsDataSource;
