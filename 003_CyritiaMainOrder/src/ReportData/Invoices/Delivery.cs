@@ -10,7 +10,7 @@ using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Order.Data;
 using Cyritia.Main.Order.ReportData.Invoices.Lists;
 using Cyritia.Main.Utility;
-using m = Cyritia.Main.Model.ReportData.Invoices;
+using InvoicesModel = Cyritia.Main.Model.ReportData.Invoices;
 
 namespace Cyritia.Main.Order.ReportData.Invoices;
 
@@ -39,7 +39,7 @@ public class Delivery : IKeyProvider
 	/// Backing store for all the DEL_, ADR_ and other column properties. Those properties cannot be
 	/// read before the constructor assigns this field.
 	/// </summary>
-	protected readonly m::Delivery _model;
+	protected readonly InvoicesModel::Delivery _model;
 
 	/// <summary>
 	/// Set by Associate to the first row of this delivery that passes the delivery-row filter. It
@@ -1751,7 +1751,7 @@ public class Delivery : IKeyProvider
 		IDeliveryAttachmentFactory deliveryAttachmentFactory,
 		IDeliveryShipmentFactory deliveryShipmentFactory,
 		ICache cache,
-		m::Delivery model)
+		InvoicesModel::Delivery model)
 	{
 		_deliveryDirectExpenseFactory = deliveryDirectExpenseFactory;
 		_deliveryExpenseFactory = deliveryExpenseFactory;
@@ -1812,7 +1812,7 @@ public class Delivery : IKeyProvider
 				HeaderTax tax;
 				if (!taxLookup.TryGetValue(itemTax.TAX_Id, out tax))
 				{
-					tax = _invoicesHeaderTaxFactory.Create(new m::HeaderTax(OFF_Id, itemTax.TAX_Id)
+					tax = _invoicesHeaderTaxFactory.Create(new InvoicesModel::HeaderTax(OFF_Id, itemTax.TAX_Id)
 					{
 						IHT_TaxRate = itemTax.IHT_TaxRate,
 						IHT_CUR_Id_Customer = itemTax.IHT_CUR_Id_Customer,
