@@ -205,14 +205,14 @@ namespace Cyritia.Main.Common.ApiLogger
         {
             // With no signing key no token is requested, and the post goes out with an empty
             // bearer value.
-            var oc = _keyProvider.Value.GetSigningKey();
+            var signingKey = _keyProvider.Value.GetSigningKey();
 
-            if (oc is null)
+            if (signingKey is null)
             {
                 return null;
             }
 
-            string token = await _stsTokenProvider.GetTokenAsync(oc.SYS_Guid, oc.SYS_Token1, _options.Scope, ct);
+            string token = await _stsTokenProvider.GetTokenAsync(signingKey.SYS_Guid, signingKey.SYS_Token1, _options.Scope, ct);
 
             if (string.IsNullOrEmpty(token))
             {

@@ -38,9 +38,9 @@ public class FileStorageWrapper : IFileStorageWrapper
         FileStorageResult ret = new FileStorageResult();
         try
         {
-            var retrun = await GetAndOpenFileInternal(OFF_Id, FSF_Id);
-            ret.Status = retrun;
-            ret.Message = GetTerminology(retrun);
+            var status = await GetAndOpenFileInternal(OFF_Id, FSF_Id);
+            ret.Status = status;
+            ret.Message = GetTerminology(status);
         }
         catch (Exception ex)
         {

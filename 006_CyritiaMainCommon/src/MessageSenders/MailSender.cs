@@ -66,7 +66,7 @@ namespace Cyritia.Main.Common.MessageSenders
             // The office lookup sits outside the try, so an unknown OFF_Id fails before any
             // response object is built.
             Office office = _cache.Offices.GetSingle(OFF_Id);
-            var sml = "";
+            var responseText = "";
             try
             {
                 MailMessage mail = _mailMessageFactory.Create();
@@ -116,7 +116,7 @@ namespace Cyritia.Main.Common.MessageSenders
                         using (HttpResponseMessage response = httpClient.PostAsync(serverUrl, httpContent).Result)
                         {
                             var responseApi = response.Content.ReadAsStringAsync().Result;
-                            sml = responseApi;
+                            responseText = responseApi;
 
                             MailMessageResponse result = JsonConvert.DeserializeObject<MailMessageResponse>(responseApi);
                             // A missing body or a non-success HTTP status is turned into an
@@ -143,7 +143,7 @@ namespace Cyritia.Main.Common.MessageSenders
             {
                 // The raw proxy reply is added to the error, when one arrived, to help trace
                 // deserialization failures.
-                MailMessageResponse result = new MailMessageResponse() { ResultOk = false, ErrorMessage = ex + Environment.NewLine + sml, ErrorType = MailMessageResponse.ErrorTypes.Technical };
+                MailMessageResponse result = new MailMessageResponse() { ResultOk = false, ErrorMessage = ex + Environment.NewLine + responseText, ErrorType = MailMessageResponse.ErrorTypes.Technical };
 
                 if (office.OFF_SMTPLog == true)
                 {

@@ -104,7 +104,7 @@ public class TalenomInvoiceApiSender
     /// </summary>
     private string GetNewInvoicePayload(string xmlPayload)
     {
-        var gson = @"<?xml version=""1.0"" encoding=""utf-8""?>
+        var envelope = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <soap12:Envelope xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:soap12=""http://www.w3.org/2003/05/soap-envelope"">
   <soap12:Body>
     <NewInvoice xmlns=""http://www.talenom.fi/"">
@@ -120,15 +120,15 @@ public class TalenomInvoiceApiSender
         // enclosing element.
         xmlPayload = xmlPayload.Replace("<INVOICE>", "<INVOICE xmlns=\"\">");
 
-        gson = gson.Replace("{_userName}", _userName);
+        envelope = envelope.Replace("{_userName}", _userName);
         // The password is sent as an uppercase hex MD5 digest, 32 characters long.
-        gson = gson.Replace("{_password}", EncryptMD5(_password));
-        gson = gson.Replace("{xmlPayload}", xmlPayload);
+        envelope = envelope.Replace("{_password}", EncryptMD5(_password));
+        envelope = envelope.Replace("{xmlPayload}", xmlPayload);
 
         // Loading and rewriting the document checks that the assembled envelope is well-formed XML
         // before it is sent.
         var doc = new XmlDocument();
-        doc.LoadXml(gson);
+        doc.LoadXml(envelope);
         using (var memoryStream = new MemoryStream())
         using (var xmlTextWriter = XmlWriter.Create(memoryStream, new XmlWriterSettings { Encoding = new UTF8Encoding(false) }))
         {
@@ -144,7 +144,7 @@ public class TalenomInvoiceApiSender
     /// </summary>
     private string GetNewInvoicePayload()
     {
-        var gson = @"<?xml version=""1.0"" encoding=""utf-8""?>
+        var envelope = @"<?xml version=""1.0"" encoding=""utf-8""?>
 <soap12:Envelope xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xmlns:xsd=""http://www.w3.org/2001/XMLSchema"" xmlns:soap12=""http://www.w3.org/2003/05/soap-envelope"">
   <soap12:Body>
     <NewInvoiceFile xmlns=""http://www.talenom.fi/"">
@@ -166,22 +166,22 @@ public class TalenomInvoiceApiSender
 
         // The invoice file inside the zip must be named like the zip without its extension, e.g.
         // "inv1.xml.zip" expects "inv1.xml".
-        var gson2 = File.ReadAllText(tempDirectory + "\\" + unzipFileName, System.Text.Encoding.UTF8);
+        var invoiceXml = File.ReadAllText(tempDirectory + "\\" + unzipFileName, System.Text.Encoding.UTF8);
         File.Delete(tempDirectory + "\\" + unzipFileName);
-        File.WriteAllText(tempDirectory + "\\NewInvoice.xml", gson2.Replace("<INVOICE>", "<INVOICE xmlns=\"\">"));
+        File.WriteAllText(tempDirectory + "\\NewInvoice.xml", invoiceXml.Replace("<INVOICE>", "<INVOICE xmlns=\"\">"));
 
         // The temporary directory is left on disk after zipping. The upload zip is built beside
         // it, so the original zip stays to retry from until the service accepts the invoice.
         ZipFile.CreateFromDirectory(tempDirectory, tempDirectory + ".zip", CompressionLevel.Optimal, false);
-        var encrypt = File.ReadAllBytes(tempDirectory + ".zip");
+        var zipBytes = File.ReadAllBytes(tempDirectory + ".zip");
         File.Delete(tempDirectory + ".zip");
-        var bytePayload = Convert.ToBase64String(encrypt);
+        var bytePayload = Convert.ToBase64String(zipBytes);
 
-        gson = gson.Replace("{_userName}", _userName);
-        gson = gson.Replace("{_password}", EncryptMD5(_password));
-        gson = gson.Replace("{bytePayload}", bytePayload);
+        envelope = envelope.Replace("{_userName}", _userName);
+        envelope = envelope.Replace("{_password}", EncryptMD5(_password));
+        envelope = envelope.Replace("{bytePayload}", bytePayload);
 
-        return gson;
+        return envelope;
     }
 
     /// <summary>

@@ -498,9 +498,9 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
                                 list.CacheState = ItemList<T>.CacheStates.AllDataLoaded;
                                 // Copied because RemoveItemFromParentIdList changes the list being
                                 // scanned.
-                                var zz = list.Items.ToArray();
+                                var itemsCopy = list.Items.ToArray();
 
-                                foreach (var t in zz)
+                                foreach (var t in itemsCopy)
                                 {
                                     if (!newLoadedItems.ContainsKey(t))
                                     {
