@@ -175,9 +175,9 @@ public partial class CacheImplementation : ICache
                 CompactCustomers.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete);
                 break;
 
-            // The cast selects the ICacheItemList overload of the marking call for Offices.
+            // Offices is marked with the record id in the second slot, like CompactCustomers above.
             case RefreshDataMessage.DataTypes.Offices:
-                ((CacheItems.Implementation.ICacheItemList<IOffice, CacheItems.SelectableItems.Office>)Offices).SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
+                Offices.SetDataDirtyInternallyInCache(fdm.OFF_Id, fdm.XXX_Id, 0, fdm.Delete, true);
                 // Reports and price dimensions are office-wide, so the whole office list is marked
                 // for both.
                 OfficeReports.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, 0, fdm.Delete, true);

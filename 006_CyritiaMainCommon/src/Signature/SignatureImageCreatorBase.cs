@@ -83,7 +83,7 @@ public class SignatureImageCreatorBase
             if (Int32.TryParse(tokens[i], out x)
                 && Int32.TryParse(tokens[i + 1], out y))
             {
-                newPoints.Add(new Point((double)x, (double)y));
+                newPoints.Add(new Point(x, y));
             }
         }
 

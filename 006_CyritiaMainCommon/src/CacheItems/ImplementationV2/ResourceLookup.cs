@@ -26,7 +26,7 @@ public class ResourceLookup
             return listVehicles;
         }
 
-        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
             // Always includes the requesting office itself; other offices are added only when the
             // requesting office allows lookup across offices.
@@ -46,7 +46,7 @@ public class ResourceLookup
             return listVehicles;
         }
 
-        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -64,7 +64,7 @@ public class ResourceLookup
             return listEmployees;
         }
 
-        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -82,7 +82,7 @@ public class ResourceLookup
             return listEmployees;
         }
 
-        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -101,7 +101,7 @@ public class ResourceLookup
             return listSubcontractors;
         }
 
-        foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+        foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
             if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
             {
@@ -323,7 +323,7 @@ public class ResourceLookup
         // Looks like when the vehicle is not from the current office, but the current off has the option to orderup resources.
         if (!_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
         {
-            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
             {
                 var foundSomethingElse = GetResourceForOffice(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -352,7 +352,7 @@ public class ResourceLookup
         // office is never returned.
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
             {
                 var foundSomethingElse = GetSecondaryResourceForOffice(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -379,7 +379,7 @@ public class ResourceLookup
 
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
             {
                 ICacheItemInterface foundSomethingElse = GetSubcontractorByCode(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -406,7 +406,7 @@ public class ResourceLookup
 
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
             {
                 ICacheItemInterface foundSomethingElse = GetEmployeeByCode(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)
@@ -433,7 +433,7 @@ public class ResourceLookup
 
         if (includeOtherOffices)
         {
-            foreach (IOffice office in ((Implementation.ICacheItemList<IOffice, Office>)_cache.Offices).GetAll(OFF_Id, false))
+            foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
             {
                 ICacheItemInterface foundSomethingElse = GetVehicleByCode(office.OFF_Id, code);
                 if (foundSomethingElse != null && foundSomethingElse.Active)

@@ -1035,13 +1035,12 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         }
 
         /// <summary>
-        /// Asks the data source for every rule of the office. The cast on null is needed so the
-        /// compiler picks the GetAccountingRules overload that takes a List&lt;int&gt;; a bare null
-        /// could match more than one overload. A null list stands for "no id filter".
+        /// Asks the data source for every rule of the office. A null list stands for "no id
+        /// filter".
         /// </summary>
         public override DataSet GetAll(Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
-            return cacheDataSource.GetAccountingRules(OFF_Id, (List<int>)null);
+            return cacheDataSource.GetAccountingRules(OFF_Id, null);
         }
 
         /// <summary>

@@ -39,8 +39,8 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
 
         public override DataSet GetAll(Cyritia.Main.Server.Interfaces.ICache cacheDataSource, int OFF_Id)
         {
-            // A null id list asks for every price type; the cast picks the List<int> overload.
-            return cacheDataSource.GetPriceTypes(OFF_Id, (List<int>?)null);
+            // A null id list asks for every price type.
+            return cacheDataSource.GetPriceTypes(OFF_Id, null);
         }
         public override DataSet GetSingle(Cyritia.Main.Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
