@@ -203,8 +203,7 @@ namespace Cyritia.Main.Common
         {
             // The zero and the two false flags are passed as fixed values here; only the data
             // type, the office and the item id vary per call.
-            var rdm = new RefreshDataMessage(OFF_Id, id, 0, datatype, false, false);
-            RefreshAndReloadCacheLocally(rdm);
+            RefreshAndReloadCacheLocally(new RefreshDataMessage(OFF_Id, id, 0, datatype, false, false));
         }
 
 

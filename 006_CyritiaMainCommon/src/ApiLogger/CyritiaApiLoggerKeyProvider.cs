@@ -19,8 +19,7 @@ namespace Cyritia.Main.Common.ApiLogger
 
         public CloudApiTokenData GetSigningKey()
         {
-            CloudApiTokenData cloudApiTokenData = _serverSystemTokens.GetCyritiaCloudApisToken();
-            return cloudApiTokenData;
+            return _serverSystemTokens.GetCyritiaCloudApisToken();
         }
     }
 }

@@ -141,8 +141,7 @@ public class FileStorageWrapper : IFileStorageWrapper
     public async Task<FileStorageData?> GetFileAsync(int OFF_Id, int FSF_Id, string? fileName = null, byte[]? data = null)
     {
         _cyritiaLogger.LogDebug(() => $"[FileStorage] GetFileAsync OFF_Id={OFF_Id} FSF_Id={FSF_Id} fileName={fileName}\n{new StackTrace(true)}");
-        var ret = await _fileStorageAccess.GetFileAsync(OFF_Id, FSF_Id,fileName, data);
-        return ret;
+        return await _fileStorageAccess.GetFileAsync(OFF_Id, FSF_Id,fileName, data);
     }
 
 
@@ -155,8 +154,7 @@ public class FileStorageWrapper : IFileStorageWrapper
     public async Task<SaveFileStorageFileResult> SaveFileAsync(int OFF_Id, string originalFilename, byte[] data, FileStorageFileTypes fileType, int FST_Id = 0, int FTT_Id = 0, int FFT_Id = 0, string? path = null)
     {
         _cyritiaLogger.LogDebug(() => $"[FileStorage] SaveFileAsync OFF_Id={OFF_Id} fileName={originalFilename} fileType={fileType}\n{new StackTrace(true)}");
-        var ret = await _fileStorageAccess.SaveFileAsync(OFF_Id, originalFilename, data, fileType, FST_Id, FTT_Id, FFT_Id, path);
-        return ret;
+        return await _fileStorageAccess.SaveFileAsync(OFF_Id, originalFilename, data, fileType, FST_Id, FTT_Id, FFT_Id, path);
     }
 
     // synchronous wrapper
@@ -170,8 +168,7 @@ public class FileStorageWrapper : IFileStorageWrapper
     public async Task<SaveFileStorageFileResult> CopyFileAsync(int OFF_Id, int FSF_Id, string? fileName = null)
     {
         _cyritiaLogger.LogDebug(() => $"[FileStorage] CopyFileAsync OFF_Id={OFF_Id} FSF_Id={FSF_Id} fileName={fileName}\n{new StackTrace(true)}");
-        var ret = await _fileStorageAccess.CopyFileAsync(OFF_Id, FSF_Id, fileName);
-        return ret;
+        return await _fileStorageAccess.CopyFileAsync(OFF_Id, FSF_Id, fileName);
     }
 
     // synchronous wrapper
@@ -185,8 +182,7 @@ public class FileStorageWrapper : IFileStorageWrapper
     public async Task<bool> DeleteFileAsync(int OFF_Id, int FSF_Id)
     {
         _cyritiaLogger.LogDebug(() => $"[FileStorage] DeleteFileAsync OFF_Id={OFF_Id} FSF_Id={FSF_Id}\n{new StackTrace(true)}");
-        var ret = await _fileStorageAccess.DeleteFileAsync(OFF_Id, FSF_Id);
-        return ret;
+        return await _fileStorageAccess.DeleteFileAsync(OFF_Id, FSF_Id);
     }
 
     // synchronous wrapper
@@ -200,8 +196,7 @@ public class FileStorageWrapper : IFileStorageWrapper
     public async Task<bool> MoveFileAsync(int OFF_Id, int FSF_Id, FTT_FileStorageType FTT_Id)
     {
         _cyritiaLogger.LogDebug(() => $"[FileStorage] MoveFileAsync OFF_Id={OFF_Id} FSF_Id={FSF_Id} FTT_Id={FTT_Id}\n{new StackTrace(true)}");
-        var ret = await _fileStorageAccess.MoveFileAsync(OFF_Id, FSF_Id, FTT_Id);
-        return ret;
+        return await _fileStorageAccess.MoveFileAsync(OFF_Id, FSF_Id, FTT_Id);
     }
 
     // synchronous wrapper
@@ -215,8 +210,7 @@ public class FileStorageWrapper : IFileStorageWrapper
     public async Task<bool> CleanEDIFilesAsync(int OFF_Id, DateTime untilDate)
     {
         _cyritiaLogger.LogDebug(() => $"[FileStorage] CleanEDIFilesAsync OFF_Id={OFF_Id} untilDate={untilDate}\n{new StackTrace(true)}");
-        var ret = await _fileStorageAccess.CleanEDIFilesAsync(OFF_Id, untilDate);
-        return ret;
+        return await _fileStorageAccess.CleanEDIFilesAsync(OFF_Id, untilDate);
     }
 
     public record FileStorageResult

@@ -494,8 +494,7 @@ namespace Cyritia.Main.Common.CacheItems.Implementation
             while(CacheUpdateInProgress && Math.Abs(Environment.TickCount - start) < timeout && !cancellationToken.IsCancellationRequested){
                 cancellationToken.WaitHandle.WaitOne(20);
             }
-            bool retv = !CacheUpdateInProgress;
-            return retv;
+            return !CacheUpdateInProgress;
         }
     }
 

@@ -35,8 +35,7 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems
         /// </summary>
         public override DataSet GetSingle(Server.Interfaces.ICache cacheDataSource, int OFF_Id, int id)
         {
-            DataSet ds = new DataSet();
-            return ds;
+            return new DataSet();
         }
 
         public override void Load(DataRow dr)
