@@ -347,19 +347,19 @@ namespace Cyritia.Main.Common
             return itm.REP_EligibleNotification;
         }
         /// <summary>
-        /// A report counts as the normal type only when its report type id is exactly 1.
+        /// A report counts as the normal type only when its report type is Normal.
         /// </summary>
         public bool ReportTypeNormalCheck(Cyritia.Main.Common.CacheItems.SelectableItems.Report itm)
         {
-            return itm.REP_RET_Id == 1;
+            return itm.REP_RET_Id == (int)Model.Tables.RET_ReportType.Normal;
         }
         /// <summary>
-        /// Report type ids 2 and 3 both count as text reports, so the two type predicates never
+        /// Report types Text and HTML both count as text reports, so the two type predicates never
         /// both match the same report.
         /// </summary>
         public bool ReportTypeTextCheck(Cyritia.Main.Common.CacheItems.SelectableItems.Report itm)
         {
-            return (itm.REP_RET_Id == 2 || itm.REP_RET_Id == 3);
+            return (itm.REP_RET_Id == (int)Model.Tables.RET_ReportType.Text || itm.REP_RET_Id == (int)Model.Tables.RET_ReportType.HTML);
         }
         /// <summary>
         /// Customer and resource price lists are split by the same flag. Every price list matches

@@ -27,13 +27,13 @@ namespace Cyritia.Main.Common
             // Only settings with DSS_Show set are kept; DSS_MDT_Id then picks the design section
             // each group applies to.
             IEnumerable<DesignShipmentSetting> includedDesignSetting = _cache.DesignShipmentSettings.GetAll(OFF_Id).Where(x => x.DSS_Show == true);
-            IEnumerable<DesignShipmentSetting> includedDetailView = includedDesignSetting.Where(x => x.DSS_MDT_Id == 1);
-            IEnumerable<DesignShipmentSetting> includedSummary = includedDesignSetting.Where(x => x.DSS_MDT_Id == 2);
-            IEnumerable<DesignShipmentSetting> includedPOD = includedDesignSetting.Where(x => x.DSS_MDT_Id == 3);
-            IEnumerable<DesignShipmentSetting> includedScan = includedDesignSetting.Where(x => x.DSS_MDT_Id == 4);
-            IEnumerable<DesignShipmentSetting> includedScanDetailView = includedDesignSetting.Where(x => x.DSS_MDT_Id == 5);
-            IEnumerable<DesignShipmentSetting> includedConsignment = includedDesignSetting.Where(x => x.DSS_MDT_Id == 6);
-            IEnumerable<DesignShipmentSetting> includedConsignmentSummary = includedDesignSetting.Where(x => x.DSS_MDT_Id == 7);
+            IEnumerable<DesignShipmentSetting> includedDetailView = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.DetailView);
+            IEnumerable<DesignShipmentSetting> includedSummary = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.Summary);
+            IEnumerable<DesignShipmentSetting> includedPOD = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.POD);
+            IEnumerable<DesignShipmentSetting> includedScan = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.Scan);
+            IEnumerable<DesignShipmentSetting> includedScanDetailView = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.ScanDetailView);
+            IEnumerable<DesignShipmentSetting> includedConsignment = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.Consignment);
+            IEnumerable<DesignShipmentSetting> includedConsignmentSummary = includedDesignSetting.Where(x => x.DSS_MDT_Id == (int)MDT_MobileDesignType.ConsignmentSummary);
 
             // Throws XmlException if the template is not well-formed XML, before any setting is
             // read or saved.
