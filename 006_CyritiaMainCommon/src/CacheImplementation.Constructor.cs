@@ -61,9 +61,9 @@ namespace Cyritia.Main.Common
             _cyritiaLogger = cyritiaLogger;
 
             // RoutingAttributesCache gets this before any list below is assigned. If its
-            // constructor reads a list property such as RoutingAttributes, which is only set at
-            // line 215, it sees null at that moment. Any such reads must be deferred until after
-            // construction.
+            // constructor reads a list property such as RoutingAttributes, which is only set
+            // further down, it sees null at that moment. Any such reads must be deferred until
+            // after construction.
             RoutingAttributesCache = new RoutingAttributesCacheImplementation(this);
             // The V2 factory takes three type arguments: the type the list exposes, the concrete
             // item type, and the model type it is built from. For most lists the first two are the
@@ -139,10 +139,10 @@ namespace Cyritia.Main.Common
             CustomerPriceLists = new CacheFilter<PriceList, Model.Cache.PriceList>(PriceLists, CustomerPriceListCheck);
             // ResourcePriceLists wraps the same PriceLists instance as CustomerPriceLists. The two
             // views differ only in their check method, so a refresh of PriceLists reaches both.
-            // Moving this line above line 107 would hand the filter a null source.
+            // Moving this line above the PriceLists assignment would hand the filter a null source.
             ResourcePriceLists = new CacheFilter<PriceList, Model.Cache.PriceList>(PriceLists, ResourcePriceListCheck);
             PodTypes = _implementationV2CacheItemListFactory.Create<PodType, PodType, Model.Cache.PodType>(this, messageService, DataTypes.PodTypes, Model.Cache.ResultContainer.CacheLoadTypes.PerOffice);
-            // SubPodTypes and MainPodTypes filter PodTypes, so they have to follow line 110.
+            // SubPodTypes and MainPodTypes filter PodTypes, so they have to follow its assignment.
             // PodTypes loads per office, so both views only ever show what the current office load
             // of PodTypes contains.
             SubPodTypes = new CacheFilter<PodType, Model.Cache.PodType>(PodTypes, SubPodTypeCheck);
@@ -218,8 +218,8 @@ namespace Cyritia.Main.Common
             Suppliers = _implementationV2CacheItemListFactory.Create<Supplier, Supplier, Model.Cache.Supplier>(this, messageService, DataTypes.Suppliers);
             CompactCustomers = _implementationV2CacheItemListFactory.Create<CompactCustomer, CompactCustomer, Model.Cache.CompactCustomer>(this, messageService, DataTypes.CompactCustomers);
             // MainCustomers filters CompactCustomers, not Customers. That is why it must come
-            // after line 177. It reflects the compact list's contents and load type, not those of
-            // the full customer list at line 55.
+            // after CompactCustomers. It reflects the compact list's contents and load type, not
+            // those of the full customer list, Customers.
             MainCustomers = new CacheFilter<CompactCustomer, Model.Cache.CompactCustomer>(CompactCustomers, MainCustomerCheck);
 
             AccountsReceivableGroups = _implementationV2CacheItemListFactory.Create<AccountsReceivableGroup, AccountsReceivableGroup, Model.Cache.AccountsReceivableGroup>(this, messageService, DataTypes.AccountsReceivableGroups);
@@ -294,7 +294,7 @@ namespace Cyritia.Main.Common
             PriceDimensions = _implementationV2CacheItemListFactory.Create<PriceDimension, PriceDimension, Model.Cache.PriceDimension>(this, messageService, DataTypes.PriceDimensions);
 
             // CurrencyRates is registered under DataTypes.Currencies with ByParentKey, the same data
-            // type that Currencies uses at line 114. A refresh message for Currency can therefore
+            // type that Currencies uses. A refresh message for Currency can therefore
             // concern both the parent list and this child list. The rates are held grouped by
             // their parent currency key, not as one flat list.
             CurrencyRates = _implementationCacheItemListFactory.Create<CurrencyRate>(this, messageService, DataTypes.Currencies, CacheLoadTypes.ByParentKey);
@@ -310,7 +310,7 @@ namespace Cyritia.Main.Common
             // load type argument.
             Offices = _officeCacheItemListFactory.Create<IOffice, Office>(this, messageService, DataTypes.Offices);
             PriceCountableUnits = _implementationCacheItemListFactory.Create<PriceCountableUnit>(this, messageService, DataTypes.PriceCountableUnits);
-            // HubOpeningHours hangs off DataTypes.Hubs as a by-parent-key child of Hubs (line 68).
+            // HubOpeningHours hangs off DataTypes.Hubs as a by-parent-key child of Hubs.
             // Opening hours are not a data type of their own here, so they are refreshed through
             // the hub data type.
             HubOpeningHours = _implementationCacheItemListFactory.Create<HubOpeningHours>(this, messageService, DataTypes.Hubs, CacheLoadTypes.ByParentKey);
@@ -324,7 +324,7 @@ namespace Cyritia.Main.Common
             WeightRoundingRules = _implementationCacheItemListFactory.Create<WeightRoundingRule>(this, messageService, DataTypes.RoundingRuleSets, CacheLoadTypes.ByParentKey);
             LengthRuleSets = _implementationV2CacheItemListFactory.Create<LengthRuleSet, LengthRuleSet, Model.Cache.LengthRuleSet>(this, messageService, DataTypes.LengthRuleSets);
             // LengthRules follow the same parent and child pattern as the rounding rules. The
-            // parent LengthRuleSets comes from the V2 factory at line 263, and the rules are keyed
+            // parent LengthRuleSets comes from the V2 factory just above, and the rules are keyed
             // by parent under DataTypes.LengthRuleSets.
             LengthRules = _implementationCacheItemListFactory.Create<LengthRule>(this, messageService, DataTypes.LengthRuleSets, CacheLoadTypes.ByParentKey);
             // Access rights are registered under DataTypes.AccessGroup, not a data type of their
@@ -334,7 +334,7 @@ namespace Cyritia.Main.Common
             // OfficeReports uses its dedicated factory with no load type.
             OfficeReports = _officeReportCacheItemListFactory.Create<OfficeReport>(this, messageService, DataTypes.OfficeReport);
             // ResourceLookup receives this while the constructor is still running. The lists
-            // assigned above this line are already set. Everything from line 268 onward, such as
+            // assigned above this line are already set. Everything assigned below it, such as
             // AddressFormatElements, the route child lists and AddressZones, is still null at this
             // point. Anything ResourceLookup reads during its own construction must come from the
             // lists above.
@@ -344,12 +344,12 @@ namespace Cyritia.Main.Common
             // factory.
             AddressFormatElements = _addressFormatElementCacheItemListFactory.Create<AddressFormatElement>(this, messageService, DataTypes.AddressFormatElement, CacheLoadTypes.ByParentKey);
             // RouteRouteGroups, RouteServiceTypes and RouteStatusRules are three by-parent-key
-            // lists that all share DataTypes.Routes with Routes at line 64. A single Route data
+            // lists that all share DataTypes.Routes with Routes. A single Route data
             // type therefore covers four lists here.
             RouteRouteGroups = _implementationCacheItemListFactory.Create<RouteRouteGroup>(this, messageService, DataTypes.Routes, CacheLoadTypes.ByParentKey);
             RouteServiceTypes = _implementationCacheItemListFactory.Create<RouteServiceType>(this, messageService, DataTypes.Routes, CacheLoadTypes.ByParentKey);
             RouteStatusRules = _implementationCacheItemListFactory.Create<RouteStatusRule>(this, messageService, DataTypes.Routes, CacheLoadTypes.ByParentKey);
-            // AutoTrailRules uses DataTypes.Trails like Trails at line 91, but it is loaded with
+            // AutoTrailRules uses DataTypes.Trails like Trails, but it is loaded with
             // CacheLoadTypes.All rather than ByParentKey. Unlike the other child lists in this
             // block, it is held in full and not grouped by trail.
             AutoTrailRules = _implementationCacheItemListFactory.Create<AutoTrailRule>(this, messageService, DataTypes.Trails, CacheLoadTypes.All);
@@ -362,7 +362,7 @@ namespace Cyritia.Main.Common
             OrderTabItemSettings = _implementationCacheItemListFactory.Create<OrderTabItemSetting>(this, messageService, DataTypes.OrderSettings, CacheLoadTypes.ByParentKey);
             FormUserControls = _implementationCacheItemListFactory.Create<FormUserControl>(this, messageService, DataTypes.OrderSettings, CacheLoadTypes.ByParentKey);
             // PackageColumnControlsOLD is a by-parent-key child of DataTypes.PackageSettings. It is
-            // a separate list from PackageColumnControls at line 198, which has its own data type
+            // a separate list from PackageColumnControls, which has its own data type
             // and uses the V2 factory. The two are not kept in step by anything here.
             PackageColumnControlsOLD = _implementationCacheItemListFactory.Create<PackageColumnControlOLD>(this, messageService, DataTypes.PackageSettings, CacheLoadTypes.ByParentKey);
             ContainerTypes = _implementationCacheItemListFactory.Create<ContainerType>(this, messageService, DataTypes.ContainerTypes);
@@ -373,14 +373,14 @@ namespace Cyritia.Main.Common
             PodEditorColumnControlSettings = _implementationCacheItemListFactory.Create<PodEditorColumnControlSetting>(this, messageService, DataTypes.PodEditorColumnControlSettings, CacheLoadTypes.ByParentKey);
             NotificationTypes = _implementationCacheItemListFactory.Create<NotificationType>(this, messageService, DataTypes.NotificationTypes);
             // PriceConditions and PriceCollectionCalculationSubItems are children of
-            // DataTypes.PriceCollectionCalculations. Their parent list at line 113 loads per
+            // DataTypes.PriceCollectionCalculations. Their parent list loads per
             // office, and these children are grouped by parent key under that same data type.
             PriceConditions = _implementationCacheItemListFactory.Create<PriceCondition>(this, messageService, DataTypes.PriceCollectionCalculations, CacheLoadTypes.ByParentKey);
             PriceCollectionCalculationSubItems = _implementationCacheItemListFactory.Create<PriceCollectionCalculationSubItem>(this, messageService, DataTypes.PriceCollectionCalculations, CacheLoadTypes.ByParentKey);
             TimeFailureReasons = _implementationCacheItemListFactory.Create<TimeFailureReason>(this, messageService, DataTypes.TimeFailureReasons);
             // FuelExtraRates and FuelExtraRateRules are both children of DataTypes.FuelExtraGroups,
-            // whose parent list is FuelExtraGroups at line 166. CurrencyExtraRates and
-            // CurrencyExtraRateRules at lines 358 and 359 repeat this pattern for
+            // whose parent list is FuelExtraGroups. CurrencyExtraRates and
+            // CurrencyExtraRateRules repeat this pattern for
             // CurrencyExtraGroup.
             FuelExtraRates = _implementationCacheItemListFactory.Create<FuelExtraRate>(this, messageService, DataTypes.FuelExtraGroups, CacheLoadTypes.ByParentKey);
             FuelExtraRateRules = _implementationCacheItemListFactory.Create<FuelExtraRateRule>(this, messageService, DataTypes.FuelExtraGroups, CacheLoadTypes.ByParentKey);
@@ -440,7 +440,7 @@ namespace Cyritia.Main.Common
             ReportTypes = _implementationCacheItemListFactory.Create<ReportType>(this, messageService, DataTypes.ReportTypes);
             ReportVersions = _implementationCacheItemListFactory.Create<ReportVersion>(this, messageService, DataTypes.ReportVersions);
             // AccountsReceivable is a by-parent-key child of DataTypes.AccountsReceivableGroups,
-            // whose parent list is AccountsReceivableGroups at line 180 from the V2 factory.
+            // whose parent list is AccountsReceivableGroups from the V2 factory.
             AccountsReceivable = _implementationCacheItemListFactory.Create<AccountsReceivable>(this, messageService, DataTypes.AccountsReceivableGroups, CacheLoadTypes.ByParentKey);
             ExternalDataConverterFileTypes = _implementationCacheItemListFactory.Create<ExternalDataConverterFileType>(this, messageService, DataTypes.ExternalDataConverterFileTypes);
             ExternalDataMessageTypes = _implementationCacheItemListFactory.Create<ExternalDataMessageType>(this, messageService, DataTypes.ExternalDataMessageTypes);

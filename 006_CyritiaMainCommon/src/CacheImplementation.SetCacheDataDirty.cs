@@ -128,7 +128,7 @@ public partial class CacheImplementation : ICache
                 OrderTabs.SetDataDirtyInternallyInCache(fdm.OFF_Id, 0, fdm.XXX_Id, fdm.Delete, true);
                 // The setting is read before it is marked dirty below. Its form id is needed to
                 // find the dependent form controls, and reading after the mark could trigger a
-                // reload or find the row gone on delete. Do not move this read below line 111.
+                // reload or find the row gone on delete. Do not move this read below that mark.
                 var orderSetting = OrderSettings.GetSingle(fdm.OFF_Id, fdm.XXX_Id, true);
                 // A missing setting, for example one not in the cache, is skipped instead of
                 // dereferenced.

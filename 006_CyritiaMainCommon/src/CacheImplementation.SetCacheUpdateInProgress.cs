@@ -86,9 +86,9 @@ namespace Cyritia.Main.Common
                         OrderTabItemSettings.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         OrderTabRows.SetCacheUpdateInProgress(fdm.OFF_Id, true);
                         OrderTabs.SetCacheUpdateInProgress(fdm.OFF_Id, true);
-                        // Settings are read with fdm.XXX_Id before line 80 flags OrderSettings
-                        // itself. Keep this lookup ahead of that call so the check runs before the
-                        // list is marked.
+                        // Settings are read with fdm.XXX_Id before the call below flags
+                        // OrderSettings itself. Keep this lookup ahead of that call so the check
+                        // runs before the list is marked.
                         orderSettings = OrderSettings.GetSingle(fdm.OFF_Id, fdm.XXX_Id, true);
                         // FormUserControls is flagged only when settings exist for this office and
                         // fdm.XXX_Id. With null settings, the form controls keep their current
