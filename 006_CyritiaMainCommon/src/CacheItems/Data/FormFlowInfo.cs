@@ -44,17 +44,17 @@ public class FormFlowInfo
 
     public void Load(int OFF_Id, int FOS_Id)
     {
-        List<FormUserControl> tmp = _cache.FormUserControls.GetAll(OFF_Id, FOS_Id);
+        List<FormUserControl> userControls = _cache.FormUserControls.GetAll(OFF_Id, FOS_Id);
         // Sorting happens outside the lock so the collection and lookup are cleared and refilled
         // in one short locked block.
-        tmp.Sort();
+        userControls.Sort();
 
         using (_lock.EnterScope())
         {
             _controls.Clear();
             _lookup.Clear();
 
-            foreach (var item in tmp)
+            foreach (var item in userControls)
             {
                 _controls.Add(item, false);
                 // With duplicate control names the later item in sorted order wins the lookup,

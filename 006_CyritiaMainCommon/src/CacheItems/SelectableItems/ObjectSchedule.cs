@@ -244,9 +244,9 @@ public class ObjectSchedule : CacheItem<Cyritia.Main.Model.Cache.ObjectSchedule>
             // throw a FormatException on read.
             if (OSC_Type != Cyritia.Main.Model.Orders.ObjectSchedule.ObjectScheduleTypes.Daily && !string.IsNullOrEmpty(OSC_Options))
             {
-                string[] tmp = OSC_Options.Split(',');
-                foreach (string T in tmp)
-                    res.Add(Convert.ToInt32(T));
+                string[] options = OSC_Options.Split(',');
+                foreach (string option in options)
+                    res.Add(Convert.ToInt32(option));
             }
             return res;
         }
