@@ -186,15 +186,11 @@ namespace Cyritia.Main.Common
                                     hinting = false;
                                 }
 
-                                var span3 = MemoryExtensions.AsSpan(tempString);
-                                var c1 = p2[i];
-                                tempString = span3.ToString() + c1;
+                                tempString += p2[i];
                             }
                             else
                             {
-                                var span3 = MemoryExtensions.AsSpan(tempString);
-                                var c1 = p2[i];
-                                tempString = span3.ToString() + c1;
+                                tempString += p2[i];
                                 if (!IsDigit(p2[i])) hinting = true;
                             }
                         }
