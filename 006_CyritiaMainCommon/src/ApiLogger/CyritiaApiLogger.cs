@@ -108,11 +108,11 @@ namespace Cyritia.Main.Common.ApiLogger
         private static string? GetInnerExceptions(Exception? ex)
         {
             if (ex == null) return null;
-            var allInner = GetInnerExceptions2(ex);
+            var allInner = GetInnerExceptionMessages(ex);
             return string.Join(Environment.NewLine, allInner);
         }
 
-        private static List<string> GetInnerExceptions2(Exception e)
+        private static List<string> GetInnerExceptionMessages(Exception e)
         {
             var innerExceptions = new List<string>();
             if (e is AggregateException ae)
@@ -122,13 +122,13 @@ namespace Cyritia.Main.Common.ApiLogger
                 foreach (var ex in ae.Flatten().InnerExceptions)
                 {
                     innerExceptions.Add(ex.Message);
-                    innerExceptions.AddRange(GetInnerExceptions2(ex));
+                    innerExceptions.AddRange(GetInnerExceptionMessages(ex));
                 }
             }
             else if (e.InnerException != null)
             {
                 innerExceptions.Add(e.InnerException.Message);
-                innerExceptions.AddRange(GetInnerExceptions2(e.InnerException));
+                innerExceptions.AddRange(GetInnerExceptionMessages(e.InnerException));
             }
             return innerExceptions;
         }
