@@ -105,7 +105,7 @@ namespace Cyritia.Main.Common
         /// can later be cut out of the condition string together with its operator.
         /// </summary>
         [GeneratedRegex(@"(?<=[,|])")]
-        private static partial Regex MyRegex();
+        private static partial Regex AfterCommaOrBarRegex();
         private static bool HandleConditions(XElement root, IEnumerable<DesignShipmentSetting> included)
         {
             string? condition = root.Attribute("condition")?.Value;
@@ -115,7 +115,7 @@ namespace Cyritia.Main.Common
             }
 
             // For example, "$A.B = 1,$C = 2" splits into "$A.B = 1," and "$C = 2".
-            var splitByOrAndComma = MyRegex().Split(condition).ToList();
+            var splitByOrAndComma = AfterCommaOrBarRegex().Split(condition).ToList();
             var mergedProperties = splitByOrAndComma.Where(x => x.Contains('$')).Select(y => y.Trim(' ', '(', ')')).ToList();
             foreach (var item in mergedProperties)
             {
@@ -156,8 +156,8 @@ namespace Cyritia.Main.Common
                 return;
             }
 
-            // Plain split that discards delimiters, unlike MyRegex, so each piece is replaced
-            // inside the unchanged full condition.
+            // Plain split that discards delimiters, unlike AfterCommaOrBarRegex, so each piece is
+            // replaced inside the unchanged full condition.
             var splitByOrAndComma = condition.Split(',', '|');
             var conditionsOnlyProperty = splitByOrAndComma.Where(x => x.Contains("EnabledProperties IN"));
             foreach (var item in conditionsOnlyProperty)

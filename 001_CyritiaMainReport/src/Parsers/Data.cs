@@ -291,7 +291,7 @@ namespace Cyritia.Main.Report.Parsers
                         // out, the whole _format string is used.
                         if (_format.Contains("','"))
                         {
-                            var formatList = MyRegex().Split(_format);
+                            var formatList = QuotedFormatSeparatorRegex().Split(_format);
                             if (formatList != null && formatList.Length > 0 && formatIndex < formatList.Length)
                             {
                                 useFormat = formatList[formatIndex].Replace("'", "");
@@ -1100,6 +1100,6 @@ namespace Cyritia.Main.Report.Parsers
         }
 
         [GeneratedRegex("','")]
-        private static partial Regex MyRegex();
+        private static partial Regex QuotedFormatSeparatorRegex();
     }
 }
