@@ -518,7 +518,6 @@ public class Lock : OrderDataItem<Model.Order.Lock>, IComparable<Lock>
     {
         // Orders locks by creation date only; equal dates compare as 0. This throws if other is
         // null.
-        var result = LOC_CreateDate.CompareTo(other.LOC_CreateDate);
-        return result;
+        return LOC_CreateDate.CompareTo(other.LOC_CreateDate);
     }
 }

@@ -1461,8 +1461,7 @@ namespace Cyritia.Main.Order.Data
 
         static internal SyncChanges CheckChanges()
         {
-            var res = new SyncChanges();
-            return res;
+            return new SyncChanges();
         }
 
         /// <summary>

@@ -237,8 +237,7 @@ public class RouteOptimizer
                 msi.CopyTo(gs);
             }
 
-            var str = Convert.ToBase64String(mso.ToArray());
-            return str;
+            return Convert.ToBase64String(mso.ToArray());
         }
         catch (Exception ex)
         {

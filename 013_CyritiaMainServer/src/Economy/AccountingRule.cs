@@ -38,8 +38,7 @@ namespace Cyritia.Main.Server.Economy
         public bool SetActive(int OFF_Id, int ACR_Id, bool ACR_Active)
         {
 
-            bool result = this._databaseAccess.ExecuteNonQuery("k2_acr_set_active", "OFF_Id", OFF_Id, "ACR_Id", ACR_Id, "ACR_Active", ACR_Active);
-            return result;
+            return this._databaseAccess.ExecuteNonQuery("k2_acr_set_active", "OFF_Id", OFF_Id, "ACR_Id", ACR_Id, "ACR_Active", ACR_Active);
         }
 
         [MethodAccess(AOB_AccessObject.FIN_Acc_Rules, ACL_AccessLevel.Delete)]
@@ -56,8 +55,7 @@ namespace Cyritia.Main.Server.Economy
         [MethodAccess(AOB_AccessObject.FIN_Acc_Rules, ACL_AccessLevel.Delete)]
         public bool Delete(int OFF_Id, int ACR_Id)
         {
-            bool result = this._databaseAccess.ExecuteNonQuery("k2_acr_delete", "OFF_Id", OFF_Id, "ACR_Id", ACR_Id);
-            return result;
+            return this._databaseAccess.ExecuteNonQuery("k2_acr_delete", "OFF_Id", OFF_Id, "ACR_Id", ACR_Id);
         }
 
         [MethodAccess(AOB_AccessObject.FIN_Acc_Rules)]

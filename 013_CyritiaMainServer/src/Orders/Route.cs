@@ -53,8 +53,7 @@ namespace Cyritia.Main.Server.Orders
                 int ROU_Id
             )
         {
-            var result = new List<Model.Route>();
-            return result;
+            return new List<Model.Route>();
         }
 
         [MethodAccess(Tables.AOB_AccessObject.INF_PriceInformation, Tables.ACL_AccessLevel.Edit)]

@@ -158,8 +158,7 @@ namespace Cyritia.Main.Server.Statistics
                     "IncludeDeliveryLogs",                  includeDeliveryLogs,
                 });
 
-            var result = Map(ds, "QueryByOrderDate");
-            return result;
+            return Map(ds, "QueryByOrderDate");
         }
 
 
@@ -237,8 +236,7 @@ namespace Cyritia.Main.Server.Statistics
                     "IncludeDeliveryLogs",                  includeDeliveryLogs,
                 });
 
-            var result = Map(ds, "QueryByInvoiceDate");
-            return result;
+            return Map(ds, "QueryByInvoiceDate");
         }
 
 
@@ -316,8 +314,7 @@ namespace Cyritia.Main.Server.Statistics
                     "IncludeDeliveryLogs",                  includeDeliveryLogs,
                 });
 
-            var result = Map(ds, "QueryByBillDate");
-            return result;
+            return Map(ds, "QueryByBillDate");
         }
 
 
@@ -395,8 +392,7 @@ namespace Cyritia.Main.Server.Statistics
                     "IncludeDeliveryLogs",                  includeDeliveryLogs,
                 });
 
-            var result = Map(ds, "QueryByScanDate");
-            return result;
+            return Map(ds, "QueryByScanDate");
         }
 
 
@@ -471,8 +467,7 @@ namespace Cyritia.Main.Server.Statistics
                     "IncludeInvoiceRows",                   includeInvoiceRows,
                 });
 
-            var result = Map(ds, "QueryByWorkingSessionDate");
-            return result;
+            return Map(ds, "QueryByWorkingSessionDate");
         }
 
 
@@ -548,8 +543,7 @@ namespace Cyritia.Main.Server.Statistics
                     "IncludeDeliveryLogs",                  includeDeliveryLogs,
                 });
 
-            var result = Map(ds, "QueryByChangedDate");
-            return result;
+            return Map(ds, "QueryByChangedDate");
         }
 
 

@@ -242,8 +242,7 @@ namespace Cyritia.Main.Order.DispatchV2.Action
             // The three fixed arguments after resourceAssignment are always false, null and null
             // from this class. Every Update overload funnels into the same fixed values.
             DataContainer container = _shipmentsDataSource.Update(OFF_Id, SHI_Id, STS_Id, OFF_Id_Resource, EMP_Id, VHC_Id, WSE_Id, SCO_Id, ROU_OFF_Id, ROU_Id, USR_Id, SyncResponse, ValidateDriver, resourceAssignment, false, null, null, sendPushMessage, callingSource, routeOptimizationAction);
-            bool returnValue = UpdateResult(container, true);
-            return returnValue;
+            return UpdateResult(container, true);
         }
 
         /// <summary>
@@ -271,8 +270,7 @@ namespace Cyritia.Main.Order.DispatchV2.Action
             // This is identical to the overload above except that the calling source is always
             // empty.
             DataContainer container = _shipmentsDataSource.Update(OFF_Id, SHI_Id, STS_Id, OFF_Id_Resource, EMP_Id, VHC_Id, WSE_Id, SCO_Id, ROU_OFF_Id, ROU_Id, USR_Id, SyncResponse, ValidateDriver, resourceAssignment, false, null, null, sendPushMessage, "", routeOptimizationAction);
-            bool returnValue = UpdateResult(container, true);
-            return returnValue;
+            return UpdateResult(container, true);
         }
 
         /// <summary>

@@ -239,8 +239,7 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
          var vhc = _cache.Vehicles.GetSingle(OFF_Id, VHC_Id, true);
          if (vhc.VHC_RoutingHomeLocationLatitude != null && vhc.VHC_RoutingHomeLocationLongitude != null)
          {
-            var result = new SimpleCoordinate(vhc.VHC_RoutingHomeLocationLatitude, vhc.VHC_RoutingHomeLocationLongitude);
-            return result;
+            return new SimpleCoordinate(vhc.VHC_RoutingHomeLocationLatitude, vhc.VHC_RoutingHomeLocationLongitude);
          }
 
          return null;
@@ -251,8 +250,7 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
          var emp = _cache.Employees.GetSingle(OFF_Id, EMP_Id, true);
          if (emp.EMP_RoutingHomeLocationLatitude != null && emp.EMP_RoutingHomeLocationLongitude != null)
          {
-            var result = new SimpleCoordinate(emp.EMP_RoutingHomeLocationLatitude, emp.EMP_RoutingHomeLocationLongitude);
-            return result;
+            return new SimpleCoordinate(emp.EMP_RoutingHomeLocationLatitude, emp.EMP_RoutingHomeLocationLongitude);
          }
 
          return null;
@@ -275,8 +273,7 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
          // Fixed coordinates on the record take precedence over the routing attribute values.
          if (emp.EMP_RoutingFallbackLocationLatitude != null && emp.EMP_RoutingFallbackLocationLongitude != null) //Find if fixed coordinates are parameterized
          {
-            var result = new SimpleCoordinate(emp.EMP_RoutingFallbackLocationLatitude, emp.EMP_RoutingFallbackLocationLongitude);
-            return result;
+            return new SimpleCoordinate(emp.EMP_RoutingFallbackLocationLatitude, emp.EMP_RoutingFallbackLocationLongitude);
          }
 
          return GetFallBackLocation(CacheTypes.Employee, OFF_Id, EMP_Id);
@@ -287,8 +284,7 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
          var vhc = _cache.Vehicles.GetSingle(OFF_Id, VHC_Id, true);
          if (vhc.VHC_RoutingFallbackLocationLatitude != null && vhc.VHC_RoutingFallbackLocationLongitude != null) //Find if fixed coordinates are parameterized
          {
-            var result = new SimpleCoordinate(vhc.VHC_RoutingFallbackLocationLatitude, vhc.VHC_RoutingFallbackLocationLongitude);
-            return result;
+            return new SimpleCoordinate(vhc.VHC_RoutingFallbackLocationLatitude, vhc.VHC_RoutingFallbackLocationLongitude);
          }
 
          return GetFallBackLocation(CacheTypes.Vehicle, OFF_Id, VHC_Id);
@@ -299,8 +295,7 @@ namespace Cyritia.Main.Order.DispatchV2.RouteOptimization
          var off = _cache.Offices.GetSingle(OFF_Id);
          if (off.OFF_RoutingFallbackLocationLatitude != null && off.OFF_RoutingFallbackLocationLongitude != null) //Find if fixed coordinates are parameterized
          {
-            var result = new SimpleCoordinate(off.OFF_RoutingFallbackLocationLatitude, off.OFF_RoutingFallbackLocationLongitude);
-            return result;
+            return new SimpleCoordinate(off.OFF_RoutingFallbackLocationLatitude, off.OFF_RoutingFallbackLocationLongitude);
          }
 
          // Offices have no sub-id, so 0 is used as the attribute key id.

@@ -90,7 +90,6 @@ public class PriceObjectFactory : IPriceObjectFactory
 
     public PriceObject Create(Cyritia.Main.Model.ReportData.Invoices.PriceObject model, Header header)
     {
-        var res = new PriceObject(_cache, model, header);
-        return res;
+        return new PriceObject(_cache, model, header);
     }
 }

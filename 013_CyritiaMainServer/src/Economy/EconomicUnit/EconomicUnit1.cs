@@ -39,8 +39,7 @@ namespace Cyritia.Main.Server.Economy.EconomicUnit
             // The data set from the procedure is not read; the method always returns an empty
             // list.
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_eu1_set_default", "OFF_Id", OFF_Id, "EUx_Id", EUx_Id);
-            List<Model.EconomicUnit> list = new List<Model.EconomicUnit>();
-            return list;
+            return new List<Model.EconomicUnit>();
         }
         [MethodAccess(AOB_AccessObject.MOD_EU1, ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int EUx_Id, bool EUx_Active)

@@ -59,8 +59,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             }
             // A zero region and a default DateFrom or DateTo are sent as null rather than as
             // literal values.
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_search_invoices", "OFF_Id", OFF_Id, "REG_Id", _databaseAccess.NullIfZeroOrEmpty(REG_Id), "SearchMode", _SearchMode, "SearchKey", SearchKey, "DateFrom", _databaseAccess.NullIfZeroOrEmpty(DateFrom), "DateTo", _databaseAccess.NullIfZeroOrEmpty(DateTo), "OpenOnly", OpenOnly, "UnpaidOnly", UnpaidOnly);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_search_invoices", "OFF_Id", OFF_Id, "REG_Id", _databaseAccess.NullIfZeroOrEmpty(REG_Id), "SearchMode", _SearchMode, "SearchKey", SearchKey, "DateFrom", _databaseAccess.NullIfZeroOrEmpty(DateFrom), "DateTo", _databaseAccess.NullIfZeroOrEmpty(DateTo), "OpenOnly", OpenOnly, "UnpaidOnly", UnpaidOnly);
         }
 
         /// <summary>
@@ -194,23 +193,20 @@ namespace Cyritia.Main.Server.Economy.Invoices
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet CheckPeriodCorrectionLimit(int OFF_Id, int INP_Id, int USR_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_check_period_correction_limit", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_check_period_correction_limit", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet CheckClosePeriod(int OFF_Id, int INP_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_check_close_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_check_close_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public int CloseInvoicePeriodAfterAccounting(int OFF_Id, int INP_Id, int USR_Id)
         {
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_close_invoice_period_after_accounting", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_close_invoice_period_after_accounting", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id));
         }
 
         /// <summary>
@@ -223,8 +219,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             // is 40 minutes, which is 2400 seconds.
             ExecuteSettings executeSettings = new ExecuteSettings();
             executeSettings.TimeoutSeconds = 40 * 60;
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(executeSettings, "k2_inv_close_invoice_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "ASC_Id", ASC_Id, "USR_Id", USR_Id, "IPT_Name", IPT_Name));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(executeSettings, "k2_inv_close_invoice_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "ASC_Id", ASC_Id, "USR_Id", USR_Id, "IPT_Name", IPT_Name));
         }
 
         /// <summary>
@@ -256,29 +251,25 @@ namespace Cyritia.Main.Server.Economy.Invoices
             // Reopening a period gets a two-minute limit, which is 120 seconds.
             ExecuteSettings executeSettings = new ExecuteSettings();
             executeSettings.TimeoutSeconds = 2 * 60;
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(executeSettings, "k2_inv_open_invoice_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(executeSettings, "k2_inv_open_invoice_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id, "USR_Id", USR_Id));
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceRelatedHeaders(int OFF_Id, int INH_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_headers", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_headers", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceRelatedInterestRows(int OFF_Id, int INH_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_interest_rows", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_interest_rows", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceRelatedReminders(int OFF_Id, int INH_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_reminders", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_related_reminders", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
@@ -309,15 +300,13 @@ namespace Cyritia.Main.Server.Economy.Invoices
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetPeriodRelatedPeriods(int OFF_Id, int INP_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_period_related_periods", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_period_related_periods", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public DataSet GetPeriodRelatedReminderOccasions(int OFF_Id, int INP_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_period_related_reminder_occasions", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_period_related_reminder_occasions", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
@@ -325,8 +314,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         {
             // The result comes from the procedure's output parameter named "Result", not from a
             // result set.
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteNonQueryParameterResult("k2_inv_delete_invoice", "Result", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteNonQueryParameterResult("k2_inv_delete_invoice", "Result", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Delete)]
@@ -336,8 +324,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
             // Deleting a period also gets a two-minute limit, the same as reopening one.
             ExecuteSettings executeSettings = new ExecuteSettings();
             executeSettings.TimeoutSeconds = 2 * 60;
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(executeSettings, "k2_inv_delete_invoice_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar(executeSettings, "k2_inv_delete_invoice_period", "OFF_Id", OFF_Id, "INP_Id", INP_Id));
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit_Rows, ACL_AccessLevel.Read)]
@@ -345,22 +332,19 @@ namespace Cyritia.Main.Server.Economy.Invoices
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Write)]
         public DataSet GetInvoiceHeaderData(int OFF_Id, int INH_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_header_data", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_header_data", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Types_View, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceBasicData(int OFF_Id, int INH_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_basic_data", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_basic_data", "OFF_Id", OFF_Id, "INH_Id", INH_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Accounting_Lead, ACL_AccessLevel.Read)]
         public DataSet GetInvoiceListWithAccounts(int OFF_Id, int INP_Id)
         {
-            DataSet ds = _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_list_with_accounts", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
-            return ds;
+            return _databaseAccess.ExecuteDataSet("k2_inv_get_invoice_list_with_accounts", "OFF_Id", OFF_Id, "INP_Id", INP_Id);
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
@@ -398,8 +382,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         public int SaveInvoicePrintLog(int OFF_Id, int IEL_Id, int IEL_INH_Id, int IEL_USR_Id, System.DateTime IEL_LogTime)
         {
             // Returns the procedure's scalar as an int, with null mapped to 0.
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_save_invoice_print_log", "OFF_Id", OFF_Id, "IEL_Id", IEL_Id, "IEL_INH_Id", IEL_INH_Id, "IEL_USR_Id", IEL_USR_Id, "IEL_LogTime", IEL_LogTime));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_save_invoice_print_log", "OFF_Id", OFF_Id, "IEL_Id", IEL_Id, "IEL_INH_Id", IEL_INH_Id, "IEL_USR_Id", IEL_USR_Id, "IEL_LogTime", IEL_LogTime));
         }
 
         /// <summary>
@@ -580,15 +563,13 @@ namespace Cyritia.Main.Server.Economy.Invoices
         [MethodAccess(AOB_AccessObject.AOB_Invoice_Edit, ACL_AccessLevel.Read)]
         public int GetRegionForInvoice(int OFF_Id, int INH_Id)
         {
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_get_region_for_invoice", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_get_region_for_invoice", "OFF_Id", OFF_Id, "INH_Id", INH_Id));
         }
 
         [MethodAccess(AOB_AccessObject.AOB_Period_Edit, ACL_AccessLevel.Read)]
         public int CheckInvoiceOwnership(int OFF_Id, int CUS_Id, int INH_Id)
         {
-            int result = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_check_ownership_for_invoice", "OFF_Id", OFF_Id, "CUS_Id", CUS_Id, "INH_Id", INH_Id));
-            return result;
+            return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_check_ownership_for_invoice", "OFF_Id", OFF_Id, "CUS_Id", CUS_Id, "INH_Id", INH_Id));
         }
     }
 }

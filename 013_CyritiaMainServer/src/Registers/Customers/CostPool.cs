@@ -29,8 +29,7 @@ namespace Cyritia.Main.Server.Registers.Customers
         [MethodAccess(Tables.AOB_AccessObject.ReportedTime, Tables.ACL_AccessLevel.Change)]
         public Model.CostPool GetNew(int OFF_Id)
         {
-            var retVal = new Model.CostPool { OFF_Id = OFF_Id };
-            return retVal;
+            return new Model.CostPool { OFF_Id = OFF_Id };
         }
 
         /// <summary>

@@ -26,8 +26,7 @@ namespace Cyritia.Main.Server.Registers.Customers
         [MethodAccess(Tables.AOB_AccessObject.Productions, Tables.ACL_AccessLevel.Access)]
         public Model.CustomerCategory GetNew(int OFF_Id)
         {
-            var retVal = new Model.CustomerCategory { OFF_Id = OFF_Id };
-            return retVal;
+            return new Model.CustomerCategory { OFF_Id = OFF_Id };
         }
 
         /// <summary>

@@ -26,8 +26,7 @@ namespace Cyritia.Main.Server.Registers.Customers
         [MethodAccess(Tables.AOB_AccessObject.Productions, Tables.ACL_AccessLevel.Access)]
         public CustomerStatisticalGroup GetNew(int OFF_Id)
         {
-            var retVal = new CustomerStatisticalGroup { OFF_Id = OFF_Id };
-            return retVal;
+            return new CustomerStatisticalGroup { OFF_Id = OFF_Id };
         }
 
         /// <summary>

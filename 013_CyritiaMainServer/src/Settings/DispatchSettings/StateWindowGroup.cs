@@ -41,8 +41,7 @@ public class StateWindowGroup(IDatabaseAccess databaseAccess) : IEditorDataAcces
             "OFF_Id", OFF_Id,
             "SWG_Id", SWG_Id);
 
-        var result = new List<StateWindowSettings>();
-        return result;
+        return new List<StateWindowSettings>();
     }
 
     [MethodAccess(AOB_AccessObject.StateWindowGroup, ACL_AccessLevel.Change)]

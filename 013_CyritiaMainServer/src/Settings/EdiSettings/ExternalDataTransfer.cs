@@ -18,8 +18,7 @@ public class ExternalDataTransfer(IDatabaseAccess databaseAccess) : IEditorDataA
     {
         // Nothing is read from the database; the new model only carries the office id, with its
         // own id left at its default.
-        var ret = new Model.ExternalDataTransfer {OFF_Id = OFF_Id};
-        return ret;
+        return new Model.ExternalDataTransfer {OFF_Id = OFF_Id};
     }
 
     [MethodAccess(AOB_AccessObject.EDI_ExternalDataTransfer, ACL_AccessLevel.Update)]
@@ -27,8 +26,7 @@ public class ExternalDataTransfer(IDatabaseAccess databaseAccess) : IEditorDataA
     {
         // Returns the result reported by ExecuteNonQuery for the activation change of one transfer
         // within the given office.
-        var ret = _databaseAccess.ExecuteNonQuery("k2_edt_set_active", "OFF_Id", OFF_Id, "EDT_Id", EDT_Id, "EDT_Active", EDT_Active);
-        return ret;
+        return _databaseAccess.ExecuteNonQuery("k2_edt_set_active", "OFF_Id", OFF_Id, "EDT_Id", EDT_Id, "EDT_Active", EDT_Active);
     }
 
     [MethodAccess(AOB_AccessObject.EDI_ExternalDataTransfer, ACL_AccessLevel.Delete)]
@@ -37,8 +35,7 @@ public class ExternalDataTransfer(IDatabaseAccess databaseAccess) : IEditorDataA
         // The procedure returns a count of references blocking deletion; a null result is treated
         // through CheckForNullInteger, and deletion is allowed only when the value is exactly 0.
         var single = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_edt_check_delete", "OFF_Id", OFF_Id, "EDT_Id", EDT_Id));
-        var ret = single == 0;
-        return ret;
+        return single == 0;
     }
 
     [MethodAccess(AOB_AccessObject.EDI_ExternalDataTransfer, ACL_AccessLevel.Delete)]
@@ -67,8 +64,7 @@ public class ExternalDataTransfer(IDatabaseAccess databaseAccess) : IEditorDataA
         // activeOnly is passed to the procedure, which decides the filtering; the result rows are
         // loaded in the order returned.
         var ds = _databaseAccess.ExecuteDataSet("k2_edt_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
-        var ret = FillModelList(ds);
-        return ret;
+        return FillModelList(ds);
     }
 
     private static List<Model.ExternalDataTransfer> FillModelList(DataSet ds)

@@ -17,8 +17,7 @@ public class ExternalDataTransport(IDatabaseAccess databaseAccess) : IEditorData
     public Main.Model.ExternalDataTransport GetNew(int OFF_Id)
     {
         // Builds the model in memory only; its own id stays at the default until it is saved.
-        var ret = new Main.Model.ExternalDataTransport {OFF_Id = OFF_Id};
-        return ret;
+        return new Main.Model.ExternalDataTransport {OFF_Id = OFF_Id};
     }
 
     [MethodAccess(AOB_AccessObject.EDI_ExternalDataTransport, ACL_AccessLevel.Update)]
@@ -26,8 +25,7 @@ public class ExternalDataTransport(IDatabaseAccess databaseAccess) : IEditorData
     {
         // Changes the active flag of one transport within the given office and returns the
         // ExecuteNonQuery result.
-        var ret = _databaseAccess.ExecuteNonQuery("k2_etp_set_active", "OFF_Id", OFF_Id, "ETP_Id", ETP_Id, "ETP_Active", ETP_Active);
-        return ret;
+        return _databaseAccess.ExecuteNonQuery("k2_etp_set_active", "OFF_Id", OFF_Id, "ETP_Id", ETP_Id, "ETP_Active", ETP_Active);
     }
 
     [MethodAccess(AOB_AccessObject.EDI_ExternalDataTransport, ACL_AccessLevel.Delete)]
@@ -36,8 +34,7 @@ public class ExternalDataTransport(IDatabaseAccess databaseAccess) : IEditorData
         // Deletion is allowed only when the procedure's count of blocking references is exactly 0,
         // with a null result passed through CheckForNullInteger first.
         var single = Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_etp_check_delete", "OFF_Id", OFF_Id, "ETP_Id", ETP_Id));
-        var ret = single == 0;
-        return ret;
+        return single == 0;
     }
 
     [MethodAccess(AOB_AccessObject.EDI_ExternalDataTransport, ACL_AccessLevel.Delete)]
@@ -65,8 +62,7 @@ public class ExternalDataTransport(IDatabaseAccess databaseAccess) : IEditorData
     {
         // Filtering on activeOnly happens inside the procedure; rows keep the order it returns.
         var ds = _databaseAccess.ExecuteDataSet("k2_etp_get_all", "OFF_Id", OFF_Id, "activeOnly", activeOnly);
-        var ret = FillModelList(ds);
-        return ret;
+        return FillModelList(ds);
     }
 
     private static List<Main.Model.ExternalDataTransport> FillModelList(DataSet ds)
