@@ -117,11 +117,7 @@ public class EconomicUnit2(IDatabaseAccess databaseAccess) : IEconomicUnit2, IDa
                 ]
             );
 
-    /// <summary>
-    /// Guarded only by the non-privileged read right, unlike the other writes here, so any caller
-    /// can re-sort this office's units alphabetically.
-    /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (

@@ -114,10 +114,7 @@ public class EconomicUnit3(IDatabaseAccess databaseAccess) : IEconomicUnit3, IDa
                 ]
             );
 
-    /// <summary>
-    /// Needs only the non-privileged read right, though it reorders data.
-    /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (

@@ -113,10 +113,7 @@ public class EconomicUnit4(IDatabaseAccess databaseAccess) : IEconomicUnit4, IDa
                 ]
             );
 
-    /// <summary>
-    /// Guarded by non-privileged read only, unlike the other changing calls.
-    /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (

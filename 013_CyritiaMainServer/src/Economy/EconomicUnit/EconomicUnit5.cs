@@ -113,10 +113,7 @@ public class EconomicUnit5(IDatabaseAccess databaseAccess) : IEconomicUnit5, IDa
                 ]
             );
 
-    /// <summary>
-    /// Requires just the non-privileged read right despite changing the order.
-    /// </summary>
-    [MethodAccess(AOB_AccessObject.System_NonPrivileged, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.AOB_Economy_EconomicUnit2, ACL_AccessLevel.Change)]
     public bool ChangeOrderAlpha(int OFF_Id, bool falling) =>
         _databaseAccess.ExecuteNonQuery
             (
