@@ -69,7 +69,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                                      "ActiveOnly", activeOnly);
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Create)]
         public bool SetActive(int OFF_Id, int ITS_Id, bool ITS_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_set_active",
@@ -78,7 +78,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
                                      "ITS_Active", ITS_Active);
         }
 
-        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceTemplateSchemes, ACL_AccessLevel.Create)]
         public bool SetDefault(int OFF_Id, int ITS_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_its_set_default",
