@@ -42,7 +42,7 @@ public class ServiceList : IEditorDataAccess, IServiceList, IDatabaseAccesssProp
         return theList;
     }
 
-    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.ServiceLists, ACL_AccessLevel.Write)]
     public bool SetActive(int OFF_Id, int SEL_Id, bool SEL_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_sel_set_active",
