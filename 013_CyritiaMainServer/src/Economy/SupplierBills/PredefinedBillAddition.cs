@@ -25,11 +25,9 @@ namespace Cyritia.Main.Server.Economy.SupplierBills
 			_databaseAccess = databaseAccess;
 		}
 
-		[MethodAccess(AOB_AccessObject.Import, ACL_AccessLevel.Read)]
+		[MethodAccess(AOB_AccessObject.Import, ACL_AccessLevel.Write)]
 		public bool SetActive(int OFF_Id, int PBA_Id, bool PBA_Active)
 		{
-			// Changing the active flag needs only Import read rights, unlike saving, which needs
-			// write rights.
 			return this._databaseAccess.ExecuteNonQuery(
 				"k2_pba_set_active", 
 				"OFF_Id", OFF_Id,
