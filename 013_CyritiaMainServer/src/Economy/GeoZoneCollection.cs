@@ -56,7 +56,7 @@ public class GeoZoneCollection : IEditorDataAccess, IGeoZoneCollection, IDatabas
         return FillModelList(ds);
     }
 
-    [MethodAccess(AOB_AccessObject.Main_geo_zone, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.Main_geo_zone, ACL_AccessLevel.Update)]
     /// <inheritdoc />
     public bool SetActive(int OFF_Id, int GZC_Id, bool GZC_Active)
     {
