@@ -22,6 +22,16 @@ public class EconomyTests
     }
 
     [Fact]
+    public void SupplierBillSummaryExport_Save_StoresUnderTheGivenOffice()
+    {
+        var (db, fake) = TestDatabase.Create();
+
+        new Economy.SupplierBills.Exports.SupplierBillSummaryExport(db).Save(7, new() { SSU_Encoding = "UTF-8" });
+
+        Assert.Equal(7, fake.Arg("k2_ssu_save", "OFF_Id"));
+    }
+
+    [Fact]
     public void RecalculateInvoices_DeleteOfLaterInvoiceFails_EarlierInvoiceIsStillRebuilt()
     {
         var (db, fake) = TestDatabase.Create();

@@ -49,12 +49,12 @@ public class SupplierBillSummaryExport : ISupplierBillSummaryExport, IDatabaseAc
     [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.Update)]
     public int Save(int OFF_Id, SupplierBillSummaryExportModel mod)
     {
-        // The office is taken from the model, not from the OFF_Id argument. A null result from the
+        // The office is taken from the OFF_Id argument, not from the model. A null result from the
         // procedure is passed through CheckForNullInteger before the id is returned.
         return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_ssu_save",
             new object[]
             {
-                "OFF_Id", mod.OFF_Id,
+                "OFF_Id", OFF_Id,
                 "SSU_Id", mod.SSU_Id,
                 "SSU_Encoding", mod.SSU_Encoding,
                 "SSU_TransformTemplate", mod.SSU_TransformTemplate
