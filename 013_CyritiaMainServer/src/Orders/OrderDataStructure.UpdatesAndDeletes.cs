@@ -374,7 +374,7 @@ public partial class OrderDataStructure : IOrderDataStructure, IDatabaseAccesssP
         );
     }
 
-    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.View)]
+    [MethodAccess(AOB_AccessObject.Order, ACL_AccessLevel.Edit)]
     public bool UpdateExternalId(int OFF_Id, int SHI_Id, string SHI_ExternalId)
     {
         return _databaseAccess.ExecuteNonQuery("k2_ods_update_external_id", 
