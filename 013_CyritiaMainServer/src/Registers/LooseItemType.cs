@@ -37,7 +37,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
 	    /// Aktiv/passiv
 	    /// </summary>
-	    [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Inspect)]
+	    [MethodAccess(AOB_AccessObject.LooseItemType, ACL_AccessLevel.Alter)]
         public bool SetActive(int OFF_Id, int LIT_Id, bool LIT_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_lit_set_active",
