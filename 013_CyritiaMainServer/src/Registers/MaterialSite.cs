@@ -42,7 +42,7 @@ namespace Cyritia.Main.Server.Registers
 	    /// <summary>
 	    /// Aktiv/passiv
 	    /// </summary>
-	    [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Inspect)]
+	    [MethodAccess(AOB_AccessObject.MaterialSite, ACL_AccessLevel.Alter)]
         public bool SetActive(int OFF_Id, int MAS_Id, bool MAS_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_mas_set_active",
