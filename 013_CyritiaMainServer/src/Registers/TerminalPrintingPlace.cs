@@ -39,7 +39,7 @@ namespace Cyritia.Main.Server.Registers
         }
 
 
-        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Read)]
+        [MethodAccess(Tables.AOB_AccessObject._208_Skrivarlista, Tables.ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int TPP_Id, bool TPP_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tpp_set_active",
