@@ -49,7 +49,7 @@ namespace Cyritia.Main.Server.Registers
 
 
 
-        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Read)]
+        [MethodAccess(Tables.AOB_AccessObject._180_Traillista, Tables.ACL_AccessLevel.Update)]
         public bool SetActive(int OFF_Id, int TRA_Id, bool TRA_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_tra_set_active",
