@@ -202,7 +202,7 @@ namespace Cyritia.Main.Server.Orders
                 );
         }
 
-        [MethodAccess(AOB_AccessObject.OrderDiary, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.OrderDiary, ACL_AccessLevel.Edit)]
         public List<DeliveryReceiptInformation> RegisterDirectPaymentOld(int OFF_Id, int DEL_Id, int BAA_Id, int USR_Id, LocalDate REC_PaymentDate)
         {
             // Registers the payment without the transaction and accounting step that
@@ -227,7 +227,7 @@ namespace Cyritia.Main.Server.Orders
             return rows;
         }
 
-        [MethodAccess(AOB_AccessObject.OrderDiary, ACL_AccessLevel.ReadOnly)]
+        [MethodAccess(AOB_AccessObject.OrderDiary, ACL_AccessLevel.Edit)]
         public List<DeliveryReceiptInformation> RegisterDirectPayment(int OFF_Id, int DEL_Id, int BAA_Id, int USR_Id, LocalDate REC_PaymentDate)
         {
             List<DeliveryReceiptInformation> rows = new List<DeliveryReceiptInformation>();
