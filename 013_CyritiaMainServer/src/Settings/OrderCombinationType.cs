@@ -73,11 +73,7 @@ namespace Cyritia.Main.Server.Settings
             return new List<OrderCombinationTypeModel>();
         }
 
-        /// <summary>
-        /// Only Read access is required to change the active flag, while
-        /// OrderCheckSetting.SetActive requires Write.
-        /// </summary>
-        [MethodAccess(Tables.AOB_AccessObject.OrderCombinationType, Tables.ACL_AccessLevel.Read)]
+        [MethodAccess(Tables.AOB_AccessObject.OrderCombinationType, Tables.ACL_AccessLevel.Write)]
         public bool SetActive(int OFF_Id, int OCT_Id, bool OCT_Active)
         {
             return _databaseAccess.ExecuteNonQuery("k2_oct_set_active", "OFF_Id", OFF_Id, "OCT_Id", OCT_Id, "OCT_Active", OCT_Active);
