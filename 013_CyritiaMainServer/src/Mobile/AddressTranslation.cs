@@ -33,7 +33,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// Adds a mapping and returns the scalar the procedure yields, with null mapped by
     /// CheckForNullInteger. Both ADR_Id and ADR_ExternalId are stored.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadWrite)]
     public int ConnectUnitAddressToAddressId(int OFF_Id, int MOT_Id, int ADR_Id,
         string ADR_ExternalId, string MAT_UnitAddressId) =>
         Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_adr_translate_add",
@@ -52,7 +52,7 @@ public class AddressTranslation : IAddressTranslation, IDatabaseAccesssProperty
     /// Uses ExecuteDataSet rather than a non-query, so the procedure's result rows are returned to
     /// the caller.
     /// </summary>
-    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadOnly)]
+    [MethodAccess(AOB_AccessObject.System_401, ACL_AccessLevel.ReadWrite)]
     public DataSet DisconnectUnitAddressFromAddressId(int OFF_Id, int MOT_Id, int ADR_Id) =>
         _databaseAccess.ExecuteDataSet("k2_adr_translate_remove",
             "OFF_Id", OFF_Id, "MAT_MOT_Id", MOT_Id, "MAT_ADR_Id", ADR_Id);
