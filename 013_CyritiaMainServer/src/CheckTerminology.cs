@@ -61,7 +61,7 @@ namespace Cyritia.Main.Server
             }
         }
 
-        [MethodAccess(AOB_AccessObject.Database, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Database, ACL_AccessLevel.Full)]
         public DataSet ExecuteSQL(string sql)
         {
             return _databaseAccess.ExecuteSQLDataSet(sql, 7200);
