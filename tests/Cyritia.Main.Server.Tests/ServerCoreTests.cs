@@ -1,6 +1,8 @@
 using System.Data;
+using Cyritia.Main.Model;
 using Cyritia.Main.Server.Dispatching.LogData;
 using Cyritia.Main.Server.Orders;
+using Cyritia.Main.Server.Statistics;
 using Cyritia.Main.Server.Update;
 using Cyritia.Main.Utility;
 using static Cyritia.Main.Server.Tests.TestDatabase;
@@ -74,5 +76,16 @@ public class ServerCoreTests
 
         using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
         File.Delete(path);
+    }
+
+    [Fact]
+    public void StatisticsInput_DateAsItArrivesFromJson_IsSentAsADate()
+    {
+        var (db, fake) = TestDatabase.Create();
+
+        new StatisticsInputControl(db).GetData("k2_sta_orders", 1,
+            [new SimpleSqlParameters("@DateTo", SqlDbType.DateTime, "2026-12-01T23:59:59.9999999")]);
+
+        Assert.Equal(new DateTime(2026, 12, 2).AddTicks(-1), fake.Arg("k2_sta_orders", "DateTo"));
     }
 }

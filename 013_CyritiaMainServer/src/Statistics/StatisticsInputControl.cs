@@ -32,7 +32,7 @@ namespace Cyritia.Main.Server.Statistics
                 foreach (SimpleSqlParameters simpleSqlParameter in simpleParameters)
                 {
                     SqlParameter Parameter = new SqlParameter(simpleSqlParameter.ParameterName, simpleSqlParameter.DbType);
-                    Parameter.Value = simpleSqlParameter.Value;
+                    Parameter.Value = Parameter.DbType == DbType.DateTime && simpleSqlParameter.Value is string date ? DateTime.Parse(date) : simpleSqlParameter.Value;
                     parameters.Add(Parameter);
                 }
             }
