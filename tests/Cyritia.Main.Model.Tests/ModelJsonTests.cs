@@ -101,6 +101,15 @@ public class ModelJsonTests
     }
 
     [Fact]
+    public void Newtonsoft_type_name_of_a_type_the_project_does_not_send_is_not_bound()
+    {
+        var settings = NewtosoftJson.JsonSerializingSettings.GetSetting();
+
+        Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() =>
+            Newtonsoft.Json.JsonConvert.DeserializeObject<SimpleSqlParameters>("{\"Value\":{\"$type\":\"System.Text.StringBuilder, System.Private.CoreLib\"}}", settings));
+    }
+
+    [Fact]
     public void Order_read_back_keeps_the_packages_of_its_load_carrier()
     {
         var package = new Package();
