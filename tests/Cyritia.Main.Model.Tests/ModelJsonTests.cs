@@ -101,6 +101,15 @@ public class ModelJsonTests
     }
 
     [Fact]
+    public void Newtonsoft_column_header_naming_a_type_no_writer_writes_is_not_read()
+    {
+        var settings = NewtosoftJson.JsonSerializingSettings.GetSetting();
+
+        Assert.Throws<Newtonsoft.Json.JsonSerializationException>(() =>
+            Newtonsoft.Json.JsonConvert.DeserializeObject<DataTable>("[{\"When|System.Version\":\"1.2\"}]", settings));
+    }
+
+    [Fact]
     public void Newtonsoft_type_name_of_a_type_the_project_does_not_send_is_not_bound()
     {
         var settings = NewtosoftJson.JsonSerializingSettings.GetSetting();

@@ -248,7 +248,7 @@ namespace Cyritia.Main.Model.Converters
             return Type.GetType(name) ?? AppDomain.CurrentDomain.GetAssemblies().Select(a => a.GetType(name)).FirstOrDefault(t => t != null);
         }
 
-        private static bool IsColumnDataType(Type t)
+        internal static bool IsColumnDataType(Type t)
         {
             // Only one-dimensional arrays whose element type is itself supported are allowed.
             if (t.IsArray)

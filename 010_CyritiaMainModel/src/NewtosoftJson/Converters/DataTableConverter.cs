@@ -115,6 +115,11 @@ namespace Cyritia.Main.Model.NewtosoftJson.Converters {
                     if (colType.Length > 0) {
                         if (!_types.TryGetValue(colType, out valueType)) {
                             valueType = Model.Converters.DataTableConverter.FindType(colType);
+                            // Only the column types a writer writes, those accepted by IsColumnDataType and
+                            // object, may be created from a name in the JSON.
+                            if (valueType != null && valueType != typeof(object) && !Model.Converters.DataTableConverter.IsColumnDataType(valueType)) {
+                                throw new JsonSerializationException($"Unsupported column data type '{colType}' when reading DataTable");
+                            }
                             if (valueType != null) {
                                 _types[colType] = valueType;
                             }
