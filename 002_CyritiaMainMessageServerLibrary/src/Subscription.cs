@@ -34,15 +34,6 @@ namespace Cyritia.Main.Message.Server.Library
             hash = (hash * 31 + UserId?.GetHashCode()) ?? 0;
             hash = (hash * 31 + ReferenceObject?.GetHashCode()) ?? 0;
 
-            // A null list adds nothing, and the same ids in another order give another hash.
-            if (REG_Ids != null)
-            {
-                foreach (int reg in REG_Ids)
-                {
-                    hash = hash * 31 + reg.GetHashCode();
-                }
-            }
-
             return hash;
         }
 

@@ -76,4 +76,11 @@ public class MessageServiceTests
         Assert.IsType<RefreshDataMessage>(Assert.Single(await received.Task.WaitAsync(TimeSpan.FromSeconds(10))));
         await Task.WhenAll(clients.Select(c => c.DisconnectAsync(true)));
     }
+
+    [Fact]
+    public void Subscription_EqualWithOtherRegions_IsFoundInASet()
+    {
+        var set = new HashSet<Subscription> { new() { OfficeGuid = "office", SubscriptionType = MessageType.RefreshData, ReferenceObject = this, REG_Ids = [1, 2] } };
+        Assert.True(set.Contains(new Subscription { OfficeGuid = "office", SubscriptionType = MessageType.RefreshData, ReferenceObject = this, REG_Ids = [3] }));
+    }
 }
