@@ -1118,9 +1118,10 @@ namespace Cyritia.Main.Server
                     File.Copy(databaseFilePathTemplate, databaseFilePathInstance, overwrite: true);
                     File.Copy(databaseLogFilePathTemplate, databaseLogFilePathInstance, overwrite: true);
                     
-                    // Opens the permissions of the whole template folder so the SQL Server process
+                    // Opens reading and writing on the two copies only, so the SQL Server process
                     // can attach the copied files.
-                    RunChmodRecursive(Path.GetDirectoryName(databaseFilePathTemplate), "777");
+                    RunChmodRecursive(databaseFilePathInstance, "666");
+                    RunChmodRecursive(databaseLogFilePathInstance, "666");
                 }
                 else
                 {
