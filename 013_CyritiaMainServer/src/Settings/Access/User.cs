@@ -373,7 +373,7 @@ namespace Cyritia.Main.Server.Settings.Access
             }
         }
 
-        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.Users, ACL_AccessLevel.Write)]
         public bool SetUserActive(int OFF_Id, int USR_Id, bool USR_Active, int USR_Id_ChangedBy)
         {
             bool success = _databaseAccess.ExecuteNonQuery("k2_usr_set_active", new object[]
