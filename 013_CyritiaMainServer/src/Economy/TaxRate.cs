@@ -46,13 +46,13 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Passt in allen Orders die Steuersätze an
 
-    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     public bool ChangeTaxRate(int OFF_Id, int OldTAX_Id, int NewTAX_ID, DateTime DateFrom)
     {
         return _databaseAccess.ExecuteNonQuery(new ExecuteSettings { TimeoutSeconds = 120 }, "k2_tax_change_tax_rate", "OFF_Id", OFF_Id, "OldTAX_Id", OldTAX_Id, "NewTAX_ID", NewTAX_ID, "DateFrom", DateFrom);
     }
 
-    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     public List<Delivery> ChangeTaxRatePricesOld(int OFF_Id, int OldTAX_Id, int NewTAX_ID, DateTime DateFrom)
     {
         DataSet dataSet = _databaseAccess.ExecuteDataSet(new ExecuteSettings {TimeoutSeconds = 120}, "k2_tax_change_tax_rate_prices", "OFF_Id", OFF_Id, "OldTAX_Id", OldTAX_Id, "NewTAX_ID", NewTAX_ID, "DateFrom", DateFrom);
@@ -71,7 +71,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Setzt den Steuersatz als Default
 
-    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     public List<Model.TaxRate> SetDefault(int OFF_Id, int TAX_Id)
     {
         DataSet dataSet = _databaseAccess.ExecuteDataSet("k2_tax_set_default", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id);
@@ -81,7 +81,7 @@ public class TaxRate(IDatabaseAccess databaseAccess) : IEditorDataAccess, ITaxRa
     #endregion
     #region Setzt den Status auf aktiv/inaktiv
 
-    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Read)]
+    [MethodAccess(AOB_AccessObject.TaxRates, ACL_AccessLevel.Full)]
     public bool SetActive(int OFF_Id, int TAX_Id, bool TAX_Active)
     {
         return _databaseAccess.ExecuteNonQuery("k2_tax_set_active", "OFF_Id", OFF_Id, "TAX_Id", TAX_Id, "TAX_Active", TAX_Active);
