@@ -168,7 +168,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// Returns the new occasion id read from the scalar result. A REG_Id of zero or less is
         /// sent as null.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.InvoiceReminderOccasion, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceReminderOccasion, ACL_AccessLevel.Modify)]
         public int CreateOccasion(int OFF_Id, int USR_Id, int REG_Id, DateTime IRO_CreateDate)
         {
             return Util.CheckForNullInteger(_databaseAccess.ExecuteScalar("k2_inv_rem_create_occasion",
@@ -182,7 +182,7 @@ namespace Cyritia.Main.Server.Economy.Invoices
         /// REG_Id is passed as given here, unlike CreateOccasion, so zero reaches the procedure as
         /// zero. RecreateExisting decides whether reminders already present are built again.
         /// </summary>
-        [MethodAccess(AOB_AccessObject.InvoiceReminderOccasion, ACL_AccessLevel.Read)]
+        [MethodAccess(AOB_AccessObject.InvoiceReminderOccasion, ACL_AccessLevel.Modify)]
         public bool CreateReminder(int OFF_Id, int IRO_Id, int IRT_Id, int REG_Id, int Days, bool recreateExisting)
         {
             return _databaseAccess.ExecuteNonQuery("k2_inv_rem_create_reminder",
