@@ -7,8 +7,8 @@ using System.Data;
 namespace Cyritia.Main.Server.Settings.EdiSettings
 {
     /// <summary>
-    /// Lists sync actions and pollers and runs actions on them. Most calls only need Read
-    /// access on the access objects.
+    /// Lists sync actions and pollers and runs actions on them. Listing needs Read access on the
+    /// access objects, the actions need Update.
     /// </summary>
     public class ExternalDataStatusCheck : IExternalDataStatusCheck, IDatabaseAccesssProperty
     {
@@ -55,8 +55,8 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
             return list;
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Read)]
-        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Update)]
+        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Update)]
         public bool ResendSyncAction(int OFF_Id, int SYA_Id, int EDL_Id)
         {
             // The outcome is whatever ExecuteNonQuery reports; the rows it affects are up to the
@@ -64,15 +64,15 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
             return _databaseAccess.ExecuteNonQuery("k2_esc_resend_sync_action", "OFF_Id", OFF_Id, "SYA_Id", SYA_Id, "EDL_Id", EDL_Id);
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Update)]
         public bool ResendBatchSyncActions(int OFF_Id, int EDT_Id, int BatchCount)
         {
             // BatchCount is passed straight to the procedure; no range is checked here.
             return _databaseAccess.ExecuteNonQuery("k2_esc_resend_batch_sync_actions", "OFF_Id", OFF_Id, "EDT_Id", EDT_Id, "BatchCount", BatchCount);
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Read)]
-        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Update)]
+        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Update)]
         public bool ReimportExternalDataLog(int OFF_Id, int EDL_Id, int USR_Id, bool AllOrders)
         {
             // AllOrders is forwarded as is; how it widens the re-import is decided by the
@@ -87,8 +87,8 @@ namespace Cyritia.Main.Server.Settings.EdiSettings
             return _databaseAccess.ExecuteNonQuery("k2_esc_cancel_sync_action", "OFF_Id", OFF_Id, "SYA_Id", SYA_Id, "USR_Id", USR_Id, "MessageType", messageType);
         }
 
-        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Read)]
-        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Read)]
+        [MethodAccessAttribute(AOB_AccessObject.P20_ExternalDataFormat, ACL_AccessLevel.Update)]
+        [MethodAccessAttribute(AOB_AccessObject.ExternalDataSyncAction, ACL_AccessLevel.Update)]
         public bool RemoveSyncActionDelay(int OFF_Id, int SYA_Id)
         {
             return _databaseAccess.ExecuteNonQuery("k2_esc_remove_sync_action_delay", "OFF_Id", OFF_Id, "SYA_Id", SYA_Id);
