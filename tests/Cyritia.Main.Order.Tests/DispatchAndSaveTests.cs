@@ -112,6 +112,24 @@ public class DispatchAndSaveTests
         Assert.Equal([5, 5], new[] { save[9], save[15] });
     }
 
+    [Fact]
+    public void TakingTheLoadedPackageOffAGoodsItem_SavesTheItemWithoutAPackage()
+    {
+        using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(OrderServer()));
+        var del = SavedAndLoaded(sp);
+        // Goods item 7 on package 5, linked as Load links them; then the package is taken off.
+        var item = sp.GetRequiredService<IGoodsItemFactory>().Create(del, new Model.Order.GoodsItem { OFF_Id = 1, GOI_Id = 7, GOI_PAC_Id = 5 });
+        item.Package = sp.GetRequiredService<IPackageFactory>().Create(del, new Model.Order.Package { OFF_Id = 1, PAC_Id = 5 });
+        del.GoodsItems.Add(item);
+        item.Package = null;
+
+        Assert.True(del.Save(7));
+
+        // With no package attached, the server keeps the item's GOI_PAC_Id.
+        var save = ((ServerStandIn)(object)sp.GetRequiredService<IOrderDataStructure>()).Calls.Last(c => c.Name == nameof(IOrderDataStructure.SaveOrder)).Args;
+        Assert.Equal(0, ((Model.Order.Delivery)save[0]!).GoodsItems.Single().GOI_PAC_Id);
+    }
+
     /// <summary>The order server: it stores a saved order and hands it back with its new ids, finds no crediting rule
     /// for the service type, and stores a damage as damage 5 and a package scan as scan 8.</summary>
     static IOrderDataStructure OrderServer()

@@ -21,8 +21,8 @@ namespace Cyritia.Main.Order.Data
         protected readonly IOrderDataStructure _orderDataStructureDataSource;
 
         /// <summary>
-        /// The package is held only in memory, apart from the model, so it is neither copied nor
-        /// sent on save. Only GOI_PAC_Id is saved.
+        /// The package is held apart from the model and is not copied; setting it also sets
+        /// GOI_PAC_Id, the package id that is saved.
         /// </summary>
         private Package _package = null;
 
@@ -40,6 +40,7 @@ namespace Cyritia.Main.Order.Data
                 if (_package != value)
                 {
                     _package = value;
+                    GOI_PAC_Id = value?.PAC_Id ?? 0;
                     DataChanged = true;
                     OnPropertyChanged("Package");
                 }
