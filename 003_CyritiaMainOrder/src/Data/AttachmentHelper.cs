@@ -19,8 +19,8 @@ namespace Cyritia.Main.Order.Data
             y.NoActions = true;
             if (mode == CopyMode.Exact)
             {
-                // In CreateNew mode the copy keeps the source id, delivery and creation time; in
-                // any other mode it starts as a new unsaved row.
+                // In Exact mode the copy keeps the source id, delivery and creation time; in any
+                // other mode it starts as a new unsaved row.
                 y.DEA_Id = x.DEA_Id;
                 y.DEA_DEL_Id = x.DEA_DEL_Id;
                 y.DEA_CreateTime = x.DEA_CreateTime;
