@@ -57,12 +57,10 @@ namespace Cyritia.Main.Report
                 for (var pageIndex = 0; pageIndex < pageCount; pageIndex++)
                 {
                     var page = document.Pages.AddPage();
-                    // Every page takes the size of the first frame, so frames of other sizes are
-                    // drawn onto a page of the wrong size.
-                    page.Size = new Telerik.Documents.Primitives.Size(bitmap.Width, bitmap.Height);
+                    using var frame = tiffImageSplitter.GetTiffImage(tiffStream, pageIndex);
+                    page.Size = new Telerik.Documents.Primitives.Size(frame.Width, frame.Height);
 
                     var editor = new FixedContentEditor(page);
-                    using var frame = tiffImageSplitter.GetTiffImage(tiffStream, pageIndex);
                     
                     using var stream = new MemoryStream();
                     

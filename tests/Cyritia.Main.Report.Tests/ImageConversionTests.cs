@@ -65,4 +65,13 @@ public class ImageConversionTests
         Assert.Equal(120, bitmaps[0].Width); // rendered at twice the page size
         bitmaps.ForEach(b => b.Dispose());
     }
+
+    [Fact]
+    public void ConvertTiffToPdf_GivesEachPageItsFrameSize()
+    {
+        using var document = PdfDocument.Open(Converter().ConvertTiffToPdf(Tiff(60, 90)));
+
+        Assert.Equal(45, document.GetPage(1).Width, 1);
+        Assert.Equal(67.5, document.GetPage(2).Width, 1); // 90 DIP are 67.5 points
+    }
 }
