@@ -134,6 +134,23 @@ public class ReportJobTests
     }
 
     [Fact]
+    public void GetPDFReport_QueryRowsStackByTheirTallestItem()
+    {
+        var (report, services) = CreateReport("""
+            <template><query command="Lines">
+              <data name="Item" x="20" y="0" width="60" height="20"/>
+              <data name="Qty" x="90" y="0" width="20" height="8"/>
+            </query></template>
+            """, new Consignment());
+
+        var pdf = services.GetRequiredService<ICreatePdfReportFactory>().Create(report).GetPDFReport(DocumentGeneratorBase.Targets.PDF);
+
+        using var document = PdfDocument.Open(pdf);
+        var baseline = document.GetPage(1).GetWords().ToDictionary(w => w.Text, w => w.Letters[0].StartBaseLine.Y);
+        Assert.Equal(20 * 72 / 25.4, baseline["Pallet"] - baseline["Crate"], 1); // the second row starts 20 mm lower
+    }
+
+    [Fact]
     public void TextReport_FromRows_FillsLinkParametersAndConditionsFromTheRow()
     {
         var table = new System.Data.DataTable();

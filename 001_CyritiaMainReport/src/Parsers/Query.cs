@@ -144,12 +144,11 @@ namespace Cyritia.Main.Report.Parsers
                     {
                         itm = thisItem2;
 
-                        // Items with no height leave the row size unchanged. Later items overwrite
-                        // rowSize rather than taking the maximum, so the last sized item decides
-                        // the row height.
+                        // Items with no height leave the row size unchanged; the row takes the
+                        // largest extent of its items.
                         if (itemSize.Width >= 0 && itemSize.Height > 0)
                         {
-                            rowSize = new SizeF(itm.Location.X + itemSize.Width, itm.Location.Y + (itemSize.Height));
+                            rowSize = MaximumSize(rowSize, new SizeF(itm.Location.X + itemSize.Width, itm.Location.Y + (itemSize.Height)));
                         }
                     }
                 }
