@@ -151,6 +151,14 @@ public class ReportJobTests
     }
 
     [Fact]
+    public void CreateReport_MultilineTextNarrowerThanOneCharacterEnds()
+    {
+        var run = Task.Run(() => CreateReport("""<template><item name="Freight bill" x="20" y="20" width="1" multiline="true"/></template>""", new Order()));
+
+        Assert.True(run.Wait(TimeSpan.FromSeconds(10)));
+    }
+
+    [Fact]
     public void TextReport_FromRows_FillsLinkParametersAndConditionsFromTheRow()
     {
         var table = new System.Data.DataTable();

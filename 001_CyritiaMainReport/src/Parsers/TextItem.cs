@@ -347,7 +347,9 @@ namespace Cyritia.Main.Report.Parsers
                             ret = MaximumSize(ret, new SizeF(a.Width, a.Height + newLocation.Y - location.Y));
                             newLocation.Y += textheight;
                             totalHeight += textheight;
-                            s = remains!;
+                            // A width narrower than one character and "..." keeps nothing of
+                            // the line, so the rest is dropped as in single-line mode.
+                            s = s == "..." ? "" : remains!;
                         } while (!String.IsNullOrEmpty(s) & (_size.Height == 0 | totalHeight + textheight <= _size.Height));
                     }
                 }
