@@ -112,6 +112,19 @@ public class ReportJobTests
         Assert.Equal($"  ABC{Environment.NewLine}   ORD4711{Environment.NewLine}", report.GetTextDataReport());
     }
 
+    [Fact]
+    public void GetTextDataReport_QueryRowsStackByTheirOwnHeight()
+    {
+        var (report, _) = CreateReport("""
+            <template textreport="true"><query command="Lines" x="1" y="1">
+              <data name="Item" x="1" y="1" width="10" height="1"/>
+              <data name="Qty" x="1" y="1" width="10" height="1" positionbelow="true"/>
+            </query></template>
+            """, new Consignment());
+
+        Assert.Equal(string.Join(Environment.NewLine, "Pallet", "2", "Crate", "5", ""), report.GetTextDataReport());
+    }
+
     // The data items of a data set over the consignment's lines, laid out as a PDF.
     [Theory]
     // A line whose condition hides its quantity leaves it out of the item's total.

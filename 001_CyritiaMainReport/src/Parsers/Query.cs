@@ -213,8 +213,6 @@ namespace Cyritia.Main.Report.Parsers
         private Size CreateTextDataReflectionItems(Point offset, ReportItemList itemList, object obj)
         {
             Size totalSize = new Size(0, 0);
-            // rowSize is never reset between rows, so each row's height includes the one before
-            // and the stacking grows cumulatively.
             Size rowSize = default;
             LocationItem itm = null;
             Size itemSize = default;
@@ -253,6 +251,7 @@ namespace Cyritia.Main.Report.Parsers
 
             foreach (object item in (System.Collections.IEnumerable)data)
             {
+                rowSize = new Size(0, 0);
                 foreach (Base thisItem in Items)
                 {
                     if (thisItem is LocationItem thisItem1 && thisItem1.PositionBelow)
