@@ -15,4 +15,20 @@ public class DispatchViewModelTests
         Assert.Empty((IEnumerable<object>)dispatch.MasterResources);
         Assert.Null(dispatch.MasterResource);
     }
+
+    [Fact]
+    public void SetStatus_OfAShipmentOnARouteTheCacheDoesNotKnow_TakesTheLifeCycleStatus()
+    {
+        using var sp = OrderServices.Create(s => OrderServices.OfficeOne(s));
+        sp.GetRequiredService<Common.ICache>().LoadData([
+            OrderServices.Items(Model.RefreshDataMessage.DataTypes.PriceServiceType, new Model.Cache.PriceServiceType { Id = 1, PST_DLC_Id = 2 }),
+            OrderServices.Items(Model.RefreshDataMessage.DataTypes.DeliveryLifeCycles, new Model.Cache.DeliveryLifeCycle { Id = 2, DLC_STS_Id_Start = 3 })], null, null);
+        var del = sp.GetRequiredService<Data.IDeliveryFactory>().Create(1);
+        var shi = del.AddShipment();
+        del.DEL_PST_Id = 1;
+        (shi.SHI_STY_Id, shi.SHI_ROU_Id) = (Model.Tables.STY_ShipmentType.Delivery, 9);
+
+        Assert.True(shi.SetStatus());
+        Assert.Equal(3, shi.SHI_STS_Id);
+    }
 }

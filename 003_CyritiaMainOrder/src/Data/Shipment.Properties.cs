@@ -870,8 +870,7 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
             STS_Id_SelfContained = dlc.DLC_STS_Id_Start;
         }
 
-        // Route rules apply only when a route is set. Note that route is dereferenced below even
-        // when the cache returned null, as long as no matching rule was found.
+        // Route rules apply only when a route is set and the cache knows it.
         if (this.SHI_ROU_Id != 0)
         {
             Route route = _cache.Routes.GetSingle(this.SHI_ROU_OFF_Id, this.SHI_ROU_Id);
@@ -910,7 +909,7 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
                     {
                         STS_Id_SelfContained = rsr.RSR_STS_Id_LineHaul;
                     }
-                    else if (route.ROU_STS_Id_LineHaul != 0)
+                    else if (route != null && route.ROU_STS_Id_LineHaul != 0)
                     {
                         STS_Id_SelfContained = route.ROU_STS_Id_LineHaul;
                     }
@@ -922,7 +921,7 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
                     {
                         STS_Id_SelfContained = rsr.RSR_STS_Id_Pickup;
                     }
-                    else if (route.ROU_STS_Id_Pickup != 0)
+                    else if (route != null && route.ROU_STS_Id_Pickup != 0)
                     {
                         STS_Id_SelfContained = route.ROU_STS_Id_Pickup;
                     }
@@ -934,7 +933,7 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
                     {
                         STS_Id_SelfContained = rsr.RSR_STS_Id_Delivery;
                     }
-                    else if (route.ROU_STS_Id_Delivery != 0)
+                    else if (route != null && route.ROU_STS_Id_Delivery != 0)
                     {
                         STS_Id_SelfContained = route.ROU_STS_Id_Delivery;
                     }
