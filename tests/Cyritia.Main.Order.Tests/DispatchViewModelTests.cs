@@ -31,4 +31,18 @@ public class DispatchViewModelTests
         Assert.True(shi.SetStatus());
         Assert.Equal(3, shi.SHI_STS_Id);
     }
+
+    [Fact]
+    public void ANewLatestPickupTime_IsTheNextStatusSortKeyBeforePickup()
+    {
+        using var sp = OrderServices.Create(s => OrderServices.OfficeOne(s).AddSingleton(ServerStandIn.For<Server.Interfaces.Dispatching.IDispatchV2>((name, _) => name == "GetAll"
+            ? new Model.Dispatch.DataContainer { Deliveries = { new() { OFF_Id = 1, DEL_Id = 10, Shipments = { new() { OFF_Id = 1, SHI_Id = 11, SHI_DEL_Id = 10, SHI_STS_Id = 1 } } } } } : null)));
+        var dispatch = sp.GetRequiredService<IDispatchViewModelFactory>().Create(1, [], true);
+        dispatch.LoadDataNoUI(subscribe: false);
+        var shipment = dispatch.ShipmentsClone.Single();
+
+        shipment.SHI_LatestPickupDateTime = new DateTime(2040, 1, 2);
+
+        Assert.Equal(new DateTime(2040, 1, 2), shipment.LatestTimeNextStatusSorting);
+    }
 }

@@ -2706,8 +2706,8 @@ namespace Cyritia.Main.Order.DispatchV2.DatabaseData
           OnPropertyChanged("SHI_LatestPickupDateTime");
           OnPropertyChanged("LatestPickupDate");
           OnPropertyChanged("LatestPickupTime");
-          SetLatestTimeNextStatus();
           SetTimes();
+          SetLatestTimeNextStatus();
           CalculateMinutesUntilPickupTime();
           DataChanged = true;
         }
