@@ -74,4 +74,26 @@ public class PriceCalculationTests
         Assert.Equal(120m, del.DEL_CalculatedDistanceKM);
         Assert.Equal(90m, del.DEL_CalculatedDrivingTimeMinutes);
     }
+
+    [Fact]
+    public void ACorrection_ReversesTheDeliveryPriceAndNotAnEarlierCurrencyCorrection()
+    {
+        using var sp = OrderServices.Create(s => OfficeOne(s, new Model.Office { OFF_Id = 1, OFF_CUR_Id = 1 }));
+        var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
+        // The delivery's price of 100 and the currency row an earlier correction left on it.
+        del.DeliveryPrice.AddPrices([.. new[] { (PPT_PricePriceType.Delivery, 100m), (PPT_PricePriceType.CorrectionCurrency, -5m) }.Select(p =>
+        {
+            var pri = sp.GetRequiredService<Price.IPriceObjectFactory>().Create();
+            (pri.OFF_Id, pri.PRI_PPT_Id, pri.PRI_Price_Pricelist) = (1, p.Item1, p.Item2);
+            return pri;
+        })]);
+        var dco = sp.GetRequiredService<IDeliveryCorrectionFactory>().Create(del);
+        (dco.OFF_Id, dco.DCO_PriceFactor) = (1, 1);
+        var calc = sp.GetRequiredService<Price.PricePriceType.IDeliveryCorrectionFactory>().Create();
+        calc.OrderDeliveryCorrection = dco;
+
+        Assert.True(calc.CalculatePrices(1));
+
+        Assert.Equal([(PPT_PricePriceType.Corrections, -100m)], calc.GetPrices().Select(p => (p.PRI_PPT_Id, p.PRI_Price_Standard)));
+    }
 }

@@ -107,11 +107,11 @@ namespace Cyritia.Main.Order.Price.PricePriceType
 
                     foreach (PriceObject priceObjectCorrected in pricesToCorrect)
                     {
-                        // Correction rows, correction fuel extras and refund offsets are never
-                        // corrected again.
+                        // Correction rows, correction fuel and currency extras and refund offsets
+                        // are never corrected again.
                         if (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.Corrections)
                         {
-                            if ((priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.CorrectionFuelExtra) && (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.RefundOffset)
+                            if ((priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.CorrectionFuelExtra) && (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.RefundOffset) && (priceObjectCorrected.PRI_PPT_Id != PPT_PricePriceType.CorrectionCurrency)
                                 )
                             {
                                 // Fuel and currency extras are skipped when the correction
