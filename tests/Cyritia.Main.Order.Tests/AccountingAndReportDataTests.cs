@@ -78,7 +78,7 @@ public class AccountingAndReportDataTests
             f.SetValue(model, Activator.CreateInstance(f.FieldType)); // lists the server sends empty
         model.Rows.Add(new Inv.HeaderRow { OFF_Id = 1, INR_Id = 3, INR_INH_Id = 9 });
         foreach (var (ppt, amount) in new[] { (PPT_PricePriceType.Delivery, 100m), (PPT_PricePriceType.Address, 20m) })
-            model.Prices.Add(new Inv.PriceObject { OFF_Id = 1, PRI_INR_Id = 3, PRI_PPT_Id = ppt, PRI_TAX_Id = 1, PRI_TaxRate = 0.25m,
+            model.Prices.Add(new Inv.PriceObject { OFF_Id = 1, PRI_INR_Id = 3, PRI_PPT_Id = ppt, PRI_TAX_Id = 1, PRI_TaxRate = 0.25m, PRI_DPR_Id = ppt == PPT_PricePriceType.Delivery ? 2 : 0,
                 PRI_Price_Standard = amount, PRI_Tax_Standard = amount / 4, PRI_Price_Customer = amount * 10, PRI_Tax_Customer = amount * 10 / 4 });
         using var sp = Services(new Model.Office { OFF_Id = 1 },
             s => s.AddSingleton(ServerStandIn.For<Server.Interfaces.Reports.Queries.IInvoice>((_, _) => model)));
@@ -91,6 +91,8 @@ public class AccountingAndReportDataTests
         Assert.Equal((120m, 1200m), (header.MaskedPrice_Standard[all], header.MaskedPrice_Customer[all]));
         Assert.Equal((30m, 300m), (header.MaskedTax_Standard[all], header.MaskedTax_Customer[all]));
         Assert.Equal(100m, header.MaskedPrice_Standard[(int)ReportData.Invoices.MaskedPrice.IncludedPriceParts.PPT_Delivery]);
+        // Summed for delivery product 2 alone, only the delivery price is its.
+        Assert.Equal(100m, new ReportData.Invoices.MaskedPrice(ReportData.Invoices.MaskedPrice.UsePriceValue.PRI_Price_Standard, header, DPR_Id: 2)[all]);
         var tax = Assert.Single(header.Rows.Single().Taxes);
         Assert.Equal((120m, 30m, 150m, 1500m), (tax.IHT_Price_Standard, tax.IHT_Tax_Standard, tax.IHT_Total_Standard, tax.IHT_Total_Customer));
     }

@@ -78,7 +78,7 @@ public class MaskedPrice
     private readonly int? _DEX_Id;
     private readonly int? _DCO_Id;
     /// <summary>
-    /// This id is stored but takes no part in row filtering.
+    /// Unlike the other ids, this one is checked on each price of a row, not on the row.
     /// </summary>
     private readonly int? _DPR_Id;
 
@@ -113,7 +113,7 @@ public class MaskedPrice
             {
                 if (CheckInvoiceRowIncluded(inr))
                     foreach (PriceObject pri in inr.Prices)
-                        if (CheckPriceMatchesMask(pri, includedPriceParts))
+                        if (CheckPriceMatchesMask(pri, includedPriceParts) && (_DPR_Id == null || pri.PRI_DPR_Id == _DPR_Id.Value))
                             switch (_usePriceValue)
                             {
                                 case UsePriceValue.PRI_Price_Customer:
