@@ -1,5 +1,7 @@
+using System.Reflection;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
+using Cyritia.Main.Common.CacheItems.SelectableItems;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -24,5 +26,17 @@ public class CacheItemTests
         var customer = new Customer(null) { Model = new Model.Cache.Customer { CUS_LowestUnitPrice = 0m, CUS_PRR_Id_Price = (int)PRR_PriceRoundingType.HigherWay } };
 
         Assert.Equal(12.34m, customer.RoundValue(12.34m));
+    }
+
+    [Fact]
+    public void GetResource_ForAnOfficeTheCacheDoesNotHold_GivesNoResource()
+    {
+        static object? EmptyLists(MethodInfo m, object?[]? _) => m.ReturnType.IsGenericType && m.ReturnType.GetGenericTypeDefinition() == typeof(List<>) ? Activator.CreateInstance(m.ReturnType) : null;
+        var offices = MailSenderTests.Answering<IOfficeCacheItemList<IOffice, Office>>.With(EmptyLists);
+        var subcontractors = MailSenderTests.Answering<CacheItems.ImplementationV2.ICacheItemList<Subcontractor, Model.Cache.Subcontractor>>.With(EmptyLists);
+        var employees = MailSenderTests.Answering<CacheItems.ImplementationV2.ICacheItemList<Employee, Model.Cache.Employee>>.With(EmptyLists);
+        var cache = MailSenderTests.Answering<ICache>.With((m, _) => m.Name switch { "get_Offices" => (object)offices, "get_Subcontractors" => subcontractors, "get_Employees" => employees, _ => null });
+
+        Assert.Null(new CacheItems.ImplementationV2.ResourceLookup(cache).GetResource(7, "V1"));
     }
 }

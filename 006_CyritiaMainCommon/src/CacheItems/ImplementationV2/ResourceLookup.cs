@@ -7,7 +7,7 @@ namespace Cyritia.Main.Common.CacheItems.ImplementationV2;
 /// <summary>
 /// Looks up dispatch resources through the cache. An office ID of 0 yields an empty list or null.
 /// Other offices are searched only when the office's OFF_LookupCurrentOfficeResourcesOnly setting
-/// is false.
+/// is false or the office is not in the cache.
 /// </summary>
 public class ResourceLookup
 {
@@ -30,7 +30,7 @@ public class ResourceLookup
         {
             // Always includes the requesting office itself; other offices are added only when the
             // requesting office allows lookup across offices.
-            if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
+            if (office.OFF_Id == OFF_Id || _cache.Offices.GetSingle(OFF_Id)?.OFF_LookupCurrentOfficeResourcesOnly != true)
             {
                 listVehicles.AddRange(_cache.Vehicles.GetAll(office.OFF_Id).FindAll(v => !v.VehicleType.VHT_IsTrailer));
             }
@@ -48,7 +48,7 @@ public class ResourceLookup
 
         foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
-            if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
+            if (office.OFF_Id == OFF_Id || _cache.Offices.GetSingle(OFF_Id)?.OFF_LookupCurrentOfficeResourcesOnly != true)
             {
                 listVehicles.AddRange(_cache.Vehicles.GetAll(office.OFF_Id).FindAll(v => v.VehicleType.VHT_IsTrailer));
             }
@@ -66,7 +66,7 @@ public class ResourceLookup
 
         foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
-            if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
+            if (office.OFF_Id == OFF_Id || _cache.Offices.GetSingle(OFF_Id)?.OFF_LookupCurrentOfficeResourcesOnly != true)
             {
                 listEmployees.AddRange(_cache.Employees.GetAll(office.OFF_Id));
             }
@@ -84,7 +84,7 @@ public class ResourceLookup
 
         foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
-            if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
+            if (office.OFF_Id == OFF_Id || _cache.Offices.GetSingle(OFF_Id)?.OFF_LookupCurrentOfficeResourcesOnly != true)
             {
                 // Unlike the other list methods, this one also drops inactive entries.
                 listEmployees.AddRange(_cache.Employees.GetAll(office.OFF_Id).Where(emp => emp.EMP_Driver && emp.Active));
@@ -103,7 +103,7 @@ public class ResourceLookup
 
         foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
         {
-            if (office.OFF_Id == OFF_Id || !_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
+            if (office.OFF_Id == OFF_Id || _cache.Offices.GetSingle(OFF_Id)?.OFF_LookupCurrentOfficeResourcesOnly != true)
             {
                 listSubcontractors.AddRange(_cache.Subcontractors.GetAll(office.OFF_Id));
             }
@@ -125,7 +125,7 @@ public class ResourceLookup
         }
         // The office's master resource type decides whether the primary resource is a vehicle or
         // an employee. GetSecondaryResource returns the other kind.
-        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id == MRT_MasterResourceType.Vehicle)
         {
             if (VHC_Id != 0)
             {
@@ -149,7 +149,7 @@ public class ResourceLookup
             return null;
         }
 
-        if (_cache.Offices.GetSingle(OFF_Id).OFF_MRT_Id != MRT_MasterResourceType.Vehicle)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_MRT_Id != MRT_MasterResourceType.Vehicle)
         {
             if (VHC_Id != 0)
             {
@@ -321,7 +321,7 @@ public class ResourceLookup
         }
 
         // Looks like when the vehicle is not from the current office, but the current off has the option to orderup resources.
-        if (!_cache.Offices.GetSingle(OFF_Id).OFF_LookupCurrentOfficeResourcesOnly)
+        if (_cache.Offices.GetSingle(OFF_Id)?.OFF_LookupCurrentOfficeResourcesOnly != true)
         {
             foreach (IOffice office in _cache.Offices.GetAll(OFF_Id, false))
             {
