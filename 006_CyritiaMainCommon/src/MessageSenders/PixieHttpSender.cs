@@ -25,6 +25,12 @@ public class PixieHttpSender : IPixieHttpSender
     /// </summary>
     private static readonly HttpClient _client;
 
+    /// <summary>
+    /// Built once: a serializer with its own root attribute is not cached by XmlSerializer, so each
+    /// new one would load another generated assembly that is never unloaded.
+    /// </summary>
+    internal static readonly XmlSerializer _responseSerializer = new XmlSerializer(typeof(HttpMessageResponse), new XmlRootAttribute("response"));
+
     public PixieHttpSender(IMessageProxyLog serverMessageProxyLog, Common.ICache cache, ICyritiaLogger logger, int OFF_Id)
     {
         _serverMessageProxyLog = serverMessageProxyLog;
@@ -170,7 +176,7 @@ public class PixieHttpSender : IPixieHttpSender
             using (HttpResponseMessage response = _client.GetAsync(uri).Result)
             {
                 var responseBody = response.Content.ReadAsStringAsync().Result;
-                var httpResponseSerializer = new XmlSerializer(typeof(HttpMessageResponse), new XmlRootAttribute("response"));
+                var httpResponseSerializer = _responseSerializer;
 
                 var responseReader = new StringReader(responseBody);
 
@@ -308,7 +314,7 @@ internal class ResendSMSLoop
 
     public void ReSendSMS()
     {
-        var httpResponseSerializer = new XmlSerializer(typeof(HttpMessageResponse), new XmlRootAttribute("response"));
+        var httpResponseSerializer = PixieHttpSender._responseSerializer;
 
         // There is no retry limit; the loop ends only when a reply with a different code arrives,
         // and request or parse errors are logged and retried.
