@@ -2,6 +2,8 @@ using System.Reflection;
 using Cyritia.Main.Common.CacheItems.DataItems;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
+using Cyritia.Main.Common.ViewModel;
+using ModelBase = Cyritia.Main.Model.ModelBase;
 using Cyritia.Main.Model.Tables;
 using Cyritia.Main.Utility;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -38,5 +40,30 @@ public class CacheItemTests
         var cache = MailSenderTests.Answering<ICache>.With((m, _) => m.Name switch { "get_Offices" => (object)offices, "get_Subcontractors" => subcontractors, "get_Employees" => employees, _ => null });
 
         Assert.Null(new CacheItems.ImplementationV2.ResourceLookup(cache).GetResource(7, "V1"));
+    }
+
+    class Row : ModelBase { }
+
+    class RowViewModel : ViewModelBaseWithModel
+    {
+        ModelBase? _model;
+        public override int OFF_Id { get; set; }
+        public override int Id { get; set; }
+        public override ModelBase Model => _model!;
+        public override void Load(ModelBase model) => _model = model;
+    }
+
+    [Fact]
+    public void IsCacheRefreshNeeded_AfterARowIsMarkedForDeletionAndRemoved_IsTrue()
+    {
+        var factory = MailSenderTests.Answering<IViewModelBaseWithModelViewModelFactory<RowViewModel, Row>>.With((_, _) => new RowViewModel());
+        var items = new ViewModelWithModelObservableCollection<RowViewModel, Row>(new CyritiaLoggerImplementation(NullLogger<CyritiaLoggerImplementation>.Instance), new GlobalDataImplementation(null), factory, null, false);
+        var rows = new List<Row> { new(), new() };
+        items.LoadItems(rows);
+
+        rows[0].SaveAction = ModelBase.SaveActions.Delete;
+        items.RemoveAt(0);
+
+        Assert.True(items.IsCacheRefreshNeeded);
     }
 }

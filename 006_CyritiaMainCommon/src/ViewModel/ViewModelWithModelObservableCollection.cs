@@ -107,8 +107,8 @@ namespace Cyritia.Main.Common.ViewModel
         }
 
         /// <summary>
-        /// True as soon as one shown item has a pending add, modify or delete; an empty collection
-        /// gives false.
+        /// True as soon as one shown item has a pending add, modify or delete, or a loaded model
+        /// without a view model is marked for deletion; otherwise false.
         /// </summary>
         public bool IsCacheRefreshNeeded
         {
@@ -122,7 +122,7 @@ namespace Cyritia.Main.Common.ViewModel
                     }
                 }
 
-                return false;
+                return _models?.Exists(model => model.SaveAction == ModelBase.SaveActions.Delete) == true;
             }
         }
 
