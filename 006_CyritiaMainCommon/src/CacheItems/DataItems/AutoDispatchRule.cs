@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
+using System.Text.RegularExpressions;
 using NodaTime;
 using Cyritia.Main.Common.CacheItems.Implementation;
 using Cyritia.Main.Common.CacheItems.SelectableItems;
@@ -378,16 +379,26 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
     }
 
     /// <summary>
-    /// Tests in order: a hub must be set, the country must equal, then city and street must equal
-    /// when the rule sets them; null leaves either unconstrained.
+    /// Tests in order: no hub may be set (a rule with a hub is a terminal rule), the country must
+    /// equal, the zip code must lie within AUD_Start and AUD_Stop, then city and street must equal
+    /// and the zip code must match AUD_Like when the rule sets them; null leaves each unconstrained.
     /// </summary>
     public bool MatchesZipCode( int COU_Id, string zipcode, string city, string street )
     {
-      if( AUD_HUB_Id <= 0 )
+      if( AUD_HUB_Id > 0 )
       {
         return false;
       }
       if( AUD_COU_Id != COU_Id )
+      {
+        return false;
+      }
+      // The interval bounds are compared as text, ignoring case.
+      if( AUD_Start != null && string.Compare( zipcode, AUD_Start, StringComparison.OrdinalIgnoreCase ) < 0 )
+      {
+        return false;
+      }
+      if( AUD_Stop != null && string.Compare( zipcode, AUD_Stop, StringComparison.OrdinalIgnoreCase ) > 0 )
       {
         return false;
       }
@@ -400,8 +411,9 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
       {
         return false;
       }
-      // Any rule with a Like pattern gives false here.
-      if( AUD_Like != null )
+      // The Like pattern takes SQL wildcards over the whole zip code: '%' is any run of
+      // characters, '_' any one character.
+      if( AUD_Like != null && !Regex.IsMatch( zipcode ?? "", "^" + Regex.Escape( AUD_Like ).Replace( "%", ".*" ).Replace( "_", "." ) + "$", RegexOptions.IgnoreCase ) )
       {
         return false;
       }
