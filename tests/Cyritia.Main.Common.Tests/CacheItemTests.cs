@@ -66,4 +66,10 @@ public class CacheItemTests
 
         Assert.True(items.IsCacheRefreshNeeded);
     }
+
+    [Fact]
+    public void GetTranslatedControlName_OfTheDirectPickupAutoDispatch_IsItsOwnCheckbox()
+    {
+        Assert.Equal("chkDEL_AutoDispatchDirectPickup", OrderSetting.GetTranslatedControlName("DEL_AutoDispatchDirectPickup"));
+    }
 }

@@ -1652,10 +1652,10 @@ namespace Cyritia.Main.Common.CacheItems.SelectableItems {
                     controlName = "cboMainPodType";
                     break;
                 case "DEL_AutoDispatchDirectPickup":
-                    controlName = "chkDEL_AutoDispatchDirectDelivery";
+                    controlName = "chkDEL_AutoDispatchDirectPickup";
                     break;
                 case "DEL_AutoDispatchDirectDelivery":
-                    controlName = "chkDEL_AutoDispatchDirectPickup";
+                    controlName = "chkDEL_AutoDispatchDirectDelivery";
                     break;
                 case "DEL_Cod":
                     controlName = "chkDEL_Cod";
