@@ -53,6 +53,16 @@ public class GisProviderJobTests
     }
 
     [Fact]
+    public void CoordinatePair_OtherRoutingParametersMakeAnotherCacheKeyAndEqualPairsHashAlike()
+    {
+        var car = new CoordinatePair(52.53m, 13.38m, 48.14m, 11.58m) { Distance = new Distance(1) };
+        var truck = new CoordinatePair(car) { Distance = new Distance(2) };
+
+        Assert.False(new CoordinatePair.EqualityComparer().Equals(car, truck));
+        Assert.Equal(car.GetHashCode(), truck.GetHashCode()); // Equals sees the same four positions
+    }
+
+    [Fact]
     public void Polyline_GentleCurveKeepsItsShape()
     {
         // A quarter circle in 2-degree steps: no single point turns by more than the tolerance.

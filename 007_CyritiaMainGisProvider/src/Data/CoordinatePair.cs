@@ -55,11 +55,11 @@ public class CoordinatePair
 
     public override int GetHashCode()
     {
-        return base.GetHashCode();
+        return HashCode.Combine(LatitudeFrom, LongitudeFrom, LatitudeTo, LongitudeTo);
     }
     /// <summary>
-    /// Equality looks only at the four positions, never at the time or distance; the instance hash
-    /// is still per reference.
+    /// Equality looks only at the four positions, never at the time or distance, and so does the
+    /// instance hash.
     /// </summary>
     public override bool Equals(object obj)
     {
@@ -84,12 +84,12 @@ public class CoordinatePair
     {
         public bool Equals(CoordinatePair x, CoordinatePair y)
         {
-            return x.Equals(y);
+            return x.Equals(y) && x.Distance?.ParamHashCode == y.Distance?.ParamHashCode;
         }
 
         /// <summary>
-        /// This hash also takes in the request hash of the distance, which Equals ignores; pairs
-        /// that are equal but carry different request hashes land in different buckets.
+        /// This hash also takes in the request hash of the distance, as Equals does; pairs that
+        /// carry different request hashes are different keys.
         /// </summary>
         public int GetHashCode(CoordinatePair coordPair)
         {
