@@ -26,7 +26,8 @@ public record GeoServiceLogInformation
     public string Result { get; set; }
     public int? HttpStatusCode { get; set; }
     /// <summary>
-    /// Recomputed on every read; throws JsonException if Result is non-empty but not valid JSON.
+    /// Recomputed on every read; a Result that is not valid JSON, such as an error page, is given
+    /// back as it is.
     /// </summary>
     public string FormattedResult
     {
@@ -34,8 +35,15 @@ public record GeoServiceLogInformation
         {
             // Null or empty Result gives an empty string instead of a parse error.
             if (string.IsNullOrEmpty(Result)) return "";
-            JsonElement jsonElement = JsonSerializer.Deserialize<JsonElement>(Result);
-            return JsonSerializer.Serialize(jsonElement, _options);
+            try
+            {
+                JsonElement jsonElement = JsonSerializer.Deserialize<JsonElement>(Result);
+                return JsonSerializer.Serialize(jsonElement, _options);
+            }
+            catch (JsonException)
+            {
+                return Result;
+            }
         }
     }
 }

@@ -63,6 +63,14 @@ public class GisProviderJobTests
     }
 
     [Fact]
+    public void GeoServiceLogInformation_PrintsAnErrorPageReply()
+    {
+        var entry = new GeoServiceLogInformation { Path = "/route", Result = "<html>502 Bad Gateway</html>", HttpStatusCode = 502 };
+
+        Assert.Contains("502 Bad Gateway", entry.ToString());
+    }
+
+    [Fact]
     public void Polyline_GentleCurveKeepsItsShape()
     {
         // A quarter circle in 2-degree steps: no single point turns by more than the tolerance.
