@@ -22,6 +22,7 @@ namespace Cyritia.Main.Model {
         public void Load(DataRow dr) {
             // A DBNull here makes the int cast throw.
             OFF_Id = (int)dr["OFF_Id"];
+            OAP_OAG_Id = (int)dr["OAP_OAG_Id"];
             OAP_PRO_Id = (int)dr["OAP_PRO_Id"];
             if (dr["OAP_Id"] != DBNull.Value) {
                 OAP_Code = Util.CheckForNullString(dr["OAP_Code"]);

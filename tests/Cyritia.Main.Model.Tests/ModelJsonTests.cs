@@ -27,6 +27,17 @@ public class ModelJsonTests
         return new DatedDataModel { OFF_Id = 3, Date = new LocalDate(2024, 2, 29), Data = ds };
     }
 
+    /// <summary>
+    /// One data row with a column for each name, typed by its value.
+    /// </summary>
+    private static DataRow Row(params (string Name, object Value)[] cells)
+    {
+        var table = new DataTable();
+        foreach (var (name, value) in cells)
+            table.Columns.Add(name, value.GetType());
+        return table.Rows.Add(cells.Select(cell => cell.Value).ToArray());
+    }
+
     private static void AssertSame(ModelBase back)
     {
         var model = Assert.IsType<DatedDataModel>(back);
@@ -150,5 +161,14 @@ public class ModelJsonTests
 
         Assert.Null(attachment.DEA_OrderId);
         Assert.Null(attachment.DEA_FreightBill);
+    }
+
+    [Fact]
+    public void Order_agreement_product_row_keeps_its_agreement_id()
+    {
+        var product = new OrderAgreementProduct();
+        product.Load(Row(("OFF_Id", 1), ("OAP_OAG_Id", 4), ("OAP_PRO_Id", 9), ("OAP_Id", 2), ("OAP_Code", "P"), ("OAP_Default", true)));
+
+        Assert.Equal(4, product.OAP_OAG_Id);
     }
 }
