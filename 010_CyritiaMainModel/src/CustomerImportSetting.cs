@@ -19,14 +19,14 @@ public class CustomerImportSetting : ModelBase
 
 	public void LoadAsSearchResult(DataRow dr)
 	{
-		// Only the office is read here, so a search result carries no key, value or id.
+		// Only the office and id are read here, so a search result carries no key or value.
 		OFF_Id = (int)dr["OFF_Id"];
+		CIS_Id = (int)dr["CIS_Id"];
 	}
 
 	public void Load(DataRow dr)
 	{
 		LoadAsSearchResult(dr);
-		CIS_Id = (int)dr["CIS_Id"];
 		CIS_Key = (string)dr["CIS_Key"];
 		CIS_Value = (string)dr["CIS_Value"];
 	}

@@ -171,4 +171,13 @@ public class ModelJsonTests
 
         Assert.Equal(4, product.OAP_OAG_Id);
     }
+
+    [Fact]
+    public void Import_setting_search_result_keeps_its_id()
+    {
+        var setting = new CustomerImportSetting();
+        setting.LoadAsSearchResult(Row(("OFF_Id", 1), ("CIS_Id", 6)));
+
+        Assert.Equal(6, setting.CIS_Id);
+    }
 }
