@@ -180,4 +180,16 @@ public class ModelJsonTests
 
         Assert.Equal(6, setting.CIS_Id);
     }
+
+    [Fact]
+    public void Customs_information_row_reports_a_later_change()
+    {
+        var texts = new[] { "Agent", "Passage", "EORI", "Transporter", "City", "CustomsNumber", "Terms", "RegNo", "Phone", "Nationality", "DriverName" };
+        var info = new DeliveryCustomsInformation();
+        info.Load(Row([("OFF_Id", 1), ("DCI_Id", 3), ("DEL_Id", 8), .. texts.Select(text => ("DCI_" + text, (object)""))]));
+
+        info.DCI_Agent = "Agent";
+
+        Assert.Equal("DCI_Agent", Assert.Single(info.GetChanges<DeliveryCustomsInformation>()).Name);
+    }
 }

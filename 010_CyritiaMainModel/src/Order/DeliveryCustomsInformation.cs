@@ -34,6 +34,7 @@ namespace Cyritia.Main.Model.Order
             DCI_Phone = (string)dr["" + nameof(DCI_Phone) + ""];
             DCI_Nationality = (string)dr["" + nameof(DCI_Nationality) + ""];
             DCI_DriverName = (string)dr["" + nameof(DCI_DriverName) + ""];
+            this.SetOriginalValues<DeliveryCustomsInformation>(null);
         }
 
         public string DCI_Agent { get; set; } = "";
