@@ -55,6 +55,22 @@ public class PollerTests
         Assert.Null(result.AssignmentListId);
     }
 
+    // A failed freight bill lookup leaves the name unparsed: nothing is stored and the file stays
+    // for the next pass.
+    [Fact]
+    public void FilePoller_StoresNothing_WhenTheNameCannotBeParsed()
+    {
+        var file = Path.Combine(Directory.CreateTempSubdirectory().FullName, "FB123.pdf");
+        File.WriteAllBytes(file, [1, 2, 3]);
+        var files = ServerStandIn.For<Retriever.Core.IFileStorageAccess>((_, _) => Task.FromResult(new SaveFileStorageFileResult { FSF_Id = 77 }));
+        var poller = new FilePoller(ServerStandIn.For<ICyritiaLogger>(), ServerStandIn.For<Retriever.Core.IPollerAccess>((_, _) => throw new InvalidOperationException("database")), files,
+            new Model.FileStorage { FST_FFT_Id = (int)FFT_FileStorageFileType.POD, FST_SourceFolder = Path.GetDirectoryName(file), FST_MatchByFreightBillNumber = true });
+
+        Assert.Equal([null], poller.DoWork());
+        Assert.Empty(((ServerStandIn)(object)files).Calls);
+        Assert.True(File.Exists(file));
+    }
+
     // Web-API mode as Program joins it: pollersettings.txt names the server (here a listener on
     // 127.0.0.1 that answers from the test's data and records what it gets); the Worker loads the
     // file storages from it, and their FilePoller files the drop-folder file there and deletes it.

@@ -51,12 +51,14 @@ public abstract class PollerBase
 
     /// <summary>
     /// Returns null if anything throws, so one bad file does not stop a batch. FSF_Id and DEA_Id
-    /// stay 0 when that step did not produce a record.
+    /// stay 0 when that step did not produce a record. A name that was not parsed stores nothing.
     /// </summary>
     protected PollerAttachmentResult? SaveFile(string fileName, byte[] data, ParseIdResult pr)
     {
         try
         {
+            if (pr == null)
+                return null;
             var fsf_id = SaveFile(OFF_Id, fileName, data, FileStorageFileTypes.AttachmentPoller, FFT_Id: _model.FST_FFT_Id)?.FSF_Id ?? 0;
             var dea_id = 0;
             // Assignment list files are only registered against the list id and never get a
