@@ -32,6 +32,16 @@ public class EconomyTests
     }
 
     [Fact]
+    public void Region_Save_StoresUnderTheRegionsOffice()
+    {
+        var (db, fake) = TestDatabase.Create();
+
+        new Economy.Region(null!, db).Save(new() { OFF_Id = 7, AccountingRules = new() });
+
+        Assert.Equal(7, fake.Arg("k2_reg_save", "OFF_Id"));
+    }
+
+    [Fact]
     public void RecalculateInvoices_DeleteOfLaterInvoiceFails_EarlierInvoiceIsStillRebuilt()
     {
         var (db, fake) = TestDatabase.Create();

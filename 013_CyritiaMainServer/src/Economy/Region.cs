@@ -128,9 +128,10 @@ public class Region(ICyritiaLogger cyritiaLogger, IDatabaseAccess databaseAccess
     [ReferenceIdValue()]
     public void Save(ModRegion mod)
     {
-        // OFF_Id is not sent to the save procedure here, unlike the other entities; the returned
-        // id replaces REG_Id so the accounting rules below get the new id after an insert.
+        // The returned id replaces REG_Id so the accounting rules below get the new id after an
+        // insert.
         mod.REG_Id = (int)_databaseAccess.ExecuteScalar("k2_reg_save", [
+            "OFF_Id", mod.OFF_Id,
             "REG_Id", mod.REG_Id,
            "REG_COU_Id_Invoice", mod.REG_COU_Id_Invoice,
            "REG_IMG_Id_Small", mod.REG_IMG_Id_Small,
