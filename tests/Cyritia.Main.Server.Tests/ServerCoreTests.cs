@@ -49,6 +49,16 @@ public class ServerCoreTests
     }
 
     [Fact]
+    public void GetOrderByPackageId_DuplicateUpdateDays_ReachesTheLookup()
+    {
+        var (db, fake) = TestDatabase.Create();
+
+        new OrderDataStructure(null, db).GetOrderByPackageId(1, "PKG-1", 30);
+
+        Assert.Equal(30, fake.Arg("k2_ods_get_order_by_package_id", "EDT_DuplicateUpdateDays"));
+    }
+
+    [Fact]
     public void CreateDatabase_OnCloudServer_NamesThePoolOnMasterWithoutSwitchingTheSettings()
     {
         const string connection = "Server=tcp:abc.database.windows.net,1433;Initial Catalog=Main;User ID=u;Password=p";

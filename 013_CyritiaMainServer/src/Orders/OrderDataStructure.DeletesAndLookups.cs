@@ -322,8 +322,7 @@ namespace Cyritia.Main.Server.Orders
     [MethodAccess(AOB_AccessObject.DelOrders, ACL_AccessLevel.ReadOnly)]
     public Cyritia.Main.Model.Order.Delivery GetOrderByPackageId(int OFF_Id, string PAC_PackageId, int? EDT_DuplicateUpdateDays)
     {
-      // Only the office and package id are sent to the procedure.
-      DataSet dataSet = _databaseAccess.ExecuteDataSet("k2_ods_get_order_by_package_id", "OFF_Id", OFF_Id, "PAC_PackageId", PAC_PackageId);
+      DataSet dataSet = _databaseAccess.ExecuteDataSet("k2_ods_get_order_by_package_id", "OFF_Id", OFF_Id, "PAC_PackageId", PAC_PackageId, "EDT_DuplicateUpdateDays", EDT_DuplicateUpdateDays);
       return LoadDelivery(dataSet);
     }
 
