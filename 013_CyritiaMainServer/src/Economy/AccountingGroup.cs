@@ -171,8 +171,8 @@ namespace Cyritia.Main.Server.Economy
         [ReferenceIdValue]
         public int SavePriceAccountingGroup(PriceAccountingGroup pag)
         {
-            // Only Insert writes the group row; other save actions skip this call. The automatic
-            // flag is always sent as true here, whatever the model holds.
+            // Save writes the group row, new or existing; other save actions skip this call. The
+            // automatic flag is always sent as true here, whatever the model holds.
             if (pag.SaveAction == ModelBase.SaveActions.Save)
             {
                 pag.PAG_Id = Save(pag.OFF_Id, pag.PAG_Id, pag.PAG_Name, pag.PAG_Descr, 
