@@ -56,6 +56,18 @@ public class RegistersAndSettingsTests
     }
 
     [Fact]
+    public void InternetOrderSetting_SetDefault_ReturnsTheProcedureRows()
+    {
+        var (db, fake) = TestDatabase.Create();
+        fake.Procedures["k2_ios_set_default"] = _ => TestDatabase.Set(TestDatabase.Table(
+            [("OFF_Id", 1), ("IOS_Id", 5), ("IOS_Default", true), ("IOS_Name", "Web"), ("IOS_Descr", "")]));
+
+        var list = new Settings.InternetOrderSetting(db).SetDefault(1, 5);
+
+        Assert.Equal(5, Assert.Single(list).IOS_Id);
+    }
+
+    [Fact]
     public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
     {
         var (db, fake) = TestDatabase.Create();

@@ -36,15 +36,13 @@ namespace Cyritia.Main.Server.Settings
         [MethodAccess(AOB_AccessObject.Web_Utstillerkonfigurasjoner, ACL_AccessLevel.Edit)]
         public List<Cyritia.Main.Model.InternetOrderSetting> SetDefault(int OFF_Id, int IOS_Id)
         {
-            // The data set this procedure returns is never read. The caller always gets back an
-            // empty list, whatever the procedure changed.
+            // The settings the procedure returns are loaded into the list that is returned.
             var ds = DatabaseAccess.ExecuteDataSet(
                     "k2_ios_set_default",
                 "OFF_Id", OFF_Id,
                 "IOS_Id", IOS_Id
             );
-            List<Cyritia.Main.Model.InternetOrderSetting> mods = new List<Cyritia.Main.Model.InternetOrderSetting>();
-            return mods;
+            return FillModelList(ds);
         }
 
         [MethodAccess(AOB_AccessObject.Web_Utstillerkonfigurasjoner, ACL_AccessLevel.Edit)]
