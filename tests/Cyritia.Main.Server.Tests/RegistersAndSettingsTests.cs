@@ -68,6 +68,19 @@ public class RegistersAndSettingsTests
     }
 
     [Fact]
+    public void OfficeWPF_Save_NewOffice_WritesRoutingAttributesUnderItsNewId()
+    {
+        var (db, fake) = TestDatabase.Create();
+        fake.Procedures["k2_off_save"] = _ => 42;
+        var office = new Office();
+        office.RoutingAttributes.Add(new RoutingAttribute { SaveAction = ModelBase.SaveActions.Save });
+
+        new Settings.OfficeWPF(db).Save(office);
+
+        Assert.Equal(42, fake.Arg("k2_rat_save", "OFF_Id"));
+    }
+
+    [Fact]
     public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
     {
         var (db, fake) = TestDatabase.Create();

@@ -120,7 +120,7 @@ namespace Cyritia.Main.Server.Settings
             // NullIfZeroOrEmpty are turned into database nulls when zero or empty; all others,
             // including ids, go through unchanged. For example, an OFF_WSS_Id of 0 is stored as
             // null, while an OFF_PLI_Id of 0 is stored as 0.
-            int newId = (int)_databaseAccess.ExecuteScalar("k2_off_save",
+            mod.OFF_Id = (int)_databaseAccess.ExecuteScalar("k2_off_save",
                 "OFF_Id",
                 mod.OFF_Id,
                 "OFF_PLI_Id",
