@@ -210,7 +210,7 @@ namespace Cyritia.Main.Server.Settings.Messages
                 switch (mes.SaveAction)
                 {
                     case ModelBase.SaveActions.Save:
-                        // Only rows marked Insert are written; the returned scalar becomes MES_Id.
+                        // Saves new and existing rows; the returned scalar becomes MES_Id.
                         mes.MES_Id = (int)_databaseAccess.ExecuteScalar("k2_mes_save"
                                                                             , "OFF_Id", mes.OFF_Id
                                                                             , "MES_Id", mes.MES_Id
@@ -225,7 +225,7 @@ namespace Cyritia.Main.Server.Settings.Messages
                         // Reset so the model no longer points at the deleted row.
                         mes.MES_Id = 0;
                         break;
-                    // Other actions, including DoNothing and any update, write nothing here.
+                    // A row marked Nothing is not written.
                     default:
                         break;
                 }
