@@ -107,38 +107,37 @@ namespace Cyritia.Main.CustomControls.Converters
                 var message = e.Message;
                 switch (message) {
                     case ListCollectionViewSafeMessageEventArgs.Messages.Refresh: {
-                            // Refresh and detach go through InvokeIfNeeded at DataBind priority,
-                            // since a message can arrive on a worker thread. The other cases run
-                            // on whichever thread raised the message.
+                            // Every message goes through InvokeIfNeeded at DataBind priority,
+                            // since a message can arrive on a worker thread.
                             Utils.ClientUtil.InvokeIfNeeded(() => { lcv.Refresh(); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateCustomSort: {
-                            UpdateCustomSort(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateCustomSort(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateCulture: {
-                            UpdateCulture(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateCulture(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateFilter: {
-                            UpdateFilter(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateFilter(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateSortDescriptions: {
-                            UpdateSortDescriptions(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateSortDescriptions(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateGroupDescriptions: {
-                            UpdateGroupDescriptions(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateGroupDescriptions(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateLiveSortingProperties: {
-                            UpdateLiveSortingProperties(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateLiveSortingProperties(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.UpdateLiveFilteringProperties: {
-                            UpdateLiveFilteringProperties(lcv, source);
+                            Utils.ClientUtil.InvokeIfNeeded(() => { UpdateLiveFilteringProperties(lcv, source); }, DispatcherPriority.DataBind);
                             break;
                         }
                     case ListCollectionViewSafeMessageEventArgs.Messages.Dispose: {
