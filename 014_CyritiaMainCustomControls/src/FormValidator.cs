@@ -76,8 +76,7 @@ namespace Cyritia.Main.CustomControls
             NumericGreaterThanZero
         }
         /// <summary>
-        /// Looks up the message text for the type and runs the full check, but always returns false
-        /// whatever the result, so callers must read the ValidationObject instead.
+        /// Looks up the message text for the type and runs the full check, returning its result.
         /// </summary>
         public bool ValidateItem(Control c, ValidationObject o, ValidationTypes type)
         {
@@ -113,8 +112,7 @@ namespace Cyritia.Main.CustomControls
             }
             // Default messages come from terminology keys; both combo box types share the same
             // key.
-            ValidateItem(c, o, type, errStr);
-            return false;
+            return ValidateItem(c, o, type, errStr);
         }
         /// <summary>
         /// This is the overall method of validation.  Just pass it a control Minimum, and we can show this to the 
