@@ -252,11 +252,6 @@ namespace Cyritia.Main.CustomControls.WPF
                                                                                   // it writes the same value.
                                                                                   if (cbo.SelectedValue != newValue)
                                                                                   {
-                                                                                      // Once InitializeSelectedValue has run, the binding
-                                                                                      // keeps the control in step, so this write is
-                                                                                      // skipped to avoid a second assignment. It only
-                                                                                      // takes effect if the flag was never set.
-                                                                                      if (GetSelectedValueInitialized(d)) return;
                                                                                       cbo.SelectedValue = newValue;
                                                                                   }
                                                                               }
