@@ -80,8 +80,6 @@ namespace Cyritia.Main.CustomControls
         /// </summary>
         public bool ValidateItem(Control c, ValidationObject o, ValidationTypes type)
         {
-            // NumericPositive and NumericGreaterThanZero have no case below, so errStr stays null
-            // for them and the icon is set with a null message.
             string errStr = null;
             switch (type)
             {
@@ -98,6 +96,8 @@ namespace Cyritia.Main.CustomControls
                     errStr = TerminologyProvider.GetTerminology("VAL_VAL_NumberMissing");
                     break;
                 case ValidationTypes.Numeric:
+                case ValidationTypes.NumericPositive:
+                case ValidationTypes.NumericGreaterThanZero:
                     errStr = TerminologyProvider.GetTerminology("VAL_VAL_NumberFormat");
                     break;
                 case ValidationTypes.ZipCodeFormat:
