@@ -38,11 +38,10 @@ namespace Cyritia.Main.Server.Economy.Invoices
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
         public List<Model.InvoiceInterestRate> SetDefault(int OFF_Id, int IIR_Id)
         {
-            // The procedure's result set is discarded and an empty list is always returned.
             var ds = _databaseAccess.ExecuteDataSet("k2_iir_set_default",
                 "OFF_Id", OFF_Id,
                 "IIR_Id", IIR_Id);
-            return new List<Model.InvoiceInterestRate>();
+            return FillModelList(ds);
         }
 
         [MethodAccessAttribute(AOB_AccessObject.k21_inv_interest_rate, ACL_AccessLevel.Edit)]
