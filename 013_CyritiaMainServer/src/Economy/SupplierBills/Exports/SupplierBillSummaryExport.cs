@@ -61,7 +61,7 @@ public class SupplierBillSummaryExport : ISupplierBillSummaryExport, IDatabaseAc
             }));
     }
 
-    [MethodAccess(Tables.AOB_AccessObject.SYSRIGHTS, Tables.ACL_AccessLevel.Read)]
+    [MethodAccess(Tables.AOB_AccessObject.SUPPLIERBILLSUMMARY, Tables.ACL_AccessLevel.Read)]
     public List<SupplierBillSummaryExportModel> GetAll(int OFF_Id)
     {
         DataSet ds = _databaseAccess.ExecuteDataSet("k2_ssu_get_all",
