@@ -81,6 +81,19 @@ public class RegistersAndSettingsTests
     }
 
     [Fact]
+    public void OfficeWPF_Save_NewOffice_WritesItsReportsUnderItsNewId()
+    {
+        var (db, fake) = TestDatabase.Create();
+        fake.Procedures["k2_off_save"] = _ => 42;
+        var office = new Office();
+        office.OfficeReports.Add(new OfficeReport { ORE_REP_Id = 9, ORE_ROB_Id = 2, SaveAction = ModelBase.SaveActions.Save });
+
+        new Settings.OfficeWPF(db).Save(office);
+
+        Assert.Equal(42, fake.Arg("k2_off_officereport_save", "OFF_Id"));
+    }
+
+    [Fact]
     public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
     {
         var (db, fake) = TestDatabase.Create();

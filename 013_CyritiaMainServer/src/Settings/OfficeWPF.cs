@@ -788,13 +788,13 @@ namespace Cyritia.Main.Server.Settings
             foreach (OfficeReport item in mod.OfficeReports)
             {
                 // Only reports marked with a save action reach the database; NoAction items are
-                // skipped. Each call passes the report's own OFF_Id, not mod.OFF_Id, so the
-                // report's id must already be set by whoever added it.
+                // skipped. Each call passes mod.OFF_Id, so the reports of a new office are saved
+                // under the id it has just been given.
                 if (item.SaveAction != Model.ModelBase.SaveActions.Nothing)
                 {
                     _databaseAccess.ExecuteNonQuery("k2_off_officereport_save",
                         "OFF_Id",
-                        item.OFF_Id,
+                        mod.OFF_Id,
                         "REP_Id",
                         item.ORE_REP_Id,
                         "ROB_Id",
