@@ -94,6 +94,16 @@ public class RegistersAndSettingsTests
     }
 
     [Fact]
+    public void DeliveryLifeCycleGroup_ChangeOrder_MovesTheLifecycle()
+    {
+        var (db, fake) = TestDatabase.Create();
+
+        new Settings.LifeCycles.DeliveryLifeCycleGroup(db).ChangeOrder(1, 5, true);
+
+        Assert.Equal(5, fake.Arg("k2_dlc_change_order", "DLC_Id"));
+    }
+
+    [Fact]
     public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
     {
         var (db, fake) = TestDatabase.Create();

@@ -50,7 +50,8 @@ namespace Cyritia.Main.Server.Settings.LifeCycles
 		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
 		public bool ChangeOrder(int OFF_Id, int SWK_Id, bool Up)
 		{
-			return _databaseAccess.ExecuteNonQuery("k2_ds_swk_change_order", "OFF_Id", OFF_Id, "SWK_Id", SWK_Id, "Up", Up);
+			// The id is the lifecycle's DLC_Id; the parameter keeps the name the interface gives it.
+			return _databaseAccess.ExecuteNonQuery("k2_dlc_change_order", "OFF_Id", OFF_Id, "DLC_Id", SWK_Id, "Up", Up);
 		}
 
 		[MethodAccess(AOB_AccessObject.DELIVERYLIFECYCLE, ACL_AccessLevel.Write)]
