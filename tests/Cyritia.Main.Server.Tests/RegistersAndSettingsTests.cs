@@ -104,6 +104,21 @@ public class RegistersAndSettingsTests
     }
 
     [Fact]
+    public void OrderEntrySetting_Save_DeletesATabRowMarkedForDeletion()
+    {
+        var (db, fake) = TestDatabase.Create();
+        fake.Procedures["k2_ose_save"] = _ => TestDatabase.Set(TestDatabase.Table([("OSE_Id", 0), ("FOS_Id", 0)]));
+        var setting = new Model.Settings.OrderSettings.OrderEntrySetting { OFF_Id = 1 };
+        var tab = new Model.Settings.OrderSettings.OrderEntrySettingsOrderTab { OFF_Id = 1, OTA_Id = 3 };
+        tab.OrderTabRows.Add(new Model.Settings.OrderSettings.OrderEntrySettingsOrderTabRow { OFF_Id = 1, OTR_Id = 7, SaveAction = ModelBase.SaveActions.Delete });
+        setting.OrderTabs.Add(tab);
+
+        new Settings.OrderSettings.OrderEntrySetting(db).Save(setting);
+
+        Assert.Equal(7, fake.Arg("k2_ose_delete_order_tab_row", "OTR_Id"));
+    }
+
+    [Fact]
     public void CustomerImport_PaymentDaysWithDecimals_FindsTheCondition()
     {
         var (db, fake) = TestDatabase.Create();

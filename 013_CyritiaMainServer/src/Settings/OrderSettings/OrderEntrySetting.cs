@@ -383,6 +383,15 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
                                 "OTR_HeightNew", row.OTR_HeightNew
                                 );
                             break;
+
+                        case OrderEntrySettingsOrderTab.SaveActions.Delete:
+                            _databaseAccess.ExecuteNonQuery("k2_ose_delete_order_tab_row",
+                                "OFF_Id", row.OFF_Id,
+                                "OTR_Id", row.OTR_Id
+                            );
+                            row.OTR_Id = 0;
+                            // A deleted row skips its items, as a deleted tab skips its rows.
+                            continue;
                     }
 
                     // The delete flag belongs to the tab and is always false here, because the
