@@ -67,6 +67,24 @@ public class RegistersAndSettingsTests
         Assert.Equal(5, Assert.Single(list).IOS_Id);
     }
 
+    public static TheoryData<string, string, Func<IDatabaseAccess, System.Collections.IList>> SetDefaults => new()
+    {
+        { "k2_meg_set_default", "MEG", db => new Settings.Messages.MessageGroup(db).SetDefault(1, 5) },
+        { "k2_oct_set_default", "OCT", db => new Settings.OrderCombinationType(db).SetDefault(1, 5) },
+        { "k2_ose_set_default", "OSE", db => new Settings.OrderSettings.OrderEntrySetting(db).SetDefault(1, 5) },
+    };
+
+    [Theory]
+    [MemberData(nameof(SetDefaults))]
+    public void SetDefault_ReturnsTheProcedureRows(string procedure, string prefix, Func<IDatabaseAccess, System.Collections.IList> setDefault)
+    {
+        var (db, fake) = TestDatabase.Create();
+        fake.Procedures[procedure] = _ => TestDatabase.Set(TestDatabase.Table(
+            [("OFF_Id", 1), (prefix + "_Id", 5), (prefix + "_Name", "Main"), (prefix + "_Default", true), (prefix + "_Active", true)]));
+
+        Assert.Single(setDefault(db));
+    }
+
     [Fact]
     public void OfficeWPF_Save_NewOffice_WritesRoutingAttributesUnderItsNewId()
     {

@@ -67,10 +67,10 @@ namespace Cyritia.Main.Server.Settings
         [MethodAccess(Tables.AOB_AccessObject.OrderCombinationType, Tables.ACL_AccessLevel.Read)]
         public List<OrderCombinationTypeModel> SetDefault(int OFF_Id, int OCT_Id)
         {
-            // The result is read into ds but not used; callers always get an empty list.
+            // The types the procedure returns are loaded into the list that is returned.
             DataSet ds = _databaseAccess.ExecuteDataSet("k2_oct_set_default", "OFF_Id", OFF_Id, "OCT_Id", OCT_Id);
 
-            return new List<OrderCombinationTypeModel>();
+            return FillModelList(ds);
         }
 
         [MethodAccess(Tables.AOB_AccessObject.OrderCombinationType, Tables.ACL_AccessLevel.Write)]

@@ -30,13 +30,13 @@ namespace Cyritia.Main.Server.Settings.Messages
         [MethodAccess(AOB_AccessObject.Message, ACL_AccessLevel.Read)]
         public List<Model.MessageGroup> SetDefault(int OFF_Id, int MEG_Id)
         {
-            // The returned data set is not read, and the caller always gets an empty list.
+            // The groups the procedure returns are loaded into the list that is returned.
             var ds = _databaseAccess.ExecuteDataSet("k2_meg_set_default"
                                                         , "OFF_Id", OFF_Id
                                                         , "MEG_Id", MEG_Id
                                                         );
 
-            return new List<Model.MessageGroup>();
+            return FillModelList(ds);
         }
         [MethodAccess(AOB_AccessObject.Message, ACL_AccessLevel.Read)]
         public bool SetActive(int OFF_Id, int MEG_Id, bool MEG_Active)

@@ -33,9 +33,9 @@ namespace Cyritia.Main.Server.Settings.OrderSettings
         [MethodAccess(AOB_AccessObject.Settings, ACL_AccessLevel.Update)]
         public List<OrderEntrySettingsModel> SetDefault(int OFF_Id, int OSE_Id)
         {
-            // The returned data set is not read, and the method always returns an empty list.
+            // The settings the procedure returns are loaded into the list that is returned.
             var ds = _databaseAccess.ExecuteDataSet("k2_ose_set_default", "OFF_Id", OFF_Id, "OSE_Id", OSE_Id, "OSE_Default", 1);
-            return new List<OrderEntrySettingsModel>();
+            return FillModelList(ds);
         }
 
         [MethodAccess(AOB_AccessObject.Settings, ACL_AccessLevel.Update)]
