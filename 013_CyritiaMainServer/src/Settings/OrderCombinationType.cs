@@ -39,7 +39,7 @@ namespace Cyritia.Main.Server.Settings
             void addAutoConsolidationColumn(Tables.OCC_OrderCheckColumnControl column)
             {
                 // Default columns: width 60 and visible. They have no OCA_Id yet, and Save writes
-                // them only if their SaveAction is Insert.
+                // them only if their SaveAction is Save.
                 mod.OrderCheckAutoConsolidationColumnControlSettingsIncluded.Add(new OrderCheckAutoConsolidationColumnControlSetting()
                 {
                     OCA_OCC_Id = (int)column,
@@ -197,8 +197,8 @@ namespace Cyritia.Main.Server.Settings
                 "OCT_CopyOrdernumberToPackageId", mod.OCT_CopyOrdernumberToPackageId,
                 "OCT_NoAutomaticAutoDispatch", mod.OCT_NoAutomaticAutoDispatch);
 
-            // Only Insert and Delete rows are written; any other SaveAction leaves the column
-            // unchanged in the database.
+            // Save writes new and existing columns (OCA_Id 0 or set), Delete removes them; a
+            // column marked Nothing is left unchanged in the database.
             foreach (OrderCheckAutoConsolidationColumnControlSetting setting in mod.OrderCheckAutoConsolidationColumnControlSettingsIncluded)
             {
                 setting.OCA_OCT_Id = mod.OCT_Id;
