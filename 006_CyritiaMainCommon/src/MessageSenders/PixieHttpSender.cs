@@ -152,15 +152,15 @@ public class PixieHttpSender : IPixieHttpSender
             // Convert phone number to correct format
             to = ConvertPhoneNumber.ConvertPhone(to, office.OFF_DefaultPhonePrefix);
 
-            // The body is escaped, but the account, password, receiver and sender values are
-            // appended to the query unescaped.
+            // Every value is escaped, so characters such as '&', '+', '#' or spaces in the account,
+            // password, receiver, sender or body reach the provider unchanged.
             var message = Uri.EscapeDataString(body);
 
             var builder = new StringBuilder(@"https://pixie.se/sendsms");
-            builder.Append($"?account={account}");
-            builder.Append($"&pwd={pwd}");
-            builder.Append($"&receivers={to}");
-            builder.Append($"&sender={sender}");
+            builder.Append($"?account={Uri.EscapeDataString(account)}");
+            builder.Append($"&pwd={Uri.EscapeDataString(pwd)}");
+            builder.Append($"&receivers={Uri.EscapeDataString(to)}");
+            builder.Append($"&sender={Uri.EscapeDataString(sender)}");
             builder.Append($"&message={message}");
             if (sendTime.HasValue)
             {
