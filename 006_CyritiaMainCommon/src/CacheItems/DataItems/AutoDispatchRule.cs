@@ -346,7 +346,7 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
 
     /// <summary>
     /// Copies the rule and shifts AUD_PlusDays by extraPlusDays; with no PlusDays set the sum stays
-    /// null, since null plus an int is null. DeadlineTime and DayDifference are not copied.
+    /// null, since null plus an int is null.
     /// </summary>
     public AutoDispatchRule CopyThis( int extraPlusDays )
     {
@@ -365,6 +365,8 @@ namespace Cyritia.Main.Common.CacheItems.DataItems
         AUD_City = AUD_City,
         AUD_Street = AUD_Street,
         AUD_Time = AUD_Time,
+        AUD_DeadlineTime = AUD_DeadlineTime,
+        AUD_DayDifference = AUD_DayDifference,
         AUD_PlusDays = AUD_PlusDays + extraPlusDays,
         IsSeparator = IsSeparator,
       };
