@@ -125,6 +125,14 @@ public class ReportJobTests
         Assert.Equal(string.Join(Environment.NewLine, "Pallet", "2", "Crate", "5", ""), report.GetTextDataReport());
     }
 
+    [Fact]
+    public void GetTextDataReport_FillCharacterPadsTheText()
+    {
+        var (report, _) = CreateReport("""<template textreport="true"><item name="ABC" x="1" y="1" width="6" height="1" fillchar="."/></template>""", new Order());
+
+        Assert.Equal($"ABC...{Environment.NewLine}", report.GetTextDataReport());
+    }
+
     // The data items of a data set over the consignment's lines, laid out as a PDF.
     [Theory]
     // A line whose condition hides its quantity leaves it out of the item's total.

@@ -569,9 +569,7 @@ namespace Cyritia.Main.Report.Parsers
             // Right and centred text always pads, with a space when FillChar is the null
             // character. Left text pads only when FillChar is set explicitly.
             char FillValue = new char();
-            // Padding uses TextAlignment, while the item's TextAlignment comes from
-            // _calculatedTextAlignment. The two can differ.
-            if (TextAlignment == StringAlignment.Far || TextAlignment == StringAlignment.Center)
+            if (_calculatedTextAlignment == StringAlignment.Far || _calculatedTextAlignment == StringAlignment.Center)
             {
                 if (FillChar == Convert.ToChar(0))
                     FillValue = Convert.ToChar(" ");
@@ -586,15 +584,15 @@ namespace Cyritia.Main.Report.Parsers
             if (FillValue != Convert.ToChar(0))
             {
 
-                if (TextAlignment == StringAlignment.Near)
+                if (_calculatedTextAlignment == StringAlignment.Near)
                 {
                     reportItemText.Name = name.PadRight((int)_size.Width, FillValue);
                 }
-                else if (TextAlignment == StringAlignment.Far)
+                else if (_calculatedTextAlignment == StringAlignment.Far)
                 {
                     reportItemText.Name = name.PadLeft((int)_size.Width, FillValue);
                 }
-                else if (TextAlignment == StringAlignment.Center)
+                else if (_calculatedTextAlignment == StringAlignment.Center)
                 {
                     // Puts the odd extra character on the right. For example, "ab" in width 5 pads
                     // left to 3 and then right to 5.
