@@ -82,9 +82,13 @@ namespace Cyritia.Main.Report
             _baseData = dr;
             _CUR_Id = GetCurrency(dr);
             _OFF_Id = GetOffice(dr);
-            // The column must exist. An unknown name throws ArgumentException here, while the
-            // currency and office lookups catch, log and fall back to 0.
-            _data = dr[_name];
+            // A named column must exist. An unknown name throws ArgumentException here, while the
+            // currency and office lookups catch, log and fall back to 0. A field without a name,
+            // such as a link field, binds no value.
+            if (_name != "")
+            {
+                _data = dr[_name];
+            }
         }
 
         public TextReportDataItem(ICyritiaLogger cyritiaLogger, ICache cache, XmlNode n, object data) : this(cyritiaLogger, cache, n)

@@ -196,6 +196,22 @@ public class ReportJobTests
         Assert.Equal("http://localhost/track?no=ORD4711 for ORD4711", mail!.Body);
     }
 
+    [Fact]
+    public void TextReport_FromRows_FillsALinkFieldWithoutAName()
+    {
+        var table = new System.Data.DataTable();
+        table.Columns.Add("OrderNo");
+        table.Rows.Add("ORD4711");
+        var rows = new System.Data.DataSet();
+        rows.Tables.Add(table);
+        var template = new CachedReport(new Model.Cache.Report());
+
+        var mail = Services(template).GetRequiredService<ITextReportFactory>().Create()
+            .DoParse("""<item shortlink="http://localhost/track,no:OrderNo"/>""", null, rows);
+
+        Assert.Equal("http://localhost/track?no=ORD4711", mail!.Body);
+    }
+
     [Theory]
     [InlineData(RET_ReportType.Script, "Order @Model.OrderNo", "<p>Dear @Model.Customer</p>", "Order ORD4711", "<p>Dear Fjordline Haulage</p>")]
     [InlineData((RET_ReportType)0, null, "<header>Order <item name=\"OrderNo\"/> delivered</header>Dear <item name=\"Customer\"/>.", "Order ORD4711 delivered", "Dear Fjordline Haulage.")]
