@@ -172,6 +172,22 @@ public class ReportJobTests
     }
 
     [Fact]
+    public void GetPDFReport_TextTakesTheAlignmentOfItsBlock()
+    {
+        var (report, services) = CreateReport("""
+            <template><block textalignment="right" x="20" y="20" width="80" height="8">
+              <item name="Freight bill" x="0" y="0" width="80" height="8"/>
+            </block></template>
+            """, new Order());
+
+        var pdf = services.GetRequiredService<ICreatePdfReportFactory>().Create(report).GetPDFReport(DocumentGeneratorBase.Targets.PDF);
+
+        using var document = PdfDocument.Open(pdf);
+        var bill = document.GetPage(1).GetWords().Last(); // "bill"
+        Assert.Equal(100 * 72 / 25.4, bill.BoundingBox.Right, 0); // it ends at the right edge, 100 mm in
+    }
+
+    [Fact]
     public void CreateReport_MultilineTextNarrowerThanOneCharacterEnds()
     {
         var run = Task.Run(() => CreateReport("""<template><item name="Freight bill" x="20" y="20" width="1" multiline="true"/></template>""", new Order()));

@@ -253,12 +253,11 @@ namespace Cyritia.Main.Report.Parsers
             if (!LocalStyle.HasValue)
                 LocalStyle = GetFontStyle(GetNodeStringValueOrNull(n, "fontstyle"));
 
-            // Only the fallback "textalignment" read has a "left" default, so an element with
-            // neither attribute still gets a local alignment. That stops ancestor alignments from
-            // being inherited.
+            // An element with neither attribute has no local alignment, so it takes the nearest
+            // ancestor's alignment, or left.
             LocalTextAlignment = GetTextAlignment(GetNodeValueOrDefault(n, "align", (string?)null));
             if (!LocalTextAlignment.HasValue)
-                LocalTextAlignment = GetTextAlignment(GetNodeValueOrDefault(n, "textalignment", "left"));
+                LocalTextAlignment = GetTextAlignment(GetNodeValueOrDefault(n, "textalignment", (string?)null));
 
             // This must run after the Local* values are set, because the calculation reads them
             // from this node.
