@@ -187,6 +187,19 @@ public class ReportJobTests
         Assert.Equal(100 * 72 / 25.4, bill.BoundingBox.Right, 0); // it ends at the right edge, 100 mm in
     }
 
+    [Theory]
+    [InlineData("""style="bold" """, ",Bold")]
+    [InlineData("""bold="true" fontitalic="true" """, ",BoldItalic")]
+    public void GetPDFReport_TextTakesTheWeightAndSlantOfItsStyle(string style, string expectedFontEnd)
+    {
+        var (report, services) = CreateReport($"""<template><item name="Freight" font="DejaVu Sans" {style}x="20" y="20" width="80" height="8"/></template>""", new Order());
+
+        var pdf = services.GetRequiredService<ICreatePdfReportFactory>().Create(report).GetPDFReport(DocumentGeneratorBase.Targets.PDF);
+
+        using var document = PdfDocument.Open(pdf);
+        Assert.EndsWith(expectedFontEnd, document.GetPage(1).GetWords().Single().Letters[0].FontName);
+    }
+
     [Fact]
     public void CreateReport_MultilineTextNarrowerThanOneCharacterEnds()
     {

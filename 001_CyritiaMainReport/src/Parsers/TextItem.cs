@@ -219,10 +219,10 @@ namespace Cyritia.Main.Report.Parsers
 
             if (!textalignment.HasValue) textalignment = StringAlignment.Near;
 
-            int weight = (bool)fontbold ? FontWeights.Bold : FontWeights.Regular;
-            // Only a style exactly equal to Italic yields an italic font, so Bold | Italic maps to
-            // FontStyleType.Normal. Weight carries the bold part separately.
-            _calculatedFont = new Font(fontname!, weight, (fontstyle == Cyritia.Drawing.FontStyle.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
+            // The style holds the bold and italic parts, whether set by flags or by a style name.
+            // Weight carries the bold part separately.
+            int weight = ((FontStyle)fontstyle).HasFlag(Cyritia.Drawing.FontStyle.Bold) ? FontWeights.Bold : FontWeights.Regular;
+            _calculatedFont = new Font(fontname!, weight, ((FontStyle)fontstyle).HasFlag(Cyritia.Drawing.FontStyle.Italic) ? FontStyleType.Italic : FontStyleType.Normal);
             _calculatedTextAlignment = (StringAlignment)textalignment;
             _calculatedFontSize = (float)fontsize;
             _calculatedFontStyle = fontstyle;
