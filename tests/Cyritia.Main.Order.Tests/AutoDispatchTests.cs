@@ -69,6 +69,25 @@ public class AutoDispatchTests
         Assert.Equal((12, 14), (RouteFrom("12"), RouteFrom("14")));
     }
 
+    [Fact]
+    public void RestoringResources_GivesTheSecondShipmentFromAnAddressItsOwn_WhenTheFirstKeptItsResource()
+    {
+        using var sp = OrderServices.Create();
+        var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
+        var (first, second) = (del.AddShipment(), del.AddShipment());
+        (first.AddressFrom.ADR_ZipCode, second.AddressFrom.ADR_ZipCode) = ("1001", "1001");
+        first.SetResource(1, SCO_Id: 5);
+        second.SetResource(1, SCO_Id: 6);
+        var storage = new ShipmentResourceStorage();
+        storage.StoreShipmentResources(del);
+
+        // After the rebuild the first shipment still has its subcontractor, the second has none.
+        second.SetResource(0);
+        storage.RestoreShipmentResourcesForShipmentsWithoutResources(del);
+
+        Assert.Equal((5, 6), (first.SHI_SCO_Id, second.SHI_SCO_Id));
+    }
+
     /// <summary>The direct route below, while the repository hands back no pickup, line-haul or delivery list.</summary>
     class OnlyADirectRoute(IRouteFactory routeFactory) : OneDirectRoute(routeFactory)
     {

@@ -57,13 +57,6 @@ namespace Cyritia.Main.Order.AutoDispatching
 
             foreach (var shipment in del.Shipments.ActiveItems)
             {
-                // A shipment with any resource already set is skipped and does not advance the
-                // counter, so matching counts only shipments without resources.
-                if (shipment.SHI_VHC_Id != 0 || shipment.SHI_EMP_Id != 0 || shipment.SHI_SCO_Id != 0 || shipment.SHI_WSE_Id != 0 || shipment.SHI_VHC_Id_Trailer != 0)
-                {
-                    continue;
-                }
-
                 var zipCode = shipment.AddressFrom.AddessIdentifier;
 
                 if (!addressCounts.TryGetValue(zipCode, out var count))
@@ -74,6 +67,13 @@ namespace Cyritia.Main.Order.AutoDispatching
                 addressCounts[zipCode] = ++count;
 
                 var AddessIdentifier = zipCode + "-" + count.ToString();
+
+                // A shipment with any resource already set keeps it and is skipped, but it still
+                // advances the counter, so each later shipment matches its own stored key.
+                if (shipment.SHI_VHC_Id != 0 || shipment.SHI_EMP_Id != 0 || shipment.SHI_SCO_Id != 0 || shipment.SHI_WSE_Id != 0 || shipment.SHI_VHC_Id_Trailer != 0)
+                {
+                    continue;
+                }
 
                 if (_data.TryGetValue(AddessIdentifier, out var shipmentResourceStorageResource))
                 {
