@@ -130,6 +130,21 @@ public class DispatchAndSaveTests
         Assert.Equal(0, ((Model.Order.Delivery)save[0]!).GoodsItems.Single().GOI_PAC_Id);
     }
 
+    [Fact]
+    public void ExtraResourceCodes_ListTheChosenVehicle_AndPassOverARowWithNoResourceYet()
+    {
+        using var sp = OrderServices.Create(s => OfficeOne(s));
+        sp.GetRequiredService<Common.ICache>().LoadData([Items(Model.RefreshDataMessage.DataTypes.Vehicle, new Model.Cache.Vehicle { Id = 5, Code = "TRK5" })], null, null);
+        var shi = sp.GetRequiredService<IDeliveryFactory>().Create(1).AddShipment();
+        var extras = sp.GetRequiredService<IShipmentExtraResourceFactory>();
+        var (truck, notChosen) = (extras.Create(shi), extras.Create(shi));
+        truck.SER_VHC_Id = 5;
+        shi.ExtraResources.Add(truck);
+        shi.ExtraResources.Add(notChosen);
+
+        Assert.Equal("TRK5", shi.ExtraResourcesCodes);
+    }
+
     /// <summary>The order server: it stores a saved order and hands it back with its new ids, finds no crediting rule
     /// for the service type, and stores a damage as damage 5 and a package scan as scan 8.</summary>
     static IOrderDataStructure OrderServer()

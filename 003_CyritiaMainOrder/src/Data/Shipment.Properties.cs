@@ -311,8 +311,8 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
     #region ExtraResources
 
     /// <summary>
-    /// Builds a comma-separated list such as "A, B". Unlike ExtraResourcesNames, it does not skip
-    /// entries whose Resource is null.
+    /// Builds a comma-separated list such as "A, B". Like ExtraResourcesNames, it skips entries
+    /// whose Resource is null.
     /// </summary>
     public string ExtraResourcesCodes
     {
@@ -324,14 +324,17 @@ public partial class Shipment : OrderDataItem<Model.Order.Shipment>, IComparable
             {
                 foreach (ShipmentExtraResource extraResorceShip in ExtraResources)
                 {
-                    if (i == 0)
-                        result = extraResorceShip.Resource.Code;
-                    else
+                    if (extraResorceShip.Resource != null)
                     {
-                        result = result + ", " + extraResorceShip.Resource.Code;
-                    }
+                        if (i == 0)
+                            result = extraResorceShip.Resource.Code;
+                        else
+                        {
+                            result = result + ", " + extraResorceShip.Resource.Code;
+                        }
 
-                    i++;
+                        i++;
+                    }
                 }
 
             }
