@@ -81,4 +81,29 @@ public class SchedulesAndCreditingTests
         Assert.Same(take, correction.RCU_Take);
         Assert.Same(give, correction.RCU_Give);
     }
+
+    [Fact]
+    public void ASavedCorrectionEditedToZero_TakesItsDeletedUnitsOutOfTheShipment()
+    {
+        var resourceCrediting = ServerStandIn.For<Server.Interfaces.Economy.SupplierBills.IResourceCrediting>((_, _) => true);
+        using var sp = OrderServices.Create(s => OfficeOne(s).AddSingleton(resourceCrediting)
+            .AddSingleton(ServerStandIn.For<Server.Interfaces.Orders.ICreditingCorrection>((name, _) => name == "Save" ? 3 : null)));
+        var del = sp.GetRequiredService<IDeliveryFactory>().Create(1);
+        var shi = del.AddShipment();
+        var units = sp.GetRequiredService<IResourceCreditingUnitFactory>();
+        var (take, give) = (units.Create(del), units.Create(del));
+        (take.RCU_Id, take.RCU_RCS_Id, give.RCU_Id, give.RCU_RCS_Id) = (7, 2, 8, 2);
+        shi.ResourceCreditingUnits.Add(take);
+        shi.ResourceCreditingUnits.Add(give);
+        var correction = sp.GetRequiredService<ICreditingCorrectionFactory>().Create(shi, new Model.Order.CreditingCorrection
+        {
+            OFF_Id = 1, CCO_Id = 3, CCO_RCU_Id_Take = 7, CCO_RCU_Id_Give = 8, CCO_Amount_Take = 150, CCO_Amount_Give = 150,
+        });
+
+        (correction.CCO_Amount_Take, correction.CCO_Amount_Give) = (0, 0);
+
+        Assert.Equal(3, correction.Save());
+        Assert.Equal(2, ((ServerStandIn)(object)resourceCrediting).Calls.Count(c => c.Name == "DeleteManualResourceCreditingUnit"));
+        Assert.Empty(shi.ResourceCreditingUnits);
+    }
 }

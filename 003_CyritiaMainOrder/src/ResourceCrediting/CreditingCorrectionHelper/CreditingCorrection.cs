@@ -499,10 +499,11 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
                 RCU_Take.RCU_DEL_Id = Delivery.DEL_Id;
                 CCO_RCU_Id_Take = SaveCreditingUnit(RCU_Take, CCO_Amount_Take * -1);
                 // 0 means the unit was not kept, because it was never written or was deleted. A
-                // fresh unit replaces it so the next Save starts clean, and 0 is stored as the
-                // link.
+                // deleted unit also leaves the shipment's collection. A fresh unit replaces it so
+                // the next Save starts clean, and 0 is stored as the link.
                 if (CCO_RCU_Id_Take == 0)
                 {
+                    Shipment.ResourceCreditingUnits.Remove(RCU_Take);
                     RCU_Take = NewCredUnit();
                 }
             }
@@ -514,6 +515,7 @@ namespace Cyritia.Main.Order.ResourceCrediting.CreditingCorrectionHelper
                 CCO_RCU_Id_Give = SaveCreditingUnit(RCU_Give, CCO_Amount_Give);
                 if (CCO_RCU_Id_Give == 0)
                 {
+                    Shipment.ResourceCreditingUnits.Remove(RCU_Give);
                     RCU_Give = NewCredUnit();
                 }
             }
