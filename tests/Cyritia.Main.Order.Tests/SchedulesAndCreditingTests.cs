@@ -106,4 +106,22 @@ public class SchedulesAndCreditingTests
         Assert.Equal(2, ((ServerStandIn)(object)resourceCrediting).Calls.Count(c => c.Name == "DeleteManualResourceCreditingUnit"));
         Assert.Empty(shi.ResourceCreditingUnits);
     }
+
+    [Fact]
+    public void CopyingAResourcePunishingCorrection_MakesNoCreditingUnitsInTheTarget()
+    {
+        using var sp = OrderServices.Create(s => OfficeOne(s));
+        var deliveries = sp.GetRequiredService<IDeliveryFactory>();
+        var (source, target) = (deliveries.Create(1), deliveries.Create(1));
+        // The target's shipment has an active normal crediting unit that punishing would copy.
+        var unit = sp.GetRequiredService<IResourceCreditingUnitFactory>().Create(target);
+        (unit.RCU_Id, unit.RCU_RCT_Id, unit.RCU_Active) = (7, 1, true);
+        target.AddShipment().ResourceCreditingUnits.Add(unit);
+        var correction = sp.GetRequiredService<IDeliveryCorrectionFactory>().Create(source, new Model.Order.DeliveryCorrection { OFF_Id = 1, DCO_Id = 4, DCO_PunishResource = true });
+
+        var copy = correction.Copy(target, CopyMode.Exact);
+
+        Assert.True(copy.DCO_PunishResource);
+        Assert.Empty(copy.CorrectionCreditingUnits);
+    }
 }

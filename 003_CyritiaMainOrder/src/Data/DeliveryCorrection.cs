@@ -828,8 +828,8 @@ namespace Cyritia.Main.Order.Data
         void DCO_CCT_Id_Action(bool load)
         {
             // Comment-type defaults apply only on a user edit, and only if the delivery allows
-            // actions. They are never applied while loading.
-            if (!load && this.Delivery != null && this.Delivery.Settings.ApplyActions)
+            // actions. They are never applied while loading or copying.
+            if (!load && !NoActions && this.Delivery != null && this.Delivery.Settings.ApplyActions)
             {
                 CorrectionCommentType cct = _cache.CorrectionCommentTypes.GetSingle(OFF_Id, DCO_CCT_Id);
                 if (cct != null)
@@ -843,8 +843,8 @@ namespace Cyritia.Main.Order.Data
         void DCO_PunishResource_Action(bool load)
         {
             // On load the crediting units come from the saved model, so they must not be
-            // regenerated here.
-            if (load) return;
+            // regenerated here; a copy does not take them either.
+            if (load || NoActions) return;
             if (_model.DCO_PunishResource)
             {
                 CreateDefaultCorrectionCreditingUnits();
@@ -858,7 +858,7 @@ namespace Cyritia.Main.Order.Data
         }
         void DCO_ManualPrice_Action(bool load)
         {
-            if (!load)
+            if (!load && !NoActions)
             {
                 UpdatePrices();
                 if (DCO_ManualPrice == null)
@@ -877,7 +877,7 @@ namespace Cyritia.Main.Order.Data
                 // recalculated, so stored amounts are kept.
                 Price.LoadSavedPrices(_model.Prices.Where(x => x.PRI_PTY_Id == (int)Cyritia.Main.Model.Tables.PTY_PriceType.InvoiceRow));
             }
-            else
+            else if (!NoActions)
             {
                 UpdatePrices();
             }
