@@ -25,19 +25,21 @@ namespace Cyritia.Main.Order
 
         /// <summary>
         /// Hands the ids of a typed target on to its own fields. The targets' setters write their ids back
-        /// into the helper, so a write that comes back while one is being handed on is dropped.
+        /// into the helper, so a write that comes back while one is being handed on is dropped, and an id
+        /// the target already holds is not written again (a shipment's own set of a subcontractor 0 would
+        /// otherwise clear the driver and vehicle it has just been given).
         /// </summary>
         private sealed class Ids(Func<int> getOff, Action<int> setOff, Func<int> getEmp, Action<int> setEmp, Func<int> getVhc, Action<int> setVhc,
             Func<int> getTrailer, Action<int> setTrailer, Func<int> getSco, Action<int> setSco, Func<int> getWse, Action<int> setWse)
         {
             private bool _setting;
-            private void Set(Action<int> set, int value) { if (_setting) return; _setting = true; try { set(value); } finally { _setting = false; } }
-            public int OFF_Id_Resource { get => getOff(); set => Set(setOff, value); }
-            public int EMP_Id { get => getEmp(); set => Set(setEmp, value); }
-            public int VHC_Id { get => getVhc(); set => Set(setVhc, value); }
-            public int VHC_Id_Trailer { get => getTrailer(); set => Set(setTrailer, value); }
-            public int SCO_Id { get => getSco(); set => Set(setSco, value); }
-            public int WSE_Id { get => getWse(); set => Set(setWse, value); }
+            private void Set(Func<int> get, Action<int> set, int value) { if (_setting || get() == value) return; _setting = true; try { set(value); } finally { _setting = false; } }
+            public int OFF_Id_Resource { get => getOff(); set => Set(getOff, setOff, value); }
+            public int EMP_Id { get => getEmp(); set => Set(getEmp, setEmp, value); }
+            public int VHC_Id { get => getVhc(); set => Set(getVhc, setVhc, value); }
+            public int VHC_Id_Trailer { get => getTrailer(); set => Set(getTrailer, setTrailer, value); }
+            public int SCO_Id { get => getSco(); set => Set(getSco, setSco, value); }
+            public int WSE_Id { get => getWse(); set => Set(getWse, setWse, value); }
         }
 
         private readonly IAutoCompleteProviderResourceHelperFactory _autoCompleteFactory;

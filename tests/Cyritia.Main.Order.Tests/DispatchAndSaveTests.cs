@@ -145,6 +145,17 @@ public class DispatchAndSaveTests
         Assert.Equal("TRK5", shi.ExtraResourcesCodes);
     }
 
+    [Fact]
+    public void SettingADriverAndVehicleOnAShipment_KeepsBoth()
+    {
+        using var sp = OrderServices.Create(s => OfficeOne(s));
+        var shi = sp.GetRequiredService<IDeliveryFactory>().Create(1).AddShipment();
+
+        shi.SetResource(1, EMP_Id: 5, VHC_Id: 6);
+
+        Assert.Equal((5, 6), (shi.SHI_EMP_Id, shi.SHI_VHC_Id));
+    }
+
     /// <summary>The order server: it stores a saved order and hands it back with its new ids, finds no crediting rule
     /// for the service type, and stores a damage as damage 5 and a package scan as scan 8.</summary>
     static IOrderDataStructure OrderServer()
