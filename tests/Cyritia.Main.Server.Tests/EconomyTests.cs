@@ -22,19 +22,6 @@ public class EconomyTests
     }
 
     [Fact]
-    public void InvoiceInterestRate_SetDefault_ReturnsTheProcedureRows()
-    {
-        var (db, fake) = TestDatabase.Create();
-        (string, object)[] Row(int id, bool isDefault) =>
-            [("OFF_Id", 1), ("IIR_Id", id), ("IIR_Name", "Rate " + id), ("IIR_Active", true), ("IIR_Default", isDefault)];
-        fake.Procedures["k2_iir_set_default"] = _ => Set(Table(Row(4, false), Row(5, true)));
-
-        var list = new Economy.Invoices.InvoiceInterestRate(db).SetDefault(1, 5);
-
-        Assert.Equal([4, 5], list.Select(r => r.IIR_Id));
-    }
-
-    [Fact]
     public void SupplierBillSummaryExport_Save_StoresUnderTheGivenOffice()
     {
         var (db, fake) = TestDatabase.Create();

@@ -72,6 +72,7 @@ public class RegistersAndSettingsTests
         { "k2_meg_set_default", "MEG", db => new Settings.Messages.MessageGroup(db).SetDefault(1, 5) },
         { "k2_oct_set_default", "OCT", db => new Settings.OrderCombinationType(db).SetDefault(1, 5) },
         { "k2_ose_set_default", "OSE", db => new Settings.OrderSettings.OrderEntrySetting(db).SetDefault(1, 5) },
+        { "k2_iir_set_default", "IIR", db => new Economy.Invoices.InvoiceInterestRate(db).SetDefault(1, 5) },
     };
 
     [Theory]
