@@ -55,24 +55,13 @@ public class RegistersAndSettingsTests
         Assert.Equal(7, fake.Arg("k2_cis_save", "OFF_Id"));
     }
 
-    [Fact]
-    public void InternetOrderSetting_SetDefault_ReturnsTheProcedureRows()
-    {
-        var (db, fake) = TestDatabase.Create();
-        fake.Procedures["k2_ios_set_default"] = _ => TestDatabase.Set(TestDatabase.Table(
-            [("OFF_Id", 1), ("IOS_Id", 5), ("IOS_Default", true), ("IOS_Name", "Web"), ("IOS_Descr", "")]));
-
-        var list = new Settings.InternetOrderSetting(db).SetDefault(1, 5);
-
-        Assert.Equal(5, Assert.Single(list).IOS_Id);
-    }
-
     public static TheoryData<string, string, Func<IDatabaseAccess, System.Collections.IList>> SetDefaults => new()
     {
         { "k2_meg_set_default", "MEG", db => new Settings.Messages.MessageGroup(db).SetDefault(1, 5) },
         { "k2_oct_set_default", "OCT", db => new Settings.OrderCombinationType(db).SetDefault(1, 5) },
         { "k2_ose_set_default", "OSE", db => new Settings.OrderSettings.OrderEntrySetting(db).SetDefault(1, 5) },
         { "k2_iir_set_default", "IIR", db => new Economy.Invoices.InvoiceInterestRate(db).SetDefault(1, 5) },
+        { "k2_ios_set_default", "IOS", db => new Settings.InternetOrderSetting(db).SetDefault(1, 5) },
     };
 
     [Theory]
@@ -81,7 +70,7 @@ public class RegistersAndSettingsTests
     {
         var (db, fake) = TestDatabase.Create();
         fake.Procedures[procedure] = _ => TestDatabase.Set(TestDatabase.Table(
-            [("OFF_Id", 1), (prefix + "_Id", 5), (prefix + "_Name", "Main"), (prefix + "_Default", true), (prefix + "_Active", true)]));
+            [("OFF_Id", 1), (prefix + "_Id", 5), (prefix + "_Name", "Main"), (prefix + "_Default", true), (prefix + "_Active", true), (prefix + "_Descr", "")]));
 
         Assert.Single(setDefault(db));
     }
